@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using GARRALIN.Kingdom.POCO.Interfaces;
+
+namespace GARRALIN.Kingdom.POCO
+{
+    /// <summary>
+    /// Lookup name for chroma analyses, referred to by drill show records.
+    /// </summary>
+    public class ChromaAnalysis : SharedNameBase
+    {
+        public ChromaAnalysis()
+        {
+            // An empty set means a new instance can take shows right away, with no null check.
+            this.DrillShows = new HashSet<DrillShow>();
+        }
+    
+        public virtual ICollection<DrillShow> DrillShows { get; set; }
+    }
+}

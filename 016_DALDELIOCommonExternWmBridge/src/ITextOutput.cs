@@ -1,0 +1,8 @@
+namespace DALDELIO.Common.ExternWmBridge
+{
+    public interface ITextOutput
+    {
+        void Writeline(string strLine);
+    
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace DALDELIO.Common.SocketCommsManager {
+    public interface ITimedCommunicator
+    {
+        TimeSpan GetCommsTime();
+    }
+}

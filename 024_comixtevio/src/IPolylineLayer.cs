@@ -1,0 +1,38 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace com.ixtevio
+{
+	#region Interface: IPolylineLayer
+
+	/// <summary>
+	/// A named layer of polyline features. All points in it are read in the layer's coordinate
+	/// system.
+	/// </summary>
+	[Description("A structure for describing a layer with multiple polyline features.")]
+	public interface IPolylineLayer
+	{
+		[Description("Returns the name of the layer.")]
+		string getName();
+
+		[Description("Sets the name of the layer.\n@param _name The name to be set.")]
+		void setName(string name);
+
+		[Description("Returns the coordinate system of the layer.")]
+		CoordSystem getCoordinateSystem();
+
+		/// <summary>
+		/// This system governs how every line point in the layer is interpreted.
+		/// </summary>
+		[Description("Sets the coordinate system of the layer.\n@param coordSystem The coordinate system to be set.")]
+		void setCoordinateSystem(CoordSystem coordSystem);
+
+		[Description("Returns the features of the layer.")]
+		PolylineFeature[] getFeatures();
+
+		[Description("Sets the features of the layer.\n@param features The features to be set.")]
+		void setFeatures(PolylineFeature[] features);
+	}
+
+	#endregion
+}

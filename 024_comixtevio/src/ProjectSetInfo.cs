@@ -1,0 +1,73 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+using com.ixtevio;
+
+namespace com.ixtevio
+{
+	[Description("Information about a project set.")]
+	[ClassInterface(ClassInterfaceType.None)]
+	public class ProjectSetInfo : IProjectSetInfo, IDisposable
+	{
+		/// <summary>
+		/// No-op for a null pointer. epr runs first, and delete frees the memory last. The field
+		/// keeps its old value, so Dispose must be called at most once.
+		/// </summary>
+		[Description("Default destructor.")]
+		private unsafe void ReleaseUnmanaged()
+		{
+			galrinia_ProjectSetInfo* ptr = _unmanaged;
+			if (ptr != null)
+			{
+				Module1.epr(ptr);
+				Module1.delete(ptr);
+			}
+		}
+
+		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_ProjectSetInfo object.")]
+		public unsafe galrinia_ProjectSetInfo* projectSetInfo()
+		{
+			galrinia_ProjectSetInfo* ptr = @unmanaged();
+			galrinia_ProjectSetInfo* result = ptr;
+			return result;
+		}
+
+		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_ProjectSetInfo object.")]
+		public virtual unsafe galrinia_ProjectSetInfo* @unmanaged()
+		{
+			galrinia_ProjectSetInfo* unmanaged = _unmanaged;
+			galrinia_ProjectSetInfo* result = unmanaged;
+			return result;
+		}
+
+		/// <summary>
+		/// An instance method with no argument, not a conversion operator, so it is called by name.
+		/// </summary>
+		[SpecialName]
+		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_ProjectSetInfo object.")]
+		public unsafe galrinia_ProjectSetInfo* op_Implicit()
+		{
+			galrinia_ProjectSetInfo* ptr = @unmanaged();
+			galrinia_ProjectSetInfo* result = ptr;
+			return result;
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool flag)
+		{
+			if (flag)
+			{
+				ReleaseUnmanaged();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(flag: true);
+			GC.SuppressFinalize(this);
+		}
+
+		private unsafe galrinia_ProjectSetInfo* _unmanaged;
+	}
+}

@@ -1,0 +1,9 @@
+namespace com.ixtevio {
+    /// <summary>
+    /// Empty class that exposes no members of its own; it only implements ISeismicMetadataClass.
+    /// </summary>
+    public class SeismicMetadataClass : ISeismicMetadataClass {
+        public SeismicMetadataClass() {
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+using com.ixtevio;
+
+namespace com.ixtevio
+{
+	[Description("Information about an IxteVio user.")]
+	[ClassInterface(ClassInterfaceType.None)]
+	public class UserInfo : IUserInfo, IDisposable
+	{
+		/// <summary>
+		/// Null pointer is skipped. epq comes before delete, which frees the memory, and the field
+		/// is not reset afterwards.
+		/// </summary>
+		[Description("Default destructor.")]
+		private unsafe void ReleaseUnmanaged()
+		{
+			galrinia_UserInfo* ptr = _unmanaged;
+			if (ptr != null)
+			{
+				Module1.epq(ptr);
+				Module1.delete(ptr);
+			}
+		}
+
+		/// <summary>
+		/// Reads and writes the first four bytes of the native object, so this depends on ID being
+		/// the leading int field of galrinia_UserInfo. The setter stores any value unchecked.
+		/// </summary>
+		[Description("A unique ID assigned by the User Alias Service.")]
+		public virtual unsafe int ID
+		{
+			get
+			{
+				int result = *(int*)@unmanaged();
+				return result;
+			}
+			set
+			{
+				*(int*)@unmanaged() = value;
+			}
+		}
+
+		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_UserInfo object.")]
+		public unsafe galrinia_UserInfo* userInfo()
+		{
+			galrinia_UserInfo* ptr = @unmanaged();
+			galrinia_UserInfo* result = ptr;
+			return result;
+		}
+
+		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_UserInfo object.")]
+		public virtual unsafe galrinia_UserInfo* @unmanaged()
+		{
+			galrinia_UserInfo* unmanaged = _unmanaged;
+			galrinia_UserInfo* result = unmanaged;
+			return result;
+		}
+
+		[SpecialName]
+		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_UserInfo object.")]
+		public unsafe galrinia_UserInfo* op_Implicit()
+		{
+			galrinia_UserInfo* ptr = @unmanaged();
+			galrinia_UserInfo* result = ptr;
+			return result;
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool flag)
+		{
+			if (flag)
+			{
+				ReleaseUnmanaged();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(flag: true);
+			GC.SuppressFinalize(this);
+		}
+
+		private unsafe galrinia_UserInfo* _unmanaged;
+	}
+}

@@ -1,0 +1,13 @@
+using System.Runtime.InteropServices;
+
+namespace com.ixtevio
+{
+	/// <summary>
+	/// Has no members and is abstract, so it cannot be instantiated; with ClassInterfaceType.None,
+	/// COM gets no generated class interface.
+	/// </summary>
+	[ClassInterface(ClassInterfaceType.None)]
+	public abstract class VerticalDomainTypes
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+
+namespace FENVITEC.ExternalDB.DLIS.Reader.Controls
+{
+    /// <summary>
+    /// Controls how much of the file structure the tree view shows.
+    /// </summary>
+    public enum TreeViewOptions
+    {
+        Detailed,
+        JustFramesAndChannels,
+        WellsOnly,
+        SingleFile
+    }
+    public enum GridViewMode
+    {
+        Default,
+        ShowFramesForChannels
+    }
+
+    public delegate void ViewGridRowSelected(object sender, EventArgs e);
+}

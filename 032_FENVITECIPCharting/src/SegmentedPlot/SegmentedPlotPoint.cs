@@ -1,0 +1,7 @@
+namespace FENVITEC.IP.Charting.SegmentedPlot
+{
+    public class SegmentedPlotPoint: SegmentedPlotValueBase
+    {
+        public SegmentedPlotPoint(double value) : base(value) { }
+    }
+}

@@ -1,0 +1,10 @@
+namespace FENVITEC.IP.Database
+{
+    public interface ICurveNotification
+    {
+        int CurveId { get; }
+        string CurveName { get; }
+        int CurveSetId { get; }
+        CurveActivityType ActivityType { get; }
+    }
+}

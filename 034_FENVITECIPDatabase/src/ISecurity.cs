@@ -1,0 +1,28 @@
+using FENVITEC.IP.API;
+using PRIRORA.Common.General;
+using PRIRORA.Common.General.Unicode;
+using AppConstants;
+
+namespace FENVITEC.IP.Database
+{
+    /// <summary>
+    /// Creates, reads and stores per-well access settings.
+    /// </summary>
+    public interface ISecurity
+    {
+        IWellSecurity CreateWellSecurity();
+
+        IWellSecurity CreateWellSecurity(Well.WellAccessLevel allUsersAccessLevel);
+        
+        IWellSecurity GetWellSecurity(IDatabaseSession session);
+
+        IWellSecurity GetWellSecurity(int wellId);
+
+        /// <summary>
+        /// When false, the slot file does not follow the IP security model.
+        /// </summary>
+        bool SupportsIPSecurityModel { get; }
+
+        bool SetWellSecurity(IDatabaseSession session, IWellSecurity wellSecurity);
+    }
+}

@@ -1,0 +1,13 @@
+using PRIRORA.Common.Utilities.DataStructures;
+
+namespace FENVITEC.IP.Database
+{
+    /// <summary>
+    /// Offsets of one well path point in X and Y.
+    /// </summary>
+    public interface IWellPath
+    {
+        double OffsetX { get; }
+        double OffsetY { get; }
+    }
+}

@@ -1,0 +1,77 @@
+using System;
+
+namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
+{
+    /// <summary>
+    /// Each feature category is one bit of a 64-bit value, letting a set of categories be stored in
+    /// a single ulong; no more than 64 members fit.
+    /// </summary>
+    [Flags]
+    public enum DataTypes : ulong
+    {
+        Undefined = 0x0,
+        Surface = 0x1,
+        Unclassified = 0x2,
+        Bedding = 0x4,
+        BedBoundary = 0x8,
+        ErosionSurface = 0x10,
+        BoundingSurface = 0x20,
+        ScourSurface = 0x40,
+        LithologyBoundary = 0x80,
+        Unconformity = 0x100,
+        PlanarBedding = 0x200,
+        LowAngleCrossbed = 0x400,
+        HighAngleCrossbed = 0x800,
+        DeformedBedding = 0x1000,
+        SlumpedBedding = 0x2000,
+        SlumpAxialPlane = 0x4000,
+        DetachmentSurface = 0x8000,
+        Injectite = 0x10000,
+        Bed = 0x20000,
+        Vug = 0x40000,
+        Clast = 0x80000,
+        Fossil = 0x100000,
+        Crystal = 0x200000,
+        Fracture = 0x400000,
+        MixedModeFracture = 0x800000,
+        ClosedFracture = 0x1000000,
+        OpenFracture = 0x2000000,
+        TensionGash = 0x4000000,
+        Joint = 0x8000000,
+        PinnateJoint = 0x10000000,
+        ContainedJoint = 0x20000000,
+        FaultPlane = 0x40000000,
+        NormalFault = 0x80000000,
+        /// <summary>
+        /// From here on the values exceed 32 bits, so they cannot be held in an int.
+        /// </summary>
+        ReverseFault = 0x100000000,
+        PolyphaseSlip = 0x200000000,
+        FaultDamageZone = 0x400000000,
+        Stylolite = 0x800000000,
+        Slickolite = 0x1000000000,
+        DeformationBand = 0x2000000000,
+        PolyphaseFracture = 0x4000000000,
+        DrillingInducedFracture = 0x8000000000,
+        DrillingEnhancedFracture = 0x10000000000,
+        PetalFracture = 0x20000000000,
+        Production = 0x40000000000,
+        Breakout = 0x80000000000,
+        BreakoutVector = 0x100000000000,
+        BreakoutAxis = 0x200000000000,
+        KeySeat = 0x400000000000,
+        Hole = 0x800000000000,
+        Strain = 0x1000000000000,
+        TectonicStrain = 0x2000000000000,
+        InducedStrain = 0x4000000000000,
+        Zone = 0x8000000000000,
+        UnknownPlanarFeature = 0x10000000000000,
+        UnknownFeature = 0x20000000000000,
+        Filler = 0x40000000000000,
+        AutoDip = 0x80000000000000,
+        ComputedDip = 0x100000000000000,
+        TensileFracture = 0x200000000000000,
+        MeanDip = 0x400000000000000,
+        TensileFeature = 0x800000000000000,
+    }
+}

@@ -1,0 +1,16 @@
+using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
+
+namespace FENVITEC.IP.ImageAnalysis.Data.Importing
+{
+    /// <summary>
+    /// Settings for copying picks from another pick set, with mappings for their data types.
+    /// </summary>
+    public class ImportPicksFromOtherPickSetInfo
+    {
+        public DataTypes DefaultDataType;
+        
+        public ImportMappings DataTypeMappings = new ImportMappings();
+
+        public ImagePickSet SourcePickSet;
+    }
+}

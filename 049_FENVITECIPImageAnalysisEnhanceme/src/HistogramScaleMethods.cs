@@ -1,0 +1,11 @@
+namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
+{
+  /// <summary>
+  /// Choices for the scale used to show histogram counts.
+  /// </summary>
+  public enum HistogramScaleMethods
+  {
+    Linear,
+    Logarithmic,
+  }
+}

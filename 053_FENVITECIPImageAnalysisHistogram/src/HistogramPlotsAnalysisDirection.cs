@@ -1,0 +1,10 @@
+#if !linux
+namespace FENVITEC.IP.ImageAnalysis.HistogramPlots
+{
+    public enum HistogramPlotsAnalysisDirection
+    {
+        TopDown,
+        BottomUP
+    }
+}
+#endif

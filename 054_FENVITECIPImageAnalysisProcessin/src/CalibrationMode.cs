@@ -1,0 +1,9 @@
+namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection
+{
+    public enum CalibrationMode
+    {
+        Shift,
+        VelocityAndShift,
+        Gravity
+    }
+}

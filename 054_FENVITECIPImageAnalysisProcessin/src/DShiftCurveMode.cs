@@ -1,0 +1,8 @@
+namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection
+{
+    public enum DShiftCurveMode
+	{
+		IPShiftMode = 0,
+		ExternalShiftMode = 1
+	}
+}

@@ -1,0 +1,10 @@
+namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection
+{
+    public enum ErrorSeverity
+	{
+		None,
+		Information,
+		Warning,
+		Fatal
+	}
+}

@@ -1,0 +1,15 @@
+namespace FENVITEC.IP.SyntheticSeismic.Data.Enums
+{
+    public enum ScenarioType
+    {
+        /// <summary>
+        /// NotSet is the default for a new scenario.
+        /// </summary>
+        NotSet,
+        InSitu,
+        OilSaturated,
+        GasSaturated,
+        WaterSaturated,
+        UserDefined
+    }
+}

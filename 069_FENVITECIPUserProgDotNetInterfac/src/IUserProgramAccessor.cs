@@ -1,0 +1,10 @@
+namespace FENVITEC.IP.UserProgDotNetInterface
+{
+    /// <summary>
+    /// Exposes the wrapped program object that sits behind an adapter.
+    /// </summary>
+    public interface IUserProgramAccessor
+    {
+        object ActualUserProgram { get; }
+    }
+}

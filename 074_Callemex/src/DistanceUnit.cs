@@ -1,0 +1,23 @@
+namespace Callemex
+{
+    /// <summary>
+    /// Distance unit.
+    /// </summary>
+    public enum DistanceUnit
+    {
+        /// <summary>
+        /// None.
+        /// </summary>
+        None = -1,
+
+        /// <summary>
+        /// Feet.
+        /// </summary>
+        Feet = 0,
+
+        /// <summary>
+        /// Meters.
+        /// </summary>
+        Meters = 1
+    }
+}

@@ -1,0 +1,13 @@
+namespace Callemex.Entities
+{
+    /// <summary>
+    /// Requested persistence action for an entity; CreateOrUpdate covers both cases.
+    /// </summary>
+    public enum CRUDOption
+    {
+        Create,
+        Update,
+        CreateOrUpdate,
+        Delete
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Callemex.ServiceModel.Contracts.Data
+{
+    /// <summary>
+    /// A Result set of DateTime values from a specific well query i.e. ""select top 1 date from well_info"".
+    /// </summary>
+    [DataContract(Name = "DateTimeResultSet")]
+    public class DateTimeResultSet
+    {
+        /// <summary>
+        /// The id of the well this result set belongs too.
+        /// </summary>
+        [DataMember(Order = 0)]
+        public int Id { get; set; }
+
+        /// <summary>
+        /// Value of query
+        /// </summary>
+        [DataMember(Order = 1)]
+        public DateTime Value { get; set; }
+    }
+}

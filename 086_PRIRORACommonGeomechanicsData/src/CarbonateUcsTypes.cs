@@ -1,0 +1,25 @@
+using System.ComponentModel;
+
+namespace PRIRORA.Common.Geomechanics.Data
+{
+    /// <summary>
+    /// Models for calculated UCS for a carbonate. Description holds the display name.
+    /// </summary>
+    public enum CarbonateUcsTypes
+    {
+        [Description("Golurev&Rabinovich")]
+        GolurevRabinovich,
+
+        [Description("ChangLimestone1")]
+        ChangLimestone1,
+
+        [Description("ChangLimestone2")]
+        ChangLimestone2,
+
+        [Description("MilitzerStoll")]
+        MilitzerStoll,
+
+        [Description("Rzhewski")]
+        Rzhewski,
+    }
+}

@@ -1,0 +1,28 @@
+using System.ComponentModel;
+
+namespace PRIRORA.Common.Geomechanics.Data
+{
+    /// <summary>
+    /// Ki types
+    /// </summary>
+    public enum KiTypes
+    {
+        /// <summary>
+        /// Ki is a user specified value.
+        /// </summary>
+        [Description("User Param")]
+        UserSpecified,
+
+        /// <summary>
+        /// South Texas model for ki
+        /// </summary>
+        [Description("South Texas")]
+        SouthTexas,
+
+        /// <summary>
+        /// Louisiana model for ki.
+        /// </summary>
+        [Description("Louisiana")]
+        Louisiana
+    }
+}

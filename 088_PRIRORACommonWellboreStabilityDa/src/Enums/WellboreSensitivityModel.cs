@@ -1,0 +1,25 @@
+namespace PRIRORA.Common.WellboreStability.Data.Enums
+{
+    /// <summary>
+    /// Inputs a sensitivity study can vary. Values are explicit, so reordering or inserting members
+    /// would change stored or serialized numbers.
+    /// </summary>
+    public enum WellboreSensitivityModel
+    {
+        Deviation = 0,
+        Azimuth = 1,
+        PorePressure = 2,
+        VerticalStress = 3,
+        MaximumHorizontalStress = 4,
+        MaximumHorizontalStressAzimuth = 5,
+        MinimumHorizontalStress = 6,
+        UnconfinedCompressiveStrength = 7,
+        TensileStrength = 8,
+        FrictionAngle = 9,
+        PoissonRatio = 10,
+        BiotConstant = 11,
+        AngleOfDamage = 12,
+        AzimuthHFG = 13,
+        DeviationHFG = 14,
+    }
+}

@@ -1,0 +1,16 @@
+namespace PRIRORA.Common.WellDiagrams.Data.Enums
+{
+	/// <summary>
+	/// Members run from the outermost location to the innermost.
+	/// </summary>
+	public enum PlotElementLocation
+	{
+        OuterFill,
+		OuterAnnulus,
+        OuterSurface,
+        ThicknessFill,
+		InnerSurface,
+		InnerAnnulus,
+		InnerFill
+	}
+}

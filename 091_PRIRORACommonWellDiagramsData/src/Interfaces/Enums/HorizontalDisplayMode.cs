@@ -1,0 +1,11 @@
+namespace PRIRORA.Common.WellDiagrams.Data.Interfaces.Enums
+{
+    /// <summary>
+    /// Chooses a full-width or a narrow horizontal layout.
+    /// </summary>
+    public enum HorizontalDisplayMode
+    {
+        Full,
+        Narrow
+    }
+}

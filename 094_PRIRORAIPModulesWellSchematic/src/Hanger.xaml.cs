@@ -1,0 +1,14 @@
+using PRIRORA.IP.Well;
+using System.Windows.Controls;
+
+namespace PRIRORA.IP.Modules.WellSchematic
+{
+    public partial class Hanger : UserControl
+    {
+        public Hanger()
+        {
+            // Applies Hanger.xaml; its LayoutRoot grid is unset until this runs.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace TeeCalendar
+{
+using System.Runtime.InteropServices;
+
+  [StructLayout(LayoutKind.Auto)]
+  internal struct CalendarCell
+  {
+    public ushort DayValue;
+    public int Column;
+    public int Row;
+  }
+}

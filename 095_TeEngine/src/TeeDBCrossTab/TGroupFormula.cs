@@ -1,0 +1,11 @@
+namespace TeeDBCrossTab
+{
+using Delphi = Borland.Delphi;
+
+  [Delphi.TUnitName("TeeDBCrossTab")]
+  public enum TGroupFormula : byte
+  {
+    gfCount,
+    gfSum
+  };
+}
