@@ -2,7 +2,6 @@ using System;
 
 namespace FENVITEC.IP.Units
 {
-    using UnitCatalogue = FENVITEC.IP.Units.UnitCatalogue;
 	/// <summary>
 	/// Base unit of the force category, so both conversions return the value unchanged.
 	/// </summary>
@@ -50,7 +49,6 @@ namespace FENVITEC.IP.Units
 
 namespace FENVITEC.IP.Units
 {
-    using UnitCatalogue = FENVITEC.IP.Units.UnitCatalogue;
 [Serializable]
 	public class Dynes : Unit
 	{
@@ -96,7 +94,6 @@ namespace FENVITEC.IP.Units
 
 namespace FENVITEC.IP.Units
 {
-    using UnitCatalogue = FENVITEC.IP.Units.UnitCatalogue;
 [Serializable]
 	public class KilogramForce : Unit
 	{
@@ -143,7 +140,6 @@ namespace FENVITEC.IP.Units
 
 namespace FENVITEC.IP.Units
 {
-    using UnitCatalogue = FENVITEC.IP.Units.UnitCatalogue;
 [Serializable]
 	public class Kip : Unit
 	{
@@ -189,7 +185,6 @@ namespace FENVITEC.IP.Units
 
 namespace FENVITEC.IP.Units
 {
-    using UnitCatalogue = FENVITEC.IP.Units.UnitCatalogue;
 [Serializable]
 	public class PoundForce : Unit
 	{
@@ -237,7 +232,6 @@ namespace FENVITEC.IP.Units
 
 namespace FENVITEC.IP.Units
 {
-    using UnitCatalogue = FENVITEC.IP.Units.UnitCatalogue;
 [Serializable]
 	public class Poundal : Unit
 	{

@@ -2,7 +2,6 @@ using System;
 
 namespace FENVITEC.IP.Units
 {
-    using UnitCatalogue = FENVITEC.IP.Units.UnitCatalogue;
 /// <summary>
 /// Base unit of the length category, so both conversions return the value unchanged.
 /// </summary>
@@ -50,7 +49,6 @@ namespace FENVITEC.IP.Units
 
 namespace FENVITEC.IP.Units
 {
-    using UnitCatalogue = FENVITEC.IP.Units.UnitCatalogue;
 [Serializable]
 	public class Millimetres : Unit
 	{
@@ -96,7 +94,6 @@ namespace FENVITEC.IP.Units
 
 namespace FENVITEC.IP.Units
 {
-    using UnitCatalogue = FENVITEC.IP.Units.UnitCatalogue;
 [Serializable]
 	public class Centimetres : Unit
 	{

@@ -1,4 +1,3 @@
-using FENVITEC.Interfaces.Core;
 using System.Collections.Generic;
 
 namespace FENVITEC.IP.Units

@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
+using FENVITEC.IP.Measurements;
+using FENVITEC.IP.Units;
+using Xunit;
+
+namespace FENVITEC.IP.Units.Tests
+{
+    public class UnitsTests
+    {
+        public UnitsTests()
+        {
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+        }
+
+        [Fact]
+        public void LooksUnitsUpByTypeAndBySymbol()
+        {
+            Unit feet = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet);
+            Assert.Same(feet, UnitCatalogue.GetUnit(feet.Symbol));
+            Assert.Equal(UnitCatalogue.UnitCategories.Length, feet.Category.Type);
+            Assert.Same(feet.Category, UnitCatalogue.GetCategory(UnitCatalogue.UnitCategories.Length));
+            Assert.Null(UnitCatalogue.GetUnit("no such unit"));
+        }
+
+        [Fact]
+        public void ConvertsWithinACategoryAndRefusesAcrossCategories()
+        {
+            Unit metres = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Metres);
+            Unit feet = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet);
+            Assert.Equal(3.28084, metres.ToUnit(feet, 1), 4);
+
+            Unit bar = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Bar);
+            Unit psi = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.PoundsPerSquareInchAbsolute);
+            Assert.Equal(14.5038, bar.ToUnit(psi, 1), 3);
+
+            Unit celsius = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Celcius);
+            Unit fahrenheit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Farenheit);
+            Assert.Equal(212, celsius.ToUnit(fahrenheit, 100), 6);
+
+            Assert.False(metres.CanConvert(bar));
+            Assert.Throws<Exception>(() => metres.ToUnit(bar, 1));
+        }
+
+        [Fact]
+        public void FormatsNumbersAndPreferredAliases()
+        {
+            Assert.Equal("+00005.21", NumericFormatter.Format(5.2149, new NumericFormat(2, 5, true)));
+            Assert.Equal("-3", NumericFormatter.Format(-3.2, new NumericFormat(0, 1)));
+
+            Unit metres = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Metres);
+            Unit feet = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet);
+            var preferences = new List<UnitPreferences>
+            {
+                new UnitPreferences(metres.Category, new List<Unit> { feet, metres }, null)
+            };
+            Assert.Equal(new[] { feet.Symbol, metres.Symbol }, UnitCatalogue.GetPreferredUnitsSymbolList(preferences, metres.Symbol));
+            Assert.Equal(feet.Symbol, UnitCatalogue.GetPreferredAlias(preferences, feet.Symbol));
+            Assert.Throws<ArgumentException>(() => new UnitPreferences(metres.Category,
+                new List<Unit> { UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Bar) }, null));
+        }
+
+        [Fact]
+        public void MeasurementsKeepBaseValuesAcrossUnits()
+        {
+            var angle = new Angle(Math.PI, UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Radians));
+            Assert.Equal(Math.PI, angle.ValueAsRadians, 9);
+            Assert.Equal(180, angle.GetValue(UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Degrees)), 9);
+            Assert.Equal(30, new Azimuth(390).Value, 9);
+
+            var point = new Point3D();
+            point.Set(3, 4, 12);
+            point.Unit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet);
+            Assert.Equal(13 * 3.28084, point.DistanceTo(new Point3D()), 3);
+            Assert.Throws<Exception>(() => point.Unit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Bar));
+
+            var cross = new Vector3D(1, 0, 0) ^ new Vector3D(0, 1, 0);
+            Assert.Equal(1, cross.Z, 9);
+
+            var path = new Trajectory { DeviationDegrees = 90, AzimuthDegrees = 90 };
+            path.Magnitude = new Scalar(2);
+            Assert.Equal(2, path.ToCartesian().Y, 9);
+            Assert.Equal(Math.PI / 4, path.ValidateAngle(3 * Math.PI / 4), 9);
+        }
+    }
+}
