@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Text;
 
-using FENVITEC.IP.SystemResources.Interfaces;
+using FENVITEC.IP.Resources;
 using FENVITEC.IP.SystemResources.LoadBalancer;
 using FENVITEC.IP.UserPrograms.Parser.ParsingLibrary;
 
@@ -1205,7 +1205,7 @@ namespace FENVITEC.IP.UserPrograms.Parser.CombinedUserProgramsParser
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(96, 13);
             this.label3.TabIndex = 4;
-            this.label3.Text = FENVITEC.IP.SystemResources.Interfaces.IpResources.ApplicationShortName + " Install Directory";
+            this.label3.Text = FENVITEC.IP.Resources.IpResources.ApplicationShortName + " Install Directory";
             // 
             // ipDirectoryBox
             // 

@@ -1,0 +1,5 @@
+End Class
+
+'Helper functions for programs translated from PowerLog
+Public Class PowerLogToVb
+End Class
