@@ -9,6 +9,6 @@ namespace ALVITIA.Atlas.XStreamConnect.Common.Adapter
     {
         public Guid ConnectionId { get; set; }
 
-        public string Name { get; set; }
+        public virtual string Name { get; set; }
     }
 }

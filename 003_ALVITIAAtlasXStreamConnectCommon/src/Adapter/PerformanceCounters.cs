@@ -8,5 +8,16 @@ namespace ALVITIA.Atlas.XStreamConnect.Common.Adapter
     [Serializable]
     public class PerformanceCounters
     {
+        public ulong LogRecords { get; set; }
+
+        public ulong SurveyRecords { get; set; }
+
+        public ulong BytesTransferred { get; set; }
+
+        public ulong LogErrors { get; set; }
+
+        public ulong SurveyErrors { get; set; }
+
+        public DateTime? LastTransfer { get; set; }
     }
 }

@@ -8,6 +8,11 @@ namespace ALVITIA.Atlas.XStreamConnect.Common.Entities.ValueType
     public enum EDataType
     {
         Log = 0,
-        Survey = 1
+        Survey = 1,
+        /// <summary>
+        /// The names the connection wizard compares with: String for log curves, Real for surveys.
+        /// </summary>
+        String = Log,
+        Real = Survey
     }
 }

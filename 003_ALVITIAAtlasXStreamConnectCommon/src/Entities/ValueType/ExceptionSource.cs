@@ -10,7 +10,10 @@ namespace ALVITIA.Atlas.XStreamConnect.Common.Entities.ValueType
         Transferring = 0,
         Creating = 1,
         Editing = 2,
-        Invalid = 3
+        Invalid = 3,
+        XStreamConnect = 4,
+        IntegrationInterface = 5,
+        Preferences = 6
 
     }
 }

@@ -103,7 +103,7 @@ namespace ALVITIA.Atlas.XStreamConnect
       // overload later therefore reverts settings made by an earlier overload.
       _prefillPasswordOnEdit = false;
       _theme = ALVITIA.XStreamConnect.Public.Enums.ThemeType.Default;
-      _defaultLogIndexDirection = ELogIndexDirection.DecreasingInLog;
+      _defaultLogIndexDirection = ELogIndexDirection.Decreasing;
       _defaultLogIndexType = EIndexType.DateTime;
       // The single instance is created lazily and kept for the life of the process; the static
       // settings above are shared by all callers.
@@ -143,7 +143,7 @@ namespace ALVITIA.Atlas.XStreamConnect
     public static XStreamConnect GetInstance(ELogIndexDirection defaultLogIndexDirection, EIndexType defaultLogIndexType)
     {
       // Must follow the base GetInstance call, which would otherwise overwrite these index
-      // defaults with DecreasingInLog and DateTime.
+      // defaults with Decreasing and DateTime.
       XStreamConnect xStreamConnect = GetInstance();
       _defaultLogIndexDirection = defaultLogIndexDirection;
       _defaultLogIndexType = defaultLogIndexType;
