@@ -1,6 +1,6 @@
 using System;
 using FENVITEC.IP.API;
-using FENVITEC.IP.Core.Collections;
+using System.Collections.Generic;
 
 namespace FENVITEC.IP.Database
 {

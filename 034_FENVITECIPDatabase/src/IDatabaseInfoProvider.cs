@@ -1,4 +1,4 @@
-using FENVITEC.IP.Core.Collections;
+using System.Collections.ObjectModel;
 using System.Collections.Generic;
 
 namespace FENVITEC.IP.Database

@@ -1,6 +1,4 @@
 using FENVITEC.IP.API;
-using PRIRORA.Common.General;
-using PRIRORA.Common.General.Unicode;
 using AppConstants;
 
 namespace FENVITEC.IP.Database

@@ -13,7 +13,9 @@ namespace FENVITEC.IP.Database
     public enum TimeoutBehaviour
     {
         WaitForever,
-        ReturnAfterDelay
+        ReturnAfterDelay,
+        /// <summary>Gives up at once when the transaction cannot start.</summary>
+        None
     }
 
     public enum TransactionResult

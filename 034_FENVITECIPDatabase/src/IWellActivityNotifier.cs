@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using AppConstants.Notification;
 using AppConstants;
 
 namespace FENVITEC.IP.Database

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FENVITEC.IP.Database.FileBased;
-using PRIRORA.Common.General;
 
 namespace FENVITEC.IP.Database
 {

@@ -1,5 +1,3 @@
-using PRIRORA.Common.Utilities.DataStructures;
-
 namespace FENVITEC.IP.Database
 {
     /// <summary>

@@ -1,7 +1,4 @@
 using System;
-using PRIRORA.Common.PGLIPDatabase;
-using FENVITEC.IP.Database.BusinessEntities;
-using PRIRORA.Common.Utilities;
 
 namespace FENVITEC.IP.Database.FileBased
 {

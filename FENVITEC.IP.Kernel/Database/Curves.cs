@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using FENVITEC.IP.API;
+
+namespace FENVITEC.IP.Kernel.Database
+{
+    /// <summary>
+    /// Curves sampled at the same depths, given by the set's depth curve.
+    /// </summary>
+    public class CurveSet : ICurveSet
+    {
+        private readonly Well well;
+        private readonly List<Curve> curves = new List<Curve>();
+        private Curve depthCurve;
+
+        internal CurveSet(Well well, int id, string shortName)
+        {
+            this.well = well;
+            ID = id;
+            ShortName = shortName;
+        }
+
+        internal void Add(Curve curve, bool isDepthCurve)
+        {
+            if (isDepthCurve)
+                depthCurve = curve;
+            else
+                curves.Add(curve);
+        }
+
+        /// <summary>The depth curve followed by the other curves.</summary>
+        internal IEnumerable<Curve> AllCurves
+        {
+            get { return new[] { depthCurve }.Concat(curves); }
+        }
+
+        public int ID { get; private set; }
+
+        public string ShortName { get; private set; }
+
+        public IWell Well
+        {
+            get { return well; }
+        }
+
+        /// <summary>The curves of the set other than its depth curve.</summary>
+        public IEnumerable<ICurve> Curves
+        {
+            get { return curves.ToArray(); }
+        }
+
+        public ICurve DepthCurve
+        {
+            get { return depthCurve; }
+        }
+
+        public double Spacing
+        {
+            get { return depthCurve.NumberOfValues > 1 ? depthCurve.Values[1] - depthCurve.Values[0] : 0; }
+        }
+
+        public int NumberOfDepthSamples
+        {
+            get { return depthCurve.NumberOfValues; }
+        }
+
+        /// <summary>A curve of the set with every sample null.</summary>
+        public ICurve NewCurve(string curveName)
+        {
+            if (curves.Any(c => string.Equals(c.FullName, curveName, StringComparison.OrdinalIgnoreCase)))
+                throw new ArgumentException("The curve set " + ShortName + " already has a curve " + curveName + ".", "curveName");
+            var values = Enumerable.Repeat(Curve.NullValue, NumberOfDepthSamples).ToArray();
+            var curve = new Curve(this, well.NextCurveId(), curveName, values);
+            curves.Add(curve);
+            return curve;
+        }
+    }
+
+    public class Curve : ICurve
+    {
+        /// <summary>The value of a sample that holds no reading.</summary>
+        public const double NullValue = -999.25;
+
+        private readonly CurveSet curveSet;
+
+        internal Curve(CurveSet curveSet, int id, string name, double[] values)
+        {
+            this.curveSet = curveSet;
+            ID = id;
+            FullName = name;
+            Values = values;
+            Units = "";
+            Description = "";
+        }
+
+        internal double[] Values { get; private set; }
+
+        public int ID { get; private set; }
+
+        public string FullName { get; private set; }
+
+        public string DisplayName
+        {
+            get { return FullName; }
+        }
+
+        public ICurveSet CurveSet
+        {
+            get { return curveSet; }
+        }
+
+        public string Units { get; set; }
+
+        public string Description { get; set; }
+
+        public CurveDataType CurveDataType
+        {
+            get { return CurveDataType.Single; }
+        }
+
+        public int NumberOfValues
+        {
+            get { return Values.Length; }
+        }
+
+        public double TopDepth
+        {
+            get { return ((Curve)curveSet.DepthCurve).Values.FirstOrDefault(); }
+        }
+
+        public double BottomDepth
+        {
+            get { return ((Curve)curveSet.DepthCurve).Values.LastOrDefault(); }
+        }
+
+        public void SetValue(double value, int depthIndex)
+        {
+            Values[depthIndex] = value;
+        }
+    }
+
+    /// <summary>
+    /// Walks the depths of its reference curve set; before the first MoveNext it stands before
+    /// the first depth.
+    /// </summary>
+    public class CurveDataIterator : ICurveDataIterator
+    {
+        private CurveSet referenceCurveSet;
+
+        internal CurveDataIterator(CurveSet referenceCurveSet)
+        {
+            this.referenceCurveSet = referenceCurveSet;
+            Index = -1;
+        }
+
+        public void SetReferenceCurveSet(ICurveSet curveSet)
+        {
+            referenceCurveSet = (CurveSet)curveSet;
+            Reset();
+        }
+
+        public void Reset()
+        {
+            Index = -1;
+        }
+
+        public bool MoveNext()
+        {
+            if (referenceCurveSet == null || Index >= referenceCurveSet.NumberOfDepthSamples - 1)
+                return false;
+            Index++;
+            return true;
+        }
+
+        public int Index { get; private set; }
+
+        public double Depth
+        {
+            get { return ((Curve)referenceCurveSet.DepthCurve).Values[Index]; }
+        }
+
+        private Curve CheckCurve(ICurve curve)
+        {
+            if (curve.CurveSet != referenceCurveSet)
+                throw new ArgumentException("The curve " + curve.FullName + " is not in the iterator's curve set.", "curve");
+            return (Curve)curve;
+        }
+
+        public double get_ValueByCurve(ICurve curve)
+        {
+            return CheckCurve(curve).Values[Index];
+        }
+
+        public void set_ValueByCurve(ICurve curve, double value)
+        {
+            CheckCurve(curve).Values[Index] = value;
+        }
+    }
+}

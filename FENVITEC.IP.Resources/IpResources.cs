@@ -1,0 +1,51 @@
+namespace FENVITEC.IP.Resources
+{
+    /// <summary>
+    /// The product's names and addresses shown in titles, messages, logs and folder names. The
+    /// addresses point at this machine: the program ships with no outside site or mailbox.
+    /// Callers also reach these values as FENVITEC.IP.IpResources and
+    /// FENVITEC.IP.ImageProcessing.IpResources, which inherit them.
+    /// </summary>
+    public class IpResources
+    {
+        protected IpResources()
+        {
+        }
+
+        public const string ApplicationShortName = "IP";
+
+        public const string ApplicationLongName = "FenleVex IP";
+
+        public const string SoftwareCompanyName = "FENVITEC";
+
+        public const string SoftwareCompanyWebsite = "http://localhost/";
+
+        public const string SupportEmailAddress = "support@localhost";
+
+        /// <summary>Where the update checker reads the list of available updates.</summary>
+        public const string ApplicationUpdateUri = "http://localhost/IPUpdates.xml";
+
+        /// <summary>Shown at start-up when not empty; a release build has no warning.</summary>
+        public const string DevelopmentBuildWarningMessage = "";
+    }
+}
+
+namespace FENVITEC.IP
+{
+    public class IpResources : Resources.IpResources
+    {
+        private IpResources()
+        {
+        }
+    }
+}
+
+namespace FENVITEC.IP.ImageProcessing
+{
+    public class IpResources : Resources.IpResources
+    {
+        private IpResources()
+        {
+        }
+    }
+}

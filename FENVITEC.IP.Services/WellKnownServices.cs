@@ -1,0 +1,21 @@
+using FENVITEC.IP.API;
+using FENVITEC.IP.API.Services;
+
+namespace FENVITEC.IP.Services
+{
+    /// <summary>
+    /// The services of the application's own assemblies, each named by its interface and by the
+    /// implementation type and assembly that provide it.
+    /// </summary>
+    public static class WellKnownServices
+    {
+        public static readonly ServiceInfo EventAggregator =
+            new ServiceInfo(typeof(IEventAggregator), "FENVITEC.IP.Services.EventAggregator, FENVITEC.IP.Services");
+
+        public static readonly ServiceInfo DatabaseConnectionFactory =
+            new ServiceInfo(typeof(IDatabaseConnectionFactory), "FENVITEC.IP.Kernel.Database.DatabaseConnectionFactory, FENVITEC.IP.Kernel");
+
+        public static readonly ServiceInfo DatabaseFactory =
+            new ServiceInfo(typeof(IDatabaseFactory), "FENVITEC.IP.Kernel.Database.DatabaseFactory, FENVITEC.IP.Kernel");
+    }
+}
