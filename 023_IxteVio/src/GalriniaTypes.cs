@@ -3,7 +3,6 @@ using IxteVio;
 using IxteVio.Carto;
 using IxteVio.Unit;
 using IxteVio.Data;
-using IxteVio.Event.Surface;
 
 namespace IxteVio
 {

@@ -9,7 +9,7 @@ namespace com.ixtevio
 {
 	[ClassInterface(ClassInterfaceType.None)]
 	[Description("Alias information structure.\nThis is used both to register and describe aliases, and to provide local information about a process with which to search for the user registered to use the account.")]
-	public class AliasInfo : IAliasInfo, IDisposable
+	public partial class AliasInfo : IAliasInfo, IDisposable
 	{
 		/// <summary>
 		/// Unlike the other Info wrappers, release is a single eqg call with 1u and no separate

@@ -10,7 +10,7 @@ namespace com.ixtevio
   /// array; every accessor casts it back to DataArray3d.
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
-  public class DataArray3d : AbstractDataArray, IDataArray3d, IDisposable
+  public partial class DataArray3d : AbstractDataArray, IDataArray3d, IDisposable
   {
 
     #region Implemented IDataArray3d interface

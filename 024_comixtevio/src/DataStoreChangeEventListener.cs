@@ -6,7 +6,7 @@ namespace com.ixtevio
 {
     [ClassInterface(ClassInterfaceType.None)]
 
-    [ DescriptionAttribute("Listener for data store change events.") ] [ ComSourceInterfaces(typeof(IDataStoreChangeEvents)) ] public class DataStoreChangeEventListener : IDataStoreChangeEventListener, IDisposable {
+    [ DescriptionAttribute("Listener for data store change events.") ] [ ComSourceInterfaces(typeof(IDataStoreChangeEvents)) ] public partial class DataStoreChangeEventListener : IDataStoreChangeEventListener, IDisposable {
 
         /** Called when a data store change event is received.
          *  @param event The data store change event.

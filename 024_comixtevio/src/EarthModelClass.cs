@@ -9,7 +9,7 @@ namespace com.ixtevio
 	/// that interface to COM.
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None)]
-	public class EarthModelClass : IEarthModelClass
+	public partial class EarthModelClass : IEarthModelClass
 	{
 		#region Public Methods
 

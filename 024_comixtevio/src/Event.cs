@@ -80,7 +80,7 @@ namespace com.ixtevio
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
   [Description("Handler to be used by single/multi-threaded applications to listen to IxteVio Events.\nApplications should not instantiate more than one EventHandler object per process.")]
-  public class EventHandler : IEventHandler, IDisposable 
+  public partial class EventHandler : IEventHandler, IDisposable 
   {
     /// <summary>
     /// Native handler, released in Dispose(true).

@@ -77,7 +77,7 @@ namespace com.ixtevio
 
     // ProjectClass class.
     [ClassInterface(ClassInterfaceType.None), Description("Provides methods pertaining to the Project class.")]
-    public class ProjectClass : IProjectClass
+    public partial class ProjectClass : IProjectClass
     {
         /// <summary>
         /// Project names are not unique within a projectSet, so this may not return the intended
@@ -157,7 +157,7 @@ namespace com.ixtevio
 
     // PropertyObject class.
     [ClassInterface(ClassInterfaceType.None), Description("Abstract property object base interface.")]
-    public abstract class PropertyObject : IPropertyObject
+    public abstract partial class PropertyObject : IPropertyObject
     {
         /// <summary>
         /// Pointer to unmanaged galrinia_PropertyObject object.
@@ -204,7 +204,7 @@ namespace com.ixtevio
 
     // User class.
     [ClassInterface(ClassInterfaceType.None), Description("Contains preferences that are applicable across sessions for an IxteVio user.")]
-    public class User : PropertyObject, IUser
+    public partial class User : PropertyObject, IUser
     {
         /// <summary>
         /// Checks to see if the UserServer for the current user is running.

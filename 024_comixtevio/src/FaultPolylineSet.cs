@@ -81,7 +81,7 @@ namespace com.ixtevio
   /// gives COM callers an instance through which to reach the static API.
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
-  public class FaultPolylineSetClass : IFaultPolylineSetClass
+  public partial class FaultPolylineSetClass : IFaultPolylineSetClass
   {
     #region C++ exports
 

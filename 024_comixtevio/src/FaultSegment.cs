@@ -7,7 +7,7 @@ namespace com.ixtevio
 {
     [ClassInterface(ClassInterfaceType.None)]
 
-    public class FaultSegment : IFaultSegment, IDisposable {
+    public partial class FaultSegment : IFaultSegment, IDisposable {
 
         /** pointer to the underlying c++ fault segment */
         unsafe private galrinia_FaultSegment* _unmanaged;
@@ -38,6 +38,9 @@ namespace com.ixtevio
                 // new managed wrapper over the same native object.
                 PolylineData retVal = new PolylineData((galrinia_PolylineData*)this.@unmanaged());
                 return retVal;
+            }
+            set {
+                NativeMethods.AssignPolylineData((galrinia_PolylineData*)this.@unmanaged(), value.unmanaged());
             }
         }
 

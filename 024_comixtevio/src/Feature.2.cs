@@ -12,7 +12,7 @@ namespace com.ixtevio
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
   [Description("A feature described by a collection of points.")]
-  public class PointFeature : IPointFeature, IDisposable
+  public partial class PointFeature : IPointFeature, IDisposable
   {
     /// <summary>
     /// Native object released in Dispose(true).
@@ -87,7 +87,7 @@ namespace com.ixtevio
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
   [Description("A feature described by one or more lines.")]
-  public class PolylineFeature : IPolylineFeature, IDisposable
+  public partial class PolylineFeature : IPolylineFeature, IDisposable
   {
     /// <summary>
     /// Native object released in Dispose(true).
@@ -183,7 +183,7 @@ namespace com.ixtevio
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
   [Description("A PolygonalArea is a connected region that is bounded by non-intersecting closed boundaries.\nThe sequence of vertices comprising the outermost boundary are to be placed into the outerBoundary.\nThe innerBoundaries contains a set of sequences of vertices comprising the inner boundaries of each vertex.\nGenerally the boundaries are considered part of the polygon. A vertex that is exactly on the boundary is normally considered in.")]
-  public class PolygonalArea2d : IPolygonalArea2d, IDisposable
+  public partial class PolygonalArea2d : IPolygonalArea2d, IDisposable
   {
     /// <summary>
     /// Native object released in Dispose(true).
@@ -273,7 +273,7 @@ namespace com.ixtevio
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
   [Description(@"An areal feature, described using polygons.")]
-  public class PolygonalArea2dFeature : IPolygonalArea2dFeature, IDisposable
+  public partial class PolygonalArea2dFeature : IPolygonalArea2dFeature, IDisposable
   {
     /// <summary>
     /// Native object released in Dispose(true).
@@ -343,7 +343,7 @@ namespace com.ixtevio
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
   [Description("A structure for describing a layer with multiple point features.")]
-  public class PointLayer : IPointLayer, IDisposable
+  public partial class PointLayer : IPointLayer, IDisposable
   {
     /// <summary>
     /// Released by destruct(), which skips the native call when this pointer is null.
@@ -438,7 +438,7 @@ namespace com.ixtevio
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
   [Description("A structure for describing a layer with multiple polyline features.")]
-  public class PolylineLayer : IPolylineLayer, IDisposable
+  public partial class PolylineLayer : IPolylineLayer, IDisposable
   {
     /// <summary>
     /// Released by destruct(), which skips the native call when this pointer is null.

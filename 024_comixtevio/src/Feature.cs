@@ -79,7 +79,7 @@ namespace com.ixtevio
     ///A class to hold static methods from the galrinia_Feature class.
     ///</summary>
     [ClassInterface(ClassInterfaceType.None)]
-    public class FeatureClass : IFeatureClass
+    public partial class FeatureClass : IFeatureClass
     {
         /// <summary>
         /// The description mentions an onlyAllowFeature flag, but this overload takes no flag and

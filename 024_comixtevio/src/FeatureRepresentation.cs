@@ -69,7 +69,7 @@ namespace com.ixtevio
     ///A class to hold static methods from the galrinia_FeatureRepresentation class.
     ///</summary>
     [ClassInterface(ClassInterfaceType.None)]
-    public class FeatureRepresentationClass : IFeatureRepresentationClass {
+    public partial class FeatureRepresentationClass : IFeatureRepresentationClass {
         /// <summary>
         /// The instance wrapper gives COM clients access to the static narrow. Despite the
         /// description, no onlyAllow flag is accepted.

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 namespace com.ixtevio
 {
 	[ClassInterface(ClassInterfaceType.None)]
-	public class FloatArrayArray : IFloatArrayArray, IDisposable
+	public partial class FloatArrayArray : IFloatArrayArray, IDisposable
 	{
 		private unsafe NativeFloatArrayArray* _unmanaged;
 

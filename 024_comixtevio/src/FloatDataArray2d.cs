@@ -2,7 +2,6 @@ namespace com.ixtevio {
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-using cli;
 
 
 [ClassInterface(ClassInterfaceType.None)]

@@ -16,9 +16,16 @@ namespace com.ixtevio
 		[Description("The value array of the float quantities.")]
 		public virtual Single[] values
 		{
+			get
+			{
+				unsafe
+				{
+					return Module1.galrinia_FloatQuantities_get_values(@unmanaged());
+				}
+			}
 			set
 			{
-				// The property is write-only. The array goes to setValues and there is no getter.
+				// The array goes to setValues.
 				setValues(value);
 			}
 		}

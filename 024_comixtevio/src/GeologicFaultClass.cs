@@ -9,7 +9,7 @@ namespace com.ixtevio
   /// IGeologicFaultClass.
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
-  public class GeologicFaultClass : IGeologicFaultClass
+  public partial class GeologicFaultClass : IGeologicFaultClass
   {
     #region Public Methods
 

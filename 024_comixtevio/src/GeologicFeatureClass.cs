@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace com.ixtevio
 {
 	[ClassInterface(ClassInterfaceType.None)]
-	public class GeologicFeatureClass : IGeologicFeatureClass
+	public partial class GeologicFeatureClass : IGeologicFeatureClass
 	{
 		#region Public Methods
 		

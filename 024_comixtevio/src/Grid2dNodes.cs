@@ -10,7 +10,7 @@ namespace com.ixtevio
   /// destructor call.
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
-  public class Grid2dNodes : IGrid2dNodes, IDisposable
+  public partial class Grid2dNodes : IGrid2dNodes, IDisposable
   {
     private unsafe galrinia_Grid2dNodes * _unmanaged;
 

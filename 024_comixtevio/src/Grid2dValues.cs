@@ -11,7 +11,7 @@ namespace com.ixtevio
   /// the object in place.
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
-  public class Grid2dValues : IGrid2dValues, IDisposable
+  public partial class Grid2dValues : IGrid2dValues, IDisposable
   {
     private unsafe galrinia_Grid2dValues * _unmanaged;
 

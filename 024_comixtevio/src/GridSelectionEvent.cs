@@ -27,9 +27,9 @@ namespace com.ixtevio {
           */
         [Description("The Z values of the grid and their unit in the grid selection event.\nThe array contains numColumns * numRows values in column major order.")]
         virtual unsafe public FloatDataArray2d zValues {
-           // This property is set-only and has no getter. A null value throws before the native
-           // call. In the column-major order described above, 3 rows by 4 columns gives 12 values,
-           // and row 1, column 2 sits at index 2*3+1 = 7.
+           // A null value throws before the native call. In the column-major order described
+           // above, 3 rows by 4 columns gives 12 values, and row 1, column 2 sits at index 2*3+1 = 7.
+           get { return new FloatDataArray2d(Module1.galrinia_GridSelectionEvent_get_zValues(unmanaged())); }
            set { Module1.fvk(unmanaged(), value.unmanaged()); }
         }
 

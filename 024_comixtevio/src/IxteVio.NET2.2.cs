@@ -4,7 +4,7 @@ namespace com.ixtevio
 {
 [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
 [System.ComponentModel.Description("A raw data representation of a well's path:\n@property xoffset x offset from the well datum.\n@property yoffset y offset from the well datum.\n@property tvd Vertical depth positive downward from the well datum.\n@property md Measured depth positive downward from the well datum.\n@property time Time depth positive downward from the well datum.\nThe sequences contained in this structure are 'matched array', where the number of elements in each must be the same unless the array is not used, in which case it must be zero length. The xoffset and yoffset values are always required, as well as one of the 3 depth arrays.")]
-public class PathData : IPathData, System.IDisposable
+public partial class PathData : IPathData, System.IDisposable
 {
   /// <summary>
   /// This pointer is owned by the wrapper and is freed through DeleteUnmanaged on Dispose.
@@ -36,6 +36,10 @@ public class PathData : IPathData, System.IDisposable
       // Every read builds a new FloatQuantities from this record's address, which is valid only
       // until this wrapper is disposed.
       return new FloatQuantities((galrinia_FloatQuantities*)unmanaged());
+    }
+    set
+    {
+      NativeMethods.AssignFloatQuantities((galrinia_FloatQuantities*)this.unmanaged(), value.@unmanaged());
     }
   }
 
@@ -90,7 +94,7 @@ public class PathData : IPathData, System.IDisposable
 }
 [System.ComponentModel.Description("The trace, the index and the kind of index:\n  index: The vertical positions of the corresponding sample values.\n  trace: The sample values that was measured along the well bore.\n  ikind: the type of vertical positions.")]
 [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-public class TraceData : ITraceData, System.IDisposable
+public partial class TraceData : ITraceData, System.IDisposable
 {
   /// <summary>
   /// This pointer is owned by the wrapper and is freed through DeleteUnmanaged on Dispose.
@@ -120,6 +124,10 @@ public class TraceData : ITraceData, System.IDisposable
       // Every read builds a new FloatQuantities from this record's address, which is valid only
       // until this wrapper is disposed.
       return new FloatQuantities((galrinia_FloatQuantities*)unmanaged());
+    }
+    set
+    {
+      NativeMethods.AssignFloatQuantities((galrinia_FloatQuantities*)this.unmanaged(), value.@unmanaged());
     }
   }
 
@@ -195,7 +203,7 @@ public partial class PickValue : IPickValue, System.IDisposable
       // constructed at address zero.
       if (unmanagedConstructorVar0 != (galrinia_WellPick.PickValue*)0L)
       {
-        galrinia_WellPick.PickValue.PickValue(unmanagedConstructorVar0);
+        Module1.galrinia_WellPick_PickValue_PickValue(unmanagedConstructorVar0);
         unmanagedPointerVar3 = unmanagedConstructorVar0;
       }
       else
@@ -221,6 +229,10 @@ public partial class PickValue : IPickValue, System.IDisposable
       // Every read builds a new FloatQuantity from this record's address, which is valid only
       // until this wrapper is disposed.
       return new FloatQuantity((galrinia_FloatQuantity*)unmanaged());
+    }
+    set
+    {
+      NativeMethods.AssignFloatQuantity((galrinia_FloatQuantity*)this.unmanaged(), value.@unmanaged());
     }
   }
 

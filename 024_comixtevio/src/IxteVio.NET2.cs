@@ -7,7 +7,7 @@ namespace com.ixtevio
     
     /// C# wrapper for the C++ class &lt;c&gt;galrinia_BrickVolumeClass&lt;/c&gt;.
     [DescriptionAttribute("Provides methods pertaining to the BrickVolume class.")]
-    public class BrickVolumeClass : com.ixtevio.IBrickVolumeClass
+    public partial class BrickVolumeClass : com.ixtevio.IBrickVolumeClass
     {
         /// Return a list of all the BrickVolume objects associated with the given Project object.\n<br/>An empty array (size = 0) will be returned if there are no BrickVolume associated with the given galrinia_Project.\n<br/>@param project the project.<br/>@returns The list of Wells associated with the given Project.
         [DescriptionAttribute("Return a list of all the BrickVolume objects associated with the given Project object.\n" +
@@ -95,7 +95,7 @@ namespace com.ixtevio
     [DescriptionAttribute("The Event class is the base class for all the wrapped IxteVio Events." +
         "\nIt is used both when sending and receiving events.")]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class Event : com.ixtevio.IEvent
+    public partial class Event : com.ixtevio.IEvent
     {
         
         /// A _pointer to the unmanaged class.
@@ -177,7 +177,7 @@ namespace com.ixtevio
     
     /// C# wrapper for the C++ class &lt;c&gt;galrinia_EventClass&lt;/c&gt;.
     [DescriptionAttribute("Common event related methods.")]
-    public class EventClass : com.ixtevio.IEventClass
+    public partial class EventClass : com.ixtevio.IEventClass
     {
         
         /// Narrows an EntityArray object to an array of Event objects.\n<br/>@param entities the entity array to be narrowed to an array of Event objects.

@@ -6,7 +6,7 @@ namespace com.ixtevio
 	/// <summary> 
 	/// Accessor for the 2D line (LineGeometry2d) class
 	/// </summary> 
-	public class LineGeometry2dClass : ILineGeometry2dClass
+	public partial class LineGeometry2dClass : ILineGeometry2dClass
 	{
 		/// <summary>
 		/// Thin instance wrapper over the static LineGeometry2d call, so callers can reach it

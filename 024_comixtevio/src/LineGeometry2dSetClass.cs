@@ -5,7 +5,7 @@ namespace com.ixtevio
 	/// <summary> 
 	/// Accessor for the 2D survey (LineGeometry2dSet) class
 	/// </summary> 
-	public class LineGeometry2dSetClass : ILineGeometry2dSetClass
+	public partial class LineGeometry2dSetClass : ILineGeometry2dSetClass
 	{
 		/// <summary>
 		/// Instance wrapper over the static LineGeometry2dSet call, exposed through

@@ -10,7 +10,7 @@ namespace com.ixtevio {
     /// </summary>
     [ClassInterface(ClassInterfaceType.None),
     Description("A structure for describing a layer with multiple polygonal area features.")]
-    public class PolygonalArea2dLayer : IPolygonalArea2dLayer, IDisposable {
+    public partial class PolygonalArea2dLayer : IPolygonalArea2dLayer, IDisposable {
         /* declarations */
         unsafe private galrinia_PolygonalArea2dLayer* _unmanaged;
 

@@ -8,7 +8,7 @@ namespace com.ixtevio
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None)]
 	[Description("Base class for all PostStack2d accessor classes.")]
-	public class PostStack2dAccessor : PostStackAccessor, IPostStack2dAccessor
+	public partial class PostStack2dAccessor : PostStackAccessor, IPostStack2dAccessor
 	{
 		/// <summary>
 		/// Alias for unmanaged(), returning the identical pointer.

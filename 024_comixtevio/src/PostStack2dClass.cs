@@ -5,7 +5,7 @@ namespace com.ixtevio
 	/// <summary> 
 	/// Accessor for the 2D seismic dataset (PostStack2d) class
 	/// </summary> 
-	public class PostStack2dClass : IPostStack2dClass
+	public partial class PostStack2dClass : IPostStack2dClass
 	{
 		/// <summary>
 		/// Instance pass-through to the static PostStack2d call, for access through

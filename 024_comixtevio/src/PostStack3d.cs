@@ -2,7 +2,6 @@ namespace com.ixtevio
 {
 using System.Runtime.InteropServices;
 
-using com.ixtevio.NET2;
 
 /// <summary>
 /// @ingroup dotNET2Classes
@@ -91,7 +90,7 @@ public partial class PostStack3d : SeismicDataset, IPostStack3d
 /// @see PostStack3d
 /// </summary>
 [System.ComponentModel.Description("Provides methods pertaining to the PostStack3d class.")]
-public class PostStack3dClass : IPostStack3dClass
+public partial class PostStack3dClass : IPostStack3dClass
 {
 	/// <summary>
 	/// Return a list of all the PostStack3d objects associated with the given Project object.

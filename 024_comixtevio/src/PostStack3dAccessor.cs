@@ -8,7 +8,7 @@ namespace com.ixtevio
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None)]
 	[Description("Base class for all PostStack3d accessor classes.")]
-	public class PostStack3dAccessor : PostStackAccessor, IPostStack3dAccessor
+	public partial class PostStack3dAccessor : PostStackAccessor, IPostStack3dAccessor
 	{
 		/// <summary>
 		/// Alias for unmanaged(), returning the identical pointer.

@@ -10,7 +10,7 @@ namespace com.ixtevio
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None)]
 	[Description("The PostStack3dBoundedAccessor class provides common behavior for controlling the amount of data to read/write. The data can be bounded by the Inline, Crossline, and Z ranges.")]
-	public class PostStack3dBoundedAccessor : PostStack3dAccessor, IPostStack3dBoundedAccessor
+	public partial class PostStack3dBoundedAccessor : PostStack3dAccessor, IPostStack3dBoundedAccessor
 	{
 		/// <summary>
 		/// Alias for unmanaged(), returning the same pointer under the bounded-accessor type.

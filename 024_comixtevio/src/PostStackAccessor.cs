@@ -11,7 +11,7 @@ namespace com.ixtevio
 	/// </summary> 
 	[Description("This is an abstract class that provides common functionality for its derived classes which are the PostStack2d and PostStack3d accessor classes.")]
 	[ClassInterface(ClassInterfaceType.None)]
-	public class PostStackAccessor : IPostStackAccessor
+	public partial class PostStackAccessor : IPostStackAccessor
 	{
 		/// <summary>
 		/// Alias for unmanaged(), returning the same stored pointer.

@@ -9,7 +9,7 @@ namespace com.ixtevio
 {
 	[Description("Contains data to identify a project.")]
 	[ClassInterface(ClassInterfaceType.None)]
-	public class ProjectIdentifier : IProjectIdentifier, IDisposable
+	public partial class ProjectIdentifier : IProjectIdentifier, IDisposable
 	{
 		/// <summary>
 		/// Skipped when the pointer is null. gge runs while the memory is still allocated, and

@@ -9,7 +9,7 @@ namespace com.ixtevio
 {
 	[Description("Information about a project set.")]
 	[ClassInterface(ClassInterfaceType.None)]
-	public class ProjectSetInfo : IProjectSetInfo, IDisposable
+	public partial class ProjectSetInfo : IProjectSetInfo, IDisposable
 	{
 		/// <summary>
 		/// No-op for a null pointer. epr runs first, and delete frees the memory last. The field

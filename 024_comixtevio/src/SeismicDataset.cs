@@ -2,7 +2,6 @@ namespace com.ixtevio {
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-using cli;
 
 
 [ClassInterface(ClassInterfaceType.None)]
@@ -43,7 +42,7 @@ public partial class SeismicDataset : Entity, ISeismicDataset {
 }
 
 
-public class SeismicDatasetClass : ISeismicDatasetClass {
+public partial class SeismicDatasetClass : ISeismicDatasetClass {
    [Description("Return a list of all the galrinia_SeismicDatasets objects associated with the given galrinia_Project object.  An empty array (size = 0)  will be returned if there are no seismic geometries associated with the  given galrinia_Project. @param project the project. ")]
    public new virtual SeismicDataset[] getSeismicDatasetsInProject(Project aProject) {
       return SeismicDataset.getSeismicDatasetsInProject(aProject);

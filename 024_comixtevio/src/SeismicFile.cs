@@ -72,7 +72,7 @@ namespace com.ixtevio {
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None)]
 	[Description("Provides methods pertaining to the WellBoreList class.")]
-	public class WellBoreListClass : IWellBoreListClass {
+	public partial class WellBoreListClass : IWellBoreListClass {
 		/// <summary>
 		/// Returns a list of all the WellBoreList objects associated with the given Project object. An empty array (size = 0)
 		///  will be returned if there are no well bore lists associated with the given Project.

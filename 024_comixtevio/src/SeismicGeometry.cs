@@ -2,7 +2,6 @@ namespace com.ixtevio
 {
 using System.Runtime.InteropServices;
 
-using com.ixtevio.NET2;
 
 /// <summary>
 /// @ingroup dotNET2Classes
@@ -101,7 +100,7 @@ public partial class SeismicGeometry : Entity, ISeismicGeometry
 /// @see SeismicGeometry
 /// </summary>
 [System.ComponentModel.Description("Provides methods pertaining to the SeismicGeometry class.")]
-public class SeismicGeometryClass : ISeismicGeometryClass
+public partial class SeismicGeometryClass : ISeismicGeometryClass
 {
 	/// <summary>
 	/// Return a list of all the SeismicGeometry objects associated with the given Project object.
@@ -544,7 +543,7 @@ public partial class SeismicGeometry3d : SeismicGeometry, ISeismicGeometry3d
 /// Provides methods pertaining to the SeismicGeometry3d class.
 /// @see SeismicGeometry3d
 /// </summary>
-public class SeismicGeometry3dClass : ISeismicGeometry3dClass
+public partial class SeismicGeometry3dClass : ISeismicGeometry3dClass
 {
 	/// <summary>
 	/// @ingroup bcls_galrinia_SeismicGeometry3dClass

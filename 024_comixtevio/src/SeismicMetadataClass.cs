@@ -2,7 +2,7 @@ namespace com.ixtevio {
     /// <summary>
     /// Empty class that exposes no members of its own; it only implements ISeismicMetadataClass.
     /// </summary>
-    public class SeismicMetadataClass : ISeismicMetadataClass {
+    public partial class SeismicMetadataClass : ISeismicMetadataClass {
         public SeismicMetadataClass() {
         }
     }

@@ -9,7 +9,7 @@ namespace com.ixtevio
 {
 	[Description("Information about an IxteVio session.")]
 	[ClassInterface(ClassInterfaceType.None)]
-	public class SessionInfo : ISessionInfo, IDisposable
+	public partial class SessionInfo : ISessionInfo, IDisposable
 	{
 		/// <summary>
 		/// Does nothing for a null pointer. epp must run before delete frees the memory. _unmanaged

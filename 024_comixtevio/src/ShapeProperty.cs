@@ -9,7 +9,7 @@ namespace com.ixtevio
   /// Owns one native galrinia_ShapeProperty, released through C_delete when the wrapper is disposed.
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
-  public class ShapeProperty : IShapeProperty, IDisposable
+  public partial class ShapeProperty : IShapeProperty, IDisposable
   {
     private unsafe galrinia_ShapeProperty * _unmanaged;
 

@@ -9,7 +9,7 @@ namespace com.ixtevio
   /// Owns one native galrinia_SpatialExtent3d, released through C_delete on Dispose.
   /// </summary>
   [ClassInterface(ClassInterfaceType.None)]
-  public class SpatialExtent3d : ISpatialExtent3d, IDisposable
+  public partial class SpatialExtent3d : ISpatialExtent3d, IDisposable
   {
     private unsafe galrinia_SpatialExtent3d * _unmanaged;
 

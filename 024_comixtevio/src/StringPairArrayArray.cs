@@ -11,7 +11,7 @@ namespace com.ixtevio
 	/// Two-level array of StringPair values, addressed as [i][j] over the wrapped bn object.
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None)]
-	public class StringPairArrayArray : IStringPairArrayArray, IDisposable
+	public partial class StringPairArrayArray : IStringPairArrayArray, IDisposable
 	{
 		/// <summary>
 		/// A null pointer makes this a no-op. erh gets the pointer while its memory is live, and

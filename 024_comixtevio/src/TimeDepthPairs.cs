@@ -40,6 +40,10 @@ namespace com.ixtevio
           new com.ixtevio.WellTypes.Times((galrinia_WellTypes.Times *)this.unmanaged());
 		    return retVal;
       }
+      set
+      {
+        NativeMethods.AssignTimes((galrinia_WellTypes.Times*)this.unmanaged(), value.unmanaged());
+      }
     }
 
     /// <summary> Returns the pointer to the (unmanaged) wrapped

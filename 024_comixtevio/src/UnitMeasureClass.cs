@@ -5,7 +5,7 @@ namespace com.ixtevio {
 	/// Creates UnitMeasures.
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None)]
-	public class UnitMeasureClass : IUnitMeasureClass {
+	public partial class UnitMeasureClass : IUnitMeasureClass {
 		/// <summary>
 		/// Returns a UnitMeasure object representing Angle measures.
 		/// @returns The UnitMeasure object representing Angle measures.

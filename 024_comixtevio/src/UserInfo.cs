@@ -9,7 +9,7 @@ namespace com.ixtevio
 {
 	[Description("Information about an IxteVio user.")]
 	[ClassInterface(ClassInterfaceType.None)]
-	public class UserInfo : IUserInfo, IDisposable
+	public partial class UserInfo : IUserInfo, IDisposable
 	{
 		/// <summary>
 		/// Null pointer is skipped. epq comes before delete, which frees the memory, and the field

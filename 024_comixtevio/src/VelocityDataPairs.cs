@@ -42,6 +42,10 @@ namespace com.ixtevio
         FloatQuantities retVal = new FloatQuantities((galrinia_FloatQuantities *)this.unmanaged());
 		    return retVal;
       }
+      set
+      {
+        NativeMethods.AssignFloatQuantities((galrinia_FloatQuantities*)this.unmanaged(), value.@unmanaged());
+      }
     }
     
     /// <summary> Returns the pointer to the (unmanaged) wrapped

@@ -10,7 +10,7 @@ namespace com.ixtevio
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [Description("Provides methods pertaining to the Well class.")]
-    public class WellClass : IWellClass
+    public partial class WellClass : IWellClass
     {
         /// <summary>
         /// The array returned has length zero, not null, when the project has no wells.

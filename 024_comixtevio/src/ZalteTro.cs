@@ -205,11 +205,11 @@ namespace com.ixtevio
         [Description("Convert the path type to the equivalent unmanaged path type.")]
         private galrinia_WellBore.PathType convertPathType(IWellBore.PathType pathType)
         {
-            // Each managed path type maps one-to-one onto the native value with the same name;
-            // GALRINIA_X_Y_D has no case here, so it is not converted by this method.
+            // Each managed path type maps one-to-one onto the native value; the default,
+            // GALRINIA_X_Y_D, is the measured-depth path GALRINIA_X_Y_MD.
             switch (pathType)
             {
-                case IWellBore.PathType.GALRINIA_X_Y_MD:
+                case IWellBore.PathType.GALRINIA_X_Y_D:
                 {
                     return galrinia_WellBore.PathType.GALRINIA_X_Y_MD;
                 }
@@ -272,7 +272,7 @@ namespace com.ixtevio
     /// holds no state of its own.
     /// </summary>
     [Description("Provides methods related to the WellBore class."), ClassInterface(ClassInterfaceType.None)]
-    public class WellBoreClass : IWellBoreClass
+    public partial class WellBoreClass : IWellBoreClass
     {
         [Description("Returns from RSV all valid values for flowDirections.\nAn empty list will be returned if no values are found.")]
         public virtual unsafe string[] getValidFlowDirections()

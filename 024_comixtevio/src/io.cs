@@ -8,7 +8,7 @@ namespace com.ixtevio {
     /// type only through IHorizonGrid2dClass, so its member layout is fixed by that interface.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
-    public class HorizonGrid2dClass : IHorizonGrid2dClass  {
+    public partial class HorizonGrid2dClass : IHorizonGrid2dClass  {
         /// <summary>
         /// Return a list of all the HorizonGrid2d objects associated with the given Project object.
         /// An empty array (size = 0)  will be returned if there are none associated with the given Project.
@@ -170,7 +170,7 @@ namespace com.ixtevio {
     /// With no ClassInterface attribute, COM's default AutoDispatch class interface applies to this
     /// type, unlike the wrappers that set None.
     /// </summary>
-    public class InterpretationMetadataClass : IInterpretationMetadataClass  {
+    public partial class InterpretationMetadataClass : IInterpretationMetadataClass  {
     }
 
     /// <summary>
@@ -178,7 +178,7 @@ namespace com.ixtevio {
     /// </summary>
     [ClassInterface (ClassInterfaceType.None)]
     [Description ("Service License.")]
-    public class LicenseService {
+    public partial class LicenseService {
     }
 
 
@@ -224,7 +224,7 @@ namespace com.ixtevio {
     /// </summary>
     [ClassInterface (ClassInterfaceType.None)]
     [Description ("Provides methods pertaining to the Key class.")]
-    public class KeyClass : IKeyClass {
+    public partial class KeyClass : IKeyClass {
     }
 
 
@@ -321,7 +321,7 @@ namespace com.ixtevio {
     /// As with HorizonGrid2dClass, COM clients see this type only through IHorizonClass.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
-    public class HorizonClass : IHorizonClass {
+    public partial class HorizonClass : IHorizonClass {
 
         /// <summary>
         /// Return a list of all the Horizon objects associated with the givenProject object.

@@ -43,72 +43,72 @@ namespace IxteVio.Data
             static GalriniaTypeMap()
             {
                 DB_TYPES_MAP = new Dictionary<GalriniaDbType, GalriniaTypes>();
-                DB_TYPES_MAP.Add(GalriniaDbType.Boolean, GalriniaTypes.BooleanSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.BooleanArray, GalriniaTypes.BooleanArray);
-                DB_TYPES_MAP.Add(GalriniaDbType.Char, GalriniaTypes.CharSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.Color, GalriniaTypes.ColorSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.CoordinateReferenceSystem, GalriniaTypes.CoordinateReferenceSystemSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.DataKey, GalriniaTypes.IntegerKey);
-                DB_TYPES_MAP.Add(GalriniaDbType.DataKeyArray, GalriniaTypes.IntegerKeyArray);
-                DB_TYPES_MAP.Add(GalriniaDbType.Date, GalriniaTypes.DateSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.DateTime, GalriniaTypes.DateTimeSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.Double, GalriniaTypes.DoubleSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.DoubleArray, GalriniaTypes.DoubleArray);
-                DB_TYPES_MAP.Add(GalriniaDbType.DoubleQuantity, GalriniaTypes.DoubleQuantitySingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.DoubleQuantitySeries, GalriniaTypes.DoubleQuantitySeries);
-                DB_TYPES_MAP.Add(GalriniaDbType.Float, GalriniaTypes.FloatSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.FloatArray, GalriniaTypes.FloatArray);
-                DB_TYPES_MAP.Add(GalriniaDbType.FloatQuantity, GalriniaTypes.FloatQuantitySingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.FloatQuantitySeries, GalriniaTypes.FloatQuantitySeries);
-                DB_TYPES_MAP.Add(GalriniaDbType.Geometry, GalriniaTypes.GeometrySingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.Int16, GalriniaTypes.ShortSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.Int16Array, GalriniaTypes.ShortArray);
-                DB_TYPES_MAP.Add(GalriniaDbType.Int32, GalriniaTypes.IntegerSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.Int32Array, GalriniaTypes.IntegerArray);
-                DB_TYPES_MAP.Add(GalriniaDbType.Int64, GalriniaTypes.LongSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.Int64Array, GalriniaTypes.LongArray);
-                DB_TYPES_MAP.Add(GalriniaDbType.Null, GalriniaTypes.Null);
-                DB_TYPES_MAP.Add(GalriniaDbType.Object, GalriniaTypes.Object);
-                DB_TYPES_MAP.Add(GalriniaDbType.SByte, GalriniaTypes.ByteSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.SbyteArray, GalriniaTypes.ByteArray);
-                DB_TYPES_MAP.Add(GalriniaDbType.String, GalriniaTypes.StringSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.StringArray, GalriniaTypes.StringArray);
-                DB_TYPES_MAP.Add(GalriniaDbType.Time, GalriniaTypes.TimeSingle);
-                DB_TYPES_MAP.Add(GalriniaDbType.Unit, GalriniaTypes.UnitSingle);
+                DB_TYPES_MAP.Add(GalriniaDbType.Boolean, GalriniaTypes.BOOLEAN);
+                DB_TYPES_MAP.Add(GalriniaDbType.BooleanArray, GalriniaTypes.BOOLEAN_ARRAY);
+                DB_TYPES_MAP.Add(GalriniaDbType.Char, GalriniaTypes.CHAR);
+                DB_TYPES_MAP.Add(GalriniaDbType.Color, GalriniaTypes.COLOR);
+                DB_TYPES_MAP.Add(GalriniaDbType.CoordinateReferenceSystem, GalriniaTypes.COORDINATE_REFERENCE_SYSTEM);
+                DB_TYPES_MAP.Add(GalriniaDbType.DataKey, GalriniaTypes.DATAKEY);
+                DB_TYPES_MAP.Add(GalriniaDbType.DataKeyArray, GalriniaTypes.DATAKEY_ARRAY);
+                DB_TYPES_MAP.Add(GalriniaDbType.Date, GalriniaTypes.DATE);
+                DB_TYPES_MAP.Add(GalriniaDbType.DateTime, GalriniaTypes.TIMESTAMP);
+                DB_TYPES_MAP.Add(GalriniaDbType.Double, GalriniaTypes.DOUBLE);
+                DB_TYPES_MAP.Add(GalriniaDbType.DoubleArray, GalriniaTypes.DOUBLE_ARRAY);
+                DB_TYPES_MAP.Add(GalriniaDbType.DoubleQuantity, GalriniaTypes.DOUBLE_QUANTITY);
+                DB_TYPES_MAP.Add(GalriniaDbType.DoubleQuantitySeries, GalriniaTypes.DOUBLE_QUANTITY_SERIES);
+                DB_TYPES_MAP.Add(GalriniaDbType.Float, GalriniaTypes.FLOAT);
+                DB_TYPES_MAP.Add(GalriniaDbType.FloatArray, GalriniaTypes.FLOAT_ARRAY);
+                DB_TYPES_MAP.Add(GalriniaDbType.FloatQuantity, GalriniaTypes.FLOAT_QUANTITY);
+                DB_TYPES_MAP.Add(GalriniaDbType.FloatQuantitySeries, GalriniaTypes.FLOAT_QUANTITY_SERIES);
+                DB_TYPES_MAP.Add(GalriniaDbType.Geometry, GalriniaTypes.GEOMETRY);
+                DB_TYPES_MAP.Add(GalriniaDbType.Int16, GalriniaTypes.SMALLINT);
+                DB_TYPES_MAP.Add(GalriniaDbType.Int16Array, GalriniaTypes.SMALLINT_ARRAY);
+                DB_TYPES_MAP.Add(GalriniaDbType.Int32, GalriniaTypes.INTEGER);
+                DB_TYPES_MAP.Add(GalriniaDbType.Int32Array, GalriniaTypes.INTEGER_ARRAY);
+                DB_TYPES_MAP.Add(GalriniaDbType.Int64, GalriniaTypes.BIGINT);
+                DB_TYPES_MAP.Add(GalriniaDbType.Int64Array, GalriniaTypes.BIGINT_ARRAY);
+                DB_TYPES_MAP.Add(GalriniaDbType.Null, GalriniaTypes.NULL);
+                DB_TYPES_MAP.Add(GalriniaDbType.Object, GalriniaTypes.OTHER);
+                DB_TYPES_MAP.Add(GalriniaDbType.SByte, GalriniaTypes.TINYINT);
+                DB_TYPES_MAP.Add(GalriniaDbType.SbyteArray, GalriniaTypes.TINYINT_ARRAY);
+                DB_TYPES_MAP.Add(GalriniaDbType.String, GalriniaTypes.VARCHAR);
+                DB_TYPES_MAP.Add(GalriniaDbType.StringArray, GalriniaTypes.STRING_ARRAY);
+                DB_TYPES_MAP.Add(GalriniaDbType.Time, GalriniaTypes.TIME);
+                DB_TYPES_MAP.Add(GalriniaDbType.Unit, GalriniaTypes.UNIT);
 
                 GALRINIA_TYPES_MAP = new Dictionary<GalriniaTypes,GalriniaDbType>();
-            	GALRINIA_TYPES_MAP.Add(GalriniaTypes.BooleanSingle, GalriniaDbType.Boolean);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.BooleanArray, GalriniaDbType.BooleanArray);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.CharSingle, GalriniaDbType.Char);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.ColorSingle, GalriniaDbType.Color);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.CoordinateReferenceSystemSingle, GalriniaDbType.CoordinateReferenceSystem);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.IntegerKey, GalriniaDbType.DataKey);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.IntegerKeyArray, GalriniaDbType.DataKeyArray);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.DateSingle, GalriniaDbType.Date);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.DateTimeSingle, GalriniaDbType.DateTime);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.DoubleSingle, GalriniaDbType.Double);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.DoubleArray, GalriniaDbType.DoubleArray);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.DoubleQuantitySingle, GalriniaDbType.DoubleQuantity);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.DoubleQuantitySeries, GalriniaDbType.DoubleQuantitySeries);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.FloatSingle, GalriniaDbType.Float);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.FloatArray, GalriniaDbType.FloatArray);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.FloatQuantitySingle, GalriniaDbType.FloatQuantity);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.FloatQuantitySeries, GalriniaDbType.FloatQuantitySeries);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.GeometrySingle, GalriniaDbType.Geometry);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.ShortSingle, GalriniaDbType.Int16);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.ShortArray, GalriniaDbType.Int16Array);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.IntegerSingle, GalriniaDbType.Int32);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.IntegerArray, GalriniaDbType.Int32Array);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.LongSingle, GalriniaDbType.Int64);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.LongArray, GalriniaDbType.Int64Array);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.Null, GalriniaDbType.Null);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.Object, GalriniaDbType.Object);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.ByteSingle, GalriniaDbType.SByte);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.ByteArray, GalriniaDbType.SbyteArray);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.StringSingle, GalriniaDbType.String);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.StringArray, GalriniaDbType.StringArray);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.TimeSingle, GalriniaDbType.Time);
-                GALRINIA_TYPES_MAP.Add(GalriniaTypes.UnitSingle, GalriniaDbType.Unit);
+            	GALRINIA_TYPES_MAP.Add(GalriniaTypes.BOOLEAN, GalriniaDbType.Boolean);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.BOOLEAN_ARRAY, GalriniaDbType.BooleanArray);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.CHAR, GalriniaDbType.Char);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.COLOR, GalriniaDbType.Color);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.COORDINATE_REFERENCE_SYSTEM, GalriniaDbType.CoordinateReferenceSystem);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.DATAKEY, GalriniaDbType.DataKey);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.DATAKEY_ARRAY, GalriniaDbType.DataKeyArray);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.DATE, GalriniaDbType.Date);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.TIMESTAMP, GalriniaDbType.DateTime);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.DOUBLE, GalriniaDbType.Double);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.DOUBLE_ARRAY, GalriniaDbType.DoubleArray);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.DOUBLE_QUANTITY, GalriniaDbType.DoubleQuantity);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.DOUBLE_QUANTITY_SERIES, GalriniaDbType.DoubleQuantitySeries);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.FLOAT, GalriniaDbType.Float);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.FLOAT_ARRAY, GalriniaDbType.FloatArray);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.FLOAT_QUANTITY, GalriniaDbType.FloatQuantity);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.FLOAT_QUANTITY_SERIES, GalriniaDbType.FloatQuantitySeries);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.GEOMETRY, GalriniaDbType.Geometry);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.SMALLINT, GalriniaDbType.Int16);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.SMALLINT_ARRAY, GalriniaDbType.Int16Array);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.INTEGER, GalriniaDbType.Int32);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.INTEGER_ARRAY, GalriniaDbType.Int32Array);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.BIGINT, GalriniaDbType.Int64);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.BIGINT_ARRAY, GalriniaDbType.Int64Array);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.NULL, GalriniaDbType.Null);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.OTHER, GalriniaDbType.Object);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.TINYINT, GalriniaDbType.SByte);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.TINYINT_ARRAY, GalriniaDbType.SbyteArray);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.VARCHAR, GalriniaDbType.String);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.STRING_ARRAY, GalriniaDbType.StringArray);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.TIME, GalriniaDbType.Time);
+                GALRINIA_TYPES_MAP.Add(GalriniaTypes.UNIT, GalriniaDbType.Unit);
             }
 
             private GalriniaTypeMap() {}
@@ -122,8 +122,8 @@ namespace IxteVio.Data
             }
 
             /// <summary>
-            /// A Galrinia type that is not in the table, including OTHER, falls back to
-            /// GalriniaDbType.Object. Because of this, GetDbType(GetGalriniaType(x)) does not always
+            /// A Galrinia type that is not in the table (BULK_DATA, BLOB, CLOB) falls back to
+            /// GalriniaDbType.Object. Because of this, GetGalriniaType(GetDbType(x)) does not always
             /// return x.
             /// </summary>
             public static GalriniaDbType GetDbType(GalriniaTypes galriniaType)

@@ -13,14 +13,6 @@ namespace IxteVio.Metamodel
         COMPOSITION
     }
 
-    public enum Cardinality : ushort
-    {
-        ZERO_OR_ONE = 0,
-        ONE_ONLY,
-        ZERO_TO_MANY,
-        ONE_TO_MANY
-    }
-
     /// <summary>
     /// Bit flags. LOCAL_TO_BOTH is the combination 1 | 2 = 3.
     /// </summary>

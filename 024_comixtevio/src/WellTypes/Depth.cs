@@ -55,6 +55,10 @@ namespace com.ixtevio.WellTypes
         FloatQuantity retVal = new FloatQuantity((galrinia_FloatQuantity *)this.unmanaged());
 		    return retVal;
       }
+      set
+      {
+        NativeMethods.AssignFloatQuantity((galrinia_FloatQuantity*)this.unmanaged(), value.@unmanaged());
+      }
     }
     
     /// <summary> Returns the pointer to the (unmanaged) wrapped galrinia_WellTypes::Depth

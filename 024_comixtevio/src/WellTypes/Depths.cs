@@ -56,6 +56,10 @@ namespace com.ixtevio.WellTypes
         FloatQuantities retVal = new FloatQuantities((galrinia_FloatQuantities *)this.unmanaged());
 		    return retVal;
       }
+      set
+      {
+        NativeMethods.AssignFloatQuantities((galrinia_FloatQuantities*)this.unmanaged(), value.@unmanaged());
+      }
     }
     
     /// <summary> Returns the pointer to the (unmanaged) wrapped galrinia_WellTypes::Depths

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using com.ixtevio.Array;
 
 namespace com.ixtevio.WellTypes
 {

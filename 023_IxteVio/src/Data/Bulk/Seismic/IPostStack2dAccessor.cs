@@ -2,7 +2,6 @@ using IxteVio.Carto;
 using IxteVio.Unit;
 using IxteVio.Data.Spatial;
 using IxteVio.Security;
-using IxteVio.Data.Shapes;
 
 namespace IxteVio.Data.Bulk.Seismic
 {

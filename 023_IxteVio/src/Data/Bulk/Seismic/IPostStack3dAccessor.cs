@@ -1,5 +1,4 @@
 using IxteVio.Data.Bulk.Shapes;
-using IxteVio.Schema;
 
 namespace IxteVio.Data.Bulk.Seismic
 {
