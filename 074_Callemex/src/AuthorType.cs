@@ -18,6 +18,37 @@ namespace Callemex
         /// <summary>
         /// All authors.
         /// </summary>
-        AllAuthors = 2
+        AllAuthors = 2,
+
+        /// <summary>
+        /// The logged in author, who owns the data.
+        /// </summary>
+        Current = LoggedInAuthor,
+        Owner = LoggedInAuthor,
+
+        /// <summary>
+        /// The visible authors.
+        /// </summary>
+        Visible = VisibleAuthors,
+
+        /// <summary>
+        /// All authors.
+        /// </summary>
+        All = AllAuthors,
+
+        /// <summary>
+        /// No author filter.
+        /// </summary>
+        None = -1,
+
+        /// <summary>
+        /// The project author.
+        /// </summary>
+        Project = 3,
+
+        /// <summary>
+        /// The company author.
+        /// </summary>
+        Company = 4
     }
 }

@@ -115,7 +115,8 @@ namespace Callemex
     {
         None = 0,
         English,
-        Metric
+        Metric,
+        Unknown = None
     }
 
     /// <summary>
@@ -178,7 +179,12 @@ namespace Callemex
         /// <summary>
         /// All is ~0 and so also covers flags added later.
         /// </summary>
-        All = ~0
+        All = ~0,
+        /// <summary>
+        /// The bit that makes an item visible to the user and on plots.
+        /// </summary>
+        User = Map,
+        VisibleDataOnPlot = Map
     }
 
     public enum WellPlanMethodType
@@ -225,6 +231,7 @@ namespace Callemex
     {
         Time,
         Depth,
-        Undefined
+        Undefined,
+        NonSeismic
     }
 }

@@ -38,6 +38,16 @@ namespace Callemex
         /// <summary>
         /// The surface.
         /// </summary>
-        Surface = 6
+        Surface = 6,
+
+        /// <summary>
+        /// True vertical depth below sea level.
+        /// </summary>
+        TVDSS = 7,
+
+        /// <summary>
+        /// Two-way time.
+        /// </summary>
+        TWT = 8
     }
 }

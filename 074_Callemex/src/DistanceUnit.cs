@@ -18,6 +18,17 @@ namespace Callemex
         /// <summary>
         /// Meters.
         /// </summary>
-        Meters = 1
+        Meters = 1,
+
+        /// <summary>
+        /// The unit is not known or not specified.
+        /// </summary>
+        Unknown = None,
+        NotSpecified = None,
+
+        /// <summary>
+        /// Feet.
+        /// </summary>
+        Foot = Feet
     }
 }

@@ -23,6 +23,11 @@ namespace Callemex
         /// <summary>
         /// The elevation reference not set.
         /// </summary>
-        ElevationReferenceNotSet = 3
+        ElevationReferenceNotSet = 3,
+
+        /// <summary>
+        /// The default elevation reference, kb.
+        /// </summary>
+        Default = ElevationReferenceKB
     }
 }

@@ -7,6 +7,16 @@ namespace Callemex
     /// <typeparam name="T2">Type of the second item.</typeparam>
     public class Pair<T1, T2>
     {
+        public Pair()
+        {
+        }
+
+        public Pair(T1 item1, T2 item2)
+        {
+            Item1 = item1;
+            Item2 = item2;
+        }
+
         /// <summary>
         /// Get or set the first item.
         /// </summary>

@@ -114,7 +114,7 @@ namespace Callemex
             catch (XmlException)
             {
                 // try to fix malformed project.xml files
-                reader = XElement.Parse(File.ReadAllText(FullPath).Replace("&", ResourcesCallemexBasics.ArgumentValueMustBePositive));
+                reader = XElement.Parse(File.ReadAllText(FullPath).Replace("&", "&amp;"));
             }
             // The first version whose required elements are all present is used, and the remaining
             // versions are skipped.

@@ -30,7 +30,8 @@ namespace Callemex
         {
             // The line axis is stored as X and the cross-line axis as Y of the rectangle, which is
             // why the First/Last getters read MinX/MaxX and MinY/MaxY.
-            _bounds = Rectangle.GetMinMaxRectangle(firstLine, lastLine, firstCrossLine, lastCrossLine);
+            _bounds = Rectangle.GetMinMaxRectangle(Math.Min(firstLine, lastLine), Math.Max(firstLine, lastLine),
+                Math.Min(firstCrossLine, lastCrossLine), Math.Max(firstCrossLine, lastCrossLine));
 
             // Zero and negative increments are rejected. NaN passes these checks because every
             // comparison with NaN is false.

@@ -658,7 +658,7 @@ namespace Callemex.IO.Brick
         /// Number of halvings, rounded up, of the smallest brick count until it reaches 1, capped
         /// at 3. For example, 10 becomes 5, 3, 2, 1, which is 4, so 3 is returned.
         /// </summary>
-        private int GetNumberLod()
+        internal int GetNumberLod()
         {
             int num = Math.Min(_header.NumBricksInDimX(0), _header.NumBricksInDimY(0));
             num = Math.Min(num, _header.NumBricksInDimZ(0));

@@ -204,7 +204,7 @@ namespace Callemex.IO.Brick
         {
             foreach (Pair<int, int> lineTrace in lineTraceCol)
             {
-                SetTraceValid(lineTrace.First, lineTrace.Second, valid);
+                SetTraceValid(lineTrace.Item1, lineTrace.Item2, valid);
             }
         }
 
@@ -240,7 +240,7 @@ namespace Callemex.IO.Brick
 
             // Line-time and time-slice results run over X fastest, other orientations over Y
             // fastest, to match each slice layout.
-            if (orientation == DataOrientation.LineTime || orientation == DataOrientation.TimeSlice)
+            if (orientation == (int)DataOrientation.LineTime || orientation == (int)DataOrientation.TimeSlice)
             {
                 for (int i = minY; i <= maxY; i++)
                 {

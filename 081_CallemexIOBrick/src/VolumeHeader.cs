@@ -229,7 +229,7 @@ namespace Callemex.IO.Brick
         /// <param name="brickDimSize"></param>
         /// <param name="levelOfDetail"></param>
         /// <returns></returns>
-        internal static int GetNumBricksInOneDim(int totalLength, int brickDimSize, int levelOfDetail)
+        internal static int GetNumBricksInOneDim(int totalLength, int brickDimSize, int levelOfDetail = 0)
         {
             // Ceiling division by the brick span at that level. With 1000 samples, bricks of 64
             // and level 1, the span is 128: 7 full bricks plus one partial brick, so 8.

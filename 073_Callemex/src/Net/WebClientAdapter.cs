@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 
-using Callemex.Basics;
 
 namespace Callemex.Net
 {

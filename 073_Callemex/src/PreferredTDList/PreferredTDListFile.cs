@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.IO;
-using Callemex.Logging;
 using Callemex.Properties;
 using System.Xml.Serialization;
 

@@ -29,6 +29,9 @@ namespace Callemex.Collections
         Seismic2D = 15,
         Seismic3D = 16,
         FaultCut = 17,
+        WellList = Well,
+        Volume = Volumetric,
+        MicroseismicList = MicroSeismicPointSet,
     }
 
     #endregion Enumerations

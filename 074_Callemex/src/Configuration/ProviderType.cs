@@ -28,6 +28,29 @@ namespace Callemex.Configuration
         /// <summary>
         /// Microsoft Azure SQL database (Cloud)
         /// </summary>
-        AzureSql
+        AzureSql,
+
+        /// <summary>
+        /// The SqlServer database engine, under the names other parts use.
+        /// </summary>
+        SqlServer = Sql,
+        SqlDb = Sql,
+        Ms = Sql,
+
+        /// <summary>
+        /// The SqlServerCE database engine.
+        /// </summary>
+        SqlServerCe = SqlCe,
+
+        /// <summary>
+        /// The Oracle database engine, through the Oracle data access client.
+        /// </summary>
+        OracleDataAccessClient = Oracle,
+
+        /// <summary>
+        /// The Microsoft Azure SQL database.
+        /// </summary>
+        Azure = AzureSql,
+        SqlAzure = AzureSql
     }
 }

@@ -1,6 +1,4 @@
 using Callemex.Configuration;
-using Callemex.Data;
-using Callemex.Data.Providers.Sql;
 using System;
 
 namespace Callemex.Configuration

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Threading;
 
-using Callemex.Basics;
 using Callemex.Properties;
 
 namespace Callemex.IO

@@ -1,5 +1,4 @@
 using Callemex.Excel;
-using Callemex.Formats;
 using System;
 using System.Collections.ObjectModel;
 

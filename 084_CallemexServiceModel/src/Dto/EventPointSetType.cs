@@ -6,5 +6,7 @@ namespace Callemex.ServiceModel.Dto;
 public enum EventPointSetType
 {
     PointSet,
-    PressureCurve
+    PressureCurve,
+    MicroSeismic = PointSet,
+    SurfacePressure = PressureCurve
 }

@@ -6,5 +6,6 @@ namespace Callemex.ServiceModel.Dto;
 public enum MicroSeismicObjectType
 {
     PointSet, 
-    Query
+    Query,
+    MicroSeismicPointSet = PointSet
 }

@@ -6,7 +6,7 @@ namespace Callemex.IO.DeviationSurvey
     /// One survey station. Parsers set properties by name through reflection, so renaming a
     /// property breaks the name tables in the parsers.
     /// </summary>
-    public class WellDeviationSurveyRow : PropertyChangedBasics
+    public class WellDeviationSurveyRow : PropertyChangedBase
     {
         /// <summary>
         /// Numeric properties not present in the file stay 0, which can't be told apart from a

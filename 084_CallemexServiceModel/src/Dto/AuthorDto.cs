@@ -1,0 +1,12 @@
+namespace Callemex.ServiceModel.Dto
+{
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// An author.
+    /// </summary>
+    [DataContract]
+    public class AuthorDto
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace Callemex.ServiceModel.Dto
+{
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// A deviation survey of a borehole.
+    /// </summary>
+    [DataContract]
+    public class DeviationSurveyDto
+    {
+    }
+}
