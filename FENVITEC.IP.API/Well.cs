@@ -61,6 +61,9 @@ namespace FENVITEC.IP.API
 
         ICurveSet FindCurveSet(string shortName);
 
+        /// <summary>The well's main curve set, the first one made; null while the well has none.</summary>
+        ICurveSet DefaultCurveSet { get; }
+
         /// <summary>A regularly sampled curve set with its depth curve from topDepth to bottomDepth.</summary>
         ICurveSet NewCurveSet(string shortName, double topDepth, double bottomDepth, double spacing);
 

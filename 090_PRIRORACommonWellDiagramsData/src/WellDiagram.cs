@@ -64,7 +64,7 @@ namespace PRIRORA.Common.WellDiagrams.Data
             get
             {
                 // Symbol follows the cement unit type, not UnitType.
-                return getCementUnitString(UnitCatalogue.UnitCategories.CementingVolume,
+                return getCementUnitString(UnitCatalogue.UnitCategories.Volume,
                     _cementUnitType == WellDiagramUnitType.Imperial
                         ? Completion.CementSection.ImperialVolumeUnit
                         : Completion.CementSection.MetricVolumeUnit);
@@ -181,8 +181,8 @@ namespace PRIRORA.Common.WellDiagrams.Data
 
         private static readonly List<CylindricalSectionSortOption> DefaultCylindricalSectionSortOrder = new List<CylindricalSectionSortOption>
         {
-            CylindricalSectionSortOption.CylindricalSectionTop,
-            CylindricalSectionSortOption.OutsideDiameterMin
+            CylindricalSectionSortOption.BottomDepth,
+            CylindricalSectionSortOption.OutsideDiameterDesc
         };
 
         [DataMember]
@@ -247,7 +247,7 @@ namespace PRIRORA.Common.WellDiagrams.Data
             {
                 // Returns a new list sorted by enclosing cylinder top. Changes to it do not reach
                 // HardwareItems.
-                List<IHardwareItem> collars = HardwareItems.FindAll(hi => hi.HardwareType == HardwareType.CollarHardware);
+                List<IHardwareItem> collars = HardwareItems.FindAll(hi => hi.HardwareType == HardwareType.Collar);
                 collars.Sort(CollarHardwareComparison);
                 return collars;
             }
@@ -270,7 +270,7 @@ namespace PRIRORA.Common.WellDiagrams.Data
             get
             {
                 // Returns a new sorted list, separate from HardwareItems.
-                List<IHardwareItem> nonCollars = HardwareItems.FindAll(hi => hi.HardwareType != HardwareType.CollarHardware);
+                List<IHardwareItem> nonCollars = HardwareItems.FindAll(hi => hi.HardwareType != HardwareType.Collar);
                 nonCollars.Sort(NonCollarHardwareComparison);
                 return nonCollars;
             }
@@ -514,8 +514,8 @@ namespace PRIRORA.Common.WellDiagrams.Data
             SetUnitSymbol(WellDiagramUnitType.Imperial);
 
             // A cleared diagram always starts with these two plot sections.
-            PlotSections.Add(new PlotSection(this, PlotSectionType.MetalLoss, "Metal Loss"));
-            PlotSections.Add(new PlotSection(this, PlotSectionType.ThicknessSection, "Thickness"));
+            PlotSections.Add(new PlotSection(this, PlotSectionType.CasingThicknessPercentageLoss, "Metal Loss"));
+            PlotSections.Add(new PlotSection(this, PlotSectionType.CasingThickness, "Thickness"));
         }
 
         public void SetOverrideDefaultWellUnits(IWell well)
@@ -593,7 +593,7 @@ namespace PRIRORA.Common.WellDiagrams.Data
             {
                 switch (sortOption)
                 {
-                    case CylindricalSectionSortOption.CylindricalSectionTop:
+                    case CylindricalSectionSortOption.BottomDepth:
                         {
                             // Ascending by BottomDepth.
                             int comparison = a.BottomDepth.CompareTo(b.BottomDepth);
@@ -603,7 +603,7 @@ namespace PRIRORA.Common.WellDiagrams.Data
                             }
                             break;
                         }
-                    case CylindricalSectionSortOption.CylindricalSectionBottomOnly:
+                    case CylindricalSectionSortOption.BottomDepthDesc:
                         {
                             // Operands are reversed, so deeper bottoms come first.
                             int comparison = b.BottomDepth.CompareTo(a.BottomDepth);
@@ -613,7 +613,7 @@ namespace PRIRORA.Common.WellDiagrams.Data
                             }
                             break;
                         }
-                    case CylindricalSectionSortOption.OutsideDiameterMax:
+                    case CylindricalSectionSortOption.OutsideDiameter:
                         {
                             // Ascending outside diameter.
                             int comparison = a.OutsideDiameter.CompareTo(b.OutsideDiameter);
@@ -623,7 +623,7 @@ namespace PRIRORA.Common.WellDiagrams.Data
                             }
                             break;
                         }
-                    case CylindricalSectionSortOption.OutsideDiameterMin:
+                    case CylindricalSectionSortOption.OutsideDiameterDesc:
                         {
                             // Operands are reversed, so larger outside diameters come first. For
                             // example, 9.625 sorts before 7.
@@ -643,7 +643,7 @@ namespace PRIRORA.Common.WellDiagrams.Data
         {
             // Adding goes through the HardwareItems getter, which sorts unless SuspendSorting is
             // set.
-            var hardwareItem = new HardwareItem(this, description, HardwareType.CollarHardware, top, bottom, cylindricalSection, null, null);
+            var hardwareItem = new HardwareItem(this, description, HardwareType.Collar, top, bottom, cylindricalSection, null, null);
             HardwareItems.Add(hardwareItem);
             return hardwareItem;
         }
@@ -657,20 +657,20 @@ namespace PRIRORA.Common.WellDiagrams.Data
         public void RemoveCollars(ICylindricalSection cylindricalSection)
         {
             // Matches the enclosing cylinder by reference.
-            HardwareItems.RemoveAll(hi => hi.HardwareType == HardwareType.CollarHardware && hi.EnclosedCylinder == cylindricalSection);
+            HardwareItems.RemoveAll(hi => hi.HardwareType == HardwareType.Collar && hi.EnclosedCylinder == cylindricalSection);
         }
 
 
         public void RemoveCollars(List<Guid> validIds)
         {
             // Any collar whose Id is not listed is removed, so an empty list removes every collar.
-            HardwareItems.RemoveAll(hi => hi.HardwareType == HardwareType.CollarHardware && !validIds.Contains(hi.Id));
+            HardwareItems.RemoveAll(hi => hi.HardwareType == HardwareType.Collar && !validIds.Contains(hi.Id));
         }
 
         public void RemoveNonCollarHardware(List<Guid> validIds)
         {
             // Same rule for all non-collar hardware. An empty list removes all of it.
-            HardwareItems.RemoveAll(hi => hi.HardwareType != HardwareType.CollarHardware && !validIds.Contains(hi.Id));
+            HardwareItems.RemoveAll(hi => hi.HardwareType != HardwareType.Collar && !validIds.Contains(hi.Id));
         }
 
         /// <summary>

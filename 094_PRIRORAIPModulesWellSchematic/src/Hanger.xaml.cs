@@ -1,4 +1,3 @@
-using PRIRORA.IP.Well;
 using System.Windows.Controls;
 
 namespace PRIRORA.IP.Modules.WellSchematic

@@ -1,6 +1,3 @@
-using PRIRORA.IP.Well;
-using PRIRORA.IP.Well.Components;
-using PRIRORA.IP.Well.Evaluations;
 using System.Windows;
 using System.Windows.Controls;
 

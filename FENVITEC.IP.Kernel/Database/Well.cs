@@ -330,6 +330,11 @@ namespace FENVITEC.IP.Kernel.Database
             get { return curveSets.ToArray(); }
         }
 
+        public ICurveSet DefaultCurveSet
+        {
+            get { return curveSets.FirstOrDefault(); }
+        }
+
         public ICurveSet FindCurveSet(string shortName)
         {
             return curveSets.FirstOrDefault(s => string.Equals(s.ShortName, shortName, StringComparison.OrdinalIgnoreCase));

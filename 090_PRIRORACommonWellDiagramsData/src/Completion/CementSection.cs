@@ -11,17 +11,17 @@ namespace PRIRORA.Common.WellDiagrams.Data.Completion
         /// Unit choices for cement values are static and mutable, so a change applies to every
         /// cement section in the process.
         /// </summary>
-        public static UnitCatalogue.UnitTypes ImperialDensityUnit = UnitCatalogue.UnitTypes.PoundsPerGallon;
-        public static UnitCatalogue.UnitTypes MetricDensityUnit = UnitCatalogue.UnitTypes.KilogramsPerMetreCubed;
+        public static UnitCatalogue.UnitTypes ImperialDensityUnit = UnitCatalogue.UnitTypes.PoundsPerUSGallon;
+        public static UnitCatalogue.UnitTypes MetricDensityUnit = UnitCatalogue.UnitTypes.KilogramsPerCubicMetre;
 
         public static UnitCatalogue.UnitTypes ImperialVolumeUnit = UnitCatalogue.UnitTypes.Barrels;
-        public static UnitCatalogue.UnitTypes MetricVolumeUnit = UnitCatalogue.UnitTypes.MetresCubed;
+        public static UnitCatalogue.UnitTypes MetricVolumeUnit = UnitCatalogue.UnitTypes.CubicMetres;
 
         /// <summary>
         /// Slowness units pair with TravelTime, as microseconds per foot or per metre.
         /// </summary>
-        public static UnitCatalogue.UnitTypes ImperialSlownessUnit = UnitCatalogue.UnitTypes.MicroSecondsPerFoot;
-        public static UnitCatalogue.UnitTypes MetricSlownessUnit = UnitCatalogue.UnitTypes.MicroSecondsPerMetre;
+        public static UnitCatalogue.UnitTypes ImperialSlownessUnit = UnitCatalogue.UnitTypes.MicrosecondsPerFoot;
+        public static UnitCatalogue.UnitTypes MetricSlownessUnit = UnitCatalogue.UnitTypes.MicrosecondsPerMeter;
 
         #region Properties
 

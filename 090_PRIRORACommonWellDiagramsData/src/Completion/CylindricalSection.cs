@@ -92,7 +92,7 @@ namespace PRIRORA.Common.WellDiagrams.Data.Completion
             // constructor leaves them at 0 and the enum default.
             this.Perforations = new List<IPerforationSection>();
             CollarsDiscriminator = DefaultCollarsDiscriminator;
-            CollarsDiscriminatorEquality = InterfaceEnums.DiscriminatorEquality.All;
+            CollarsDiscriminatorEquality = InterfaceEnums.DiscriminatorEquality.Equal;
         }
 
         protected CylindricalSection(IWellDiagram diagram, double topDepth, double bottomDepth, double outsideDiameter, double insideDiameter, CylindricalType sectionType, string massUnitSymbol, double massPerUnitLength, string description, string grade)
@@ -155,7 +155,7 @@ namespace PRIRORA.Common.WellDiagrams.Data.Completion
                                 Description = string.Format("{0} - {1}{2}", section.DisplayName, this.OutsideDiameter, this.WellDiagram.SizeUnitSymbol),
                                 ElementType = plotElementType,
                                 PlotLocation = PlotElementLocation.Left,
-                                PlotType = PlotType.Line,
+                                PlotType = PlotType.Radial,
                                 ReferenceItem = this
                             });
                         }

@@ -75,7 +75,7 @@ namespace PRIRORA.Common.WellDiagrams.Data.Completion
                                 Description = string.Format("{0} - {1}{2}", section.DisplayName, this.OutsideDiameter, this.WellDiagram.SizeUnitSymbol),
                                 ElementType = plotElementType,
                                 PlotLocation = PlotElementLocation.Left,
-                                PlotType = PlotType.Line,
+                                PlotType = PlotType.Radial,
                                 ReferenceItem = this
                             });
                         }

@@ -3,10 +3,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using System.Xml.Serialization;
-using PRIRORA.Common.WellDiagrams.Data.Completion.Wellheads;
 using PRIRORA.Common.WellDiagrams.Data.Interfaces;
-using FENVITEC.IP.API.Data.Interface.Tree;
-using FENVITEC.IP.API.Data.Interface;
 
 namespace PRIRORA.Common.WellDiagrams.Data.Completion
 {

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 
-using FENVITEC.IP.Core.Misc;
 using FENVITEC.IP.Units;
 using PRIRORA.Common.WellDiagrams.Data.Enums;
 using PRIRORA.Common.WellDiagrams.Data.Interfaces;
@@ -17,10 +16,10 @@ namespace PRIRORA.Common.WellDiagrams.Data.Completion
         }
 
         /// <summary>
-        /// The type is always CylindricalType.Tube; callers cannot choose it.
+        /// The type is always CylindricalType.Tubing; callers cannot choose it.
         /// </summary>
         public Tube(IWellDiagram diagram, double topDepth, double bottomDepth, double outsideDiameter, double insideDiameter, string massUnitSymbol, double massPerUnitLength, string description, string grade)
-            : base(diagram, topDepth, bottomDepth, outsideDiameter, insideDiameter, CylindricalType.Tube, massUnitSymbol, massPerUnitLength, description, grade)
+            : base(diagram, topDepth, bottomDepth, outsideDiameter, insideDiameter, CylindricalType.Tubing, massUnitSymbol, massPerUnitLength, description, grade)
         {
             
         }

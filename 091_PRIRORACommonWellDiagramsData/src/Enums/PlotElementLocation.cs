@@ -11,6 +11,10 @@ namespace PRIRORA.Common.WellDiagrams.Data.Enums
         ThicknessFill,
 		InnerSurface,
 		InnerAnnulus,
-		InnerFill
+		InnerFill,
+		/// <summary>
+		/// Beside the section, on its left; not one of the radial locations above.
+		/// </summary>
+		Left
 	}
 }

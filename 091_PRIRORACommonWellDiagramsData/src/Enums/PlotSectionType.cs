@@ -12,6 +12,8 @@ namespace PRIRORA.Common.WellDiagrams.Data.Enums
 		CementEvaluation,
         Production,
         Geomechanics,
-	    Other
+	    Other,
+		Porosity,
+		LitWater
 	}
 }

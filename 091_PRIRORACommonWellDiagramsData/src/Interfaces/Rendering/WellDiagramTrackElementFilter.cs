@@ -107,7 +107,9 @@ namespace PRIRORA.Common.WellDiagrams.Data.Interfaces.Rendering
         {
             var sectionsToRender = new List<T>();
 
-            foreach (T section in sections)
+            // Walks a copy: the visibility test reads the diagram, whose Pipes getter re-sorts the list
+            // that callers pass in here.
+            foreach (T section in new List<T>(sections))
             {
                 if (section.TopDepth != section.BottomDepth &&
                     SectionIsWithinPlotRange(section.TopDepth, section.BottomDepth,
