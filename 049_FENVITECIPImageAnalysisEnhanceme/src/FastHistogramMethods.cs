@@ -14,6 +14,8 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
     [Description("Equal Bins")]
     EqualBins,
     [Description("None")]
-    None
+    None,
+    [Description("Equal Color Map")]
+    EqualColorMap
   }
 }

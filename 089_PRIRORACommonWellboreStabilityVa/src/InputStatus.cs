@@ -10,7 +10,14 @@ namespace PRIRORA.Common.WellboreStability.Validation
         OutsideExtremeRange,
         Invalid,
         Null,
-        Unknown = 99
+        Unknown = 99,
+        Status_Invalid,
+        Status_Invalid_Logical,
+        Status_Missing_Mandatory,
+        Status_Partial,
+        Status_Recommended,
+        Status_OptionalDefaultBad,
+        NotCalculated
     }
 
     /// <summary>
@@ -21,6 +28,10 @@ namespace PRIRORA.Common.WellboreStability.Validation
         Standard,
         Extreme,
         Null,
-        Logical
+        Logical,
+        OptionalPlausibleLimits = Extreme,
+        CustomLogical = Logical,
+        OptionalMissing = Null,
+        OptionalDefaultValues = Standard
     }
 }
