@@ -11,7 +11,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using FENVITEC.IP.DatabaseUpgrader.UI.ErrorHandling;
 using FENVITEC.IP.DatabaseUpgrader.UI.Errors;
 using FENVITEC.IP.DatabaseUpgrader.UI.WellInformation;
 using FENVITEC.IP.DatabaseUpgrader.Upgrade;

@@ -1,6 +1,5 @@
 using FENVITEC.IP.DatabaseUpgrader.Upgrade.Backups;
 using FENVITEC.IP.Database;
-using FENVITEC.IP.Database.API;
 using System;
 using System.Collections.Generic;
 using System.Linq;

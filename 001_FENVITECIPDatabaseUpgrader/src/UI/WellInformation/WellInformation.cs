@@ -1,5 +1,4 @@
 using FENVITEC.IP.DatabaseUpgrader.Upgrade;
-using FENVITEC.IP.DatabaseUpgrader.Upgrade.Tasks;
 using System;
 
 namespace FENVITEC.IP.DatabaseUpgrader.UI.WellInformation

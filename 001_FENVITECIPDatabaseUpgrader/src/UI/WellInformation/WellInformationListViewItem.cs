@@ -1,7 +1,4 @@
 using FENVITEC.IP.DatabaseUpgrader.Upgrade;
-using FENVITEC.IP.DatabaseUpgrader.Upgrade.History;
-using FENVITEC.IP.DatabaseUpgrader.Upgrade.Tasks;
-using FENVITEC.IP.DatabaseUpgrader.Upgrade.Well;
 using System;
 using System.Windows.Forms;
 

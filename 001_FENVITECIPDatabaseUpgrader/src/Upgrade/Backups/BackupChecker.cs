@@ -105,8 +105,8 @@ namespace FENVITEC.IP.DatabaseUpgrader.Upgrade.Backups
     public static string StripRootPathFromFileName(string fileName, string rootPath)
     {
       // Adds the trailing separator so that relative paths start without one.
-      if (!(rootPath.EndsWith("\\")))
-        rootPath += '\\';
+      if (!(rootPath.EndsWith(Path.DirectorySeparatorChar.ToString())))
+        rootPath += Path.DirectorySeparatorChar;
 
       // Replace removes every occurrence of the root, not only a leading one.
       return fileName.Replace(rootPath, null);
