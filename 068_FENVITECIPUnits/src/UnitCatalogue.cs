@@ -1262,6 +1262,12 @@ namespace FENVITEC.IP.Units
             KiloPascalReciprocal = 694,
             MegaPascalReciprocal = 695,
             GigaPascalReciprocal = 696,
+
+            // Other names the geomechanics parts use for the units above.
+            AngularDegree = Degrees,
+            PoundsPerGallonUSLiquid = PressureGradientPoundsPerUSGallon,
+            VolumetricFluidDensity_ppg = PressureGradientPoundsPerUSGallon,
+            APIFluidGradient_psi_per_ft = PsiPerFoot,
         };
        
         #endregion

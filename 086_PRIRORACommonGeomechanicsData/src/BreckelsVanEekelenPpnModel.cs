@@ -17,6 +17,9 @@ namespace PRIRORA.Common.Geomechanics.Data
         /// Use the pore pressure.
         /// </summary>
         [Description("Pressure")]
-        Pressure
+        Pressure,
+        // The names the rock property calculations use for the members above.
+        PpnGradient = Gradient,
+        PpnPressure = Pressure
     }
 }

@@ -21,5 +21,7 @@ namespace PRIRORA.Common.Geomechanics.Data
 
         [Description("Rzhewski")]
         Rzhewski,
+        // The names the rock property calculations use for the members above.
+        GolurevAndRabinovich = GolurevRabinovich
     }
 }

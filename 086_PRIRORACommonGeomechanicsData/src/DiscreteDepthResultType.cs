@@ -76,5 +76,8 @@ namespace PRIRORA.Common.Geomechanics.Data
         /// Proximity to failure data
         /// </summary>
         ProximityToFailure = 13,
+        // The names the discrete depth analysis requests the results by.
+        LocalStress = LocalWellStress,
+        CriticallyStressedFault = CriticallyStressedFracture,
     }
 }

@@ -47,6 +47,17 @@ namespace PRIRORA.Common.Geomechanics.Data
         /// V Clay Sandstones
         /// </summary>
         [Description("VClay Sandstones")]
-        VClaySandstones = 6
+        VClaySandstones = 6,
+        [Description("Horsrud 2001 Porosity")]
+        Horsrud2001PorosityModel = 7,
+        [Description("Horsrud 2001 Density")]
+        Horsrud2001DensityModel = 8,
+        [Description("Mackay Zoback")]
+        MackayZoback = 9,
+        // The names the rock property calculations use for the members above.
+        Horsrud2001PorosityModel2 = Horsrud,
+        DtLal = LalSonic,
+        VDC_Perkins = PerkinsWeingartenPhi1988,
+        Plumb = PlumbVClay1994
     }
 }

@@ -1,4 +1,3 @@
-using PRIRORA.Common.PPModel;
 using PRIRORA.Common.Geomechanics.Data.Interfaces;
 using FENVITEC.IP.Units;
 

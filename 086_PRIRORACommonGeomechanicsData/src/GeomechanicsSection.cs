@@ -86,6 +86,9 @@ namespace PRIRORA.Common.Geomechanics.Data
         /// All of geomechanics output.
         /// </summary>
         [Description("Geomechanics")]
-        All = 2047
+        All = 2047,
+        // The names the discrete depth analysis loads the sections by.
+        ShearFailure = WellboreStability,
+        FaultFractureData = FractureFaultStress
     }
 }

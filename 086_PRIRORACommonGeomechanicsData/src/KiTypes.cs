@@ -23,6 +23,16 @@ namespace PRIRORA.Common.Geomechanics.Data
         /// Louisiana model for ki.
         /// </summary>
         [Description("Louisiana")]
-        Louisiana
+        Louisiana,
+        // The names the rock property calculations use for the members above.
+        GM = UserSpecified,
+        GSt = SouthTexas,
+        SGC = Louisiana,
+        [Description("Vertical Well")]
+        VerticalWell,
+        [Description("Horizontal Drilling")]
+        HorizontalDrilling,
+        [Description("Well Steering Drilling")]
+        WellSteeringDrilling
     }
 }

@@ -30,5 +30,7 @@ namespace PRIRORA.Common.Geomechanics.Data
         /// </summary>
         [Description("Dolomite")]
         Dolomite,
+        // The names the rock property calculations use for the members above.
+        Sand = Sandstone
     }
 }

@@ -41,6 +41,9 @@ namespace PRIRORA.Common.Geomechanics.Data
         /// Tectonic stress via strain coefficients.
         /// </summary>
         [Description("Tectonic Strain")]
-        TectonicStrain
+        TectonicStrain,
+        // The names the rock property calculations use for the members above.
+        MattAndKelly = MatthewsAndKelly,
+        BreckelsVanEekelen = BreckelsAndVanEekelen
     }
 }

@@ -29,6 +29,11 @@ namespace PRIRORA.Common.Geomechanics.Data
         /// Poissons is a test specified value.
         /// </summary>
         [Description("Computed Curve")]
-        ComputedCurve
+        ComputedCurve,
+        // The names the rock property calculations use for the members above.
+        UserHorizontalStressPoissonsRatio = UserSpecified,
+        GrColoradoOConnellF4a = GulfCoast,
+        SoConnellF4b = DeepWater,
+        EatonMinHorizontalStressGradient = ComputedCurve
     }
 }

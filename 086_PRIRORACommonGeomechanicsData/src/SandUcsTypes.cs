@@ -54,5 +54,8 @@ namespace PRIRORA.Common.Geomechanics.Data
         /// </summary>
         [Description("Coates&Denoo")]
         CoatesDenoo,
+        // The names the rock property calculations use for the members above.
+        FormelDt = FormelDT,
+        CoatesAndDenoo = CoatesDenoo
     }
 }

@@ -54,6 +54,10 @@ namespace PRIRORA.Common.Geomechanics.Data
         /// Use the Horsrud formula for UCS [****2001]
         /// </summary>
         [Description("HorsrudYoungs")]
-        HorsrudYoungs
+        HorsrudYoungs,
+        // The names the rock property calculations use for the members above.
+        ChangGom = ChangGOM,
+        LashkaripourAndDusseault = LashkaripourDusseault,
+        Lal = LalUcs
     }
 }

@@ -35,6 +35,8 @@ namespace PRIRORA.Common.Geomechanics.Data
         /// Lacy for mixed sand/shale UCS= 0.0009*DT+^3-0.1443DT+^2+14.006DT-360 Mixed matrix
         /// </summary>
         [Description("Lacy (Mixed)")]
-        LacyMixed
+        LacyMixed,
+        // The names the rock property calculations use for the members above.
+        M_and_M = MoralesAndMarcinew
     }
 }

@@ -17,6 +17,11 @@ namespace PRIRORA.Common.Geomechanics.Data
         SubSea,
 
         [Description("TVD Sea Bed")]
-        SeaBed
+        SeaBed,
+        // The names the rock property calculations use for the members above.
+        Rkb = KellyBushing,
+        Wh = GroundLevel,
+        Msl = SubSea,
+        Mudline = SeaBed
     }
 }

@@ -23,6 +23,9 @@ namespace PRIRORA.Common.Geomechanics.Data.Enums
         /// Sets the mode to GARRALIN Tectonic Strain Models
         /// </summary>
         [Description("Tectonic Strain")]
-        TectonicStrain
+        TectonicStrain,
+        // The names the rock property calculations use for the members above.
+        ShminMultiplier = ShMin,
+        SvShminDifference = SvShMin
     }
 }

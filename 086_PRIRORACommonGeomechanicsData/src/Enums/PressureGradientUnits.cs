@@ -35,6 +35,13 @@ namespace PRIRORA.Common.Geomechanics.Data.Enums
         /// Bar/m.
         /// </summary>
         [Description("bar/m")]
-        BarPerM
+        BarPerM,
+        [Description("kg/m3")]
+        kg_m3,
+        // The names the rock property calculations use for the members above.
+        psi_ft = PsiPerFt,
+        ppg = Ppg,
+        gm_cc = GPerCc,
+        bar_m = BarPerM
     }
 }

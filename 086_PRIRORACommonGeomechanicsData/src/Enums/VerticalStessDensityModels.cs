@@ -41,6 +41,13 @@ namespace PRIRORA.Common.Geomechanics.Data.Enums
         /// Use user input Bulk density profile.
         /// </summary>
         [Description("User Defined")]
-        UserDefined
+        UserDefined,
+        // The names the rock property calculations use for the members above.
+        Eaton = AmocoCompaction,
+        Average = AmocoAverage,
+        Offshore_Louisanna_Texas = OffshoreTexasLouisiana,
+        GOM_Amoco = AverageGOM,
+        Deep_GOM_Amoco = DeepwaterGOM,
+        UserDefinedGradient = UserDefined
     }
 }

@@ -21,5 +21,10 @@ namespace PRIRORA.Common.WellboreStability.Data.Enums
         AngleOfDamage = 12,
         AzimuthHFG = 13,
         DeviationHFG = 14,
+        // The names the geomechanics service sweeps by: the azimuth sweeps of the mud weight and
+        // of the hydraulic fracture gradient, and the deviation sweep of the gradient.
+        MinHorizStress = Azimuth,
+        HydraulicFractureAzimuth = AzimuthHFG,
+        HydraulicFracture = DeviationHFG,
     }
 }

@@ -7,6 +7,12 @@ namespace PRIRORA.Common.WellboreStability.Data.Enums
     {
         Isotropic,
         Anisotropic,
-        Combined
+        Combined,
+        // The names the geomechanics service asks by: the intact rock alone, or with the rock
+        // strength anisotropy (planes of weakness) included.
+        Plot = Isotropic,
+        EMW_vs_Azimuth = Isotropic,
+        DeviationSensitivity = Isotropic,
+        DeviationSensitivityInclRSA = Combined
     }
 }

@@ -11,6 +11,8 @@ namespace PRIRORA.Common.WellboreStability.Data.Enums
         FailedForAllConditions = 2,
         InvalidInputs = 3,
         CalculationFailed = 4,
-        SubstituteS3 = 5
+        SubstituteS3 = 5,
+        NotCalculated = 6,
+        InGauge = SafeForAllConditions
     }
 }
