@@ -4,7 +4,7 @@ using System.Reflection;
 
 namespace GARRALIN.Security.Data
 {
-    public class SecurityContext : DbContext
+    public partial class SecurityContext : DbContext
     {
         public SecurityContext(string conn)
             : base(conn)

@@ -10,7 +10,7 @@ namespace GARRALIN.Kingdom.POCO
     /// governs every KingdomContext in the process.
     /// </summary>
     [OracleDbConfigType()]
-    internal class KingdomContext : DbContext
+    internal partial class KingdomContext : DbContext
     {
         /// <summary>
         /// The string goes straight to DbContext, so it may be either a full connection string or a

@@ -7,6 +7,8 @@ using System.Data.Entity;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Infrastructure;
 using System.Data.Entity.SqlServer;
+using System.Data.SQLite;
+using System.Data.SQLite.EF6;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
@@ -108,7 +110,9 @@ namespace GARRALIN.Kingdom.POCO
 
 
     /// <summary>
-    /// SQL Server fallback with the default connection factory and provider services.
+    /// SQL Server fallback with the default connection factory and provider services. A connection
+    /// whose provider (in the configured connection string) is System.Data.SQLite.EF6 runs on
+    /// SQLite instead.
     /// </summary>
     class SqlDbConfiguration : DbConfiguration
     {
@@ -116,6 +120,21 @@ namespace GARRALIN.Kingdom.POCO
         {
             SetDefaultConnectionFactory(new SqlConnectionFactory());
             SetProviderServices("System.Data.SqlClient", SqlProviderServices.Instance);
+            SetProviderFactory("System.Data.SQLite.EF6", SQLiteProviderFactory.Instance);
+            SetProviderServices("System.Data.SQLite.EF6", (DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices)));
+            SetProviderFactoryResolver(new SQLiteFactoryResolver());
+        }
+
+        /// <summary>
+        /// A SQLite connection does not name its own factory, so it is given the SQLite one; any
+        /// other connection keeps the usual lookup.
+        /// </summary>
+        private class SQLiteFactoryResolver : IDbProviderFactoryResolver
+        {
+            public DbProviderFactory ResolveProviderFactory(DbConnection connection)
+            {
+                return connection is SQLiteConnection ? SQLiteProviderFactory.Instance : DbProviderFactories.GetFactory(connection);
+            }
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.Entity;
 using System.Data.SqlClient;
+using SecurityContext = GARRALIN.Security.Data.SecurityContext;
 using System.DirectoryServices.AccountManagement;
 using System.Linq;
 using System.Security;

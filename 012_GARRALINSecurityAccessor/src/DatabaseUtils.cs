@@ -200,6 +200,13 @@ namespace GARRALIN.Security.Accessor
                         if (xatt != null)
                             xatt.SetValue("11.2");
                     }
+                    else if (!String.IsNullOrEmpty(connectionParams.ProviderName))
+                    {
+                        // ssdl - the store model follows the provider that the connection names
+                        var xatt = xml.Attributes("Provider").FirstOrDefault();
+                        if (xatt != null)
+                            xatt.SetValue(connectionParams.ProviderName);
+                    }
 
                     foreach (var element in xml.Descendants()
                         .Where(e => typeNames.Contains(e.Name.LocalName)))

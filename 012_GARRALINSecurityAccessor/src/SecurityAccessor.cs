@@ -12,6 +12,8 @@ using GARRALIN.Kingdom.POCO;
 using GARRALIN.Security.Accessor.Properties;
 using GARRALIN.Security.Data;
 using GARRALIN.Security.Entities;
+using SecurityContext = GARRALIN.Security.Data.SecurityContext;
+using SecurityState = GARRALIN.Security.Entities.SecurityState;
 
 namespace GARRALIN.Security.Accessor
 {

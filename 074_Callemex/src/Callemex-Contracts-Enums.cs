@@ -184,7 +184,8 @@ namespace Callemex
         /// The bit that makes an item visible to the user and on plots.
         /// </summary>
         User = Map,
-        VisibleDataOnPlot = Map
+        VisibleDataOnPlot = Map,
+        Visibility = Map
     }
 
     public enum WellPlanMethodType

@@ -26,6 +26,61 @@ namespace Callemex
             return value == CallemexNullFloat;
         }
 
+        /// <summary>
+        /// A nullable double is null when it has no value or holds the Callemex null.
+        /// </summary>
+        public static bool IsCallemexNull(double? value)
+        {
+            return !value.HasValue || IsCallemexNull(value.Value);
+        }
+
+        /// <summary>
+        /// A float holds a value when it is a finite number other than the Callemex null.
+        /// </summary>
+        public static bool IsValid(this float value)
+        {
+            return !float.IsNaN(value) && !float.IsInfinity(value) && !IsCallemexNull(value);
+        }
+
+        /// <summary>
+        /// Floats equal to within a millionth.
+        /// </summary>
+        public static bool IsFloatEqual(float value1, float value2)
+        {
+            return value1.Equals(value2) || Math.Abs(value1 - value2) < 1e-6f;
+        }
+
+        /// <summary>
+        /// The file formats store flags as integers: any value but 0 is true.
+        /// </summary>
+        public static bool ToBoolean(int value)
+        {
+            return value != 0;
+        }
+
+        public static int ToInt32(bool value)
+        {
+            return value ? 1 : 0;
+        }
+
+        /// <summary>
+        /// Reads an integer written with the invariant culture.
+        /// </summary>
+        public static int ToInt32(string value)
+        {
+            return int.Parse(value, NumberStyles.Integer, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Reads an integer written with the invariant culture, or gives the default when the text
+        /// is not one.
+        /// </summary>
+        public static int ToInt32(string value, int defaultValue)
+        {
+            int result;
+            return int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out result) ? result : defaultValue;
+        }
+
         public static float[] CreateCallemexNullFloats(int count)
         {
             var values = new float[count];

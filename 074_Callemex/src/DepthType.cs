@@ -48,6 +48,24 @@ namespace Callemex
         /// <summary>
         /// Two-way time.
         /// </summary>
-        TWT = 8
+        TWT = 8,
+
+        /// <summary>
+        /// Depth below the kelly bushing.
+        /// </summary>
+        KB = 9,
+
+        /// <summary>
+        /// Measured depths converted to true vertical depth subsea (MTS) or to true vertical depth
+        /// below the water (MTW).
+        /// </summary>
+        MTS = 10,
+        MTW = 11,
+
+        /// <summary>
+        /// Older names: TVSS for TVDSS, eNone for Undefined.
+        /// </summary>
+        TVSS = TVDSS,
+        eNone = Undefined
     }
 }

@@ -43,6 +43,24 @@ namespace Callemex
         /// <summary>
         /// The seismic line / survey type is CrossSection
         /// </summary>
-        CrossSection = 8
+        CrossSection = 8,
+
+        /// <summary>
+        /// The segment is an interpreted fault on a known survey (older name: Fault).
+        /// </summary>
+        KnownInterpretation = 7,
+        Fault = KnownInterpretation,
+
+        /// <summary>
+        /// The segment is an interpreted fault with no survey, in subsea depth (older name:
+        /// FaultSubSea).
+        /// </summary>
+        Normal = 9,
+        FaultSubSea = Normal,
+
+        /// <summary>
+        /// The segment was picked on a seismic line of unstated kind; new segments start so.
+        /// </summary>
+        SeismicLine = 10
     }
 }

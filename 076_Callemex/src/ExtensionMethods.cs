@@ -1,14 +1,7 @@
 using System;
 using System.Data;
 using System.Globalization;
-using Callemex.Data.Query;
-using Callemex.Data.Query.ExpressionVisitors;
-using Callemex.Data.Query.ExpressionVisitors.UndoRedo;
-using Callemex.Data.Query.ExpressionVisitors.Visulization;
-using Callemex.Data.Query.UndoRedo;
 using Callemex.Entities;
-using Callemex.Indexer;
-using Callemex.Util;
 using Callemex.Data.Objects;
 
 namespace Callemex

@@ -5,11 +5,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
 using GARRALIN.Kingdom.POCO.Interfaces;
-using Callemex.CoreLogic;
-using Callemex.CoreQuery;
 using Callemex.Entities;
-using Callemex.Indexer;
-using ExpressionVisitors = Callemex.Data.Query.ExpressionVisitors;
 
 namespace Callemex
 {

@@ -4,8 +4,6 @@ using System.Data.Objects;
 using System.Data.SqlTypes;
 using System.Linq;
 using System.Linq.Expressions;
-using GARRALIN.Kingdom.Poco.Core;
-using GARRALIN.Kingdom.Poco.Customization.Query;
 
 namespace Callemex
 {

@@ -11,7 +11,6 @@ using Callemex;
 using Callemex.Data.Objects;
 using GARRALIN.Kingdom.POCO;
 using GARRALIN.Kingdom.POCO.Interfaces;
-using Callemex.Basics;
 namespace Callemex.Entities
 {
     [GeneratedCode("EntityFramework T4 Template", "Visual Studio 2010")]

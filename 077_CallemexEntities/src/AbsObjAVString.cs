@@ -13,7 +13,6 @@ using System.Runtime.Serialization;
 using System.Text;
 using GARRALIN.Kingdom.POCO;
 using GARRALIN.Kingdom.POCO.Interfaces;
-using GARRALIN.Kingdom.POCO.Etp;
 using Callemex.Entities;
 
 namespace Callemex.Entities

@@ -14,8 +14,6 @@ namespace Callemex.Entities
     using System.Runtime.Serialization;
     using System.Text;
     using Callemex.Data.Objects;
-    using Callemex.Data.Objects.ChangeTracking;
-    using Callemex.Data.Schema.Description;
     using Callemex.Entities.Properties;
     using System.Data.SqlTypes;
     using System.Data.SqlClient;

@@ -8,7 +8,6 @@ namespace Callemex.Entities
     using System.Linq;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
-    using Callemex.Authentication;
     using Callemex.Data.Objects;
 
     using CallemexPocoEntitiesAlias;

@@ -12,7 +12,6 @@ namespace Callemex.Entities
     using System.Runtime.Serialization;
     using System.Text;
     using Callemex.Data.Objects;
-    using Callemex.Entities.Reports;
 
     using CallemexPocoEntitiesAlias;
     using DB = CallemexPocoEntitiesAlias::GARRALIN.Kingdom.POCO;

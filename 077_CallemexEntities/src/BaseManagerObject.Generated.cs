@@ -10,7 +10,6 @@ namespace Callemex.Entities
 	using System.Text;
 	
 	using Data = Callemex.Data;
-	using DBM = Callemex.Data.DomainModel;
 	using Callemex.Data.Objects;
 	using GARRALIN.Kingdom.POCO.Interfaces;
 	using EXT = GARRALIN.Kingdom.POCO;

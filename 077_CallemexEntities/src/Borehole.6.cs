@@ -3,11 +3,7 @@ using System.Data.Objects;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using Callemex.Data.Objects;
-using Callemex.Data.Objects.ChangeTracking;
-using Hs.Kingdom.Dbaccess;
 using System.CodeDom.Compiler;
-using Callemex.Data.Objects.Interfaces;
-using Callemex.Modeler;
 using System.ComponentModel.DataAnnotations;
 
 namespace Callemex.Entities

@@ -9,7 +9,6 @@ using GARRALIN.Kingdom.POCO.Interfaces;
 //Entities Dlls from CALLEMEX
 using Callemex.Data.Objects;
 using Callemex;
-using Callemex.Segy;
 
 namespace Callemex.Entities
 {

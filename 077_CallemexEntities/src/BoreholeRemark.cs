@@ -16,18 +16,10 @@ namespace Callemex.Entities
     using GARRALIN.Kingdom.POCO;
     using GARRALIN.Kingdom.POCO.Interfaces;
     using Microsoft.SqlServer.Server;
-    using Callemex.Basics;
-    using Callemex.Basics.Data;
-    using Callemex.Basics.KingdomObject;
     using Callemex.Data.Objects;
     using Callemex.Entities.Files;
     using Callemex.Entities.Properties;
     using Callemex.Exceptions;
-    using Callemex.Language;
-    using Callemex.Language.Dictionaries;
-    using Callemex.Resources;
-    using Callemex.Units;
-    using Callemex.Unity;
     using ObjectState = Callemex.Data.Objects.ObjectState;
 
     [DataContract(IsReference = true)]

@@ -22,7 +22,6 @@ namespace Callemex.Entities
     using global::Callemex.Basics.Extensions;
     using global::Callemex.Data.Objects;
     using global::Callemex.Data.Query;
-    using Callemex.Entities.Utils;
 
 
     [GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]

@@ -8,7 +8,6 @@ namespace Callemex.Entities
     using System.ComponentModel.DataAnnotations.Schema;
     using Callemex.Data.Objects;
     using Callemex.Entities;
-    using Callemex.Entities.Framework.Objects;
     using System.Data.Objects.DataClasses;
     using System.Data.EntityClient;
     using System.Runtime.Serialization;

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
 using Callemex.Data.Objects;
-using Callemex.Data.Helpers;
 using GARRALIN.Kingdom.POCO;
 using GARRALIN.Kingdom.POCO.Interfaces;
 

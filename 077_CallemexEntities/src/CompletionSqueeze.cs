@@ -17,7 +17,6 @@ namespace Callemex.Entities
     using System.Data.Entity.Infrastructure;
     using Callemex;
     using Callemex.Entities.Properties;
-    using Callemex.Basics;
 
 
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]	

@@ -20,9 +20,7 @@ using System.Linq.Expressions;
 using ExtensionMethods = Callemex.Entities.ExtensionMethods;
 using System.Text;
 using Callemex.Data;
-using Callemex.Basics;
 using System.Collections;
-using Callemex.Data.Helper;
 using System.Globalization;
 
 namespace Callemex.Entities

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
 using System.Runtime.Serialization;
-using Callemex.Common.ObjectModel.Data;
 using Callemex.Data.Objects;
 using GARRALIN.Kingdom.POCO;
 using GARRALIN.Kingdom.POCO.Interfaces;

@@ -4,14 +4,12 @@ using System.Collections.ObjectModel;
 using E = GARRALIN.Kingdom.POCO;
 using Callemex.Data.Objects;
 using Callemex.Data;
-using GARRALIN.Kingdom.POCO.Query;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
 using System.Globalization;
 using System.Linq;
 using System.Text;
 using GARRALIN.Kingdom.POCO.Interfaces;
-using GARRALIN.Kingdom.POCO.EntitySchema;
 
 namespace Callemex.Entities
 {

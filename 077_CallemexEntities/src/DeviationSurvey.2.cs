@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.Serialization;
-using Callemex.Data.Entity;
 using Callemex.Entities.Files;
 using GARRALIN.Kingdom.POCO;
 

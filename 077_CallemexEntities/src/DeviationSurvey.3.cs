@@ -10,7 +10,6 @@ using System.Runtime.Serialization;
 using Callemex;
 using Callemex.Entities;
 using Callemex.Entities.Files;
-using Callemex.Segy;
 
 namespace Callemex.Entities
 {

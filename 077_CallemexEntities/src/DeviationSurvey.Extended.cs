@@ -8,9 +8,7 @@ namespace Callemex.Entities
     using System.ComponentModel.DataAnnotations;
     using System.Linq.Expressions;
     using Properties;
-    using Callemex.Serializers;
     using Callemex.Geometry;
-    using Callemex.Persistence;
 
     public partial class DeviationSurvey
     {

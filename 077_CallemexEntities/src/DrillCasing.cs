@@ -9,22 +9,17 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
-using GARRALIN.Kingdom.API;
 using GARRALIN.Kingdom.POCO;
 using Callemex.Entities;
 using Callemex.Entities.UtilityFunctions;
 using Callemex.Entities.Files;
-using Callemex.Basics;
 using Callemex.Data.Objects;
 using Callemex.Entities.Properties;
-using Callemex.Entities.EddyFunctions;
 using Callemex;
-using Callemex.Enumerations;
 using System.Text;
 using System.Data.Entity;
 using System.Data.Common;
 using GARRALIN.Kingdom.POCO.Interfaces;
-using GuidAttribute = Callemex.Basics.GuidAttribute;
 
 namespace Callemex.Entities
 {

@@ -19,7 +19,6 @@ using Callemex.Entities.Properties;
 using Callemex.Entities.UtilityFunctions;
 using System.CodeDom.Compiler;
 using System.Globalization;
-using Callemex.Segy.Extensions;
 using POCO = GARRALIN.Kingdom.POCO;
 
 namespace Callemex.Entities

@@ -9,10 +9,7 @@ namespace Callemex.Entities
     using System.Linq;
     using System.Text;
     using System.Runtime.Serialization;
-    using Callemex.Basics;
-    using Callemex.Data.Validation;
     using GARRALIN.Kingdom.POCO;
-    using Callemex.Basics.Utility;
     using Callemex.Data.Objects;
     using Callemex.Entities.UtilityFunctions;
     using POCO = GARRALIN.Kingdom.POCO;

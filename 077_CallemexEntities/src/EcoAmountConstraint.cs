@@ -5,8 +5,6 @@ namespace Callemex.Entities {
     using System.Runtime.Serialization;
     using System.Globalization;
     using Callemex.Data.Objects;
-    using Callemex.Entities.ProductionEconomics;
-    using Callemex.Entities.ProductionEconomics.Constants;
     using Callemex.Entities.Properties;
     using System.Collections.Generic;
     using System.Linq.Expressions;

@@ -16,7 +16,6 @@ using System.Reflection;
 using System.Security.Principal;
 using System.Threading.Tasks;
 using Callemex.Entities.Properties;
-using Callemex.Segy;
 #endregion
 
 namespace Callemex.Entities

@@ -14,7 +14,6 @@ namespace Callemex.Entities
 	using System.Collections.ObjectModel;
 	using System.Data;
 	using GARRALIN.Kingdom.POCO;
-	using Callemex.Basics.Checking;
 	using Callemex.Data.Objects;
 	using Callemex.Entities.Properties;
 	

@@ -18,8 +18,6 @@ using GARRALIN.Kingdom.POCO.Interfaces;
 using Callemex;
 using Callemex.Data.Objects;
 using Callemex.Entities.Properties;
-using Callemex.Extensions;
-using Callemex.Utilities;
 using Callemex.Xml.Serialization;
 using System.Collections.ObjectModel;
 

@@ -6,9 +6,7 @@ namespace Callemex.Entities
 
     using Callemex.Data;
     using Callemex.Data.Objects;
-    using Callemex.Data.Specialized;
     using GARRALIN.Kingdom.POCO;
-    using Callemex.Data.Objects.ComplexType;
 
     using System;
     using System.Collections.Generic;

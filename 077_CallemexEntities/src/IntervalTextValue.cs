@@ -13,16 +13,11 @@ using System.Globalization;
 using System.Runtime.Serialization;
 
 using Callemex;
-using Callemex.Comparers;
 using Callemex.Data;
 using Callemex.Data.Objects;
-using Callemex.Data.ChangeTracking;
-using Callemex.Transactions;
-using Callemex.Data.Validations;
 
 using GARRALIN.Kingdom.POCO;
 using GARRALIN.Kingdom.POCO.Interfaces;
-using Callemex.Data.EntityTemplateHelpers;
 using POCO = GARRALIN.Kingdom.POCO;
 
 namespace Callemex.Entities

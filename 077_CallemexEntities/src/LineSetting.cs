@@ -13,7 +13,6 @@ using GARRALIN.Kingdom.POCO.Interfaces;
 using Callemex.Data;
 using Callemex;
 using System.Collections.ObjectModel;
-using Callemex.Entities.Values;
 using Callemex.Entities.Properties;
 
 namespace Callemex.Entities

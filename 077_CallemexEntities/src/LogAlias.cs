@@ -11,7 +11,6 @@ using Callemex.Data.Objects;
 using System.Linq;
 using Callemex.Entities;
 using Callemex.Entities.Files;
-using Callemex.Segy;
 
 namespace Callemex.Entities
 {

@@ -11,7 +11,6 @@ using System.Runtime.Serialization;
 using System.Text;
 using GARRALIN.Kingdom.POCO;
 using GARRALIN.Kingdom.POCO.Interfaces;
-using Callemex.ComponentModel.DataAnnotations;
 using Callemex.Data.Objects;
 
 namespace Callemex.Entities

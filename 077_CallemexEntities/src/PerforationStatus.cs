@@ -14,8 +14,6 @@ using System.CodeDom.Compiler;
 using System.Web.Script.Serialization;
 using Callemex;
 using Callemex.Data.Objects;
-using Callemex.Basics;
-using Callemex.Data.Query;
 
 namespace Callemex.Entities
 {

@@ -19,13 +19,9 @@ using System.Runtime.Serialization.Json;
 using System.Text;
 using Callemex;
 using Callemex.Data;
-using Callemex.Data.Common;
 using Callemex.Data.Objects;
-using Callemex.Utility;
 using Callemex.Entities;
 using Callemex.Entities.Files;
-using Callemex.Segy;
-using Callemex.Entities.UTILITIES;
 namespace Callemex.Entities
 {
     /// <summary>

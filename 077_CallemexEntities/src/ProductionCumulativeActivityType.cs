@@ -2,7 +2,6 @@ using GARRALIN.Kingdom.POCO;
 using GARRALIN.Kingdom.POCO.Interfaces;
 using Callemex;
 using Callemex.Data.Objects;
-using Callemex.Data.SqlClient;
 using Callemex.Entities.Properties;
 using System;
 using System.Collections.Generic;

@@ -10,7 +10,6 @@ using System.Linq.Expressions;
 using System.ComponentModel;
 using System.CodeDom.Compiler;
 using System.Runtime.Serialization;
-using Callemex.Data.Helpers;
 using Callemex.Entities.Properties;
 using System.Globalization;
 

@@ -11,7 +11,6 @@ using System.Runtime.Serialization;
 using System.Text;
 using Callemex;
 using Callemex.Data;
-using Callemex.Data.Helper;
 using Callemex.Data.Objects;
 using Callemex.Entities;
 using GARRALIN.Kingdom.POCO;

@@ -19,9 +19,7 @@ namespace Callemex.Entities
     using Callemex.Data;
     using Callemex.Data.Objects;
     using Callemex.Entities.Properties;
-    using Callemex.Basics;
     using GARRALIN.Kingdom.POCO;
-    using GARRALIN.Kingdom.POCO.Utilities;
     
     [System.CodeDom.Compiler.GeneratedCode("EntityFramework T4 Template", "Visual Studio 2010")]
     [DataContract(IsReference = true)]

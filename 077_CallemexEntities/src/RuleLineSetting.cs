@@ -13,7 +13,6 @@ namespace Callemex.Entities
     using System.Data;
     using GARRALIN.Kingdom.POCO;
     using GARRALIN.Kingdom.POCO.Interfaces;
-    using CallemexBasics = Callemex.Basics;
     using System.Globalization;
     using System.Linq.Expressions;
     using System.Data.Entity;

@@ -15,12 +15,9 @@ namespace Callemex.Entities
     using System.Collections.ObjectModel;
     using System.Linq.Expressions;
     using System.Data.Entity;
-    using Callemex.Data.CodeToDb.Helpers;
     using System.CodeDom.Compiler;
     using Callemex;
     using Callemex.Data.Objects;
-    using Callemex.Factories;
-    using Callemex.Basics;
     using Callemex.Entities.Properties;
 
 

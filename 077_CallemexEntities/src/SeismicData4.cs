@@ -12,10 +12,8 @@ using System.Xml.Serialization;
 using GARRALIN.Kingdom.POCO;
 using GARRALIN.Kingdom.POCO.Interfaces;
 using Callemex.Data.Objects;
-using Callemex.Data.KingdomInterface;
 using System.Data.Objects.SqlClient;
 using System.Collections.ObjectModel;
-using Callemex.Logic;
 using System.Linq.Expressions;
 using POCO = GARRALIN.Kingdom.POCO;
 

@@ -14,7 +14,6 @@ namespace Callemex.Entities
     using System.Linq;
     using System.Linq.Expressions;
     using System.Collections.Generic;
-    using Extensions;
     using System.ComponentModel.DataAnnotations;
     [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010"), System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [System.Runtime.Serialization.KnownType(typeof(Callemex.Entities.DrillShow))]

@@ -1,5 +1,4 @@
 using GARRALIN.Kingdom.POCO;
-using GARRALIN.Kingdom.POCO.Extension;
 using Callemex.Entities.Properties;
 using Callemex.Data.Objects;
 using System;

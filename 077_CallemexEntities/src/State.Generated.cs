@@ -9,7 +9,6 @@ using Callemex;
 using Callemex.Data.Objects;
 using Callemex.Data;
 using Callemex.Entities;
-using Callemex.Basics;
 using System.Data.Entity.Infrastructure;
 using System.Data.Metadata.Edm;
 using System.Data.Objects;

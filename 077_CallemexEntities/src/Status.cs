@@ -5,7 +5,6 @@ namespace Callemex.Entities
 	using System.Linq;
 	using System.Runtime.Serialization;
 	using Callemex.Data.Objects;
-	using V = Callemex.Data.Validation;
 	using SDATA_E = System.Data.Entity;
 	using Callemex;
 	using GARRALIN.Kingdom.POCO;

@@ -1,7 +1,5 @@
 using GARRALIN.Kingdom.POCO;
-using Callemex.Data.DataSources;
 using Callemex.Data.Objects;
-using Callemex.Data.Utility.CollectionData;
 
 namespace Callemex.Entities
 {

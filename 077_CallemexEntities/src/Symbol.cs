@@ -11,13 +11,9 @@ using System.Data.Entity;
 using System.CodeDom.Compiler;
 using System.Runtime.Serialization;
 using Callemex.Entities.Properties;
-using Callemex.ChangeTracking;
 using Callemex.Data;
-using Callemex.Data.Helpers;
 using System.Globalization;
-using Callemex.Reflection;
 using System.ComponentModel;
-using Callemex.Entities.Helpers;
 using System.Data;
 using System.Text;
 

@@ -16,10 +16,8 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
-using Callemex.Basics;
 using Callemex.Data.Objects;
 using Callemex.Entities.Files;
-using Callemex.Segy;
 
 namespace Callemex.Entities
 {

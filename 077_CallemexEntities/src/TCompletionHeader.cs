@@ -9,12 +9,8 @@ namespace Callemex.Entities
     using System.Linq;
     using System.Linq.Expressions;
     using GARRALIN.Kingdom.POCO;
-    using SmartTicket.POCOExtensions;
     using Callemex.Data.Objects;
-    using Callemex.Data.Objects.ChangeTracking;
-    using Callemex.Common.Extensions;
     using System.Linq.Dynamic;
-    using Kingdom.Utility;
 
     #region Callemex Entity - TCompletionHeader
 

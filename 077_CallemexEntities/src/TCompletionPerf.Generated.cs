@@ -10,9 +10,7 @@ using System.Xml.Serialization;
 using Callemex;
 using Callemex.Data.Objects;
 using GARRALIN.Kingdom.POCO;
-using Callemex.Basics;
 using Callemex.Entities.Files;
-using Callemex.Segy;
 
 namespace Callemex.Entities
 {

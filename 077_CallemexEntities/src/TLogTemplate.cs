@@ -14,10 +14,8 @@ namespace Callemex.Entities
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
-    using Callemex.Data.Selector;
     using GARRALIN.Kingdom.POCO;
     using GARRALIN.Kingdom.POCO.Interfaces;
-    using GARRALIN.Kingdom.POCO.QueryHelpers;
     using POCO = GARRALIN.Kingdom.POCO;
 
     #endregion

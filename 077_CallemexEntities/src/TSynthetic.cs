@@ -12,7 +12,6 @@ namespace Callemex.Entities
 	using System.Runtime.Serialization;
 	using Callemex.Data;
 	using Callemex.Data.Objects;
-	using Callemex.Data.SpecializedEntityFunctions;
 	using Entities;
 	using GARRALIN.Kingdom.POCO;
 	using GARRALIN.Kingdom.POCO.Interfaces;

@@ -18,11 +18,6 @@ using Callemex.Entities;
 using Callemex.Entities.Files;
 using Callemex.Data;
 using Callemex.Data.Objects;
-using Callemex.Data.Exceptions;
-using Callemex.Data.Interfaces;
-using Callemex.Data.Utility;
-using Callemex.Data.Configuration;
-using Callemex.Segy;
 using System.CodeDom.Compiler;
 
 #endregion

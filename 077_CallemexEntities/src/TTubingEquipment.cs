@@ -11,7 +11,6 @@ namespace Callemex.Entities
     using System.Globalization;
 	using System.Collections.ObjectModel;
     using Callemex;    
-    using Callemex.Entities.Extensions;
     using Callemex.Data.Objects;
     using Callemex.Data;
 	using GARRALIN.Kingdom.POCO;

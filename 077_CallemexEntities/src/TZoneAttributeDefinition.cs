@@ -17,8 +17,6 @@ using System.Globalization;
 using GARRALIN.Kingdom.POCO.Interfaces;
 using System.Data.Entity.Core.Objects;
 using Callemex.Entities.Files;
-using Callemex.Data.Entity;
-using Callemex.Entities.Files.Createors;
 
     /// <summary>
     /// No Metadata Documentation available.

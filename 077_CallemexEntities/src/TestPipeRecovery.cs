@@ -21,8 +21,6 @@ using Callemex;
 using Callemex.Data.Objects;
 using Callemex.Entities.Properties;
 using Callemex.Entities.UtilityFunctions;
-using Callemex.Entities.Validation;
-using Callemex.Segy.Utilities;
 
 namespace Callemex.Entities
 {

@@ -17,9 +17,7 @@ using GARRALIN.Kingdom.POCO.Interfaces;
 using System.Runtime.Serialization;
 using System.CodeDom.Compiler;
 using Callemex.Entities.UtilityFunctions;
-using Callemex.Entities.UtilityClasses;
 using System.Collections.ObjectModel;
-using Callemex.Entities.Validators;
 //up#endregion
     [GeneratedCode("EntityFramework T4 Template", "Visual Studio 2010")]
     [DataContract(IsReference = true)]

@@ -20,7 +20,6 @@ using System.Diagnostics.CodeAnalysis;
 using Callemex.Entities;
 using System.Data.Entity;
 using System.Runtime.Serialization;
-using Callemex.Basics;
            
 namespace Callemex.Entities
 {

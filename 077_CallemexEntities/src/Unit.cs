@@ -1,7 +1,6 @@
 using GARRALIN.Kingdom.POCO;
 using GARRALIN.Kingdom.POCO.Interfaces;
 using Callemex;
-using Callemex.Basics.Simple;
 using Callemex.Data.Objects;
 using Callemex.Entities.Properties;
 using System;

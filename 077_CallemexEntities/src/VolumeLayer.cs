@@ -17,7 +17,6 @@ namespace Callemex.Entities
     using GARRALIN.Kingdom.POCO;
     using GARRALIN.Kingdom.POCO.Interfaces;
     using Callemex.Entities.Properties;
-    using Callemex.Entities.ProductionEconomics.Constants;
 
     /// <summary>
     /// No Metadata Documentation available.

@@ -14,7 +14,6 @@ namespace Callemex.Entities
     using System.Runtime.Serialization;
     using Callemex;
     using Callemex.Data.Objects;
-    using Callemex.Entities.ProductionEconomics.Constants;
     using GARRALIN.Kingdom.POCO;
     using GARRALIN.Kingdom.POCO.Interfaces;
 

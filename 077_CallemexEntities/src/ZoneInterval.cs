@@ -4,7 +4,6 @@ using Callemex.Data.Objects;
 using Callemex.Entities;
 using Callemex.Entities.Files;
 using Callemex.Entities.UtilityFunctions;
-using Callemex.Segy;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -8,7 +8,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Data;
 using System.Data.Common;
 using System.Globalization;
-using CallemexToCallemexPocoExtensions;
 using GARRALIN.Kingdom.POCO;
 using System.Runtime.Serialization;
 using Callemex.Data.Objects;

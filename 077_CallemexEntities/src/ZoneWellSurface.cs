@@ -1,5 +1,4 @@
 using Callemex;
-using CallemexToCallemexPocoExtensions;
 
 namespace Callemex.Entities {
 	/// <summary>

@@ -10,7 +10,6 @@ namespace Callemex.Entities.Files
     using System.Linq;
     using Geometry;
     using Callemex.IO;
-    using Callemex.Utilities;
 
     #endregion
 

@@ -5,6 +5,7 @@ namespace Callemex.Entities.Files
     using System.IO;
     using Callemex.IO;
     using System.Diagnostics.CodeAnalysis;
+    using System.Diagnostics.Contracts;
     using Callemex.Properties;
     using System.ServiceModel;
 

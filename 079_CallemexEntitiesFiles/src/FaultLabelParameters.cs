@@ -1,5 +1,4 @@
 using System;
-using Callemex.Entities.Data;
 
 
 namespace Callemex.Entities.Files

@@ -6,7 +6,7 @@ namespace Callemex.Entities.Files
     using System.IO;
     using Callemex.ComponentModel;
 
-    internal class FaultSubSegment : PropertyChangedBasics
+    internal class FaultSubSegment : Callemex.ComponentModel.PropertyChangedBase
     {
         private int _segmentId;
         private FaultSegmentType _segmentType;

@@ -11,7 +11,7 @@ namespace Callemex.Entities.Files
     /// Holds the X,Y,Z domains for a vertex along with information about the Vertical Separation between the hanging
     /// wall and the footing wall.
     /// </summary>
-    public class FaultVertex : PropertyChangedBasics
+    public class FaultVertex : PropertyChangedBase
     {
         /// <summary>
         /// Stays null when a vertex is built from a survey point only, so WorldCoordinates throws

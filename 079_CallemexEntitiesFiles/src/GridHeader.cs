@@ -1,5 +1,4 @@
 using System;
-using Callemex.Entities.Files.IO;
 
 namespace Callemex.Entities.Files
 {

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using Callemex.Basics;
-using Callemex.Entities.Files.IO;
 
 namespace Callemex.Entities.Files
 {

@@ -1725,7 +1725,7 @@ namespace Callemex.Entities.Files
             this.MinValue = reader.ReadSingle();
             this.MaxValue = reader.ReadSingle();
             int value = reader.ReadInt32();
-            this.DepthTypeId = (Callemex.Entities.Files.DepthType)value;
+            this.DepthTypeId = (DepthType)value;
             this.Visibility = reader.ReadInt32();
             this.Algorithm = reader.ReadInt32();
             this.ContourDisplayMode = reader.ReadInt32();

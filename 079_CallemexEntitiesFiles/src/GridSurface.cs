@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using Callemex.Entities.Files.Properties;
-using Callemex.Entities.Files.IO;
 using Callemex.Geometry;
 using System.Linq;
 

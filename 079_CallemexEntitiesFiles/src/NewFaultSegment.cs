@@ -12,7 +12,7 @@ namespace Callemex.Entities.Files
     /// <summary>
     /// Fault Segment containing the id of the segment, the type and the list of vertices
     /// </summary>
-    public class NewFaultSegment : PropertyChangedBasics
+    public class NewFaultSegment : Callemex.ComponentModel.PropertyChangedBase
     {
         /// <summary>
         /// Segment Id

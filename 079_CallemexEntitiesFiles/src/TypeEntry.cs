@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO.MemoryMappedFiles;
 using Callemex.IO;
-using Callemex.Utilities;
 
 namespace Callemex.Entities.Files
 {

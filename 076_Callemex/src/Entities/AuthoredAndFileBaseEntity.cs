@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using System.IO;
-using Callemex.Util;
-using Callemex.Data.Entities;
-using Callemex.Logging;
 using Callemex.Properties;
 
 namespace Callemex.Entities

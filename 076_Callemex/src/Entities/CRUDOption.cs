@@ -8,6 +8,7 @@ namespace Callemex.Entities
         Create,
         Update,
         CreateOrUpdate,
-        Delete
+        Delete,
+        None
     }
 }

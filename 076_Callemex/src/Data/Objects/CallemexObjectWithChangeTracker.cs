@@ -6,7 +6,6 @@ namespace Callemex.Data.Objects
     using System.Diagnostics;
     using System.Linq;
     using System.Runtime.Serialization;
-    using Callemex.Validation;
     using Callemex.ComponentModel;
 
 
@@ -16,7 +15,7 @@ namespace Callemex.Data.Objects
     /// though users can provide generated entities that do not.
     /// </summary>
     [DebuggerNonUserCode()]
-    public abstract class CallemexObjectWithChangeTracker : PropertyChangedBasics, IObjectWithChangeTracker, IEntityValidate, INotifyPropertyChanged
+    public abstract class CallemexObjectWithChangeTracker : PropertyChangedBase, IObjectWithChangeTracker, IEntityValidate, INotifyPropertyChanged
     {
         private ObjectChangeTracker _changeTracker;
         private EntityErrorCollection _errors;

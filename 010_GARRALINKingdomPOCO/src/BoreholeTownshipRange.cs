@@ -1,0 +1,28 @@
+namespace GARRALIN.Kingdom.POCO
+{
+    using GARRALIN.Kingdom.POCO.Interfaces;
+    using System;
+
+    /// <summary>
+    /// The TWellTownshipRange location row as seen from its borehole: the same columns plus the borehole key.
+    /// </summary>
+    public partial class BoreholeTownshipRange : KingdomPocoEntityBase, IKingdomPocoEntity
+    {
+        public int BoreholeId { get; set; }
+        public int? WellLocationId { get; set; }
+        public double? TownshipNumber { get; set; }
+        public string TownshipDirection { get; set; }
+        public double? RangeNumber { get; set; }
+        public string RangeDirection { get; set; }
+        public double? SectionNumber { get; set; }
+        public string Spot { get; set; }
+        public int? Meridian { get; set; }
+        public DateTime? CreateDate { get; set; }
+        public string CreateBy { get; set; }
+        public DateTime? LastModifyDate { get; set; }
+        public string LastModifyBy { get; set; }
+        public int? CreateById { get; set; }
+        public int? LastModifyById { get; set; }
+        public virtual Borehole Borehole { get; set; }
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace Callemex
+{
+    /// <summary>
+    /// Reaches a driver assembly that the suite does not reference (such as the Oracle managed
+    /// client) through reflection: the assembly is loaded by name when the invoker is made, and its
+    /// types are found by their simple names.
+    /// </summary>
+    public class DynInvoker
+    {
+        private readonly Assembly _assembly;
+
+        /// <summary>
+        /// Loads the assembly, given with or without ".dll", from beside this assembly, or else by
+        /// name from the usual probing paths; a missing assembly throws FileNotFoundException.
+        /// </summary>
+        public DynInvoker(string assemblyName)
+        {
+            var name = assemblyName.EndsWith(".dll", StringComparison.OrdinalIgnoreCase)
+                ? assemblyName.Substring(0, assemblyName.Length - 4)
+                : assemblyName;
+            var path = Path.Combine(Path.GetDirectoryName(typeof(DynInvoker).Assembly.Location) ?? string.Empty, name + ".dll");
+            _assembly = File.Exists(path) ? Assembly.LoadFrom(path) : Assembly.Load(name);
+        }
+
+        /// <summary>
+        /// Creates an instance of the type whose simple name is given, with the constructor that
+        /// fits the arguments.
+        /// </summary>
+        public object CreateInstance(string typeName, params object[] args)
+        {
+            var type = _assembly.GetTypes().FirstOrDefault(t => t.Name == typeName);
+            if (type == null)
+            {
+                throw new TypeLoadException(typeName + " is not in " + _assembly.FullName);
+            }
+
+            return Activator.CreateInstance(type, args);
+        }
+
+        /// <summary>
+        /// Sets a public instance property; an enum value is converted to the property's own enum
+        /// type by name.
+        /// </summary>
+        public static void SetProperty(object target, string propertyName, object value)
+        {
+            var property = target.GetType().GetProperty(propertyName, BindingFlags.Public | BindingFlags.Instance);
+            if (property == null)
+            {
+                throw new MissingMemberException(target.GetType().FullName, propertyName);
+            }
+
+            if (value is Enum && property.PropertyType.IsEnum && property.PropertyType != value.GetType())
+            {
+                value = Enum.Parse(property.PropertyType, value.ToString());
+            }
+
+            property.SetValue(target, value, null);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using GARRALIN.Kingdom.POCO;
+using Xunit;
+
+namespace GARRALIN.Kingdom.POCO.Tests
+{
+    public class KingdomContextTests
+    {
+        [Fact]
+        public void ProjectDatabaseIsReadAndWrittenThroughTheContext()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            AppDomain.CurrentDomain.SetData("DataDirectory", folder);
+            using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "kingdom.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "CREATE TABLE Countries (Id INTEGER PRIMARY KEY AUTOINCREMENT, Name TEXT, CreateById INT, CreateDate DATETIME, LastModifyById INT, LastModifyDate DATETIME)";
+                command.ExecuteNonQuery();
+            }
+
+            using (var context = new KingdomContext("name=KingdomContext"))
+            {
+                context.CountrySet.Add(new Country { Name = "Norway" });
+                context.SaveChanges();
+            }
+
+            using (var context = new KingdomContext("name=KingdomContext"))
+            {
+                Assert.Equal("Norway", context.CountrySet.Single().Name);
+            }
+        }
+
+        [Fact]
+        public void WithoutTheOracleConfigurationTheSqlConfigurationIsUsed()
+        {
+            Assert.Equal("SqlDbConfiguration", OracleDbConfigTypeAttribute.OracleConfigurationType.Name);
+        }
+    }
+}
