@@ -7,6 +7,7 @@ using DALDELIO.Common.GenericMessageProcessor;
 using DALDELIO.Common.SocketCommsManager;
 
 using DALDELIO.Common.TransportLayerInterface;
+using Message = System.Windows.Forms.Message;
 
 namespace DALDELIO.Common.ExternWmBridge
 {

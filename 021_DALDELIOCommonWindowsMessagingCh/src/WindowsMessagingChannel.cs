@@ -135,7 +135,7 @@ namespace DALDELIO.Common.WindowsMessagingChannel
                             }
                             else
                             {
-                                this.handleConnected = (IntPtr)Marshal.ReadInt32(m.LParam);
+                                this.handleConnected = Marshal.ReadIntPtr(m.LParam);
 
                                 // Say hello without expecting a reply. (The same message handling code will then set fields.)
                                 SendString(HELLO, 0, connectionMessage);
