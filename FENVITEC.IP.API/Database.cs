@@ -30,6 +30,9 @@ namespace FENVITEC.IP.API
         IDatabase CreateDatabase(string databasePath);
 
         IDatabase CreateDatabase(IDatabaseConnection connection);
+
+        /// <summary>The database connected last, while it is open; null when none is.</summary>
+        IDatabase GetConnectedDatabase();
     }
 
     /// <summary>

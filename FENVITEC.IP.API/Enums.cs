@@ -6,7 +6,10 @@ namespace FENVITEC.IP.API
     public enum CurveDataType
     {
         Single,
-        Text
+        Text,
+        /// <summary>The names the image-analysis parts use for text curves.</summary>
+        String = Text,
+        NonNumericType = Text
     }
 
     /// <summary>
@@ -28,7 +31,9 @@ namespace FENVITEC.IP.API
         Undefined,
         Loaded,
         Copy,
-        Deleted
+        Deleted,
+        /// <summary>The name the image-analysis parts test a loaded well by.</summary>
+        InquestIn = Loaded
     }
 
     /// <summary>The kinds of zone set; a zone set may be of several kinds at once.</summary>
@@ -38,6 +43,22 @@ namespace FENVITEC.IP.API
         Zones = 0,
         DepthZone = 1,
         CoreZone = 2,
-        PotentialZone = 4
+        PotentialZone = 4,
+        /// <summary>The Cutoff and Summation interpretation's parameter set, named "Int".</summary>
+        Int = 8,
+        CutoffAndSummation = Int,
+        /// <summary>A parameter set that image analysis makes, such as the structural de-rotation zones.</summary>
+        ImageAnalysis = 16,
+        /// <summary>Zones between surfaces, whose thicknesses are mapped.</summary>
+        ISOPACH = 32,
+        /// <summary>Zones of one lithology each.</summary>
+        LithologySet = 64
+    }
+
+    /// <summary>Which zones of a zone set a list offers: all of them, or those below the surface.</summary>
+    public enum ZoneSetFilter
+    {
+        AllZones,
+        SubSurface
     }
 }

@@ -30,5 +30,27 @@ namespace FENVITEC.IP.API.Services
     {
         /// <summary>The user's profile folder for this version of the application.</summary>
         string ApplicationProfilePath { get; }
+
+        /// <summary>
+        /// The full path of an application file (a reference or lookup file) of that name, in the
+        /// profile folder.
+        /// </summary>
+        string ResolveApplicationFilePath(string fileName, bool ignoreMissingProfileFolder);
+
+        /// <summary>The folder the program is installed in.</summary>
+        string ApplicationInstallationPath { get; }
+
+        /// <summary>The folder of the database that is open; null when none is.</summary>
+        string DatabasePath { get; }
+
+        /// <summary>
+        /// The full path of a file saved for the well of that number in the session (its
+        /// folder in the profile's Save folder), or in the Save folder itself for a number
+        /// below 1; the folder is made when missing.
+        /// </summary>
+        string ResolveWellSaveFilePath(string fileName, int wellNumber);
+
+        /// <summary>As ResolveWellSaveFilePath, for the well of that database number.</summary>
+        string ResolveWellSaveFilePathWithDBNumber(string fileName, int databaseNumber);
     }
 }

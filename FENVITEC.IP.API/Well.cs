@@ -5,6 +5,12 @@ namespace FENVITEC.IP.API
     public interface IWellIdentity
     {
         string WellName { get; set; }
+
+        /// <summary>The well's name as the program shows it in lists and reports.</summary>
+        string ExtendedPwi { get; }
+
+        /// <summary>ExtendedPwi after the well's number in the session.</summary>
+        string IndexedExtendedPwi { get; }
     }
 
     /// <summary>
@@ -22,6 +28,20 @@ namespace FENVITEC.IP.API
     public interface IWell
     {
         int DatabaseNumber { get; }
+
+        /// <summary>The well's number in this session, by which Globals.Well finds it; above 0.</summary>
+        int IndexNumber { get; }
+
+        string DisplayName { get; }
+
+        /// <summary>The database version the well was last saved with.</summary>
+        int WellVersion { get; }
+
+        /// <summary>The curve of true vertical depths; the depth curve when the well has no other.</summary>
+        ICurve TVDCurve { get; }
+
+        /// <summary>True when TVDCurve is the measured depth curve itself.</summary>
+        bool IsMDCurve { get; }
 
         IWellIdentity Identity { get; }
 
@@ -64,6 +84,9 @@ namespace FENVITEC.IP.API
         /// <summary>The well's main curve set, the first one made; null while the well has none.</summary>
         ICurveSet DefaultCurveSet { get; }
 
+        /// <summary>The depth curve of the default curve set.</summary>
+        ICurve DepthCurve { get; }
+
         /// <summary>A regularly sampled curve set with its depth curve from topDepth to bottomDepth.</summary>
         ICurveSet NewCurveSet(string shortName, double topDepth, double bottomDepth, double spacing);
 
@@ -71,11 +94,32 @@ namespace FENVITEC.IP.API
 
         ICurve FindCurve(string curveName);
 
+        /// <summary>
+        /// As FindCurve; with ignoreCurveSet a name "Set:Curve" that is not found is looked up
+        /// by its curve name alone.
+        /// </summary>
+        ICurve FindCurve(string curveName, bool ignoreCurveSet);
+
+        /// <summary>The first curve of that curve type, or null.</summary>
+        ICurve FindCurveByType(string curveType);
+
         IEnumerable<IZoneSet> ZoneSets { get; }
 
         IZoneSetManager ZoneSetManager { get; }
 
         ICurveDataIterator GetCurveDataIterator();
+
+        /// <summary>
+        /// The data of that kind that the well keeps for other parts, such as its image-analysis
+        /// pick sets and tools; the default when the well keeps none of that kind.
+        /// </summary>
+        T Get<T>();
+
+        /// <summary>The curve of that number (its ID), or null.</summary>
+        ICurve FindCurveByNumber(int curveNumber);
+
+        /// <summary>A curve set holding only its depth curve, with no samples yet.</summary>
+        ICurveSet NewCurveSet(string shortName, bool irregular);
     }
 
     public interface ICurveSet
@@ -96,6 +140,28 @@ namespace FENVITEC.IP.API
         int NumberOfDepthSamples { get; }
 
         ICurve NewCurve(string curveName);
+
+        void DeleteCurve(ICurve curve);
+
+        string DisplayName { get; }
+
+        string LongName { get; set; }
+
+        /// <summary>The set's curves, its depth curve included.</summary>
+        int CurveCount { get; }
+
+        /// <summary>True when the depths are not evenly spaced: moving to a new depth adds a sample there.</summary>
+        bool IsIrregular { get; }
+
+        bool ChangeDepthsToIrregular();
+
+        /// <summary>Resamples the set from topDepth to bottomDepth every spacing; false when that is not a range.</summary>
+        bool ChangeDepths(double topDepth, double bottomDepth, double spacing);
+
+        ICurve NewCurve(string curveName, CurveDataType curveDataType);
+
+        /// <summary>A curve of xDimension values (and yDimension rows) at each depth, every sample null.</summary>
+        ICurve NewArrayCurve(string curveName, int xDimension, int yDimension, bool isPackedArray);
     }
 
     public interface ICurve
@@ -121,6 +187,66 @@ namespace FENVITEC.IP.API
         double BottomDepth { get; }
 
         void SetValue(double value, int depthIndex);
+
+        double Value(int depthIndex);
+
+        /// <summary>The sample at depthIndex, or outOfRangeValue when the index lies outside the curve.</summary>
+        double Value(int depthIndex, double outOfRangeValue);
+
+        /// <summary>The index of the sample of the curve set's depth curve nearest to depth.</summary>
+        int GetIndex(double depth);
+
+        /// <summary>The unit of the curve's values, from Units; null when it is not known.</summary>
+        FENVITEC.IP.Units.Unit MeasurementUnit { get; }
+
+        /// <summary>Values per depth: 1 for a plain curve, more for an array curve.</summary>
+        int XDimension { get; }
+
+        /// <summary>The values of count depths from depthIndex, all columns of each depth in turn.</summary>
+        double[] GetXValues(int depthIndex, int count);
+
+        /// <summary>What the curve measures, such as "GR" or "PHI"; empty when not known.</summary>
+        string CurveType { get; set; }
+
+        /// <summary>A locked curve is not written by calculations.</summary>
+        bool Locked { get; set; }
+
+        /// <summary>The depth curve that a gradient curve's values refer to, with its kind.</summary>
+        ICurve TvdRefCurve { get; set; }
+
+        DepthReferenceType TvdRefCurveType { get; set; }
+
+        /// <summary>Rows of an array curve's values at each depth: 1 for a plain curve.</summary>
+        int YDimension { get; }
+
+        /// <summary>Sets every sample to the null value.</summary>
+        void NullCurve();
+
+        string Comments { get; set; }
+
+        /// <summary>The curve's named attributes; an attribute not set reads as an empty string.</summary>
+        ICurveAttributeAccessor Attribute { get; }
+
+        /// <summary>Keeps the values that still fit when the curve takes xDimension values (yDimension rows) per depth.</summary>
+        void ChangeArraySize(int xDimension, int yDimension);
+
+        /// <summary>Tells the displays that the curve's values changed.</summary>
+        void RaiseCurveChanged();
+
+        /// <summary>Records that the module of that name has just written the curve.</summary>
+        void Update(string moduleName);
+    }
+
+    /// <summary>The values of the iterator's curves at its current depth, by curve.</summary>
+    public interface ICurveValueAccessor
+    {
+        double this[ICurve curve] { get; set; }
+    }
+
+    /// <summary>The values of the iterator's array curves at its current depth, by curve, column and row (from 1).</summary>
+    public interface IArrayCurveValueAccessor
+    {
+        double this[ICurve curve, int x, int y] { get; set; }
     }
 
     /// <summary>
@@ -130,6 +256,9 @@ namespace FENVITEC.IP.API
     public interface ICurveDataIterator
     {
         void SetReferenceCurveSet(ICurveSet curveSet);
+
+        /// <summary>Iterates over the samples of the curve's curve set.</summary>
+        void SetReferenceCurveSet(ICurve curve);
 
         void Reset();
 
@@ -142,6 +271,43 @@ namespace FENVITEC.IP.API
         double get_ValueByCurve(ICurve curve);
 
         void set_ValueByCurve(ICurve curve, double value);
+
+        ICurveValueAccessor ValueByCurve { get; }
+
+        IArrayCurveValueAccessor ArrayValueByCurve { get; }
+
+        /// <summary>
+        /// Moves to the first sample at or below depth; false when the curve set ends above it.
+        /// With exactMatch only a sample at that depth will do.
+        /// </summary>
+        bool MoveToDepth(double depth, bool exactMatch);
+
+        /// <summary>The curves that calculations read and write through the iterator.</summary>
+        IEnumerable<ICurve> Curves { get; }
+
+        void Add(ICurve curve);
+
+        void Remove(ICurve curve);
+
+        bool Contains(ICurve curve);
+
+        /// <summary>Iterates over the samples of the array curve's curve set.</summary>
+        void SetArrayReferenceCurve(ICurve arrayReferenceCurve);
+
+        /// <summary>The row, from 1, of the array curves at the current depth; 1 for curves of one row.</summary>
+        int ArrayIndex { get; }
+
+        /// <summary>
+        /// As MoveToDepth(depth, exactMatch); with restrictWithinReferenceCurveSet false, a depth
+        /// outside the reference curve set of an irregular set is added to it too.
+        /// </summary>
+        bool MoveToDepth(double depth, bool enforceIrregularDepthTolerance, bool restrictWithinReferenceCurveSet);
+
+        ICurveStringValueAccessor ValueByCurveAsString { get; }
+
+        ICurveXValuesAccessor XValuesByCurve { get; }
+
+        double get_ArrayValueByCurve(ICurve curve, int xIndex, int yIndex);
     }
 
     public interface IZoneSetManager
@@ -151,6 +317,36 @@ namespace FENVITEC.IP.API
         IZoneSet CreateZoneSet(string name, ZoneSet zoneSetType);
 
         IZoneSet FindZoneSet(string zoneSetName);
+
+        /// <summary>The short name of a kind of zone set, as parameter set names begin: "Zon", "Int".</summary>
+        string GetStringFromZoneSet(ZoneSet zoneSetType);
+
+        /// <summary>
+        /// The well's parameter set (an interpretation that calculates) of that name, the kind's
+        /// short name and its number; the kind's name alone gives its first set. Null when none.
+        /// </summary>
+        IZoneSet GetExecutableZoneSet(string zoneSetName);
+
+        void DeleteZoneSet(IZoneSet zoneSet);
+
+        /// <summary>The zone set of that name that is of that kind, or null.</summary>
+        IZoneSet FindZoneSet(string zoneSetName, ZoneSet zoneSetType);
+    }
+
+    /// <summary>A zone set that calculates: an interpretation's parameter set.</summary>
+    public interface IExecutableZoneSet : IZoneSet
+    {
+        bool CalculateAllZones();
+    }
+
+    public static class ZoneSetExtensions
+    {
+        /// <summary>Calculates every zone of a parameter set; a plain zone set has nothing to calculate.</summary>
+        public static bool CalculateAllZones(this IZoneSet zoneSet)
+        {
+            var executable = zoneSet as IExecutableZoneSet;
+            return executable != null && executable.CalculateAllZones();
+        }
     }
 
     /// <summary>
@@ -174,6 +370,14 @@ namespace FENVITEC.IP.API
 
         IZone AddZone(double topDepth, double bottomDepth, string name, bool locked);
 
+        IZone AddZone(double topDepth, double bottomDepth, string name, bool locked, System.Drawing.Color color);
+
+        /// <summary>With colorAuto the zone takes the next colour of the set's palette.</summary>
+        IZone AddZone(double topDepth, double bottomDepth, string name, bool locked, bool colorAuto);
+
+        /// <summary>A zone made for the bed of that ID.</summary>
+        IZone AddZone(double topDepth, double bottomDepth, string name, bool locked, System.Drawing.Color color, System.Guid bedId);
+
         IZone FindZone(string name);
 
         void AddAttribute(string name);
@@ -182,6 +386,9 @@ namespace FENVITEC.IP.API
     public interface IZone
     {
         string ZoneName { get; set; }
+
+        /// <summary>The zone's number in its zone set, from 1 at the top.</summary>
+        int ZoneIndex { get; }
 
         double TopDepth { get; }
 
@@ -194,6 +401,16 @@ namespace FENVITEC.IP.API
         string get_Attribute(string name);
 
         void set_Attribute(string name, string value);
+
+        /// <summary>The zone's parameter of that number (from 1) in a parameter set; null in a plain zone set.</summary>
+        IParameter FindParameter(int parameterNumber);
+
+        string DisplayName { get; }
+
+        System.Drawing.Color Color { get; }
+
+        /// <summary>The bed pick a zone was made for; Guid.Empty for other zones.</summary>
+        System.Guid BedID { get; set; }
     }
 
     /// <summary>The well attributes of a well, one name and value at a time.</summary>

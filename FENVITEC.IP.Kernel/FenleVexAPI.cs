@@ -6,9 +6,9 @@ namespace FENVITEC.IP.API
 {
     /// <summary>
     /// The entry point of the application's API, also published to COM as "FenleVex.Api". Making
-    /// one registers the kernel's services (events and the well database) in the application's
-    /// service container, where they stay for the life of the process; every FenleVexAPI hands
-    /// out the same services.
+    /// one registers the kernel's services (events, the well database, the log and the package
+    /// manager) in the application's service container, where they stay for the life of the
+    /// process; every FenleVexAPI hands out the same services.
     /// </summary>
     [ComVisible(true)]
     [ProgId("FenleVex.Api")]
@@ -18,7 +18,9 @@ namespace FENVITEC.IP.API
         {
             WellKnownServices.EventAggregator,
             WellKnownServices.DatabaseConnectionFactory,
-            WellKnownServices.DatabaseFactory
+            WellKnownServices.DatabaseFactory,
+            WellKnownServices.Logger,
+            WellKnownServices.PackageManager
         };
 
         public FenleVexAPI()

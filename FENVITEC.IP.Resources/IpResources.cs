@@ -27,6 +27,14 @@ namespace FENVITEC.IP.Resources
 
         /// <summary>Shown at start-up when not empty; a release build has no warning.</summary>
         public const string DevelopmentBuildWarningMessage = "";
+
+        private static System.Drawing.Image applicationIconPng;
+
+        /// <summary>The application's icon as a 16 by 16 picture; a blank placeholder.</summary>
+        public static System.Drawing.Image ApplicationIconPng
+        {
+            get { return applicationIconPng ?? (applicationIconPng = new System.Drawing.Bitmap(16, 16)); }
+        }
     }
 }
 
@@ -47,5 +55,13 @@ namespace FENVITEC.IP.ImageProcessing
         private IpResources()
         {
         }
+    }
+}
+
+namespace FENVITEC.IP.Resources
+{
+    /// <summary>The resource strings of the curve database views, as the parts name them (RC); the parts read none yet.</summary>
+    public static class Curveviewdb
+    {
     }
 }

@@ -32,14 +32,19 @@ namespace FENVITEC.IP.Services
     }
 
     /// <summary>
-    /// The application's one service container.
+    /// The application's one service container (Instance); parts that are handed a container keep
+    /// it under this type.
     /// </summary>
-    public static class ServiceContainer
+    public abstract class ServiceContainer
     {
         public static Services Instance
         {
             get { return Services.Instance; }
         }
+
+        public abstract T GetService<T>();
+
+        public abstract T GetServiceThrowIfMissing<T>();
     }
 
     /// <summary>
@@ -48,7 +53,7 @@ namespace FENVITEC.IP.Services
     /// under the same interface replaces the earlier one. The container finds itself as
     /// IServiceContainer and IServiceInfoContainer.
     /// </summary>
-    public class Services : IServiceContainer, IServiceInfoContainer
+    public class Services : ServiceContainer, IServiceContainer, IServiceInfoContainer
     {
         private static readonly Services instance = new Services();
 
@@ -94,7 +99,7 @@ namespace FENVITEC.IP.Services
             }
         }
 
-        public T GetService<T>()
+        public override T GetService<T>()
         {
             object service = GetService(typeof(T));
             return service == null ? default(T) : (T)service;
@@ -123,7 +128,7 @@ namespace FENVITEC.IP.Services
             }
         }
 
-        public T GetServiceThrowIfMissing<T>()
+        public override T GetServiceThrowIfMissing<T>()
         {
             T service = GetService<T>();
             if (service == null)

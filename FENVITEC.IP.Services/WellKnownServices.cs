@@ -17,5 +17,14 @@ namespace FENVITEC.IP.Services
 
         public static readonly ServiceInfo DatabaseFactory =
             new ServiceInfo(typeof(IDatabaseFactory), "FENVITEC.IP.Kernel.Database.DatabaseFactory, FENVITEC.IP.Kernel");
+
+        public static readonly ServiceInfo ConfigSettingsService =
+            new ServiceInfo(typeof(IConfigSettingsService), "FENVITEC.IP.Services.ConfigSettingsService, FENVITEC.IP.Services");
+
+        public static readonly ServiceInfo Logger =
+            new ServiceInfo(typeof(Interfaces.Logging.ILogger), "FENVITEC.IP.Services.Logger, FENVITEC.IP.Services");
+
+        public static readonly ServiceInfo PackageManager =
+            new ServiceInfo(typeof(Interfaces.PackageManager.IPackageManager), "FENVITEC.IP.Services.PackageManager, FENVITEC.IP.Services");
     }
 }

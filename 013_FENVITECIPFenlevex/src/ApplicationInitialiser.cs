@@ -195,7 +195,7 @@ namespace FENVITEC.IP.Fenlevex
 				return workingDirectory.FullName;
 
             // use the program path
-            var mainModuleFileInfo = new FileInfo(Process.GetCurrentProcess().MainModule.FileName);
+            var mainModuleFileInfo = new FileInfo(typeof(ApplicationInitialiser).Assembly.Location);
             // When ClientFiles.txt sits next to the executable, the profile is moved to a user
             // folder built from that key file.
             string workingFolder = mainModuleFileInfo.DirectoryName;
@@ -217,7 +217,7 @@ namespace FENVITEC.IP.Fenlevex
 			// With no override, the executable path is returned. Callers use DirectoryName to get
 			// the install folder.
 			if (LaunchFolder == null)
-				return new FileInfo(Process.GetCurrentProcess().MainModule.FileName);
+				return new FileInfo(typeof(ApplicationInitialiser).Assembly.Location);
 			return new FileInfo(LaunchFolder);
 		}
 

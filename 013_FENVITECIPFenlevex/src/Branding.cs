@@ -4,6 +4,9 @@ using System;
 
 namespace FENVITEC.IP.Fenlevex
 {
+    // Inside this namespace, Resources alone would name the namespace FENVITEC.IP.Resources.
+    using Resources = global::Fenlevex.Properties.Resources;
+
     static class Branding
     {
         /// <summary>

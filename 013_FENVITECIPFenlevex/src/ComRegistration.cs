@@ -131,8 +131,18 @@ namespace FENVITEC.IP.Fenlevex
             if (pathToExe64 == null)
                 pathToExe64 = "\"" + Process.GetCurrentProcess().Modules[0].FileName + "\"";
 
-            string progId = Marshal.GenerateProgIdForType(typeToRegister);
-            Guid guid = GetObjectComGuid(typeToRegister);
+            string progId;
+            Guid guid;
+            try
+            {
+                progId = Marshal.GenerateProgIdForType(typeToRegister);
+                guid = GetObjectComGuid(typeToRegister);
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no COM: nothing is registered.
+                return false;
+            }
             string guidString = guid.ToString("B").ToUpper();
 
             // The current user key is 32 bit for a 32 bit app however it is 64 bit for a 64 bit app.

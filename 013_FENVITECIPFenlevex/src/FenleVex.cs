@@ -33,7 +33,14 @@ namespace FENVITEC.IP.Fenlevex
             // Threads created from now on default to the invariant culture, giving the same number
             // and date formats on any machine.
             System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
-            System.Drawing.Graphics.GetHalftonePalette();
+            try
+            {
+                System.Drawing.Graphics.GetHalftonePalette();
+            }
+            catch (NotImplementedException)
+            {
+                // Mono's System.Drawing has no halftone palette.
+            }
             Application.CurrentCulture.ToString();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.EnableVisualStyles();

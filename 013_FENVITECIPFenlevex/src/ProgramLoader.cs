@@ -134,7 +134,7 @@ namespace FENVITEC.IP.Fenlevex
                 // Setup IP by initialising the PackageManager which then triggers the package loading logic
                 // which reads from the package source files in the IP System folder.
                 // Documentstore modules will also be loaded at this point.
-                packageManager.Initialize(Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName), ApplicationInitialiser.WorkingFolder);
+                packageManager.Initialize(GetFenleVexPath(), ApplicationInitialiser.WorkingFolder);
                 
                 fenleVexApi.GetServiceThrowIfMissing<IDatabaseInventoryService>();
 

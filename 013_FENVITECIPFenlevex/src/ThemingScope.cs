@@ -88,7 +88,15 @@ namespace FENVITEC.IP.Fenlevex
                     // 8 is ACTCTX_FLAG_RESOURCE_NAME_VALID, so lpResourceName is read. No assembly
                     // directory flag is set.
                     enableThemingActivationContext.dwFlags = 8u;
-                    hActCtx = CreateActCtx(ref enableThemingActivationContext);
+                    try
+                    {
+                        hActCtx = CreateActCtx(ref enableThemingActivationContext);
+                    }
+                    catch (EntryPointNotFoundException)
+                    {
+                        // No activation contexts outside Windows (Mono): creation fails.
+                        hActCtx = new IntPtr(-1);
+                    }
                     // CreateActCtx returns -1 on failure. While this stays false, a later call
                     // tries creation again.
                     contextCreationSucceeded = hActCtx != new IntPtr(-1);

@@ -11,7 +11,8 @@ namespace FENVITEC.IP.Fenlevex {
         const string regKeyName = "ProgramPath";
 
         public static string GetCurrentSoftwareVersion() {
-            FileVersionInfo info = Process.GetCurrentProcess().MainModule.FileVersionInfo;
+            // The program's own file: under Mono the process's main module is the runtime.
+            FileVersionInfo info = FileVersionInfo.GetVersionInfo(typeof(VersionManager).Assembly.Location);
             Version ver = new Version(info.FileVersion);
 
             return new ProfileFolderNameBuilder().GetVersionNumber(ver);
@@ -46,7 +47,7 @@ namespace FENVITEC.IP.Fenlevex {
                 try {
                     Registry.CurrentUser.OpenSubKey("Software\\");
                     RegistryKey key = Branding.CreateApplicationRootKey();
-                    string ApplicationFullName = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
+                    string ApplicationFullName = Path.GetDirectoryName(typeof(VersionManager).Assembly.Location);
                     key.SetValue("CurrentVersionPath", ApplicationFullName);
                 } catch { }
             }

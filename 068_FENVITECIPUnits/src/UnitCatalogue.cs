@@ -1110,6 +1110,11 @@ namespace FENVITEC.IP.Units
             PressureGradient,
             AcousticImpedance,
             Compressibility,
+            /// <summary>Depths are lengths.</summary>
+            Depth = Length,
+            /// <summary>Other names the image-analysis parts use for the categories above.</summary>
+            Distance = Length,
+            Angular = Angle,
         }
         /// <summary>
         /// The numeric values are in groups per category, e.g. 150 to 160 for time. The values are
@@ -1268,6 +1273,32 @@ namespace FENVITEC.IP.Units
             PoundsPerGallonUSLiquid = PressureGradientPoundsPerUSGallon,
             VolumetricFluidDensity_ppg = PressureGradientPoundsPerUSGallon,
             APIFluidGradient_psi_per_ft = PsiPerFoot,
+
+            // Other names the image-analysis parts use for the units above.
+            Degree = Degrees,
+            degrees = Degrees,
+            AngleDegree = Degrees,
+            DegreeAngle = Degrees,
+            Angle = Degrees,
+            Radian = Radians,
+            Angle_rad = Radians,
+            Metre = Metres,
+            metres = Metres,
+            LengthMetre = Metres,
+            Length = Metres,
+            LengthFoot = Feet,
+            Foot = Feet,
+            Inch = Inches,
+            In = Inches,
+            inches = Inches,
+            LengthInInches = Inches,
+            Millimeter = Millimetres,
+            Area = SquareMetres,
+            Volume = Litres,
+            Percent = Percentage,
+            ElectricalResistivity = OhmMetres,
+            Duration = Seconds,
+            Undefined = General,
         };
        
         #endregion

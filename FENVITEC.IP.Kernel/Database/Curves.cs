@@ -8,7 +8,7 @@ namespace FENVITEC.IP.Kernel.Database
     /// <summary>
     /// Curves sampled at the same depths, given by the set's depth curve.
     /// </summary>
-    public class CurveSet : ICurveSet
+    public partial class CurveSet : ICurveSet
     {
         private readonly Well well;
         private readonly List<Curve> curves = new List<Curve>();
@@ -75,9 +75,14 @@ namespace FENVITEC.IP.Kernel.Database
             curves.Add(curve);
             return curve;
         }
+
+        public void DeleteCurve(ICurve curve)
+        {
+            curves.Remove(curve as Curve);
+        }
     }
 
-    public class Curve : ICurve
+    public partial class Curve : ICurve
     {
         /// <summary>The value of a sample that holds no reading.</summary>
         public const double NullValue = -999.25;
@@ -116,7 +121,7 @@ namespace FENVITEC.IP.Kernel.Database
 
         public CurveDataType CurveDataType
         {
-            get { return CurveDataType.Single; }
+            get { return Texts == null ? CurveDataType.Single : CurveDataType.Text; }
         }
 
         public int NumberOfValues
@@ -138,15 +143,75 @@ namespace FENVITEC.IP.Kernel.Database
         {
             Values[depthIndex] = value;
         }
+
+        public double Value(int depthIndex)
+        {
+            return Values[depthIndex];
+        }
+
+        public double Value(int depthIndex, double outOfRangeValue)
+        {
+            return depthIndex >= 0 && depthIndex < Values.Length ? Values[depthIndex] : outOfRangeValue;
+        }
+
+        /// <summary>The index of the depth sample nearest to depth.</summary>
+        public int GetIndex(double depth)
+        {
+            double[] depths = ((Curve)curveSet.DepthCurve).Values;
+            int nearest = 0;
+            for (int i = 1; i < depths.Length; i++)
+            {
+                if (Math.Abs(depths[i] - depth) < Math.Abs(depths[nearest] - depth))
+                    nearest = i;
+            }
+            return nearest;
+        }
+
+        public FENVITEC.IP.Units.Unit MeasurementUnit
+        {
+            get { return string.IsNullOrEmpty(Units) ? null : FENVITEC.IP.Units.UnitCatalogue.GetUnit(Units); }
+        }
+
+        public int XDimension
+        {
+            get { return xDimension; }
+        }
+
+        public double[] GetXValues(int depthIndex, int count)
+        {
+            var values = new double[count];
+            Array.Copy(Values, depthIndex, values, 0, count);
+            return values;
+        }
+
+        public string CurveType { get; set; }
+
+        public bool Locked { get; set; }
+
+        public ICurve TvdRefCurve { get; set; }
+
+        public DepthReferenceType TvdRefCurveType { get; set; }
+
+        public int YDimension
+        {
+            get { return 1; }
+        }
+
+        public void NullCurve()
+        {
+            for (int i = 0; i < Values.Length; i++)
+                Values[i] = NullValue;
+        }
     }
 
     /// <summary>
     /// Walks the depths of its reference curve set; before the first MoveNext it stands before
     /// the first depth.
     /// </summary>
-    public class CurveDataIterator : ICurveDataIterator
+    public partial class CurveDataIterator : ICurveDataIterator, ICurveValueAccessor, IArrayCurveValueAccessor
     {
         private CurveSet referenceCurveSet;
+        private readonly List<ICurve> curves = new List<ICurve>();
 
         internal CurveDataIterator(CurveSet referenceCurveSet)
         {
@@ -189,12 +254,69 @@ namespace FENVITEC.IP.Kernel.Database
 
         public double get_ValueByCurve(ICurve curve)
         {
-            return CheckCurve(curve).Values[Index];
+            return CheckCurve(curve).Values[Index * curve.XDimension];
         }
 
         public void set_ValueByCurve(ICurve curve, double value)
         {
-            CheckCurve(curve).Values[Index] = value;
+            CheckCurve(curve).Values[Index * curve.XDimension] = value;
+        }
+
+        public ICurveValueAccessor ValueByCurve
+        {
+            get { return this; }
+        }
+
+        double ICurveValueAccessor.this[ICurve curve]
+        {
+            get { return get_ValueByCurve(curve); }
+            set { set_ValueByCurve(curve, value); }
+        }
+
+        /// <summary>The file-based database holds plain curves: column and row 1 is the value.</summary>
+        public IArrayCurveValueAccessor ArrayValueByCurve
+        {
+            get { return this; }
+        }
+
+        double IArrayCurveValueAccessor.this[ICurve curve, int x, int y]
+        {
+            get { return get_ArrayValueByCurve(curve, x, y); }
+            set
+            {
+                if (x >= 1 && x <= curve.XDimension && y == 1)
+                    CheckCurve(curve).Values[Index * curve.XDimension + x - 1] = value;
+            }
+        }
+
+        public bool MoveToDepth(double depth, bool exactMatch)
+        {
+            if (referenceCurveSet == null)
+                return false;
+            double[] depths = ((Curve)referenceCurveSet.DepthCurve).Values;
+            int index = Array.FindIndex(depths, d => d >= depth);
+            if (referenceCurveSet.IsIrregular && exactMatch && (index < 0 || depths[index] != depth))
+                index = referenceCurveSet.InsertSample(index < 0 ? depths.Length : index, depth);
+            if (index < 0 || (exactMatch && depths[index] != depth))
+                return false;
+            Index = index;
+            return true;
+        }
+
+        public IEnumerable<ICurve> Curves
+        {
+            get { return curves.ToArray(); }
+        }
+
+        public void Add(ICurve curve)
+        {
+            if (!curves.Contains(curve))
+                curves.Add(curve);
+        }
+
+        public void Remove(ICurve curve)
+        {
+            curves.Remove(curve);
         }
     }
 }

@@ -19,8 +19,9 @@ namespace FENVITEC.IP.Kernel.Database
     /// well file the slots hold the well header, the names of the well's named (misc) objects,
     /// one header per curve set, one header and one data slot per curve, and the named objects.
     /// Every read and write of a well happens in a session begun with BeginTransaction.
-    /// Coordinate conversion, image, text and array curves, user and database objects are not
-    /// part of this database: those members throw NotSupportedException.
+    /// Coordinate conversion, image, text and array curves and database objects are not part of
+    /// this database: those members throw NotSupportedException. The current user's named
+    /// objects are files of the database's UserObjects folder of the user.
     /// </summary>
     public class FileBasedDatabaseAccess : IDatabaseAccess
     {
@@ -770,8 +771,26 @@ namespace FENVITEC.IP.Kernel.Database
         }
 
         public IEnumerable<string> GetCurrentUserObjectNames() { throw new NotSupportedException(); }
-        public byte[] GetCurrentUserObject(string objectName) { throw new NotSupportedException(); }
-        public bool SetCurrentUserObject(string objectName, long size, byte[] buffer) { throw new NotSupportedException(); }
+        private string CurrentUserObjectPath(string objectName)
+        {
+            return Path.Combine(DatabasePath, "UserObjects", Environment.UserName, objectName + ".bin");
+        }
+
+        /// <summary>The object the current user saved under that name, or null.</summary>
+        public byte[] GetCurrentUserObject(string objectName)
+        {
+            string path = CurrentUserObjectPath(objectName);
+            return File.Exists(path) ? File.ReadAllBytes(path) : null;
+        }
+
+        public bool SetCurrentUserObject(string objectName, long size, byte[] buffer)
+        {
+            string path = CurrentUserObjectPath(objectName);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (var file = File.Create(path))
+                file.Write(buffer, 0, (int)size);
+            return true;
+        }
         public bool SetCurrentUserObjects(IEnumerable<IBinaryObject> userObjects) { throw new NotSupportedException(); }
         public bool DeleteCurrentUserObject(string objectName) { throw new NotSupportedException(); }
         public byte[] GetDatabaseObject(string objectName) { throw new NotSupportedException(); }

@@ -68,6 +68,11 @@ namespace FENVITEC.IP.Kernel.Database
         {
             return new FileDatabase(connection);
         }
+
+        public IDatabase GetConnectedDatabase()
+        {
+            return FileDatabase.Connected;
+        }
     }
 
     /// <summary>
@@ -92,12 +97,16 @@ namespace FENVITEC.IP.Kernel.Database
 
         internal FileBasedDatabaseAccess Access { get; private set; }
 
+        /// <summary>The database connected last, until it closes.</summary>
+        internal static FileDatabase Connected { get; private set; }
+
         /// <summary>False when the database folder does not exist. Connecting again makes it the open database once more.</summary>
         public bool Connect()
         {
             if (Access != null)
             {
                 ProjectManager.Instance.OpenDatabase(Access);
+                Connected = this;
                 return true;
             }
             string errorMessage;
@@ -108,6 +117,7 @@ namespace FENVITEC.IP.Kernel.Database
             Access = access;
             wells.AddRange(access.GetWellIds().Select(id => new Well(this, id)));
             ProjectManager.Instance.OpenDatabase(access);
+            Connected = this;
             return true;
         }
 
@@ -126,8 +136,12 @@ namespace FENVITEC.IP.Kernel.Database
             CloseWells(wells.ToArray());
             wells.Clear();
             ProjectManager.Instance.CloseDatabase(Access);
+            if (Connected == this)
+                Connected = null;
             Access.Dispose();
             Access = null;
+            Well.Publish<FENVITEC.IP.Services.Interfaces.Project.DatabaseClosedEvent, FENVITEC.IP.Services.Interfaces.Project.DatabaseEventArgs>(
+                new FENVITEC.IP.Services.Interfaces.Project.DatabaseEventArgs(ConnectionString));
             return true;
         }
 

@@ -17,7 +17,7 @@ namespace FENVITEC.IP.Kernel.Database
     /// cannot be saved. Saving writes the whole well (header, curve sets, curves, zone sets,
     /// attributes) in one transaction and stamps it with the current database version.
     /// </summary>
-    public class Well : IWell, IWellIdentity, IZoneSetManager
+    public partial class Well : IWell, IWellIdentity, IZoneSetManager
     {
         private const string ZoneSetObjectPrefix = "ZoneSet_";
         private const string WellAttributesObject = "WellAttributes";
@@ -26,6 +26,7 @@ namespace FENVITEC.IP.Kernel.Database
         private readonly FileDatabase database;
         private readonly List<CurveSet> curveSets = new List<CurveSet>();
         private readonly List<WellZoneSet> zoneSets = new List<WellZoneSet>();
+        private readonly List<IZoneSet> executableZoneSets = new List<IZoneSet>();
         private readonly Dictionary<string, string> wellAttributes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, string> logAttributes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private string name;
@@ -64,6 +65,40 @@ namespace FENVITEC.IP.Kernel.Database
         }
 
         public int DatabaseNumber { get; private set; }
+
+        /// <summary>A well object stands once for its well in a session, so its database number serves.</summary>
+        public int IndexNumber
+        {
+            get { return DatabaseNumber; }
+        }
+
+        public string DisplayName
+        {
+            get { return Name; }
+        }
+
+        public string ExtendedPwi
+        {
+            get { return Name; }
+        }
+
+        public string IndexedExtendedPwi
+        {
+            get { return IndexNumber + ": " + Name; }
+        }
+
+        public int WellVersion { get; private set; }
+
+        /// <summary>The file-based database keeps no deviation survey: depths are vertical.</summary>
+        public ICurve TVDCurve
+        {
+            get { return DepthCurve; }
+        }
+
+        public bool IsMDCurve
+        {
+            get { return true; }
+        }
 
         public IWellIdentity Identity
         {
@@ -166,6 +201,9 @@ namespace FENVITEC.IP.Kernel.Database
                 zoneSets.Add(WellZoneSet.Read(this, access.GetMiscObject(session, objectName)));
             zoneSets.Sort((a, b) => a.IndexNumber.CompareTo(b.IndexNumber));
 
+            byte[] version = access.GetMiscObject(session, "DatabaseVersion");
+            WellVersion = version == null ? FileBasedDatabaseAccess.CurrentDatabaseVersion : BitConverter.ToInt32(version, 0);
+
             ReadAttributes(access.GetMiscObject(session, WellAttributesObject), wellAttributes);
             ReadAttributes(access.GetMiscObject(session, LogAttributesObject), logAttributes);
         }
@@ -235,7 +273,7 @@ namespace FENVITEC.IP.Kernel.Database
             var curveSetIds = new HashSet<int>(curveSets.Select(s => s.ID));
             foreach (int stored in access.GetCurveSetIDs(session).Where(id => !curveSetIds.Contains(id)))
                 access.DeleteCurveSet(session, stored);
-            var curveIds = new HashSet<int>(curveSets.SelectMany(s => s.AllCurves).Select(c => c.ID));
+            var curveIds = new HashSet<int>(curveSets.SelectMany(s => s.AllCurves).Where(c => c.IsSaved).Select(c => c.ID));
             foreach (int stored in access.GetCurveIDs(session).Where(id => !curveIds.Contains(id)))
                 access.DeleteCurve(session, stored);
 
@@ -244,7 +282,7 @@ namespace FENVITEC.IP.Kernel.Database
                 var depth = curveSet.DepthCurve;
                 access.SetCurveSetInfo(session, curveSet.ID, curveSet.ShortName, curveSet.ShortName, depth.ID, false, "",
                     curveSet.Spacing, units, depth.TopDepth, depth.BottomDepth);
-                foreach (var curve in curveSet.AllCurves)
+                foreach (var curve in curveSet.AllCurves.Where(c => c.IsSaved))
                 {
                     var info = new CurveInfo
                     {
@@ -275,11 +313,22 @@ namespace FENVITEC.IP.Kernel.Database
             attributes = WriteAttributes(logAttributes);
             access.SetMiscObject(session, LogAttributesObject, attributes.Length, attributes);
             access.SetMiscObject(session, "DatabaseVersion", 4, BitConverter.GetBytes(FileBasedDatabaseAccess.CurrentDatabaseVersion));
+            SaveImageAnalysis(session);
         }
 
-        /// <summary>Drops the well's data without saving it and releases its lock and any open transaction.</summary>
+        /// <summary>
+        /// Drops the well's data without saving it and releases its lock and any open transaction.
+        /// False when a subscriber of WellClosingEvent keeps a loaded well open.
+        /// </summary>
         public bool Close()
         {
+            if (IsLoaded)
+            {
+                var closing = new WellClosingEventArgs(this);
+                Publish<WellClosingEvent, WellClosingEventArgs>(closing);
+                if (closing.Cancellation.Cancelled)
+                    return false;
+            }
             if (database.Access != null)
             {
                 string message = null;
@@ -289,6 +338,8 @@ namespace FENVITEC.IP.Kernel.Database
             bool wasLoaded = IsLoaded;
             curveSets.Clear();
             zoneSets.Clear();
+            executableZoneSets.Clear();
+            imageAnalysis = null;
             wellAttributes.Clear();
             logAttributes.Clear();
             IsLoaded = false;
@@ -335,6 +386,11 @@ namespace FENVITEC.IP.Kernel.Database
             get { return curveSets.FirstOrDefault(); }
         }
 
+        public ICurve DepthCurve
+        {
+            get { return DefaultCurveSet == null ? null : DefaultCurveSet.DepthCurve; }
+        }
+
         public ICurveSet FindCurveSet(string shortName)
         {
             return curveSets.FirstOrDefault(s => string.Equals(s.ShortName, shortName, StringComparison.OrdinalIgnoreCase));
@@ -371,6 +427,21 @@ namespace FENVITEC.IP.Kernel.Database
             return Curves.FirstOrDefault(c => string.Equals(c.FullName, curveName, StringComparison.OrdinalIgnoreCase));
         }
 
+        public ICurve FindCurve(string curveName, bool ignoreCurveSet)
+        {
+            var curve = FindCurve(curveName);
+            int colon = (curveName ?? "").IndexOf(':');
+            if (curve == null && ignoreCurveSet && colon >= 0)
+                curve = FindCurve(curveName.Substring(colon + 1).Trim());
+            return curve;
+        }
+
+        public ICurve FindCurveByType(string curveType)
+        {
+            return string.IsNullOrEmpty(curveType) ? null
+                : Curves.FirstOrDefault(c => string.Equals(c.CurveType, curveType, StringComparison.OrdinalIgnoreCase));
+        }
+
         public IEnumerable<IZoneSet> ZoneSets
         {
             get { return zoneSets.ToArray(); }
@@ -396,6 +467,32 @@ namespace FENVITEC.IP.Kernel.Database
         public IZoneSet FindZoneSet(string zoneSetName)
         {
             return zoneSets.FirstOrDefault(z => string.Equals(z.DisplayName, zoneSetName, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public string GetStringFromZoneSet(ZoneSet zoneSetType)
+        {
+            switch (zoneSetType)
+            {
+                case ZoneSet.Zones: return "Zon";
+                case ZoneSet.DepthZone: return "Dep";
+                case ZoneSet.CoreZone: return "Cor";
+                case ZoneSet.PotentialZone: return "Pot";
+                case ZoneSet.Int: return "Int";
+                default: return zoneSetType.ToString();
+            }
+        }
+
+        public IZoneSet GetExecutableZoneSet(string zoneSetName)
+        {
+            return executableZoneSets.FirstOrDefault(z => string.Equals(GetStringFromZoneSet(z.ZoneSetType) + z.IndexNumber, zoneSetName, StringComparison.OrdinalIgnoreCase))
+                ?? executableZoneSets.FirstOrDefault(z => string.Equals(GetStringFromZoneSet(z.ZoneSetType), zoneSetName, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>A parameter set of the well joins it when it is made; one of the same name and number is replaced.</summary>
+        public void AddExecutableZoneSet(IZoneSet zoneSet)
+        {
+            executableZoneSets.RemoveAll(z => z.ZoneSetType == zoneSet.ZoneSetType && z.IndexNumber == zoneSet.IndexNumber);
+            executableZoneSets.Add(zoneSet);
         }
 
         public ICurveDataIterator GetCurveDataIterator()

@@ -10,7 +10,7 @@ namespace FENVITEC.IP.Kernel.Database
     /// A well's zone set. Stored as one named object: name, kind, attribute names, then each
     /// zone's name, depths, lock and attribute values.
     /// </summary>
-    public class WellZoneSet : IZoneSet
+    public partial class WellZoneSet : IZoneSet
     {
         private readonly Well well;
         private readonly List<WellZone> zones = new List<WellZone>();
@@ -96,6 +96,7 @@ namespace FENVITEC.IP.Kernel.Database
                 foreach (string attribute in attributeNames)
                     writer.Write(zone.get_Attribute(attribute));
             }
+            WriteColoursAndBeds(writer);
             return memory.ToArray();
         }
 
@@ -116,11 +117,12 @@ namespace FENVITEC.IP.Kernel.Database
                 foreach (string attribute in zoneSet.attributeNames)
                     zone.set_Attribute(attribute, reader.ReadString());
             }
+            zoneSet.ReadColoursAndBeds(reader);
             return zoneSet;
         }
     }
 
-    public class WellZone : IZone
+    public partial class WellZone : IZone
     {
         private readonly WellZoneSet zoneSet;
         private readonly Dictionary<string, string> attributes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -139,6 +141,11 @@ namespace FENVITEC.IP.Kernel.Database
         }
 
         public string ZoneName { get; set; }
+
+        public int ZoneIndex
+        {
+            get { return Array.IndexOf(zoneSet.Zones.ToArray(), this) + 1; }
+        }
 
         public double TopDepth { get; private set; }
 
@@ -164,6 +171,16 @@ namespace FENVITEC.IP.Kernel.Database
             if (!zoneSet.HasAttribute(name))
                 throw new ArgumentException("The zone set " + zoneSet.DisplayName + " has no attribute " + name + ".", "name");
             attributes[name] = value;
+        }
+
+        /// <summary>
+        /// In a parameter set that image analysis makes, parameter n is the zone's value of the
+        /// set's n-th attribute; other zone sets hold no parameters.
+        /// </summary>
+        public IParameter FindParameter(int parameterNumber)
+        {
+            string name = zoneSet.ZoneSetType == API.ZoneSet.ImageAnalysis ? zoneSet.AttributeName(parameterNumber) : null;
+            return name == null ? null : new AttributeParameter(this, name);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace FENVITEC.IP.Project
     /// The project this session works on: the database that is open. Its well operations go to
     /// that database.
     /// </summary>
-    public class ProjectManager
+    public partial class ProjectManager
     {
         private static readonly ProjectManager instance = new ProjectManager();
         private IDatabaseAccess database;

@@ -1,0 +1,18 @@
+namespace FENVITEC.IP.API
+{
+    /// <summary>An object of the well data that the program shows by name.</summary>
+    public interface IDomainObject
+    {
+        string DisplayName { get; }
+    }
+}
+
+namespace FENVITEC.IP.API.UI.LogPlot
+{
+    /// <summary>A log plot window.</summary>
+    public interface IPlot
+    {
+        /// <summary>Tells this plot from every other plot of the session.</summary>
+        System.Guid UniqueID { get; }
+    }
+}

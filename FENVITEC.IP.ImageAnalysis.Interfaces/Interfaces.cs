@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+
+namespace FENVITEC.IP.ImageAnalysis.Interfaces
+{
+    /// <summary>A value of an image tool's definition, such as its diameter.</summary>
+    public interface IToolValue { }
+
+    /// <summary>A set of picks made on a well's images.</summary>
+    public interface IImagePickSet
+    {
+        Guid ID { get; }
+
+        string Name { get; }
+    }
+
+    /// <summary>A well's image-analysis data: its pick sets, saved and temporary, and its image tools.</summary>
+    public interface IImageAnalysisCollections
+    {
+        IList<IImagePickSet> ImagePickSets { get; }
+
+        IList<IImagePickSet> TemporaryImagePickSets { get; }
+
+        IList<ITool> ImageTools { get; }
+    }
+
+    /// <summary>A curve that an image tool reads, by name.</summary>
+    public interface IToolCurveDefinition
+    {
+        /// <summary>The well's curve that the definition found; null until it is found.</summary>
+        FENVITEC.IP.API.ICurve Curve { get; }
+    }
+
+    /// <summary>Which pick data types a view shows.</summary>
+    public interface IDataTypeFilter { }
+}

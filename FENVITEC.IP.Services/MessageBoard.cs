@@ -1,0 +1,10 @@
+namespace FENVITEC.IP.Services
+{
+    /// <summary>
+    /// The application's message board: errors and warnings collected for the user.
+    /// </summary>
+    public interface IMessageBoard
+    {
+        void Add(AppConstants.MessageBoard.MessageType messageType, string message);
+    }
+}

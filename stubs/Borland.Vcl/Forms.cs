@@ -1,0 +1,252 @@
+// Stand-in for the VCL.NET runtime (unit Forms): forms over WinForms windows, and the application
+// object (Borland.Vcl.Units.Forms.Application) that runs the main form's message loop.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Borland.Vcl
+{
+    public enum TFormStyle
+    {
+        fsNormal,
+        fsMDIChild,
+        fsMDIForm,
+        fsStayOnTop
+    }
+
+    public enum TWindowState
+    {
+        wsNormal,
+        wsMinimized,
+        wsMaximized
+    }
+
+    public enum TPosition
+    {
+        poDesigned,
+        poDefault,
+        poDefaultPosOnly,
+        poDefaultSizeOnly,
+        poScreenCenter,
+        poDesktopCenter,
+        poMainFormCenter,
+        poOwnerFormCenter
+    }
+
+    public delegate void TGetHandleEvent(ref IntPtr Handle);
+
+    /// <summary>
+    /// A VCL form shown in a WinForms window. An MDI child is placed in the application's main
+    /// form when that is an MDI frame; a modal form is owned by its popup parent or else by the
+    /// application's main window.
+    /// </summary>
+    public class TCustomForm : TWinControl
+    {
+        private VclWindow window;
+        private TFormStyle formStyle;
+        private TPosition position;
+        private TCustomForm popupParent;
+        private TMainMenu menu;
+
+        public TCustomForm(Component AOwner) : base(AOwner)
+        {
+        }
+
+        internal override Control Window
+        {
+            get { return FormWindow; }
+        }
+
+        private VclWindow FormWindow
+        {
+            get
+            {
+                if (window == null)
+                {
+                    window = new VclWindow(this);
+                    window.VisibleChanged += (sender, e) => Perform(CM_SHOWINGCHANGED);
+                }
+                return window;
+            }
+        }
+
+        public string Caption
+        {
+            get { return FormWindow.Text; }
+            set { FormWindow.Text = value; }
+        }
+
+        public bool Visible
+        {
+            get { return window != null && window.Visible; }
+            set { FormWindow.Visible = value; }
+        }
+
+        public TFormStyle FormStyle
+        {
+            get { return formStyle; }
+            set
+            {
+                formStyle = value;
+                var mainForm = Units.Forms.Application.MainForm;
+                FormWindow.IsMdiContainer = value == TFormStyle.fsMDIForm;
+                FormWindow.TopMost = value == TFormStyle.fsStayOnTop;
+                FormWindow.MdiParent = value == TFormStyle.fsMDIChild && mainForm != null && mainForm != this && mainForm.FormStyle == TFormStyle.fsMDIForm
+                    ? mainForm.FormWindow
+                    : null;
+            }
+        }
+
+        public TWindowState WindowState
+        {
+            get { return (TWindowState)FormWindow.WindowState; }
+            set { FormWindow.WindowState = (FormWindowState)value; }
+        }
+
+        public TPosition Position
+        {
+            get { return position; }
+            set
+            {
+                position = value;
+                FormWindow.StartPosition = value == TPosition.poScreenCenter || value == TPosition.poDesktopCenter
+                    ? FormStartPosition.CenterScreen
+                    : value == TPosition.poDesigned ? FormStartPosition.Manual : FormStartPosition.WindowsDefaultLocation;
+            }
+        }
+
+        public TCustomForm PopupParent
+        {
+            get { return popupParent; }
+            set { popupParent = value; }
+        }
+
+        public TMainMenu Menu
+        {
+            get { return menu; }
+            set
+            {
+                menu = value;
+                FormWindow.MainMenuStrip = value?.Strip;
+                if (value != null)
+                    FormWindow.Controls.Add(value.Strip);
+            }
+        }
+
+        public TForm ActiveMDIChild
+        {
+            get { return (window?.ActiveMdiChild as VclWindow)?.VclForm as TForm; }
+        }
+
+        public void Show()
+        {
+            Visible = true;
+            FormWindow.BringToFront();
+        }
+
+        public void Hide()
+        {
+            Visible = false;
+        }
+
+        public void Close()
+        {
+            FormWindow.Close();
+        }
+
+        /// <summary>Shows the form until it closes; returns its modal result (mrOk 1, mrCancel 2...).</summary>
+        public int ShowModal()
+        {
+            var ownerHandle = popupParent != null ? popupParent.Handle : Units.Forms.Application.MainFormHandle;
+            var owner = ownerHandle == IntPtr.Zero || ownerHandle == FormWindow.Handle ? null : Control.FromHandle(ownerHandle);
+            return (int)FormWindow.ShowDialog(owner);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                window?.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private sealed class VclWindow : Form
+        {
+            public VclWindow(TCustomForm vclForm)
+            {
+                VclForm = vclForm;
+            }
+
+            public TCustomForm VclForm { get; private set; }
+        }
+    }
+
+    public class TForm : TCustomForm
+    {
+        public TForm(Component AOwner) : base(AOwner)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The VCL application: the first form made through CreateForm is its main form, and Run
+    /// shows it (unless ShowMainForm is off) and runs the message loop until it closes.
+    /// </summary>
+    public class TApplication : Component
+    {
+        public TApplication()
+        {
+            ShowMainForm = true;
+        }
+
+        public TForm MainForm { get; private set; }
+
+        public bool ShowMainForm { get; set; }
+
+        /// <summary>Lets the host hand the VCL another window as its main window.</summary>
+        public event TGetHandleEvent OnGetMainFormHandle;
+
+        public IntPtr MainFormHandle
+        {
+            get
+            {
+                var handle = IntPtr.Zero;
+                OnGetMainFormHandle?.Invoke(ref handle);
+                if (handle == IntPtr.Zero && MainForm != null)
+                    handle = MainForm.Handle;
+                return handle;
+            }
+        }
+
+        public void CreateForm(Type InstanceClass, out object Reference)
+        {
+            Reference = Activator.CreateInstance(InstanceClass, this);
+            if (MainForm == null)
+                MainForm = Reference as TForm;
+        }
+
+        /// <summary>Ends when the main form closes; the main form is then freed.</summary>
+        public void Run()
+        {
+            var mainForm = MainForm;
+            if (mainForm == null)
+                return;
+            var loop = new ApplicationContext();
+            mainForm.Window.Disposed += (sender, e) => loop.ExitThread();
+            ((Form)mainForm.Window).FormClosed += (sender, e) => loop.ExitThread();
+            if (ShowMainForm)
+                mainForm.Visible = true;
+            System.Windows.Forms.Application.Run(loop);
+            MainForm = null;
+            mainForm.Dispose();
+        }
+    }
+}
+
+namespace Borland.Vcl.Units
+{
+    /// <summary>Unit Forms: its global Application object.</summary>
+    public static class Forms
+    {
+        public static readonly TApplication Application = new TApplication();
+    }
+}
