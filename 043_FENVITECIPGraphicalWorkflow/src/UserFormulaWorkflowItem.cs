@@ -6,7 +6,6 @@ using FENVITEC.IP.ModelUtilities;
 using FENVITEC.IP.Services.Interfaces.GraphicalWorkflow;
 using FENVITEC.IP.UI.Services.Interfaces;
 using FENVITEC.IP.UI.ViewManager;
-using AppConstants = FENVITEC.IP.Core.AppConstants;
 
 namespace FENVITEC.IP.GraphicalWorkflow
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
-using AppConstants = FENVITEC.IP.Core.AppConstants;
 
 namespace FENVITEC.IP.GraphicalWorkflow
 {

@@ -2,7 +2,6 @@ using System;
 using FENVITEC.IP.ModelUtilities;
 using FENVITEC.IP.Services.Interfaces.GraphicalWorkflow;
 using System.Xml.Serialization;
-using AppConstants = FENVITEC.IP.Core.AppConstants;
 
 namespace FENVITEC.IP.GraphicalWorkflow
 {

@@ -13,7 +13,7 @@ using FENVITEC.IP.API.AuditLogging;
 using FENVITEC.IP.API.DbUpgrade;
 using FENVITEC.IP.API.Services;
 using FENVITEC.IP.API.FrameworkConfig;
-using AppConstants.MessageBox;
+using static AppConstants.MessageBox;
 using FENVITEC.IP.Core.Interpretation;
 using FENVITEC.IP.Core.Interpretation.Model;
 using FENVITEC.IP.Core.Interpretation.Result;

@@ -17,6 +17,11 @@ namespace FENVITEC.IP.Interpretation.Attributes
         Specified = 0,
 
         CopyFromInputCurve = 1,
+
+        /// <summary>Set by the interpretation from its UI settings before the curve is used.</summary>
+        FromUIConfig = 2,
+
+        SpecifiedHardcoded = Specified,
     }
 
     #endregion

@@ -1,0 +1,28 @@
+using System;
+using System.Globalization;
+
+namespace FENVITEC.IP.Misc.Units
+{
+    /// <summary>Number and text formatting of the program's reports.</summary>
+    public static class Misc
+    {
+        /// <summary>
+        /// The value with decimalPlaces decimals (in exponent form when exponential), trailing
+        /// zeros dropped when trimTrailingZeros, keeping one decimal when keepOneDecimal.
+        /// </summary>
+        public static string RealToStr(double value, int decimalPlaces, bool exponential, bool trimTrailingZeros, bool keepOneDecimal)
+        {
+            string text = value.ToString((exponential ? "E" : "F") + decimalPlaces, CultureInfo.InvariantCulture);
+            if (exponential || !trimTrailingZeros || text.IndexOf('.') < 0)
+                return text;
+            text = text.TrimEnd('0');
+            return text.EndsWith(".", StringComparison.Ordinal) ? (keepOneDecimal ? text + "0" : text.TrimEnd('.')) : text;
+        }
+
+        /// <summary>The text padded with spaces on the right to length characters.</summary>
+        public static string PadStr(string text, int length)
+        {
+            return (text ?? "").PadRight(length);
+        }
+    }
+}
