@@ -17,4 +17,36 @@ namespace FENVITEC.IP.API
     {
         double[] this[ICurve curve, int y] { get; set; }
     }
+
+    /// <summary>A well's attributes by name.</summary>
+    public interface IWellAttributeAccessor
+    {
+        string this[string name] { get; set; }
+    }
+
+    /// <summary>A well's log attributes by name and logging run (from 1).</summary>
+    public interface ILogAttributeAccessor
+    {
+        string this[string name, int run] { get; set; }
+    }
+
+    /// <summary>The range of a curve's values.</summary>
+    public interface ICurveStatistics
+    {
+        double Minimum { get; }
+
+        double Maximum { get; }
+    }
+
+    /// <summary>Whether an iterator walks a curve set's samples or an array curve's.</summary>
+    public enum CurveDataIteratorMode
+    {
+        CurveSet,
+        ArrayCurve
+    }
+
+    /// <summary>An iterator is let go of when its work is done.</summary>
+    public partial interface ICurveDataIterator : System.IDisposable
+    {
+    }
 }

@@ -21,5 +21,8 @@ namespace FENVITEC.IP.API.Services
 
         /// <summary>The setting as a boolean, or defaultValue when it is not set or not a boolean.</summary>
         bool ReadBoolSetting(string key, bool defaultValue);
+
+        /// <summary>False, with value null, when the setting is not set.</summary>
+        bool TryReadSetting(string key, out string value, bool encrypted);
     }
 }

@@ -38,7 +38,7 @@ namespace FENVITEC.IP.API
     /// <summary>
     /// An opened database and the wells of it that this session holds.
     /// </summary>
-    public interface IDatabase
+    public partial interface IDatabase
     {
         string ConnectionString { get; }
 

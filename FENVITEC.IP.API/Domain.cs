@@ -16,3 +16,13 @@ namespace FENVITEC.IP.API.UI.LogPlot
         System.Guid UniqueID { get; }
     }
 }
+
+namespace FENVITEC.IP.API.UI.LogPlot
+{
+    /// <summary>What an image track of a plot shows: a tool's image, or its depth-matched spectra.</summary>
+    public enum ImageAnalysisPlotType
+    {
+        ImageTool,
+        Spectra
+    }
+}

@@ -96,7 +96,15 @@ namespace FENVITEC.IP.API.AuditLogging
         BeginAudit,
         CurveUpdate,
         ImageAnalysisModuleApplied,
-        ImageAnalysisCorrectionApplied
+        ImageAnalysisCorrectionApplied,
+        /// <summary>Opens a code module: the events up to its EndCodeModule share one event id.</summary>
+        StartCodeModule,
+        EndCodeModule,
+        /// <summary>No event is logged from PauseAuditLogging up to ResumeAuditLogging.</summary>
+        PauseAuditLogging,
+        ResumeAuditLogging,
+        /// <summary>A module's save point; its object id names the event type it ends the runs of.</summary>
+        ModuleSavePoint
     }
 
     /// <summary>An entry sent to an audit log.</summary>
@@ -113,6 +121,21 @@ namespace FENVITEC.IP.API.AuditLogging
 
         /// <summary>Details kept with the entry, such as the parameters of a calculation; may be null.</summary>
         string Data { get; }
+
+        /// <summary>The object the entry is about, as the audit log names it (Name).</summary>
+        string ObjectID { get; }
+
+        /// <summary>The kind of that object: the type given, or the sender's class name.</summary>
+        string ObjectType { get; }
+
+        /// <summary>The entry's text (Description).</summary>
+        string Comments { get; }
+
+        /// <summary>A caller's tag to find the entry again; may be null.</summary>
+        string UniqueID { get; }
+
+        /// <summary>Text added to the event type's name in the log; may be null.</summary>
+        string ExtraInfo { get; }
     }
 
     public class AuditEventArgs : IAuditEventArgs
@@ -131,6 +154,45 @@ namespace FENVITEC.IP.API.AuditLogging
             Data = data;
         }
 
+        /// <summary>An entry about an object named by its id and type, with no sender.</summary>
+        public AuditEventArgs(string objectID, string objectType, AuditEventType eventType, string comments)
+            : this(null, objectID, objectType, eventType, comments, null)
+        {
+        }
+
+        public AuditEventArgs(string objectID, string objectType, AuditEventType eventType, string comments, string data)
+            : this(null, objectID, objectType, eventType, comments, data)
+        {
+        }
+
+        public AuditEventArgs(string uniqueID, string objectID, string objectType, AuditEventType eventType, string comments, string data)
+            : this((object)null, objectID, eventType, comments, data)
+        {
+            UniqueID = uniqueID;
+            this.objectType = objectType;
+        }
+
+        private readonly string objectType;
+
+        public string ObjectID
+        {
+            get { return Name; }
+        }
+
+        public string ObjectType
+        {
+            get { return objectType ?? (Sender == null ? null : Sender.GetType().Name); }
+        }
+
+        public string Comments
+        {
+            get { return Description; }
+        }
+
+        public string UniqueID { get; private set; }
+
+        public string ExtraInfo { get; set; }
+
         public object Sender { get; private set; }
 
         public string Name { get; private set; }
@@ -148,6 +210,12 @@ namespace FENVITEC.IP.API.AuditLogging
         public static string AuditEvent(AuditEventType eventType)
         {
             return System.Text.RegularExpressions.Regex.Replace(eventType.ToString(), "(?<=[a-z])(?=[A-Z])", " ");
+        }
+
+        /// <summary>The text of the event type followed by the extra information, when there is any.</summary>
+        public static string AuditEvent(AuditEventType eventType, string extraInfo)
+        {
+            return string.IsNullOrEmpty(extraInfo) ? AuditEvent(eventType) : AuditEvent(eventType) + " " + extraInfo;
         }
     }
 }

@@ -93,6 +93,9 @@ namespace FENVITEC.IP.API
     {
         int Count { get; }
 
+        /// <summary>A set of copies of the conditions.</summary>
+        object Clone();
+
         IDiscriminator Add(string curveName, double minimum, double maximum);
 
         void Clear();

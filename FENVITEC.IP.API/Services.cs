@@ -52,5 +52,8 @@ namespace FENVITEC.IP.API.Services
 
         /// <summary>As ResolveWellSaveFilePath, for the well of that database number.</summary>
         string ResolveWellSaveFilePathWithDBNumber(string fileName, int databaseNumber);
+
+        /// <summary>The folder where files of the well are saved (see ResolveWellSaveFilePath).</summary>
+        string GetWellSavePath(FENVITEC.IP.API.IWell well);
     }
 }

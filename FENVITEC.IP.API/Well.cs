@@ -25,7 +25,7 @@ namespace FENVITEC.IP.API
     /// A well of a database. Its header is known as soon as the database is open; its curves,
     /// zones and attributes come in with LoadDataFromDB.
     /// </summary>
-    public interface IWell
+    public partial interface IWell
     {
         int DatabaseNumber { get; }
 
@@ -77,6 +77,10 @@ namespace FENVITEC.IP.API
 
         void set_LogAttribute(string name, int run, string value);
 
+        IWellAttributeAccessor WellAttribute { get; }
+
+        ILogAttributeAccessor LogAttribute { get; }
+
         IEnumerable<ICurveSet> CurveSets { get; }
 
         ICurveSet FindCurveSet(string shortName);
@@ -122,7 +126,7 @@ namespace FENVITEC.IP.API
         ICurveSet NewCurveSet(string shortName, bool irregular);
     }
 
-    public interface ICurveSet
+    public partial interface ICurveSet
     {
         int ID { get; }
 
@@ -164,7 +168,7 @@ namespace FENVITEC.IP.API
         ICurve NewArrayCurve(string curveName, int xDimension, int yDimension, bool isPackedArray);
     }
 
-    public interface ICurve
+    public partial interface ICurve
     {
         int ID { get; }
 
@@ -235,6 +239,15 @@ namespace FENVITEC.IP.API
 
         /// <summary>Records that the module of that name has just written the curve.</summary>
         void Update(string moduleName);
+
+        /// <summary>The range of the curve's values, nulls left out.</summary>
+        ICurveStatistics Statistics { get; }
+
+        /// <summary>
+        /// The values (columns) of row yIndex (from 1) at sample depthIndex of referenceCurveSet:
+        /// the curve's sample at that depth, when the curve is of another set.
+        /// </summary>
+        double[] GetXValues(int depthIndex, int yIndex, ICurveSet referenceCurveSet);
     }
 
     /// <summary>The values of the iterator's curves at its current depth, by curve.</summary>
@@ -253,7 +266,7 @@ namespace FENVITEC.IP.API
     /// Walks the samples of a curve set, depth by depth, reading and writing the values of its
     /// curves at the current depth.
     /// </summary>
-    public interface ICurveDataIterator
+    public partial interface ICurveDataIterator
     {
         void SetReferenceCurveSet(ICurveSet curveSet);
 
@@ -308,6 +321,27 @@ namespace FENVITEC.IP.API
         ICurveXValuesAccessor XValuesByCurve { get; }
 
         double get_ArrayValueByCurve(ICurve curve, int xIndex, int yIndex);
+
+        /// <summary>An iterator over the same curves and reference set, at the same depth.</summary>
+        ICurveDataIterator Clone();
+
+        /// <summary>The number of curves the iterator holds.</summary>
+        int Count { get; }
+
+        /// <summary>The value at the current depth of the first curve the iterator holds.</summary>
+        double Current { get; }
+
+        /// <summary>Moves to the sample above; false at the first sample.</summary>
+        bool MovePrevious();
+
+        /// <summary>The values as angles, in the curves' own units; a null sample reads as the null value.</summary>
+        ICurveValueAccessor ValueByCurveAsAngle { get; }
+
+        /// <summary>Keeps the iteration to the reference samples from topDepth to bottomDepth.</summary>
+        void SetRange(double topDepth, double bottomDepth);
+
+        /// <summary>ArrayCurve after SetArrayReferenceCurve, CurveSet otherwise.</summary>
+        CurveDataIteratorMode Mode { get; }
     }
 
     public interface IZoneSetManager
@@ -352,7 +386,7 @@ namespace FENVITEC.IP.API
     /// <summary>
     /// A named set of depth zones; each zone may carry a value for each of the set's attributes.
     /// </summary>
-    public interface IZoneSet
+    public partial interface IZoneSet
     {
         int IndexNumber { get; }
 
@@ -419,7 +453,7 @@ namespace FENVITEC.IP.API
     }
 
     /// <summary>The depth and value of each reading of a curve.</summary>
-    public interface ILogReadings
+    public partial interface ILogReadings
     {
     }
 

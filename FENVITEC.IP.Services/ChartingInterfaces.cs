@@ -30,12 +30,26 @@ namespace FENVITEC.IP.Services.Interfaces.HardCopyPlot
         bool DrawFooter { get; set; }
     }
 
+    /// <summary>A plot that can be printed or exported as a picture of its hard-copy size.</summary>
     public interface IHardCopyPlot
     {
+        IHardCopySettings HardCopySettings { get; }
+
+        System.Drawing.Bitmap HardCopyAsBitmap { get; }
+
+        System.Drawing.Imaging.Metafile HardCopyAsMetafile { get; }
     }
 
+    /// <summary>A plot that a hard copy puts together with a header (its title) and a footer of named values.</summary>
     public interface ICompositablePlot
     {
+        string PlotHeaderTitle { get; }
+
+        System.Drawing.Font HardCopyHeaderFont { get; }
+
+        System.Drawing.Font HardCopyFooterFont { get; }
+
+        System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>> GetFooterValues(ICompositablePlot plot);
     }
 }
 
@@ -56,20 +70,126 @@ namespace FENVITEC.IP.Services.Interfaces.PolarPlot
 
 namespace FENVITEC.IP.Services.Interfaces.WellDiagram
 {
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using FENVITEC.IP.API;
+    using FENVITEC.IP.API.Services;
+    using FENVITEC.IP.API.UI.LogPlot;
+    using FENVITEC.IP.Measurements;
+    using FENVITEC.IP.Services.Interfaces.HardCopyPlot;
+    using FENVITEC.IP.Services.Interfaces.HighlightablePlot;
+    using FENVITEC.IP.Services.Interfaces.PolarPlot;
+    using PRIRORA.Common.WellDiagrams.Data.Interfaces;
+    using PRIRORA.Common.WellDiagrams.Data.Interfaces.Rendering;
+
+    /// <summary>What a well diagram cross section shows: the depth range, how it follows the log plot, and its colours.</summary>
     public interface IWellDiagramInteractionSettings
     {
+        IWellDiagram WellDiagram { get; set; }
+
+        double TopDepth { get; set; }
+
+        double BottomDepth { get; }
+
+        Scalar DepthInterval { get; set; }
+
+        FENVITEC.IP.Units.Unit DepthIntervalUnit { get; set; }
+
+        double DepthIntervalValue { get; set; }
+
+        AppConstants.WellDiagramCrossSection.OperationMode Mode { get; set; }
+
+        event EventHandler OperationModeChanged;
+
+        bool Dirty { get; set; }
+
+        bool HighlightIntervalOnPlot { get; set; }
+
+        bool SyncScrollingWithPlot { get; set; }
+
+        int MaxNumberDataLevelsDisplayed { get; set; }
+
+        int MaxNumberDataLevels { get; }
+
+        int MinNumberDataLevels { get; }
+
+        Guid PlotUniqueID { get; set; }
+
+        Color MinInternalRadiusCurveDepthRangeColor { get; }
+
+        Color AvgInternalRadiusCurveDepthRangeColor { get; }
+
+        Color MaxInternalRadiusCurveDepthRangeColor { get; }
+
+        Color InternalRadiusCurveSingleDepthColor { get; }
+
+        Color ProcessedInternalRadiusCurveSingleDepthColor { get; }
     }
 
+    /// <summary>The settings of a well diagram cross section, kept as XML.</summary>
     public interface IWellDiagramCrossSectionSettings
     {
+        IWell Well { get; set; }
+
+        AppConstants.Logplot.ChartMode ChartMode { get; set; }
+
+        IWellDiagramInteractionSettings InteractionSettings { get; }
+
+        IPolarPlotDrawingSettings PolarPlotDrawingSettings { get; }
+
+        IHardCopySettings HardCopySettings { get; }
+
+        bool Dirty { get; set; }
+
+        Color MetalLossColor { get; }
+
+        Color BuildUpColor { get; }
+
+        IWellDiagramCrossSectionSettings DeserializeFromString(string xml);
+
+        IWellDiagramCrossSectionSettings DeserializeFromFile(string fileName);
     }
 
-    public interface IWellDiagramCrossSection
+    /// <summary>
+    /// The data of a well diagram's cross section at a depth range: the pipes and tubes there and
+    /// the radius curves measured in them, drawn on a polar plot.
+    /// </summary>
+    public interface IWellDiagramCrossSection : IDisposable
     {
+        IWellDiagramCrossSectionSettings Settings { get; set; }
+
+        bool Initialised { get; }
+
+        IPolarPlot PolarPlot { get; set; }
+
+        event Action<IEnumerable<ICylindricalSection>> DataChanged;
+
+        IWellDiagramCrossSectionSettings CreateSettings(IWell well, AppConstants.Logplot.ChartMode chartMode, IWellDiagram diagram);
+
+        IWellDiagramCrossSectionSettings CreateSettings(IWell well, AppConstants.Logplot.ChartMode chartMode, IWellDiagram diagram, IPlot logPlot,
+            double topDepth, Scalar depthInterval, int maximumDataLevels, WellDiagramDisplaySettings displaySettings, IHighlightColorProvider highlightColorProvider);
+
+        void PopulateData();
+
+        void PlotInternalRadiusCurves(Graphics canvas);
+
+        string PlotHeaderTitle { get; }
+
+        IHardCopySettings HardCopySettings { get; }
+
+        List<KeyValuePair<string, string>> GetFooterValues(ICompositablePlot plot);
+    }
+
+    /// <summary>The well diagrams kept for the wells.</summary>
+    public interface IWellDiagramService
+    {
+        IEnumerable<IWellDiagram> GetDiagramsSortedByName(IWell well);
     }
 
     public interface IWellDiagramCrossSectionFactory
     {
+        IWellDiagramCrossSection CreateWellDiagramCrossSection(IServiceContainer serviceContainer);
     }
 }
 
@@ -101,8 +221,11 @@ namespace FENVITEC.IP.Services.Interfaces.Charting
 
 namespace FENVITEC.IP.Services.Interfaces.LogPlot
 {
+    /// <summary>The open log plots.</summary>
     public interface ILogPlotManager
     {
+        /// <summary>True while the log plot with that identity is open.</summary>
+        bool IsPlotStillActive(System.Guid plotUniqueID);
     }
 }
 
@@ -140,6 +263,20 @@ namespace FENVITEC.IP.Services.Interfaces.Drawing
         IGraphicsState Save();
 
         void Restore(IGraphicsState state);
+
+        System.Drawing.Drawing2D.SmoothingMode SmoothingMode { get; set; }
+
+        void TranslateTransform(float dx, float dy);
+
+        void RotateTransform(float angle);
+
+        /// <summary>Limits drawing to the rectangle given by its edges.</summary>
+        void SelectClipRect(int left, int top, int right, int bottom);
+
+        /// <summary>Lets drawing reach the whole surface again.</summary>
+        void ClearClipPolygon();
+
+        void PolyLine(System.Drawing.Pen pen, System.Drawing.Point[] points);
     }
 }
 
@@ -158,8 +295,10 @@ namespace FENVITEC.IP.Services.Interfaces.Printing
 
 namespace FENVITEC.IP.Services.Interfaces.ZoneColors
 {
+    /// <summary>The colours zones are drawn in, by zone number.</summary>
     public interface IZoneColors
     {
+        System.Drawing.Color GetDotNetColor(int zoneNumber);
     }
 }
 

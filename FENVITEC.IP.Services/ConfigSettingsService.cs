@@ -70,6 +70,12 @@ namespace FENVITEC.IP.Services
             document.Save(userConfigFile);
         }
 
+        public bool TryReadSetting(string key, out string value, bool encrypted)
+        {
+            value = ReadSetting(key, encrypted);
+            return value != null;
+        }
+
         public bool ReadBoolSetting(string key)
         {
             return ReadBoolSetting(key, false);

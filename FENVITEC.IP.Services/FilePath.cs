@@ -39,6 +39,11 @@ namespace FENVITEC.IP.Services
             return ResolveWellSaveFilePathWithDBNumber(fileName, wellNumber);
         }
 
+        public string GetWellSavePath(FENVITEC.IP.API.IWell well)
+        {
+            return System.IO.Path.GetDirectoryName(ResolveWellSaveFilePathWithDBNumber("_", well.DatabaseNumber));
+        }
+
         public string ResolveWellSaveFilePathWithDBNumber(string fileName, int databaseNumber)
         {
             string folder = System.IO.Path.Combine(ApplicationProfilePath, "Save", databaseNumber > 0 ? "Well" + databaseNumber : "");

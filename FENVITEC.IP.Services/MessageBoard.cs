@@ -6,5 +6,8 @@ namespace FENVITEC.IP.Services
     public interface IMessageBoard
     {
         void Add(AppConstants.MessageBoard.MessageType messageType, string message);
+
+        /// <summary>Shows the board to the user.</summary>
+        void Show();
     }
 }

@@ -581,11 +581,11 @@ namespace FENVITEC.IP.Database.FileBased.Auditing
             }
 
             string compressedData = null;
-            // Saved events are read from the pending store and Changed events from the history
+            // Pending events are read from the pending store and Changed events from the history
             // file. Any other state returns null.
             switch (eventEntry.State)
             {
-                case EventState.Saved:
+                case EventState.Pending:
                     compressedData = this.pendingHistoryDatabase.GetData(this, eventEntry.EventId);
                     break;
                 case EventState.Changed:
@@ -612,7 +612,7 @@ namespace FENVITEC.IP.Database.FileBased.Auditing
         {
             switch (eventEntry.State)
             {
-                case EventState.Saved:
+                case EventState.Pending:
                     this.pendingHistoryDatabase.DeleteEvent(this, eventEntry.EventId, eventEntry.SubEventId);
                     break;
                 case EventState.Changed:

@@ -1298,6 +1298,7 @@ namespace FENVITEC.IP.Units
             Percent = Percentage,
             ElectricalResistivity = OhmMetres,
             Duration = Seconds,
+            EngineeringUs = Microseconds,
             Undefined = General,
         };
        

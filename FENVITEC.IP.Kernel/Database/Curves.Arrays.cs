@@ -185,6 +185,46 @@ namespace FENVITEC.IP.Kernel.Database
             Texts = texts;
         }
 
+        /// <summary>Where the curve was read on the tool string; the file-based database keeps none (-999).</summary>
+        public double ToolMeasurePoint
+        {
+            get { return -999; }
+        }
+
+        public ICurveStatistics Statistics
+        {
+            get
+            {
+                var values = Values.Where(v => !double.IsNaN(v) && (int)v != -999).ToList();
+                return new CurveStatistics(values.Count == 0 ? NullValue : values.Min(), values.Count == 0 ? NullValue : values.Max());
+            }
+        }
+
+        private class CurveStatistics : ICurveStatistics
+        {
+            public CurveStatistics(double minimum, double maximum)
+            {
+                Minimum = minimum;
+                Maximum = maximum;
+            }
+
+            public double Minimum { get; private set; }
+
+            public double Maximum { get; private set; }
+        }
+
+        public double[] GetXValues(int depthIndex, int yIndex, ICurveSet referenceCurveSet)
+        {
+            if (referenceCurveSet != null && referenceCurveSet != curveSet)
+                depthIndex = GetIndex(((Curve)referenceCurveSet.DepthCurve).Values[depthIndex]);
+            var values = new double[xDimension];
+            if (yIndex == 1)
+                Array.Copy(Values, depthIndex * xDimension, values, 0, xDimension);
+            else
+                values = Enumerable.Repeat(NullValue, xDimension).ToArray();
+            return values;
+        }
+
         public IAuditLogger AuditLogger
         {
             get { return ((Well)CurveSet.Well).AuditLogger; }
@@ -210,14 +250,74 @@ namespace FENVITEC.IP.Kernel.Database
             return curves.Contains(curve);
         }
 
+        public ICurveDataIterator Clone()
+        {
+            var clone = new CurveDataIterator(referenceCurveSet) { Index = Index };
+            clone.arrayReferenceCurve = arrayReferenceCurve;
+            clone.firstIndex = firstIndex;
+            clone.lastIndex = lastIndex;
+            clone.curves.AddRange(curves);
+            return clone;
+        }
+
+        public int Count
+        {
+            get { return curves.Count; }
+        }
+
+        public double Current
+        {
+            get { return get_ValueByCurve(curves[0]); }
+        }
+
+        public bool MovePrevious()
+        {
+            if (Index <= 0)
+                return false;
+            Index--;
+            return true;
+        }
+
+        /// <summary>Angles are held as read, so these are the plain values.</summary>
+        public ICurveValueAccessor ValueByCurveAsAngle
+        {
+            get { return this; }
+        }
+
         public void SetReferenceCurveSet(ICurve curve)
         {
             SetReferenceCurveSet(curve.CurveSet);
         }
 
+        private ICurve arrayReferenceCurve;
+        private int firstIndex;
+        private int lastIndex = int.MaxValue;
+
         public void SetArrayReferenceCurve(ICurve arrayReferenceCurve)
         {
             SetReferenceCurveSet(arrayReferenceCurve.CurveSet);
+            this.arrayReferenceCurve = arrayReferenceCurve;
+        }
+
+        public CurveDataIteratorMode Mode
+        {
+            get { return arrayReferenceCurve == null ? CurveDataIteratorMode.CurveSet : CurveDataIteratorMode.ArrayCurve; }
+        }
+
+        /// <summary>The samples from the first at or below topDepth to the last at or above bottomDepth.</summary>
+        public void SetRange(double topDepth, double bottomDepth)
+        {
+            double[] depths = ((Curve)referenceCurveSet.DepthCurve).Values;
+            firstIndex = Array.FindIndex(depths, d => d >= topDepth);
+            lastIndex = Array.FindLastIndex(depths, d => d <= bottomDepth);
+            if (firstIndex < 0)
+                firstIndex = depths.Length;
+            Reset();
+        }
+
+        /// <summary>The iterator holds nothing to let go of.</summary>
+        public void Dispose()
+        {
         }
 
         /// <summary>The file-based database's array curves have one row.</summary>

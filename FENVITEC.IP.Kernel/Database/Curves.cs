@@ -222,17 +222,20 @@ namespace FENVITEC.IP.Kernel.Database
         public void SetReferenceCurveSet(ICurveSet curveSet)
         {
             referenceCurveSet = (CurveSet)curveSet;
+            arrayReferenceCurve = null;
+            firstIndex = 0;
+            lastIndex = int.MaxValue;
             Reset();
         }
 
         public void Reset()
         {
-            Index = -1;
+            Index = firstIndex - 1;
         }
 
         public bool MoveNext()
         {
-            if (referenceCurveSet == null || Index >= referenceCurveSet.NumberOfDepthSamples - 1)
+            if (referenceCurveSet == null || Index >= Math.Min(referenceCurveSet.NumberOfDepthSamples - 1, lastIndex))
                 return false;
             Index++;
             return true;

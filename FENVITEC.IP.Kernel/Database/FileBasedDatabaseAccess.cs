@@ -8,6 +8,7 @@ using BinObject;
 using FENVITEC.IP.API;
 using FENVITEC.IP.Database;
 using FENVITEC.IP.Database.Auditing;
+using FENVITEC.IP.Database.FileBased.Auditing;
 using FENVITEC.IP.Project;
 using FENVITEC.Utils.LargeArray;
 
@@ -38,6 +39,7 @@ namespace FENVITEC.IP.Kernel.Database
         private readonly Dictionary<int, DatabaseSession> sessions = new Dictionary<int, DatabaseSession>();
         private readonly WellLocks locks;
         private readonly FileBasedSecurity security;
+        private readonly Dictionary<int, AuditLogger> auditLoggers = new Dictionary<int, AuditLogger>();
 
         public FileBasedDatabaseAccess(string databasePath)
         {
@@ -247,9 +249,19 @@ namespace FENVITEC.IP.Kernel.Database
             return 0;
         }
 
+        /// <summary>
+        /// The well's audit log: its history is the file IPDBWell0001.history beside the well file,
+        /// its unsaved events wait in the current user's pending file of the database; saving the
+        /// well moves them into the history.
+        /// </summary>
         public IAuditLogger GetAuditLoggerForWell(int wellId)
         {
-            return null;
+            AuditLogger logger;
+            if (!auditLoggers.TryGetValue(wellId, out logger) && WellExists(wellId))
+                auditLoggers.Add(wellId, logger = new AuditLogger(
+                    Path.Combine(DatabasePath, GetWellRelatedFileNamePrefix(wellId) + ".history"),
+                    Path.Combine(DatabasePath, "UserObjects", Environment.UserName, "PendingHistory.db"), Guid.NewGuid()));
+            return logger;
         }
 
         public Guid GetSessionIdForWell(int wellId)
@@ -836,6 +848,12 @@ namespace FENVITEC.IP.Kernel.Database
             SlotFile slotFile;
             if (slotFiles.TryGetValue(wellId, out slotFile))
                 slotFile.EndAllTransactions();
+            AuditLogger logger;
+            if (auditLoggers.TryGetValue(wellId, out logger))
+            {
+                logger.Save();
+                logger.WaitForSave(new IAuditLogger[] { logger });
+            }
             return TransactionResult.Successful;
         }
 
@@ -891,6 +909,9 @@ namespace FENVITEC.IP.Kernel.Database
                 slotFile.AbortAllTransactions();
             slotFiles.Clear();
             locks.Dispose();
+            foreach (var logger in auditLoggers.Values)
+                logger.Dispose();
+            auditLoggers.Clear();
         }
     }
 

@@ -80,7 +80,7 @@ namespace FENVITEC.IP.Kernel.Database
     /// database and gives it one well object for each well file; a well's data is read when the
     /// well is loaded.
     /// </summary>
-    public class FileDatabase : IDatabase
+    public partial class FileDatabase : IDatabase
     {
         private readonly IDatabaseConnection connection;
         private readonly List<Well> wells = new List<Well>();

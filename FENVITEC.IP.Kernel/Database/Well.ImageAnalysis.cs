@@ -74,7 +74,7 @@ namespace FENVITEC.IP.Kernel.Database
             get { return Name; }
         }
 
-        /// <summary>Logs the event in the well's audit log; the file-based database keeps none.</summary>
+        /// <summary>Logs the event in the well's audit log.</summary>
         public void SendEvent(FENVITEC.IP.API.AuditLogging.IAuditEventArgs args)
         {
             var logger = AuditLogger;
@@ -120,6 +120,34 @@ namespace FENVITEC.IP.Kernel.Database
                 System.Diagnostics.Trace.TraceError(error);
             if (toolService != null)
                 toolService.SaveImageTools(session, ImageTools);
+        }
+    }
+}
+
+namespace FENVITEC.IP.Kernel.Database
+{
+    public partial class Well : IWellAttributeAccessor, ILogAttributeAccessor
+    {
+        public IWellAttributeAccessor WellAttribute
+        {
+            get { return this; }
+        }
+
+        public ILogAttributeAccessor LogAttribute
+        {
+            get { return this; }
+        }
+
+        string IWellAttributeAccessor.this[string name]
+        {
+            get { return get_WellAttribute(name); }
+            set { set_WellAttribute(name, value); }
+        }
+
+        string ILogAttributeAccessor.this[string name, int run]
+        {
+            get { return get_LogAttribute(name, run); }
+            set { set_LogAttribute(name, run, value); }
         }
     }
 }

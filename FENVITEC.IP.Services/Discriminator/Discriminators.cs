@@ -49,6 +49,14 @@ namespace FENVITEC.IP.Services.Discriminator
             discriminators.Clear();
         }
 
+        public object Clone()
+        {
+            var copy = new DiscriminatorSet();
+            foreach (var discriminator in discriminators)
+                copy.Add(discriminator.CurveName, discriminator.Minimum, discriminator.Maximum);
+            return copy;
+        }
+
         public bool CheckDiscriminators(IWell well, double depth)
         {
             return CheckDiscriminators(well, depth, 1, 1, null, false);

@@ -9,7 +9,11 @@ namespace FENVITEC.IP.Database.Auditing
     public enum EventState
     {
         Saved,
-        Pending
+        Pending,
+        /// <summary>Just logged, not yet stored.</summary>
+        Local,
+        /// <summary>Pushed into the well's history by a save.</summary>
+        Changed
     }
 
     /// <summary>

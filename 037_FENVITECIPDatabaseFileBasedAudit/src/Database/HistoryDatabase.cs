@@ -22,7 +22,7 @@ namespace FENVITEC.IP.Database.FileBased.Auditing.Database
         {
         }
 
-        protected internal override EventState EventState => EventState.Unknown;
+        protected internal override EventState EventState => EventState.Changed;
 
         protected override void CreateSpecificSchema()
         {

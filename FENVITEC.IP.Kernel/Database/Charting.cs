@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using FENVITEC.IP.API;
+
+namespace FENVITEC.IP.Kernel.Database
+{
+    /// <summary>The well data as the charts read it.</summary>
+    public partial class Well
+    {
+        /// <summary>The file-based database's wells are indexed by depth.</summary>
+        public bool IsTODWell
+        {
+            get { return false; }
+        }
+    }
+
+    public partial class FileDatabase
+    {
+        public IWell ActiveWell
+        {
+            get { return wells.LastOrDefault(w => w.IsLoaded); }
+        }
+    }
+
+    public partial class Curve
+    {
+        public IEnumerable<ICurveAttribute> Attributes
+        {
+            get { return attributes.Select(a => (ICurveAttribute)new CurveAttribute(a.Key, a.Value)).ToArray(); }
+        }
+
+        public ILogReadings LogReadings
+        {
+            get { return new CurveReadings(this); }
+        }
+
+        /// <summary>
+        /// Column xIndex of the sample; an index in another curve set (by its id) is taken at the
+        /// same depth. Outside the curve, or off its columns, the null value.
+        /// </summary>
+        public double Value(int depthIndex, int xIndex, int yIndex, int referenceCurveSetID)
+        {
+            int index = depthIndex;
+            var reference = ((Well)curveSet.Well).CurveSets.FirstOrDefault(s => s.ID == referenceCurveSetID);
+            if (reference != null && reference != curveSet)
+            {
+                double depth = reference.DepthCurve.Value(depthIndex, double.NaN);
+                if (double.IsNaN(depth) || depth < Math.Min(TopDepth, BottomDepth) || depth > Math.Max(TopDepth, BottomDepth))
+                    return NullValue;
+                index = GetIndex(depth);
+            }
+            int position = index * XDimension + xIndex - 1;
+            if (index < 0 || xIndex < 1 || xIndex > XDimension || yIndex != 1 || position >= Values.Length)
+                return NullValue;
+            return Values[position];
+        }
+
+        private class CurveAttribute : ICurveAttribute
+        {
+            public CurveAttribute(string name, string value)
+            {
+                Name = name;
+                Value = value;
+            }
+
+            public string Name { get; private set; }
+
+            public string Value { get; private set; }
+        }
+
+        /// <summary>The readings of a curve, standing on the first.</summary>
+        private class CurveReadings : ILogReadings, IArrayLogReadings
+        {
+            private readonly Curve curve;
+
+            public CurveReadings(Curve curve)
+            {
+                this.curve = curve;
+            }
+
+            public IArrayLogReadings ArrayLogReadings
+            {
+                get { return curve.XDimension > 1 ? this : null; }
+            }
+
+            public double Value
+            {
+                get { return curve.Values.Length == 0 ? NullValue : curve.Values[0]; }
+            }
+        }
+    }
+
+    public partial class CurveDataIterator : IArrayValueAccessor
+    {
+        public void MoveLast()
+        {
+            Index = referenceCurveSet == null ? -1 : referenceCurveSet.NumberOfDepthSamples - 1;
+        }
+
+        public void SetIndexDirectly(int index)
+        {
+            Index = index;
+        }
+
+        public void Reset(bool toEnd)
+        {
+            Index = toEnd && referenceCurveSet != null ? referenceCurveSet.NumberOfDepthSamples : -1;
+        }
+
+        public IArrayValueAccessor ArrayValue
+        {
+            get { return this; }
+        }
+
+        double IArrayValueAccessor.this[int curveIndex, int x, int y]
+        {
+            get { return get_ArrayValueByCurve(curves[curveIndex], x, y); }
+        }
+
+        public ICurve ReferenceCurve
+        {
+            get { return referenceCurveSet == null ? null : referenceCurveSet.DepthCurve; }
+        }
+    }
+}
