@@ -35,6 +35,14 @@ namespace FENVITEC.IP.Resources
         {
             get { return applicationIconPng ?? (applicationIconPng = new System.Drawing.Bitmap(16, 16)); }
         }
+
+        private static System.Drawing.Icon applicationIcon;
+
+        /// <summary>The application's window icon; a blank placeholder.</summary>
+        public static System.Drawing.Icon ApplicationIcon
+        {
+            get { return applicationIcon ?? (applicationIcon = System.Drawing.Icon.FromHandle(new System.Drawing.Bitmap(32, 32).GetHicon())); }
+        }
     }
 }
 

@@ -9,6 +9,8 @@ using FENVITEC.IP.LowPermTools;
 
 namespace FENVITEC.IP.UnconventionalResources.PayConsolidate
 {
+    // the class, not the namespace FENVITEC.IP.Units
+    using Units = FENVITEC.IP.LowPermTools.Units;
     public class PayUtil
     {
         PayData data;

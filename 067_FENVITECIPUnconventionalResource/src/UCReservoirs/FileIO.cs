@@ -6,6 +6,8 @@ using FENVITEC.IP.LowPermTools;
 
 namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
 {
+    // the class, not the namespace FENVITEC.IP.Units
+    using Units = FENVITEC.IP.LowPermTools.Units;
 	public class FileIO 
 	{
 		/// <summary>

@@ -849,9 +849,9 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
         private void ImexGW (FENVITEC.IP.LowPermTools.Gas g, FENVITEC.IP.LowPermTools.Water w, int unit)
         {
             FENVITEC.IP.LowPermTools.MathFns m = new LowPermTools.MathFns();
-            // With unit other than 1 the grid is treated as psi and converted to kPa before the
-            // correlations. With unit 1 it is used as kPa directly.
-            double[] gp = m.GenImexP(g.Pres, unit);                                     //** Honarpour gas pressure array *psia
+            // The grid is in kPa for either unit; with unit other than 1 it is written in psia
+            // after the correlations.
+            double[] gp = m.GenImexP(g.Pres, unit);                                     //** Honarpour gas pressure array *kpaa
             string[] output = new string[gp.Length + 19];
             double[] zpt = new double[gp.Length], vgpt = new double[gp.Length];
             // g.Pres is overwritten for each grid point and restored from x after the loop. An
@@ -862,8 +862,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             {
                 // The first pressure is set to 14.70 psia, and to 101.325 kPa in the SI branch, so
                 // the table starts at one standard atmosphere.
-                gp[0] = 14.70;
-                gp = un.UconvertNU(gp, "psi", "kpa");
+                gp[0] = un.UconvertNU(14.70, "psia", "kpaa");
 
                 for (int i = 0; i < gp.Length; i++)                                         //*gas:
                 {

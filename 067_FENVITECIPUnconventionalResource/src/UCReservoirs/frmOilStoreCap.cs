@@ -9,6 +9,8 @@ using FENVITEC.IP.Resources;
 
 namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
 {
+    // the class, not the namespace FENVITEC.IP.Units
+    using Units = FENVITEC.IP.LowPermTools.Units;
     public class frmOilStoreCap : Form
     {
         /// <summary>

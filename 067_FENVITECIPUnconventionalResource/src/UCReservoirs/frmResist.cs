@@ -5,6 +5,8 @@
 
     namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
     {
+        // the class, not the namespace FENVITEC.IP.Units
+        using Units = FENVITEC.IP.LowPermTools.Units;
         /// <summary>
         /// Dialog linking temperature, salinity and water resistivity. Editing temperature or
         /// salinity recomputes resistivity. Editing resistivity recomputes salinity.

@@ -9,6 +9,8 @@ using FENVITEC.IP.Resources;
 
 namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
 {
+    // the class, not the namespace FENVITEC.IP.Units
+    using Units = FENVITEC.IP.LowPermTools.Units;
     /// <summary>
     /// Input and result form for shale gas storage capacity. It edits the Gas, Oil, Water, Rock and
     /// ReadForm objects it is given and does not copy them, so every accepted entry changes the

@@ -5,6 +5,8 @@
 
     namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
     {
+        // the class, not the namespace FENVITEC.IP.Units
+        using Units = FENVITEC.IP.LowPermTools.Units;
         /// <summary>
         /// Converts a number between two typed unit strings, in either direction, through
         /// Units.Uconvert.
