@@ -334,6 +334,8 @@ namespace FENVITEC.IP.Fenlevex
 
             logsInternal.RefreshModernUI();
 
+            // The start-up update check: silent, it runs only when ProgDefs has automatic checks on.
+            FENVITEC.IP.GetIPUpdate.IPUpdate.RunGetIPUpdates(GetFenleVexPath(), ApplicationInitialiser.WorkingFolder, true, string.Empty);
         }
 
         private static string Get64BitExePath()

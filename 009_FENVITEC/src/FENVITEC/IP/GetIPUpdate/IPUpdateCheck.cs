@@ -50,7 +50,8 @@ namespace FENVITEC.IP.GetIPUpdate
         #region Fields
         const string ProgDefsFileName = "ProgDefs.opt";
         const string AutoUpdateLine = "$ Automatically check for updates";
-        static string UpdateUrl = IpResources.ApplicationUpdateUri;
+        // The address of the list: the ApplicationUpdateUri setting where it is set, else the product's.
+        static string UpdateUrl => ServiceContainer.Instance.GetService<IConfigSettingsService>().ReadSetting("ApplicationUpdateUri") ?? IpResources.ApplicationUpdateUri;
 
         bool autoUpdatesOn;
         string progDefsFile;
