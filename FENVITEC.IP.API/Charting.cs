@@ -11,6 +11,12 @@ namespace FENVITEC.IP.API
         bool IsTODWell { get; }
     }
 
+    public partial interface ICurveSet
+    {
+        /// <summary>A new curve of the set holding values of that kind; the data type of its values follows from it.</summary>
+        ICurve NewCurve(string curveName, CurveDataType curveDataType, DataType dataType);
+    }
+
     public partial interface ICurve
     {
         /// <summary>The curve's named attributes, each with its value.</summary>
@@ -30,7 +36,15 @@ namespace FENVITEC.IP.API
         string Value { get; }
     }
 
-    public partial interface ILogReadings
+    /// <summary>A reading of a curve: its depth and value.</summary>
+    public interface ILogReading
+    {
+        double Depth { get; }
+
+        double Value { get; }
+    }
+
+    public partial interface ILogReadings : IEnumerable<ILogReading>
     {
         /// <summary>The readings of an array curve, or null for a curve of one value per depth.</summary>
         IArrayLogReadings ArrayLogReadings { get; }
@@ -80,7 +94,7 @@ namespace FENVITEC.IP.API
         public const double NullValue = -999.25;
 
         /// <summary>The curve with that number, else the curve of that name (enforceSetName: the name must match in full, not as "set:curve").</summary>
-        public static ICurve FindCurveByNumberThenByName(this IWell well, int curveNumber, string curveName, bool enforceSetName)
+        public static ICurve FindCurveByNumberThenByName(this IWell well, int curveNumber, string curveName, bool enforceSetName = false)
         {
             return well.FindCurveByNumber(curveNumber) ?? (string.IsNullOrEmpty(curveName) ? null : well.FindCurve(curveName, !enforceSetName));
         }

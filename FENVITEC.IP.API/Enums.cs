@@ -19,7 +19,9 @@ namespace FENVITEC.IP.API
     {
         None,
         Float,
-        String
+        String,
+        /// <summary>The name the charting part uses for floating-point values.</summary>
+        Real = Float
     }
 
     /// <summary>
@@ -52,7 +54,9 @@ namespace FENVITEC.IP.API
         /// <summary>Zones between surfaces, whose thicknesses are mapped.</summary>
         ISOPACH = 32,
         /// <summary>Zones of one lithology each.</summary>
-        LithologySet = 64
+        LithologySet = 64,
+        /// <summary>The zones that a module's results are kept for, such as the curve auto edit's.</summary>
+        Results = 128
     }
 
     /// <summary>Which zones of a zone set a list offers: all of them, or those below the surface.</summary>

@@ -8,7 +8,11 @@ namespace FENVITEC.IP.API
         Bool,
         String,
         Real = SingleValue,
-        VariesWithDepth = Curve
+        VariesWithDepth = Curve,
+        /// <summary>The names the IP Query metadata parsers use.</summary>
+        Numeric = SingleValue,
+        CurveName = Curve,
+        Text = String
     }
 
     /// <summary>
@@ -16,6 +20,8 @@ namespace FENVITEC.IP.API
     /// </summary>
     public interface IParameter
     {
+        string Name { get; }
+
         ParameterType ParameterType { get; }
 
         float NumericValue { get; set; }

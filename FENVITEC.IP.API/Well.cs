@@ -228,7 +228,7 @@ namespace FENVITEC.IP.API
 
         string Comments { get; set; }
 
-        /// <summary>The curve's named attributes; an attribute not set reads as an empty string.</summary>
+        /// <summary>The curve's named attributes; an attribute not set reads as null.</summary>
         ICurveAttributeAccessor Attribute { get; }
 
         /// <summary>Keeps the values that still fit when the curve takes xDimension values (yDimension rows) per depth.</summary>
@@ -445,6 +445,18 @@ namespace FENVITEC.IP.API
 
         /// <summary>The bed pick a zone was made for; Guid.Empty for other zones.</summary>
         System.Guid BedID { get; set; }
+
+        /// <summary>The pick the zone's top depth follows; empty when none does.</summary>
+        string TopDepthPickName { get; }
+
+        /// <summary>The pick the zone's bottom depth follows; empty when none does.</summary>
+        string BottomDepthPickName { get; }
+
+        /// <summary>The units of the zone's depths.</summary>
+        string Units { get; }
+
+        /// <summary>The zone's parameters in a parameter set, by number; none in a plain zone set.</summary>
+        IEnumerable<IParameter> Parameters { get; }
     }
 
     /// <summary>The well attributes of a well, one name and value at a time.</summary>

@@ -59,8 +59,10 @@ namespace FENVITEC.IP.Services.Interfaces.PolarPlot
     {
     }
 
+    /// <summary>How a polar plot is drawn.</summary>
     public interface IPolarPlotDrawingSettings
     {
+        bool Dirty { get; set; }
     }
 
     public interface IPolarPlotRing

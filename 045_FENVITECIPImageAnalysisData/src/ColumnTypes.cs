@@ -17,6 +17,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data
         /// ApparentAperture and TensileFeature skip values.
         /// </summary>
         Undefined = 0x00,
+        None = Undefined,
         Simple = 0x01,
         Point = 0x002,
         Trace = 0x004, //polyline
@@ -39,6 +40,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data
         /// distinct single bit.
         /// </summary>
         Undefined = 0x00,
+        None = Undefined,
         Area = 0x80,
         BreakoutVector = 0x100,
         BreakoutAxis = 0x200,
@@ -140,7 +142,8 @@ namespace FENVITEC.IP.ImageAnalysis.Data
     [Serializable]
     public enum ReferenceDisplayTypes
     {
-        None, Abbreviation, Full
+        None, Abbreviation, Full,
+        Short = Abbreviation
     }
 
     #endregion

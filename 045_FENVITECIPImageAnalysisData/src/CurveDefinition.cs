@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 
 using FENVITEC.IP.Database;
-using FENVITEC.IP.Database.SchemaDataSetTableAdapters;
 
 using FENVITEC.IP.API;
 using FENVITEC.IP.Events;

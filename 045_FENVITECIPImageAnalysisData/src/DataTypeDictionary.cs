@@ -5,10 +5,7 @@ using System.Runtime.Serialization;
 using FENVITEC.IP.API.Services;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.Kernel.Utilities;
 using FENVITEC.IP.Services;
-using FENVITEC.IP.Utilities;
-using PrairieArt;
 
 namespace FENVITEC.IP.ImageAnalysis.Data
 {

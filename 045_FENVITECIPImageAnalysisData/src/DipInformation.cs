@@ -4,7 +4,6 @@ using System.Drawing;
 using FENVITEC.IP.Measurements;
 using FENVITEC.IP.Units;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.Logging;
 using FENVITEC.IP.Charting;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using FENVITEC.IP.ImageAnalysis.Data.Utils;

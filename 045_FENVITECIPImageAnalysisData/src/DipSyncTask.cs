@@ -8,7 +8,6 @@ using FENVITEC.IP.Database;
 using FENVITEC.IP.Charting;
 using FENVITEC.IP.Measurements;
 using FENVITEC.IP.Units;
-using FENVITEC.IP.Units.Canonical;
 using FENVITEC.IP.Database.Auditing;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;

@@ -8,17 +8,14 @@ using FENVITEC.IP.API;
 using FENVITEC.IP.API.Services;
 using FENVITEC.IP.Events;
 using FENVITEC.IP.ImageAnalysis.Data;
-using FENVITEC.IP.ImageAnalysis.Data.Cache;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using FENVITEC.IP.ImageAnalysis.Data.Palette;
 using FENVITEC.IP.ImageAnalysis.Data.Utils;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.ImageAnalysis.Display;
 using FENVITEC.IP.Services;
 using FENVITEC.IP.Utils;
 using FENVITEC.IP.Measurements;
 using FENVITEC.IP.Units;
-using FENVITEC.IP.Core.Drawing;
 
 namespace FENVITEC.IP.ImageAnalysis.Data
 {

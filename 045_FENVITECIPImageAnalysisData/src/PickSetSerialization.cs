@@ -11,7 +11,6 @@ using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
 using FENVITEC.IP.Kernel;
 using FENVITEC.IP.Project;
-using FENVITEC.IP.Utilities.IO;
 using FENVITEC.IP.Utils;
 using FENVITEC.IP.Utils.IO;
 

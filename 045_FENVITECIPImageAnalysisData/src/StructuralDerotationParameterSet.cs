@@ -11,7 +11,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data
 		/// <summary>
 		/// Block is the fallback for unknown interpolation strings.
 		/// </summary>
-		public enum InterpolationMethod { Block, Linear };
+		public enum InterpolationMethod { Block, Linear, Square };
 
 		public const string Name = "Structural_De-rotation";
 

@@ -5,7 +5,7 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
         /// <summary>
         /// Builds the mapper for the requested scale type. samplesPerRow and the percentiles are
         /// used only by the Histogram type, and histogramMethod only by the Static and
-        /// FastHistogram types. Any other type value yields null, so callers must check the result.
+        /// histogram (FastHistogram, Rainbow, Even, DynamicHistogramRefresh) types. Any other type value yields null, so callers must check the result.
         /// </summary>
         public static MapBase CreateColourMapper(ColorMappingTypes type, int samplesPerRow, int minScalePercentile, int maxScalePercentile, FastHistogramMethods histogramMethod)
         {
@@ -46,6 +46,9 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
                         return new FastHistogramBinMap(histogramMethod);
                     }
                 case ColorMappingTypes.FastHistogram:
+                case ColorMappingTypes.Rainbow:
+                case ColorMappingTypes.Even:
+                case ColorMappingTypes.DynamicHistogramRefresh:
                     {
                         // Uses a hash lookup, so only values that were added exactly get a palette
                         // bin.

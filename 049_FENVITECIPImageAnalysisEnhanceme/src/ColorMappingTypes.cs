@@ -15,6 +15,14 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
     MidZ,
     Linear,
     Histogram,
-    FastHistogram
+    FastHistogram,
+    /// <summary>
+    /// The names the image-analysis tools and renderers use beside those above: None draws no
+    /// colour map; Rainbow, Even and DynamicHistogramRefresh map through a dynamic histogram.
+    /// </summary>
+    None,
+    Rainbow,
+    Even,
+    DynamicHistogramRefresh
   }
 }

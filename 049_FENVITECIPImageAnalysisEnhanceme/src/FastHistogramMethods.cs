@@ -16,6 +16,19 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
     [Description("None")]
     None,
     [Description("Equal Color Map")]
-    EqualColorMap
+    EqualColorMap,
+    /// <summary>
+    /// Methods the image-analysis tools and renderers name beside those above; the histograms
+    /// bin them as Normalize. With NoBins a renderer uses the values themselves, and MAD4 maps
+    /// into 0 to 1.
+    /// </summary>
+    [Description("No Bins")]
+    NoBins,
+    [Description("MAD4")]
+    MAD4,
+    [Description("Receiver Operating Characteristic")]
+    ReceiverOperatingCharacteristic,
+    [Description("Four Tenths Non Mod Void Corr I")]
+    FourTenthsNonModVoidCorrI
   }
 }

@@ -12,6 +12,14 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
     [Description("By Button")]
     ByButton,
     [Description("By Pad")]
-    ByPad
+    ByPad,
+    /// <summary>Values clipped to the palette's limits before they join the histogram.</summary>
+    [Description("Clipped")]
+    Clipped,
+    /// <summary>The names the renderers use for the methods above.</summary>
+    None = All,
+    NoDivision = All,
+    PerButton = ByButton,
+    PerPad = ByPad
   }
 }

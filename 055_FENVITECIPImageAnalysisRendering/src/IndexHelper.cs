@@ -2,8 +2,6 @@ using System;
 using FENVITEC.IP.Charting;
 using FENVITEC.IP.ImageAnalysis.Tools;
 using FENVITEC.IP.API;
-using FENVITEC.IP.ImageAnalysis.Tools.QAServarum;
-using FENVITEC.IP.ImageAnalysis.Interfaces.HeaderScale;
 using FENVITEC.IP.Measurements;
 using FENVITEC.IP.Units;
 
@@ -68,12 +66,12 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
         }
 
         /// <summary>
-        /// For MD depth curves the depth is converted to measured depth before the iterators are
-        /// moved.
+        /// For index curves other than the well's depth, the depth is converted to measured depth
+        /// before the iterators are moved.
         /// </summary>
         private Boolean MoveIteratorToDepth(double depth, Boolean moveAccelerometerIterator)
         {
-            if (depthHelper.GetDepthCurveType() == DepthHelper.DepthCurveType.MD)
+            if (depthHelper.GetDepthCurveType() == DepthHelper.DepthCurveType.AlternativeDepthCurve)
             {
                 if (moveAccelerometerIterator == true && accelerometerDepthShiftIterator != null)
                 {

@@ -6,27 +6,11 @@ using FENVITEC.IP.ImageAnalysis.Tools;
 using System;
 using FENVITEC.IP.ImageAnalysis.Data;
 using FENVITEC.IP.API;
-using FENVITEC.IP.Logging;
-using FENVITEC.IP.ImageAnalysis.Tools.ColourScale;
 using FENVITEC.IP.Measurements;
 using FENVITEC.IP.Units;
 using FENVITEC.IP.Charting;
-using FENVITEC.IP.ImageAnalysis.Interfaces.HeaderScale;
 using FENVITEC.IP.ImageAnalysis.Enhancements.Filtering;
-using FENVITEC.IP.ImageAnalysis.Tools.Overlay;
-using FENVITEC.IP.ImageAnalysis.Tools.Stitch;
-using FENVITEC.IP.ImageAnalysis.Tools.Marker;
-using FENVITEC.IP.ImageAnalysis.Measurements;
-using FENVITEC.IP.ImageAnalysis.Tools.Stack;
-using FENVITEC.IP.ImageAnalysis.Tools.Arrow;
-using FENVITEC.IP.ImageAnalysis.Tools.Focus;
-using FENVITEC.IP.ImageAnalysis.Tools.Footprint;
-using FENVITEC.IP.ImageAnalysis.Tools.Gap;
 using FENVITEC.IP.ImageAnalysis.Tools.Rotational;
-using FENVITEC.IP.ImageAnalysis.Tools.QAServarum;
-using FENVITEC.IP.ImageAnalysis.Tools.Spiral;
-using FENVITEC.IP.ImageAnalysis.Tools.ToolGroup;
-using FENVITEC.IP.ImageAnalysis.Tools.TwoPad;
 
 namespace FENVITEC.IP.ImageAnalysis.Rendering
 {
@@ -302,7 +286,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
             {
                 // The threshold is always checked against the shared DynamicMap count, even when
                 // values go to per-pad or per-button maps.
-                if (minimumValues <= 0 || settings.DynamicMap.Count > (int)minimumValues)
+                if (minimumValues <= 0 || settings.DynamicMap.Count > (ulong)minimumValues)
                 {
                     // The log is applied after the -999 check, so the sentinel is tested on the
                     // raw value.
@@ -389,7 +373,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 
                     if (value != -999)
                     {
-                        if (minimumValues <= 0 || settings.DynamicMap.Count > (int)minimumValues)
+                        if (minimumValues <= 0 || settings.DynamicMap.Count > (ulong)minimumValues)
                         {
                             if (settings.histogramScale == HistogramScaleMethods.Logarithmic)
                             {

@@ -1,14 +1,11 @@
 using FENVITEC.IP.ImageAnalysis.Tools;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
 using FENVITEC.IP.Charting;
-using FENVITEC.IP.Charting.Data;
-using FENVITEC.IP.Charting.Axes;
 using FENVITEC.IP.Utils;
 using FENVITEC.IP.ImageAnalysis.Enhancements.Filtering;
 using FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping;
 using FENVITEC.IP.ImageAnalysis.Tools.Rotational;
 using FENVITEC.IP.ImageAnalysis.Rendering.DataPoints;
-using FENVITEC.IP.ImageAnalysis.Enhancements.Contrast;
 
 namespace FENVITEC.IP.ImageAnalysis.Rendering
 {

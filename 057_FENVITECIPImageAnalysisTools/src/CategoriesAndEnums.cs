@@ -3,10 +3,9 @@ using System.Collections.Generic;
 
 using FENVITEC.IP.API;
 using FENVITEC.IP.API.Services;
-using FENVITEC.IP.ImageAnalysis.Processing;
+using FENVITEC.IP.Units;
 using FENVITEC.IP.ImageAnalysis.Data;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.ImageAnalysis.Processing.Basic;
 
 namespace FENVITEC.IP.ImageAnalysis.Tools
 {
@@ -19,7 +18,12 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
 		Disabled = -1,
 		Accurate = 0,
 		RotationCompensation = 1,
-		DepthShiftOnly = 2
+		DepthShiftOnly = 2,
+
+		/// <summary>Names the renderers use: no shifting, each sample shifted, whole rows shifted.</summary>
+		None = Disabled,
+		BySample = Accurate,
+		ByRow = DepthShiftOnly
 	}
 
     public enum DrawFrom

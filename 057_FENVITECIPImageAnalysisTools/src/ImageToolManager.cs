@@ -12,7 +12,6 @@ using PRIRORA.Common.EventAggregation;
 using FENVITEC.IP.API;
 using FENVITEC.IP.API.Services;
 using FENVITEC.IP.Services;
-using FENVITEC.IP.ImageAnalysis.CurveAlgorithms;
 using FENVITEC.IP.ImageAnalysis.Data;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
 using FENVITEC.IP.ImageAnalysis.Tools.PadBased;

@@ -50,6 +50,10 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             }
         }
 
-        public enum NormalizationMode { Static, Dynamic }
+        /// <summary>
+        /// Value clips values to ClipMin and ClipMax before mapping them; Percentile and Linear
+        /// are the renderers' names for the other modes.
+        /// </summary>
+        public enum NormalizationMode { Static, Dynamic, Value, Percentile, Linear }
     }
 }

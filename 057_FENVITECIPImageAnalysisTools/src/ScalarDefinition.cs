@@ -164,7 +164,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
 
         private void EnforceShortLenghtUnits()
         {
-            if (this.Scalar.Unit.Category.Type == UnitCatalogue.UnitCategories.LongLength) 
+            if (this.Scalar.Unit.Category is LengthCategory)
             {
                 // Maps a long-length unit to the short-length unit of the same type.
                 this.Scalar.Unit = UnitCatalogue.GetCategory (typeof (ShortLengthCategory)).GetUnit(this.scalar.Unit.Type);

@@ -317,20 +317,29 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             [Description("High Side")]
             HighSide = 2, // P1AZ = HAZI
             [Description("Low Side")]
-            LowSide = 3 // P1AZ = 180 + HAZI
+            LowSide = 3, // P1AZ = 180 + HAZI
+            HAZI = HighSide
         }
 
         public enum ThresholdingHistogramType
         {
             Normal,
             FractureAperture,
-            Net2Gross
+            Net2Gross,
+            /// <summary>Thresholds on the colour's brightness rather than the data value.</summary>
+            Luminance,
+            /// <summary>Names the renderers use for thresholds on the data value.</summary>
+            Amplitude = Normal,
+            Data = Normal
         }
 
         public enum ThresholdTestMethod
         {
             LessThen,
-            GreaterThen
+            GreaterThen,
+            /// <summary>Names the renderers use for LessThen.</summary>
+            LTCutoff = LessThen,
+            fromMin = LessThen
         }
 
         public enum ImageAnalysisDragDropType
@@ -368,6 +377,14 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             WideButton = 2,
 
 			Curves = 4,
+
+            /// <summary>Block rendering with each block edged in white.</summary>
+            Clear = 5,
+
+            /// <summary>Names the renderers use for the modes above.</summary>
+            LinearInterpolation = Interpolated,
+            ExtendedLinearInterpolation = ExtendedInterpolation,
+            CurveInterpolation = Curves
         }
 
         /// <summary>
@@ -383,7 +400,9 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             /// Replace the data with the minimum value in the valid data range.
             /// </summary>
             [Description("Set to Data Min")]
-            DataMin = 1
+            DataMin = 1,
+            /// <summary>The name the renderers use for Ignore.</summary>
+            NoSample = Ignore
         }
         #endregion
 
@@ -634,7 +653,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
         {
             get
             {
-                return _well == null ? null : (_well as FENVITEC.IP.Core.Curves.Wellbore).AuditLogger;
+                return _well == null ? null : (_well as IAuditable).AuditLogger;
             }
         }
 
@@ -2578,7 +2597,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             rootElement.Attributes.Append(attribute1);
 
             XmlAttribute attribute2 = newDoc.CreateAttribute("xmlns");
-            attribute2.Value = "http://www.wellimaging.example/ImageTool";
+            attribute2.Value = ToolFactory.ImageToolSchemaNamespace;
             rootElement.Attributes.Append(attribute2);
 			return newDoc;
 		}

@@ -95,6 +95,9 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
         }
 
         public const double ComparisonTolerance = 0.0001;
+
+        /// <summary>The value of a sample or setting that is not available.</summary>
+        public const double NA = -999;
         public static int CompareDoubles( double value1, double value2)
         {
             return CompareDoubles(value1, value2, ComparisonTolerance);

@@ -1115,6 +1115,8 @@ namespace FENVITEC.IP.Units
             /// <summary>Other names the image-analysis parts use for the categories above.</summary>
             Distance = Length,
             Angular = Angle,
+            /// <summary>The name the charting part uses.</summary>
+            Linear = Length,
         }
         /// <summary>
         /// The numeric values are in groups per category, e.g. 150 to 160 for time. The values are
@@ -1144,6 +1146,10 @@ namespace FENVITEC.IP.Units
             Inches = 55,
             FeetInches = 56,
             Feet = 57,
+            /// <summary>The names the charting part uses for feet and inches.</summary>
+            EMUnits_Length_FOOT = Feet,
+            Feet2 = Feet,
+            EMUnits_Length_INCH = Inches,
             Yards = 58,
             Miles = 59,
             DeciInch = 60,

@@ -87,6 +87,23 @@ namespace FENVITEC.IP.Core.Interpretation
             return parameterNumber >= 1 && parameterNumber < Para.Length ? Para[parameterNumber] : null;
         }
 
+        /// <summary>Parameters 1 and up.</summary>
+        public System.Collections.Generic.IEnumerable<IParameter> Parameters
+        {
+            get { return System.Linq.Enumerable.Skip(Para, 1); }
+        }
+
+        /// <summary>A parameter set's zone boundaries follow no picks.</summary>
+        public string TopDepthPickName
+        {
+            get { return ""; }
+        }
+
+        public string BottomDepthPickName
+        {
+            get { return ""; }
+        }
+
         internal void Resize(int parameterCount)
         {
             var para = new InterpParameter[parameterCount + 1];

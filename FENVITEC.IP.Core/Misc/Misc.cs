@@ -19,6 +19,20 @@ namespace FENVITEC.IP.Misc.Units
             return text.EndsWith(".", StringComparison.Ordinal) ? (keepOneDecimal ? text + "0" : text.TrimEnd('.')) : text;
         }
 
+        /// <summary>
+        /// The value with precision significant digits but at most decimals decimals, trailing
+        /// zeros dropped (in exponent form, precision digits in all, when exponential).
+        /// </summary>
+        public static string OutReal(double value, int decimals, int precision, bool exponential)
+        {
+            if (exponential)
+                return value.ToString("E" + Math.Max(0, precision - 1), CultureInfo.InvariantCulture);
+            int digitsBeforePoint = value == 0 ? 1 : Math.Max(1, (int)Math.Floor(Math.Log10(Math.Abs(value))) + 1);
+            int places = Math.Max(0, Math.Min(decimals, precision - digitsBeforePoint));
+            string text = value.ToString("F" + places, CultureInfo.InvariantCulture);
+            return text.IndexOf('.') < 0 ? text : text.TrimEnd('0').TrimEnd('.');
+        }
+
         /// <summary>The text padded with spaces on the right to length characters.</summary>
         public static string PadStr(string text, int length)
         {

@@ -23,6 +23,14 @@ namespace FENVITEC.IP.Kernel.Database
         }
     }
 
+    public partial class CurveSet
+    {
+        public ICurve NewCurve(string curveName, CurveDataType curveDataType, DataType dataType)
+        {
+            return NewCurve(curveName, curveDataType);
+        }
+    }
+
     public partial class Curve
     {
         public IEnumerable<ICurveAttribute> Attributes
@@ -72,6 +80,26 @@ namespace FENVITEC.IP.Kernel.Database
         /// <summary>The readings of a curve, standing on the first.</summary>
         private class CurveReadings : ILogReadings, IArrayLogReadings
         {
+            private struct Reading : ILogReading
+            {
+                public double Depth { get; set; }
+
+                public double Value { get; set; }
+            }
+
+            /// <summary>Each depth's reading (the first value of an array curve's samples).</summary>
+            public IEnumerator<ILogReading> GetEnumerator()
+            {
+                double[] depths = ((Curve)curve.curveSet.DepthCurve).Values;
+                for (int i = 0; i < depths.Length && i * curve.XDimension < curve.Values.Length; i++)
+                    yield return new Reading { Depth = depths[i], Value = curve.Values[i * curve.XDimension] };
+            }
+
+            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+            {
+                return GetEnumerator();
+            }
+
             private readonly Curve curve;
 
             public CurveReadings(Curve curve)
@@ -121,6 +149,28 @@ namespace FENVITEC.IP.Kernel.Database
         public ICurve ReferenceCurve
         {
             get { return referenceCurveSet == null ? null : referenceCurveSet.DepthCurve; }
+        }
+    }
+}
+
+namespace FENVITEC.IP.Kernel.Database
+{
+    public partial class WellZoneSet
+    {
+        /// <summary>The colour a zone of that number (from 1) takes when its colour is chosen automatically.</summary>
+        internal static System.Drawing.Color AutoColour(int zoneNumber)
+        {
+            int count = AutoColours.Length;
+            return AutoColours[(((zoneNumber - 1) % count) + count) % count];
+        }
+    }
+
+    /// <summary>The colours zones are drawn in by number: those zones take when coloured automatically.</summary>
+    public class ZoneColors : FENVITEC.IP.Services.Interfaces.ZoneColors.IZoneColors
+    {
+        public System.Drawing.Color GetDotNetColor(int zoneNumber)
+        {
+            return WellZoneSet.AutoColour(zoneNumber);
         }
     }
 }

@@ -121,7 +121,7 @@ namespace FENVITEC.IP.Kernel.Database
                 get
                 {
                     string value;
-                    return attributes.TryGetValue(name, out value) ? value : "";
+                    return attributes.TryGetValue(name, out value) ? value : null;
                 }
                 set { attributes[name] = value; }
             }

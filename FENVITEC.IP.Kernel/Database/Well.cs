@@ -349,8 +349,13 @@ namespace FENVITEC.IP.Kernel.Database
             return true;
         }
 
+        /// <summary>WellName and WellDatabaseNumber read the well's header; an attribute not set reads as empty.</summary>
         public string get_WellAttribute(string name)
         {
+            if (string.Equals(name, "WellName", StringComparison.OrdinalIgnoreCase))
+                return Name;
+            if (string.Equals(name, "WellDatabaseNumber", StringComparison.OrdinalIgnoreCase))
+                return DatabaseNumber.ToString(System.Globalization.CultureInfo.InvariantCulture);
             string value;
             return wellAttributes.TryGetValue(name, out value) ? value : "";
         }

@@ -95,9 +95,14 @@ namespace FENVITEC.IP.Kernel.Database
                     ParameterType = ParameterType.VariesWithDepth;
                 else
                 {
-                    number = double.NaN;
+                    // Text has no number: its numeric value stays 0, as a parameter set's text parameter's does.
                     ParameterType = ParameterType.String;
                 }
+            }
+
+            public string Name
+            {
+                get { return name; }
             }
 
             public ParameterType ParameterType { get; private set; }

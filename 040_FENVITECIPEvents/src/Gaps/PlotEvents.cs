@@ -37,6 +37,12 @@ namespace FENVITEC.IP.Events
         }
 
         public IPlot LogPlot { get; private set; }
+
+        /// <summary>The depth halfway between the top and the bottom shown.</summary>
+        public double MiddleDepth
+        {
+            get { return (TopDepth + BottomDepth) / 2; }
+        }
     }
 
     /// <summary>A log plot scrolled; the plots linked to it follow.</summary>

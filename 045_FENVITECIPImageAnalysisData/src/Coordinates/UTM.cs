@@ -2,11 +2,9 @@ using System;
 using System.ComponentModel;
 
 using FENVITEC.IP.Database;
-using FENVITEC.IP.Database.SchemaDataSetTableAdapters;
 
 using FENVITEC.IP.Units;
 using FENVITEC.IP.Kernel;
-using FENVITEC.IP.Database.ObjectExtensions;
 using FENVITEC.IP.ImageAnalysis.Data.Primitives;
 
 namespace FENVITEC.IP.ImageAnalysis.Data.Coordinates

@@ -4,12 +4,8 @@ using System.Collections.Generic;
 using FENVITEC.IP.API;
 using FENVITEC.IP.ImageAnalysis.Data.Utils;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.ImageAnalysis.Data.Entity;
-using FENVITEC.IP.ImageAnalysis.Data.Gateway;
-using FENVITEC.IP.Utils.GeoMath;
-using FENVITEC.IP.Utils.GeoMath.Operators;
 using FENVITEC.IP.Measurements;
-using FENVITEC.IP.Core.Misc;
+using FENVITEC.IP.Units;
 namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
 {
     /// <summary>
@@ -65,7 +61,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
             if (oldTool != null && newTool != null)
             {
                 Unit wellDepthUnit = this.PickSet.Well.DefaultCurveSet.DepthCurve.MeasurementUnit;
-                Unit westAngleAzimuthUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Direction_West_Is_Zero);
+                Unit westAngleAzimuthUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Degrees);
                 Unit measuredUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.In);
 
                 double oldAzimuth = this.CentroidLocation.Bearing.GetValue(westAngleAzimuthUnit);

@@ -63,7 +63,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
             if (oldTool != null && newTool != null)
             {
                 Unit wellDepthUnit = this.PickSet.Well.DefaultCurveSet.DepthCurve.MeasurementUnit;
-                Unit westAngleAzimuthUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Direction_West_Is_Zero);
+                Unit westAngleAzimuthUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Degrees);
                 Unit measuredUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.In);
 
                 double oldAzimuth = this.Axis.Azimuth.GetValue(westAngleAzimuthUnit);

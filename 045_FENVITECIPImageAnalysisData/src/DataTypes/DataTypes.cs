@@ -10,6 +10,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
     public enum DataTypes : ulong
     {
         Undefined = 0x0,
+        Unassigned = Undefined,
         Surface = 0x1,
         Unclassified = 0x2,
         Bedding = 0x4,
@@ -73,5 +74,15 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
         TensileFracture = 0x200000000000000,
         MeanDip = 0x400000000000000,
         TensileFeature = 0x800000000000000,
+        SurfaceTrace = 0x1000000000000000,
+        StylolitePeak = 0x2000000000000000,
+        StackedBedBoundaries = 0x4000000000000000,
+        /// <summary>
+        /// No single bit is left for these (the top bit does not fit the XML files' 64-bit
+        /// signed numbers), so they take combinations of the three bits above.
+        /// </summary>
+        Suture = 0x3000000000000000,
+        Core = 0x5000000000000000,
+        Line = 0x6000000000000000,
     }
 }

@@ -40,10 +40,11 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
 
 		protected string source = "";
 
-		private static Unit md = FENVITEC.IP.Units.UnitCatalogue.GetUnit(FENVITEC.IP.Units.UnitCatalogue.UnitTypes.MillidarcyPerCentipoise);
+		private static Unit md = FENVITEC.IP.Units.UnitCatalogue.GetUnit(FENVITEC.IP.Units.UnitCatalogue.UnitTypes.General);
         
 		/// <summary>
-		/// The conductivity is measured in millidarcy per centipoise.
+		/// The conductivity is a plain number of millidarcy per centipoise: the units hold no
+		/// such unit.
 		/// </summary>
 		protected Scalar conductivity = new Scalar(md);
 

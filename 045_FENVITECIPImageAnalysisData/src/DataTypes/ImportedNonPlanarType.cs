@@ -5,8 +5,6 @@ using FENVITEC.IP.API;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
 using FENVITEC.IP.ImageAnalysis.Data.Utils;
 using FENVITEC.IP.Units;
-using FENVITEC.IP.ImageAnalysis.Data.Gateway;
-using FENVITEC.IP.Core.Misc;
 using FENVITEC.IP.Measurements;
 
 namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
@@ -76,7 +74,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
             if (oldTool != null && newTool != null)
             {
                 Unit wellDepthUnit = this.PickSet.Well.DefaultCurveSet.DepthCurve.MeasurementUnit;
-                Unit westAngleAzimuthUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Direction_West_Is_Zero);
+                Unit westAngleAzimuthUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Degrees);
                 Unit measuredUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.In);
 
                 ICurveDataIterator oldOrientIterator = DipOrientator.GetOrientationIterator(oldTool, this.PickSet.Well);

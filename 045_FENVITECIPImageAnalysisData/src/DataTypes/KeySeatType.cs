@@ -3,8 +3,6 @@ using FENVITEC.IP.API;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using FENVITEC.IP.ImageAnalysis.Data.Measurements;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.ImageAnalysis.Data.Plane;
-using FENVITEC.IP.ImageAnalysis.Data.Sinusoids;
 using FENVITEC.IP.Units;
 
 namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes

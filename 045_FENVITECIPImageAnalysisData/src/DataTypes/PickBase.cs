@@ -7,7 +7,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using FENVITEC.IP.ImageAnalysis.ImageAnalMathRoutines;
 using FENVITEC.IP.Services;
-using FENVITEC.IP.ImageAnalysis.Data.Events;
 using FENVITEC.IP.API;
 using FENVITEC.IP.ImageAnalysis.Data.Palette;
 using FENVITEC.IP.ImageAnalysis.Interfaces;

@@ -1,21 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using FENVITEC.IP.Filtering.Tools;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes.Fields;
 using FENVITEC.IP.ImageAnalysis.Data.Measurements;
-using FENVITEC.IP.ImageAnalysis.Data.PickToolComputations;
 using FENVITEC.IP.ImageAnalysis.Data.Statistics;
-using FENVITEC.IP.ImageAnalysis.Data.Template;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.ImageAnalysis.Data.Params.Definitions;
-using FENVITEC.IP.ImageAnalysis.Data.Params;
-using FENVITEC.IP.ImageAnalysis.Data.Params.Renderers;
-using IP.Common;
 using FENVITEC.IP.ImageAnalysis.Data.Utils;
 using FENVITEC.IP.Measurements;
 using FENVITEC.IP.Units;
-using FENVITEC.IP.Kernel.Licensing;
 using FENVITEC.IP.API;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using SysMath = System.Math;
@@ -53,11 +45,11 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
         /// <summary>
         /// Builds a surface trace pick. Tensile feature starts false with this overload.
         /// </summary>
-        public SurfaceTraceType(DataTypes.DataTypes dataType, ImagePickSet pickSet, bool parallel) : base(dataType, pickSet)
+        public SurfaceTraceType(DataTypes dataType, ImagePickSet pickSet, bool parallel) : base(dataType, pickSet)
         {
             this.parallel = parallel;
         }
-        public SurfaceTraceType(DataTypes.DataTypes dataType, ImagePickSet pickSet, bool parallel, bool tensileFeature) : base(dataType, pickSet)
+        public SurfaceTraceType(DataTypes dataType, ImagePickSet pickSet, bool parallel, bool tensileFeature) : base(dataType, pickSet)
         {
             this.parallel = parallel;
             this.isTensileFeature = tensileFeature;

@@ -1,21 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using FENVITEC.IP.Filtering.Tools;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes.Fields;
 using FENVITEC.IP.ImageAnalysis.Data.Measurements;
-using FENVITEC.IP.ImageAnalysis.Data.PickToolComputations;
 using FENVITEC.IP.ImageAnalysis.Data.Statistics;
-using FENVITEC.IP.ImageAnalysis.Data.Template;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.ImageAnalysis.Data.Params.Definitions;
-using FENVITEC.IP.ImageAnalysis.Data.Params;
-using FENVITEC.IP.ImageAnalysis.Data.Params.Renderers;
-using IP.Common;
 using FENVITEC.IP.ImageAnalysis.Data.Utils;
 using FENVITEC.IP.Measurements;
 using FENVITEC.IP.Units;
-using FENVITEC.IP.Kernel.Licensing;
 using FENVITEC.IP.API;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using SysMath = System.Math;
@@ -36,7 +28,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes {
         /// Builds a surface pick on the given data type and pick set. The surface starts as an
         /// empty Surface and auto dip starts false.
         /// </summary>
-        public SurfaceType(DataTypes.DataTypes dataType, ImagePickSet pickSet) : base(dataType, pickSet)
+        public SurfaceType(DataTypes dataType, ImagePickSet pickSet) : base(dataType, pickSet)
         {
         }
         #endregion

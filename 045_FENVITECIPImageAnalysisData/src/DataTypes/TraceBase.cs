@@ -1,20 +1,12 @@
 using System;
 using System.Xml.Serialization;
-using FENVITEC.IP.Filtering.Tools;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes.Fields;
 using FENVITEC.IP.ImageAnalysis.Data.Measurements;
-using FENVITEC.IP.ImageAnalysis.Data.PickToolComputations;
 using FENVITEC.IP.ImageAnalysis.Data.Statistics;
-using FENVITEC.IP.ImageAnalysis.Data.Template;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.ImageAnalysis.Data.Params.Definitions;
-using FENVITEC.IP.ImageAnalysis.Data.Params;
-using FENVITEC.IP.ImageAnalysis.Data.Params.Renderers;
-using IP.Common;
 using FENVITEC.IP.ImageAnalysis.Data.Utils;
 using FENVITEC.IP.Measurements;
 using FENVITEC.IP.Units;
-using FENVITEC.IP.Kernel.Licensing;
 using FENVITEC.IP.API;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using SysMath = System.Math;
@@ -38,7 +30,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
         /// Abstract base for surface picks that also carry a trace. It adds no behaviour beyond the
         /// Trace it holds.
         /// </summary>
-        public TraceBase(DataTypes.DataTypes dataType, ImagePickSet pickSet) : base(dataType, pickSet)
+        public TraceBase(DataTypes dataType, ImagePickSet pickSet) : base(dataType, pickSet)
         {
         }
 

@@ -1,7 +1,6 @@
 using System;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
 using FENVITEC.IP.Utils;
-using FENVITEC.IP.API.UI.Log;
 using FENVITEC.IP.API;
 using FENVITEC.IP.API.UI.LogPlot;
 

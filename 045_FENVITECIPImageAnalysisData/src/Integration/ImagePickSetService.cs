@@ -18,6 +18,12 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Integration
     {
         IFilePath _filePathService;
 
+        /// <summary>The service as the program's package makes it: with the program's folders.</summary>
+        public ImagePickSetService()
+            : this(FENVITEC.IP.Services.ServiceContainer.Instance.GetService<IFilePath>())
+        {
+        }
+
         public ImagePickSetService(IFilePath filePathService)
         {
             _filePathService = filePathService;

@@ -1,5 +1,4 @@
 using FENVITEC.Utils;
-using FENVITEC.IP.Interfaces.Images;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 

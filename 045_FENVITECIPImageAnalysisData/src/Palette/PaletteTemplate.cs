@@ -7,11 +7,8 @@ using System.Diagnostics;
 using FENVITEC.IP.ImageAnalysis.Data.Utils;
 using System.Runtime.Serialization.Formatters.Binary;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
-using FENVITEC.IP.Progress;
-using FENVITEC.IP.ImageAnalysis.Data.Interfaces;
 using FENVITEC.IP.ImageAnalysis.Data.Enums;
 using FENVITEC.IP.Charting;
-using FENVITEC.IP.Core.Project.Context;
 
 namespace FENVITEC.IP.ImageAnalysis.Data.Palette
 {

@@ -6,7 +6,7 @@ using FENVITEC.IP.Measurements;
 namespace FENVITEC.IP.ImageAnalysis.Data.Primitives
 {
 	/// <summary>
-	/// An age Scalar. A Scalar with million years units. Supports GUI interaction.
+	/// An age Scalar, in million years. Supports GUI interaction.
 	/// </summary>
 	[Serializable]
 	public class AgeScalar:Scalar {
@@ -17,8 +17,8 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Primitives
 		public AgeScalar() : base(years) {}
 
 		/// <summary>
-		/// The mega-annum unit is looked up once and shared by every AgeScalar.
+		/// The units hold no mega-annum unit, so the age is a plain number of million years.
 		/// </summary>
-		private static Unit years = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.TimeMegaAnnum);
+		private static Unit years = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.General);
 	}
 }

@@ -5,21 +5,17 @@ using FENVITEC.IP.API;
 using FENVITEC.IP.Charting;
 using FENVITEC.IP.Database;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
-using FENVITEC.IP.ImageAnalysis.Data.Images;
-using FENVITEC.IP.ImageAnalysis.Data.Markers;
 using FENVITEC.IP.ImageAnalysis.Data.Measurements;
 using FENVITEC.IP.ImageAnalysis.Data.Primitives;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.Kernel.Core.Images;
-using FENVITEC.IP.Kernel.Core.TextStyles;
 using FENVITEC.IP.Measurements;
 using FENVITEC.IP.Project;
 using FENVITEC.IP.Services;
 using FENVITEC.IP.Units;
-using FENVITEC.Utils.Util;
 using FENVITEC.ThirdParty.GeneralMatrix;
 using FENVITEC.IP.Folders;
-using FENVITEC.IP.Core.Misc;
+using Measurement = FENVITEC.IP.ImageAnalysis.Data.Measurements.Measurement;
+using AngleMode = FENVITEC.IP.ImageAnalysis.Data.DipOrientator.Orientation;
 
 namespace FENVITEC.IP.ImageAnalysis.Data.Utils
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using DT = FENVITEC.IP.ImageAnalysis.Data.DataTypes;
-using FENVITEC.IP.Core.MeasurementTypes;
 using FENVITEC.ThirdParty.GeneralMatrix;
 using FENVITEC.IP.Measurements;
 

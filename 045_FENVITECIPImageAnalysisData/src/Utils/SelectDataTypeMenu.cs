@@ -57,7 +57,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Utils
                             (MenuInfo.Visible | MenuInfo.Enabled | MenuInfo.Group));
             }
 
-            foreach (BaseItem bi in folder.Items)
+            foreach (Palette.BaseItem bi in folder.Items)
             {
                 PaletteFolder pf1 = bi as PaletteFolder;
                 

@@ -4,7 +4,6 @@ using System.Linq;
 using FENVITEC.IP.Units;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using DT = FENVITEC.IP.ImageAnalysis.Data.DataTypes;
-using FENVITEC.IP.Core.MeasurementTypes;
 using FENVITEC.ThirdParty.GeneralMatrix;
 using FENVITEC.IP.ImageAnalysis.Data.Utils;
 

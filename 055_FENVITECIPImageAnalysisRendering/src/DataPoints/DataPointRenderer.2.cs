@@ -4,7 +4,9 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering.DataPoints
     {
         Pending,
 
-        Finished
+        Finished,
+
+        Unknown
     }
 
     public enum PointStreamState
@@ -20,7 +22,9 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering.DataPoints
 
         Ready,
 
-        Finished
+        Finished,
+
+        Unknown
     }
 
     /// <summary>

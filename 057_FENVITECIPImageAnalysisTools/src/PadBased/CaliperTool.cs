@@ -4,15 +4,11 @@ using System.Xml.Serialization;
 using FENVITEC.IP.API;
 using FENVITEC.IP.Events;
 using FENVITEC.IP.ImageAnalysis.Data;
-using FENVITEC.IP.ImageAnalysis.Enhancements.Interfaces;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
 using FENVITEC.IP.Services;
-using FENVITEC.IP.Units.Widgets;
-using NETWidgets;
 using FENVITEC.IP.Project;
 using FENVITEC.IP.ImageAnalysis.Tools;
 using FENVITEC.IP.Utils;
-using FENVITEC.IP.ImageAnalysis.Enhancements.Core;
 using FENVITEC.IP.ImageAnalysis.Enhancements.Filtering;
 using Newtonsoft.Json;
 

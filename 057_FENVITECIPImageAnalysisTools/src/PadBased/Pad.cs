@@ -7,10 +7,8 @@ using System.Xml.Serialization;
 using FENVITEC.IP.API;
 using FENVITEC.IP.Events;
 using FENVITEC.IP.ImageAnalysis.Data;
-using FENVITEC.IP.ImageAnalysis.Enhancements.Interfaces;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
 using FENVITEC.IP.Services;
-using FENVITEC.IP.Services.C3v1;
 using FENVITEC.IP.Services.Interfaces.ImageAnalysis;
 
 namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased

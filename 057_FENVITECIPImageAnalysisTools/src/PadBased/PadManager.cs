@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using FENVITEC.IP.API.Services;
-using FENVITEC.IP.ImageAnalysis.Tools.ToolManager;
 using FENVITEC.IP.Services;
 using MessageUnits = FormMessageUnit.Units.FormMessageUnit;
 

@@ -8,9 +8,9 @@ using FENVITEC.IP.Services.Interfaces.ImageAnalysis;
 using FENVITEC.IP.Units;
 using FENVITEC.IP.Measurements;
 using FENVITEC.IP.Core.Curves;
+using Curve = FENVITEC.IP.Kernel.Database.Curve;
 
 using System.Xml.Serialization;
-using FENVITEC.IP.ImageAnalysis.Tools.Serialization;
 
 namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
 {
@@ -278,7 +278,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
         /// Restores back-references after deserialization; run this before any member that reads
         /// Tool.
         /// </summary>
-        public virtual void Fixup(Interfaces.ImageAnalysis.Tool tool)
+        public virtual void Fixup(Tool tool)
         {
             _tool = tool as PadBasedTool;
             foreach (Arm arm in Arms)

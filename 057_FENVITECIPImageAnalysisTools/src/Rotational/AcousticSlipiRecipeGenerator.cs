@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using FENVITEC.IP.API;
-using FENVITEC.IP.Database.ImageAnalysis;
 
 namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
 {
     class AcousticSlipiRecipeGenerator : RotationalSlipiRecipeGenerator
     {
-        public override ulong[] GetRecipe(Interfaces.ImageAnalysis.Tool tool)
+        public override ulong[] GetRecipe(Tool tool)
         {
             ICurve travelTimeCurve = (tool as Tools.Rotational.AcousticTool).TravelTime.Curve;
 
@@ -48,7 +47,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
             return retVal;
         }
 
-        public override ICollection<RecipeMapping> GetRecipeMappings(Interfaces.ImageAnalysis.Tool tool)
+        public override ICollection<RecipeMapping> GetRecipeMappings(Tool tool)
         {
             List<RecipeMapping> retVal = new List<RecipeMapping>();
 

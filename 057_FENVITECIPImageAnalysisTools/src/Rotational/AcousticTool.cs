@@ -2,14 +2,12 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
 {
     using System;
     using System.Collections.Generic;
-    using FENVITEC.IP.Interfaces;
     using FENVITEC.IP.API;
     using FENVITEC.IP.Units;
     using FENVITEC.IP.Measurements;
     using FENVITEC.IP.ImageAnalysis.Data;
     using System.Xml.Serialization;
     using FENVITEC.IP.ImageAnalysis.Interfaces;
-    using FENVITEC.IP.Database.API.Collections;
     using FENVITEC.IP.Services.Interfaces.ImageAnalysis;
 
     /// <summary>

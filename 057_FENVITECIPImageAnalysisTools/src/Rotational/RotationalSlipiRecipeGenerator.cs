@@ -1,5 +1,4 @@
 using FENVITEC.IP.API;
-using FENVITEC.IP.Database.ImageAnalysis;
 using System;
 using System.Collections.Generic;
 
@@ -33,7 +32,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
         /// Like AddCurveToRecipe, but the sample count comes from the tool rather than a curve's X
         /// dimension.
         /// </summary>
-        protected int AddSourceCurveToRecipe(ulong[] recipe, int padIndex, int startIndex, Interfaces.ImageAnalysis.Tool tool)
+        protected int AddSourceCurveToRecipe(ulong[] recipe, int padIndex, int startIndex, Tool tool)
         {
             int index = startIndex;
             for (int sampleIndex = 1; sampleIndex <= tool.SampleCount; sampleIndex++)
@@ -60,7 +59,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
             }
         }
 
-        protected void AddSourceCurveToRecipeMappings(List<RecipeMapping> processingIDs, int padIndex, Interfaces.ImageAnalysis.Tool tool)
+        protected void AddSourceCurveToRecipeMappings(List<RecipeMapping> processingIDs, int padIndex, Tool tool)
         {
             for (int sampleIndex = 1; sampleIndex <= tool.SampleCount; sampleIndex++)
             {

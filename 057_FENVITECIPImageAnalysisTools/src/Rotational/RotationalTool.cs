@@ -6,10 +6,7 @@ using FENVITEC.IP.API;
 using FENVITEC.IP.ImageAnalysis.Data;
 using FENVITEC.IP.ImageAnalysis.Data.Measurements;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.ImageAnalysis.Tools.Accelerometer;
-using FENVITEC.IP.ImageAnalysis.Tools.CenterReprojection;
 using FENVITEC.IP.Measurements;
-using FENVITEC.IP.ImageAnalysis.Interfaces.Accelerometer;
 using FENVITEC.IP.Services.Interfaces.ImageAnalysis;
 using FENVITEC.IP.Units;
 using FENVITEC.IP.Core.Utils;
@@ -48,7 +45,15 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
 
 			SingleCurves,
 
-			PictureCurves
+			PictureCurves,
+
+			/// <summary>One curve for each sample, as SingleCurves.</summary>
+			RawCurves = SingleCurves,
+
+			/// <summary>Names the renderers use for one array curve holding every sample, and for picture curves.</summary>
+			Curve = ArrayCurve,
+			IterationTool = ArrayCurve,
+			PictureCurve = PictureCurves
 		};
 
 

@@ -10,12 +10,8 @@ using FENVITEC.IP.API;
 using FENVITEC.IP.API.Services;
 using FENVITEC.IP.Services;
 using FENVITEC.IP.Services.Interfaces.ImageAnalysis;
-using FENVITEC.IP.Services.EventArgs;
 using FENVITEC.IP.ImageAnalysis.Data;
-using FENVITEC.IP.ImageAnalysis.Drawing;
-using FENVITEC.IP.ImageAnalysis.Processing;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.ImageAnalysis.CurveAlgorithms;
 using FENVITEC.IP.ImageAnalysis.Tools.PadBased;
 using FENVITEC.IP.Units;
 

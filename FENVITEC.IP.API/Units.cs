@@ -1,0 +1,8 @@
+namespace FENVITEC.IP.API
+{
+    /// <summary>A measurement unit as the program hands it to user programs.</summary>
+    public interface IUnit
+    {
+        string DisplayName { get; }
+    }
+}

@@ -1,0 +1,80 @@
+using System.Drawing;
+using FENVITEC.IP.API;
+using FENVITEC.IP.ImageAnalysis.Data.Tests;
+using FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping;
+using FENVITEC.IP.ImageAnalysis.Tools;
+using FENVITEC.IP.ImageAnalysis.Tools.Rotational;
+using Xunit;
+
+namespace FENVITEC.IP.ImageAnalysis.Rendering.Tests
+{
+    public class RenderingTests
+    {
+        private const int Samples = 36;
+
+        /// <summary>A rotational imager whose samples rise round the hole, 0 to 35 at every depth.</summary>
+        private static Image360Tool Scanner(IWell well)
+        {
+            var curveSet = well.DefaultCurveSet;
+            var image = curveSet.NewArrayCurve("IMG", Samples, 1, false);
+            var azimuth = curveSet.NewCurve("HAZI");
+            var deviation = curveSet.NewCurve("DEVI");
+            var iterator = well.GetCurveDataIterator();
+            iterator.SetReferenceCurveSet(curveSet);
+            var ramp = new double[Samples];
+            for (int i = 0; i < Samples; i++)
+                ramp[i] = i;
+            while (iterator.MoveNext())
+            {
+                iterator.XValuesByCurve[image, 1] = ramp;
+                iterator.ValueByCurve[azimuth] = 0;
+                iterator.ValueByCurve[deviation] = 0;
+            }
+            var tool = new Image360Tool { Name = "Scanner" };
+            tool.Source.Name = "IMG";
+            tool.HoleDeviationAzimuth.Name = "HAZI";
+            tool.HoleDeviationAngle.Name = "DEVI";
+            tool.Fixup(well);
+            return tool;
+        }
+
+        private static Bitmap Render(IWell well, Tool tool, ColorMappingTypes mapping)
+        {
+            var settings = new ToolDrawingSettings
+            {
+                Well = well,
+                ReferenceCurve = well.DefaultCurveSet.DepthCurve,
+                TopDepth = 1000, TopDrawDepth = 1000, TopHistogramDepth = 1000,
+                BottomDepth = 1010, BottomDrawDepth = 1010, BottomHistogramDepth = 1010,
+                ImageSize = new Rectangle(0, 0, Samples, 20),
+                ReturnIntermediateProgress = false
+            };
+            settings.PaletteSettings.Normalization = mapping;
+            for (int i = 0; i < settings.PaletteSettings.Palette.Length; i++)
+                settings.PaletteSettings.Palette[i] = i | (255 - i) << 16; // red rising, blue falling, as the palette files hold them
+            using (var renderer = ToolRendererFactory.Instance.CreateToolRenderer(tool))
+                return renderer.DrawNonThreaded(settings).Bitmap;
+        }
+
+        [Fact]
+        public void ToolSamplesAreDrawnThroughStaticAndDynamicColourMaps()
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                var tool = Scanner(db.Well);
+                foreach (var mapping in new[] { ColorMappingTypes.Static, ColorMappingTypes.FastHistogram })
+                {
+                    var bitmap = Render(db.Well, tool, mapping);
+                    Assert.Equal(new Size(Samples, 20), bitmap.Size);
+                    // Round the hole the samples rise, so the colours run from blue to red.
+                    for (int x = 10; x < Samples; x += 5)
+                    {
+                        Color left = bitmap.GetPixel(x - 5, 10), right = bitmap.GetPixel(x, 10);
+                        Assert.True(right.R > left.R && right.B < left.B, mapping + ": " + left + " then " + right);
+                        Assert.Equal(right, bitmap.GetPixel(x, 3));
+                    }
+                }
+            }
+        }
+    }
+}
