@@ -14,6 +14,9 @@ namespace FENVITEC.IP.API.UI.LogPlot
     {
         /// <summary>Tells this plot from every other plot of the session.</summary>
         System.Guid UniqueID { get; }
+
+        /// <summary>Draws the plot again.</summary>
+        void RefreshPlot();
     }
 }
 

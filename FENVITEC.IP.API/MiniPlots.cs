@@ -70,6 +70,11 @@ namespace FENVITEC.IP.API.UI.LogPlot
     /// <summary>A track of a log plot.</summary>
     public interface ITrack
     {
+        /// <summary>The plot the track is on.</summary>
+        IPlot ParentPlot { get; }
+
+        /// <summary>The value on the curve's scale at that horizontal pixel of the track.</summary>
+        double PixelValueToScale(int pixelValue, FENVITEC.IP.API.ICurve curve);
     }
 }
 

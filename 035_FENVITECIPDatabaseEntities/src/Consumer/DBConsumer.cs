@@ -10,6 +10,7 @@ using ErikEJ.SqlCe;
 using FENVITEC.IP.API;
 using FENVITEC.IP.Database.Entities.Consumer.Parsers;
 using FENVITEC.IP.Database.Entities.Model;
+using ZoneSet = FENVITEC.IP.Database.Entities.Model.ZoneSet;
 
 namespace FENVITEC.IP.Database.Entities.Consumer
 {

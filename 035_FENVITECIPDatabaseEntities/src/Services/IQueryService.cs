@@ -7,7 +7,6 @@ namespace FENVITEC.IP.Database.Entities.Services
     [ServiceContract]
     public interface IQueryService
     {
-        [OperationContract]
         MetaDataQueryResult QueryMetaData<T>(String sql);
 
         [OperationContract]

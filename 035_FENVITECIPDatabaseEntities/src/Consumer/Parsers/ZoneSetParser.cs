@@ -3,6 +3,7 @@ using System.Linq;
 
 using FENVITEC.IP.API;
 using FENVITEC.IP.Database.Entities.Model;
+using ZoneSet = FENVITEC.IP.Database.Entities.Model.ZoneSet;
 
 namespace FENVITEC.IP.Database.Entities.Consumer.Parsers
 {
