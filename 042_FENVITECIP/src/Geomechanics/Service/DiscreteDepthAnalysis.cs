@@ -29,8 +29,8 @@ namespace FENVITEC.IP.Geomechanics.Service
         #region FieldsAndProperties
 
         /// <summary>
-        /// Called by reflection with (section, zone index, depth) on the parameter set's runtime
-        /// type.
+        /// Called by reflection with (section, zone index, depth index) on the parameter set's
+        /// runtime type.
         /// </summary>
         private const string geomechanicsParamSetCalculateMethodName = "InitialiseAndCalculateAtDepth";
         private const int defaultAzimuthStepDegrees = 5;
@@ -668,9 +668,9 @@ namespace FENVITEC.IP.Geomechanics.Service
         {
             if (trueVerticalDepthFt > 0)
             {
-                var psiUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.PoundsPerSquareInch);
+                var psiPerFtUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.PsiPerFoot);
                 var ppgUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.PoundsPerGallonUSLiquid);
-                return psiUnit.ToUnit(ppgUnit, psiValue / trueVerticalDepthFt);
+                return psiPerFtUnit.ToUnit(ppgUnit, psiValue / trueVerticalDepthFt);
             }
             else
             {
@@ -690,9 +690,8 @@ namespace FENVITEC.IP.Geomechanics.Service
 
             if (methodInfo != null)
             {
-                // Depth is a double but the signature looked up takes two ints, so invoking with
-                // the boxed double relies on reflection argument coercion.
-                analysisData = methodInfo.Invoke(paramSet, new object[] { section, ZoneIndex, Depth }) as GeomechanicsData;
+                // The signature takes the depth as its index on the well's depth curve.
+                analysisData = methodInfo.Invoke(paramSet, new object[] { section, ZoneIndex, DepthIndex }) as GeomechanicsData;
             }
 
             data.Add(section, analysisData);

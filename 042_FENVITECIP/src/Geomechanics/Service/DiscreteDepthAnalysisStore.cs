@@ -18,6 +18,14 @@ namespace FENVITEC.IP.Geomechanics.Service
 	{
 		private Dictionary<IZoneSet, Dictionary<double, IDiscreteDepthAnalysis>> data = new Dictionary<IZoneSet, Dictionary<double, IDiscreteDepthAnalysis>>();
 
+		/// <summary>
+		/// The program makes its services through their parameterless constructors; this one takes
+		/// the application's service container.
+		/// </summary>
+		public DiscreteDepthAnalysisStore() : this(ServiceContainer.Instance)
+		{
+		}
+
 		public DiscreteDepthAnalysisStore(IServiceContainer serviceContainer)
 		{
 			// Subscribes at construction; a recalculated parameter set drops that zone set's

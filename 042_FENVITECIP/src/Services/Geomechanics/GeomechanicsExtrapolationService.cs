@@ -35,9 +35,7 @@ namespace FENVITEC.IP.Services.Geomechanics
             // otherwise hold the last good value constant.
             if (indexOfLastGoodValue != -1 && indexOfLastGoodValue != bottomIndex)
             {
-                // The search runs to NumberOfValues inclusive, one past the last zero-based index
-                // of the curve.
-                int firstGoodValueBelow = findFirstGoodValueBetweenIndexes(curve, bottomIndex, curve.NumberOfValues);
+                int firstGoodValueBelow = findFirstGoodValueBetweenIndexes(curve, bottomIndex, curve.NumberOfValues - 1);
                 if (firstGoodValueBelow == -1)
                 {
                     fillCurveWithConstant(curve, indexOfLastGoodValue + 1, bottomIndex, curve.Value(indexOfLastGoodValue));

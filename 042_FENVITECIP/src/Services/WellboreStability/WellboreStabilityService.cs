@@ -12,7 +12,6 @@ using PRIRORA.Common.Geomechanics.Data;
 using PRIRORA.Common.WellboreStability.Data;
 using PRIRORA.Common.WellboreStability.Data.Enums;
 using FENVITEC.IP.Units;
-using PRIRORA.Common.WellboreStability.Data.FractureStrength;
 using PRIRORA.Common.WellboreStability;
 
 namespace FENVITEC.IP.Services.WellboreStability
@@ -479,7 +478,7 @@ namespace FENVITEC.IP.Services.WellboreStability
       /// </summary>
       public void CalculateFaultFracturePoint(IZoneSet interp, double depth, double dipAngle, double dipAzimuth, out double x, out double y,out bool isCriticallyStressed)
       {
-        Type[] types = new Type[] { typeof(double), typeof(FaultFractureCalcInputs), typeof(FaultFractureCalcOutputs).MakeByRefType() };
+        Type[] types = new Type[] { typeof(double), typeof(double), typeof(double), typeof(double).MakeByRefType(), typeof(double).MakeByRefType(), typeof(bool).MakeByRefType() };
         MethodInfo mi = interp.GetType().GetMethod(calculateFaultFractureMethodName, types);
         x = y = double.NaN;
         isCriticallyStressed = false;
@@ -603,7 +602,7 @@ namespace FENVITEC.IP.Services.WellboreStability
         calculateSensitivityMethod = engineType.GetMethod(calculateSensitivityMethodName, new Type[] { typeof(SingleDepthWellboreInputData), typeof(WellboreSensitivityModel), typeof(WellboreSensitivityPlotType) });
         // This is the same engine method name as calculateSensitivityMethod, resolved as a
         // separate overload by its parameter types.
-        calculateParametisedSensitivityMethod = engineType.GetMethod(calculateSensitivityMethodName, new Type[] { typeof(SingleDepthWellboreInputData), typeof(WellboreSensitivityModel), typeof(double), typeof(double), typeof(double) });
+        calculateParametisedSensitivityMethod = engineType.GetMethod(calculateSensitivityMethodName, new Type[] { typeof(SingleDepthWellboreInputData), typeof(WellboreSensitivityModel), typeof(double), typeof(double), typeof(double), typeof(WellboreSensitivityPlotType) });
         calculateWellboreDamageMethod = engineType.GetMethod(calculateWellboreDamageMethodName, new Type[] { typeof(SingleDepthWellboreInputData), typeof(double) });
         calculateTrajectoryEMWSensitivityMethod = engineType.GetMethod(calculateTrajectoryEMWSensitivityMethodName, new Type[] { typeof(SingleDepthWellboreInputData), typeof(double), typeof(double), typeof(WellboreSensitivityPlotType) });
         calculateTrajectoryHFGSensitivityMethod = engineType.GetMethod(calculateTrajectoryHFGSensitivityMethodName, new Type[] { typeof(SingleDepthWellboreInputData), typeof(double), typeof(double) });
