@@ -26,6 +26,11 @@ namespace FENVITEC.IP.UI.WinForms.Components.ComboBoxes
             DisplayMember = "FullName";
         }
 
+        public CurveComboBox(IContainer container) : this()
+        {
+            container?.Add(this);
+        }
+
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IWell SelectedWell { get; set; }
@@ -101,6 +106,22 @@ namespace FENVITEC.IP.UI.WinForms.Components.ComboBoxes
             }
             EndUpdate();
             SelectedCurveName = keep;
+        }
+    }
+
+    /// <summary>Fills curve combo boxes.</summary>
+    public static class CurveComboHelper
+    {
+        /// <summary>
+        /// Lists the well's curves (all of them, or those named in shortList) and selects the given
+        /// curve, or failing that the curve of that name.
+        /// </summary>
+        public static void PopulateCurveBox(CurveComboBox comboBox, IWell well, ICurve selectedCurve, string selectedCurveName, List<string> shortList)
+        {
+            comboBox.CurveShortList = shortList;
+            comboBox.FilterCurveListByCurveShortList = shortList != null;
+            comboBox.SelectedCurveName = selectedCurve != null ? selectedCurve.FullName : selectedCurveName;
+            comboBox.Populate(well, selectedCurve);
         }
     }
 

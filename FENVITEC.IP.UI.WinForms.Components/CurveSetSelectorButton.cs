@@ -41,6 +41,10 @@ namespace FENVITEC.IP.UI.WinForms.Components
         [Browsable(false)]
         public IWell Well { get; set; }
 
+        /// <summary>The tag of the curve sets offered; empty offers them all.</summary>
+        [DefaultValue("")]
+        public string TagFilter { get; set; } = "";
+
         /// <summary>Raises CurveSetChanged when set to another curve set.</summary>
         [Browsable(false)]
         public ICurveSet CurveSet

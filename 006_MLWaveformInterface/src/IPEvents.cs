@@ -113,7 +113,7 @@ namespace MLWaveformInterface
 
           string ctfFilePath= assembly.Location;
 
-          int lastDelimiter= ctfFilePath.LastIndexOf(@"\");
+          int lastDelimiter= ctfFilePath.LastIndexOf(Path.DirectorySeparatorChar);
 
           ctfFilePath= ctfFilePath.Remove(lastDelimiter, (ctfFilePath.Length - lastDelimiter));
 

@@ -17,6 +17,9 @@ namespace GARRALIN.Kingdom.POCO
             modelBuilder.Entity<RuleFeature>().Ignore(e => e.RuleSymbolSetting);
             modelBuilder.Entity<RuleFeature>().Ignore(e => e.RuleTextSetting);
 
+            // A well plan belongs to one borehole and shares its Id.
+            modelBuilder.Entity<WellPlan>().HasRequired(p => p.Borehole).WithOptional(b => b.WellPlan);
+
             // SQLite has no varbinary: packed data is kept as a blob there.
             if (Database.Connection is SQLiteConnection)
             {

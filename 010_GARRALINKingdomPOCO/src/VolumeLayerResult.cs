@@ -5,9 +5,12 @@ namespace GARRALIN.Kingdom.POCO
     using System.Collections.Generic;
 
     /// <summary>
-    /// POCO for the VolumeLayerResult table.
+    /// POCO for the VolumeLayerResult table: a result computed for a volume layer.
     /// </summary>
     public partial class VolumeLayerResult : KingdomPocoEntityBase, IKingdomPocoEntity
     {
+        public int LayerId { get; set; }
+
+        public virtual VolumeLayer Layer { get; set; }
     }
 }

@@ -12,8 +12,22 @@ namespace GARRALIN.Kingdom.POCO
         public Well()
         {
             this.Boreholes = new HashSet<Borehole>();
+            this.WellTexas = new HashSet<WellTexas>();
+            this.PreferedLogTemplate = new HashSet<PreferedLogTemplate>();
         }
 
+        public Nullable<int> CountyId { get; set; }
+        public Nullable<int> StateId { get; set; }
+
+        /// <summary>
+        /// While set, the well's surface location may not be changed.
+        /// </summary>
+        public bool SurfaceLocationLock { get; set; }
+
+        public virtual County County { get; set; }
+        public virtual State State { get; set; }
         public virtual ICollection<Borehole> Boreholes { get; set; }
+        public virtual ICollection<WellTexas> WellTexas { get; set; }
+        public virtual ICollection<PreferedLogTemplate> PreferedLogTemplate { get; set; }
     }
 }

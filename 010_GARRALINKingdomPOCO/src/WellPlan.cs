@@ -5,9 +5,17 @@ namespace GARRALIN.Kingdom.POCO
     using System.Collections.Generic;
 
     /// <summary>
-    /// POCO for the WellPlan table.
+    /// POCO for the WellPlan table: the planned path of a borehole, whose Id it shares, as its
+    /// points.
     /// </summary>
     public partial class WellPlan : KingdomPocoEntityBase, IKingdomPocoEntity
     {
+        public WellPlan()
+        {
+            this.WellPlanPoints = new HashSet<WellPlanPoint>();
+        }
+
+        public virtual Borehole Borehole { get; set; }
+        public virtual ICollection<WellPlanPoint> WellPlanPoints { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using DevComponents.DotNetBar.Ribbon;
 
 using FENVITEC.FieldModel;
 using FENVITEC.FieldModel.Diagram;

@@ -22,7 +22,7 @@ namespace FENVITEC.Engine3D.Viewer
             // The 3D view always receives the unclamped interval. Only the data depths below are
             // limited, and they change only for a well diagram with the log plot link checked.
             View3DCommands.SetDisplayInterval.Execute(
-                new View.IntervalCommandSource(top, bottom));
+                new IntervalCommandSource(top, bottom));
             if (_fieldModel != null && _fieldModel.HasWellDiagram &&
                 checkBox_LinkIntervalToLogPlot.Checked)
             {

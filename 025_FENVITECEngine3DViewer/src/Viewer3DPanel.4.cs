@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using FENVITEC.Engine3D.Viewer.Adaptors;
 using FENVITEC.FieldModel.Model;
-using FENVITEC.FieldModel.Observation;
 using FENVITEC.FieldModel.Settings;
 using DevComponents.DotNetBar;
 

@@ -8,10 +8,8 @@ using System.Drawing;
 using Microsoft.Win32;
 using PRIRORA.Common.Utils;
 
-using FENVITEC.IP.Utilities;
 using FENVITEC.FieldModel.Events;
-using FENVITEC.Engine3D.Command.View;
-using FENVITEC.IP.Model;
+using static FENVITEC.Engine3D.Command.View;
 using FENVITEC.Engine3D.Viewer;
 using FENVITEC.FieldModel.Settings;
 using FENVITEC.FieldModel.Model;

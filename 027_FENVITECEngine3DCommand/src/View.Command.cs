@@ -826,7 +826,13 @@ namespace FENVITEC.Engine3D.Command
                 /// <summary>
                 /// Denotes a compass g-r legend
                 /// </summary>
-                Compass = 1
+                Compass = 1,
+                /// <summary>
+                /// The names the viewer panel uses: a mini cube of axes, and the well diagram's
+                /// compass.
+                /// </summary>
+                MiniCube = Axes,
+                WellDiagram = Compass
             }
             /// <summary>
             /// Returns the command to which this command source provides input

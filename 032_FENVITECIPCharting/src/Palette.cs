@@ -9,6 +9,7 @@ using FENVITEC.IP.API;
 using FENVITEC.IP.API.Services;
 using FENVITEC.IP.Charting.ChartFactory;
 using FENVITEC.IP.Kernel.GDITCanvas;
+using FENVITEC.IP.Services;
 using ColorGrid = Steema.TeeChart.Styles.ColorGrid;
 
 #endregion

@@ -265,8 +265,8 @@ namespace FENVITEC.IP.DBFieldModel
 
                         var val =
                             rendererSettings.CurveXDimension != 0
-                                ? curveIterator[0, rendererSettings.CurveXDimension, 1]
-                                : curveIterator[0];
+                                ? curveIterator.ArrayValue[0, rendererSettings.CurveXDimension, 1]
+                                : curveIterator.Current;
 
                         double? value = GetNullableValue(val);
                         var colour = GetColourFromPalette(rendererSettings, paletteValues, value);

@@ -3,7 +3,6 @@ using FENVITEC.FieldModel;
 using FENVITEC.FieldModel.Model;
 using FENVITEC.FieldModel.Settings;
 using FENVITEC.IP.API;
-using FENVITEC.IP.ImageAnalysis.DipAnalysis;
 using FENVITEC.IP.Services;
 
 namespace FENVITEC.IP.DBFieldModel

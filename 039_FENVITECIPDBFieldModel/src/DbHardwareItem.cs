@@ -105,7 +105,7 @@ namespace FENVITEC.IP.DBFieldModel
                 // A calculated inner limit uses the enclosed cylinder's outside diameter;
                 // otherwise, or with no enclosed cylinder, the stored inner limit position. Unlike
                 // the other getters this does not guard a null item, so it throws after ClearData.
-                var diameterInside = (_hardwareItem.InnerLimitType == HardwareLimitType.Calculated && _hardwareItem.EnclosedCylinder != null ? ((IDiameteredCompletionItem)_hardwareItem.EnclosedCylinder).OutsideDiameter : _hardwareItem.InnerLimitPosition);  
+                var diameterInside = (_hardwareItem.InnerLimitType == HardwareLimitType.Cylinder && _hardwareItem.EnclosedCylinder != null ? ((IDiameteredCompletionItem)_hardwareItem.EnclosedCylinder).OutsideDiameter : _hardwareItem.InnerLimitPosition);  
                 return _unitConvertor.LengthToModelUnits(diameterInside);
             }
         }
@@ -118,7 +118,7 @@ namespace FENVITEC.IP.DBFieldModel
                 // A calculated outer limit uses the containing cylinder's inside diameter, so the
                 // item fills the gap between the cylinders; otherwise the stored outer limit
                 // position.
-                var diameterOutside = (_hardwareItem.OuterLimitType == HardwareLimitType.Calculated && _hardwareItem.ContainingCylinder != null 
+                var diameterOutside = (_hardwareItem.OuterLimitType == HardwareLimitType.Cylinder && _hardwareItem.ContainingCylinder != null 
                     ? ((ISizedCompletionItem)_hardwareItem.ContainingCylinder).InsideDiameter : _hardwareItem.OuterLimitPosition);
                 return _unitConvertor.LengthToModelUnits(diameterOutside);
             }

@@ -204,7 +204,7 @@ namespace FENVITEC.IP.DBFieldModel
 			RenderInformation m_renderInformation = new RenderInformation();
 			var settings = getRenderSettings(tool, ts);
 
-			DepthInformation depthInfo = tool.InitialiseDepth(iterator, -depth, settings, m_renderInformation);
+			DepthInformation depthInfo = tool.InitialiseDepth(iterator, -depth, settings, m_renderInformation, null);
 
 			// Get radial distance
 			var sample = FindButtonNearestButtonToAngle(depthInfo, bearing);

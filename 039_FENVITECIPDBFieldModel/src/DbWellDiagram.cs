@@ -94,15 +94,12 @@ namespace FENVITEC.IP.DBFieldModel
 
             foreach (var hardware in _wellDiagram.HardwareItems)
             {
-                // Annotations are skipped and get no node.
-                if (hardware.HardwareType != HardwareType.Annotation)
-                {
-                    var containingCylinder = GetContainingCylinder(hardware, pipeDictionary, tubeDictionary);
-                    var enclosedCylinder = GetEnclosedCylinder(hardware, pipeDictionary, tubeDictionary);
-                    var surroundedCylinders = GetSurroundedCylinders(hardware, pipeDictionary, tubeDictionary);
-                    var dbHardwareItem = new DbHardwareItem(FieldID, hardware, containingCylinder, enclosedCylinder, surroundedCylinders, _unitConvetor);
-                    AddChild(dbHardwareItem);
-                }
+                // Annotations are not hardware items in this diagram model, so every item gets a node.
+                var containingCylinder = GetContainingCylinder(hardware, pipeDictionary, tubeDictionary);
+                var enclosedCylinder = GetEnclosedCylinder(hardware, pipeDictionary, tubeDictionary);
+                var surroundedCylinders = GetSurroundedCylinders(hardware, pipeDictionary, tubeDictionary);
+                var dbHardwareItem = new DbHardwareItem(FieldID, hardware, containingCylinder, enclosedCylinder, surroundedCylinders, _unitConvetor);
+                AddChild(dbHardwareItem);
             }
         }
 
@@ -112,7 +109,7 @@ namespace FENVITEC.IP.DBFieldModel
         {
             // A Shape outer limit means the item is not bounded by a cylinder, so no containing
             // node is returned.
-            if (hardwareItem.OuterLimitType == HardwareLimitType.Shape || hardwareItem.ContainingCylinder == null)
+            if (hardwareItem.OuterLimitType == HardwareLimitType.AbsolutePosition || hardwareItem.ContainingCylinder == null)
                 return null;
 
             return GetCylindricalNode(hardwareItem.ContainingCylinder, pipes, tubes);
@@ -123,7 +120,7 @@ namespace FENVITEC.IP.DBFieldModel
             Dictionary<ITube, DbTube> tubes)
         {
             // Same rule as the containing cylinder, applied to the inner limit.
-            if (hardwareItem.InnerLimitType == HardwareLimitType.Shape || hardwareItem.EnclosedCylinder == null)
+            if (hardwareItem.InnerLimitType == HardwareLimitType.AbsolutePosition || hardwareItem.EnclosedCylinder == null)
                 return null;
 
             return GetCylindricalNode(hardwareItem.EnclosedCylinder, pipes, tubes);
@@ -156,14 +153,14 @@ namespace FENVITEC.IP.DBFieldModel
             // type gives null.
             switch (cylindricalSection.SectionType)
             {
-                case CylindricalType.Tube:
+                case CylindricalType.Tubing:
                     var tube = cylindricalSection as ITube;
                     if (tube == null || tubes.ContainsKey(tube) == false)
                         return null;
                     return tubes[tube];
 
-                case CylindricalType.CasingPipe:
-                case CylindricalType.Annulus:
+                case CylindricalType.Casing:
+                case CylindricalType.Liner:
                     var pipe = cylindricalSection as IPipe;
                     if (pipe == null || pipes.ContainsKey(pipe) == false)
                         return null;

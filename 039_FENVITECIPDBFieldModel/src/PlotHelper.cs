@@ -72,23 +72,18 @@ namespace FENVITEC.IP.DBFieldModel
         {
             get
             {
-                // Only the Cario and Vernier sections carry plot data; any section not listed
+                // Only the casing thickness and metal loss sections carry plot data; any section not listed
                 // throws.
                 switch (PlotSectionType)
                 {
-                    case PlotSectionType.Depth:
-                    case PlotSectionType.Perforation:
-                    case PlotSectionType.Tubulars:
-                    case PlotSectionType.Gas:
-                    case PlotSectionType.Water:
-                    case PlotSectionType.Image:
+                    case PlotSectionType.Other:
                         return WellDiagramPlotDataType.None;
 
-                    case PlotSectionType.Cario:
-                        return WellDiagramPlotDataType.BackgroundImage;
+                    case PlotSectionType.CasingThickness:
+                        return WellDiagramPlotDataType.Thickness;
 
-                    case PlotSectionType.Vernier:
-                        return WellDiagramPlotDataType.DtsImage;
+                    case PlotSectionType.CasingThicknessPercentageLoss:
+                        return WellDiagramPlotDataType.MetalPercentageLoss;
 
                     default:
                         throw new ArgumentOutOfRangeException();
@@ -99,15 +94,15 @@ namespace FENVITEC.IP.DBFieldModel
             {
                 // Defaults to Image, which reads back as None. BackgroundImage wins when both
                 // flags are set.
-                _plotSectionType = PlotSectionType.Image;
-                if ((value & WellDiagramPlotDataType.BackgroundImage) == WellDiagramPlotDataType.BackgroundImage)
+                _plotSectionType = PlotSectionType.Other;
+                if ((value & WellDiagramPlotDataType.Thickness) == WellDiagramPlotDataType.Thickness)
                 {
-                    _plotSectionType = PlotSectionType.Cario;
+                    _plotSectionType = PlotSectionType.CasingThickness;
                 }
 
-                else if ((value & WellDiagramPlotDataType.DtsImage) == WellDiagramPlotDataType.DtsImage)
+                else if ((value & WellDiagramPlotDataType.MetalPercentageLoss) == WellDiagramPlotDataType.MetalPercentageLoss)
                 {
-                    _plotSectionType = PlotSectionType.Vernier;
+                    _plotSectionType = PlotSectionType.CasingThicknessPercentageLoss;
                 }
             }
         }
@@ -135,12 +130,12 @@ namespace FENVITEC.IP.DBFieldModel
         {
             switch (wellDiagramPlotDataType)
             {
-                case WellDiagramPlotDataType.BackgroundImage:
-                    return PlotSectionType.Cario;
-                case WellDiagramPlotDataType.DtsImage:
-                    return PlotSectionType.Vernier;
+                case WellDiagramPlotDataType.Thickness:
+                    return PlotSectionType.CasingThickness;
+                case WellDiagramPlotDataType.MetalPercentageLoss:
+                    return PlotSectionType.CasingThicknessPercentageLoss;
                 default:
-                    return PlotSectionType.Image;
+                    return PlotSectionType.Other;
             }
         }
 
@@ -166,41 +161,41 @@ namespace FENVITEC.IP.DBFieldModel
                 if (element.ElementType == PlotElementType.Curve)
                 {
                     // Records whether any curve element sits in each section, across all elements.
-                    curveForCarioSection |= element.Section.SectionType == PlotSectionType.Cario;
-                    curveForVernierSection |= element.Section.SectionType == PlotSectionType.Vernier;
+                    curveForCarioSection |= element.Section.SectionType == PlotSectionType.CasingThickness;
+                    curveForVernierSection |= element.Section.SectionType == PlotSectionType.CasingThicknessPercentageLoss;
                 }
             }
 
             // Both extents are always added, OneDimensional by default, so lookups succeed even
             // for unavailable types.
-            _plotDataExtents.Add(WellDiagramPlotDataType.BackgroundImage, WellDiagramPlotDataExtent.OneDimensional);
+            _plotDataExtents.Add(WellDiagramPlotDataType.Thickness, WellDiagramPlotDataExtent.OneDimensional);
             if (curveForCarioSection)
             {
-                _availablePlotDataTypes |= WellDiagramPlotDataType.BackgroundImage;
+                _availablePlotDataTypes |= WellDiagramPlotDataType.Thickness;
 
                 string curveName;
                 int xArrayLength;
                 int yArrayLength;
-                CurveDataHelper.GetPlotCurveInfo(_ipWell, _completionItem, PlotSectionType.Cario, out curveName, out xArrayLength, out yArrayLength);
+                CurveDataHelper.GetPlotCurveInfo(_ipWell, _completionItem, PlotSectionType.CasingThickness, out curveName, out xArrayLength, out yArrayLength);
                 // A single-row curve with several X columns is drawn as a two-dimensional image.
                 if (xArrayLength > 1 && yArrayLength == 1)
                 {
-                    _plotDataExtents[WellDiagramPlotDataType.BackgroundImage] = WellDiagramPlotDataExtent.TwoDimensional;
+                    _plotDataExtents[WellDiagramPlotDataType.Thickness] = WellDiagramPlotDataExtent.TwoDimensional;
                 }
             }
 
-            _plotDataExtents.Add(WellDiagramPlotDataType.DtsImage, WellDiagramPlotDataExtent.OneDimensional);
+            _plotDataExtents.Add(WellDiagramPlotDataType.MetalPercentageLoss, WellDiagramPlotDataExtent.OneDimensional);
             if (curveForVernierSection)
             {
-                _availablePlotDataTypes |= WellDiagramPlotDataType.DtsImage;
+                _availablePlotDataTypes |= WellDiagramPlotDataType.MetalPercentageLoss;
 
                 string curveName;
                 int xArrayLength;
                 int yArrayLength;
-                CurveDataHelper.GetPlotCurveInfo(_ipWell, _completionItem, PlotSectionType.Vernier, out curveName, out xArrayLength, out yArrayLength);
+                CurveDataHelper.GetPlotCurveInfo(_ipWell, _completionItem, PlotSectionType.CasingThicknessPercentageLoss, out curveName, out xArrayLength, out yArrayLength);
                 if (xArrayLength > 1 && yArrayLength == 1)
                 {
-                    _plotDataExtents[WellDiagramPlotDataType.DtsImage] = WellDiagramPlotDataExtent.TwoDimensional;
+                    _plotDataExtents[WellDiagramPlotDataType.MetalPercentageLoss] = WellDiagramPlotDataExtent.TwoDimensional;
                 }
             }
         }

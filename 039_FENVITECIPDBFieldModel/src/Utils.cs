@@ -25,8 +25,8 @@ namespace FENVITEC.IP.DBFieldModel
         #region Units
 
         internal static Unit Degrees = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Degrees);
-        internal static Unit Inches = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.LengthInches);
-        internal static Unit Feet = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.LengthFeet);
+        internal static Unit Inches = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Inches);
+        internal static Unit Feet = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet);
         #endregion
     }
 }

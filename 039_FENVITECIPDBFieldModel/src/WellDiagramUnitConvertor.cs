@@ -30,10 +30,10 @@ namespace FENVITEC.IP.DBFieldModel
                 throw new ArgumentNullException("wellDiagram", "Well diagram cannot be null");
 
             var unitCategory = UnitCatalogue.GetCategory(UnitCatalogue.UnitCategories.Length);
-            _feetUnit = unitCategory.GetUnit(UnitCatalogue.UnitTypes.LengthFeet);
+            _feetUnit = unitCategory.GetUnit(UnitCatalogue.UnitTypes.Feet);
             var wdLengthUnitType = wellDiagram.UnitType == WellDiagramUnitType.Imperial
-                                       ? UnitCatalogue.UnitTypes.LengthInches
-                                       : UnitCatalogue.UnitTypes.LengthMeters;
+                                       ? UnitCatalogue.UnitTypes.Inches
+                                       : UnitCatalogue.UnitTypes.Metres;
             _wellDiagramLengthUnit = unitCategory.GetUnit(wdLengthUnitType);
         }
         #endregion

@@ -17,7 +17,7 @@ namespace FENVITEC.IP.GraphicalWorkflow
     /// Use shared library when possible.
     /// Look in the Calculations folder to see if there is a similar class for most of this information.
     /// </summary>
-    public class ZonedUserAppWorkflowItem : WorkflowItemBase<UserAppModule>
+    public partial class ZonedUserAppWorkflowItem : WorkflowItemBase<UserAppModule>
     {
         /// <summary>
         /// Plots can be run for this item type.

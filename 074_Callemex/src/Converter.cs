@@ -13,7 +13,12 @@ namespace Callemex
         /// </summary>
         public const float CallemexNullFloat = -1e35f;
 
-        public static bool IsCallemexNull(float value)
+        /// <summary>
+        /// The date that stands for no date where a date column must hold a value.
+        /// </summary>
+        public static readonly DateTime DefaultDateTime = DateTime.MinValue;
+
+        public static bool IsCallemexNull(this float value)
         {
             return value == CallemexNullFloat;
         }
@@ -21,7 +26,7 @@ namespace Callemex
         /// <summary>
         /// A double is null when it equals the float null widened to double.
         /// </summary>
-        public static bool IsCallemexNull(double value)
+        public static bool IsCallemexNull(this double value)
         {
             return value == CallemexNullFloat;
         }
@@ -29,7 +34,7 @@ namespace Callemex
         /// <summary>
         /// A nullable double is null when it has no value or holds the Callemex null.
         /// </summary>
-        public static bool IsCallemexNull(double? value)
+        public static bool IsCallemexNull(this double? value)
         {
             return !value.HasValue || IsCallemexNull(value.Value);
         }

@@ -25,6 +25,11 @@ namespace AForge.Imaging.Filters
             this.divisor = divisor == 0 ? 1 : divisor;
         }
 
+        protected override bool Accepts32bpp
+        {
+            get { return true; }
+        }
+
         protected override void Process(byte[] src, byte[] dst, int width, int height, int stride)
         {
             int size = kernel.GetLength(0), r = size / 2;

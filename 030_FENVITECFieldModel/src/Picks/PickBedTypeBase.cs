@@ -1,4 +1,3 @@
-using FENVITEC.FieldModel.DataBuilders;
 using FENVITEC.FieldModel.Model;
 
 namespace FENVITEC.FieldModel.Picks {

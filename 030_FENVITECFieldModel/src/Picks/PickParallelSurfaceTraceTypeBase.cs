@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using FENVITEC.FieldModel.DataBuilders;
 using FENVITEC.FieldModel.Model;
 
 namespace FENVITEC.FieldModel.Picks {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
-using FENVITEC.FieldModel.Control;
 using FENVITEC.FieldModel.Model;
-using FENVITEC.FieldModel.Los;
 using FENVITEC.FieldModel.Events;
 
 namespace FENVITEC.FieldModel.Picks

@@ -40,7 +40,8 @@ namespace FENVITEC.FieldModel.Settings
         {
             None,
             All,
-            Selected
+            Selected,
+            Data = Selected
         }
 
         public void SetFilterModeValue(FilterMode mode)

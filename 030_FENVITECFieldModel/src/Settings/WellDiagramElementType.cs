@@ -28,6 +28,16 @@ namespace FENVITEC.FieldModel.Settings
         /// <summary>
         /// Represents an item of hardware on a pipe.
         /// </summary>
-        HardwareItem
+        HardwareItem,
+        Hardware = HardwareItem,
+
+        /// <summary>
+        /// Lined and open-hole completions, the trajectory and the mudlog, as the 2D well diagram
+        /// names them.
+        /// </summary>
+        LinedWell,
+        PerforatedOpenHole,
+        WellTrajectory,
+        Mudlog
     }
 }

@@ -13,7 +13,7 @@ namespace FENVITEC.IP.Charting.ChartFactory
     /// Wraps an ICreateTChart as a log-plot mini plot. It never throws to the caller: chart
     /// failures are posted as warnings on the message board and a blank result is returned.
     /// </summary>
-    public class ChartMiniPlot : IMiniPlotEditor
+    public class ChartMiniPlot : IMiniPlotEditor, IMiniPlot
     {
         public ChartMiniPlot(ICreateTChart creator, string description, string subDescription)
         {

@@ -104,7 +104,7 @@ namespace FENVITEC.IP.Charting.ChartFactory
         /// All values are added first so that index i in the series matches index i in the arrays
         /// when SetNull is called.
         /// </summary>
-        internal static void AddValuesToLineAndDoNotPaintNulls(BaseLine line, double[] xValues, double[] yValues)
+        internal static void AddValuesToLineAndDoNotPaintNulls(this BaseLine line, double[] xValues, double[] yValues)
         {
             line.Add(xValues,yValues);
             

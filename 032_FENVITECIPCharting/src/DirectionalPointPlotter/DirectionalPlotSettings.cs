@@ -10,7 +10,8 @@ namespace FENVITEC.IP.Charting.DirectionalPointPlotter
         {
             Points,
             Lines,
-            PointsAndLines
+            PointsAndLines,
+            None
         }
 
         private bool dirty = false;

@@ -24,7 +24,8 @@ namespace FENVITEC.IP.Charting.HistogramPlot
         {
             None,
             Ascending,
-            Descending
+            Descending,
+            Unassigned = None
         }
 
         private bool _displayPlotBorder = true;

@@ -77,7 +77,7 @@ namespace FENVITEC.IP.Charting.Services
             }
 
             // Set it up so we always return something.
-            IHardCopySettings retValue = new FENVITEC.IP.Charting.Services.HardCopySettings();
+            IHardCopySettings retValue = new FENVITEC.IP.Charting.HardCopySettings();
 
             // Nothing shows up during ShowSavedSettings if the conditional return is in here.
             if (string.IsNullOrEmpty(xmlStr))

@@ -16,9 +16,9 @@ namespace FENVITEC.IP.Charting.ThreeDimensionalPlot {
     using PRIRORA.Common.WellDiagrams.Data.Interfaces;
     using PRIRORA.Common.WellDiagrams.Data.Interfaces.Rendering;
     using PRIRORA.Common.WellDiagrams.Data.Enums;
+    using ElementsToRender = PRIRORA.Common.WellDiagrams.Data.Interfaces.Rendering.WellDiagramRenderingElements;
 
     // Domain Objects
-    using FENVITEC.IP.Charting.Annotation;
 
     using AForge.Imaging;
     using FENVITEC.IP.UI.ViewManagerData;

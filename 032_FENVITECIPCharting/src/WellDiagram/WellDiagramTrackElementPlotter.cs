@@ -14,6 +14,7 @@ using PRIRORA.Common.WellDiagrams.Data.Interfaces;
 using PRIRORA.Common.WellDiagrams.Data.Interfaces.Enums;
 using PRIRORA.Common.WellDiagrams.Data.Interfaces.Hardware;
 using PRIRORA.Common.WellDiagrams.Data.Interfaces.Rendering;
+using WellDiagramElementsToRender = PRIRORA.Common.WellDiagrams.Data.Interfaces.Rendering.WellDiagramRenderingElements;
 
 namespace FENVITEC.IP.Charting.WellDiagram
 {

@@ -8,6 +8,7 @@ using FENVITEC.IP.API.Services;
 using FENVITEC.IP.Services;
 using FENVITEC.IP.Misc.Units;
 using PRIRORA.Common.WellDiagrams.Data.Interfaces;
+using FENVITEC.IP.Charting.SegmentedPlot;
 
 namespace FENVITEC.IP.Charting.WellDiagramControls
 {

@@ -5,13 +5,10 @@ using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using FENVITEC.IP.ImageAnalysis.Data.Measurements;
 using FENVITEC.IP.Measurements;
 using FENVITEC.IP.ImageAnalysis.Tools;
-using FENVITEC.FieldModel.Model.Images;
 using FENVITEC.FieldModel.Picks;
 using FENVITEC.FieldModel.Model;
-using IService = FENVITEC.IP.Services.IService;
 using FENVITEC.FieldModel;
 using IP = FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.ImageAnalysis.Enums;
 using Trace = FENVITEC.FieldModel.Picks.Trace;
 
 namespace FENVITEC.IP.DBFieldModel.Picks

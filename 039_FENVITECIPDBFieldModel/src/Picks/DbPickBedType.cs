@@ -41,6 +41,16 @@ namespace FENVITEC.IP.DBFieldModel.Picks
       return ((DbPickSet)pickSet).FindPick(bottomBoundary);
 		}
 
+		public override FieldModel.Model.IPickModel TopBoundary
+		{
+			get { return GetTopBoundary(PickSet); }
+		}
+
+		public override FieldModel.Model.IPickModel BottomBoundary
+		{
+			get { return GetBottomBoundary(PickSet); }
+		}
+
 		public override int FillColor
 		{
 			get

@@ -1,7 +1,6 @@
 using FENVITEC.IP.Events;
 using FENVITEC.IP.ImageAnalysis.Data;
 using FENVITEC.FieldModel.Settings;
-using FENVITEC.IP.ImageAnalysis.Data.GeoData;
 using FENVITEC.IP.ImageAnalysis.Data.Measurements;
 using FENVITEC.IP.ImageAnalysis.Tools;
 using FENVITEC.FieldModel.Picks;

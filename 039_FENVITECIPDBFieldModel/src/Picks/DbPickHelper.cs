@@ -1,14 +1,10 @@
-using FENVITEC.IP.ImageAnalysis.Data.Filters;
-using FENVITEC.IP.ImageAnalysis.Data.Identifiers;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
-using FENVITEC.IP.ImageAnalysis.Renderable.Ranges;
 using FENVITEC.IP.API;
-using FENVITEC.IP.ImageAnalysis.DipAnalysis;
-using FENVITEC.IP.ImageAnalysis.Data.GeoData;
 using FENVITEC.FieldModel.Picks;
 using FENVITEC.IP.ImageAnalysis.Data;
 using FENVITEC.IP.DBFieldModel;
 using FENVITEC.IP.Units;
+using FENVITEC.IP.Charting.Helpers;
 using FENVITEC.IP.ImageAnalysis.Data.Measurements;
 
 namespace FENVITEC.IP.DBFieldModel.Picks

@@ -3,6 +3,7 @@ using FENVITEC.FieldModel.Model;
 using FENVITEC.FieldModel.Picks;
 using FENVITEC.IP.ImageAnalysis.Data;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
+using PickBase = FENVITEC.IP.ImageAnalysis.Data.DataTypes.PickBase;
 
 namespace FENVITEC.IP.DBFieldModel.Picks
 {
@@ -62,21 +63,21 @@ namespace FENVITEC.IP.DBFieldModel.Picks
 
         /// <summary>
         /// Order matters: zone, surface and bed are tested first, and only a surface trace flagged
-        /// Parallel maps to Parallel; anything else falls back to Normal.
+        /// Parallel maps to a parallel surface trace; anything else falls back to Unknown.
         /// </summary>
         private PickModelType TranslatePickType()
         {
             if (_ipPick is ZoneType)
-                return PickModelType.Zone;
+                return PickModelType.ZoneType;
             if (_ipPick is SurfaceType)
-                return PickModelType.Surface;
+                return PickModelType.SurfaceType;
             if (_ipPick is BedType)
-                return PickModelType.Bed;
+                return PickModelType.BedType;
             if (_ipPick is SurfaceTraceType && 
                 (_ipPick as SurfaceTraceType).Parallel)
-                return PickModelType.Parallel;
+                return PickModelType.ParallelSurfaceTraceType;
             
-            return PickModelType.Normal;
+            return PickModelType.Unknown;
         }
 
         public string DataTypeName

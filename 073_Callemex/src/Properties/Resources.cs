@@ -15,9 +15,13 @@ namespace Callemex.Properties
         public static string AuthorsPreferredTDModeMustBePreferred => "The author's preferred time-depth mode must be Preferred.";
         public static string BulkLoadWellElevationLocked => "The well elevation is locked and was not changed by the bulk load.";
         public static string BulkLoadWellSurfaceLocationLocked => "The well surface location is locked and was not changed by the bulk load.";
+        public static string CannotBeNegative => "{0} cannot be negative.";
+        public static string CannotBeNegativeWhenMdOrTvd => "{0} cannot be negative when the depth is a measured or true vertical depth.";
         public static string CannotBeNullWhitespaceOrEmpty => "The value cannot be null, white space or empty.";
+        public static string CannotBeOwnedByPublicAuthor => "A {0} cannot be owned by the public author.";
         public static string CannotDetermineIfBakIsEmpty => "Cannot tell whether the .bak file is empty: it does not exist.";
         public static string CannotMakeChangesWhileTheWorkerIsRunning => "Cannot make changes while the worker is running.";
+        public static string CannotModifyValue => "The {0} of a {1} cannot be changed.";
         public static string CannotRenameBakFile => "Cannot rename the .bak file: it does not exist.";
         public static string CannotRenamePtdFile => "Cannot rename the .ptd file: it does not exist.";
         public static string ChunkSizeMustBeGreaterThanZero => "The chunk size must be greater than zero.";
@@ -31,6 +35,7 @@ namespace Callemex.Properties
         public static string EndDepthMustGreaterThanStartDepth => "The end depth of {0} must be greater than its start depth.";
         public static string Entity_validation_error => "The entity failed validation.";
         public static string EntityBulksaveStatusIsEmpty => "The bulk save status of the entity is empty.";
+        public static string EntityCannotBeNull => "The {0} cannot be null.";
         public static string EntityFrameworkStringMaxLengthError => "The value of {0} is longer than {1} characters.";
         public static string EntityIdIsInValid => "The entity id is not valid.";
         public static string EntityInserted => "Inserted";
@@ -61,6 +66,7 @@ namespace Callemex.Properties
         public static string ProjectFileNotFound => "The project file was not found.";
         public static string ProjectInExclusiveLock => "The project is locked exclusively.";
         public static string ProjectIsCurrentlyLocked => "The project is currently locked by {0} on {1}.";
+        public static string ReadingOutOfIndexRange => "Reading beyond the end of the packed data.";
         public static string SaveFaultBeforeSavingSubseaDepth => "Save the fault before saving its subsea depths.";
         public static string SecurityIrreversibleEncryptionNotSupported => "Irreversible encryption is not supported.";
         public static string SecuritySaltSizeOutOfRange => "The salt size must be 16 or 24.";
@@ -78,6 +84,8 @@ namespace Callemex.Properties
         public static string StartDepthEndDepthCannotBeNull => "The start and end depths of {0} cannot be null.";
         public static string StartDepthEndDepthCannotBothBeNull => "The start and end depths of {0} cannot both be null.";
         public static string StreamNotFound => "The stream {0} was not found.";
+        public static string SurfaceDepthValueMustNotBeNullNorNaN => "The {0} depth must be a number other than null (below {1}).";
+        public static string SurfaceOffsetValueMustNotBeNullNorNaN => "The {0} surface offset must be a number other than null (below {1}).";
         public static string UnableToCompressProjectDatabaseFolder => "Unable to compress the project database folder {0}.";
         public static string UnableToLockProjectExclusive => "Unable to lock the project exclusively.";
         public static string UnableToLockProjectPrevented => "Unable to lock the project: other authors are logged in.";
@@ -85,5 +93,6 @@ namespace Callemex.Properties
         public static string ValueCannotBeNull => "The value cannot be null.";
         public static string Values => "values";
         public static string WhoElseUsingTheDatabaseLineItem => "{0} on {1}";
+        public static string WritingOutOfIndexRange => "Writing beyond the end of the packed data.";
     }
 }

@@ -110,6 +110,22 @@ namespace Callemex.Entities
             ChangeTracker.State = objectState;
         }
 
+        /// <summary>
+        /// A new entity (Added) is to be created; any other one is taken as it is.
+        /// </summary>
+        protected internal void BaseInitialize(object poco, ObjectState objectState)
+        {
+            BaseInitialize(poco, objectState, objectState == ObjectState.Added ? CRUDOption.Create : CRUDOption.None);
+        }
+
+        /// <summary>
+        /// An entity over a stored object, taken as it is.
+        /// </summary>
+        protected internal void BaseInitialize(object poco)
+        {
+            BaseInitialize(poco, ObjectState.Unchanged);
+        }
+
         #region Constructors.
         /// <summary>
         /// Initializes a new instance of the <see cref="CallemexEntity" /> class.
@@ -282,7 +298,16 @@ namespace Callemex.Entities
             /// </summary>
             FilterdByNaturalKeySearchAlready = 1 << 0,
             EntityWIthInvalidId = 1 << 1,
-            EntityIdHasBeenChecked  = 1 << 2
+            EntityIdHasBeenChecked  = 1 << 2,
+            /// <summary>
+            /// The entity's unchanged values were refreshed from the database during a bulk load.
+            /// </summary>
+            BulkLoad = 1 << 3,
+            /// <summary>
+            /// A delete was attempted on an entity that is not in the database.
+            /// </summary>
+            Attempted = 1 << 4,
+            ModifiedNavigationPropertiesPreset = 1 << 5
         }
 
         internal BulkActionFlags BulkActions;
@@ -876,7 +901,7 @@ namespace Callemex.Entities
         #region common validation properties
 
         protected internal void ValidateStringProperty(string propertyName, string originalValue, string newValue, string pocoValue, bool allowNullOrWhiteSpace, int maxLength,
-      bool isSharedOrAuthoredName, Action<String> setPocoValue, Action<String> onChanging, Action onChanged)
+      bool isSharedOrAuthoredName, Action<String> setPocoValue, Action<String> onChanging = null, Action onChanged = null)
         {
             // An equal value skips work only when it is not null or whitespace, so setting an
             // empty required string again still runs the empty check and records its error.
@@ -894,7 +919,7 @@ namespace Callemex.Entities
                 if (maxLength > 0)
                     ValidateStringLength(newValue, maxLength, propertyName);
 
-                onChanging(newValue);
+                onChanging?.Invoke(newValue);
 
                 if (!isSharedOrAuthoredName)
                 {
@@ -913,7 +938,7 @@ namespace Callemex.Entities
                 // setPocoValue may be null here, unlike in the other validators.
                 if (setPocoValue != null)
                     setPocoValue(newValue);
-                onChanged();
+                onChanged?.Invoke();
                 OnPropertyChanged(propertyName);
             }
             catch (Exception exception)
@@ -927,7 +952,7 @@ namespace Callemex.Entities
         }
 
         protected internal void ValidateDoubleProperty(string propertyName, double originalValue, double newValue, double pocoValue, Action<double> setPocoValue,
-            Action<double> onChanging, Action onChanged)
+            Action<double> onChanging = null, Action onChanged = null)
         {
             // An original of 0.0 never short-circuits, so a default-initialised field always takes
             // the full set path even when the new value is also 0.0.
@@ -941,13 +966,13 @@ namespace Callemex.Entities
                 if (Converter.IsCallemexNull(newValue))
                     throw new ArgumentException("Attempting to set null value to property " + propertyName + " that is not nullable.");
 
-                onChanging(newValue);
+                onChanging?.Invoke(newValue);
                 
                 ChangeTracker.RecordOriginalValue(propertyName, pocoValue);
                 ChangeTracker.ClearAttemptedValue(propertyName);
                 setPocoValue(newValue);
 
-                onChanged();
+                onChanged?.Invoke();
                 OnPropertyChanged(propertyName);
             }
             catch (Exception exception)
@@ -961,7 +986,7 @@ namespace Callemex.Entities
         }
 
         protected internal void ValidateNullableDoubleProperty(bool isWellEntity, string propertyName, double? originalValue, double? newValue, double? pocoValue, 
-            Action<double?> setPocoValue, Action<double?> onChanging, Action onChanged)
+            Action<double?> setPocoValue, Action<double?> onChanging = null, Action onChanged = null)
         {
             // Well entities decide "unchanged" through IsDataValid, others through
             // ValueIsTheSameAsOriginal. The early return applies only when the original is a real,
@@ -975,7 +1000,7 @@ namespace Callemex.Entities
             EntityErrors.ClearErrors(propertyName);
             try
             {
-                onChanging(newValue);
+                onChanging?.Invoke(newValue);
 
                 ChangeTracker.RecordOriginalValue(propertyName, pocoValue);
                 ChangeTracker.ClearAttemptedValue(propertyName);
@@ -985,7 +1010,7 @@ namespace Callemex.Entities
                 // first so the sentinel check gives null.
                 setPocoValue(Converter.IsCallemexNull(newValue ?? NullDoubleValue) ? (double?)null : newValue);
                 
-                onChanged();
+                onChanged?.Invoke();
                 OnPropertyChanged(propertyName);
             }
             catch (Exception exception)
@@ -999,7 +1024,7 @@ namespace Callemex.Entities
         }
 
         protected internal void ValidateBinaryProperty(string propertyName, byte[] originalValue, byte[] newValue, byte[] pocoValue, Action<byte[]> setPocoValue,
-            Action<byte[]> onChanging, Action onChanged)
+            Action<byte[]> onChanging = null, Action onChanged = null)
         {
             // Arrays are compared by reference, so a new array with the same bytes still goes
             // through the full set path.
@@ -1011,13 +1036,13 @@ namespace Callemex.Entities
             EntityErrors.ClearErrors(propertyName);
             try
             {
-                onChanging(newValue);
+                onChanging?.Invoke(newValue);
 
                 ChangeTracker.RecordOriginalValue(propertyName, pocoValue);
                 ChangeTracker.ClearAttemptedValue(propertyName);
                 setPocoValue(newValue);
 
-                onChanged();
+                onChanged?.Invoke();
                 OnPropertyChanged(propertyName);
             }
             catch (Exception exception)
@@ -1031,7 +1056,7 @@ namespace Callemex.Entities
         }
 
         protected internal void ValidateNullableIntReferenceIdProperty(string propertyName, int? originalValue, int? newValue, int? pocoValue, Action<int?> setPocoValue,
-            Action<int?> onChanging, Action onChanged, Action<int?> resetReference)
+            Action<int?> onChanging = null, Action onChanged = null, Action<int?> resetReference = null)
         {
             // A null original never short-circuits, so assigning null again still runs validation.
             if (newValue == originalValue && originalValue != null)
@@ -1042,18 +1067,18 @@ namespace Callemex.Entities
             EntityErrors.ClearErrors(propertyName);
             try
             {
-                onChanging(newValue);
+                onChanging?.Invoke(newValue);
 
                 ChangeTracker.RecordOriginalValue(propertyName, pocoValue);
                 ChangeTracker.ClearAttemptedValue(propertyName);
 
                 // The navigation reference is reset before the new Id is written, so a failure
                 // during the reset leaves the POCO Id unchanged.
-                resetReference(newValue);
+                resetReference?.Invoke(newValue);
 
                 setPocoValue(newValue);
 
-                onChanged();
+                onChanged?.Invoke();
                 OnPropertyChanged(propertyName);
             }
             catch (Exception exception)
@@ -1067,7 +1092,7 @@ namespace Callemex.Entities
         }
 
         protected internal void ValidateIntReferenceIdProperty(string propertyName, int originalValue, int newValue, int pocoValue, Action<int> setPocoValue,
-            Action<int> onChanging, Action onChanged, Action<int> resetReference)
+            Action<int> onChanging = null, Action onChanged = null, Action<int> resetReference = null)
         {
             // An original of 0 is treated as unset and always goes through the set path, so the
             // reference reset and validation run even for 0 to 0.
@@ -1079,16 +1104,16 @@ namespace Callemex.Entities
             EntityErrors.ClearErrors(propertyName);
             try
             {
-                onChanging(newValue);
+                onChanging?.Invoke(newValue);
 
                 ChangeTracker.RecordOriginalValue(propertyName, pocoValue);
                 ChangeTracker.ClearAttemptedValue(propertyName);
 
-                resetReference(newValue);
+                resetReference?.Invoke(newValue);
 
                 setPocoValue(newValue);
 
-                onChanged();
+                onChanged?.Invoke();
                 OnPropertyChanged(propertyName);
             }
             catch (OperationCanceledException exception)
@@ -1109,7 +1134,7 @@ namespace Callemex.Entities
         }
 
         protected internal void ValidateIntNonReferenceIdProperty(string propertyName, int? originalValue, int? newValue, int? pocoValue, Action<int?> setPocoValue,
-            Action<int?> onChanging, Action onChanged)
+            Action<int?> onChanging = null, Action onChanged = null)
         {
             // A null original never short-circuits, so assigning null again still runs validation.
             if (newValue == originalValue && originalValue != null)
@@ -1120,14 +1145,14 @@ namespace Callemex.Entities
             EntityErrors.ClearErrors(propertyName);
             try
             {
-                onChanging(newValue);
+                onChanging?.Invoke(newValue);
 
                 ChangeTracker.RecordOriginalValue(propertyName, pocoValue);
                 ChangeTracker.ClearAttemptedValue(propertyName);
 
                 setPocoValue(newValue);
                 
-                onChanged();
+                onChanged?.Invoke();
                 OnPropertyChanged(propertyName);
             }
             catch (Exception exception)
@@ -1141,7 +1166,7 @@ namespace Callemex.Entities
         }
 
         protected internal void ValidateIntNonReferenceIdProperty(string propertyName, int originalValue, int newValue, int pocoValue, Action<int> setPocoValue,
-           Action<int> onChanging, Action onChanged)
+           Action<int> onChanging = null, Action onChanged = null)
         {
             // An original of 0 never short-circuits, so 0 to 0 still runs the full set path.
             if (newValue == originalValue && originalValue != 0)
@@ -1153,13 +1178,13 @@ namespace Callemex.Entities
             EntityErrors.ClearErrors(propertyName);
             try
             {
-                onChanging(newValue);
+                onChanging?.Invoke(newValue);
 
                 ChangeTracker.RecordOriginalValue(propertyName, pocoValue);
                 ChangeTracker.ClearAttemptedValue(propertyName);
 
                 setPocoValue(newValue);
-                onChanged();
+                onChanged?.Invoke();
                 OnPropertyChanged(propertyName);
             }
             catch (Exception exception)
@@ -1173,7 +1198,7 @@ namespace Callemex.Entities
         }
 
         protected internal void ValidateDateTimeProperty(string propertyName, DateTime? originalValue, DateTime? newValue, DateTime? pocoValue, 
-            Action<DateTime?> setPocoValue, Action<DateTime?> onChanging, Action onChanged)
+            Action<DateTime?> setPocoValue, Action<DateTime?> onChanging = null, Action onChanged = null)
         {
             // A null original never short-circuits, so assigning null again still runs validation.
             if (newValue == originalValue && originalValue != null)
@@ -1184,14 +1209,14 @@ namespace Callemex.Entities
             EntityErrors.ClearErrors(propertyName);
             try
             {
-                onChanging(newValue);
+                onChanging?.Invoke(newValue);
 
                 ChangeTracker.RecordOriginalValue(propertyName, pocoValue);
                 ChangeTracker.ClearAttemptedValue(propertyName);
 
                 setPocoValue(newValue);
 
-                onChanged();
+                onChanged?.Invoke();
                 OnPropertyChanged(propertyName);
             }
             catch (Exception exception)
@@ -1205,7 +1230,7 @@ namespace Callemex.Entities
         }
 
         protected internal void ValidateDateTimeProperty(string propertyName, DateTime originalValue, DateTime newValue, DateTime pocoValue, Action<DateTime> setPocoValue,
-            Action<DateTime> onChanging, Action onChanged)
+            Action<DateTime> onChanging = null, Action onChanged = null)
         {
             if (newValue == originalValue)
             {
@@ -1215,14 +1240,14 @@ namespace Callemex.Entities
             EntityErrors.ClearErrors(propertyName);
             try
             {
-                onChanging(newValue);
+                onChanging?.Invoke(newValue);
 
                 ChangeTracker.RecordOriginalValue(propertyName, pocoValue);
                 ChangeTracker.ClearAttemptedValue(propertyName);
 
                 setPocoValue(newValue);
 
-                onChanged();
+                onChanged?.Invoke();
                 OnPropertyChanged(propertyName);
             }
             catch (Exception exception)

@@ -12,6 +12,9 @@ namespace PRIRORA.Common.WellDiagrams.Data.Enums
         /// <summary>
         /// The three dimensional
         /// </summary>
-        ThreeDimensional
+        ThreeDimensional,
+        /// <summary>The names the charting part uses: a curve drawn in 2-D, a zone in 3-D.</summary>
+        Curve = TwoDimensional,
+        Zone = ThreeDimensional
     }
 }

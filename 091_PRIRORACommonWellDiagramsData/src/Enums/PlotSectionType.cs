@@ -14,6 +14,13 @@ namespace PRIRORA.Common.WellDiagrams.Data.Enums
         Geomechanics,
 	    Other,
 		Porosity,
-		LitWater
+		LitWater,
+		/// <summary>The graphic and the value shown for an open-hole zone.</summary>
+		Graphic,
+		Value,
+		/// <summary>The names the charting part uses for the casing thickness and its loss.</summary>
+		CylindricalSection = CasingThickness,
+		MechanicalProperties = CasingThickness,
+		PercentageLoss = CasingThicknessPercentageLoss
 	}
 }

@@ -6,7 +6,7 @@ namespace PRIRORA.Common.WellDiagrams.Data.Enums
 		/// Five types get display labels with spaces or shorter names. Production, Geomechanics and
 		/// Other fall through to their member names.
 		/// </summary>
-		public static string PlotSectionTypeAsString(PlotSectionType plotSectionType)
+		public static string PlotSectionTypeAsString(this PlotSectionType plotSectionType)
 		{
 			switch (plotSectionType)
 			{

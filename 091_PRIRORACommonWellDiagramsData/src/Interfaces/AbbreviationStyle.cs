@@ -6,6 +6,9 @@ namespace PRIRORA.Common.WellDiagrams.Data.Interfaces
 	public enum AbbreviationStyle
 	{
 		None,
-		Baker
+		Baker,
+		/// <summary>The names the charting part uses: full words, or the short forms of well files.</summary>
+		Small = None,
+		Files = Baker
 	}
 }

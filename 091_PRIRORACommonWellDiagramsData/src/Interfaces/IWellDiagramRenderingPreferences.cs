@@ -73,6 +73,7 @@ namespace PRIRORA.Common.WellDiagrams.Data.Interfaces
     public enum LabelAlignment
     {
         Top,
-        Bottom
+        Bottom,
+        Left
     }
 }

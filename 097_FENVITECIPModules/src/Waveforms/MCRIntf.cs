@@ -375,6 +375,8 @@ private void doMCRWork(object sender, System.ComponentModel.DoWorkEventArgs e)
             }
         }
     }
+    // The waiting thread reads the result from the arguments.
+    arg.Result = e.Result;
     // Set after both the success and the failure path so the waiting thread always wakes, even
     // when the invoked method throws.
     arg.ResetEvent.Set();

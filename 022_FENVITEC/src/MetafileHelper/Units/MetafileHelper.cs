@@ -105,7 +105,7 @@ namespace MetafileHelper.Units
       }
       finally
       {
-        if (fStream != null) ((System.IO.IDisposable)(fStream)).Dispose();
+        if (fStream != null) ((System.IDisposable)(fStream)).Dispose();
       }
     }
 

@@ -1,6 +1,5 @@
 namespace FENVITEC.Engine3D
 {
-    using FENVITEC.FieldModel.EQUOSArray;
     using FENVITEC.FieldModel.Events;
     using FENVITEC.FieldModel.Image;
     using FENVITEC.FieldModel.Model;

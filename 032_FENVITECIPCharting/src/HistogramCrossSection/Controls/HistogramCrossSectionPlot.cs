@@ -9,7 +9,6 @@ using FENVITEC.IP.Events;
 using FENVITEC.IP.Services;
 using FENVITEC.IP.Units;
 using PRIRORA.Common.Utils;
-using AppConstants = FENVITEC.IP.Charting.AppConstants;
 using System.Drawing;
 using System.Drawing.Imaging;
 using FENVITEC.IP.Utils;

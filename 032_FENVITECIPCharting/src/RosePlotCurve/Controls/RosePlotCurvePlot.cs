@@ -245,7 +245,7 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Controls
 
             // Palette data goes under the application profile path when that service exists,
             // otherwise under the system temp folder.
-            IFilePath service = ((Services.Services)ServiceContainer.Instance).GetService<IFilePath>();
+            IFilePath service = ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).GetService<IFilePath>();
             if (service != null)
             {
                 paletteCache = new PaletteCache(service.ApplicationProfilePath);
@@ -375,7 +375,7 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Controls
         /// </summary>
         private void SubscribeToEvents()
         {
-            IEventAggregator service = ((Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>();
+            IEventAggregator service = ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>();
             if (service == null)
                 return;        
 
@@ -389,7 +389,7 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Controls
         /// </summary>
         public void UnsubscribeFromEvents()
         {
-            IEventAggregator service = ((Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>();
+            IEventAggregator service = ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>();
             if (service == null)
                 return;
 

@@ -30,7 +30,7 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Settings
         /// </summary>
         RosePlot.Style                       RoseStyle        { get; set; }
         RosePlot.BinSegmentationStyle        RoseSegmentationStyle    { get; set; }
-        Plots.AreaStyle                      AreaDrawStyle    { get; set; }
+        AreaStyle                            AreaDrawStyle    { get; set; }
 
         /// <summary>
         /// The well whose curve feeds the rose plot.

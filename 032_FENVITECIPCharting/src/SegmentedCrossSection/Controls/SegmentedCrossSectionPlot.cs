@@ -446,7 +446,7 @@ namespace FENVITEC.IP.Charting.SegmentedCrossSection.Controls
 		{
 			// Assumes the service container is the concrete Services type, otherwise the cast
 			// throws.
-			IEventAggregator aggr = ((Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>();
+			IEventAggregator aggr = ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>();
 
 			aggr.GetEvent<LogPlotScrollEvent>().Subscribe(LogPlotScrollEventHandler, LogPlotScrollEventFilter);
 			aggr.GetEvent<CurveChangedEvent>().Subscribe(CurveChangedEventHandler, CurveUpdatedEventFilter);
@@ -456,7 +456,7 @@ namespace FENVITEC.IP.Charting.SegmentedCrossSection.Controls
 
 		public void UnsubscribeFromEvents()
 		{
-			IEventAggregator aggr = ((Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>();
+			IEventAggregator aggr = ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>();
 
 			aggr.GetEvent<LogPlotScrollEvent>().Unsubscribe(LogPlotScrollEventHandler);
 			aggr.GetEvent<CurveChangedEvent>().Unsubscribe(CurveChangedEventHandler);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using FENVITEC.IP.API;
 using FENVITEC.IP.Charting.SegmentedPlot;
 using FENVITEC.IP.Charting.SegmentedPlot.Implementation;
 using FENVITEC.IP.Charting.Implementations;

@@ -8,7 +8,6 @@ using FENVITEC.IP.Charting.SegmentedPlot;
 using FENVITEC.IP.Services;
 using FENVITEC.IP.Services.Interfaces.HighlightablePlot;
 using FENVITEC.IP.Services.Interfaces.LogPlot;
-using FENVITEC.IP.Charting.Misc;
 using FENVITEC.IP.Services.Implementations;
 using FENVITEC.IP.Charting.SegmentedPlot.Implementation;
 using FENVITEC.IP.Charting.Util.SupportClasses;

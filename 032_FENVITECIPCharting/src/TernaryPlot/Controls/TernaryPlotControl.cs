@@ -102,7 +102,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Controls
             : this(ternaryPlotChangedHandler)
         {
             // Gets Settings From The File but uses the active well
-            settings = TernaryPlotIOHelper.LoadSettings(filePath, overrideWell, overrideWellMode:true);
+            settings = TernaryPlotIOHelper.LoadSettings(filePath, overrideWell, prompt:true);
             SubscribeToEvents();
         }
 
@@ -248,7 +248,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Controls
                                                             ServiceContainer.Instance.GetService<IDatabaseFactory>()
                                                                             .GetConnectedDatabase()
                                                                             .ActiveWell,
-                                                            overrideWellMode:true);
+                                                            prompt:true);
                 ApplySettingsAndUpdatePlot();
             }
         }
@@ -326,7 +326,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Controls
                                                                                       settings.Output.ImageWidth,
                                                                                       TernaryPlotOutputType.Image,
                                                                                       out info);
-                    TernaryPlotIOHelper.SaveImage(chart, save.FileName, disposeImage:true);
+                    TernaryPlotIOHelper.SaveImage(chart, save.FileName, openFileAfterSave:true);
                 }
                 finally
                 {
@@ -648,7 +648,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Controls
                     footerValues.Add(new KeyValuePair<string, string>("Well", wellSet.Well.Identity.WellName));
                     if (wellSet.Zones != null)
                     {
-                        if (settings.General.PointColourMode == TernaryPlotPointColourMode.Interval)
+                        if (settings.General.PointColourMode == TernaryPlotPointColourMode.Well)
                             footerValues.Add(new KeyValuePair<string, string>("Interval", wellSet.IntervalWithUnitsLabel));
                         else
                         {

@@ -499,7 +499,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
                                 curveDataIterator.ValueByCurveAsString[curve] = ((chartPolygon == null) ? "" : chartPolygon.Text);
                             }
                         }
-                        (curve as FENVITEC.IP.Database.Auditing.IAuditable).SendEvent(new FENVITEC.IP.Database.Auditing.AuditEventArgs(curve, curve.DisplayName, FENVITEC.IP.API.AuditLogging.AuditEventType.CurveUpdate, "Curve updated by Ternary Plot"));
+                        (curve as FENVITEC.IP.Database.Auditing.IAuditable).SendEvent(new FENVITEC.IP.API.AuditLogging.AuditEventArgs(curve, curve.DisplayName, FENVITEC.IP.API.AuditLogging.AuditEventType.CurveUpdate, "Curve updated by Ternary Plot"));
                         FENVITEC.IP.Services.Services.Instance.GetService<FENVITEC.IP.API.Services.IEventAggregator>().GetEvent<FENVITEC.IP.Events.UpdateAllWindowsEvent>().Publish(new FENVITEC.IP.Events.UpdateAllWindowsEventArgs());
                     }
                 }

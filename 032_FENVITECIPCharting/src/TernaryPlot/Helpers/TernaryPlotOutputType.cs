@@ -19,7 +19,12 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
         /// <summary>
         /// The plot will be saved out to an image file.
         /// </summary>
-        Image
+        Image,
+
+        /// <summary>
+        /// The plot will be copied to the clipboard.
+        /// </summary>
+        ClipBoard
 
     }
 }

@@ -184,7 +184,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Settings
 
 			// The title follows the colour mode, showing the depth interval or the visible zones
 			// for a single well.
-			if (General.PointColourMode == PointColourMode.DepthInterval)
+			if (General.PointColourMode == TernaryPlotPointColourMode.Well)
 			{
 				if (Well.Count == 1)
 				{

@@ -16,6 +16,10 @@ namespace PRIRORA.Common.WellDiagrams.Data.Interfaces.Enums
         /// <summary>
         /// The hardware spans to the specified position.
         /// </summary>
-        Position
+        Position,
+        /// <summary>The names the charting part uses for these.</summary>
+        CylindricalSection = Pipe,
+        Cylinder = Pipe,
+        AbsolutePosition = Position
     }
 }

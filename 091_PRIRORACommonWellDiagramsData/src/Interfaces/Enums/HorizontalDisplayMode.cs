@@ -6,6 +6,8 @@ namespace PRIRORA.Common.WellDiagrams.Data.Interfaces.Enums
     public enum HorizontalDisplayMode
     {
         Full,
-        Narrow
+        Narrow,
+        /// <summary>The diagram spread over twice the track width.</summary>
+        Cluster
     }
 }

@@ -6,6 +6,8 @@ namespace PRIRORA.Common.WellDiagrams.Data.Interfaces.Enums
 	public enum PerforationSymbolType
 	{
 		Circle,
-		Triangle
+		Triangle,
+		Star5Point,
+		Square
 	}
 }

@@ -14,6 +14,10 @@ namespace PRIRORA.Common.WellDiagrams.Data.Interfaces.Rendering
         Hardware = 0x4,
         Perforations = 0x8,
         Collars = 0x10,
-        Formation = 0x20
+        Formation = 0x20,
+        Trajectory = 0x40,
+        Mudlog = 0x80,
+        /// <summary>The name the charting part uses.</summary>
+        PerforationSections = Perforations
     }
 }

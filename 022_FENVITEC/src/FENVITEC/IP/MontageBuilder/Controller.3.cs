@@ -58,12 +58,6 @@ namespace FENVITEC.IP.MontageBuilder {
   }
   
   /// <summary>
-  /// Description of TypeBinder.
-  /// </summary>
-  internal partial class TypeBinder : SerializationBinder {
-  }
-  
-  /// <summary>
   /// Description of TSelectionZoomTool.
   /// </summary>
   public class TSelectionZoomTool : BaseTool {
@@ -120,14 +114,6 @@ namespace FENVITEC.IP.MontageBuilder {
   /// </summary>
   public class TTextBoxTool : BaseTool {
     public TTextBoxTool(TController env) : base(env) {
-    }
-  }
-  
-  /// <summary>
-  /// Description of TTriangleTool.
-  /// </summary>
-  public class TTriangleTool : BaseTool {
-    public TTriangleTool(TController env) : base(env) {
     }
   }
 }

@@ -579,7 +579,7 @@ public class TController
         }
         // Surface coordinates are millimetres; dividing by 10 gives centimetres for the status
         // bar.
-        if (MainForm.ActiveDrawingForm.DrawingWorkSpace.GuideGrid.LengthUnits == LengthUnits.Centimetres)
+        if (MainForm.ActiveDrawingForm.DrawingWorkSpace.GuideGrid.LengthUnits == TLengthUnits.luMilliMeters)
             MainForm.sbpMousePos.Text = String.Format("X = {0:0.00}cm, Y = {1:0.00}cm", loc.X / 10d, loc.Y / 10d);
         else
             MainForm.sbpMousePos.Text = String.Format("X = {0:0.00}in, Y = {1:0.00}in", TCoordinateConverter.MM_To_Inch(loc.X), TCoordinateConverter.MM_To_Inch(loc.Y));

@@ -1,0 +1,66 @@
+using System.Drawing;
+using FENVITEC.IP.API.UI.LogPlot;
+using FENVITEC.IP.Charting.PolarPlot;
+using FENVITEC.IP.Charting.RosePlotCurve.Controls;
+using FENVITEC.IP.Charting.RosePlotCurve.Settings;
+using FENVITEC.IP.Measurements;
+using Xunit;
+
+namespace FENVITEC.IP.Charting.Tests
+{
+    public class PolarAndRoseTests
+    {
+        [Fact]
+        public void RoseOfAzimuthsCountsEachQuarterAndDrawsItsPetals()
+        {
+            using (var well = new TestWell())
+            using (var plot = new RosePlotCurvePlot())
+            {
+                RosePlotBins shown = null;
+                plot.DataChanged += bins => shown = bins;
+                plot.InitialisePlot(well.Well, AppConstants.Logplot.ChartMode.NORMAL, well.Azimuth);
+                plot.RosePlotCurveSettings.NumberOfBins = 4;
+                plot.RosePlotCurveSettings.FillColor = Color.Red;
+
+                using (Bitmap picture = plot.GetBitmapForRange(new BitmapDimensions(200, 2.0), 1000, 1009))
+                {
+                    // Quarters centred on north, east, south and west: 5, 15 and 355 fall in the
+                    // first; the last sample is the null.
+                    Assert.Equal(new[] { 3, 2, 3, 1 }, new[] { shown[0].BinPopulation, shown[1].BinPopulation, shown[2].BinPopulation, shown[3].BinPopulation });
+                    Assert.Equal(9, shown.TotalBinPopulation);
+                    Assert.Equal(1, shown.NullValues);
+                    Assert.True(Pictures.PixelsOf(picture, Color.Red) > 200);
+                }
+            }
+        }
+
+        [Fact]
+        public void PolarPlotPlacesAPointByAngleAndValue()
+        {
+            using (var form = new System.Windows.Forms.Form { Width = 400, Height = 400 })
+            using (var plot = new PolarPlot.PolarPlot { Dock = System.Windows.Forms.DockStyle.Fill })
+            {
+                form.Controls.Add(plot);
+                plot.PolarPlotSettings.AutomaticMinimumScale = false;
+                plot.PolarPlotSettings.AutomaticMaximumScale = false;
+                plot.PolarPlotSettings.ScaleMinimum = 0;
+                plot.PolarPlotSettings.ScaleMaximum = 100;
+                var data = new PolarPlotData();
+                data.AddValue(new SinglePolarPlotValue(new Angle(90), 50, Color.Blue, Color.Blue, 8, PointDrawingStyle.Circle));
+                plot.DataCollection.Add(data);
+                form.Show();
+                plot.RedrawPlot();
+                using (var picture = new Bitmap(plot.Width, plot.Height))
+                {
+                    plot.DrawToBitmap(picture, new Rectangle(0, 0, plot.Width, plot.Height));
+
+                    // 90 degrees is east of the centre, half the radius out.
+                    PointF at = plot.CalculatePoint(new Angle(90), 50);
+                    Assert.Equal(plot.Centre.X + plot.RadiusPixels / 2, at.X, 0);
+                    Assert.Equal(plot.Centre.Y, at.Y, 0);
+                    Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel((int)at.X, (int)at.Y).ToArgb());
+                }
+            }
+        }
+    }
+}
