@@ -34,7 +34,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.AbsObj();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.ReadWrite);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
         public AbsObj() : base()
         {
@@ -43,7 +43,7 @@ namespace Callemex.Entities
         internal AbsObj(GARRALIN.Kingdom.POCO.AbsObj poco)
         {
             this.PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         public AbsObj(CRUDOption option)
         {
@@ -62,12 +62,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue<string>(this.PocoInstance.Name);
+                return GetPropertyValue<string>("Name", this.PocoInstance.Name);
             }
             set
             {
                 _dbCompositeKeysString = null;
-                ValidateStringProperty((p) => p.Name, value, this.PocoInstance.Name, false, 255, false, (newValue) => { this.PocoInstance.Name = newValue; }, (newValue) => { }, () => { });
+                ValidateStringProperty("Name", Name, value, this.PocoInstance.Name, false, 255, false, (newValue) => { this.PocoInstance.Name = newValue; }, (newValue) => { }, () => { });
             }
         }
         [DataMember]
@@ -75,12 +75,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue<string>(this.PocoInstance.Type);
+                return GetPropertyValue<string>("Type", this.PocoInstance.Type);
             }
             set
             {
                 _dbCompositeKeysString = null;
-                ValidateStringProperty((p) => p.Type, value, this.PocoInstance.Type, false, 255, false, (newValue) => { this.PocoInstance.Type = newValue; }, (newValue) => { }, () => { });
+                ValidateStringProperty("Type", Type, value, this.PocoInstance.Type, false, 255, false, (newValue) => { this.PocoInstance.Type = newValue; }, (newValue) => { }, () => { });
             }
         }
         [DataMember]
@@ -88,12 +88,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue<string>(this.PocoInstance.SubType);
+                return GetPropertyValue<string>("SubType", this.PocoInstance.SubType);
             }
             set
             {
                 _dbCompositeKeysString = null;
-                ValidateStringProperty((p) => p.SubType, value, this.PocoInstance.SubType, true, 255, false, (newValue) => { this.PocoInstance.SubType = newValue; }, (newValue) => { }, () => { });
+                ValidateStringProperty("SubType", SubType, value, this.PocoInstance.SubType, true, 255, false, (newValue) => { this.PocoInstance.SubType = newValue; }, (newValue) => { }, () => { });
             }
         }
         [DataMember]
@@ -101,11 +101,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetNullableIdValue(this.PocoInstance.CreateById);
+                return GetNullableIdValue("CreateById", this.PocoInstance.CreateById);
             }
             internal set
             {
-                ValidateIntNonReferenceIdProperty((p) => p.CreateById, value, this.PocoInstance.CreateById, (newValue) => { this.PocoInstance.CreateById = newValue; }, (newValue) => { }, () => { });
+                ValidateIntNonReferenceIdProperty("CreateById", CreateById, value, this.PocoInstance.CreateById, (newValue) => { this.PocoInstance.CreateById = newValue; }, (newValue) => { }, () => { });
             }
         }
         [DataMember]
@@ -113,11 +113,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(this.PocoInstance.CreateDate);
+                return GetPropertyValue("CreateDate", this.PocoInstance.CreateDate);
             }
             internal set
             {
-                ValidateDateTimeProperty((p)=>p.CreateDate, value, this.PocoInstance.CreateDate, (newValue) => { this.PocoInstance.CreateDate = newValue; }, (newValue) => { }, () => { });
+                ValidateDateTimeProperty("CreateDate", CreateDate, value, this.PocoInstance.CreateDate, (newValue) => { this.PocoInstance.CreateDate = newValue; }, (newValue) => { }, () => { });
             }
         }
         [DataMember]
@@ -125,11 +125,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetNullableIdValue(this.PocoInstance.LastModifyById);
+                return GetNullableIdValue("LastModifyById", this.PocoInstance.LastModifyById);
             }
             internal set
             {
-                ValidateIntNonReferenceIdProperty((p) => p.LastModifyById, value, this.PocoInstance.LastModifyById, (newValue) => { this.PocoInstance.LastModifyById = newValue; }, (newValue) => { }, () => { });
+                ValidateIntNonReferenceIdProperty("LastModifyById", LastModifyById, value, this.PocoInstance.LastModifyById, (newValue) => { this.PocoInstance.LastModifyById = newValue; }, (newValue) => { }, () => { });
             }
         }
         [DataMember]
@@ -137,11 +137,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(this.PocoInstance.LastModifyDate);
+                return GetPropertyValue("LastModifyDate", this.PocoInstance.LastModifyDate);
             }
             internal set
             {
-                ValidateDateTimeProperty((p)=>p.LastModifyDate, value, this.PocoInstance.LastModifyDate, (newValue) => { this.PocoInstance.LastModifyDate = newValue; }, (newValue) => { }, () => { });
+                ValidateDateTimeProperty("LastModifyDate", LastModifyDate, value, this.PocoInstance.LastModifyDate, (newValue) => { this.PocoInstance.LastModifyDate = newValue; }, (newValue) => { }, () => { });
             }
         }
         public static class PropertyName
@@ -275,7 +275,7 @@ namespace Callemex.Entities
                     continue;
                 var dbEntity = dbEntitieDictionary[clientEntity.Id];
                 ((IObjectWithChangeTracker)clientEntity).StopTracking();
-                clientEntity.BulkActions |= BulkActionFlags.Updating;
+                clientEntity.BulkActions |= BulkActionFlags.BulkLoad;
                 clientEntity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
                 clientEntity.RemoveModifiedNavigationPropertyFromModifiedList();
                 ((IObjectWithChangeTracker)clientEntity).StartTracking();

@@ -68,7 +68,7 @@ namespace Callemex.Entities
         internal AbsObjAVString(GARRALIN.Kingdom.POCO.AbsObjAVString poco)
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         
         /// <summary>
@@ -100,12 +100,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue<int>(() => PocoInstance.AbsObjHeaderId);
+                return GetPropertyValue<int>("AbsObjHeaderId", PocoInstance.AbsObjHeaderId);
             }
             set
             {
                 _dbCompositeKeysString = null;
-                ValidateIntNonReferenceIdProperty("AbsObjHeaderId", AbsObjHeaderId, value, () => PocoInstance.AbsObjHeaderId, SetPocoAbsObjHeaderId, (newValue) => { }, () => { } );                
+                ValidateIntNonReferenceIdProperty("AbsObjHeaderId", AbsObjHeaderId, value, PocoInstance.AbsObjHeaderId, SetPocoAbsObjHeaderId, (newValue) => { }, () => { } );                
             }
         }
 
@@ -122,12 +122,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue<int>(() => PocoInstance.AbsObjAttribId);
+                return GetPropertyValue<int>("AbsObjAttribId", PocoInstance.AbsObjAttribId);
             }
             set
             {
                 _dbCompositeKeysString = null;
-                ValidateIntNonReferenceIdProperty("AbsObjAttribId", AbsObjAttribId, value, () => PocoInstance.AbsObjAttribId, SetPocoAbsObjAttribId, (newValue) => { }, () => { } );                
+                ValidateIntNonReferenceIdProperty("AbsObjAttribId", AbsObjAttribId, value, PocoInstance.AbsObjAttribId, SetPocoAbsObjAttribId, (newValue) => { }, () => { } );                
             }
         }
 
@@ -144,11 +144,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue<string>(() => PocoInstance.AValue);
+                return GetPropertyValue<string>("AValue", PocoInstance.AValue);
             }
             set
             {
-                ValidateStringProperty("AValue", AValue, value, () => PocoInstance.AValue, SetPocoAValue, false, 255, false, (newValue) => { }, () => { } );                
+                ValidateStringProperty("AValue", AValue, value, PocoInstance.AValue, false, 255, false, SetPocoAValue, (newValue) => { }, () => { } );                
             }
         }
 
@@ -165,11 +165,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetNullableIdValue(() => PocoInstance.CreateById);
+                return GetNullableIdValue("CreateById", PocoInstance.CreateById);
             }
             internal set
             {
-                ValidateIntNonReferenceIdProperty("CreateById", CreateById, value, () => PocoInstance.CreateById, SetPocoCreateById, (newValue) => { }, () => { } );                
+                ValidateIntNonReferenceIdProperty("CreateById", CreateById, value, PocoInstance.CreateById, SetPocoCreateById, (newValue) => { }, () => { } );                
             }
         }
 
@@ -186,11 +186,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => PocoInstance.CreateDate);
+                return GetPropertyValue("CreateDate", PocoInstance.CreateDate);
             }
             internal set
             {
-                ValidateDateTimeProperty("CreateDate", CreateDate, value, () => PocoInstance.CreateDate, SetPocoCreateDate, (newValue) => { }, () => { } );                
+                ValidateDateTimeProperty("CreateDate", CreateDate, value, PocoInstance.CreateDate, SetPocoCreateDate, (newValue) => { }, () => { } );                
             }
         }
 
@@ -207,11 +207,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetNullableIdValue(() => PocoInstance.LastModifyById);
+                return GetNullableIdValue("LastModifyById", PocoInstance.LastModifyById);
             }
             internal set
             {
-                ValidateIntNonReferenceIdProperty("LastModifyById", LastModifyById, value, () => PocoInstance.LastModifyById, SetPocoLastModifyById, (newValue) => { }, () => { } );                
+                ValidateIntNonReferenceIdProperty("LastModifyById", LastModifyById, value, PocoInstance.LastModifyById, SetPocoLastModifyById, (newValue) => { }, () => { } );                
             }
         }
 
@@ -228,11 +228,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => PocoInstance.LastModifyDate);
+                return GetPropertyValue("LastModifyDate", PocoInstance.LastModifyDate);
             }
             internal set
             {
-                ValidateDateTimeProperty("LastModifyDate", LastModifyDate, value, () => PocoInstance.LastModifyDate, SetPocoLastModifyDate, (newValue) => { }, () => { } );                
+                ValidateDateTimeProperty("LastModifyDate", LastModifyDate, value, PocoInstance.LastModifyDate, SetPocoLastModifyDate, (newValue) => { }, () => { } );                
             }
         }
 
@@ -420,7 +420,7 @@ namespace Callemex.Entities
                 var dbEntity = dbEntityDictionary[entity.Id];
     
                 entity.StopTracking();
-                entity.BulkActions |= CallemexEntity.BulkActionFlags.PropertiesNotModified;
+                entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

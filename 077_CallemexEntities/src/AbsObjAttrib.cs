@@ -55,7 +55,7 @@ namespace Callemex.Entities
 		{
 			PocoInstance = poco;
 			// Wraps an already stored record as Unchanged/Read, without making a new POCO.
-			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 		}
 
 		public AbsObjAttrib(CRUDOption option)
@@ -391,7 +391,7 @@ namespace Callemex.Entities
 					ObjectWithChangeTrackerExtensions.StopTracking(entity);
 					// The flag is set before the values are copied, so the entity carries
 					// UpdateFromDb while the copy runs.
-					entity.BulkActions |= CallemexEntity.BulkActionFlags.UpdateFromDb;
+					entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
 					ExtensionMethods.BulkLoadCloneNotModifiedPropertyValuesWithoutId(entity, poco);
 					entity.RemoveModifiedNavigationPropertyFromModifiedList();
 					ObjectWithChangeTrackerExtensions.StartTracking(entity);

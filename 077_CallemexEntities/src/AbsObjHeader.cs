@@ -78,7 +78,7 @@ namespace Callemex.Entities
         internal AbsObjHeader(GARRALIN.Kingdom.POCO.AbsObjHeader poco)
         {
             this.PocoInstance = poco;
-            base.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+            base.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -418,7 +418,7 @@ namespace Callemex.Entities
 
                 var pocoEntity = pocoEnitiesDictionary[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions = entity.BulkActions | BulkActionFlags.InBulk;
+                entity.BulkActions = entity.BulkActions | BulkActionFlags.BulkLoad;
 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();

@@ -56,7 +56,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.ActiveDeviation();
-            this.BaseInitialize(this.PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.CreateReadUpdateDelete);
+            this.BaseInitialize(this.PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
         
         /// <summary>
@@ -73,7 +73,7 @@ namespace Callemex.Entities
         internal ActiveDeviation(GARRALIN.Kingdom.POCO.ActiveDeviation poco)
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.ReadOnly);
+            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
         
         /// <summary>
@@ -701,7 +701,7 @@ namespace Callemex.Entities
                 GARRALIN.Kingdom.POCO.ActiveDeviation newValues = existingObjectsInStorageModel[entity.Id];
                 // Always stopTracking change
                 entity.StopTracking();
-                entity.BulkActions = entity.BulkActions | CallemexEntity.BulkActionFlags.DbContextRefreshed;
+                entity.BulkActions = entity.BulkActions | CallemexEntity.BulkActionFlags.BulkLoad;
                 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(newValues);
                 

@@ -86,7 +86,7 @@ namespace Callemex.Entities
             // The poco arrives as the shared base type. `as` leaves PocoInstance null for a
             // non-ActivityType, while BaseInitialize still gets the original object.
             PocoInstance = poco as DB.ActivityType;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public ActivityType(CRUDOption option)
@@ -275,7 +275,7 @@ namespace Callemex.Entities
                 // Tracking is paused so copying database values is not recorded as local changes.
                 // Locally modified properties and the Id are left as they are.
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.BulkLoaded;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

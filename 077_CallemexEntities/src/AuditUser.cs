@@ -91,7 +91,7 @@ namespace Callemex.Entities
         internal AuditUser(DB.AuditUser poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public AuditUser(CRUDOption option)
@@ -449,7 +449,7 @@ namespace Callemex.Entities
                 // Tracking is paused so copying database values is not recorded as local changes.
                 // Locally modified properties and the Id keep their current values.
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.BulkLoaded;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

@@ -18,8 +18,8 @@ namespace Callemex.Entities
     [System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Namespace))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(DisplayInfo))]
-    [Callemex.TableGuidAttribute("{70A00054-1D5F-11D1-8BD2-006008A4FABF}")]
-    [Callemex.ObjectGuidAttribute("{70A00054-1D5F-11D1-8BD2-006008A4FABF}")]
+    [TableGuidAttribute("{70A00054-1D5F-11D1-8BD2-006008A4FABF}")]
+    [ObjectGuidAttribute("{70A00054-1D5F-11D1-8BD2-006008A4FABF}")]
     public class AuthoredName : CallemexEntity, Callemex.Data.Objects.IEntityWithAuditUserInfo, Callemex.Data.Objects.ICallemexEntityWithOwningAuthor
     {
         internal GARRALIN.Kingdom.POCO.AuthoredName PocoInstance;
@@ -64,10 +64,10 @@ namespace Callemex.Entities
         internal AuthoredName(GARRALIN.Kingdom.POCO.AuthoredName poco)
         {
             this.PocoInstance = poco;
-            base.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+            base.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
                 
-        public AuthoredName(Callemex.CRUDOption option)
+        public AuthoredName(CRUDOption option)
         {
             this.InitializeNewEntity();
             this.EntityCRUDOption = option;
@@ -566,7 +566,7 @@ namespace Callemex.Entities
                     
                 var local = dictionary[item.Id];  
                 item.StopTracking();
-                item.BulkActions = (BulkActionFlags)((int)item.BulkActions | (int)BulkActionFlags.CreatedFromDb);
+                item.BulkActions = (BulkActionFlags)((int)item.BulkActions | (int)BulkActionFlags.BulkLoad);
                 item.BulkLoadCloneNotModifiedPropertyValuesWithoutId(local);
                 item.RemoveModifiedNavigationPropertyFromModifiedList();
                 item.StartTracking();               

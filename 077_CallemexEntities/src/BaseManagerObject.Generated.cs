@@ -44,7 +44,7 @@ namespace Callemex.Entities
 		private void InitializeNewEntity()
         {
             this.PocoInstance = new EXT::BaseManagerObject();
-            base.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Insert);
+            base.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
         
         public BaseManagerObject()
@@ -75,10 +75,10 @@ namespace Callemex.Entities
 		[DataMember]
 		public string ObjectKey
 		{
-			get { return base.GetPropertyValue(() => this.ObjectKey, this.PocoInstance.ObjectKey); }
+			get { return base.GetPropertyValue("ObjectKey", this.PocoInstance.ObjectKey); }
 			set
 			{				
-				this.ValidateStringProperty(() => ObjectKey, this.ObjectKey, value, this.PocoInstance.ObjectKey, isNullAllowed: true, maxStringLength: 255, isSQLViewNullable: false, setterAction: SetPocoObjectKey, onPropertyChangingAction: delegate (string newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateStringProperty("ObjectKey", this.ObjectKey, value, this.PocoInstance.ObjectKey, allowNullOrWhiteSpace: true, maxLength: 255, isSharedOrAuthoredName: false, setPocoValue: SetPocoObjectKey, onChanging: delegate (string newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -90,12 +90,12 @@ namespace Callemex.Entities
 		[DataMember]
 		public string Name
 		{
-			get { return base.GetPropertyValue(() => this.Name, this.PocoInstance.Name); }
+			get { return base.GetPropertyValue("Name", this.PocoInstance.Name); }
 			set
 			{
 				_dbCompositeKeysString=null;
 			
-				this.ValidateStringProperty(() => Name, this.Name, value, this.PocoInstance.Name, isNullAllowed: false, maxStringLength: 255, isSQLViewNullable: false, setterAction: SetPocoName, onPropertyChangingAction: delegate (string newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateStringProperty("Name", this.Name, value, this.PocoInstance.Name, allowNullOrWhiteSpace: false, maxLength: 255, isSharedOrAuthoredName: false, setPocoValue: SetPocoName, onChanging: delegate (string newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -107,10 +107,10 @@ namespace Callemex.Entities
 		[DataMember]
 		public string Locator
 		{
-			get { return base.GetPropertyValue(() => this.Locator, this.PocoInstance.Locator); }
+			get { return base.GetPropertyValue("Locator", this.PocoInstance.Locator); }
 			set
 			{				
-				this.ValidateStringProperty(() => Locator, this.Locator, value, this.PocoInstance.Locator, isNullAllowed: true, maxStringLength: 255, isSQLViewNullable: false, setterAction: SetPocoLocator, onPropertyChangingAction: delegate (string newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateStringProperty("Locator", this.Locator, value, this.PocoInstance.Locator, allowNullOrWhiteSpace: true, maxLength: 255, isSharedOrAuthoredName: false, setPocoValue: SetPocoLocator, onChanging: delegate (string newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -122,10 +122,10 @@ namespace Callemex.Entities
 		[DataMember]
 		public string Locked
 		{
-			get { return base.GetPropertyValue(() => this.Locked, this.PocoInstance.Locked); }
+			get { return base.GetPropertyValue("Locked", this.PocoInstance.Locked); }
 			set
 			{				
-				this.ValidateStringProperty(() => Locked, this.Locked, value, this.PocoInstance.Locked, isNullAllowed: true, maxStringLength: 255, isSQLViewNullable: false, setterAction: SetPocoLocked, onPropertyChangingAction: delegate (string newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateStringProperty("Locked", this.Locked, value, this.PocoInstance.Locked, allowNullOrWhiteSpace: true, maxLength: 255, isSharedOrAuthoredName: false, setPocoValue: SetPocoLocked, onChanging: delegate (string newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -137,10 +137,10 @@ namespace Callemex.Entities
 		[DataMember]
 		public Nullable<DateTime> DateCreated
 		{
-			get { return base.GetPropertyValue(() => this.DateCreated, this.PocoInstance.DateCreated); }
+			get { return base.GetPropertyValue("DateCreated", this.PocoInstance.DateCreated); }
 			set
 			{				
-				this.ValidateDateTimeProperty(() => DateCreated, this.DateCreated, value, this.PocoInstance.DateCreated, setterAction: SetPocoDateCreated, onPropertyChangingAction: delegate (Nullable<DateTime> newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateDateTimeProperty("DateCreated", this.DateCreated, value, this.PocoInstance.DateCreated, setPocoValue: SetPocoDateCreated, onChanging: delegate (Nullable<DateTime> newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -152,10 +152,10 @@ namespace Callemex.Entities
 		[DataMember]
 		public Nullable<DateTime> DateLastModified
 		{
-			get { return base.GetPropertyValue(() => this.DateLastModified, this.PocoInstance.DateLastModified); }
+			get { return base.GetPropertyValue("DateLastModified", this.PocoInstance.DateLastModified); }
 			set
 			{				
-				this.ValidateDateTimeProperty(() => DateLastModified, this.DateLastModified, value, this.PocoInstance.DateLastModified, setterAction: SetPocoDateLastModified, onPropertyChangingAction: delegate (Nullable<DateTime> newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateDateTimeProperty("DateLastModified", this.DateLastModified, value, this.PocoInstance.DateLastModified, setPocoValue: SetPocoDateLastModified, onChanging: delegate (Nullable<DateTime> newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -167,12 +167,12 @@ namespace Callemex.Entities
 		[DataMember]
 		public int OwningAuthorId
 		{
-			get { return base.GetPropertyValue(() => this.OwningAuthorId, this.PocoInstance.OwningAuthorId); }
+			get { return base.GetPropertyValue("OwningAuthorId", this.PocoInstance.OwningAuthorId); }
 			set
 			{
 				_dbCompositeKeysString=null;
 			
-				this.ValidateIntNonReferenceIdProperty(() => OwningAuthorId, this.OwningAuthorId, value, this.PocoInstance.OwningAuthorId, setterAction: SetPocoOwningAuthorId, onPropertyChangingAction: delegate (int newValue){OnOwningAuthorIdChanging(newValue);}, onPropertyChangedAction: () => {} );
+				this.ValidateIntNonReferenceIdProperty("OwningAuthorId", this.OwningAuthorId, value, this.PocoInstance.OwningAuthorId, setPocoValue: SetPocoOwningAuthorId, onChanging: delegate (int newValue){OnOwningAuthorIdChanging(newValue);}, onChanged: () => {} );
 			}
 		}
 
@@ -189,10 +189,10 @@ namespace Callemex.Entities
 		[DataMember]
 		public int CreatorAuthorId
 		{
-			get { return base.GetPropertyValue(() => this.CreatorAuthorId, this.PocoInstance.CreatorAuthorId); }
+			get { return base.GetPropertyValue("CreatorAuthorId", this.PocoInstance.CreatorAuthorId); }
 			set
 			{				
-				this.ValidateIntNonReferenceIdProperty(() => CreatorAuthorId, this.CreatorAuthorId, value, this.PocoInstance.CreatorAuthorId, setterAction: SetPocoCreatorAuthorId, onPropertyChangingAction: delegate (int newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateIntNonReferenceIdProperty("CreatorAuthorId", this.CreatorAuthorId, value, this.PocoInstance.CreatorAuthorId, setPocoValue: SetPocoCreatorAuthorId, onChanging: delegate (int newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -204,10 +204,10 @@ namespace Callemex.Entities
 		[DataMember]
 		public Nullable<int> LockingAuthorId
 		{
-			get { return base.GetPropertyValue(() => this.LockingAuthorId, this.PocoInstance.LockingAuthorId); }
+			get { return base.GetPropertyValue("LockingAuthorId", this.PocoInstance.LockingAuthorId); }
 			set
 			{				
-				this.ValidateIntNonReferenceIdProperty(() => LockingAuthorId, this.LockingAuthorId, value, this.PocoInstance.LockingAuthorId, setterAction: SetPocoLockingAuthorId, onPropertyChangingAction: delegate (Nullable<int> newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateIntNonReferenceIdProperty("LockingAuthorId", this.LockingAuthorId, value, this.PocoInstance.LockingAuthorId, setPocoValue: SetPocoLockingAuthorId, onChanging: delegate (Nullable<int> newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -219,10 +219,10 @@ namespace Callemex.Entities
 		[DataMember]
 		public Nullable<int> LastModifiedAuthorId
 		{
-			get { return base.GetPropertyValue(() => this.LastModifiedAuthorId, this.PocoInstance.LastModifiedAuthorId); }
+			get { return base.GetPropertyValue("LastModifiedAuthorId", this.PocoInstance.LastModifiedAuthorId); }
 			set
 			{				
-				this.ValidateIntNonReferenceIdProperty(() => LastModifiedAuthorId, this.LastModifiedAuthorId, value, this.PocoInstance.LastModifiedAuthorId, setterAction: SetPocoLastModifiedAuthorId, onPropertyChangingAction: delegate (Nullable<int> newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateIntNonReferenceIdProperty("LastModifiedAuthorId", this.LastModifiedAuthorId, value, this.PocoInstance.LastModifiedAuthorId, setPocoValue: SetPocoLastModifiedAuthorId, onChanging: delegate (Nullable<int> newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -234,12 +234,12 @@ namespace Callemex.Entities
 		[DataMember]
 		public int BaseManagerId
 		{
-			get { return base.GetPropertyValue(() => this.BaseManagerId, this.PocoInstance.BaseManagerId); }
+			get { return base.GetPropertyValue("BaseManagerId", this.PocoInstance.BaseManagerId); }
 			set
 			{
 				_dbCompositeKeysString=null;
 			
-				this.ValidateIntNonReferenceIdProperty(() => BaseManagerId, this.BaseManagerId, value, this.PocoInstance.BaseManagerId, setterAction: SetPocoBaseManagerId, onPropertyChangingAction: delegate (int newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateIntNonReferenceIdProperty("BaseManagerId", this.BaseManagerId, value, this.PocoInstance.BaseManagerId, setPocoValue: SetPocoBaseManagerId, onChanging: delegate (int newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -250,10 +250,10 @@ namespace Callemex.Entities
 
 		[DataMember]
 		public Nullable<int> CreateById { 
-			get { return base.GetPropertyValue(() => this.CreateById, this.PocoInstance.CreateById); } 
+			get { return base.GetPropertyValue("CreateById", this.PocoInstance.CreateById); } 
 			internal set 
 			{				
-				this.ValidateIntNonReferenceIdProperty(() => CreateById, this.CreateById, value, this.PocoInstance.CreateById, setterAction: SetPocoCreateById, onPropertyChangingAction: delegate (Nullable<int> newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateIntNonReferenceIdProperty("CreateById", this.CreateById, value, this.PocoInstance.CreateById, setPocoValue: SetPocoCreateById, onChanging: delegate (Nullable<int> newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -264,10 +264,10 @@ namespace Callemex.Entities
 
 		[DataMember]
 		public Nullable<DateTime> CreateDate { 
-			get { return base.GetPropertyValue(() => this.CreateDate, this.PocoInstance.CreateDate); } 
+			get { return base.GetPropertyValue("CreateDate", this.PocoInstance.CreateDate); } 
 			internal set 
 			{				
-				this.ValidateDateTimeProperty(() => CreateDate, this.CreateDate, value, this.PocoInstance.CreateDate, setterAction: SetPocoCreateDate, onPropertyChangingAction: delegate (Nullable<DateTime> newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateDateTimeProperty("CreateDate", this.CreateDate, value, this.PocoInstance.CreateDate, setPocoValue: SetPocoCreateDate, onChanging: delegate (Nullable<DateTime> newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -278,10 +278,10 @@ namespace Callemex.Entities
 
 		[DataMember]
 		public Nullable<int> LastModifyById { 
-			get { return base.GetPropertyValue(() => this.LastModifyById, this.PocoInstance.LastModifyById); } 
+			get { return base.GetPropertyValue("LastModifyById", this.PocoInstance.LastModifyById); } 
 			internal set 
 			{				
-				this.ValidateIntNonReferenceIdProperty(() => LastModifyById, this.LastModifyById, value, this.PocoInstance.LastModifyById, setterAction: SetPocoLastModifyById, onPropertyChangingAction: delegate (Nullable<int> newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateIntNonReferenceIdProperty("LastModifyById", this.LastModifyById, value, this.PocoInstance.LastModifyById, setPocoValue: SetPocoLastModifyById, onChanging: delegate (Nullable<int> newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -292,10 +292,10 @@ namespace Callemex.Entities
 
 		[DataMember]
 		public Nullable<DateTime> LastModifyDate { 
-			get { return base.GetPropertyValue(() => this.LastModifyDate, this.PocoInstance.LastModifyDate); } 
+			get { return base.GetPropertyValue("LastModifyDate", this.PocoInstance.LastModifyDate); } 
 			internal set 
 			{				
-				this.ValidateDateTimeProperty(() => LastModifyDate, this.LastModifyDate, value, this.PocoInstance.LastModifyDate, setterAction: SetPocoLastModifyDate, onPropertyChangingAction: delegate (Nullable<DateTime> newValue){}, onPropertyChangedAction: () => {} );
+				this.ValidateDateTimeProperty("LastModifyDate", this.LastModifyDate, value, this.PocoInstance.LastModifyDate, setPocoValue: SetPocoLastModifyDate, onChanging: delegate (Nullable<DateTime> newValue){}, onChanged: () => {} );
 			}
 		}
 
@@ -519,7 +519,7 @@ namespace Callemex.Entities
                     
                 var poco = dicPocos[entity.Id];            
                 entity.StopTracking(); 
-                entity.BulkActions |= CallemexEntity.BulkActionFlags.Updated;
+                entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

@@ -69,7 +69,7 @@ namespace Callemex.Entities
         internal BasinName(GARRALIN.Kingdom.POCO.SharedNameBase poco)
         {
             PocoInstance = poco as GARRALIN.Kingdom.POCO.BasinName;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.LazyRead);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace Callemex.Entities
                 var entityInDb = (GARRALIN.Kingdom.POCO.BasinName)entitiesFromDbHashedById[entity.Id];
 
                 entity.StopTracking();
-                entity.BulkActions |= CallemexEntity.BulkActionFlags.ReloadingProperties;
+                entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(entityInDb);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

@@ -388,7 +388,7 @@ namespace Callemex.Entities
                     // fixup runs. FixupSymbol therefore sees the new value in both places, and
                     // receives the old one only through previousValue.
                     this.PocoInstance.Symbol = value == null ? null : value.PocoInstance;
-                    FixupSymbol(previousValue, forceModifiedPropertyUpdate: false);
+                    FixupSymbol(previousValue, skipKeys: false);
                     OnNavigationPropertyChanged("Symbol");
                 }
             }
@@ -413,7 +413,7 @@ namespace Callemex.Entities
                     var previousValue = this._producingField;
                     this._producingField = value;
                     this.PocoInstance.ProducingField = value == null ? null : value.PocoInstance;
-                    FixupProducingField(previousValue, forceModifiedPropertyUpdate: false);
+                    FixupProducingField(previousValue, skipKeys: false);
                     OnNavigationPropertyChanged("ProducingField");
                 }
             }

@@ -59,10 +59,6 @@ namespace Callemex.Entities
     [KnownType(typeof (BoreholeTexas))]
     [KnownType(typeof (BoreholeNEandOhio))]
     [KnownType(typeof (BoreholeOffshore))]
-    [TableGuid("{70A00009-1D5F-11D1-8BD2-006008A4FABF}")]
-    [ObjectGuid("{70A00009-1D5F-11D1-8BD2-006008A4FABF}")]    
-    [GeneratedCode("EntityFramework T4 Template", "Visual Studio 2010")]
-    [DataContract(IsReference = true)]
     public partial class Borehole : CallemexEntity, Callemex.Data.Objects.IEntityWithAuditInfo, Callemex.Data.Objects.IEntityWithAuditUserInfo    {
         #region Navigation Properties
 

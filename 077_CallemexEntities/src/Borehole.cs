@@ -178,7 +178,7 @@ namespace Callemex.Entities
             PocoInstance = new GARRALIN.Kingdom.POCO.Borehole();
 
             BaseInitialize(PocoInstance,
-                ObjectState.New, CRUDOption.Create);
+                ObjectState.Added, CRUDOption.Create);
         }
 
         internal static List<WellDisplayNameElement> _displayFormat = null;
@@ -198,7 +198,7 @@ namespace Callemex.Entities
         internal Borehole(GARRALIN.Kingdom.POCO.Borehole poco) : base()
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Existing, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>

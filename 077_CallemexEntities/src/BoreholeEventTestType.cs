@@ -90,7 +90,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALINPoco.BoreholeEventTestType();
-            base.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.CreateOnly);
+            base.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>Constructors a BoreholeEventTestType entity.</summary>
@@ -106,7 +106,7 @@ namespace Callemex.Entities
         internal BoreholeEventTestType(GARRALINPoco.SharedNameBase poco)
         {
             PocoInstance = poco as GARRALINPoco.BoreholeEventTestType;
-            base.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.GetOnly);
+            base.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -332,7 +332,7 @@ namespace Callemex.Entities
                 var pocoEntity = (GARRALINPoco.BoreholeEventTestType)pocoEntitiesDictonary[entitity.Id];
                 // Need to stop tracking (whether entity is being track or not, add or remove parameters will not have under trackers)
                 entitity.StopTracking();
-                entitity.BulkActions |= CallemexEntity.BulkActionFlags.ModifiedUsingBulk;
+                entitity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                 // Update Modified Entity Properties using clone.
                 entitity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                 // remove All navigation change properties, so that if any further property updated than this item goes in modified entity item

@@ -318,7 +318,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.BoreholeLandingFootage();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.CreateOnly);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>
@@ -336,7 +336,7 @@ namespace Callemex.Entities
         {
             PocoInstance = poco;
 
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.ReadOnly);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -363,12 +363,12 @@ namespace Callemex.Entities
             {
                 ValidateIntNonReferenceIdProperty(
                     propertyName: PropertyName.WellLocationId,
-                    currentValue: WellLocationId,
+                    originalValue: WellLocationId,
                     newValue: value,
                     pocoValue: PocoInstance.WellLocationId,
-                    setPocoValueAction: SetPocoWellLocationId,
-                    preCheckOnChangingHandlerAction: newValue => { OnWellLocationIdChanging(newValue); },
-                    postCheckOnChangingHandlerAction: () => { }
+                    setPocoValue: SetPocoWellLocationId,
+                    onChanging: newValue => { OnWellLocationIdChanging(newValue); },
+                    onChanged: () => { }
                 );
             }
         }
@@ -403,13 +403,13 @@ namespace Callemex.Entities
 
                 ValidateIntReferenceIdProperty(
                     propertyName: PropertyName.BoreholeId,
-                    currentValue: BoreholeId,
+                    originalValue: BoreholeId,
                     newValue: value,
                     pocoValue: PocoInstance.BoreholeId,
-                    setPocoValueAction: SetPocoBoreholeId,
-                    preCheckOnChangingHandlerAction: newValue => { OnBoreholeIdChanging(newValue); },
-                    postCheckOnChangingHandlerAction: () => { },
-                    resetParentDataObjectAction: newValue => { ResetBorehole(newValue); }
+                    setPocoValue: SetPocoBoreholeId,
+                    onChanging: newValue => { OnBoreholeIdChanging(newValue); },
+                    onChanged: () => { },
+                    resetReference: newValue => { ResetBorehole(newValue); }
                 );
             }
         }
@@ -453,14 +453,14 @@ namespace Callemex.Entities
             set
             {
                 ValidateNullableDoubleProperty(
-                    shouldAlwaysThrowErrorOnNullReceived: false,
+                    isWellEntity: false,
                     propertyName: PropertyName.NorthSouthFootage_,
-                    currentValue: NorthSouthFootage_,
+                    originalValue: NorthSouthFootage_,
                     newValue: value,
                     pocoValue: PocoInstance.NorthSouthFootage_,
-                    setPocoValueAction: SetPocoNorthSouthFootage_,
-                    preCheckOnChangingHandlerAction: newValue => { OnNorthSouthFootage_Changing(newValue); },
-                    postCheckOnChangingHandlerAction: () => { }
+                    setPocoValue: SetPocoNorthSouthFootage_,
+                    onChanging: newValue => { OnNorthSouthFootage_Changing(newValue); },
+                    onChanged: () => { }
                 );
             }
         }
@@ -491,15 +491,15 @@ namespace Callemex.Entities
             {
                 ValidateStringProperty(
                     propertyName: PropertyName.NorthSouthDirection_,
-                    currentValue: NorthSouthDirection_,
+                    originalValue: NorthSouthDirection_,
                     newValue: value,
                     pocoValue: PocoInstance.NorthSouthDirection_,
-                    shouldAlwaysThrowErrorOnNullReceived: true,
+                    allowNullOrWhiteSpace: false,
                     maxLength: 255,
-                    requiresTruncation: false,
-                    setPocoValueAction: SetPocoNorthSouthDirection_,
-                    preCheckOnChangingHandlerAction: newValue => { OnNorthSouthDirection_Changing(newValue); },
-                    postCheckOnChangingHandlerAction: () => { }
+                    isSharedOrAuthoredName: false,
+                    setPocoValue: SetPocoNorthSouthDirection_,
+                    onChanging: newValue => { OnNorthSouthDirection_Changing(newValue); },
+                    onChanged: () => { }
                 );
             }
         }
@@ -528,14 +528,14 @@ namespace Callemex.Entities
             set
             {
                 ValidateNullableDoubleProperty(
-                    shouldAlwaysThrowErrorOnNullReceived: false,
+                    isWellEntity: false,
                     propertyName: PropertyName.EastWestFootage_,
-                    currentValue: EastWestFootage_,
+                    originalValue: EastWestFootage_,
                     newValue: value,
                     pocoValue: PocoInstance.EastWestFootage_,
-                    setPocoValueAction: SetPocoEastWestFootage_,
-                    preCheckOnChangingHandlerAction: newValue => { OnEastWestFootage_Changing(newValue); },
-                    postCheckOnChangingHandlerAction: () => { }
+                    setPocoValue: SetPocoEastWestFootage_,
+                    onChanging: newValue => { OnEastWestFootage_Changing(newValue); },
+                    onChanged: () => { }
                 );
             }
         }
@@ -566,15 +566,15 @@ namespace Callemex.Entities
             {
                 ValidateStringProperty(
                     propertyName: PropertyName.EastWestDirection_,
-                    currentValue: EastWestDirection_,
+                    originalValue: EastWestDirection_,
                     newValue: value,
                     pocoValue: PocoInstance.EastWestDirection_,
-                    shouldAlwaysThrowErrorOnNullReceived: true,
+                    allowNullOrWhiteSpace: false,
                     maxLength: 255,
-                    requiresTruncation: false,
-                    setPocoValueAction: SetPocoEastWestDirection_,
-                    preCheckOnChangingHandlerAction: newValue => { },
-                    postCheckOnChangingHandlerAction: () => { }
+                    isSharedOrAuthoredName: false,
+                    setPocoValue: SetPocoEastWestDirection_,
+                    onChanging: newValue => { },
+                    onChanged: () => { }
                 );
             }
         }
@@ -596,15 +596,15 @@ namespace Callemex.Entities
             {
                 ValidateStringProperty(
                     propertyName: PropertyName.FootageReference_,
-                    currentValue: FootageReference_,
+                    originalValue: FootageReference_,
                     newValue: value,
                     pocoValue: PocoInstance.FootageReference_,
-                    shouldAlwaysThrowErrorOnNullReceived: true,
+                    allowNullOrWhiteSpace: false,
                     maxLength: 255,
-                    requiresTruncation: false,
-                    setPocoValueAction: SetPocoFootageReference_,
-                    preCheckOnChangingHandlerAction: newValue => { OnFootageReference_Changing(newValue); },
-                    postCheckOnChangingHandlerAction: () => { }
+                    isSharedOrAuthoredName: false,
+                    setPocoValue: SetPocoFootageReference_,
+                    onChanging: newValue => { OnFootageReference_Changing(newValue); },
+                    onChanged: () => { }
                 );
             }
         }
@@ -636,12 +636,12 @@ namespace Callemex.Entities
             {
                 ValidateDateTimeProperty(
                     propertyName: PropertyName.CreateDate,
-                    currentValue: CreateDate,
+                    originalValue: CreateDate,
                     newValue: value,
                     pocoValue: PocoInstance.CreateDate,
-                    setPocoValueAction: SetPocoCreateDate,
-                    preCheckOnChangingHandlerAction: newValue => { },
-                    postCheckOnChangingHandlerAction: () => { }
+                    setPocoValue: SetPocoCreateDate,
+                    onChanging: newValue => { },
+                    onChanged: () => { }
                );
             }
         }
@@ -665,15 +665,15 @@ namespace Callemex.Entities
             {
                 ValidateStringProperty(
                     propertyName: PropertyName.CreateBy,
-                    currentValue: CreateBy,
+                    originalValue: CreateBy,
                     newValue: value,
                     pocoValue: PocoInstance.CreateBy,
-                    shouldAlwaysThrowErrorOnNullReceived: true,
+                    allowNullOrWhiteSpace: false,
                     maxLength: 255,
-                    requiresTruncation: false,
-                    setPocoValueAction: SetPocoCreateBy,
-                    preCheckOnChangingHandlerAction: newValue => { },
-                    postCheckOnChangingHandlerAction: () => { }
+                    isSharedOrAuthoredName: false,
+                    setPocoValue: SetPocoCreateBy,
+                    onChanging: newValue => { },
+                    onChanged: () => { }
                );
             }
         }
@@ -697,12 +697,12 @@ namespace Callemex.Entities
             {
                 ValidateDateTimeProperty(
                     propertyName: PropertyName.LastModifyDate,
-                    currentValue: LastModifyDate,
+                    originalValue: LastModifyDate,
                     newValue: value,
                     pocoValue: PocoInstance.LastModifyDate,
-                    setPocoValueAction: SetPocoLastModifyDate,
-                    preCheckOnChangingHandlerAction: newValue => { },
-                    postCheckOnChangingHandlerAction: () => { }
+                    setPocoValue: SetPocoLastModifyDate,
+                    onChanging: newValue => { },
+                    onChanged: () => { }
                );
             }
         }
@@ -726,15 +726,15 @@ namespace Callemex.Entities
             {
                 ValidateStringProperty(
                     propertyName: PropertyName.LastModifyBy,
-                    currentValue: LastModifyBy,
+                    originalValue: LastModifyBy,
                     newValue: value,
                     pocoValue: PocoInstance.LastModifyBy,
-                    shouldAlwaysThrowErrorOnNullReceived: true,
+                    allowNullOrWhiteSpace: false,
                     maxLength: 255,
-                    requiresTruncation: false,
-                    setPocoValueAction: SetPocoLastModifyBy,
-                    preCheckOnChangingHandlerAction: newValue => { },
-                    postCheckOnChangingHandlerAction: () => { }
+                    isSharedOrAuthoredName: false,
+                    setPocoValue: SetPocoLastModifyBy,
+                    onChanging: newValue => { },
+                    onChanged: () => { }
                );
             }
         }
@@ -758,12 +758,12 @@ namespace Callemex.Entities
             {
                 ValidateIntNonReferenceIdProperty(
                     propertyName: PropertyName.CreateById,
-                    currentValue: CreateById,
+                    originalValue: CreateById,
                     newValue: value,
                     pocoValue: PocoInstance.CreateById,
-                    setPocoValueAction: SetPocoCreateById,
-                    preCheckOnChangingHandlerAction: newValue => { },
-                    postCheckOnChangingHandlerAction: () => { }
+                    setPocoValue: SetPocoCreateById,
+                    onChanging: newValue => { },
+                    onChanged: () => { }
                );
             }    
         }
@@ -787,12 +787,12 @@ namespace Callemex.Entities
             {
                 ValidateIntNonReferenceIdProperty(
                     propertyName: PropertyName.LastModifyById,
-                    currentValue: LastModifyById,
+                    originalValue: LastModifyById,
                     newValue: value,
                     pocoValue: PocoInstance.LastModifyById,
-                    setPocoValueAction: SetPocoLastModifyById,
-                    preCheckOnChangingHandlerAction: newValue => { },
-                    postCheckOnChangingHandlerAction: () => { }
+                    setPocoValue: SetPocoLastModifyById,
+                    onChanging: newValue => { },
+                    onChanged: () => { }
                );
             }    
         }
@@ -820,12 +820,12 @@ namespace Callemex.Entities
             {
                 ValidateIntNonReferenceIdProperty(
                     propertyName: PropertyName.FootageType_,
-                    currentValue: FootageType_,
+                    originalValue: FootageType_,
                     newValue: value,
                     pocoValue: PocoInstance.FootageType_,
-                    setPocoValueAction: SetPocoFootageType_,
-                    preCheckOnChangingHandlerAction: newValue => { OnFootageType_Changing(newValue); },
-                    postCheckOnChangingHandlerAction: () => { }
+                    setPocoValue: SetPocoFootageType_,
+                    onChanging: newValue => { OnFootageType_Changing(newValue); },
+                    onChanged: () => { }
                );
             }
         }
@@ -854,15 +854,15 @@ namespace Callemex.Entities
             {
                 ValidateStringProperty(
                     propertyName: PropertyName.SectionCornerReference_,
-                    currentValue: SectionCornerReference_,
+                    originalValue: SectionCornerReference_,
                     newValue: value,
                     pocoValue: PocoInstance.SectionCornerReference_,
-                    shouldAlwaysThrowErrorOnNullReceived: true,
+                    allowNullOrWhiteSpace: false,
                     maxLength: -1,
-                    requiresTruncation: false,
-                    setPocoValueAction: SetPocoSectionCornerReference_,
-                    preCheckOnChangingHandlerAction: newValue => { OnSectionCornerReference_Changing(newValue); },
-                    postCheckOnChangingHandlerAction: () => { }
+                    isSharedOrAuthoredName: false,
+                    setPocoValue: SetPocoSectionCornerReference_,
+                    onChanging: newValue => { OnSectionCornerReference_Changing(newValue); },
+                    onChanged: () => { }
                );
             }
         }
@@ -891,15 +891,15 @@ namespace Callemex.Entities
             {
                 ValidateStringProperty(
                     propertyName: PropertyName.QuarterCallReference_,
-                    currentValue: QuarterCallReference_,
+                    originalValue: QuarterCallReference_,
                     newValue: value,
                     pocoValue: PocoInstance.QuarterCallReference_,
-                    shouldAlwaysThrowErrorOnNullReceived: true,
+                    allowNullOrWhiteSpace: false,
                     maxLength: -1,
-                    requiresTruncation: false,
-                    setPocoValueAction: SetPocoQuarterCallReference_,
-                    preCheckOnChangingHandlerAction: newValue => { OnQuarterCallReference_Changing(newValue); },
-                    postCheckOnChangingHandlerAction: () => { }
+                    isSharedOrAuthoredName: false,
+                    setPocoValue: SetPocoQuarterCallReference_,
+                    onChanging: newValue => { OnQuarterCallReference_Changing(newValue); },
+                    onChanged: () => { }
                );
             }
         }
@@ -928,15 +928,15 @@ namespace Callemex.Entities
             {
                 ValidateStringProperty(
                     propertyName: PropertyName.LineDirection_,
-                    currentValue: LineDirection_,
+                    originalValue: LineDirection_,
                     newValue: value,
                     pocoValue: PocoInstance.LineDirection_,
-                    shouldAlwaysThrowErrorOnNullReceived: true,
+                    allowNullOrWhiteSpace: false,
                     maxLength: -1,
-                    requiresTruncation: false,
-                    setPocoValueAction: SetPocoLineDirection_,
-                    preCheckOnChangingHandlerAction: newValue => { OnLineDirection_Changing(newValue); },
-                    postCheckOnChangingHandlerAction: () => { }
+                    isSharedOrAuthoredName: false,
+                    setPocoValue: SetPocoLineDirection_,
+                    onChanging: newValue => { OnLineDirection_Changing(newValue); },
+                    onChanged: () => { }
                );
             }
         }
@@ -1235,7 +1235,7 @@ namespace Callemex.Entities
                 {
                     var recordFromDb = existingRecordFromDbDics[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions |= CallemexEntity.BulkActionFlags.IsFromDataBase;
+                    entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(recordFromDb);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

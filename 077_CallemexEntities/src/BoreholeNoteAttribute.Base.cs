@@ -320,7 +320,7 @@ namespace Callemex.Entities
 					entity.StopTracking();
 
 					//set flags - Actually update parent entites properties to database.
-					entity.BulkActions |= BulkActionFlags.OnlyUpdateParentEntityPropertiesToDatabase;
+					entity.BulkActions |= BulkActionFlags.BulkLoad;
 
 					// Copy values instead of replacing reference: entity = dbEntity;
 					entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoT);
@@ -349,7 +349,7 @@ namespace Callemex.Entities
 private void InitializeNewEntity()
 {
     PocoInstance = new GARRALIN.Kingdom.POCO.BoreholeNoteAttribute();
-    BaseInitialize(PocoInstance, Data.Objects.ObjectState.Added, CRUDOption.CreateRetrieveUpdateDelete);
+    BaseInitialize(PocoInstance, Data.Objects.ObjectState.Added, CRUDOption.Create);
 }
 public BoreholeNoteAttribute()
 {
@@ -359,7 +359,7 @@ public BoreholeNoteAttribute()
 internal BoreholeNoteAttribute(GARRALIN.Kingdom.POCO.BoreholeNoteAttribute poco)
 		{
 			PocoInstance = poco;	
-			BaseInitialize(poco, Data.Objects.ObjectState.Unchanged, CRUDOption.Retrieve);
+			BaseInitialize(poco, Data.Objects.ObjectState.Unchanged, CRUDOption.None);
 		}
 
 public BoreholeNoteAttribute(CRUDOption option)

@@ -67,7 +67,7 @@ namespace Callemex.Entities
             {
             };
 
-            BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.UpdateAll);
+            BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(PocoInstance.BoreholeNoteAttributeId);
+                return GetPropertyValue("BoreholeNoteAttributeId", PocoInstance.BoreholeNoteAttributeId);
             }
             internal set
             {
@@ -144,7 +144,7 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(PocoInstance.BoreholeId);
+                return GetPropertyValue("BoreholeId", PocoInstance.BoreholeId);
             }
             set
             {
@@ -179,7 +179,7 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(PocoInstance.AuthorId);
+                return GetPropertyValue("AuthorId", PocoInstance.AuthorId);
             }
             internal set
             {
@@ -198,7 +198,7 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(PocoInstance.TextValue);
+                return GetPropertyValue("TextValue", PocoInstance.TextValue);
             }
             set
             {
@@ -217,7 +217,7 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetNullableIdValue(PocoInstance.CreateById);
+                return GetNullableIdValue("CreateById", PocoInstance.CreateById);
             }
             internal set
             {
@@ -236,7 +236,7 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(PocoInstance.CreateDate);
+                return GetPropertyValue("CreateDate", PocoInstance.CreateDate);
             }
             internal set
             {
@@ -255,7 +255,7 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetNullableIdValue(PocoInstance.LastModifyById);
+                return GetNullableIdValue("LastModifyById", PocoInstance.LastModifyById);
             }
             internal set
             {
@@ -274,7 +274,7 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(PocoInstance.LastModifyDate);
+                return GetPropertyValue("LastModifyDate", PocoInstance.LastModifyDate);
             }
             internal set
             {

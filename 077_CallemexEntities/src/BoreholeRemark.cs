@@ -53,7 +53,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.BoreholeRemark();
-            this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.View);
+            this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace Callemex.Entities
             set
             {
                 this._dbCompositeKeysString = null;
-                this.ValidateIntReferenceIdProperty<Int32>("BoreholeId", this.BoreholeId, value, this.PocoInstance.BoreholeId, (newValue) => { this.SetPocoBoreholeId(newValue); }, (newValue) => { }, () => { }, (newValue) => { this.ResetBorehole(newValue); });
+                this.ValidateIntReferenceIdProperty("BoreholeId", this.BoreholeId, value, this.PocoInstance.BoreholeId, (newValue) => { this.SetPocoBoreholeId(newValue); }, (newValue) => { }, () => { }, (newValue) => { this.ResetBorehole(newValue); });
             }
         }
 
@@ -518,7 +518,7 @@ namespace Callemex.Entities
                     continue;
                 var entityFromDb = dictination[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.UpdatingEntityFromExistingDbEntity;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(entityFromDb);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

@@ -13,7 +13,7 @@ namespace Callemex.Entities
         {
             // Every new instance is tagged as section-line footage, so code reading FootageType
             // can tell it apart from land-call footage.
-            this.FootageType = (int)Allocation.Enums.FootageType.SectionLine;
+            this.FootageType = (int)FootageSecondDim.SectionLineFootageProperties;
         }
 
         /// <summary>

@@ -18,10 +18,7 @@ namespace Callemex.Entities
     using System.Diagnostics.CodeAnalysis;
 
     using global::GARRALIN.Kingdom.POCO;
-    using global::Callemex.Basics.Interfaces;
-    using global::Callemex.Basics.Extensions;
     using global::Callemex.Data.Objects;
-    using global::Callemex.Data.Query;
 
 
     [GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]
@@ -677,7 +674,7 @@ namespace Callemex.Entities
 				{
 					if (this.PocoInstance.Borehole != null)
 					{
-						this._borehole = this.PocoInstance.Borehole.GetOrCreateEntity();     
+						this._borehole = this.PocoInstance.Borehole.GetOrCreateEntity<Borehole>();     
 					}
 				}
 				return this._borehole;
@@ -1011,7 +1008,7 @@ namespace Callemex.Entities
                 var dbValue = dbIdValues[item.Id];
                 item.StopTracking();
 
-                item.BulkActions |= CallemexEntity.BulkActionFlags.BulkActionEnabled;
+                item.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                 item.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbValue); 
                 item.RemoveModifiedNavigationPropertyFromModifiedList();
                 item.StartTracking();

@@ -93,7 +93,7 @@ IEntityWithAuditUserInfo {
         private void InitializeNewEntity() {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.DrillLostCirculation();
             BaseInitialize(this.PocoInstance,
-                ObjectState.Added, CRUDOption.All);
+                ObjectState.Added, CRUDOption.Create);
         }
 
         #endregion
@@ -1014,7 +1014,7 @@ IEntityWithAuditUserInfo {
 
                 var versionedPocoInstanceFromDb = pocoEntitiesWithIds[unversionedEntity.Id];
                 unversionedEntity.StopTracking();
-                unversionedEntity.BulkActions |= BulkActionFlags.SkipRemoveNaturalKeyReadOnlyModifiedPropertyError;
+                unversionedEntity.BulkActions |= BulkActionFlags.BulkLoad;
                 unversionedEntity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(versionedPocoInstanceFromDb);
                 unversionedEntity.RemoveModifiedNavigationPropertyFromModifiedList();
                 unversionedEntity.StartTracking();

@@ -58,7 +58,7 @@ namespace Callemex.Entities
         internal CasingConnection(POCO.SharedNameBase poco)
         {
             PocoInstance = poco as POCO.CasingConnection;
-            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.ReadOnly);
+            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         public CasingConnection(CRUDOption option)

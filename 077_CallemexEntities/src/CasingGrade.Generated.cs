@@ -58,7 +58,7 @@ namespace Callemex.Entities
         internal CasingGrade(POCO.SharedNameBase poco)
         {
             PocoInstance = poco as POCO.CasingGrade;
-            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.ReadOnly);
+            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         public CasingGrade(CRUDOption option)

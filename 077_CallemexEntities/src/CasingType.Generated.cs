@@ -58,7 +58,7 @@ namespace Callemex.Entities
         internal CasingType(POCO.SharedNameBase poco)
         {
             PocoInstance = poco as POCO.CasingType;
-            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.ReadOnly);
+            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         public CasingType(CRUDOption option)

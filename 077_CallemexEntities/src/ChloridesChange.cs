@@ -14,6 +14,7 @@ namespace Callemex.Entities
     using GARRALIN.Kingdom.POCO;
     using System.Collections.Specialized;
     using System.Linq;
+    using GARRALIN.Kingdom.POCO.Interfaces;
 
     #endregion
 
@@ -106,7 +107,7 @@ namespace Callemex.Entities
             : base() 
         {
             PocoInstance = poco as GARRALIN.Kingdom.POCO.ChloridesChange;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         /// <summary>
         /// Initializes a new ChloridesChange object, passing in the CRUD value.
@@ -248,7 +249,7 @@ namespace Callemex.Entities
 
                 GARRALIN.Kingdom.POCO.ChloridesChange pocoObject = (GARRALIN.Kingdom.POCO.ChloridesChange)idToEntity[canadianFormat.Id];
                 canadianFormat.StopTracking();
-                canadianFormat.BulkActions |= BulkActionFlags.DontInsert;
+                canadianFormat.BulkActions |= BulkActionFlags.BulkLoad;
                 canadianFormat.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoObject);
                 canadianFormat.RemoveModifiedNavigationPropertyFromModifiedList();
                 canadianFormat.StartTracking();

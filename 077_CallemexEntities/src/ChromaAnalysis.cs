@@ -14,6 +14,7 @@ namespace Callemex.Entities
     using GARRALIN.Kingdom.POCO;
     using System.Collections.Specialized;
     using System.Linq;
+    using GARRALIN.Kingdom.POCO.Interfaces;
 
     #endregion
 
@@ -106,7 +107,7 @@ namespace Callemex.Entities
             : base() 
         {
             PocoInstance = poco as GARRALIN.Kingdom.POCO.ChromaAnalysis;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         /// <summary>
         /// Initializes a new ChromaAnalysis object, passing in the CRUD value.
@@ -248,7 +249,7 @@ namespace Callemex.Entities
 
                 GARRALIN.Kingdom.POCO.ChromaAnalysis pocoObject = (GARRALIN.Kingdom.POCO.ChromaAnalysis)idToEntity[canadianFormat.Id];
                 canadianFormat.StopTracking();
-                canadianFormat.BulkActions |= BulkActionFlags.DontInsert;
+                canadianFormat.BulkActions |= BulkActionFlags.BulkLoad;
                 canadianFormat.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoObject);
                 canadianFormat.RemoveModifiedNavigationPropertyFromModifiedList();
                 canadianFormat.StartTracking();

@@ -80,7 +80,7 @@ namespace Callemex.Entities
         internal CompanyName(GARRALIN.Kingdom.POCO.SharedNameBase poco): base()
         {
             this.PocoInstance = poco as GARRALIN.Kingdom.POCO.CompanyName;
-            this.BaseInitialize(poco, ObjectState.Unchanged, Callemex.Entities.CRUDOption.Read);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         /// <param name="option">CRUD option to initialize entity state.</param>
         public CompanyName(Callemex.Entities.CRUDOption option) : base()
@@ -443,7 +443,7 @@ namespace Callemex.Entities
                 {
                 var dbEntity = (GARRALIN.Kingdom.POCO.CompanyName)entityValuesDic[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions = entity.BulkActions | BulkActionFlags.UpdatedFromDb;
+                entity.BulkActions = entity.BulkActions | BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

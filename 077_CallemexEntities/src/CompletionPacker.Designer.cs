@@ -59,7 +59,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.CompletionPacker();
-            this.BaseInitialize(this.PocoInstance, Data.Objects.ObjectState.Added, CRUDOption.CreateReadUpdate);
+            this.BaseInitialize(this.PocoInstance, Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace Callemex.Entities
         internal CompletionPacker(GARRALIN.Kingdom.POCO.CompletionPacker poco)
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, Data.Objects.ObjectState.Unchanged, CRUDOption.ReadOnly);
+            this.BaseInitialize(poco, Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -904,7 +904,7 @@ namespace Callemex.Entities
                 var pocoEntity = idDic[entity.Id];
                 entity.StopTracking();
 
-                entity.BulkActions |= BulkActionFlags.CheckedPropertyModefied;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();

@@ -77,7 +77,7 @@ namespace Callemex.Entities
 		internal CompletionSqueeze(GARRALIN.Kingdom.POCO.CompletionSqueeze poco)
 		{
 			this.PocoInstance = poco;
-			this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+			this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 		}
 		
 		public CompletionSqueeze(CRUDOption option)
@@ -776,7 +776,7 @@ namespace Callemex.Entities
                     GARRALIN.Kingdom.POCO.CompletionSqueeze dbEntity = instances[entity.Id];
 
                     entity.StopTracking();
-                    entity.BulkActions |= (BulkActionFlags.EntityIdIsAlreadyCorrect);
+                    entity.BulkActions |= (BulkActionFlags.BulkLoad);
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

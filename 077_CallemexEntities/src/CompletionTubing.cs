@@ -40,7 +40,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new global::GARRALIN.Kingdom.POCO.CompletionTubing();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.CreateAndUpdate);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public CompletionTubing()
@@ -51,7 +51,7 @@ namespace Callemex.Entities
         internal CompletionTubing(global::GARRALIN.Kingdom.POCO.CompletionTubing poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public CompletionTubing(CRUDOption option)
@@ -650,7 +650,7 @@ namespace Callemex.Entities
 
                 var poco = pocoDictionary[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.BulkLoaded;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
 
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();

@@ -54,7 +54,7 @@ namespace Callemex.Entities
             // Initialize internal flags
             // Set the Data state to new
             // Set the entity CRUDOption to Create
-            this.BaseInitialize(this.PocoInstance, Callemex.Data.Objects.ObjectState.Created, CRUDOption.CreateOnSave);
+            this.BaseInitialize(this.PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
 
         public CompositeLogAttribute()
@@ -67,7 +67,7 @@ namespace Callemex.Entities
         : base()
         {
             this.PocoInstance = poco; // poco *should* be valid, but it could be null
-            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.NoAction);
+            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         public CompositeLogAttribute(CRUDOption option)
@@ -765,7 +765,7 @@ namespace Callemex.Entities
                 var poco = pocoDictionary[entity.Id];
 
                 entity.StopTracking();
-                entity.BulkActions = entity.BulkActions | CallemexEntity.BulkActionFlags.BulkLoaded;
+                entity.BulkActions = entity.BulkActions | CallemexEntity.BulkActionFlags.BulkLoad;
 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();

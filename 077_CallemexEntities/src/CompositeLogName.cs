@@ -22,6 +22,7 @@ using System.Text;
 using Callemex.Data;
 using System.Collections;
 using System.Globalization;
+using GARRALIN.Kingdom.POCO.Interfaces;
 
 namespace Callemex.Entities
 {
@@ -61,7 +62,7 @@ namespace Callemex.Entities
         internal CompositeLogName(GARRALIN.Kingdom.POCO.CompositeLogName poco)
         {
             this.PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         
         public CompositeLogName(CRUDOption option)
@@ -271,7 +272,7 @@ namespace Callemex.Entities
         internal override bool IsNaturalKeyValid()
         {
             naturalKeyError = "";
-            if (!ValidateNaturalKey<string>("CompositeLogName" + ".Name", Name)) { return false; }
+            if (!ValidateNaturalKey("CompositeLogName" + ".Name", Name)) { return false; }
        
 
             return true;
@@ -350,7 +351,7 @@ namespace Callemex.Entities
                 var serverPocoEntity = serverPocoEntities[entity.Id];
 
                 entity.StopTracking();
-                entity.BulkActions = entity.BulkActions | CallemexEntity.BulkActionFlags.UpdateFromDB;
+                entity.BulkActions = entity.BulkActions | CallemexEntity.BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(serverPocoEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

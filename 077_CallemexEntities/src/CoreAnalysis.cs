@@ -79,7 +79,7 @@ namespace Callemex.Entities {
         /// <param name="poco">GARRALIN.Kingdom.POCO.CoreAnalysis</param>
         internal CoreAnalysis(GARRALIN.Kingdom.POCO.CoreAnalysis poco) {
             this.PocoInstance = poco;
-            BaseInitialize(poco, Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 		
 		/// <summary>
@@ -799,7 +799,7 @@ namespace Callemex.Entities {
             foreach(var entity in entities.Cast<CoreAnalysis>().Where(e => IdDoesNotExistsInDatabase(idList, e) == false)) {
                 var pocoEntity = dbPocoEntities[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.UpdatedFromDb;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

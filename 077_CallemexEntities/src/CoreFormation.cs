@@ -87,7 +87,7 @@ namespace Callemex.Entities
         internal CoreFormation(GARRALIN.Kingdom.POCO.CoreFormation poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         public CoreFormation(CRUDOption option) : this()
         {
@@ -624,7 +624,7 @@ namespace Callemex.Entities
                 // Get the pocoEntity from the POCO instace database
                 GARRALIN.Kingdom.POCO.CoreFormation pocoEntity = pocoDictionary[entityInList.Id];
                 entityInList.StopTracking();
-                entityInList.BulkActions |= CallemexEntity.BulkActionFlags.LoadFromDatabase;
+                entityInList.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                 entityInList.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);        
                 entityInList.RemoveModifiedNavigationPropertyFromModifiedList();
                 entityInList.StartTracking();

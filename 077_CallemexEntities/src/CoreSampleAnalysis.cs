@@ -24,7 +24,7 @@ namespace Callemex.Entities
     [KnownType(typeof(CoreAnalysis))]
     [KnownType(typeof(CoreSampleDescription))]
     [DataContract(IsReference = true)]
-    public class CoreSampleAnalysis : global::Callemex.CallemexEntity, global::Callemex.Data.Objects.IEntityWithAuditUserInfo
+    public class CoreSampleAnalysis : CallemexEntity, global::Callemex.Data.Objects.IEntityWithAuditUserInfo
     {
 		#region Accessor Methods
 
@@ -118,7 +118,7 @@ namespace Callemex.Entities
 		internal CoreSampleAnalysis(global::GARRALIN.Kingdom.POCO.CoreSampleAnalysis poco)
 		{
 			this.PocoInstance = poco;
-            base.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            base.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 		}
 
 		public CoreSampleAnalysis(CRUDOption option)
@@ -1214,7 +1214,7 @@ namespace Callemex.Entities
                 }
                 var retrievedPocoEntity = retreivedPocoEntistyDictionary[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.UpdatedFromDatabase;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(retrievedPocoEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

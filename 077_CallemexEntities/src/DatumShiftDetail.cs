@@ -32,12 +32,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue<int>(() => DatumShiftId, () => PocoInstance.DatumShiftId);
+                return GetPropertyValue<int>("DatumShiftId", PocoInstance.DatumShiftId);
             }
             internal set
             {
-                ClearCache();
-                ValidateIntReferenceIdProperty(() => DatumShiftId, value, () => PocoInstance.DatumShiftId,
+                _dbCompositeKeysString = null;
+                ValidateIntReferenceIdProperty("DatumShiftId", DatumShiftId, value, PocoInstance.DatumShiftId,
                     (newValue) => PocoInstance.DatumShiftId = (int)newValue // Set Property
                     , (newValue) =>
                     {
@@ -74,12 +74,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue<string>(() => GCCodeShift, () => PocoInstance.GCCodeShift);
+                return GetPropertyValue<string>("GCCodeShift", PocoInstance.GCCodeShift);
             }
             internal set
             {
-                ClearCache();
-                ValidateStringProperty(() => GCCodeShift, value, () => PocoInstance.GCCodeShift,
+                _dbCompositeKeysString = null;
+                ValidateStringProperty("GCCodeShift", GCCodeShift, value, PocoInstance.GCCodeShift,
                     false, 255, false,
                     (newValue) => PocoInstance.GCCodeShift = (string)newValue
                 );
@@ -91,11 +91,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue<string>(() => EPSGCodeShift, () => PocoInstance.EPSGCodeShift);
+                return GetPropertyValue<string>("EPSGCodeShift", PocoInstance.EPSGCodeShift);
             }
             internal set
             {
-                ValidateStringProperty(() => EPSGCodeShift, value, () => PocoInstance.EPSGCodeShift,
+                ValidateStringProperty("EPSGCodeShift", EPSGCodeShift, value, PocoInstance.EPSGCodeShift,
                     true, 255, false,
                     (newValue) => PocoInstance.EPSGCodeShift = (string)newValue
                 );
@@ -107,11 +107,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue<string>(() => Reverse, () => PocoInstance.Reverse);
+                return GetPropertyValue<string>("Reverse", PocoInstance.Reverse);
             }
             set
             {
-                ValidateStringProperty(() => Reverse, value, () => PocoInstance.Reverse,
+                ValidateStringProperty("Reverse", Reverse, value, PocoInstance.Reverse,
                     false, 1, false,
                     (newValue) => PocoInstance.Reverse = (string)newValue
                 );
@@ -123,11 +123,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return (Nullable<int>)GetNullableIdValue(() => CreateById, () => PocoInstance.CreateById);
+                return (Nullable<int>)GetNullableIdValue("CreateById", PocoInstance.CreateById);
             }
             internal set
             {
-                ValidateIntNonReferenceIdProperty(() => CreateById, value, () => PocoInstance.CreateById,
+                ValidateIntNonReferenceIdProperty("CreateById", CreateById, value, PocoInstance.CreateById,
                     (newValue) => PocoInstance.CreateById = (Nullable<int>)newValue // Set Property
                 );
             }
@@ -138,11 +138,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue<Nullable<DateTime>>(() => CreateDate, () => PocoInstance.CreateDate);
+                return GetPropertyValue<Nullable<DateTime>>("CreateDate", PocoInstance.CreateDate);
             }
             internal set
             {
-                ValidateDateTimeProperty(() => CreateDate, value, () => PocoInstance.CreateDate,
+                ValidateDateTimeProperty("CreateDate", CreateDate, value, PocoInstance.CreateDate,
                     (newValue) => PocoInstance.CreateDate = (Nullable<DateTime>)newValue // Set Property
                 );
             }
@@ -153,11 +153,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return (Nullable<int>)GetNullableIdValue(() => LastModifyById, () => PocoInstance.LastModifyById);
+                return (Nullable<int>)GetNullableIdValue("LastModifyById", PocoInstance.LastModifyById);
             }
             internal set
             {
-                ValidateIntNonReferenceIdProperty(() => LastModifyById, value, () => PocoInstance.LastModifyById,
+                ValidateIntNonReferenceIdProperty("LastModifyById", LastModifyById, value, PocoInstance.LastModifyById,
                     (newValue) => PocoInstance.LastModifyById = (Nullable<int>)newValue // Set Property
                 );
             }
@@ -168,11 +168,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue<Nullable<DateTime>>(() => LastModifyDate, () => PocoInstance.LastModifyDate);
+                return GetPropertyValue<Nullable<DateTime>>("LastModifyDate", PocoInstance.LastModifyDate);
             }
             internal set
             {
-                ValidateDateTimeProperty(() => LastModifyDate, value, () => PocoInstance.LastModifyDate,
+                ValidateDateTimeProperty("LastModifyDate", LastModifyDate, value, PocoInstance.LastModifyDate,
                     (newValue) => PocoInstance.LastModifyDate = (Nullable<DateTime>)newValue // Set Property
                 );
             }
@@ -231,7 +231,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new E.DatumShiftDetail();
-            this.BaseInitialize(this.PocoInstance, Data.Objects.ObjectState.Added, CRUDOption.ADD_ONLY);
+            this.BaseInitialize(this.PocoInstance, Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace Callemex.Entities
         internal DatumShiftDetail(E.DatumShiftDetail poco) : base()
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, Data.Objects.ObjectState.Unchanged, CRUDOption.NO_CRUD); // Initialize entity with the POCO
+            this.BaseInitialize(poco, Data.Objects.ObjectState.Unchanged, CRUDOption.None); // Initialize entity with the POCO
         }
 
         public DatumShiftDetail(CRUDOption option)
@@ -495,7 +495,7 @@ namespace Callemex.Entities
                 {
                     var pocoEntity = pocoEntitydictionary[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions = entity.BulkActions | Callemex.Entities.CallemexEntity.BulkActionFlags.BulkInsert;
+                    entity.BulkActions = entity.BulkActions | Callemex.Entities.CallemexEntity.BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

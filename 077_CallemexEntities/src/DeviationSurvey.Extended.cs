@@ -56,7 +56,7 @@ namespace Callemex.Entities
         private byte[] _zeroesByteArray = new byte[0];
         private bool _needToComputeErrorDistances = true;
 
-        private CalculationMethod[] _surveyCalculationMethods = new CalculationMethod[5];
+        private DirectionalSurveyCalculationMethod[] _surveyCalculationMethods = new DirectionalSurveyCalculationMethod[5];
         #endregion
         #region constructors
         /// <summary>
@@ -66,8 +66,8 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.DeviationSurvey();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Read);
-            DeviationSurveyPrimaryType = (int)DeviationSurveyType.Actual;
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
+            DeviationSurveyPrimaryType = (int)Callemex.DeviationSurveyType.Actual;
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace Callemex.Entities
         {
             this.PocoInstance = poco;
             // A wrapped existing record starts as Unchanged, so only later edits mark it modified.
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.ReadUpdate);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public DeviationSurvey(CRUDOption option)

@@ -27,13 +27,13 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.Name,PocoInstance.Name);
+                return this.GetPropertyValue("Name",PocoInstance.Name);
             }
             set
             {
                 
                 this._dbCompositeKeysString = null;
-                ValidateStringProperty(() => this.Name, this.Name, value, PocoInstance.Name, false, 255, false, (newValue) => SetPocoName(newValue), (newValue) => { }, () => { });
+                ValidateStringProperty("Name", this.Name, value, PocoInstance.Name, false, 255, false, (newValue) => SetPocoName(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -47,12 +47,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.LoadFormat,PocoInstance.LoadFormat);
+                return this.GetPropertyValue("LoadFormat",PocoInstance.LoadFormat);
             }
             set
             {
                 
-                ValidateIntNonReferenceIdProperty(() => this.LoadFormat, this.LoadFormat, value, PocoInstance.LoadFormat, (newValue) => SetPocoLoadFormat(newValue), (newValue) => { }, () => { });
+                ValidateIntNonReferenceIdProperty("LoadFormat", this.LoadFormat, value, PocoInstance.LoadFormat, (newValue) => SetPocoLoadFormat(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -67,12 +67,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.MagneticNorthDeclination,PocoInstance.MagneticNorthDeclination);
+                return this.GetPropertyValue("MagneticNorthDeclination",PocoInstance.MagneticNorthDeclination);
             }
             set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.MagneticNorthDeclination, this.MagneticNorthDeclination, value, PocoInstance.MagneticNorthDeclination, (newValue) => SetPocoMagneticNorthDeclination(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "MagneticNorthDeclination", this.MagneticNorthDeclination, value, PocoInstance.MagneticNorthDeclination, (newValue) => SetPocoMagneticNorthDeclination(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -87,12 +87,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.HasInsertedKickoffPoint,PocoInstance.HasInsertedKickoffPoint);
+                return this.GetPropertyValue("HasInsertedKickoffPoint",PocoInstance.HasInsertedKickoffPoint);
             }
             internal set
             {
                 
-                ValidateStringProperty(() => this.HasInsertedKickoffPoint, this.HasInsertedKickoffPoint, value, PocoInstance.HasInsertedKickoffPoint, true, 1, false, (newValue) => SetPocoHasInsertedKickoffPoint(newValue), (newValue) => { }, () => { });
+                ValidateStringProperty("HasInsertedKickoffPoint", this.HasInsertedKickoffPoint, value, PocoInstance.HasInsertedKickoffPoint, true, 1, false, (newValue) => SetPocoHasInsertedKickoffPoint(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -107,12 +107,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.KickoffMD,PocoInstance.KickoffMD);
+                return this.GetPropertyValue("KickoffMD",PocoInstance.KickoffMD);
             }
             set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.KickoffMD, this.KickoffMD, value, PocoInstance.KickoffMD, (newValue) => SetPocoKickoffMD(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "KickoffMD", this.KickoffMD, value, PocoInstance.KickoffMD, (newValue) => SetPocoKickoffMD(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -127,12 +127,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.KickoffAzimuth,PocoInstance.KickoffAzimuth);
+                return this.GetPropertyValue("KickoffAzimuth",PocoInstance.KickoffAzimuth);
             }
             set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.KickoffAzimuth, this.KickoffAzimuth, value, PocoInstance.KickoffAzimuth, (newValue) => SetPocoKickoffAzimuth(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "KickoffAzimuth", this.KickoffAzimuth, value, PocoInstance.KickoffAzimuth, (newValue) => SetPocoKickoffAzimuth(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -147,12 +147,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.NorthReferenceFormat,PocoInstance.NorthReferenceFormat);
+                return this.GetPropertyValue("NorthReferenceFormat",PocoInstance.NorthReferenceFormat);
             }
             set
             {
                 
-                ValidateStringProperty(() => this.NorthReferenceFormat, this.NorthReferenceFormat, value, PocoInstance.NorthReferenceFormat, true, 255, false, (newValue) => SetPocoNorthReferenceFormat(newValue), (newValue) => { }, () => { });
+                ValidateStringProperty("NorthReferenceFormat", this.NorthReferenceFormat, value, PocoInstance.NorthReferenceFormat, true, 255, false, (newValue) => SetPocoNorthReferenceFormat(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -167,12 +167,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.AzimuthUnits, PocoInstance.AzimuthUnits);
+                return this.GetPropertyValue("AzimuthUnits", PocoInstance.AzimuthUnits);
             }
             set
             {
 
-                ValidateStringProperty(() => this.AzimuthUnits, this.AzimuthUnits, value, PocoInstance.AzimuthUnits, true, 255, false, (newValue) => SetPocoAzimuthUnits(newValue), (newValue) => { }, () => { });
+                ValidateStringProperty("AzimuthUnits", this.AzimuthUnits, value, PocoInstance.AzimuthUnits, true, 255, false, (newValue) => SetPocoAzimuthUnits(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -186,12 +186,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.DepthPriority,PocoInstance.DepthPriority);
+                return this.GetPropertyValue("DepthPriority",PocoInstance.DepthPriority);
             }
             set
             {
                 
-                ValidateIntNonReferenceIdProperty(() => this.DepthPriority, this.DepthPriority, value, PocoInstance.DepthPriority, (newValue) => SetPocoDepthPriority(newValue), (newValue) => { }, () => { });
+                ValidateIntNonReferenceIdProperty("DepthPriority", this.DepthPriority, value, PocoInstance.DepthPriority, (newValue) => SetPocoDepthPriority(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -205,12 +205,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.ReservedInt,PocoInstance.ReservedInt);
+                return this.GetPropertyValue("ReservedInt",PocoInstance.ReservedInt);
             }
             set
             {
                 
-                ValidateIntNonReferenceIdProperty(() => this.ReservedInt, this.ReservedInt, value, PocoInstance.ReservedInt, (newValue) => SetPocoReservedInt(newValue), (newValue) => { }, () => { });
+                ValidateIntNonReferenceIdProperty("ReservedInt", this.ReservedInt, value, PocoInstance.ReservedInt, (newValue) => SetPocoReservedInt(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -224,12 +224,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.ReservedFloat,PocoInstance.ReservedFloat);
+                return this.GetPropertyValue("ReservedFloat",PocoInstance.ReservedFloat);
             }
             set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.ReservedFloat, this.ReservedFloat, value, PocoInstance.ReservedFloat, (newValue) => SetPocoReservedFloat(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "ReservedFloat", this.ReservedFloat, value, PocoInstance.ReservedFloat, (newValue) => SetPocoReservedFloat(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -244,12 +244,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.HasROCData,PocoInstance.HasROCData);
+                return this.GetPropertyValue("HasROCData",PocoInstance.HasROCData);
             }
             internal set
             {
                 
-                ValidateStringProperty(() => this.HasROCData, this.HasROCData, value, PocoInstance.HasROCData, true, 1, false, (newValue) => SetPocoHasROCData(newValue), (newValue) => { }, () => { });
+                ValidateStringProperty("HasROCData", this.HasROCData, value, PocoInstance.HasROCData, true, 1, false, (newValue) => SetPocoHasROCData(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -264,12 +264,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.ROCCalculationType,PocoInstance.ROCCalculationType);
+                return this.GetPropertyValue("ROCCalculationType",PocoInstance.ROCCalculationType);
             }
             set
             {
 
-                ValidateIntNonReferenceIdProperty(() => this.ROCCalculationType, this.ROCCalculationType, value, PocoInstance.ROCCalculationType, (newValue) => SetPocoROCCalculationType(newValue), (newValue) => { 
+                ValidateIntNonReferenceIdProperty("ROCCalculationType", this.ROCCalculationType, value, PocoInstance.ROCCalculationType, (newValue) => SetPocoROCCalculationType(newValue), (newValue) => { 
                     
                     OnROCCalculationTypeChanging(newValue);
                 }, () => { });
@@ -278,7 +278,7 @@ namespace Callemex.Entities
         private void OnROCCalculationTypeChanging(int? value)
         {
             DirectionalSurveyCalculationMethod dsCalcMethod = (DirectionalSurveyCalculationMethod)value.Value;
-            if (dsCalcMethod < DirectionalSurveyCalculationMethod.Unknown || dsCalcMethod > DirectionalSurveyCalculationMethod.CylindricalFunctions)
+            if (dsCalcMethod < DirectionalSurveyCalculationMethod.Unknown || dsCalcMethod > DirectionalSurveyCalculationMethod.MinimumCurvature)
                 throw new InvalidOperationException(Properties.Resources.InvalidDirectionalSurveyCalculationMethod);
         }
 
@@ -293,12 +293,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetNullableIdValue(() => this.LastModifiedAuthorId, PocoInstance.LastModifiedAuthorId);
+                return this.GetNullableIdValue("LastModifiedAuthorId", PocoInstance.LastModifiedAuthorId);
             }
             internal set
             {
                 
-                ValidateIntNonReferenceIdProperty(() => this.LastModifiedAuthorId, this.LastModifiedAuthorId, value, PocoInstance.LastModifiedAuthorId, (newValue) => SetPocoLastModifiedAuthorId(newValue), (newValue) => { }, () => { });
+                ValidateIntNonReferenceIdProperty("LastModifiedAuthorId", this.LastModifiedAuthorId, value, PocoInstance.LastModifiedAuthorId, (newValue) => SetPocoLastModifiedAuthorId(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -313,12 +313,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.LastModifiedLoginName,PocoInstance.LastModifiedLoginName);
+                return this.GetPropertyValue("LastModifiedLoginName",PocoInstance.LastModifiedLoginName);
             }
             internal set
             {
                 
-                ValidateStringProperty(() => this.LastModifiedLoginName, this.LastModifiedLoginName, value, PocoInstance.LastModifiedLoginName, true, 255, false, (newValue) => SetPocoLastModifiedLoginName(newValue), (newValue) => { }, () => { });
+                ValidateStringProperty("LastModifiedLoginName", this.LastModifiedLoginName, value, PocoInstance.LastModifiedLoginName, true, 255, false, (newValue) => SetPocoLastModifiedLoginName(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -333,12 +333,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.DateLastModified,PocoInstance.DateLastModified);
+                return this.GetPropertyValue("DateLastModified",PocoInstance.DateLastModified);
             }
             internal set
             {
                 
-                ValidateDateTimeProperty(() => this.DateLastModified, this.DateLastModified, value, PocoInstance.DateLastModified, (newValue) => SetPocoDateLastModified(newValue), (newValue) => { }, () => { });
+                ValidateDateTimeProperty("DateLastModified", this.DateLastModified, value, PocoInstance.DateLastModified, (newValue) => SetPocoDateLastModified(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -353,12 +353,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.ImportCoordinateSystem,PocoInstance.ImportCoordinateSystem);
+                return this.GetPropertyValue("ImportCoordinateSystem",PocoInstance.ImportCoordinateSystem);
             }
             set
             {
                 
-                ValidateStringProperty(() => this.ImportCoordinateSystem, this.ImportCoordinateSystem, value, PocoInstance.ImportCoordinateSystem, true, 255, false, (newValue) => SetPocoImportCoordinateSystem(newValue), (newValue) => { }, () => { });
+                ValidateStringProperty("ImportCoordinateSystem", this.ImportCoordinateSystem, value, PocoInstance.ImportCoordinateSystem, true, 255, false, (newValue) => SetPocoImportCoordinateSystem(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -373,12 +373,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.OffsetLocationsMinX,PocoInstance.OffsetLocationsMinX);
+                return this.GetPropertyValue("OffsetLocationsMinX",PocoInstance.OffsetLocationsMinX);
             }
             internal set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.OffsetLocationsMinX, this.OffsetLocationsMinX, value, PocoInstance.OffsetLocationsMinX, (newValue) => SetPocoOffsetLocationsMinX(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "OffsetLocationsMinX", this.OffsetLocationsMinX, value, PocoInstance.OffsetLocationsMinX, (newValue) => SetPocoOffsetLocationsMinX(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -393,12 +393,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.OffsetLocationsMinY,PocoInstance.OffsetLocationsMinY);
+                return this.GetPropertyValue("OffsetLocationsMinY",PocoInstance.OffsetLocationsMinY);
             }
             internal set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.OffsetLocationsMinY, this.OffsetLocationsMinY, value, PocoInstance.OffsetLocationsMinY, (newValue) => SetPocoOffsetLocationsMinY(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "OffsetLocationsMinY", this.OffsetLocationsMinY, value, PocoInstance.OffsetLocationsMinY, (newValue) => SetPocoOffsetLocationsMinY(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -413,12 +413,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.OffsetLocationsMaxX,PocoInstance.OffsetLocationsMaxX);
+                return this.GetPropertyValue("OffsetLocationsMaxX",PocoInstance.OffsetLocationsMaxX);
             }
             internal set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.OffsetLocationsMaxX, this.OffsetLocationsMaxX, value, PocoInstance.OffsetLocationsMaxX, (newValue) => SetPocoOffsetLocationsMaxX(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "OffsetLocationsMaxX", this.OffsetLocationsMaxX, value, PocoInstance.OffsetLocationsMaxX, (newValue) => SetPocoOffsetLocationsMaxX(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -433,12 +433,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.OffsetLocationsMaxY,PocoInstance.OffsetLocationsMaxY);
+                return this.GetPropertyValue("OffsetLocationsMaxY",PocoInstance.OffsetLocationsMaxY);
             }
             internal set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.OffsetLocationsMaxY, this.OffsetLocationsMaxY, value, PocoInstance.OffsetLocationsMaxY, (newValue) => SetPocoOffsetLocationsMaxY(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "OffsetLocationsMaxY", this.OffsetLocationsMaxY, value, PocoInstance.OffsetLocationsMaxY, (newValue) => SetPocoOffsetLocationsMaxY(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -453,12 +453,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.OffsetLocationsMeanX,PocoInstance.OffsetLocationsMeanX);
+                return this.GetPropertyValue("OffsetLocationsMeanX",PocoInstance.OffsetLocationsMeanX);
             }
             internal set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.OffsetLocationsMeanX, this.OffsetLocationsMeanX, value, PocoInstance.OffsetLocationsMeanX, (newValue) => SetPocoOffsetLocationsMeanX(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "OffsetLocationsMeanX", this.OffsetLocationsMeanX, value, PocoInstance.OffsetLocationsMeanX, (newValue) => SetPocoOffsetLocationsMeanX(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -473,12 +473,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.OffsetLocationsMeanY,PocoInstance.OffsetLocationsMeanY);
+                return this.GetPropertyValue("OffsetLocationsMeanY",PocoInstance.OffsetLocationsMeanY);
             }
             internal set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.OffsetLocationsMeanY, this.OffsetLocationsMeanY, value, PocoInstance.OffsetLocationsMeanY, (newValue) => SetPocoOffsetLocationsMeanY(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "OffsetLocationsMeanY", this.OffsetLocationsMeanY, value, PocoInstance.OffsetLocationsMeanY, (newValue) => SetPocoOffsetLocationsMeanY(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -493,12 +493,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.OffsetLocationsStdDevX,PocoInstance.OffsetLocationsStdDevX);
+                return this.GetPropertyValue("OffsetLocationsStdDevX",PocoInstance.OffsetLocationsStdDevX);
             }
             internal set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.OffsetLocationsStdDevX, this.OffsetLocationsStdDevX, value, PocoInstance.OffsetLocationsStdDevX, (newValue) => SetPocoOffsetLocationsStdDevX(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "OffsetLocationsStdDevX", this.OffsetLocationsStdDevX, value, PocoInstance.OffsetLocationsStdDevX, (newValue) => SetPocoOffsetLocationsStdDevX(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -513,12 +513,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.OffsetLocationsStdDevY,PocoInstance.OffsetLocationsStdDevY);
+                return this.GetPropertyValue("OffsetLocationsStdDevY",PocoInstance.OffsetLocationsStdDevY);
             }
             internal set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.OffsetLocationsStdDevY, this.OffsetLocationsStdDevY, value, PocoInstance.OffsetLocationsStdDevY, (newValue) => SetPocoOffsetLocationsStdDevY(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "OffsetLocationsStdDevY", this.OffsetLocationsStdDevY, value, PocoInstance.OffsetLocationsStdDevY, (newValue) => SetPocoOffsetLocationsStdDevY(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -533,12 +533,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.OffsetLocationsStorageFormat,PocoInstance.OffsetLocationsStorageFormat);
+                return this.GetPropertyValue("OffsetLocationsStorageFormat",PocoInstance.OffsetLocationsStorageFormat);
             }
             set
             {
                 
-                ValidateIntNonReferenceIdProperty(() => this.OffsetLocationsStorageFormat, this.OffsetLocationsStorageFormat, value, PocoInstance.OffsetLocationsStorageFormat, (newValue) => SetPocoOffsetLocationsStorageFormat(newValue), (newValue) => { }, () => { });
+                ValidateIntNonReferenceIdProperty("OffsetLocationsStorageFormat", this.OffsetLocationsStorageFormat, value, PocoInstance.OffsetLocationsStorageFormat, (newValue) => SetPocoOffsetLocationsStorageFormat(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -553,12 +553,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.RowCount,PocoInstance.RowCount);
+                return this.GetPropertyValue("RowCount",PocoInstance.RowCount);
             }
             internal set
             {
                 
-                ValidateIntNonReferenceIdProperty(() => this.RowCount, this.RowCount, value, PocoInstance.RowCount, (newValue) => SetPocoRowCount(newValue), (newValue) => { }, () => { });
+                ValidateIntNonReferenceIdProperty("RowCount", this.RowCount, value, PocoInstance.RowCount, (newValue) => SetPocoRowCount(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -573,12 +573,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.DXMin,PocoInstance.DXMin);
+                return this.GetPropertyValue("DXMin",PocoInstance.DXMin);
             }
             internal set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.DXMin, this.DXMin, value, PocoInstance.DXMin, (newValue) => SetPocoDXMin(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "DXMin", this.DXMin, value, PocoInstance.DXMin, (newValue) => SetPocoDXMin(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -593,12 +593,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.DXMax,PocoInstance.DXMax);
+                return this.GetPropertyValue("DXMax",PocoInstance.DXMax);
             }
             internal set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.DXMax, this.DXMax, value, PocoInstance.DXMax, (newValue) => SetPocoDXMax(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "DXMax", this.DXMax, value, PocoInstance.DXMax, (newValue) => SetPocoDXMax(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -613,12 +613,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.DXMean,PocoInstance.DXMean);
+                return this.GetPropertyValue("DXMean",PocoInstance.DXMean);
             }
             internal set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.DXMean, this.DXMean, value, PocoInstance.DXMean, (newValue) => SetPocoDXMean(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "DXMean", this.DXMean, value, PocoInstance.DXMean, (newValue) => SetPocoDXMean(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -633,12 +633,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.DXStdDev,PocoInstance.DXStdDev);
+                return this.GetPropertyValue("DXStdDev",PocoInstance.DXStdDev);
             }
             internal set
             {
                 
-                ValidateNullableDoubleProperty(false, () => this.DXStdDev, this.DXStdDev, value, PocoInstance.DXStdDev, (newValue) => SetPocoDXStdDev(newValue), (newValue) => { }, () => { });
+                ValidateNullableDoubleProperty(false, "DXStdDev", this.DXStdDev, value, PocoInstance.DXStdDev, (newValue) => SetPocoDXStdDev(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -652,12 +652,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.DXStorageFormat,PocoInstance.DXStorageFormat);
+                return this.GetPropertyValue("DXStorageFormat",PocoInstance.DXStorageFormat);
             }
             set
             {
                 
-                ValidateIntNonReferenceIdProperty(() => this.DXStorageFormat, this.DXStorageFormat, value, PocoInstance.DXStorageFormat, (newValue) => SetPocoDXStorageFormat(newValue), (newValue) => { }, () => { });
+                ValidateIntNonReferenceIdProperty("DXStorageFormat", this.DXStorageFormat, value, PocoInstance.DXStorageFormat, (newValue) => SetPocoDXStorageFormat(newValue), (newValue) => { }, () => { });
             }
         }
 
@@ -672,12 +672,12 @@ namespace Callemex.Entities
         {
             get
             {
-                return this.GetPropertyValue(() => this.DXCount,PocoInstance.DXCount);
+                return this.GetPropertyValue("DXCount",PocoInstance.DXCount);
             }
             internal set
             {
                 
-                ValidateIntNonReferenceIdProperty(() => this.DXCount, this.DXCount, value, PocoInstance.DXCount, (newValue) => SetPocoDXCount(newValue), (newValue) => { }, () => { });
+                ValidateIntNonReferenceIdProperty("DXCount", this.DXCount, value, PocoInstance.DXCount, (newValue) => SetPocoDXCount(newValue), (newValue) => { }, () => { });
             }
         }
 

@@ -33,7 +33,7 @@ namespace Callemex.Entities
     [KnownType(typeof(IntervalAttribute))]
     [TableGuid("{79A190A6-C353-4281-855B-F71BC2CE7FEE}")]
     [ObjectGuid("{79A190A6-C353-4281-855B-F71BC2CE7FEE}")]
-    public class DisplayAttribute : CallemexEntity, IEntityWithAuditInfo, IEntityWithAuditUserInfo
+    public class DisplayAttribute : CallemexEntity, IEntityWithAuditInfo, IEntityWithAuditUserInfo, INotifyPropertyChanging
     {
         #region field declaration
         internal GARRALIN.Kingdom.POCO.DisplayAttribute PocoInstance;      
@@ -72,7 +72,7 @@ namespace Callemex.Entities
             : base()
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Retrieve);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public DisplayAttribute(CRUDOption option)
@@ -758,7 +758,7 @@ namespace Callemex.Entities
                 var currentPoco = pocoDirectory[displayAttribute.Id];
 
                 displayAttribute.StopTracking();
-                displayAttribute.BulkActions |= BulkActionFlags.LoadFromDatabase;
+                displayAttribute.BulkActions |= BulkActionFlags.BulkLoad;
                 displayAttribute.BulkLoadCloneNotModifiedPropertyValuesWithoutId(currentPoco);
                 displayAttribute.RemoveModifiedNavigationPropertyFromModifiedList();
                 displayAttribute.StartTracking();
@@ -822,5 +822,21 @@ namespace Callemex.Entities
         }
 
 		#endregion
+
+        public event PropertyChangingEventHandler PropertyChanging;
+
+        /// <summary>
+        /// Tells listeners that the named properties are about to change.
+        /// </summary>
+        private void OnPropertyChanging(params string[] propertyNames)
+        {
+            if (PropertyChanging != null)
+            {
+                foreach (var propertyName in propertyNames)
+                {
+                    PropertyChanging(this, new PropertyChangingEventArgs(propertyName));
+                }
+            }
+        }
     }
 }

@@ -65,7 +65,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.DrillCasing();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Standard);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>
@@ -1066,9 +1066,9 @@ namespace Callemex.Entities
         #endregion // Navigation Properties
 		
 		 #region Create NotTracking
-        internal static System.Collections.ObjectModel.Collection<Callemex.CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        internal static System.Collections.ObjectModel.Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
         {
-            if (ids == null) return new System.Collections.ObjectModel.Collection<Callemex.CallemexEntity>();
+            if (ids == null) return new System.Collections.ObjectModel.Collection<CallemexEntity>();
 
             var collection = new System.Collections.ObjectModel.Collection<CallemexEntity>();
             foreach (var id in ids)
@@ -1576,7 +1576,7 @@ namespace Callemex.Entities
                         var poco = dbEntities[entity.Id];
 
                         entity.StopTracking();
-                        entity.BulkActions |= BulkActionFlags.IsUpdated;
+                        entity.BulkActions |= BulkActionFlags.BulkLoad;
 
                         entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                         entity.RemoveModifiedNavigationPropertyFromModifiedList();

@@ -71,7 +71,7 @@ namespace Callemex.Entities
             : base()
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.ServerOnly);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
     
             #region Internal Constructor Method
             #endregion
@@ -1317,7 +1317,7 @@ namespace Callemex.Entities
                 }
                 var dbEntity = dbEntitiesDictionary[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.NavigationReferenceAssociationAutoFixupDisabled;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

@@ -121,7 +121,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new POCO.DrillObjective();
-            BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Full);
+            BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
 
         public DrillObjective()
@@ -132,7 +132,7 @@ namespace Callemex.Entities
         internal DrillObjective(POCO.DrillObjective poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         public DrillObjective(CRUDOption option)
@@ -806,7 +806,7 @@ namespace Callemex.Entities
                 var poco = pocoDict[entity.Id];
 
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.PropertyFixupLoop;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

@@ -5,6 +5,7 @@ namespace Callemex.Entities {
     using System.Runtime.Serialization;
     using System.Globalization;
     using Callemex.Data.Objects;
+    using GARRALIN.Kingdom.POCO.Constants;
     using Callemex.Entities.Properties;
     using System.Collections.Generic;
     using System.Linq.Expressions;
@@ -64,7 +65,7 @@ namespace Callemex.Entities {
         private void InitializeNewEntity() {
             PocoInstance = new GARRALIN.Kingdom.POCO.EcoAmountConstraint();
             this.BaseInitialize(PocoInstance, 
-                Data.Objects.ObjectState.Added, CRUDOption.AddOnly);
+                Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
 
         public EcoAmountConstraint() {
@@ -73,7 +74,7 @@ namespace Callemex.Entities {
 
         internal EcoAmountConstraint(GARRALIN.Kingdom.POCO.EcoAmountConstraint poco) {
             PocoInstance = poco;
-            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.UpdateOnly);
+            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         public EcoAmountConstraint(CRUDOption option) {
@@ -110,9 +111,9 @@ namespace Callemex.Entities {
                 return GetPropertyValue(PropertyName.TypeText, PocoInstance.TypeText);
             }
             set {
-                ValidateStringProperty(PropertyName.TypeText, this.TypeText, value, PocoInstance.TypeText, isRequired: false,
-                        maxLength: 255, isFixedLength: false, setPocoValueAction: newValue => SetPocoTypeText(newValue),
-                        onValueChangingAction: newValue => { }, customPostValidationAction: OnTypeTextChanged);
+                ValidateStringProperty(PropertyName.TypeText, this.TypeText, value, PocoInstance.TypeText, allowNullOrWhiteSpace: true,
+                        maxLength: 255, isSharedOrAuthoredName: false, setPocoValue: newValue => SetPocoTypeText(newValue),
+                        onChanging: newValue => { }, onChanged: OnTypeTextChanged);
             }
         }
 
@@ -130,9 +131,9 @@ namespace Callemex.Entities {
                 return GetPropertyValue<double?>(PropertyName.ValuePercent, PocoInstance.ValuePercent);
             }
             set {
-                ValidateNullableDoubleProperty(areNullsAllowed: false, propertyName: PropertyName.ValuePercent,
-                 currentValue: this.ValuePercent, value: value, originalValue: PocoInstance.ValuePercent
-                 , setPocoValueAction: newValue => SetPocoValuePercent(newValue), onValueChangingAction: 
+                ValidateNullableDoubleProperty(isWellEntity: false, propertyName: PropertyName.ValuePercent,
+                 originalValue: this.ValuePercent, newValue: value, pocoValue: PocoInstance.ValuePercent
+                 , setPocoValue: newValue => SetPocoValuePercent(newValue), onChanging: 
                     newValue => OnValuePercentChanging(newValue));
             }
         }
@@ -159,9 +160,9 @@ namespace Callemex.Entities {
                 return GetPropertyValue(PropertyName.IsCutoffSelected, PocoInstance.IsCutoffSelected);
             }
             set {
-                ValidateStringProperty(PropertyName.IsCutoffSelected, this.IsCutoffSelected, value, PocoInstance.IsCutoffSelected, isRequired: false,
-                                    maxLength: 1, isFixedLength: false, setPocoValueAction: newValue => SetPocoIsCutoffSelected(newValue),
-                                    onValueChangingAction: newValue => { }, customPostValidationAction: null);
+                ValidateStringProperty(PropertyName.IsCutoffSelected, this.IsCutoffSelected, value, PocoInstance.IsCutoffSelected, allowNullOrWhiteSpace: true,
+                                    maxLength: 1, isSharedOrAuthoredName: false, setPocoValue: newValue => SetPocoIsCutoffSelected(newValue),
+                                    onChanging: newValue => { }, onChanged: null);
             }
         }
 
@@ -176,9 +177,9 @@ namespace Callemex.Entities {
                 return GetPropertyValue<double?>(PropertyName.CutoffValue, PocoInstance.CutoffValue);
             }
             set {
-                ValidateNullableDoubleProperty(areNullsAllowed: false, propertyName: PropertyName.CutoffValue,
-                 currentValue: this.CutoffValue, value: value, originalValue: PocoInstance.CutoffValue
-                 , setPocoValueAction: newValue => SetPocoCutoffValue(newValue), onValueChangingAction:
+                ValidateNullableDoubleProperty(isWellEntity: false, propertyName: PropertyName.CutoffValue,
+                 originalValue: this.CutoffValue, newValue: value, pocoValue: PocoInstance.CutoffValue
+                 , setPocoValue: newValue => SetPocoCutoffValue(newValue), onChanging:
                     newValue => OnCutoffValueChanging(newValue));
             }
         }
@@ -199,8 +200,8 @@ namespace Callemex.Entities {
             }
             set {
                 ValidateDateTimeProperty(PropertyName.StartDate, this.StartDate, value, PocoInstance.StartDate,
-                    newValue => SetPocoStartDate(newValue), onValueChangingAction: newValue => {},
-                    customPostValidationAction: null);
+                    newValue => SetPocoStartDate(newValue), onChanging: newValue => {},
+                    onChanged: null);
             }
         }
 
@@ -216,8 +217,8 @@ namespace Callemex.Entities {
             }
             set {
                 ValidateDateTimeProperty(PropertyName.EndDate, this.EndDate, value, PocoInstance.EndDate,
-                    newValue => SetPocoEndDate(newValue), onValueChangingAction: newValue => {},
-                    customPostValidationAction: null);
+                    newValue => SetPocoEndDate(newValue), onChanging: newValue => {},
+                    onChanged: null);
             }
         }
 
@@ -246,8 +247,8 @@ namespace Callemex.Entities {
             }
             internal set {
                 ValidateDateTimeProperty(PropertyName.CreateDate, this.CreateDate, value, PocoInstance.CreateDate,
-                    newValue => SetPocoCreateDate(newValue), onValueChangingAction: newValue => {},
-                    customPostValidationAction: null);
+                    newValue => SetPocoCreateDate(newValue), onChanging: newValue => {},
+                    onChanged: null);
             }
         }
 
@@ -275,8 +276,8 @@ namespace Callemex.Entities {
             }
             internal set {
                 ValidateDateTimeProperty(PropertyName.LastModifyDate, this.LastModifyDate, value, PocoInstance.LastModifyDate,
-                    newValue => SetPocoLastModifyDate(newValue), onValueChangingAction: newValue => {},
-                    customPostValidationAction: null);
+                    newValue => SetPocoLastModifyDate(newValue), onChanging: newValue => {},
+                    onChanged: null);
             }
         }
 
@@ -360,7 +361,7 @@ namespace Callemex.Entities {
 
                     entity.StopTracking();
 
-                    entity.BulkActions |= BulkActionFlags.BulkSave;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
 
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
 

@@ -1126,7 +1126,7 @@ namespace Callemex.Entities
 				{
 					var poco =  pocoDict[entity.Id];
 					entity.StopTracking();
-					entity.BulkActions |= BulkActionFlags.LoadNotModifiedPropertiesOnly;
+					entity.BulkActions |= BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
 					entity.StartTracking();

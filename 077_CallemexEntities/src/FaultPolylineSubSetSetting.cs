@@ -89,7 +89,7 @@ namespace Callemex.Entities
 		internal FaultPolylineSubSetSetting(GARRALIN.Kingdom.POCO.FaultPolylineSubSetSetting poco)
 		{
 			this.PocoInstance = poco;
-			this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.ReadOnly);
+			this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
 		}
 
 		public FaultPolylineSubSetSetting(CRUDOption option)
@@ -680,7 +680,7 @@ namespace Callemex.Entities
                 {
                     var dbEntity = dictionary[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoadState;
+                    entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

@@ -45,7 +45,7 @@ namespace Callemex.Entities
     [KnownType(typeof(CoreFormation))]
     [KnownType(typeof(ProductionTestHeader))]
     [KnownType(typeof(FormationTestHeader))]
-    [Callemex.Data.TableGuid("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
+    [TableGuid("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
     [ObjectGuid("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
     public class FormationName : SharedNameBase
     {
@@ -108,7 +108,7 @@ namespace Callemex.Entities
 		private void InitializeNewEntity()
 		{
 			this.PocoInstance = new GARRALIN.Kingdom.POCO.FormationName();			
-			base.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.CreateReadUpdateDelete);
+			base.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
 		}
 		
 		public FormationName()			
@@ -123,7 +123,7 @@ namespace Callemex.Entities
 		internal FormationName(GARRALIN.Kingdom.POCO.SharedNameBase poco)	
 		{
 			this.PocoInstance = poco as GARRALIN.Kingdom.POCO.FormationName;
-			base.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+			base.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 		}
 		
 		/// <summary>
@@ -1142,7 +1142,7 @@ namespace Callemex.Entities
                 entity.StopTracking();
                 // The |= adds DetachAndDontUpdateDb to whatever bulk flags the entity already
                 // carries instead of replacing them.
-                entity.BulkActions |= BulkActionFlags.DetachAndDontUpdateDb;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbPocoEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

@@ -81,7 +81,7 @@ namespace Callemex.Entities
         internal FormationTopAlias(GARRALIN.Kingdom.POCO.FormationTopAlias poco)
         {
             PocoInstance = poco;
-            base.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.QueryOnly);
+            base.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -589,7 +589,7 @@ namespace Callemex.Entities
 			    {
 			        var pocoEntity = pocoEntitysdictionary[entity.Id];
 			        entity.StopTracking();
-			        entity.BulkActions |= BulkActionFlags.IncludeAllNavigationPropertyInBulkLoadOperation;
+			        entity.BulkActions |= BulkActionFlags.BulkLoad;
 			        entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
 			        entity.RemoveModifiedNavigationPropertyFromModifiedList();
 			        entity.StartTracking();

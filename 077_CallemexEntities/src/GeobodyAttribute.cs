@@ -104,7 +104,7 @@ namespace Callemex.Entities
             this.PocoInstance = poco;
 
 			//setting the PocoInstance as unchanged entity
-            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
 		}  // End of constructor...
 
 		/// <summary>
@@ -586,7 +586,7 @@ namespace Callemex.Entities
                 var foundEntity = (GeobodyAttribute)entity;
                 var foundPoco = pocoDico[entity.Id];
                 foundEntity.StopTracking();
-                foundEntity.BulkActions |= BulkActionFlags.Clone;
+                foundEntity.BulkActions |= BulkActionFlags.BulkLoad;
                 foundEntity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(foundPoco);
                 foundEntity.RemoveModifiedNavigationPropertyFromModifiedList();
                 foundEntity.StartTracking();

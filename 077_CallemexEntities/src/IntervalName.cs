@@ -104,7 +104,7 @@ namespace Callemex.Entities
         internal IntervalName(GARRALIN.Kingdom.POCO.IntervalName poco)
         {
             this.PocoInstance = poco;
-            base.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            base.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -572,7 +572,7 @@ namespace Callemex.Entities
 
                 (entity as IObjectWithChangeTracker).StopTracking();
 
-                entity.BulkActions = entity.BulkActions | CallemexEntity.BulkActionFlags.UpdateEntitysFromDb;
+                entity.BulkActions = entity.BulkActions | CallemexEntity.BulkActionFlags.BulkLoad;
 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
 

@@ -15,6 +15,7 @@ using System.Timers;
 using System.Xml.Serialization;
 using GARRALIN.Kingdom.POCO;
 using GARRALIN.Kingdom.POCO.Interfaces;
+using POCO = GARRALIN.Kingdom.POCO;
 using Callemex;
 using Callemex.Data.Objects;
 using Callemex.Entities.Properties;
@@ -51,7 +52,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new POCO.IntervalNumericValue();
-            this.BaseInitialize(this.PocoInstance, ObjectState.New, CRUDOption.None);
+            this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.None);
         }
 
         public IntervalNumericValue()
@@ -62,7 +63,7 @@ namespace Callemex.Entities
         internal IntervalNumericValue(POCO.IntervalNumericValue poco)
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public IntervalNumericValue(CRUDOption option)
@@ -539,7 +540,7 @@ namespace Callemex.Entities
                 var item = dictionary[entity.Id]; // item is the poco entity loaded from the database
                 // StopTracking()/StartTracking() is carefully bracketing code that synchronizes navigation managers, and correctly updates the change-tracking state (without doing that you may end up with invalid change tracking state)
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.RecordRetrievedFromDB;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(item);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
 

@@ -101,7 +101,7 @@ namespace Callemex.Entities
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.IntervalRuleGroup();
 
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Insertable);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
         
         /// <summary>
@@ -115,7 +115,7 @@ namespace Callemex.Entities
         internal IntervalRuleGroup(GARRALIN.Kingdom.POCO.IntervalRuleGroup poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Insertable | CRUDOption.Updatable);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -699,7 +699,7 @@ namespace Callemex.Entities
                 var pocoEntity = pocoEntitiesDict[entity.Id];
 
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.BypassNaturalKeyValidationCheck;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();

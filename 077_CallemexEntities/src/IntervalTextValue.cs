@@ -87,7 +87,7 @@ namespace Callemex.Entities
         internal IntervalTextValue(POCO.IntervalTextValue poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -655,7 +655,7 @@ namespace Callemex.Entities
                     continue;
                 POCO.IntervalTextValue dbEntity = dbEntities[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.DataLoaded;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

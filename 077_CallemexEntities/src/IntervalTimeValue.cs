@@ -95,7 +95,7 @@ namespace Callemex.Entities
             base.BaseInitialize(
                 poco,
                 ObjectState.Unchanged,
-                CRUDOption.Read);
+                CRUDOption.None);
         }
         
         public IntervalTimeValue(CRUDOption option)
@@ -669,7 +669,7 @@ namespace Callemex.Entities
                  GARRALIN.Kingdom.POCO.IntervalTimeValue poco = idValuePairs[entity.Id];
 
                  entity.StopTracking();
-                 entity.BulkActions |= CallemexEntity.BulkActionFlags.Cloned;
+                 entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                  entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
 
                  entity.RemoveModifiedNavigationPropertyFromModifiedList();

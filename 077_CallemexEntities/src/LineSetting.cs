@@ -23,7 +23,7 @@ namespace Callemex.Entities
 	[TableGuid("{82538779-BC33-4D9E-8973-C412C0E0E8CA}")]
 	[ObjectGuid("{82538779-BC33-4D9E-8973-C412C0E0E8CA}")]
 	[DataContract(IsReference = true)]
-    public class LineSetting : Callemex.Data.Objects.CallemexEntity, ICallemexEntityWithOwningAuthor
+    public class LineSetting : CallemexEntity, ICallemexEntityWithOwningAuthor
     {
         internal GARRALIN.Kingdom.POCO.LineSetting PocoInstance;
 		
@@ -41,7 +41,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.LineSetting();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Normal);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public LineSetting()
@@ -52,7 +52,7 @@ namespace Callemex.Entities
         internal LineSetting(GARRALIN.Kingdom.POCO.LineSetting poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.SpecifiedWriteOnly);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public LineSetting(CRUDOption option)
@@ -522,7 +522,7 @@ namespace Callemex.Entities
                 {
                     GARRALIN.Kingdom.POCO.LineSetting poco = dic[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions |= CallemexEntity.BulkActionFlags.InsertOperation;
+                    entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
 
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();

@@ -73,7 +73,7 @@ namespace Callemex.Entities
         internal LithologyType(Poco.SharedNameBase poco)
         {
             PocoInstance = poco as Poco.LithologyType;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public LithologyType(CRUDOption option)
@@ -256,7 +256,7 @@ namespace Callemex.Entities
                     Poco.LithologyType lastValueEntityInDatabase = (Poco.LithologyType)entitysInDatabaseKeyValues[entity.Id];
 
                     entity.StopTracking();
-                    entity.BulkActions |= BulkActionFlags.IsDeserializingUpdatedEntity;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
                     ExtensionMethods.BulkLoadCloneNotModifiedPropertyValuesWithoutId(entity, lastValueEntityInDatabase);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

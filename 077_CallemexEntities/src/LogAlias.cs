@@ -49,7 +49,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.LogAlias();
-		    BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.CRU);
+		    BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
 		}
 		
 		/// <summary>constructor to create a new LogAlias instance.</summary>
@@ -67,7 +67,7 @@ namespace Callemex.Entities
         internal LogAlias(GARRALIN.Kingdom.POCO.LogAlias poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.R);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>constructor to create a new LogAlias instance.</summary>
@@ -503,7 +503,7 @@ namespace Callemex.Entities
                 // Stop the change tracking since reset the property one by one, otherwise
                 // all orginal value are chagned.
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.RefreshExtract;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

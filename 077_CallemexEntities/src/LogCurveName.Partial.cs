@@ -76,7 +76,7 @@ namespace Callemex.Entities
         internal LogCurveName(PocoLogCurveName poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public LogCurveName(CRUDOption option)
@@ -496,7 +496,7 @@ namespace Callemex.Entities
                 {
                     PocoLogCurveName poco = pocosById[entity.Id];
                     ObjectWithChangeTrackerExtensions.StopTracking(entity);
-                    entity.BulkActions |= BulkActionFlags.LoadFromDb;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
                     ExtensionMethods.BulkLoadCloneNotModifiedPropertyValuesWithoutId(entity, poco);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     ObjectWithChangeTrackerExtensions.StartTracking(entity);

@@ -55,7 +55,7 @@ return new SelectedKingdomQueryable < LogNameAlias, global::GARRALIN.Kingdom.POC
 void InitializeNewEntity()
 {
 PocoInstance = new GARRALIN.Kingdom.POCO.LogNameAlias();
-BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.CreateRead);
+BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
 } 
 public LogNameAlias()
 {
@@ -65,7 +65,7 @@ InitializeNewEntity();
 internal LogNameAlias(GARRALIN.Kingdom.POCO.LogNameAlias poco)
 {
 PocoInstance = poco;
-BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.CreateUpdateRead);
+BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 } 
 
 public LogNameAlias(CRUDOption option)
@@ -530,7 +530,7 @@ if (IdDoesNotExistsInDatabase(dbIds, entity) == false)
 {
 var cloneSource = dbEnDictionary[entity.Id];
 entity.StopTracking();
-entity.BulkActions |= CallemexEntity.BulkActionFlags.ClonePropertyCall;
+entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(cloneSource);
 entity.RemoveModifiedNavigationPropertyFromModifiedList();
 entity.StartTracking();

@@ -90,7 +90,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.Namespace();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Unknown);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         #endregion
@@ -108,7 +108,7 @@ namespace Callemex.Entities
         internal Namespace(GARRALIN.Kingdom.POCO.Namespace poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Unchanged);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public Namespace(CRUDOption option)
@@ -560,7 +560,7 @@ namespace Callemex.Entities
                 // changes.
                 entity.StopTracking();
                 
-                entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoading;
+                entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                 
                 // Only properties not modified locally are overwritten, so pending edits survive
                 // the refresh.

@@ -45,7 +45,7 @@ namespace Callemex.Entities
         internal ObjectLink(GARRALIN.Kingdom.POCO.ObjectLink poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         public ObjectLink(CRUDOption option)
@@ -219,7 +219,7 @@ namespace Callemex.Entities
                     GARRALIN.Kingdom.POCO.ObjectLink refreshingData = pocoDictionary[callemexObjectLink.Id];
 
                     callemexObjectLink.StopTracking();
-                    callemexObjectLink.BulkActions = callemexObjectLink.BulkActions | BulkActionFlags.Update;
+                    callemexObjectLink.BulkActions = callemexObjectLink.BulkActions | BulkActionFlags.BulkLoad;
                     callemexObjectLink.BulkLoadCloneNotModifiedPropertyValuesWithoutId(refreshingData);
                     callemexObjectLink.RemoveModifiedNavigationPropertyFromModifiedList();
                     callemexObjectLink.StartTracking();
@@ -263,7 +263,7 @@ namespace Callemex.Entities
 
         public static ObjectLink CreateObjectLink(int objectID, string objectIID)
         {
-            return new ObjectLink(Callemex.Entities.ProductionEconomics.Constants.ProEConstants.DefaultId) {ObjectID = objectID, ObjectIID = objectIID};
+            return new ObjectLink(GARRALIN.Kingdom.POCO.Constants.ProEConstants.DefaultId) {ObjectID = objectID, ObjectIID = objectIID};
         }
 
         #endregion

@@ -69,7 +69,7 @@ namespace Callemex.Entities
         internal PackerType(GARRALIN.Kingdom.POCO.SharedNameBase poco)
         {
             PocoInstance = poco as GARRALIN.Kingdom.POCO.PackerType;
-            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         public PackerType(CRUDOption option)
@@ -201,7 +201,7 @@ namespace Callemex.Entities
                     GARRALIN.Kingdom.POCO.PackerType refreshingData = (GARRALIN.Kingdom.POCO.PackerType)(pocoDictionary[callemexPackerType.Id]);
     
                     callemexPackerType.StopTracking();
-                    callemexPackerType.BulkActions = callemexPackerType.BulkActions | BulkActionFlags.Update;
+                    callemexPackerType.BulkActions = callemexPackerType.BulkActions | BulkActionFlags.BulkLoad;
                     callemexPackerType.BulkLoadCloneNotModifiedPropertyValuesWithoutId(refreshingData);
                     callemexPackerType.RemoveModifiedNavigationPropertyFromModifiedList();
                     callemexPackerType.StartTracking();

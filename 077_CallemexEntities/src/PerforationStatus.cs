@@ -52,7 +52,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity() 
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.PerforationStatus();
-            this.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Read);
+            this.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
         public PerforationStatus() 
         {
@@ -62,7 +62,7 @@ namespace Callemex.Entities
          internal PerforationStatus(GARRALIN.Kingdom.POCO.SharedNameBase poco)
         {
             this.PocoInstance = poco as GARRALIN.Kingdom.POCO.PerforationStatus;
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.ReadCreateDelete);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         public PerforationStatus(CRUDOption option) 
         {
@@ -284,7 +284,7 @@ namespace Callemex.Entities
                 
                 entity.StopTracking();
 
-                entity.BulkActions |= BulkActionFlags.Load;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(source);
 

@@ -49,7 +49,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity() 
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.PerforationType();
-            this.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Read);
+            this.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
         public PerforationType() 
         {
@@ -59,7 +59,7 @@ namespace Callemex.Entities
          internal PerforationType(GARRALIN.Kingdom.POCO.SharedNameBase poco)
         {
             this.PocoInstance = poco as GARRALIN.Kingdom.POCO.PerforationType;
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.ReadCreateDelete);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         public PerforationType(CRUDOption option) 
         {
@@ -150,7 +150,7 @@ namespace Callemex.Entities
                 
                 entity.StopTracking();
 
-                entity.BulkActions |= BulkActionFlags.Load;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(source);
 

@@ -49,7 +49,7 @@ namespace Callemex.Entities
 		void InitializeNewEntity()
 		{
 			PocoInstance = new GARRALIN.Kingdom.POCO.PreferedLogTemplate();
-			base.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.CreateOnly);
+			base.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
 		}
 
 		public PreferedLogTemplate()
@@ -417,7 +417,7 @@ namespace Callemex.Entities
 				
 				var poco = idPrimitives[entity.Id];
                 entity.StopTracking();
-				entity.BulkActions |= BulkActionFlags.Updated;
+				entity.BulkActions |= BulkActionFlags.BulkLoad;
 				entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
 				entity.RemoveModifiedNavigationPropertyFromModifiedList();
 	            entity.StartTracking();

@@ -80,7 +80,7 @@ namespace Callemex.Entities
         internal ProducingReservoir(GARRALIN.Kingdom.POCO.ProducingReservoir poco)
         {
             this.PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         
         /// <summary>
@@ -926,7 +926,7 @@ namespace Callemex.Entities
                 entity.StopTracking();
                 
                 //Setting this up so we don't try to audit inside CallemexOutputDbContext.SaveChanges          
-                entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkUpdated;
+                entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                 
                 //Copy all the props of poco from the DB.  Then push them into the entity so they reflect the current state of the DB.  We don't care how they
                 //differ from what the entity originally was from the original fetch.

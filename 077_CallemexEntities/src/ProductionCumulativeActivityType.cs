@@ -259,7 +259,7 @@ namespace Callemex.Entities
 		private void InitializeNewEntity()
 		{
 		    PocoInstance = new GARRALIN.Kingdom.POCO.ProductionCumulativeActivityType();
-		    BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Add);		
+		    BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);		
 		}
         public ProductionCumulativeActivityType()
         {
@@ -269,7 +269,7 @@ namespace Callemex.Entities
 		internal ProductionCumulativeActivityType(GARRALIN.Kingdom.POCO.SharedNameBase poco)
 		{
 		    PocoInstance = poco as GARRALIN.Kingdom.POCO.ProductionCumulativeActivityType;
-		    BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);		
+		    BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);		
 		}
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace Callemex.Entities
                 // Load the updated Poco without loading the POCO id and the modified properties
                 entity.StopTracking();
                 {
-                    entity.BulkActions |= CallemexEntity.BulkActionFlags.Update; // turn on the BulkActionFlags flag to not auto cascade update child entities
+                    entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad; // turn on the BulkActionFlags flag to not auto cascade update child entities
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(updatedPocoInstance);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 }

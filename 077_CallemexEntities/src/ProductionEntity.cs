@@ -48,7 +48,7 @@ namespace Callemex.Entities
         internal ProductionEntity(GARRALIN.Kingdom.POCO.ProductionEntity poco)
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public ProductionEntity(CRUDOption option)
@@ -308,7 +308,7 @@ namespace Callemex.Entities
                     var pocoEntity = pocoDictionary[entity.Id];
 
                     entity.StopTracking();
-                    entity.BulkActions |= BulkActionFlags.Update;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
 
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();

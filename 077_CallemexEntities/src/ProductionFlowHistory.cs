@@ -14,6 +14,7 @@ using GARRALIN.Kingdom.POCO;
 using Callemex.Data;
 using Callemex.Data.Objects;
 using Callemex;
+using GARRALIN.Kingdom.POCO.Interfaces;
 
 namespace Callemex.Entities
 {
@@ -40,7 +41,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.ProductionFlowHistory();
-            BaseInitialize(PocoInstance, Data.Objects.ObjectState.Added, ZENDAVO.Framework.Database.CommonConsts.CRUDOption.Create);
+            BaseInitialize(PocoInstance, Data.Objects.ObjectState.Added, CRUDOption.Create);
             IsCalculated = "N";
         }        
 
@@ -57,10 +58,10 @@ namespace Callemex.Entities
             : base()
         {
             PocoInstance = poco;
-            BaseInitialize(poco, Data.Objects.ObjectState.Unchanged, ZENDAVO.Framework.Database.CommonConsts.CRUDOption.Read);
+            BaseInitialize(poco, Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
-        public ProductionFlowHistory(ZENDAVO.Framework.Database.CommonConsts.CRUDOption option)
+        public ProductionFlowHistory(CRUDOption option)
             : base()
         {
             InitializeNewEntity();
@@ -770,7 +771,7 @@ namespace Callemex.Entities
                 {
                     var dbEntity = newEntityDictionary[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions |= BulkActionFlags.UpdatePropertyFromDB_AllPropertiesChanged;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
 					//Remove the modified navigation properties from ModifiedList.
 					entity.RemoveModifiedNavigationPropertyFromModifiedList();

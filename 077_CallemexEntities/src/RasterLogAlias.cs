@@ -53,7 +53,7 @@ namespace Callemex.Entities
             this.PocoInstance = new GARRALIN.Kingdom.POCO.RasterLogAlias();
 
             // A new entity starts as Added with full CRUD permission.
-            BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.CRUD);
+            BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
 
@@ -735,7 +735,7 @@ OnNavigationPropertyChanged("Source");
                     // changes. It is restarted once the entity is back in a consistent state.
                     entity.StopTracking();
                     // OR keeps any bulk flags already set and adds Update.
-                    entity.BulkActions = entity.BulkActions | BulkActionFlags.Update;
+                    entity.BulkActions = entity.BulkActions | BulkActionFlags.BulkLoad;
                     // Fills only properties the caller has not modified and leaves Id untouched.
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(entityFromDb);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();

@@ -58,7 +58,7 @@ namespace Callemex.Entities
         internal RasterLogAliasParam(GARRALIN.Kingdom.POCO.RasterLogAliasParam poco)
         {
             this.PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public RasterLogAliasParam(CRUDOption option)
@@ -147,7 +147,7 @@ namespace Callemex.Entities
             }
             internal set
             {
-                this.ValidateStringProperty("CreateBy", CreateBy, value, PocoInstance.CreateBy, (String isNullOrWhiteSpaceError) => !String.IsNullOrWhiteSpace(CreateBy), 255, false, SetPocoCreateBy, (string newValue) =>
+                this.ValidateStringProperty("CreateBy", CreateBy, value, PocoInstance.CreateBy, true, 255, false, SetPocoCreateBy, (string newValue) =>
                     {
                     }, () => 
                     {
@@ -299,7 +299,7 @@ namespace Callemex.Entities
             }
             internal set
             {
-                this.ValidateStringProperty("LastModifyBy", LastModifyBy, value, PocoInstance.LastModifyBy, (String isNullOrWhiteSpaceError) => !String.IsNullOrWhiteSpace(LastModifyBy), 255, false, SetPocoLastModifyBy, (string newValue) =>
+                this.ValidateStringProperty("LastModifyBy", LastModifyBy, value, PocoInstance.LastModifyBy, true, 255, false, SetPocoLastModifyBy, (string newValue) =>
                     {
                     }, () => 
                     {
@@ -553,7 +553,7 @@ namespace Callemex.Entities
                 }
                 var dataobject = pocoIdMapping[e.Id];
                 e.StopTracking();
-                e.BulkActions |= BulkActionFlags.UpdateBulkLoading;
+                e.BulkActions |= BulkActionFlags.BulkLoad;
                 e.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dataobject);
                 e.RemoveModifiedNavigationPropertyFromModifiedList();
                 e.StartTracking();
@@ -591,5 +591,18 @@ namespace Callemex.Entities
     
         }
         #endregion
+
+        /// <summary>
+        /// Every attribute change goes ahead; a natural key's change also drops the cached key string.
+        /// </summary>
+        private bool MarkAttributeAsDirty(bool isNaturalKey)
+        {
+            if (isNaturalKey)
+            {
+                _dbCompositeKeysString = null;
+            }
+
+            return true;
+        }
     }
 }

@@ -7,6 +7,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
+using Callemex.Data.Objects;
 
 namespace Callemex.Entities
 {
@@ -53,7 +54,7 @@ namespace Callemex.Entities
             this.PocoInstance = new global::GARRALIN.Kingdom.POCO.RasterLogDepthCalibration();
             // New instances start as Added. The POCO constructor at 64 starts as Unchanged because
             // its data came from storage.
-            this.BaseInitialize(this.PocoInstance, Data.Objects.ObjectState.Added, CRUDOption.CreateByUser);
+            this.BaseInitialize(this.PocoInstance, Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
 
         public RasterLogDepthCalibration()
@@ -64,7 +65,7 @@ namespace Callemex.Entities
         internal RasterLogDepthCalibration(global::GARRALIN.Kingdom.POCO.RasterLogDepthCalibration poco)
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, Data.Objects.ObjectState.Unchanged, CRUDOption.CRUDState);
+            this.BaseInitialize(poco, Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         public RasterLogDepthCalibration(CRUDOption option)
@@ -514,7 +515,7 @@ namespace Callemex.Entities
                 // changes. Only properties not modified locally are overwritten, so local edits
                 // are kept.
                 element.StopTracking();
-                element.BulkActions |= CallemexEntity.BulkActionFlags.UpdatedEntityFromDb;
+                element.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                 ExtensionMethods.BulkLoadCloneNotModifiedPropertyValuesWithoutId(element, kingdomPocoInstance);
                 // Drops the recorded navigation original so the refreshed entity does not report
                 // RasterLogSection as modified.

@@ -99,7 +99,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.RasterLogName();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.AllowCRUD);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
         
         /// <summary>
@@ -116,7 +116,7 @@ namespace Callemex.Entities
         internal RasterLogName(GARRALIN.Kingdom.POCO.RasterLogName poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.CRUDPlus);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         
         /// <summary>
@@ -680,7 +680,7 @@ namespace Callemex.Entities
                 {
                     var ddentity = dentityDic[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions |= CallemexEntity.BulkActionFlags.Update;
+                    entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(ddentity);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

@@ -127,7 +127,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.RasterLogTrack();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Default);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public RasterLogTrack()
@@ -757,6 +757,8 @@ namespace Callemex.Entities
             public const string Id = "Id";
             public const string RasterLogSectionId = "RasterLogSectionId";
             public const string RasterLogNameId = "RasterLogNameId";
+            public const string RasterLogSection = "RasterLogSection";
+            public const string RasterLogName = "RasterLogName";
             public const string UnitId = "UnitId";
             public const string TrackImageTop = "TrackImageTop";
             public const string TrackImageBottom = "TrackImageBottom";
@@ -1169,7 +1171,7 @@ namespace Callemex.Entities
                 // user edits. It is restarted only after the navigation entries are cleared, so
                 // the refreshed entity does not count as modified.
                 item.StopTracking();
-                item.BulkActions |= BulkActionFlags.EntityUpdateFrmDb;
+                item.BulkActions |= BulkActionFlags.BulkLoad;
 
                 item.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoRasterLogTrack);
                 item.RemoveModifiedNavigationPropertyFromModifiedList();

@@ -20,6 +20,7 @@ namespace Callemex.Entities
     using Callemex.Data.Objects;
     using Callemex.Entities.Properties;
     using GARRALIN.Kingdom.POCO;
+    using GARRALIN.Kingdom.POCO.Interfaces;
     
     [System.CodeDom.Compiler.GeneratedCode("EntityFramework T4 Template", "Visual Studio 2010")]
     [DataContract(IsReference = true)]
@@ -53,7 +54,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity() 
     {
               PocoInstance = new GARRALIN.Kingdom.POCO.RuleElement();
-              this.BaseInitialize(PocoInstance, ObjectState.Created, CRUDOption.None);
+              this.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.None);
         }
     
         public RuleElement()
@@ -64,7 +65,7 @@ namespace Callemex.Entities
         internal RuleElement(GARRALIN.Kingdom.POCO.RuleElement poco) 
     {       
           PocoInstance = poco;
-              this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+              this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
       public RuleElement(CRUDOption option) 
@@ -690,7 +691,7 @@ namespace Callemex.Entities
                 {                    
                     var pocoEntity = pocoDictionary[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions |= CallemexEntity.BulkActionFlags.PocoVirgin;
+                    entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

@@ -73,7 +73,7 @@ namespace Callemex.Entities
         internal RuleFeature(GARRALIN.Kingdom.POCO.RuleFeature poco)
         {
             this.PocoInstance = poco;
-            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
     
         /// <summary>

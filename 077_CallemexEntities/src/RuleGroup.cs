@@ -64,7 +64,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.RuleGroup();
-            this.BaseInitialize(this.PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.CreateAndDelete);
+            this.BaseInitialize(this.PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
 
 
@@ -83,7 +83,7 @@ namespace Callemex.Entities
             : base()
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.CreateAndUpdate);
+            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -502,7 +502,7 @@ namespace Callemex.Entities
 
                 var dbValue = itemsDictionary[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.SkipConstraintsValidation;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 ExtensionMethods.BulkLoadCloneNotModifiedPropertyValuesWithoutId(entity, dbValue);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

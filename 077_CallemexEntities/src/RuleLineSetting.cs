@@ -56,7 +56,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.RuleLineSetting();
-            this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Full);
+            this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public RuleLineSetting()
@@ -71,7 +71,7 @@ namespace Callemex.Entities
         internal RuleLineSetting(GARRALIN.Kingdom.POCO.RuleLineSetting poco)
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public RuleLineSetting(CRUDOption option)
@@ -710,7 +710,7 @@ namespace Callemex.Entities
                 // modifications. Tracking restarts only after the navigation entry is removed from
                 // the modified list.
                 item.StopTracking();
-                item.BulkActions |= BulkActionFlags.DbValuesLoaded;
+                item.BulkActions |= BulkActionFlags.BulkLoad;
                 item.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
                 item.RemoveModifiedNavigationPropertyFromModifiedList();
                 item.StartTracking();

@@ -50,7 +50,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.RulePatternSetting();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create | CRUDOption.Read);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace Callemex.Entities
         internal RulePatternSetting(GARRALIN.Kingdom.POCO.RulePatternSetting poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Create | CRUDOption.Read | CRUDOption.Update | CRUDOption.Delete);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -574,7 +574,7 @@ namespace Callemex.Entities
 
                     // Entity tracking is causing overhead while updating properties
                     entity.StopTracking();
-                    entity.BulkActions |= BulkActionFlags.BulkLoading;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoItem);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

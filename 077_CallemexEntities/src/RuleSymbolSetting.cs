@@ -56,7 +56,7 @@ namespace Callemex.Entities
         /// </summary>
         private void InitializeNewEntity(){
            PocoInstance = new GARRALIN.Kingdom.POCO.RuleSymbolSetting();
-           BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.ViewAddDelete);
+           BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
 		}		
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace Callemex.Entities
         internal RuleSymbolSetting(GARRALIN.Kingdom.POCO.RuleSymbolSetting poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.ViewOnly);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         
         public RuleSymbolSetting(CRUDOption option)
@@ -747,7 +747,7 @@ namespace Callemex.Entities
                 {
                     var superItem = orignalItemDictionary[item.Id];
                     item.StopTracking();
-                    item.BulkActions |= BulkActionFlags.Reload;
+                    item.BulkActions |= BulkActionFlags.BulkLoad;
                     item.BulkLoadCloneNotModifiedPropertyValuesWithoutId(superItem);
                     item.RemoveModifiedNavigationPropertyFromModifiedList();
                     item.StartTracking();

@@ -612,7 +612,7 @@ namespace Callemex.Entities
                 // not recorded as a change. Tracking is restarted afterwards.
                 newEntity.StopTracking();
 
-                newEntity.BulkActions |= BulkActionFlags.Update;
+                newEntity.BulkActions |= BulkActionFlags.BulkLoad;
                 
                 // Only properties not modified locally are overwritten, so pending edits survive
                 // the refresh.

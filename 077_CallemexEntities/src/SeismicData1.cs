@@ -60,7 +60,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.SeismicData1();
-            this.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.C);
+            this.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace Callemex.Entities
         internal SeismicData1(GARRALIN.Kingdom.POCO.SeismicData1 poco)
         {
             PocoInstance = poco;
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.R);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -127,16 +127,15 @@ namespace Callemex.Entities
             {
                 get
                 {
-                 	_dbCompositeKeys = null;
                 	_dbCompositeKeysString = null;
                     return GetPropertyValue("PathLocator", PocoInstance.PathLocator);
                 }
                 set
                 {
-                  	ValidateStringProperty("PathLocator", PathLocator, value, PocoInstance.PathLocator, true, 255, isByteLength:  false, 
+                  	ValidateStringProperty("PathLocator", PathLocator, value, PocoInstance.PathLocator, true, 255, isSharedOrAuthoredName:  false, 
                 			newValue => SetPocoPathLocator(newValue), 
-                			newValue => newValue.Length.ToString(), 
-                			() => Application.DomainResource.GetEntityExceptionForStringLengthTooLong("PathLocator", "SeismicData1",  255));
+                			newValue => { }, 
+                			() => { });
                 }
             }
             
@@ -158,10 +157,10 @@ namespace Callemex.Entities
                 }
         		set
                 {
-                  	ValidateStringProperty("SeismicPathLocator", SeismicPathLocator, value, PocoInstance.SeismicPathLocator, true, 255, isByteLength:  false, 
+                  	ValidateStringProperty("SeismicPathLocator", SeismicPathLocator, value, PocoInstance.SeismicPathLocator, true, 255, isSharedOrAuthoredName:  false, 
                 			newValue => SetPocoSeismicPathLocator(newValue), 
-                			newValue => newValue.Length.ToString(), 
-                			() => Application.DomainResource.GetEntityExceptionForStringLengthTooLong("SeismicPathLocator", "SeismicData1",  255));
+                			newValue => { }, 
+                			() => { });
                 }
             }
             
@@ -696,7 +695,7 @@ namespace Callemex.Entities
 		        }
         	    var pocoInDb = dicIdWithEntitiesInDB[entity.Id];
 				entity.StopTracking();
-				entity.BulkActions |= CallemexEntity.BulkActionFlags.SkipChangeTrackingForRootEntityNavigationPropertiesWhenSaving;
+				entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
 				entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoInDb);
 				entity.RemoveModifiedNavigationPropertyFromModifiedList();
 				entity.StartTracking();

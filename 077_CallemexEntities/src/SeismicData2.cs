@@ -56,7 +56,7 @@ namespace Callemex.Entities
 		private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.SeismicData2();
-			base.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.SetChangeFlagTrue);
+			base.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
                         
 		}
 
@@ -1587,7 +1587,7 @@ namespace Callemex.Entities
                 
                 entity.StopTracking();
                 
-                entity.BulkActions |= BulkActionFlags.LoadPersistValues;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();

@@ -45,7 +45,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.SeismicData3();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.All);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public SeismicData3()            
@@ -60,7 +60,7 @@ namespace Callemex.Entities
         internal SeismicData3(GARRALIN.Kingdom.POCO.SeismicData3 poco)
         {
             this.PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged , CRUDOption.CanView);
+            BaseInitialize(poco, ObjectState.Unchanged , CRUDOption.None);
         }
         #endregion
         
@@ -826,7 +826,7 @@ namespace Callemex.Entities
                 if (IdDoesNotExistsInDatabase(dbEntityIds,callemexEntity)) continue;
                 GARRALIN.Kingdom.POCO.SeismicData3 pocEntity = callemexEntityDictionay[callemexEntity.Id];
                 callemexEntity.StopTracking();
-                callemexEntity.BulkActions |= BulkActionFlags.BulkLoaded;
+                callemexEntity.BulkActions |= BulkActionFlags.BulkLoad;
                 callemexEntity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocEntity);
                 callemexEntity.RemoveModifiedNavigationPropertyFromModifiedList();
                 callemexEntity.StartTracking();

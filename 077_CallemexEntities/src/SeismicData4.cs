@@ -925,7 +925,7 @@ namespace Callemex.Entities
                 if (IdDoesNotExistsInDatabase(idList, e)) { continue; }
                 var dbObj = objFromSqlServerDic[e.Id];
                 e.StopTracking();
-                e.BulkActions |= BulkActionFlags.UpdatesToNullDisabled;
+                e.BulkActions |= BulkActionFlags.BulkLoad;
                 e.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbObj);
                 // Navigation Properties 
                 e.RemoveModifiedNavigationPropertyFromModifiedList();

@@ -94,7 +94,7 @@ namespace Callemex.Entities
         internal SeismicType(GARRALIN.Kingdom.POCO.SeismicType poco)
         {
             this.PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 
 
         }
@@ -405,7 +405,7 @@ namespace Callemex.Entities
                 var pocoEntity = idValuePairsPocoEntities[entity.Id];
 
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.IsBulkLoaded;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

@@ -12,7 +12,6 @@ namespace Callemex.Entities
     using Callemex.Data.Objects;
     using System.Data.Common;
     using System.Runtime.Serialization;
-    using Namespace = Callemex.Entities.Namespace;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]
     [KnownType(typeof(Namespace))]
@@ -51,7 +50,7 @@ namespace Callemex.Entities
         internal SharedName(GARRALIN.Kingdom.POCO.SharedName poco)
         {
             PocoInstance = poco;
-			BaseInitialize(poco, ObjectState.Modified, CRUDOption.RetrievedFromDB);
+			BaseInitialize(poco, ObjectState.Modified, CRUDOption.None);
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA2214:DoNotCallOverridableMethodsInConstructors")]
@@ -88,7 +87,7 @@ namespace Callemex.Entities
                 ValidateStringProperty(PropertyName.Name, Name, value, PocoInstance.Name, true, 255, false,
                     newValue => SetPocoName(newValue),
                     newValue => { },
-                    beforeRaisePropertyChangedAction: () => {}   );
+                    onChanged: () => {}   );
             }
         }
 
@@ -113,7 +112,7 @@ namespace Callemex.Entities
                 ValidateStringProperty(PropertyName.Abbreviation, Abbreviation, value, PocoInstance.Abbreviation, true, 255, false,
                     newValue => SetPocoAbbreviation(newValue),
                     newValue => { },
-                    beforeRaisePropertyChangedAction: () => {}   );
+                    onChanged: () => {}   );
             }
         }
 
@@ -140,7 +139,7 @@ namespace Callemex.Entities
                 ValidateIntNonReferenceIdProperty(PropertyName.TypeIdValue, TypeIdValue, value, PocoInstance.TypeIdValue,
                     newValue => SetPocoTypeIdValue(newValue),
                     newValue => { },
-                    beforeRaisePropertyChangedAction: () => {}   );
+                    onChanged: () => {}   );
             }
         }
 
@@ -167,7 +166,7 @@ namespace Callemex.Entities
                 ValidateIntNonReferenceIdProperty(PropertyName.CreatorAuthorId, CreatorAuthorId, value, PocoInstance.CreatorAuthorId,
                     newValue => SetPocoCreatorAuthorId(newValue),
                     newValue => { },
-                    beforeRaisePropertyChangedAction: () => {}   );
+                    onChanged: () => {}   );
             }
         }
 
@@ -193,8 +192,8 @@ namespace Callemex.Entities
                 ValidateIntReferenceIdProperty(PropertyName.NamespaceId, NamespaceId, value, PocoInstance.NamespaceId,
                     newValue => SetPocoNamespaceId(newValue),
                     newValue => { },
-                    beforeRaisePropertyChangedAction: () => {},
-                    referenceResetAction: newValue=> ResetNamespace(newValue)   );
+                    onChanged: () => {},
+                    resetReference: newValue=> ResetNamespace(newValue)   );
             }
         }
 
@@ -231,7 +230,7 @@ namespace Callemex.Entities
                 ValidateIntNonReferenceIdProperty(PropertyName.CreateById, CreateById, value, PocoInstance.CreateById,
                     newValue => SetPocoCreateById(newValue),
                     newValue => { },
-                    beforeRaisePropertyChangedAction: () => {}   );
+                    onChanged: () => {}   );
             }
         }
 
@@ -258,7 +257,7 @@ namespace Callemex.Entities
                 ValidateDateTimeProperty(PropertyName.CreateDate, CreateDate, value, PocoInstance.CreateDate,
                     newValue => SetPocoCreateDate(newValue),
                     newValue => { },
-                    beforeRaisePropertyChangedAction: () => {}   );
+                    onChanged: () => {}   );
             }
         }
 
@@ -285,7 +284,7 @@ namespace Callemex.Entities
                 ValidateIntNonReferenceIdProperty(PropertyName.LastModifyById, LastModifyById, value, PocoInstance.LastModifyById,
                     newValue => SetPocoLastModifyById(newValue),
                     newValue => { },
-                    beforeRaisePropertyChangedAction: () => {}   );
+                    onChanged: () => {}   );
             }
         }
 
@@ -312,7 +311,7 @@ namespace Callemex.Entities
                 ValidateDateTimeProperty(PropertyName.LastModifyDate, LastModifyDate, value, PocoInstance.LastModifyDate,
                     newValue => SetPocoLastModifyDate(newValue),
                     newValue => { },
-                    beforeRaisePropertyChangedAction: () => {}   );
+                    onChanged: () => {}   );
             }
         }
 
@@ -606,7 +605,7 @@ namespace Callemex.Entities
                 {
                     var pocoItem = pocoItemDirectory[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions |= BulkActionFlags.BulkLoaded; 
+                    entity.BulkActions |= BulkActionFlags.BulkLoad; 
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoItem);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

@@ -16,8 +16,8 @@ namespace Callemex.Entities
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference = true)]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]
-    [Callemex.Data.Caching.TableGuidAttribute("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
-    [Callemex.Data.Caching.ObjectGuidAttribute("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
+    [TableGuidAttribute("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
+    [ObjectGuidAttribute("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
     [global::System.Runtime.Serialization.KnownType(typeof(WellOperator))]
     [global::System.Runtime.Serialization.KnownType(typeof(FormationName))]
     [global::System.Runtime.Serialization.KnownType(typeof(SqueezeType))]
@@ -81,7 +81,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.SharedNameBase();
-            BaseInitialize(PocoInstance, global::Callemex.Data.Objects.ObjectState.Added, CRUDOption.Inherit);
+            BaseInitialize(PocoInstance, global::Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace Callemex.Entities
         internal SharedNameBase(GARRALIN.Kingdom.POCO.SharedNameBase poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, global::Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.ReadOnly);
+            BaseInitialize(poco, global::Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         public SharedNameBase(CRUDOption option)
@@ -428,7 +428,7 @@ namespace Callemex.Entities
                 var dbEntity = all[e.Id];
 
                 e.StopTracking();
-                e.BulkActions |= CallemexEntity.BulkActionFlags.UpdateBulkLoadNavigationProperties;
+                e.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                 e.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
                 e.RemoveModifiedNavigationPropertyFromModifiedList();
                 e.StartTracking();

@@ -16,8 +16,8 @@ namespace Callemex.Entities
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference = true)]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]
-    [Callemex.Data.Caching.TableGuidAttribute("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
-    [Callemex.Data.Caching.ObjectGuidAttribute("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
+    [TableGuidAttribute("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
+    [ObjectGuidAttribute("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
     [global::System.Runtime.Serialization.KnownType(typeof(DrillShow))]
 
 	public class ShowSourceType : SharedNameBase
@@ -54,7 +54,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.ShowSourceType();
-            BaseInitialize(PocoInstance, global::Callemex.Data.Objects.ObjectState.Added, CRUDOption.Inherit);
+            BaseInitialize(PocoInstance, global::Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace Callemex.Entities
         internal ShowSourceType(GARRALIN.Kingdom.POCO.SharedNameBase poco)
         {
             PocoInstance = poco as GARRALIN.Kingdom.POCO.ShowSourceType;
-            BaseInitialize(poco, global::Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.ReadOnly);
+            BaseInitialize(poco, global::Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         public ShowSourceType(CRUDOption option)
@@ -218,7 +218,7 @@ namespace Callemex.Entities
                 var dbEntity = (GARRALIN.Kingdom.POCO.ShowSourceType)all[e.Id];
 
                 e.StopTracking();
-                e.BulkActions |= CallemexEntity.BulkActionFlags.UpdateBulkLoadNavigationProperties;
+                e.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                 e.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
                 e.RemoveModifiedNavigationPropertyFromModifiedList();
                 e.StartTracking();

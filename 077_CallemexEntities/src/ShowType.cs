@@ -20,8 +20,8 @@ namespace Callemex.Entities
     [System.Runtime.Serialization.KnownType(typeof(Callemex.Entities.CoreSampleDescription))]
     [System.Runtime.Serialization.KnownType(typeof(Callemex.Entities.CoreDescription))]
     [System.Runtime.Serialization.KnownType(typeof(Callemex.Entities.CoreRecoveryOperation))]
-    [global::Callemex.Data.PocoData.TableGuidAttribute("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
-    [global::Callemex.Data.PocoData.ObjectGuid("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
+    [TableGuidAttribute("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
+    [ObjectGuid("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
     public class ShowType : Callemex.Entities.SharedNameBase
     {
         #region Internal Methods
@@ -61,7 +61,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity() 
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.ShowType();
-            base.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Add);
+            base.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
     
         /// <summary>
@@ -75,7 +75,7 @@ namespace Callemex.Entities
         internal ShowType(GARRALIN.Kingdom.POCO.SharedNameBase poco)
         {
             this.PocoInstance = poco as GARRALIN.Kingdom.POCO.ShowType;
-            base.BaseInitialize(poco, ObjectState.AttachedForModify, CRUDOption.Modify);
+            base.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -428,7 +428,7 @@ namespace Callemex.Entities
                 GARRALIN.Kingdom.POCO.ShowType alp = (GARRALIN.Kingdom.POCO.ShowType)dic[e.Id];
 
                 e.StopTracking();
-                e.BulkActions |= CallemexEntity.BulkActionFlags.Reload;
+                e.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                 e.BulkLoadCloneNotModifiedPropertyValuesWithoutId(alp);
                 e.RemoveModifiedNavigationPropertyFromModifiedList();
                 

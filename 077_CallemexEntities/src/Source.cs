@@ -53,7 +53,7 @@ namespace Callemex.Entities
 		private void InitializeNewEntity()
 		{
 			PocoInstance = new GARRALIN.Kingdom.POCO.Source();
-			BaseInitialize(PocoInstance, Data.Objects.ObjectState.Added, CRUDOption.Insert);
+			BaseInitialize(PocoInstance, Data.Objects.ObjectState.Added, CRUDOption.Create);
 		}
 		#endregion
 		
@@ -1295,7 +1295,7 @@ namespace Callemex.Entities
 				// tracking and enable tracking later
 				entity.StopTracking(); 
 				entity.BulkActions |= BulkActionFlags.
-				                      	UpdatingEntityWithDatabaseData; // This is required to stop domain modelling rules
+				                      	BulkLoad; // This is required to stop domain modelling rules
 	
 				entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(cachedEntity);
 				entity.RemoveModifiedNavigationPropertyFromModifiedList();

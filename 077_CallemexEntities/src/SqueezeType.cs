@@ -75,7 +75,7 @@ namespace Callemex.Entities
         internal SqueezeType(GARRALIN.Kingdom.POCO.SharedNameBase poco)
         {
             PocoInstance = poco as GARRALIN.Kingdom.POCO.SqueezeType;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public SqueezeType(CRUDOption option)

@@ -70,7 +70,7 @@ namespace Callemex.Entities
         {
             PocoInstance = poco;
 
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -110,12 +110,12 @@ namespace Callemex.Entities
                     this.Name,
                     value,
                     this.PocoInstance.Name,
-                    isPKorFK: false,
+                    allowNullOrWhiteSpace: true,
                     maxLength: 255,
-                    isFixedLength: false,
-                    poco: newValue => PocoInstance.Name = newValue,
-                    association: newValue => { },
-                    afterChangedCallback: () => { });
+                    isSharedOrAuthoredName: false,
+                    setPocoValue: newValue => PocoInstance.Name = newValue,
+                    onChanging: newValue => { },
+                    onChanged: () => { });
             }
         }
 
@@ -133,9 +133,9 @@ namespace Callemex.Entities
                     this.CreateById,
                     value,
                     PocoInstance.CreateById,
-                    poco: newValue => PocoInstance.CreateById = newValue,
-                    association: newValue => { },
-                    afterChangedCallback: () => { });
+                    setPocoValue: newValue => PocoInstance.CreateById = newValue,
+                    onChanging: newValue => { },
+                    onChanged: () => { });
             }
         }
 
@@ -153,9 +153,9 @@ namespace Callemex.Entities
                     this.CreateDate,
                     value,
                     PocoInstance.CreateDate,
-                    poco: newValue => PocoInstance.CreateDate = newValue,
-                    association: newValue => { },
-                    afterChangedCallback: () => { });
+                    setPocoValue: newValue => PocoInstance.CreateDate = newValue,
+                    onChanging: newValue => { },
+                    onChanged: () => { });
             }
         }
 
@@ -173,9 +173,9 @@ namespace Callemex.Entities
                     this.LastModifyById,
                     value,
                     PocoInstance.LastModifyById,
-                    poco: newValue => PocoInstance.LastModifyById = newValue,
-                    association: newValue => { },
-                    afterChangedCallback: () => { });
+                    setPocoValue: newValue => PocoInstance.LastModifyById = newValue,
+                    onChanging: newValue => { },
+                    onChanged: () => { });
             }
         }
 
@@ -193,9 +193,9 @@ namespace Callemex.Entities
                     this.LastModifyDate,
                     value,
                     PocoInstance.LastModifyDate,
-                    poco: newValue => PocoInstance.LastModifyDate = newValue,
-                    association: newValue => { },
-                    afterChangedCallback: () => { });
+                    setPocoValue: newValue => PocoInstance.LastModifyDate = newValue,
+                    onChanging: newValue => { },
+                    onChanged: () => { });
             }
         }
 
@@ -602,7 +602,7 @@ namespace Callemex.Entities
     
                 entity.StopTracking(); //change tracking needed to be off before this call,otherwise pococontext would not be saved
 
-                entity.BulkActions |= BulkActionFlags.IsUpdate;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
 
@@ -637,6 +637,10 @@ namespace Callemex.Entities
             public const string CreateDate = "CreateDate";
             public const string LastModifyById = "LastModifyById";
             public const string LastModifyDate = "LastModifyDate";
+            public const string Wells = "Wells";
+            public const string WellNEandOhios = "WellNEandOhios";
+            public const string BoreholeNEandOhios = "BoreholeNEandOhios";
+            public const string TWellNEandOhios = "TWellNEandOhios";
 
             public static Collection<String> NaturalKeyPropertyNames = new Collection<String>(new List<String>(new[]{ Name }));
         }

@@ -72,7 +72,7 @@ namespace Callemex.Entities
 		private void InitializeNewEntity()
 		{
 			this.PocoInstance = new GARRALIN.Kingdom.POCO.Status();
-			this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Legacy);
+			this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Create);
 		}
 
 		/// <summary>
@@ -88,7 +88,7 @@ namespace Callemex.Entities
 		internal Status(GARRALIN.Kingdom.POCO.SharedNameBase poco)
 		{
 			PocoInstance = poco as GARRALIN.Kingdom.POCO.Status;
-			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.NoCreated);
+			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 		}
 
 		/// <summary>
@@ -270,7 +270,7 @@ namespace Callemex.Entities
 
                 var poco = (GARRALIN.Kingdom.POCO.Status)pocoDic[item.Id];
                 item.StopTracking();
-                item.BulkActions |= BulkActionFlags.BulkLoaded;
+                item.BulkActions |= BulkActionFlags.BulkLoad;
                 item.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                 item.RemoveModifiedNavigationPropertyFromModifiedList();
                 item.StartTracking();

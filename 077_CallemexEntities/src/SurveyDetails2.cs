@@ -235,7 +235,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.SurveyDetails2();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.SingleSave);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public SurveyDetails2()
@@ -247,7 +247,7 @@ namespace Callemex.Entities
         internal SurveyDetails2(GARRALIN.Kingdom.POCO.SurveyDetails2 poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Load);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <param name="option">The crud option.</param> 
@@ -429,7 +429,7 @@ namespace Callemex.Entities
 			        }
 			        var poco = entitiesById[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.NoCascadedEntities;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

@@ -49,7 +49,7 @@ namespace Callemex.Entities
 		void InitializeNewEntity()
         {
 			PocoInstance = new GARRALIN.Kingdom.POCO.Symbol();
-			BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Insert);
+			BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         #endregion
@@ -75,7 +75,7 @@ namespace Callemex.Entities
 		internal Symbol(GARRALIN.Kingdom.POCO.Symbol poco)
         {
 			PocoInstance = poco;
-			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.ReadOnly);
+			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -642,7 +642,7 @@ namespace Callemex.Entities
 				{
 					var dbEntity = symbolIdPocoEntityDict[bulkEntity.Id];
 					bulkEntity.StopTracking();
-					bulkEntity.BulkActions |= BulkActionFlags.ModifiedNavigationSpecialNeedPreset;
+					bulkEntity.BulkActions |= BulkActionFlags.BulkLoad;
 					bulkEntity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
 					bulkEntity.RemoveModifiedNavigationPropertyFromModifiedList();
 					bulkEntity.StartTracking();

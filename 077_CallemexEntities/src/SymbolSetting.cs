@@ -64,7 +64,7 @@ namespace Callemex.Entities
             //Initializing this finally so that properties can be set
             BaseInitialize(PocoInstance ,
                            Callemex.Data.Objects.ObjectState.Added ,
-                           CRUDOption.DisabledDelete);
+                           CRUDOption.Create);
         }
 
         #endregion
@@ -92,7 +92,7 @@ namespace Callemex.Entities
             //Initializing this finally so that properties can be set
             BaseInitialize(poco ,
                            Callemex.Data.Objects.ObjectState.Unchanged ,
-                           CRUDOption.EnabledDelete);
+                           CRUDOption.None);
         }
 
         /// <summary>
@@ -644,7 +644,7 @@ namespace Callemex.Entities
                 // show up as user changes. The FaultPolyline entry is cleared before tracking
                 // resumes.
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.UpdateFromDb;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

@@ -43,7 +43,7 @@ namespace Callemex.Entities
         }
 
 
-        private void InitializeNewEntity() { PocoInstance = new GARRALIN.Kingdom.POCO.TBottomLocation(); BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.CreateById); }
+        private void InitializeNewEntity() { PocoInstance = new GARRALIN.Kingdom.POCO.TBottomLocation(); BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create); }
         
 		public TBottomLocation() {
             InitializeNewEntity();
@@ -51,7 +51,7 @@ namespace Callemex.Entities
         
         internal TBottomLocation(GARRALIN.Kingdom.POCO.TBottomLocation poco) {
             PocoInstance = poco;
-            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
         
 		public TBottomLocation(CRUDOption option): this() {
@@ -319,7 +319,7 @@ namespace Callemex.Entities
                 if (IdDoesNotExistsInDatabase(pocoEntityIds, e)) continue;
                 var dbValue = entitysDictionary[e.Id];
                 e.StopTracking();
-                e.BulkActions |= BulkActionFlags.PocoAssignedToCallemexEntity;
+                e.BulkActions |= BulkActionFlags.BulkLoad;
                 e.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbValue);
                 e.RemoveModifiedNavigationPropertyFromModifiedList();
                 e.StartTracking();

@@ -11,8 +11,8 @@ namespace Callemex.Entities {
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]
     [System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [Callemex.TableGuidAttribute("{70A00047-1D5F-11D1-8BD2-006008A4FABF}")]
-    [Callemex.ObjectGuidAttribute("{70A00047-1D5F-11D1-8BD2-006008A4FABF}")]
+    [TableGuidAttribute("{70A00047-1D5F-11D1-8BD2-006008A4FABF}")]
+    [ObjectGuidAttribute("{70A00047-1D5F-11D1-8BD2-006008A4FABF}")]
     internal class TComment : CallemexEntity, Callemex.Data.Objects.IEntityWithAuditUserInfo {
         /// <summary>
         /// There are no comments for PocoInstance in the schema.
@@ -35,7 +35,7 @@ namespace Callemex.Entities {
         /// </summary>
         private void InitializeNewEntity() {
             this.PocoInstance = new global::GARRALIN.Kingdom.POCO.TComment();
-            this.BaseInitialize(this.PocoInstance, Callemex.Data.Objects.ObjectState.Added, Callemex.CRUDOption.Create);
+            this.BaseInitialize(this.PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
         /// <summary>
         /// There are no comments for TComment in the schema.
@@ -48,12 +48,12 @@ namespace Callemex.Entities {
         /// </summary>
         internal TComment(GARRALIN.Kingdom.POCO.TComment poco) {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, Callemex.CRUDOption.Read);
+            this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
         /// <summary>
         /// There are no comments for TComment in the schema.
         /// </summary>
-        public TComment(Callemex.CRUDOption option) {
+        public TComment(CRUDOption option) {
             this.InitializeNewEntity();
             this.EntityCRUDOption = option;
         }
@@ -337,7 +337,7 @@ namespace Callemex.Entities {
                     
                     var fromDb = modifiedEntitiesFromDbDictionary[e.Id];
                     ((Callemex.Data.Objects.IObjectWithChangeTracker)(e)).StopTracking();
-                    e.BulkActions = e.BulkActions | CallemexEntity.BulkActionFlags.Cloning;
+                    e.BulkActions = e.BulkActions | CallemexEntity.BulkActionFlags.BulkLoad;
                     e.BulkLoadCloneNotModifiedPropertyValuesWithoutId(fromDb);
                     e.RemoveModifiedNavigationPropertyFromModifiedList();
                     ((Callemex.Data.Objects.IObjectWithChangeTracker)(e)).StartTracking();

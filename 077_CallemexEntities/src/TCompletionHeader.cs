@@ -10,7 +10,6 @@ namespace Callemex.Entities
     using System.Linq.Expressions;
     using GARRALIN.Kingdom.POCO;
     using Callemex.Data.Objects;
-    using System.Linq.Dynamic;
 
     #region Callemex Entity - TCompletionHeader
 
@@ -57,7 +56,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.TCompletionHeader();
-            BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Insert);
+            BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
         
         /// <summary>
@@ -75,7 +74,7 @@ namespace Callemex.Entities
         internal TCompletionHeader(GARRALIN.Kingdom.POCO.TCompletionHeader poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.CallemexUnlockedSelect);
+            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
         /// <summary>
         /// Initializes a new instance of the <see cref="TCompletionHeader" /> class.
@@ -863,7 +862,7 @@ namespace Callemex.Entities
                     var pocoEntity = entityLookup[entity.Id];
 
                     entity.StopTracking();
-                    entity.BulkActions |= BulkActionFlags.LoadUnModifiedValues;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
 
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();

@@ -156,7 +156,7 @@ namespace Callemex.Entities
         internal TCompletionPacker(GARRALIN.Kingdom.POCO.TCompletionPacker poco)
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -713,7 +713,7 @@ namespace Callemex.Entities
                 var pocoEntity = dic[entity.Id];
 
                 entity.StopTracking();
-                entity.BulkActions |= CallemexEntity.BulkActionFlags.UpdatedThroughBulkMerge;
+                entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();

@@ -56,7 +56,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.TCompletionPerf();
-            BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Normal);
+            BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create);
             
         }
 
@@ -71,7 +71,7 @@ namespace Callemex.Entities
         internal TCompletionPerf(GARRALIN.Kingdom.POCO.TCompletionPerf poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
 
@@ -845,7 +845,7 @@ namespace Callemex.Entities
 
                 var newPocoEntity = newDictEntities[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.ForceCloning;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(newPocoEntity);
 				entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

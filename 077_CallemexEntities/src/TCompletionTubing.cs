@@ -43,7 +43,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.TCompletionTubing();
-            this.BaseInitialize((GARRALIN.Kingdom.POCO.TCompletionTubing)this.PocoInstance, ObjectState.Added, CRUDOption.Ignore);
+            this.BaseInitialize((GARRALIN.Kingdom.POCO.TCompletionTubing)this.PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public TCompletionTubing() : base()
@@ -441,7 +441,7 @@ namespace Callemex.Entities
 
                 var pocoEntity = dictPocoEntities[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.UpdateWithLoadedEntities;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

@@ -59,7 +59,7 @@ namespace Callemex.Entities
         internal TControlPointSet(GARRALIN.Kingdom.POCO.TControlPointSet poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Initializing, CRUDOption.AddOnly);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public TControlPointSet(CRUDOption option) : base()
@@ -373,7 +373,7 @@ namespace Callemex.Entities
                     // the cleanup, not before.
                     entity.StopTracking();
                     // The flag is OR-ed in, so bulk flags already set on the entity are kept.
-                    entity.BulkActions |= BulkActionFlags.UpdateDbData;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
         
                     // The Id is left alone, so the entity keeps the key it was matched on.
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbPoco);

@@ -47,7 +47,7 @@ namespace Callemex.Entities
 		private void InitializeNewEntity()
 		{
 			PocoInstance = new GARRALIN.Kingdom.POCO.TEcoCase();
-			BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.View);
+			BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
 		}
 
 		/// <summary>
@@ -65,7 +65,7 @@ namespace Callemex.Entities
 		internal TEcoCase(GARRALIN.Kingdom.POCO.TEcoCase poco) : base()
 		{
 			PocoInstance = poco;
-			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Admin);
+			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 		}
 
 		public TEcoCase(CRUDOption option) : base() 
@@ -110,8 +110,8 @@ namespace Callemex.Entities
 				        value, 
 				        PocoInstance.EvaluationStartDate, 
 				        setPocoValue: newValue => SetPocoEvaluationStartDate(newValue), 
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -138,8 +138,8 @@ namespace Callemex.Entities
 				        value, 
 				        PocoInstance.EvaluationEndDate, 
 				        setPocoValue: newValue => SetPocoEvaluationEndDate(newValue), 
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -165,8 +165,8 @@ namespace Callemex.Entities
 				        value, 
 				        PocoInstance.EffectiveStartDate, 
 				        setPocoValue: newValue => SetPocoEffectiveStartDate(newValue), 
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -196,8 +196,8 @@ namespace Callemex.Entities
 				        0, 
 				        false, 
 				        setPocoValue: newValue => SetPocoFieldInfo(newValue),
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -227,8 +227,8 @@ namespace Callemex.Entities
 				        255, 
 				        false, 
 				        setPocoValue: newValue => SetPocoMajorStreamProductTypeText(newValue),
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -258,8 +258,8 @@ namespace Callemex.Entities
 				        255, 
 				        false, 
 				        setPocoValue: newValue => SetPocoMajorStreamStatusTypeText(newValue),
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -289,8 +289,8 @@ namespace Callemex.Entities
 				        255, 
 				        false, 
 				        setPocoValue: newValue => SetPocoGasProductionScaleText(newValue),
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -320,8 +320,8 @@ namespace Callemex.Entities
 				        255, 
 				        false, 
 				        setPocoValue: newValue => SetPocoOilProductionScaleText(newValue),
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -351,8 +351,8 @@ namespace Callemex.Entities
 				        1, 
 				        false, 
 				        setPocoValue: newValue => SetPocoIsEffectiveStartSelected(newValue),
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -382,8 +382,8 @@ namespace Callemex.Entities
 				        255, 
 				        false, 
 				        setPocoValue: newValue => SetPocoMissingProductionValueTypeText(newValue),
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -413,8 +413,8 @@ namespace Callemex.Entities
 				        255, 
 				        false, 
 				        setPocoValue: newValue => SetPocoReportTitle(newValue),
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -441,8 +441,8 @@ namespace Callemex.Entities
 				        value, 
 				        PocoInstance.OwningAuthorId,
 				        setPocoValue: newValue => SetPocoOwningAuthorId(newValue),
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -469,8 +469,8 @@ namespace Callemex.Entities
 				        value, 
 				        PocoInstance.AuthoredNameId,
 				        setPocoValue: newValue => SetPocoAuthoredNameId(newValue),
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -496,8 +496,8 @@ namespace Callemex.Entities
 				        value, 
 				        PocoInstance.CreateById,
 				        setPocoValue: newValue => SetPocoCreateById(newValue),
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -523,8 +523,8 @@ namespace Callemex.Entities
 				        value, 
 				        PocoInstance.CreateDate, 
 				        setPocoValue: newValue => SetPocoCreateDate(newValue), 
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -550,8 +550,8 @@ namespace Callemex.Entities
 				        value, 
 				        PocoInstance.LastModifyById,
 				        setPocoValue: newValue => SetPocoLastModifyById(newValue),
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -577,8 +577,8 @@ namespace Callemex.Entities
 				        value, 
 				        PocoInstance.LastModifyDate, 
 				        setPocoValue: newValue => SetPocoLastModifyDate(newValue), 
-				        customValidation: newValue => { },
-				        onPropertyChanged: () =>
+				        onChanging: newValue => { },
+				        onChanged: () =>
 			        {
 					}
 				);
@@ -734,7 +734,7 @@ namespace Callemex.Entities
 				var pocoValue = entityValueDictionary[entity.Id];
 
 				entity.StopTracking();
-				entity.BulkActions |= CallemexEntity.BulkActionFlags.NotModifiedPropertyReadFromDb;
+				entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
 
 				entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoValue);
 				entity.RemoveModifiedNavigationPropertyFromModifiedList();

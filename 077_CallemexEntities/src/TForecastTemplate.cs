@@ -60,7 +60,7 @@ namespace Callemex.Entities
 	    private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.TForecastTemplate();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.All);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>
@@ -798,7 +798,7 @@ namespace Callemex.Entities
                     // Mark this entity so that we know we're performing
                     // a bulk load operation.   This is instance wide to
                     // all entities hanging off of this particular entity.
-                    entity.BulkActions |= BulkActionFlags.BulkLoading;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
 
                     // Clone the values from the POCO to the CALLEMEX entity.
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);

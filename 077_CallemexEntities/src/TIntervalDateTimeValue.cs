@@ -64,7 +64,7 @@ namespace Callemex.Entities
 		private void InitializeNewEntity()
         {
 			PocoInstance = new GARRALIN.Kingdom.POCO.TIntervalDateTimeValue();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Insert);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
 		public TIntervalDateTimeValue()
@@ -77,7 +77,7 @@ namespace Callemex.Entities
             PocoInstance = poco;
             
 		    // Use Prebuild base initialization
-		    BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Modify);
+		    BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
 		public TIntervalDateTimeValue(CRUDOption option)
@@ -434,7 +434,7 @@ namespace Callemex.Entities
                 var poco = pocoDictionary[entity.Id];
                 entity.StopTracking();
                 
-                entity.BulkActions |= BulkActionFlags.ModifySkipPocoCopy;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();

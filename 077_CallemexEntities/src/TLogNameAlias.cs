@@ -35,7 +35,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
 		{
 		    PocoInstance = new GARRALIN.Kingdom.POCO.TLogNameAlias();
-		    BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.All);
+		    BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create);
 		}
 		
         /// <summary>
@@ -52,7 +52,7 @@ namespace Callemex.Entities
         internal TLogNameAlias(GARRALIN.Kingdom.POCO.TLogNameAlias poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
         
         /// <summary>
@@ -311,7 +311,7 @@ namespace Callemex.Entities
                 GARRALIN.Kingdom.POCO.TLogNameAlias dbEntity = realDatabaseListDic[entity.Id];
                 TLogNameAlias e = (TLogNameAlias)entity;
                 e.StopTracking();
-                e.BulkActions |= BulkActionFlags.Update;
+                e.BulkActions |= BulkActionFlags.BulkLoad;
                 e.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
                 e.RemoveModifiedNavigationPropertyFromModifiedList();
                 e.StartTracking();

@@ -56,7 +56,7 @@ namespace Callemex.Entities
         {
             this.PocoInstance = new POCO.TLogTemplate();
 
-            this.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.NoChanges);
+            this.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public TLogTemplate()
@@ -68,7 +68,7 @@ namespace Callemex.Entities
         {
             this.PocoInstance = poco;
 
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.InternalConstruction);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public TLogTemplate(CRUDOption option)
@@ -100,7 +100,7 @@ namespace Callemex.Entities
             }
             set
             {
-                ObjectValidation.ValidateIntNonReferenceIdProperty("AuthoredNameId", this.AuthoredNameId, value, this.PocoInstance.AuthoredNameId, SetPocoAuthoredNameId);
+                ValidateIntNonReferenceIdProperty("AuthoredNameId", this.AuthoredNameId, value, this.PocoInstance.AuthoredNameId, SetPocoAuthoredNameId);
             }
         }
         
@@ -120,7 +120,7 @@ namespace Callemex.Entities
             }
             set
             {
-                ObjectValidation.ValidateIntNonReferenceIdProperty("OwningAuthorId", this.OwningAuthorId, value, this.PocoInstance.OwningAuthorId, SetPocoOwningAuthorId);
+                ValidateIntNonReferenceIdProperty("OwningAuthorId", this.OwningAuthorId, value, this.PocoInstance.OwningAuthorId, SetPocoOwningAuthorId);
             }
         }
         
@@ -140,7 +140,7 @@ namespace Callemex.Entities
             }
             set
             {
-                ObjectValidation.ValidateBinaryProperty("PackedData", this.PackedData, value, this.PocoInstance.PackedData, SetPocoPackedData);
+                ValidateBinaryProperty("PackedData", this.PackedData, value, this.PocoInstance.PackedData, SetPocoPackedData);
             }
         }
         
@@ -160,7 +160,7 @@ namespace Callemex.Entities
             }
             set
             {
-                ObjectValidation.ValidateIntNonReferenceIdProperty("TemplateType", this.TemplateType, value, this.PocoInstance.TemplateType, SetPocoTemplateType);
+                ValidateIntNonReferenceIdProperty("TemplateType", this.TemplateType, value, this.PocoInstance.TemplateType, SetPocoTemplateType);
             }
         }
         
@@ -182,7 +182,7 @@ namespace Callemex.Entities
             }
             internal set
             {
-                ObjectValidation.ValidateIntNonReferenceIdProperty("CreateById", this.CreateById, value, this.PocoInstance.CreateById, SetPocoCreateById);
+                ValidateIntNonReferenceIdProperty("CreateById", this.CreateById, value, this.PocoInstance.CreateById, SetPocoCreateById);
             }
         }
         
@@ -202,7 +202,7 @@ namespace Callemex.Entities
             }
             internal set
             {
-                ObjectValidation.ValidateDateTimeProperty("CreateDate", this.CreateDate, value, this.PocoInstance.CreateDate, SetPocoCreateDate);
+                ValidateDateTimeProperty("CreateDate", this.CreateDate, value, this.PocoInstance.CreateDate, SetPocoCreateDate);
             }
         }
         
@@ -222,7 +222,7 @@ namespace Callemex.Entities
             }
             internal set
             {
-                ObjectValidation.ValidateIntNonReferenceIdProperty("LastModifyById", this.LastModifyById, value, this.PocoInstance.LastModifyById, SetPocoLastModifyById);
+                ValidateIntNonReferenceIdProperty("LastModifyById", this.LastModifyById, value, this.PocoInstance.LastModifyById, SetPocoLastModifyById);
             }
         }
         
@@ -242,7 +242,7 @@ namespace Callemex.Entities
             }
             internal set
             {
-                ObjectValidation.ValidateDateTimeProperty("LastModifyDate", this.LastModifyDate, value, this.PocoInstance.LastModifyDate, SetPocoLastModifyDate);
+                ValidateDateTimeProperty("LastModifyDate", this.LastModifyDate, value, this.PocoInstance.LastModifyDate, SetPocoLastModifyDate);
             }
         }
         
@@ -332,7 +332,7 @@ namespace Callemex.Entities
 
                 serverEntity.StopTracking();
 
-                serverEntity.BulkActions |= CallemexEntity.BulkActionFlags.UpdateFromDB;
+                serverEntity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
 
                 serverEntity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(clientEntity);
 

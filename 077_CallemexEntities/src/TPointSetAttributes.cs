@@ -41,7 +41,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.TPointSetAttributes();
-            this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.CRUDOptionDefault);
+            this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public TPointSetAttributes() : 
@@ -54,7 +54,7 @@ namespace Callemex.Entities
                 base()
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.CRUDOptionAll);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public TPointSetAttributes(CRUDOption option) : base()

@@ -40,7 +40,7 @@ namespace Callemex.Entities
             
             PocoInstance = new GARRALIN.Kingdom.POCO.TProductionVolumeHistory();
              
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Insert);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
             this.ParentIId = "{70A00009-1D5F-11D1-8BD2-006008A4FABF}";
              this.IsCalculated = "N";
         }
@@ -60,7 +60,7 @@ namespace Callemex.Entities
         internal TProductionVolumeHistory(GARRALIN.Kingdom.POCO.TProductionVolumeHistory poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.All);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -805,7 +805,7 @@ namespace Callemex.Entities
                 var poco = keyValues[vNEntity.Id];
                 // clone to the entity 
                 vNEntity.StopTracking();
-                vNEntity.BulkActions |= BulkActionFlags.UpdatedAfterInsert;
+                vNEntity.BulkActions |= BulkActionFlags.BulkLoad;
                 vNEntity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                 vNEntity.RemoveModifiedNavigationPropertyFromModifiedList();
                 vNEntity.StartTracking();

@@ -70,7 +70,7 @@ namespace Callemex.Entities
             PocoInstance = poco;
             // Wrapping an existing POCO marks it Unchanged with the Read option, so nothing is
             // saved until a property changes.
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         
         public TRasterLogTrack(CRUDOption option)
@@ -849,7 +849,7 @@ namespace Callemex.Entities
                  // recorded as user changes. The steps up to StartTracking must stay in this
                  // order.
                  currentEntity.StopTracking();
-                 currentEntity.BulkActions |= CallemexEntity.BulkActionFlags.MergeOption;
+                 currentEntity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                  // Only properties the caller has not modified are overwritten, and the Id is
                  // never overwritten, so pending local edits survive the reload.
                  currentEntity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(currentPoco);

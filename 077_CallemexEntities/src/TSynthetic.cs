@@ -45,7 +45,7 @@ namespace Callemex.Entities
 		private void InitializeNewEntity()
 		{
         	PocoInstance = new GARRALIN.Kingdom.POCO.TSynthetic();
-			BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Default);
+			BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
 		}
         
 		public TSynthetic()
@@ -56,7 +56,7 @@ namespace Callemex.Entities
 		internal TSynthetic(GARRALIN.Kingdom.POCO.TSynthetic poco)
 		{
 			PocoInstance = poco;
-			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Yes);
+			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 		}
 		
 		public TSynthetic(CRUDOption option)
@@ -579,7 +579,7 @@ namespace Callemex.Entities
                 }
 				var poco = newEntities[entity.Id];
 				entity.StopTracking();
-				entity.BulkActions |= CallemexEntity.BulkActionFlags.RefreshEntityData;
+				entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
 				entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
 				entity.RemoveModifiedNavigationPropertyFromModifiedList();
 				entity.StartTracking();

@@ -12,8 +12,8 @@ namespace Callemex.Entities
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]
     [System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [Callemex.Data.Objects.TableGuid("{70A0051A-1D5F-11D1-8BD2-006008A4FABF}")]
-    [Callemex.Data.Objects.ObjectGuid("{70A0051A-1D5F-11D1-8BD2-006008A4FABF}")]
+    [TableGuid("{70A0051A-1D5F-11D1-8BD2-006008A4FABF}")]
+    [ObjectGuid("{70A0051A-1D5F-11D1-8BD2-006008A4FABF}")]
 	internal class TTestAof: CallemexEntity, IEntityWithAuditUserInfo
     {
         #region Factory Method
@@ -51,7 +51,7 @@ namespace Callemex.Entities
 		internal TTestAof(GARRALIN.Kingdom.POCO.TTestAof poco)
 		{
 			this.PocoInstance = poco;
-			BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+			BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
 		}
 
         public TTestAof (CRUDOption option)
@@ -499,7 +499,7 @@ namespace Callemex.Entities
                     {
                         var pocoInstanceFromDB = dictionaryFromDb[entity.Id];
                         entity.StopTracking();
-                        entity.BulkActions |= CallemexEntity.BulkActionFlags.ModifiedDueToBulkLoad;
+                        entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                         entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoInstanceFromDB);
                         entity.RemoveModifiedNavigationPropertyFromModifiedList();
                         entity.StartTracking();

@@ -49,7 +49,7 @@ namespace Callemex.Entities
         internal TTestAof4pt(GARRALIN.Kingdom.POCO.TTestAof4pt poco)
         {
             this.PocoInstance = poco;
-            base.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, Callemex.Entities.CRUDOption.ReadOnly);
+            base.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -510,7 +510,7 @@ namespace Callemex.Entities
                  {
                      var dbRow = dbEntityHashTable[row.Id];
                      Callemex.Data.Objects.ObjectWithChangeTrackerExtensions.StopTracking(row); 
-                     row.BulkActions |= BulkActionFlags.DoNotPostUpdateFlag;
+                     row.BulkActions |= BulkActionFlags.BulkLoad;
                      row.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbRow);
                      row.RemoveModifiedNavigationPropertyFromModifiedList();
                      Callemex.Data.Objects.ObjectWithChangeTrackerExtensions.StartTracking(row);

@@ -105,7 +105,7 @@ namespace Callemex.Entities
 		internal TTestBottomHolePressure(GARRALIN.Kingdom.POCO.TTestBottomHolePressure poco)
 		{
 			this.PocoInstance = poco;
-			this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Edit);
+			this.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
 		}
 		
 		/// <summary>
@@ -804,7 +804,7 @@ namespace Callemex.Entities
 				// not recorded as a user edit. StartTracking below must run after the copy, or
 				// later edits go unrecorded.
 				entity.StopTracking();
-				entity.BulkActions |= BulkActionFlags.Recalculate;
+				entity.BulkActions |= BulkActionFlags.BulkLoad;
 				// Only properties without pending edits are overwritten, and the Id is left alone,
 				// so local changes survive the refresh.
 				entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);

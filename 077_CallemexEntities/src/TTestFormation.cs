@@ -111,7 +111,7 @@ namespace Callemex.Entities
             //Reference the POCO we've been given
             PocoInstance = poco;
 
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         
         /// <summary>
@@ -927,7 +927,7 @@ namespace Callemex.Entities
                 {
                     var dbEntity = dbEntitiesAsDictionary[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkUpdated;
+                    entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

@@ -42,7 +42,7 @@ namespace Callemex.Entities
         internal TTestHeader(GARRALIN.Kingdom.POCO.TTestHeader poco)
         {
             PocoInstance = poco;
-            	BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            	BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
     
         /// <summary>
@@ -496,7 +496,7 @@ namespace Callemex.Entities
                 var poco = dictOfDBPocos[entityToUpdate.Id];
     
                 entityToUpdate.StopTracking();
-                entityToUpdate.BulkActions |= BulkActionFlags.Update;
+                entityToUpdate.BulkActions |= BulkActionFlags.BulkLoad;
                 entityToUpdate.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                 entityToUpdate.RemoveModifiedNavigationPropertyFromModifiedList();
                 entityToUpdate.StartTracking();

@@ -52,7 +52,7 @@ namespace Callemex.Entities
 		private void InitializeNewEntity()
 		{
 			PocoInstance = new GARRALIN.Kingdom.POCO.TTestMonthlyProduction();
-			BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Save);
+			BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
 		}
 
 		/// <summary>
@@ -69,7 +69,7 @@ namespace Callemex.Entities
 		internal TTestMonthlyProduction(GARRALIN.Kingdom.POCO.TTestMonthlyProduction poco)
 		{
 			PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Select);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 		}
 		
 		///<summary>
@@ -766,7 +766,7 @@ namespace Callemex.Entities
 				
 				var poco = pocoDictionary[entity.Id];
 				entity.StopTracking();
-				entity.BulkActions |= BulkActionFlags.HasNavigationProperties;
+				entity.BulkActions |= BulkActionFlags.BulkLoad;
 				entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);				
 				entity.RemoveModifiedNavigationPropertyFromModifiedList();
 				entity.StartTracking();

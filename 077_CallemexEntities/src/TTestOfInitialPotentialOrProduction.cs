@@ -78,7 +78,7 @@ namespace Callemex.Entities
         internal TTestOfInitialPotentialOrProduction(GARRALIN.Kingdom.POCO.TTestOfInitialPotentialOrProduction poco)
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         
         public TTestOfInitialPotentialOrProduction(CRUDOption option)
@@ -445,7 +445,7 @@ namespace Callemex.Entities
                 if (IdDoesNotExistsInDatabase(entityIds, entity)) continue;
                 var e = pocoDictionary[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions = entity.BulkActions | CallemexEntity.BulkActionFlags.RefreshUnchangedValues;
+                entity.BulkActions = entity.BulkActions | CallemexEntity.BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(e);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

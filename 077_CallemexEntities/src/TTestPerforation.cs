@@ -29,7 +29,7 @@ using Callemex.Data.Objects;
 	private void InitializeNewEntity()
 	{
 		this.PocoInstance = new global::GARRALIN.Kingdom.POCO.TTestPerforation();
-		BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Insert);
+		BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
 	}
 	
 	public override ISelectedKingdomQueryable<TResult> GetInstance<TEntity, TResult>(IKingdomQueryable<TEntity> kingdomQueryable, Expression<Func<TEntity, TResult>> originalExpression, int currentAuthorId)
@@ -55,7 +55,7 @@ using Callemex.Data.Objects;
 	internal TTestPerforation(GARRALIN.Kingdom.POCO.TTestPerforation poco):base()
     {
 		this.PocoInstance = poco;
-		BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Select);
+		BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 		
     }
     
@@ -74,8 +74,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public System.Nullable<System.Int32> LoadFormat
 	{
-        get { return GetPropertyValue(() => LoadFormat, PocoInstance.LoadFormat); }
-        set { ValidateIntNonReferenceIdProperty(() => LoadFormat, value, PocoInstance.LoadFormat, SetPocoLoadFormat, newValue => { }, () => { });}
+        get { return GetPropertyValue("LoadFormat", PocoInstance.LoadFormat); }
+        set { ValidateIntNonReferenceIdProperty("LoadFormat", LoadFormat, value, PocoInstance.LoadFormat, SetPocoLoadFormat, newValue => { }, () => { });}
 	}	
 	private void SetPocoLoadFormat(System.Nullable<System.Int32> newValue) {
 		PocoInstance.LoadFormat = newValue;
@@ -83,8 +83,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public System.Nullable<System.Double> StartDepth
 	{
-        get { return GetPropertyValue(() => StartDepth, PocoInstance.StartDepth); }
-        set { ValidateNullableDoubleProperty(false, () => StartDepth, value, PocoInstance.StartDepth, SetPocoStartDepth, newValue => { }, () => { });}
+        get { return GetPropertyValue("StartDepth", PocoInstance.StartDepth); }
+        set { ValidateNullableDoubleProperty(false, "StartDepth", StartDepth, value, PocoInstance.StartDepth, SetPocoStartDepth, newValue => { }, () => { });}
 	}	
 	private void SetPocoStartDepth(System.Nullable<System.Double> newValue) {
 		PocoInstance.StartDepth = newValue;
@@ -92,8 +92,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public System.Nullable<System.Double> EndDepth
 	{
-        get { return GetPropertyValue(() => EndDepth, PocoInstance.EndDepth); }
-        set { ValidateNullableDoubleProperty(false, () => EndDepth, value, PocoInstance.EndDepth, SetPocoEndDepth, newValue => { }, () => { });}
+        get { return GetPropertyValue("EndDepth", PocoInstance.EndDepth); }
+        set { ValidateNullableDoubleProperty(false, "EndDepth", EndDepth, value, PocoInstance.EndDepth, SetPocoEndDepth, newValue => { }, () => { });}
 	}	
 	private void SetPocoEndDepth(System.Nullable<System.Double> newValue) {
 		PocoInstance.EndDepth = newValue;
@@ -101,8 +101,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public System.Nullable<System.Int32> TestOfInitialPotentialOrProductionId
 	{
-        get { return GetNullableIdValue(() => TestOfInitialPotentialOrProductionId, PocoInstance.TestOfInitialPotentialOrProductionId); }
-        set { ValidateIntNonReferenceIdProperty(() => TestOfInitialPotentialOrProductionId, value, PocoInstance.TestOfInitialPotentialOrProductionId, SetPocoTestOfInitialPotentialOrProductionId, newValue => { }, () => { });}
+        get { return GetNullableIdValue("TestOfInitialPotentialOrProductionId", PocoInstance.TestOfInitialPotentialOrProductionId); }
+        set { ValidateIntNonReferenceIdProperty("TestOfInitialPotentialOrProductionId", TestOfInitialPotentialOrProductionId, value, PocoInstance.TestOfInitialPotentialOrProductionId, SetPocoTestOfInitialPotentialOrProductionId, newValue => { }, () => { });}
 	}	
 	private void SetPocoTestOfInitialPotentialOrProductionId(System.Nullable<System.Int32> newValue) {
 		PocoInstance.TestOfInitialPotentialOrProductionId = newValue;
@@ -110,8 +110,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public System.Nullable<System.Int32> ObservationNumber
 	{
-        get { return GetPropertyValue(() => ObservationNumber, PocoInstance.ObservationNumber); }
-        set { ValidateIntNonReferenceIdProperty(() => ObservationNumber, value, PocoInstance.ObservationNumber, SetPocoObservationNumber, newValue => { }, () => { });}
+        get { return GetPropertyValue("ObservationNumber", PocoInstance.ObservationNumber); }
+        set { ValidateIntNonReferenceIdProperty("ObservationNumber", ObservationNumber, value, PocoInstance.ObservationNumber, SetPocoObservationNumber, newValue => { }, () => { });}
 	}	
 	private void SetPocoObservationNumber(System.Nullable<System.Int32> newValue) {
 		PocoInstance.ObservationNumber = newValue;
@@ -119,8 +119,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public System.Nullable<System.Int32> PerforationStatusId
 	{
-        get { return GetNullableIdValue(() => PerforationStatusId, PocoInstance.PerforationStatusId); }
-        set { ValidateIntNonReferenceIdProperty(() => PerforationStatusId, value, PocoInstance.PerforationStatusId, SetPocoPerforationStatusId, newValue => { }, () => { });}
+        get { return GetNullableIdValue("PerforationStatusId", PocoInstance.PerforationStatusId); }
+        set { ValidateIntNonReferenceIdProperty("PerforationStatusId", PerforationStatusId, value, PocoInstance.PerforationStatusId, SetPocoPerforationStatusId, newValue => { }, () => { });}
 	}	
 	private void SetPocoPerforationStatusId(System.Nullable<System.Int32> newValue) {
 		PocoInstance.PerforationStatusId = newValue;
@@ -128,8 +128,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public System.String Comment
 	{
-        get { return GetPropertyValue(() => Comment, PocoInstance.Comment); }
-        set { ValidateStringProperty(() => Comment, value, PocoInstance.Comment, true, 255, false, SetPocoComment, newValue => { }, () => { });}
+        get { return GetPropertyValue("Comment", PocoInstance.Comment); }
+        set { ValidateStringProperty("Comment", Comment, value, PocoInstance.Comment, true, 255, false, SetPocoComment, newValue => { }, () => { });}
 	}	
 	private void SetPocoComment(System.String newValue) {
 		PocoInstance.Comment = newValue;
@@ -137,8 +137,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public DateTime? StartDate
 	{
-        get { return GetPropertyValue(() => StartDate, PocoInstance.StartDate); } 
-        set { ValidateDateTimeProperty(() => StartDate, value, PocoInstance.StartDate, SetPocoStartDate, newValue => { }, () => { }); }
+        get { return GetPropertyValue("StartDate", PocoInstance.StartDate); } 
+        set { ValidateDateTimeProperty("StartDate", StartDate, value, PocoInstance.StartDate, SetPocoStartDate, newValue => { }, () => { }); }
 	}	
 	private void SetPocoStartDate(DateTime? newValue) {
 		PocoInstance.StartDate = newValue;
@@ -146,8 +146,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public DateTime? EndDate
 	{
-        get { return GetPropertyValue(() => EndDate, PocoInstance.EndDate); } 
-        set { ValidateDateTimeProperty(() => EndDate, value, PocoInstance.EndDate, SetPocoEndDate, newValue => { }, () => { }); }
+        get { return GetPropertyValue("EndDate", PocoInstance.EndDate); } 
+        set { ValidateDateTimeProperty("EndDate", EndDate, value, PocoInstance.EndDate, SetPocoEndDate, newValue => { }, () => { }); }
 	}	
 	private void SetPocoEndDate(DateTime? newValue) {
 		PocoInstance.EndDate = newValue;
@@ -155,8 +155,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public System.String Summary
 	{
-        get { return GetPropertyValue(() => Summary, PocoInstance.Summary); }
-        set { ValidateStringProperty(() => Summary, value, PocoInstance.Summary, true, 255, false, SetPocoSummary, newValue => { }, () => { });}
+        get { return GetPropertyValue("Summary", PocoInstance.Summary); }
+        set { ValidateStringProperty("Summary", Summary, value, PocoInstance.Summary, true, 255, false, SetPocoSummary, newValue => { }, () => { });}
 	}	
 	private void SetPocoSummary(System.String newValue) {
 		PocoInstance.Summary = newValue;
@@ -164,8 +164,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public System.Nullable<System.Int32> CreateById
 	{
-        get { return GetNullableIdValue(() => CreateById, PocoInstance.CreateById); }
-		internal set	 { ValidateIntNonReferenceIdProperty(() => CreateById, value, PocoInstance.CreateById, SetPocoCreateById, newValue => { }, () => { });}
+        get { return GetNullableIdValue("CreateById", PocoInstance.CreateById); }
+		internal set	 { ValidateIntNonReferenceIdProperty("CreateById", CreateById, value, PocoInstance.CreateById, SetPocoCreateById, newValue => { }, () => { });}
 	}	
 	private void SetPocoCreateById(System.Nullable<System.Int32> newValue) {
 		PocoInstance.CreateById = newValue;
@@ -173,8 +173,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public DateTime? CreateDate
 	{
-        get { return GetPropertyValue(() => CreateDate, PocoInstance.CreateDate); } 
-        internal set { ValidateDateTimeProperty(() => CreateDate, value, PocoInstance.CreateDate, SetPocoCreateDate, newValue => { }, () => { }); }
+        get { return GetPropertyValue("CreateDate", PocoInstance.CreateDate); } 
+        internal set { ValidateDateTimeProperty("CreateDate", CreateDate, value, PocoInstance.CreateDate, SetPocoCreateDate, newValue => { }, () => { }); }
 	}	
 	private void SetPocoCreateDate(DateTime? newValue) {
 		PocoInstance.CreateDate = newValue;
@@ -182,8 +182,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public System.Nullable<System.Int32> LastModifyById
 	{
-        get { return GetNullableIdValue(() => LastModifyById, PocoInstance.LastModifyById); }
-		internal set	 { ValidateIntNonReferenceIdProperty(() => LastModifyById, value, PocoInstance.LastModifyById, SetPocoLastModifyById, newValue => { }, () => { });}
+        get { return GetNullableIdValue("LastModifyById", PocoInstance.LastModifyById); }
+		internal set	 { ValidateIntNonReferenceIdProperty("LastModifyById", LastModifyById, value, PocoInstance.LastModifyById, SetPocoLastModifyById, newValue => { }, () => { });}
 	}	
 	private void SetPocoLastModifyById(System.Nullable<System.Int32> newValue) {
 		PocoInstance.LastModifyById = newValue;
@@ -191,8 +191,8 @@ using Callemex.Data.Objects;
     [DataMember]
 	public DateTime? LastModifyDate
 	{
-        get { return GetPropertyValue(() => LastModifyDate, PocoInstance.LastModifyDate); } 
-        internal set { ValidateDateTimeProperty(() => LastModifyDate, value, PocoInstance.LastModifyDate, SetPocoLastModifyDate, newValue => { }, () => { }); }
+        get { return GetPropertyValue("LastModifyDate", PocoInstance.LastModifyDate); } 
+        internal set { ValidateDateTimeProperty("LastModifyDate", LastModifyDate, value, PocoInstance.LastModifyDate, SetPocoLastModifyDate, newValue => { }, () => { }); }
 	}	
 	private void SetPocoLastModifyDate(DateTime? newValue) {
 		PocoInstance.LastModifyDate = newValue;
@@ -302,7 +302,7 @@ using Callemex.Data.Objects;
 				{
 					var dataResult = bulkLoadResultDictionary[entity.Id];
 					entity.StopTracking();
-					entity.BulkActions |= CallemexEntity.BulkActionFlags.RequiresAttach;
+					entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
 					entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dataResult);
 					//after is done, clear all the modified flag that are navigation properties
 					entity.RemoveModifiedNavigationPropertyFromModifiedList();

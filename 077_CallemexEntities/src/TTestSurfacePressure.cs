@@ -67,7 +67,7 @@ namespace Callemex.Entities
 		internal TTestSurfacePressure(GARRALIN.Kingdom.POCO.TTestSurfacePressure poco)
 		{
 			PocoInstance = poco;
-			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 		}
 		
 		/// <summary>
@@ -631,7 +631,7 @@ namespace Callemex.Entities
                 GARRALIN.Kingdom.POCO.TTestSurfacePressure poco = dictionary[entity.Id];
 				
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.Updating;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);  
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

@@ -16,6 +16,7 @@ namespace Callemex.Entities
 	using Callemex.Data.Objects;
 	using GARRALIN.Kingdom.POCO;
     using GARRALIN.Kingdom.POCO.Interfaces;
+    using POCO = GARRALIN.Kingdom.POCO;
     using ICallemexEntity = Callemex.Data.Objects.ICallemexEntity;
 
 	[GeneratedCode("EntityFramework T4 Template", "Visual Studio 2010")]
@@ -56,7 +57,7 @@ namespace Callemex.Entities
             PocoInstance = new POCO.TTestTreatment();
             BaseInitialize(PocoInstance,
                            ObjectState.Added,
-                           CRUDOption.Write);
+                           CRUDOption.Create);
         }
 
 	    public TTestTreatment()
@@ -69,7 +70,7 @@ namespace Callemex.Entities
             PocoInstance = poco;
             BaseInitialize(poco,
                            ObjectState.Unchanged,
-                           CRUDOption.Read);
+                           CRUDOption.None);
         }
 
         public TTestTreatment(CRUDOption option)
@@ -85,11 +86,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => LoadFormat, PocoInstance.LoadFormat);
+                return GetPropertyValue("LoadFormat", PocoInstance.LoadFormat);
             }
 		    set
             {                
-                ValidateIntNonReferenceIdProperty(() => LoadFormat,
+                ValidateIntNonReferenceIdProperty("LoadFormat",
                                             LoadFormat,
                                             value,
                                             PocoInstance.LoadFormat,
@@ -103,11 +104,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => StartDepth, PocoInstance.StartDepth);
+                return GetPropertyValue("StartDepth", PocoInstance.StartDepth);
             }
 		    set
             {                
-                ValidateNullableDoubleProperty(false, () => StartDepth,
+                ValidateNullableDoubleProperty(false, "StartDepth",
                                             StartDepth,
                                             value,
                                             PocoInstance.StartDepth,
@@ -121,11 +122,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => EndDepth, PocoInstance.EndDepth);
+                return GetPropertyValue("EndDepth", PocoInstance.EndDepth);
             }
 		    set
             {                
-                ValidateNullableDoubleProperty(false, () => EndDepth,
+                ValidateNullableDoubleProperty(false, "EndDepth",
                                             EndDepth,
                                             value,
                                             PocoInstance.EndDepth,
@@ -139,11 +140,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetNullableIdValue(() => TestOfInitialPotentialOrProductionId, PocoInstance.TestOfInitialPotentialOrProductionId);
+                return GetNullableIdValue("TestOfInitialPotentialOrProductionId", PocoInstance.TestOfInitialPotentialOrProductionId);
             }
 		    set
             {                
-                ValidateIntNonReferenceIdProperty(() => TestOfInitialPotentialOrProductionId,
+                ValidateIntNonReferenceIdProperty("TestOfInitialPotentialOrProductionId",
                                             TestOfInitialPotentialOrProductionId,
                                             value,
                                             PocoInstance.TestOfInitialPotentialOrProductionId,
@@ -157,11 +158,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => TreatmentNumber, PocoInstance.TreatmentNumber);
+                return GetPropertyValue("TreatmentNumber", PocoInstance.TreatmentNumber);
             }
 		    set
             {                
-                ValidateIntNonReferenceIdProperty(() => TreatmentNumber,
+                ValidateIntNonReferenceIdProperty("TreatmentNumber",
                                             TreatmentNumber,
                                             value,
                                             PocoInstance.TreatmentNumber,
@@ -175,11 +176,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => TreatmentType, PocoInstance.TreatmentType);
+                return GetPropertyValue("TreatmentType", PocoInstance.TreatmentType);
             }
 		    set
             {                
-                ValidateStringProperty(() => TreatmentType,
+                ValidateStringProperty("TreatmentType",
                                        TreatmentType,
                                        value,
                                        PocoInstance.TreatmentType,
@@ -194,11 +195,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => TreatmentAmount, PocoInstance.TreatmentAmount);
+                return GetPropertyValue("TreatmentAmount", PocoInstance.TreatmentAmount);
             }
 		    set
             {                
-                ValidateNullableDoubleProperty(false, () => TreatmentAmount,
+                ValidateNullableDoubleProperty(false, "TreatmentAmount",
                                             TreatmentAmount,
                                             value,
                                             PocoInstance.TreatmentAmount,
@@ -212,11 +213,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => TreatmentUnit, PocoInstance.TreatmentUnit);
+                return GetPropertyValue("TreatmentUnit", PocoInstance.TreatmentUnit);
             }
 		    set
             {                
-                ValidateStringProperty(() => TreatmentUnit,
+                ValidateStringProperty("TreatmentUnit",
                                        TreatmentUnit,
                                        value,
                                        PocoInstance.TreatmentUnit,
@@ -231,11 +232,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => InjectionRate, PocoInstance.InjectionRate);
+                return GetPropertyValue("InjectionRate", PocoInstance.InjectionRate);
             }
 		    set
             {                
-                ValidateNullableDoubleProperty(false, () => InjectionRate,
+                ValidateNullableDoubleProperty(false, "InjectionRate",
                                             InjectionRate,
                                             value,
                                             PocoInstance.InjectionRate,
@@ -249,11 +250,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => StageNumber, PocoInstance.StageNumber);
+                return GetPropertyValue("StageNumber", PocoInstance.StageNumber);
             }
 		    set
             {                
-                ValidateNullableDoubleProperty(false, () => StageNumber,
+                ValidateNullableDoubleProperty(false, "StageNumber",
                                             StageNumber,
                                             value,
                                             PocoInstance.StageNumber,
@@ -267,11 +268,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => FormationBreakdownPressure, PocoInstance.FormationBreakdownPressure);
+                return GetPropertyValue("FormationBreakdownPressure", PocoInstance.FormationBreakdownPressure);
             }
 		    set
             {                
-                ValidateNullableDoubleProperty(false, () => FormationBreakdownPressure,
+                ValidateNullableDoubleProperty(false, "FormationBreakdownPressure",
                                             FormationBreakdownPressure,
                                             value,
                                             PocoInstance.FormationBreakdownPressure,
@@ -285,11 +286,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => ProppantAmount, PocoInstance.ProppantAmount);
+                return GetPropertyValue("ProppantAmount", PocoInstance.ProppantAmount);
             }
 		    set
             {                
-                ValidateNullableDoubleProperty(false, () => ProppantAmount,
+                ValidateNullableDoubleProperty(false, "ProppantAmount",
                                             ProppantAmount,
                                             value,
                                             PocoInstance.ProppantAmount,
@@ -303,11 +304,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => ProppantUnit, PocoInstance.ProppantUnit);
+                return GetPropertyValue("ProppantUnit", PocoInstance.ProppantUnit);
             }
 		    set
             {                
-                ValidateStringProperty(() => ProppantUnit,
+                ValidateStringProperty("ProppantUnit",
                                        ProppantUnit,
                                        value,
                                        PocoInstance.ProppantUnit,
@@ -322,11 +323,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetNullableIdValue(() => ProppantTypeId, PocoInstance.ProppantTypeId);
+                return GetNullableIdValue("ProppantTypeId", PocoInstance.ProppantTypeId);
             }
 		    set
             {                
-                ValidateIntNonReferenceIdProperty(() => ProppantTypeId,
+                ValidateIntNonReferenceIdProperty("ProppantTypeId",
                                             ProppantTypeId,
                                             value,
                                             PocoInstance.ProppantTypeId,
@@ -340,11 +341,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => ProppantAgent, PocoInstance.ProppantAgent);
+                return GetPropertyValue("ProppantAgent", PocoInstance.ProppantAgent);
             }
 		    set
             {                
-                ValidateStringProperty(() => ProppantAgent,
+                ValidateStringProperty("ProppantAgent",
                                        ProppantAgent,
                                        value,
                                        PocoInstance.ProppantAgent,
@@ -359,11 +360,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => Comment, PocoInstance.Comment);
+                return GetPropertyValue("Comment", PocoInstance.Comment);
             }
 		    set
             {                
-                ValidateStringProperty(() => Comment,
+                ValidateStringProperty("Comment",
                                        Comment,
                                        value,
                                        PocoInstance.Comment,
@@ -378,11 +379,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => StartDate, PocoInstance.StartDate);
+                return GetPropertyValue("StartDate", PocoInstance.StartDate);
             }
 		    set
             {                
-                ValidateDateTimeProperty(() => StartDate,
+                ValidateDateTimeProperty("StartDate",
                                          StartDate,
                                          value,
                                          PocoInstance.StartDate,
@@ -396,11 +397,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => EndDate, PocoInstance.EndDate);
+                return GetPropertyValue("EndDate", PocoInstance.EndDate);
             }
 		    set
             {                
-                ValidateDateTimeProperty(() => EndDate,
+                ValidateDateTimeProperty("EndDate",
                                          EndDate,
                                          value,
                                          PocoInstance.EndDate,
@@ -414,11 +415,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => Summary, PocoInstance.Summary);
+                return GetPropertyValue("Summary", PocoInstance.Summary);
             }
 		    set
             {                
-                ValidateStringProperty(() => Summary,
+                ValidateStringProperty("Summary",
                                        Summary,
                                        value,
                                        PocoInstance.Summary,
@@ -433,11 +434,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetNullableIdValue(() => CreateById, PocoInstance.CreateById);
+                return GetNullableIdValue("CreateById", PocoInstance.CreateById);
             }
             internal set
             {                
-                ValidateIntNonReferenceIdProperty(() => CreateById,
+                ValidateIntNonReferenceIdProperty("CreateById",
                                             CreateById,
                                             value,
                                             PocoInstance.CreateById,
@@ -451,11 +452,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => CreateDate, PocoInstance.CreateDate);
+                return GetPropertyValue("CreateDate", PocoInstance.CreateDate);
             }
             internal set
             {                
-                ValidateDateTimeProperty(() => CreateDate,
+                ValidateDateTimeProperty("CreateDate",
                                          CreateDate,
                                          value,
                                          PocoInstance.CreateDate,
@@ -469,11 +470,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetNullableIdValue(() => LastModifyById, PocoInstance.LastModifyById);
+                return GetNullableIdValue("LastModifyById", PocoInstance.LastModifyById);
             }
             internal set
             {                
-                ValidateIntNonReferenceIdProperty(() => LastModifyById,
+                ValidateIntNonReferenceIdProperty("LastModifyById",
                                             LastModifyById,
                                             value,
                                             PocoInstance.LastModifyById,
@@ -487,11 +488,11 @@ namespace Callemex.Entities
         {
             get
             {
-                return GetPropertyValue(() => LastModifyDate, PocoInstance.LastModifyDate);
+                return GetPropertyValue("LastModifyDate", PocoInstance.LastModifyDate);
             }
             internal set
             {                
-                ValidateDateTimeProperty(() => LastModifyDate,
+                ValidateDateTimeProperty("LastModifyDate",
                                          LastModifyDate,
                                          value,
                                          PocoInstance.LastModifyDate,
@@ -635,7 +636,7 @@ namespace Callemex.Entities
                 }
                 var pocoEntity = pocoDictionary[callemexEntity.Id];
                 callemexEntity.StopTracking();
-                callemexEntity.BulkActions |= BulkActionFlags.Cloning;
+                callemexEntity.BulkActions |= BulkActionFlags.BulkLoad;
                 callemexEntity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                 callemexEntity.RemoveModifiedNavigationPropertyFromModifiedList();
                 callemexEntity.StartTracking();

@@ -43,7 +43,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new POCO.TTubingEquipment();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.CreateUpdateNoDelete);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public TTubingEquipment()
@@ -55,7 +55,7 @@ namespace Callemex.Entities
         internal TTubingEquipment(POCO.TTubingEquipment poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public TTubingEquipment(CRUDOption option)

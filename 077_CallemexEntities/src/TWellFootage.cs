@@ -51,7 +51,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.TWellFootage();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Inherit);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
     
         /// <summary>
@@ -69,13 +69,13 @@ namespace Callemex.Entities
         internal TWellFootage(GARRALIN.Kingdom.POCO.TWellFootage poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.ReadOnly);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
     
         /// <summary>
         /// Default Constructor for the TWellFootage object specifying the inital CRUD state for this object.
         /// </summary>
-        public TWellFootage(Callemex.CRUDOption option)
+        public TWellFootage(CRUDOption option)
         {
             InitializeNewEntity();
             EntityCRUDOption = option;
@@ -506,7 +506,7 @@ namespace Callemex.Entities
                 var pocoEntity = dicOfIdToquery[entity.Id];
                 
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.UpdateByBulk;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();

@@ -61,7 +61,7 @@ namespace Callemex.Entities
         internal TWellOffshore(GARRALIN.Kingdom.POCO.TWellOffshore poco) 
         {
             PocoInstance = poco;
-            base.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            base.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         // Constructor allowing set of the CRUD option
         public TWellOffshore(CRUDOption option) 
@@ -296,7 +296,7 @@ namespace Callemex.Entities
                     var inMemoryEntity = dictItems[entity.Id];
 
                     entity.StopTracking();
-                    entity.BulkActions |= BulkActionFlags.OptimizedUpate;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(inMemoryEntity);// Only clone non-modified properties
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

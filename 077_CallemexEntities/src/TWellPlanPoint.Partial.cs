@@ -45,7 +45,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
     		PocoInstance = new global::GARRALIN.Kingdom.POCO.TWellPlanPoint();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.AllowUpdate);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace Callemex.Entities
         internal TWellPlanPoint(global::GARRALIN.Kingdom.POCO.TWellPlanPoint poco)
         {
     		PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
@@ -368,7 +368,7 @@ namespace Callemex.Entities
                 if (!IdDoesNotExistsInDatabase(allFreshEntityIds, theEntityToUpdate)) {
                     var dataBasePoco = targetDictionary[theEntityToUpdate.Id];
                     theEntityToUpdate.StopTracking();
-	    			theEntityToUpdate.BulkActions |= BulkActionFlags.LoadEntityPropertyValues;
+	    			theEntityToUpdate.BulkActions |= BulkActionFlags.BulkLoad;
     				theEntityToUpdate.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dataBasePoco);
     				theEntityToUpdate.RemoveModifiedNavigationPropertyFromModifiedList();
                     theEntityToUpdate.StartTracking();

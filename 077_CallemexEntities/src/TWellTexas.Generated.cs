@@ -41,7 +41,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.TWellTexas();
-            base.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.CRU);
+            base.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public TWellTexas() : base()
@@ -52,7 +52,7 @@ namespace Callemex.Entities
         internal TWellTexas(GARRALIN.Kingdom.POCO.TWellTexas poco): base()
         {
             this.PocoInstance = poco;
-            base.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.R);
+            base.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public TWellTexas(CRUDOption option): base()
@@ -383,7 +383,7 @@ namespace Callemex.Entities
                 {
                     var poco = pocoDictionary[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions |= BulkActionFlags.FromDatabaseNav;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

@@ -68,7 +68,7 @@ namespace Callemex.Entities
         internal TWellTownshipRange(GARRALIN.Kingdom.POCO.TWellTownshipRange poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.TrackChanges);
+            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
         
 		/// <summary>
@@ -501,7 +501,7 @@ namespace Callemex.Entities
 
                 var poco = pocosDic[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.IPocoLoaded;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

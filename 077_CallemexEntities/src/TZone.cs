@@ -8,6 +8,7 @@ namespace Callemex.Entities
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
     using Callemex.Data;
+    using Callemex.Data.Objects;
     using System.Linq;
     using System.Runtime.Serialization;
     using System.CodeDom.Compiler;
@@ -44,7 +45,7 @@ namespace Callemex.Entities
 		private void InitializeNewEntity()
 		{
 		    PocoInstance = new GARRALIN.Kingdom.POCO.TZone();
-			base.BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, Callemex.CRUDOption.DefaultCRUD);
+			base.BaseInitialize(PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create);
 		}
 		
 	    /// <summary>
@@ -63,14 +64,14 @@ namespace Callemex.Entities
         internal TZone(GARRALIN.Kingdom.POCO.TZone poco)
 		{
 			PocoInstance = poco;
-			base.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, Callemex.CRUDOption.ReadOnly);
+			base.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
 		}
 
         /// <summary>
 		/// Constructor
 		/// </summary>
         /// <param name="option">Specifies context opertion.</param>
-        public TZone(Callemex.CRUDOption option)
+        public TZone(CRUDOption option)
         {
             InitializeNewEntity();
             EntityCRUDOption = option;
@@ -92,17 +93,17 @@ namespace Callemex.Entities
             }
             set
             {
-                ValidateIntNonReferenceIdProperty<int?>("ZoneTypeNameId", ZoneTypeNameId, value, PocoInstance.ZoneTypeNameId, SetPocoZoneTypeNameId, newValue => { }, () => { });
+                ValidateIntNonReferenceIdProperty("ZoneTypeNameId", ZoneTypeNameId, value, PocoInstance.ZoneTypeNameId, SetPocoZoneTypeNameId, newValue => { }, () => { });
             }
         }       
         private void SetPocoZoneTypeNameId(int? newValue) { PocoInstance.ZoneTypeNameId = newValue; }
 
         [DataMember]
-        public int OwningAuthorId { get { return GetPropertyValue<int>("OwningAuthorId", PocoInstance.OwningAuthorId); } internal set { ValidateIntNonReferenceIdProperty<int>("OwningAuthorId", OwningAuthorId, value, PocoInstance.OwningAuthorId, SetPocoOwningAuthorId, newValue => { }, () => { }); } }       
+        public int OwningAuthorId { get { return GetPropertyValue<int>("OwningAuthorId", PocoInstance.OwningAuthorId); } internal set { ValidateIntNonReferenceIdProperty("OwningAuthorId", OwningAuthorId, value, PocoInstance.OwningAuthorId, SetPocoOwningAuthorId, newValue => { }, () => { }); } }       
         private void SetPocoOwningAuthorId(int newValue) { PocoInstance.OwningAuthorId = newValue; }
 
         [DataMember]
-        internal int NameId { get { return GetPropertyValue<int>("NameId", PocoInstance.NameId); } set { ValidateIntNonReferenceIdProperty<int>("NameId", NameId, value, PocoInstance.NameId, SetPocoNameId, newValue => { }, () => { }); } }       
+        internal int NameId { get { return GetPropertyValue<int>("NameId", PocoInstance.NameId); } set { ValidateIntNonReferenceIdProperty("NameId", NameId, value, PocoInstance.NameId, SetPocoNameId, newValue => { }, () => { }); } }       
         private void SetPocoNameId(int newValue) { PocoInstance.NameId = newValue; }
 
         [DataMember]
@@ -114,7 +115,7 @@ namespace Callemex.Entities
         private void SetPocoUpperSurfaceDepthOffset(double? newValue) { PocoInstance.UpperSurfaceDepthOffset = newValue; }
 
         [DataMember]
-        internal int UpperSurfaceId { get { return GetPropertyValue<int>("UpperSurfaceId", PocoInstance.UpperSurfaceId); } set { ValidateIntNonReferenceIdProperty<int>("UpperSurfaceId", UpperSurfaceId, value, PocoInstance.UpperSurfaceId, SetPocoUpperSurfaceId, newValue => { }, () => { }); } }       
+        internal int UpperSurfaceId { get { return GetPropertyValue<int>("UpperSurfaceId", PocoInstance.UpperSurfaceId); } set { ValidateIntNonReferenceIdProperty("UpperSurfaceId", UpperSurfaceId, value, PocoInstance.UpperSurfaceId, SetPocoUpperSurfaceId, newValue => { }, () => { }); } }       
         private void SetPocoUpperSurfaceId(int newValue) { PocoInstance.UpperSurfaceId = newValue; }
 
         [DataMember]
@@ -122,11 +123,11 @@ namespace Callemex.Entities
         private void SetPocoLowerSurfaceDepthOffset(double newValue) { PocoInstance.LowerSurfaceDepthOffset = newValue; }
 
         [DataMember]
-        internal int LowerSurfaceId { get { return GetPropertyValue<int>("LowerSurfaceId", PocoInstance.LowerSurfaceId); } set { ValidateIntNonReferenceIdProperty<int>("LowerSurfaceId", LowerSurfaceId, value, PocoInstance.LowerSurfaceId, SetPocoLowerSurfaceId, newValue => { }, () => { }); } }       
+        internal int LowerSurfaceId { get { return GetPropertyValue<int>("LowerSurfaceId", PocoInstance.LowerSurfaceId); } set { ValidateIntNonReferenceIdProperty("LowerSurfaceId", LowerSurfaceId, value, PocoInstance.LowerSurfaceId, SetPocoLowerSurfaceId, newValue => { }, () => { }); } }       
         private void SetPocoLowerSurfaceId(int newValue) { PocoInstance.LowerSurfaceId = newValue; }
 
         [DataMember]
-        public int? CreateById { get { return GetNullableIdValue("CreateById", PocoInstance.CreateById); } internal set { ValidateIntNonReferenceIdProperty<int?>("CreateById", CreateById, value, PocoInstance.CreateById, SetPocoCreateById, newValue => { }, () => { }); } }       
+        public int? CreateById { get { return GetNullableIdValue("CreateById", PocoInstance.CreateById); } internal set { ValidateIntNonReferenceIdProperty("CreateById", CreateById, value, PocoInstance.CreateById, SetPocoCreateById, newValue => { }, () => { }); } }       
         private void SetPocoCreateById(int? newValue) { PocoInstance.CreateById = newValue; }
 
         [DataMember]
@@ -134,7 +135,7 @@ namespace Callemex.Entities
         private void SetPocoCreateDate(DateTime? newValue) { PocoInstance.CreateDate = newValue; }
 
         [DataMember]
-        public int? LastModifyById { get { return GetNullableIdValue("LastModifyById", PocoInstance.LastModifyById); } internal set { ValidateIntNonReferenceIdProperty<int?>("LastModifyById", LastModifyById, value, PocoInstance.LastModifyById, SetPocoLastModifyById, newValue => { }, () => { }); } }       
+        public int? LastModifyById { get { return GetNullableIdValue("LastModifyById", PocoInstance.LastModifyById); } internal set { ValidateIntNonReferenceIdProperty("LastModifyById", LastModifyById, value, PocoInstance.LastModifyById, SetPocoLastModifyById, newValue => { }, () => { }); } }       
         private void SetPocoLastModifyById(int? newValue) { PocoInstance.LastModifyById = newValue; }
 
         [DataMember]
@@ -216,7 +217,7 @@ namespace Callemex.Entities
                 var pocoItemFromDB = pocoItemsFromDbAsDictionary[entity.Id];
                 // IMPORTANT: Stop Change Tracking before anything Happens
                 entity.StopTracking();
-                entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkUpdate;
+                entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoItemFromDB);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();

@@ -45,7 +45,7 @@ using Callemex.Entities.Files;
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.TZoneAttributeDefinition();
-            this.BaseInitialize(this.PocoInstance, ObjectState.New, CRUDOption.C);
+            this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         #endregion
@@ -63,7 +63,7 @@ using Callemex.Entities.Files;
         internal TZoneAttributeDefinition(GARRALIN.Kingdom.POCO.TZoneAttributeDefinition poco)
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.All);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>

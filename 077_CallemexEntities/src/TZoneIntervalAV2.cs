@@ -116,7 +116,7 @@ namespace Callemex.Entities
             }
             set
             {
-                ValidateIntNonReferenceIdProperty("ZoneIntervalId", oldValue: this.ZoneIntervalId, newValue: value, pocoValue: this.PocoInstance.ZoneIntervalId, setPocoValue: SetPocoZoneIntervalId, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateIntNonReferenceIdProperty("ZoneIntervalId", originalValue: this.ZoneIntervalId, newValue: value, pocoValue: this.PocoInstance.ZoneIntervalId, setPocoValue: SetPocoZoneIntervalId, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -140,7 +140,7 @@ namespace Callemex.Entities
             }
             internal set
             {
-                ValidateIntNonReferenceIdProperty("OwningAuthorId", oldValue: this.OwningAuthorId, newValue: value, pocoValue: this.PocoInstance.OwningAuthorId, setPocoValue: SetPocoOwningAuthorId, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateIntNonReferenceIdProperty("OwningAuthorId", originalValue: this.OwningAuthorId, newValue: value, pocoValue: this.PocoInstance.OwningAuthorId, setPocoValue: SetPocoOwningAuthorId, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -162,7 +162,7 @@ namespace Callemex.Entities
             }
             set
             {
-                ValidateIntNonReferenceIdProperty("ZoneId", oldValue: this.ZoneId, newValue: value, pocoValue: this.PocoInstance.ZoneId, setPocoValue: SetPocoZoneId, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateIntNonReferenceIdProperty("ZoneId", originalValue: this.ZoneId, newValue: value, pocoValue: this.PocoInstance.ZoneId, setPocoValue: SetPocoZoneId, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -184,7 +184,7 @@ namespace Callemex.Entities
             }
             set
             {
-                ValidateIntNonReferenceIdProperty("ZoneAttribDefId", oldValue: this.ZoneAttribDefId, newValue: value, pocoValue: this.PocoInstance.ZoneAttribDefId, setPocoValue: SetPocoZoneAttribDefId, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateIntNonReferenceIdProperty("ZoneAttribDefId", originalValue: this.ZoneAttribDefId, newValue: value, pocoValue: this.PocoInstance.ZoneAttribDefId, setPocoValue: SetPocoZoneAttribDefId, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -206,7 +206,7 @@ namespace Callemex.Entities
             }
             set
             {
-                ValidateNullableDoubleProperty(false, "AttrValue", oldValue: this.AttrValue, newValue: value, pocoValue: this.PocoInstance.AttrValue, setPocoValue: SetPocoAttrValue, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateNullableDoubleProperty(false, "AttrValue", originalValue: this.AttrValue, newValue: value, pocoValue: this.PocoInstance.AttrValue, setPocoValue: SetPocoAttrValue, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -229,7 +229,7 @@ namespace Callemex.Entities
             }
             set
             {
-                ValidateStringProperty("TextValue", oldValue: this.TextValue, newValue: value, pocoValue: this.PocoInstance.TextValue, allowNull: true, maxLen: 255, trimString: false, setPocoValue: SetPocoTextValue, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateStringProperty("TextValue", originalValue: this.TextValue, newValue: value, pocoValue: this.PocoInstance.TextValue, allowNullOrWhiteSpace: true, maxLength: 255, isSharedOrAuthoredName: false, setPocoValue: SetPocoTextValue, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -251,7 +251,7 @@ namespace Callemex.Entities
             }
             set
             {
-                ValidateDateTimeProperty("DateValue", oldValue: this.DateValue, newValue: value, pocoValue: this.PocoInstance.DateValue, setPocoValue: SetPocoDateValue, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateDateTimeProperty("DateValue", originalValue: this.DateValue, newValue: value, pocoValue: this.PocoInstance.DateValue, setPocoValue: SetPocoDateValue, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -274,7 +274,7 @@ namespace Callemex.Entities
             }
             set
             {
-                ValidateStringProperty("Comments", oldValue: this.Comments, newValue: value, pocoValue: this.PocoInstance.Comments, allowNull: true, maxLen: 255, trimString: false, setPocoValue: SetPocoComments, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateStringProperty("Comments", originalValue: this.Comments, newValue: value, pocoValue: this.PocoInstance.Comments, allowNullOrWhiteSpace: true, maxLength: 255, isSharedOrAuthoredName: false, setPocoValue: SetPocoComments, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -296,7 +296,7 @@ namespace Callemex.Entities
             }
             set
             {
-                ValidateStringProperty("QualityCodeMarker", oldValue: this.QualityCodeMarker, newValue: value, pocoValue: this.PocoInstance.QualityCodeMarker, allowNull: true, maxLen: -1, trimString: false, setPocoValue: SetPocoQualityCodeMarker, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateStringProperty("QualityCodeMarker", originalValue: this.QualityCodeMarker, newValue: value, pocoValue: this.PocoInstance.QualityCodeMarker, allowNullOrWhiteSpace: true, maxLength: -1, isSharedOrAuthoredName: false, setPocoValue: SetPocoQualityCodeMarker, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -318,7 +318,7 @@ namespace Callemex.Entities
             }
             internal set
             {
-                ValidateDateTimeProperty("CreateDate", oldValue: this.CreateDate, newValue: value, pocoValue: this.PocoInstance.CreateDate, setPocoValue: SetPocoCreateDate, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateDateTimeProperty("CreateDate", originalValue: this.CreateDate, newValue: value, pocoValue: this.PocoInstance.CreateDate, setPocoValue: SetPocoCreateDate, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -340,7 +340,7 @@ namespace Callemex.Entities
             }
             internal set
             {
-                ValidateStringProperty("CreateBy", oldValue: this.CreateBy, newValue: value, pocoValue: this.PocoInstance.CreateBy, allowNull: true, maxLen: -1, trimString: false, setPocoValue: SetPocoCreateBy, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateStringProperty("CreateBy", originalValue: this.CreateBy, newValue: value, pocoValue: this.PocoInstance.CreateBy, allowNullOrWhiteSpace: true, maxLength: -1, isSharedOrAuthoredName: false, setPocoValue: SetPocoCreateBy, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -362,7 +362,7 @@ namespace Callemex.Entities
             }
             internal set
             {
-                ValidateDateTimeProperty("LastModifyDate", oldValue: this.LastModifyDate, newValue: value, pocoValue: this.PocoInstance.LastModifyDate, setPocoValue: SetPocoLastModifyDate, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateDateTimeProperty("LastModifyDate", originalValue: this.LastModifyDate, newValue: value, pocoValue: this.PocoInstance.LastModifyDate, setPocoValue: SetPocoLastModifyDate, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -384,7 +384,7 @@ namespace Callemex.Entities
             }
             internal set
             {
-                ValidateStringProperty("LastModifyBy", oldValue: this.LastModifyBy, newValue: value, pocoValue: this.PocoInstance.LastModifyBy, allowNull: true, maxLen: -1, trimString: false, setPocoValue: SetPocoLastModifyBy, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateStringProperty("LastModifyBy", originalValue: this.LastModifyBy, newValue: value, pocoValue: this.PocoInstance.LastModifyBy, allowNullOrWhiteSpace: true, maxLength: -1, isSharedOrAuthoredName: false, setPocoValue: SetPocoLastModifyBy, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -406,7 +406,7 @@ namespace Callemex.Entities
             }
             internal set
             {
-                ValidateIntNonReferenceIdProperty("CreateById", oldValue: this.CreateById, newValue: value, pocoValue: this.PocoInstance.CreateById, setPocoValue: SetPocoCreateById, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateIntNonReferenceIdProperty("CreateById", originalValue: this.CreateById, newValue: value, pocoValue: this.PocoInstance.CreateById, setPocoValue: SetPocoCreateById, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -428,7 +428,7 @@ namespace Callemex.Entities
             }
             internal set
             {
-                ValidateIntNonReferenceIdProperty("LastModifyById", oldValue: this.LastModifyById, newValue: value, pocoValue: this.PocoInstance.LastModifyById, setPocoValue: SetPocoLastModifyById, notifyChanging: (newValue) => { }, notifyChanged: () => { });
+                ValidateIntNonReferenceIdProperty("LastModifyById", originalValue: this.LastModifyById, newValue: value, pocoValue: this.PocoInstance.LastModifyById, setPocoValue: SetPocoLastModifyById, onChanging: (newValue) => { }, onChanged: () => { });
             }
             
         }
@@ -587,7 +587,7 @@ namespace Callemex.Entities
 
                 var pocoEntity = pocoEntitiesDict[callemexEntity.Id];
                 callemexEntity.StopTracking();
-                callemexEntity.BulkActions = callemexEntity.BulkActions | CallemexEntity.BulkActionFlags.InProcess;                
+                callemexEntity.BulkActions = callemexEntity.BulkActions | CallemexEntity.BulkActionFlags.BulkLoad;                
                 callemexEntity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                 callemexEntity.RemoveModifiedNavigationPropertyFromModifiedList();
                 callemexEntity.StartTracking();

@@ -50,7 +50,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.TestInitialPotentialTreatment();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.CreateAndUpdate);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
         /// <summary>
         /// The default constructor
@@ -63,7 +63,7 @@ namespace Callemex.Entities
         internal TestInitialPotentialTreatment(GARRALIN.Kingdom.POCO.TestInitialPotentialTreatment poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.ReadOnly);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         
         public TestInitialPotentialTreatment(CRUDOption option)
@@ -1156,7 +1156,7 @@ namespace Callemex.Entities
                 {
                     var pocoEntity = pocosById[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions |= BulkActionFlags.DBNeedsBulkUpdate;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

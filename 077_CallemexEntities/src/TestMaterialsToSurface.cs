@@ -73,7 +73,7 @@ namespace Callemex.Entities
         internal TestMaterialsToSurface(POCO.TestMaterialsToSurface poco)
         {
             PocoInstance = poco;
-            base.BaseInitialize(poco,ObjectState.Unchanged, CRUDOption.Read);
+            base.BaseInitialize(poco,ObjectState.Unchanged, CRUDOption.None);
         }
 
         public TestMaterialsToSurface(CRUDOption option)
@@ -625,7 +625,7 @@ namespace Callemex.Entities
                     var pocoEntity = dictlist[entity.Id];
 
                     entity.StopTracking();
-                    entity.BulkActions |= BulkActionFlags.Updated;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
 
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();

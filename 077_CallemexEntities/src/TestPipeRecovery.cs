@@ -670,7 +670,7 @@ namespace Callemex.Entities
                 {
                     var poco = pocosDictonaryInDatabase[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions |= BulkActionFlags.LoadingData;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

@@ -1054,7 +1054,7 @@ using System.Collections.ObjectModel;
                 {
                     GARRALIN.Kingdom.POCO.TestProductionPerforation dbEntity = entitiesDictionary[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions |= Entities.CallemexEntity.BulkActionFlags.PostProcessLookUpEntity;
+                    entity.BulkActions |= Entities.CallemexEntity.BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
 
                     /*Original entity cannot be set here, because this method, is also 

@@ -72,7 +72,7 @@ namespace Callemex.Entities
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.TestProductionTreatment();
             
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.FullAccess);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         /// <summary>Default constructor</summary>
@@ -87,7 +87,7 @@ namespace Callemex.Entities
         {
             PocoInstance = poco;
 
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.ReadOnly);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         
         /// <summary>Create a new TestProductionTreatment object with specified option</summary>
@@ -1205,7 +1205,7 @@ namespace Callemex.Entities
                 {
                     var instanceFromDb = allEntities[entity.Id];
                     ((IObjectWithChangeTracker)entity).StopTracking();
-                    entity.BulkActions |= CallemexEntity.BulkActionFlags.Bulk;
+                    entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(instanceFromDb);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
 

@@ -79,7 +79,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.TreatmentStatus();
-            BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.New);
+            BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         ///<summary>
@@ -96,7 +96,7 @@ namespace Callemex.Entities
          internal TreatmentStatus(GARRALIN.Kingdom.POCO.SharedNameBase poco) : base()
         {
             this.PocoInstance = poco as GARRALIN.Kingdom.POCO.TreatmentStatus;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Existing);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         ///<summary>
@@ -318,7 +318,7 @@ namespace Callemex.Entities
 
                 entity.StopTracking();
 
-                entity.BulkActions |= BulkActionFlags.IdsNotOptimized;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
 

@@ -71,7 +71,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.Unit();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.CanAll);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public Unit() : base()
@@ -83,7 +83,7 @@ namespace Callemex.Entities
             : base()
         {
             PocoInstance = poco;
-            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.CanNone);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public Unit(CRUDOption option)
@@ -608,7 +608,7 @@ namespace Callemex.Entities
 
                 entity.StopTracking();
 
-                entity.BulkActions |= CallemexEntity.BulkActionFlags.FromBulkLoad;
+                entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoType);
 

@@ -14,6 +14,7 @@ namespace Callemex.Entities
     using System.Runtime.Serialization;
     using Callemex;
     using Callemex.Data.Objects;
+    using GARRALIN.Kingdom.POCO.Constants;
     using GARRALIN.Kingdom.POCO;
     using GARRALIN.Kingdom.POCO.Interfaces;
     using Callemex.Entities.Properties;
@@ -72,7 +73,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new global::GARRALIN.Kingdom.POCO.VolumeLayer();
-			this.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.All);
+			this.BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }   
 
         /// <summary>
@@ -89,13 +90,13 @@ namespace Callemex.Entities
         internal VolumeLayer(GARRALIN.Kingdom.POCO.VolumeLayer poco) : base()
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>
         /// Create new entity based on CRUD code
         /// </summary>
-        public VolumeLayer(Callemex.CRUDOption option)
+        public VolumeLayer(CRUDOption option)
             : base()
         {
             InitializeNewEntity();
@@ -798,7 +799,7 @@ namespace Callemex.Entities
                 {
                     var pocoEntity = pocoEntitiesDic[item.Id];
                     item.StopTracking();
-                    item.BulkActions |= BulkActionFlags.Updated;
+                    item.BulkActions |= BulkActionFlags.BulkLoad;
                     item.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
                     item.RemoveModifiedNavigationPropertyFromModifiedList();
 

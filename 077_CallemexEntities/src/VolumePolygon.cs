@@ -14,6 +14,7 @@ namespace Callemex.Entities
     using System.Runtime.Serialization;
     using Callemex;
     using Callemex.Data.Objects;
+    using GARRALIN.Kingdom.POCO.Constants;
     using GARRALIN.Kingdom.POCO;
     using GARRALIN.Kingdom.POCO.Interfaces;
 
@@ -414,7 +415,7 @@ namespace Callemex.Entities
 				
                 item.StopTracking();
 
-                item.BulkActions |= CallemexEntity.BulkActionFlags.NeedClearOriginalValues;
+                item.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
 
 				item.BulkLoadCloneNotModifiedPropertyValuesWithoutId(wiringPoco);
 
@@ -486,7 +487,7 @@ namespace Callemex.Entities
         internal VolumePolygon(GARRALIN.Kingdom.POCO.VolumePolygon poco)
         {
             PocoInstance = poco;
-            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         /// <summary>

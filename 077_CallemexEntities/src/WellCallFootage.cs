@@ -10,7 +10,7 @@ namespace Callemex.Entities
         {
             // Tagged as land-call footage; it adds a quarter-call reference instead of
             // section-line distances.
-            this.FootageType = (int)Allocation.Enums.FootageType.LandCall;
+            this.FootageType = (int)FootageSecondDim.CallFootageProperties;
         }
 
         public string QuarterCallReference { get; set; }

@@ -317,7 +317,7 @@ namespace Callemex.Entities
                 {
                     var poco = idValueDictionary[entity.Id];
                     entity.StopTracking();
-                    entity.BulkActions |= BulkActionFlags.CloneFromDatabase;
+                    entity.BulkActions |= BulkActionFlags.BulkLoad;
                     entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                     entity.RemoveModifiedNavigationPropertyFromModifiedList();
                     entity.StartTracking();

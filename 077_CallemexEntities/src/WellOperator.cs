@@ -89,7 +89,7 @@ namespace Callemex.Entities
         {
             this.PocoInstance = new DATA.WellOperator();
 
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Insert);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public WellOperator() : base()
@@ -100,7 +100,7 @@ namespace Callemex.Entities
         internal WellOperator(GARRALIN.Kingdom.POCO.SharedNameBase poco)
         {
             this.PocoInstance = poco as DATA.WellOperator;
-            BaseInitialize(poco, ObjectState.Detached, CRUDOption.Get);
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
 
         public WellOperator(CRUDOption option)
@@ -441,7 +441,7 @@ namespace Callemex.Entities
                 var source = (POCO.WellOperator)sourceEntities[entity.Id];
                 
                 entity.StopTracking();
-                entity.BulkActions |= CallemexEntity.BulkActionFlags.NotModifiedSavedInDb;
+                entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(source);
 
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();

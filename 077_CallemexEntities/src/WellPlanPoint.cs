@@ -35,7 +35,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new global::GARRALIN.Kingdom.POCO.WellPlanPoint();
-            this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.All);
+            this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Create);
 		}    
 
 		/// <summary>
@@ -54,7 +54,7 @@ namespace Callemex.Entities
 		internal WellPlanPoint(global::GARRALIN.Kingdom.POCO.WellPlanPoint poco) : base()
 		{
 			this.PocoInstance = poco;
-			this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.ReadOnly);
+			this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 		}
 
 		/// <summary>
@@ -96,10 +96,8 @@ namespace Callemex.Entities
             get { return this.GetPropertyValue<int>("WellPlanId", this.PocoInstance.WellPlanId); }
 			internal set 
 		    {
-		        if (ValidateIntReferenceIdProperty("WellPlanId", this.WellPlanId, value, this.PocoInstance.WellPlanId, (newValue) => {this.PocoInstance.WellPlanId = newValue;},
-		            newValue => { }, () => {}, (newValue) => ResetWellPlan(newValue))) 
-		        {
-		        }
+		        ValidateIntReferenceIdProperty("WellPlanId", this.WellPlanId, value, this.PocoInstance.WellPlanId, (newValue) => {this.PocoInstance.WellPlanId = newValue;},
+		            newValue => { }, () => {}, (newValue) => ResetWellPlan(newValue));
 			}
 		}
 
@@ -133,9 +131,7 @@ namespace Callemex.Entities
             get { return this.GetPropertyValue<double>("X", this.PocoInstance.X); }
             set 
             {
-                if (ValidateDoubleProperty("X", this.X, value, this.PocoInstance.X, (newValue) => {this.PocoInstance.X = newValue;}, newValue => { }, () => {})) 
-                {
-                }
+                ValidateDoubleProperty("X", this.X, value, this.PocoInstance.X, (newValue) => {this.PocoInstance.X = newValue;}, newValue => { }, () => {});
             }
 		}
 
@@ -153,9 +149,7 @@ namespace Callemex.Entities
             get { return this.GetPropertyValue<double>("Y", this.PocoInstance.Y); }
             set 
             {
-                if (ValidateDoubleProperty("Y", this.Y, value, this.PocoInstance.Y, (newValue) => {this.PocoInstance.Y = newValue;}, newValue => { }, () => {})) 
-                {
-                }
+                ValidateDoubleProperty("Y", this.Y, value, this.PocoInstance.Y, (newValue) => {this.PocoInstance.Y = newValue;}, newValue => { }, () => {});
             }
 		}
 
@@ -173,9 +167,7 @@ namespace Callemex.Entities
             get { return this.GetPropertyValue<double?>("Z", this.PocoInstance.Z); }
             set 
             {
-                if (ValidateNullableDoubleProperty(false, "Z", this.Z, value, this.PocoInstance.Z, (newValue) => {this.PocoInstance.Z = newValue;}, newValue => { }, () => {})) 
-                {
-                }
+                ValidateNullableDoubleProperty(false, "Z", this.Z, value, this.PocoInstance.Z, (newValue) => {this.PocoInstance.Z = newValue;}, newValue => { }, () => {});
             }
 		}
 
@@ -193,10 +185,8 @@ namespace Callemex.Entities
             get { return this.GetPropertyValue<int>("PointType", this.PocoInstance.PointType); }
 			internal set 
 		    {
-		        if (ValidateIntNonReferenceIdProperty("PointType", this.PointType, value, this.PocoInstance.PointType, (newValue) => {this.PocoInstance.PointType = newValue;},
-		            newValue => { }, () => {})) 
-		        {
-		        }
+		        ValidateIntNonReferenceIdProperty("PointType", this.PointType, value, this.PocoInstance.PointType, (newValue) => {this.PocoInstance.PointType = newValue;},
+		            newValue => { }, () => {});
 			}
 		}
 
@@ -213,10 +203,8 @@ namespace Callemex.Entities
             get { return this.GetPropertyValue<int>("PointOrder", this.PocoInstance.PointOrder); }
             set 
             {
-                if (ValidateIntNonReferenceIdProperty("PointOrder", this.PointOrder, value, this.PocoInstance.PointOrder, (newValue) => {this.PocoInstance.PointOrder = newValue;},
-                    newValue => { }, () => {})) 
-                {
-                }
+                ValidateIntNonReferenceIdProperty("PointOrder", this.PointOrder, value, this.PocoInstance.PointOrder, (newValue) => {this.PocoInstance.PointOrder = newValue;},
+                    newValue => { }, () => {});
             }
 		}
 
@@ -233,10 +221,8 @@ namespace Callemex.Entities
             get { return this.GetNullableIdValue("CreateById", this.PocoInstance.CreateById); }
 			internal set 
 		    {
-		        if (ValidateIntNonReferenceIdProperty("CreateById", this.CreateById, value, this.PocoInstance.CreateById, (newValue) => {this.PocoInstance.CreateById = newValue;},
-		            newValue => { }, () => {})) 
-		        {
-		        }
+		        ValidateIntNonReferenceIdProperty("CreateById", this.CreateById, value, this.PocoInstance.CreateById, (newValue) => {this.PocoInstance.CreateById = newValue;},
+		            newValue => { }, () => {});
 			}
 		}
 
@@ -253,10 +239,8 @@ namespace Callemex.Entities
             get { return this.GetPropertyValue("CreateDate", this.PocoInstance.CreateDate); }
 			internal set 
 		    {
-		        if (ValidateDateTimeProperty("CreateDate", this.CreateDate, value, this.PocoInstance.CreateDate, (newValue) => {this.PocoInstance.CreateDate = newValue;},
-		            newValue => { }, () => {})) 
-		        {
-		        }
+		        ValidateDateTimeProperty("CreateDate", this.CreateDate, value, this.PocoInstance.CreateDate, (newValue) => {this.PocoInstance.CreateDate = newValue;},
+		            newValue => { }, () => {});
 			}
 		}
 
@@ -273,10 +257,8 @@ namespace Callemex.Entities
             get { return this.GetNullableIdValue("LastModifyById", this.PocoInstance.LastModifyById); }
 			internal set 
 		    {
-		        if (ValidateIntNonReferenceIdProperty("LastModifyById", this.LastModifyById, value, this.PocoInstance.LastModifyById, (newValue) => {this.PocoInstance.LastModifyById = newValue;},
-		            newValue => { }, () => {})) 
-		        {
-		        }
+		        ValidateIntNonReferenceIdProperty("LastModifyById", this.LastModifyById, value, this.PocoInstance.LastModifyById, (newValue) => {this.PocoInstance.LastModifyById = newValue;},
+		            newValue => { }, () => {});
 			}
 		}
 
@@ -293,10 +275,8 @@ namespace Callemex.Entities
             get { return this.GetPropertyValue("LastModifyDate", this.PocoInstance.LastModifyDate); }
 			internal set 
 		    {
-		        if (ValidateDateTimeProperty("LastModifyDate", this.LastModifyDate, value, this.PocoInstance.LastModifyDate, (newValue) => {this.PocoInstance.LastModifyDate = newValue;},
-		            newValue => { }, () => {})) 
-		        {
-		        }
+		        ValidateDateTimeProperty("LastModifyDate", this.LastModifyDate, value, this.PocoInstance.LastModifyDate, (newValue) => {this.PocoInstance.LastModifyDate = newValue;},
+		            newValue => { }, () => {});
 			}
 		}
 
@@ -596,7 +576,7 @@ namespace Callemex.Entities
 			{
 				var pocoEntity = pocoDb[entity.Id];
 				entity.StopTracking();
-				entity.BulkActions |= BulkActionFlags.SkipApplyChangesNavigationProperties;
+				entity.BulkActions |= BulkActionFlags.BulkLoad;
 				entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
 				
 				entity.RemoveModifiedNavigationPropertyFromModifiedList();

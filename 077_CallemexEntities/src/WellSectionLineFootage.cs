@@ -13,7 +13,7 @@ namespace Callemex.Entities
         {
             // Tagged as section-line footage, as for boreholes, so FootageType separates it from
             // land-call footage.
-            this.FootageType=(int)Allocation.Enums.FootageType.SectionLine;
+            this.FootageType=(int)FootageSecondDim.SectionLineFootageProperties;
         }
 
         /// <summary>

@@ -49,13 +49,13 @@ namespace Callemex.Entities
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.WellTexas();
 
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Insert);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         public WellTexas()
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.WellTexas();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Insert);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
         
         internal WellTexas(GARRALIN.Kingdom.POCO.WellTexas poco)
@@ -67,7 +67,7 @@ namespace Callemex.Entities
         public WellTexas(CRUDOption option)
         {
             PocoInstance = new GARRALIN.Kingdom.POCO.WellTexas();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Insert);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
             EntityCRUDOption = option;
         }
         #endregion
@@ -1112,7 +1112,7 @@ namespace Callemex.Entities
                 }
                 var pocoEntity = entitiesPocoDictionary[e.Id];
                 e.StopTracking();
-                e.BulkActions |= BulkActionFlags.LoadedFromDb;
+                e.BulkActions |= BulkActionFlags.BulkLoad;
                 ExtensionMethods.BulkLoadCloneNotModifiedPropertyValuesWithoutId(e, pocoEntity);
                 e.RemoveModifiedNavigationPropertyFromModifiedList();
                 e.StartTracking();

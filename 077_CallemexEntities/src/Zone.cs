@@ -44,7 +44,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.Zone();
-            base.BaseInitialize(this.PocoInstance, Callemex.Data.Objects.ObjectState.New, CRUDOption.ReadWrite);
+            base.BaseInitialize(this.PocoInstance, Callemex.Data.Objects.ObjectState.Added, CRUDOption.Create);
         }
 
         public Zone()
@@ -56,7 +56,7 @@ namespace Callemex.Entities
         internal Zone(GARRALIN.Kingdom.POCO.Zone poco)
         {
             this.PocoInstance = poco;
-            base.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Normal, CRUDOption.ReadOnly);
+            base.BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         public Zone(CRUDOption option)
@@ -222,19 +222,19 @@ namespace Callemex.Entities
         }
         internal static Boolean IsSupportedDepthType(Callemex.DepthType value, int? surfaceType)
         {
-            if (!surfaceType.HasValue || surfaceType.Value != (int)Callemex.SurfaceType.SURFACE_TYPE_DEPTH)
+            if (!surfaceType.HasValue || surfaceType.Value != (int)Callemex.SurfaceType.Depth)
             {
                 return true;
             }
-            return value == Callemex.DepthType.DEPTH_TYPE_MD ||
-                value == Callemex.DepthType.DEPTH_TYPE_SUBSEA ||
-                value == Callemex.DepthType.DEPTH_TYPE_TVD ||
-                value == Callemex.DepthType.DEPTH_TYPE_TVDSS;
+            return value == Callemex.DepthType.MD ||
+                value == Callemex.DepthType.Subsea ||
+                value == Callemex.DepthType.TVD ||
+                value == Callemex.DepthType.TVDSS;
         }
 
         internal static Byte[] DepthTypeToPackedData(Callemex.DepthType depthType)
         {
-            if (depthType != Callemex.DepthType.DEPTH_TYPE_UNDEFINED)
+            if (depthType != Callemex.DepthType.Undefined)
             {
                 return new Byte[] { 0x01, (Byte)depthType };     //DEPTH_DATA_VERSION = 1                
             }
@@ -247,13 +247,13 @@ namespace Callemex.Entities
                 packedData.Count() != 2 ||
                 packedData[0] != 0x01)
             {
-                return Callemex.DepthType.DEPTH_TYPE_UNDEFINED;
+                return Callemex.DepthType.Undefined;
             }
             Callemex.DepthType depthType = (Callemex.DepthType)packedData[1];
-            if (depthType < Callemex.DepthType.DEPTH_TYPE_MD ||
-                depthType > Callemex.DepthType.DEPTH_TYPE_TVDSS)
+            if (depthType < Callemex.DepthType.MD ||
+                depthType > Callemex.DepthType.TVDSS)
             {
-                return Callemex.DepthType.DEPTH_TYPE_UNDEFINED;
+                return Callemex.DepthType.Undefined;
             }
 
             return depthType;
@@ -365,7 +365,7 @@ namespace Callemex.Entities
                 LowerSurfaceOffset = 0.0;                
                 LowerSurfaceObjectId = 0;
                 LowerSurfaceName = "";
-                LowerSurfaceDepthType = Callemex.DepthType.DEPTH_TYPE_UNDEFINED;
+                LowerSurfaceDepthType = Callemex.DepthType.Undefined;
                 return;
             }
 
@@ -388,7 +388,7 @@ namespace Callemex.Entities
                 UpperSurfaceOffset = 0.0;
                 UpperSurfaceObjectId = 0;
                 UpperSurfaceName = "";
-                UpperSurfaceDepthType = Callemex.DepthType.DEPTH_TYPE_UNDEFINED;
+                UpperSurfaceDepthType = Callemex.DepthType.Undefined;
                 return;
             }
 
@@ -438,32 +438,32 @@ namespace Callemex.Entities
             ZoneAbstractSurface zoneAbstractSurface = null;
             switch (surfaceType)
             {
-                case Callemex.SurfaceType.SURFACE_TYPE_DEPTH:
+                case Callemex.SurfaceType.Depth:
                     zoneAbstractSurface = ConstructZoneDepthSurface(isUpperSurface, depth);
                     break;
 
-                case Callemex.SurfaceType.SURFACE_TYPE_FORMATION:
+                case Callemex.SurfaceType.FormationTop:
                     zoneAbstractSurface = new Callemex.Entities.ZoneFormationTopSurface(surfaceObjectId, surfaceOffset)
                                             {
                                               SurfaceLabel = surfaceLabel
                                             };
                     break;
 
-                case Callemex.SurfaceType.SURFACE_TYPE_GRID:
+                case Callemex.SurfaceType.Grid:
                     zoneAbstractSurface = new Callemex.Entities.ZoneGridSurface(surfaceObjectId, surfaceOffset)
                     {
                         SurfaceLabel = surfaceLabel
                     };
                     break;
 
-                case Callemex.SurfaceType.SURFACE_TYPE_HORIZON:
+                case Callemex.SurfaceType.Horizon:
                     zoneAbstractSurface = new Callemex.Entities.ZoneHorizonSurface(surfaceObjectId, surfaceOffset)
                     {
                       SurfaceLabel = surfaceLabel
                     };
                     break;
 
-                case Callemex.SurfaceType.SURFACE_TYPE_WELL:
+                case Callemex.SurfaceType.Well:
                     zoneAbstractSurface = new Callemex.Entities.ZoneWellSurface(surfaceObjectId, surfaceOffset)
                     {
                         SurfaceLabel = surfaceLabel
@@ -502,7 +502,7 @@ namespace Callemex.Entities
 
             Double upperDepth = UpperDepth.Value;
             Double lowerDepth = LowerDepth.Value;
-            if (UpperSurfaceDepthType == Callemex.DepthType.DEPTH_TYPE_TVDSS)
+            if (UpperSurfaceDepthType == Callemex.DepthType.TVDSS)
             {
                 upperDepth *= -1.0;
                 lowerDepth *= -1.0;
@@ -520,11 +520,11 @@ namespace Callemex.Entities
 
         private bool BothUpperAndLowerSurfacesAreDepthSurface()
         {
-            if (!LowerType.HasValue || LowerType.Value != (int) Callemex.SurfaceType.SURFACE_TYPE_DEPTH)
+            if (!LowerType.HasValue || LowerType.Value != (int) Callemex.SurfaceType.Depth)
             {
                 return false;
             }
-            if (!UpperType.HasValue || UpperType.Value != (int) Callemex.SurfaceType.SURFACE_TYPE_DEPTH)
+            if (!UpperType.HasValue || UpperType.Value != (int) Callemex.SurfaceType.Depth)
             {
                 return false;
             }
@@ -559,7 +559,7 @@ namespace Callemex.Entities
                 && LowerType.HasValue
                 && UpperType.Value == LowerType.Value)
             {
-                if (UpperType.Value == (int)Callemex.SurfaceType.SURFACE_TYPE_DEPTH)
+                if (UpperType.Value == (int)Callemex.SurfaceType.Depth)
                 {
                     if (UpperSurfaceDepthType != LowerSurfaceDepthType)
                     {
@@ -595,10 +595,10 @@ namespace Callemex.Entities
 
             if (surface == null)
                 return;
-            if (surface.SurfaceType != Callemex.SurfaceType.SURFACE_TYPE_DEPTH)
+            if (surface.SurfaceType != Callemex.SurfaceType.Depth)
                 return;
-            if (surface.DepthType != Callemex.DepthType.DEPTH_TYPE_MD &&
-               surface.DepthType != Callemex.DepthType.DEPTH_TYPE_TVD)
+            if (surface.DepthType != Callemex.DepthType.MD &&
+               surface.DepthType != Callemex.DepthType.TVD)
                 return;
             if (value.HasValue && value.Value < 0.0)
             {
@@ -1486,7 +1486,7 @@ namespace Callemex.Entities
 
                 #region Clone all property value from Db object
                 entity.StopTracking();
-                entity.BulkActions = entity.BulkActions | CallemexEntity.BulkActionFlags.UpdateObjectId;
+                entity.BulkActions = entity.BulkActions | CallemexEntity.BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(zoneFromDb);
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
                 entity.StartTracking();

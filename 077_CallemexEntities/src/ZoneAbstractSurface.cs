@@ -130,7 +130,7 @@ namespace Callemex.Entities
     {
 
         internal ZoneBoreholeSurface()
-            : base(0, Callemex.DepthType.BoreholeFixedPointRelative)
+            : base(0, Callemex.DepthType.MD)
         { }
     }
 

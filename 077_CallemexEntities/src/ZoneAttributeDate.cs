@@ -65,9 +65,7 @@ namespace Callemex.Entities
 		  base.BaseInitialize(
 		    PocoInstance,
 		    Callemex.Data.Objects.ObjectState.Added,
-		      CRUDOption.AllowCreate
-		      | CRUDOption.AllowDelete
-		      | CRUDOption.AllowUpdate);
+		      CRUDOption.Create);
         }
 		
         /// <summary>
@@ -88,7 +86,7 @@ namespace Callemex.Entities
           base.BaseInitialize(
             poco,
             Callemex.Data.Objects.ObjectState.Unchanged,
-            CRUDOption.AllowRead);
+            CRUDOption.None);
         }
 
         /// <summary>
@@ -704,7 +702,7 @@ namespace Callemex.Entities
                 }
                 var entityInTargetContext = dbEntityDictionary[entityInSourceContext.Id];
                 entityInSourceContext.StopTracking();
-                entityInSourceContext.BulkActions |= BulkActionFlags.UpdateLoadedData;
+                entityInSourceContext.BulkActions |= BulkActionFlags.BulkLoad;
                 entityInSourceContext.BulkLoadCloneNotModifiedPropertyValuesWithoutId(entityInTargetContext);
                 
                 entityInSourceContext.RemoveModifiedNavigationPropertyFromModifiedList();

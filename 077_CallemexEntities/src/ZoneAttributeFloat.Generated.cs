@@ -90,7 +90,7 @@ namespace Callemex.Entities
         internal ZoneAttributeFloat(GARRALIN.Kingdom.POCO.ZoneAttributeFloat poco) : base()
         {
             PocoInstance = poco;
-            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.Read);
+            BaseInitialize(poco, Callemex.Data.Objects.ObjectState.Unchanged, CRUDOption.None);
         }
 
         public ZoneAttributeFloat(CRUDOption option): base()
@@ -129,7 +129,7 @@ namespace Callemex.Entities
             set
             {                     
                 _dbCompositeKeysString = null;                
-                ValidateIntReferenceIdProperty("ZoneAttributeDefinitionId", ZoneAttributeDefinitionId, value, PocoInstance.ZoneAttributeDefinitionId, (newValue) => PocoInstance.ZoneAttributeDefinitionId = newValue, newValue => SetPreviousValue("ZoneAttributeDefinitionId", newValue), ValidateReferenceIdBeforeSetting, newValue => ResetZoneAttributeDefinition(newValue));              
+                ValidateIntReferenceIdProperty("ZoneAttributeDefinitionId", ZoneAttributeDefinitionId, value, PocoInstance.ZoneAttributeDefinitionId, (newValue) => PocoInstance.ZoneAttributeDefinitionId = newValue, resetReference: newValue => ResetZoneAttributeDefinition(newValue));              
             }
         }
 
@@ -165,7 +165,7 @@ namespace Callemex.Entities
             set
             {                     
                 _dbCompositeKeysString = null;                
-                ValidateIntReferenceIdProperty("ZoneIntervalId", ZoneIntervalId, value, PocoInstance.ZoneIntervalId, (newValue) => PocoInstance.ZoneIntervalId = newValue, newValue => SetPreviousValue("ZoneIntervalId", newValue), ValidateReferenceIdBeforeSetting, newValue => ResetZoneInterval(newValue));              
+                ValidateIntReferenceIdProperty("ZoneIntervalId", ZoneIntervalId, value, PocoInstance.ZoneIntervalId, (newValue) => PocoInstance.ZoneIntervalId = newValue, resetReference: newValue => ResetZoneInterval(newValue));              
             }
         }
 
@@ -200,7 +200,7 @@ namespace Callemex.Entities
             }
             set
             {                
-			    ValidateNullableDoubleProperty(false, "Value", Value, value, PocoInstance.Value, (newValue) => PocoInstance.Value = newValue, newValue => SetPreviousValue("Value", newValue), PreSetValidation);              
+			    ValidateNullableDoubleProperty(false, "Value", Value, value, PocoInstance.Value, (newValue) => PocoInstance.Value = newValue);              
             }
         }
 
@@ -219,7 +219,7 @@ namespace Callemex.Entities
             }
             set
             {                
-			    ValidateStringProperty("Comments", Comments, value, PocoInstance.Comments, true, 255, false, (newValue) => PocoInstance.Comments = newValue, newValue => SetPreviousValue("Comments", newValue), PreSetValidation);              
+			    ValidateStringProperty("Comments", Comments, value, PocoInstance.Comments, true, 255, false, (newValue) => PocoInstance.Comments = newValue);              
             }
         }
 
@@ -237,7 +237,7 @@ namespace Callemex.Entities
             }            
 			internal set
             {                
-			    ValidateDateTimeProperty("CreateDate", CreateDate, value, PocoInstance.CreateDate, (newValue) => PocoInstance.CreateDate = newValue, newValue => SetPreviousValue("CreateDate", newValue), PreSetValidation);              
+			    ValidateDateTimeProperty("CreateDate", CreateDate, value, PocoInstance.CreateDate, (newValue) => PocoInstance.CreateDate = newValue);              
             }
         }
 
@@ -255,7 +255,7 @@ namespace Callemex.Entities
             }            
 			internal set
             {                
-			    ValidateStringProperty("CreateBy", CreateBy, value, PocoInstance.CreateBy, true, -1, false, (newValue) => PocoInstance.CreateBy = newValue, newValue => SetPreviousValue("CreateBy", newValue), PreSetValidation);              
+			    ValidateStringProperty("CreateBy", CreateBy, value, PocoInstance.CreateBy, true, -1, false, (newValue) => PocoInstance.CreateBy = newValue);              
             }
         }
 
@@ -273,7 +273,7 @@ namespace Callemex.Entities
             }            
 			internal set
             {                
-			    ValidateDateTimeProperty("LastModifyDate", LastModifyDate, value, PocoInstance.LastModifyDate, (newValue) => PocoInstance.LastModifyDate = newValue, newValue => SetPreviousValue("LastModifyDate", newValue), PreSetValidation);              
+			    ValidateDateTimeProperty("LastModifyDate", LastModifyDate, value, PocoInstance.LastModifyDate, (newValue) => PocoInstance.LastModifyDate = newValue);              
             }
         }
 
@@ -291,7 +291,7 @@ namespace Callemex.Entities
             }            
 			internal set
             {                
-			    ValidateStringProperty("LastModifyBy", LastModifyBy, value, PocoInstance.LastModifyBy, true, -1, false, (newValue) => PocoInstance.LastModifyBy = newValue, newValue => SetPreviousValue("LastModifyBy", newValue), PreSetValidation);              
+			    ValidateStringProperty("LastModifyBy", LastModifyBy, value, PocoInstance.LastModifyBy, true, -1, false, (newValue) => PocoInstance.LastModifyBy = newValue);              
             }
         }
 
@@ -309,7 +309,7 @@ namespace Callemex.Entities
             }
             set
             {                
-			    ValidateStringProperty("QualityCodeMarker", QualityCodeMarker, value, PocoInstance.QualityCodeMarker, true, 255, false, (newValue) => PocoInstance.QualityCodeMarker = newValue, newValue => SetPreviousValue("QualityCodeMarker", newValue), PreSetValidation);              
+			    ValidateStringProperty("QualityCodeMarker", QualityCodeMarker, value, PocoInstance.QualityCodeMarker, true, 255, false, (newValue) => PocoInstance.QualityCodeMarker = newValue);              
             }
         }
 
@@ -327,7 +327,7 @@ namespace Callemex.Entities
             }
             set
             {                
-				ValidateIntNonReferenceIdProperty("ZoneId", ZoneId, value, PocoInstance.ZoneId, (newValue) => PocoInstance.ZoneId = newValue, newValue => SetPreviousValue("ZoneId", newValue), PreSetValidation);              
+				ValidateIntNonReferenceIdProperty("ZoneId", ZoneId, value, PocoInstance.ZoneId, (newValue) => PocoInstance.ZoneId = newValue);              
             }
         }
         
@@ -344,7 +344,7 @@ namespace Callemex.Entities
             }
             internal set
             {                
-				ValidateIntNonReferenceIdProperty("OwningAuthorId", OwningAuthorId, value, PocoInstance.OwningAuthorId, (newValue) => PocoInstance.OwningAuthorId = newValue, newValue => SetPreviousValue("OwningAuthorId", newValue), newValue => OnOwningAuthorIdChanging( newValue));             
+				ValidateIntNonReferenceIdProperty("OwningAuthorId", OwningAuthorId, value, PocoInstance.OwningAuthorId, (newValue) => PocoInstance.OwningAuthorId = newValue, newValue => OnOwningAuthorIdChanging( newValue));             
 			}
         }
 
@@ -366,7 +366,7 @@ namespace Callemex.Entities
             }
             internal set
             {                
-				ValidateIntNonReferenceIdProperty("CreateById", CreateById, value, PocoInstance.CreateById, (newValue) => PocoInstance.CreateById = newValue, newValue => SetPreviousValue("CreateById", newValue), PreSetValidation);              
+				ValidateIntNonReferenceIdProperty("CreateById", CreateById, value, PocoInstance.CreateById, (newValue) => PocoInstance.CreateById = newValue);              
             }
         }
 
@@ -384,7 +384,7 @@ namespace Callemex.Entities
             }
             internal set
             {                
-				ValidateIntNonReferenceIdProperty("LastModifyById", LastModifyById, value, PocoInstance.LastModifyById, (newValue) => PocoInstance.LastModifyById = newValue, newValue => SetPreviousValue("LastModifyById", newValue), PreSetValidation);              
+				ValidateIntNonReferenceIdProperty("LastModifyById", LastModifyById, value, PocoInstance.LastModifyById, (newValue) => PocoInstance.LastModifyById = newValue);              
             }
         }
 
@@ -762,7 +762,7 @@ namespace Callemex.Entities
                 {
                     var pocoEntity = pocoEntitiesDict[e.Id];
                     e.StopTracking(); // Avoid change-tracking while setting the values from POCO.
-                    e.BulkActions |= CallemexEntity.BulkActionFlags.IgnoreIdPropertyOnBulkCommit;
+                    e.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
                     e.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity) ;
                     e.RemoveModifiedNavigationPropertyFromModifiedList();
                     e.StartTracking();  

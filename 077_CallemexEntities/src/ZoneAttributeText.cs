@@ -49,7 +49,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             PocoInstance = new Poco();
-            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Default);
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
 
         internal ZoneAttributeText(Poco poco)
@@ -733,7 +733,7 @@ patentEntity.GetType().Name, GetType().Name);
                 }
                 var poco = PocoIdDictionary[entity.Id];
                 entity.StopTracking();
-                entity.BulkActions |= BulkActionFlags.NavigationPropertiesAreNull;
+                entity.BulkActions |= BulkActionFlags.BulkLoad;
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(poco);
                 //Navigation properties may already be added to the modified properties. This removes them.
                 entity.RemoveModifiedNavigationPropertyFromModifiedList();
@@ -766,9 +766,9 @@ patentEntity.GetType().Name, GetType().Name);
             return !String.IsNullOrWhiteSpace(Value);
         }
 
-        GARRALIN.Kingdom.POCO.ZoneAttributeValues IZoneAttribute.SetZoneAttributeValue()
+        ZoneAttributeValues IZoneAttribute.SetZoneAttributeValue()
         {
-            return new GARRALIN.Kingdom.POCO.ZoneAttributeValues()
+            return new ZoneAttributeValues()
             {
                 DoubleValue = -1e35f,
                 StringValue = Value,

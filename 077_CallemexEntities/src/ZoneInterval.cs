@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
+using System.Data.Objects.DataClasses;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
@@ -45,7 +46,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
         {
             this.PocoInstance = new GARRALIN.Kingdom.POCO.ZoneInterval();
-            this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Full);
+            this.BaseInitialize(this.PocoInstance, ObjectState.Added, CRUDOption.Create);
         }
         public ZoneInterval() 
         {
@@ -54,7 +55,7 @@ namespace Callemex.Entities
         internal ZoneInterval(GARRALIN.Kingdom.POCO.ZoneInterval poco)
         {
             this.PocoInstance = poco;
-            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.ReadOnly);
+            this.BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
         }
         public ZoneInterval(CRUDOption option) 
         {
@@ -794,7 +795,7 @@ namespace Callemex.Entities
                 }
                 var dbEntity = dbEntitiesDict[item.Id];
                 item.StopTracking();
-                item.BulkActions |= BulkActionFlags.BulkLoadClientEntity;
+                item.BulkActions |= BulkActionFlags.BulkLoad;
                 item.BulkLoadCloneNotModifiedPropertyValuesWithoutId(dbEntity);
                 item.RemoveModifiedNavigationPropertyFromModifiedList();
                 item.StartTracking();

@@ -18,6 +18,7 @@ using Callemex;
 namespace Callemex.Entities
 {
 	using Callemex;
+	using GARRALIN.Kingdom.POCO.Interfaces;
 
 	[GeneratedCode("EntityFramework T4 Template", "Visual Studio 2010")]
 	[DataContract(IsReference = true)]
@@ -57,7 +58,7 @@ namespace Callemex.Entities
         private void InitializeNewEntity()
 		{
 			PocoInstance = new GARRALIN.Kingdom.POCO.ZoneName();
-			BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.All);
+			BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
 		}
 
 		public ZoneName()
@@ -69,7 +70,7 @@ namespace Callemex.Entities
 		internal ZoneName(GARRALIN.Kingdom.POCO.SharedNameBase poco)
 		{
             PocoInstance = poco as GARRALIN.Kingdom.POCO.ZoneName;
-			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.Read);
+			BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
 		}
 
 		public ZoneName(CRUDOption option)
@@ -205,7 +206,7 @@ namespace Callemex.Entities
                 entity.StopTracking();
 
                 // Mark entities as Unchanged before bulk load property from db to avoid that they appear as Modified
-                entity.BulkActions |= CallemexEntity.BulkActionFlags.CurrentEntitySetModifiedStatusToUnchanged;
+                entity.BulkActions |= CallemexEntity.BulkActionFlags.BulkLoad;
 
                 entity.BulkLoadCloneNotModifiedPropertyValuesWithoutId(pocoEntity);
 

@@ -12,7 +12,7 @@ namespace Callemex.Entities.UtilityFunctions
         /// <summary>
         /// A missing value passes; the Callemex null counts as missing.
         /// </summary>
-        internal static void ValidateGreaterThanOrEqualToZero(double? value, string name)
+        internal static void ValidateGreaterThanOrEqualToZero(this double? value, string name)
         {
             if (value.HasValue && !Converter.IsCallemexNull(value.Value) && value.Value < 0)
             {
@@ -20,7 +20,7 @@ namespace Callemex.Entities.UtilityFunctions
             }
         }
 
-        internal static void ValidateGreaterThanOrEqualToZero(int? value, string name)
+        internal static void ValidateGreaterThanOrEqualToZero(this int? value, string name)
         {
             ValidateGreaterThanOrEqualToZero((double?)value, name);
         }

@@ -1,0 +1,69 @@
+namespace Callemex.Entities
+{
+    using System;
+    using System.Linq.Expressions;
+    using System.Runtime.Serialization;
+    using Callemex.Data.Objects;
+    using GARRALIN.Kingdom.POCO.Interfaces;
+
+    /// <summary>
+    /// The control point set3 d entity over the stored ControlPointSet3D, with change tracking and value checks.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class ControlPointSet3D : CallemexEntityWithDisplayInfo
+    {
+        internal GARRALIN.Kingdom.POCO.ControlPointSet3D PocoInstance;
+
+        public ControlPointSet3D()
+        {
+            InitializeNewEntity();
+        }
+
+        internal ControlPointSet3D(GARRALIN.Kingdom.POCO.ControlPointSet3D poco)
+        {
+            PocoInstance = poco;
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
+        }
+
+        private void InitializeNewEntity()
+        {
+            PocoInstance = new GARRALIN.Kingdom.POCO.ControlPointSet3D();
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
+        }
+
+        public override ISelectedKingdomQueryable<TResult> GetInstance<TEntity, TResult>(IKingdomQueryable<TEntity> kingdomQueryable, Expression<Func<TEntity, TResult>> originalExpression, int currentAuthorId)
+        {
+            return new SelectedKingdomQueryable<ControlPointSet3D, GARRALIN.Kingdom.POCO.ControlPointSet3D, TResult>(kingdomQueryable as IKingdomQueryable<ControlPointSet3D>, originalExpression as Expression<Func<ControlPointSet3D, TResult>>, currentAuthorId);
+        }
+
+        public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
+        {
+            return new SelectedKingdomQueryable<ControlPointSet3D, GARRALIN.Kingdom.POCO.ControlPointSet3D, TEntity>(kingdomQueryable as IKingdomQueryable<ControlPointSet3D>, (Expression<Func<ControlPointSet3D, TEntity>>)null, currentAuthorId);
+        }
+
+        internal override IKingdomPocoDisplayInfo DisplayInfo
+        {
+            get { return PocoInstance; }
+        }
+
+        /// <summary>
+        /// The stored object has no column for it, so it is kept with the entity.
+        /// </summary>
+        internal override int? DisplayInfoAuthorIdInternal { get; set; }
+
+        internal override int AuthoredNameIdInternal
+        {
+            get { return PocoInstance.AuthoredNameId; }
+            set { PocoInstance.AuthoredNameId = value; }
+        }
+
+        public override string EntitySetName
+        {
+            get { return "ControlPointSet3DSet"; }
+        }
+
+        protected override void ClearNavigationProperties()
+        {
+        }
+    }
+}

@@ -1,0 +1,323 @@
+namespace Callemex.Entities
+{
+    using System;
+    using System.Collections.Specialized;
+    using System.Linq.Expressions;
+    using System.Runtime.Serialization;
+    using Callemex.Data.Objects;
+    using GARRALIN.Kingdom.POCO.Interfaces;
+
+    /// <summary>
+    /// The core recovery operation entity over the stored CoreRecoveryOperation, with change tracking and value checks.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class CoreRecoveryOperation : CallemexEntity
+    {
+        internal GARRALIN.Kingdom.POCO.CoreRecoveryOperation PocoInstance;
+
+        public CoreRecoveryOperation()
+        {
+            InitializeNewEntity();
+        }
+
+        internal CoreRecoveryOperation(GARRALIN.Kingdom.POCO.CoreRecoveryOperation poco)
+        {
+            PocoInstance = poco;
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
+        }
+
+        private void InitializeNewEntity()
+        {
+            PocoInstance = new GARRALIN.Kingdom.POCO.CoreRecoveryOperation();
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
+        }
+
+        public override ISelectedKingdomQueryable<TResult> GetInstance<TEntity, TResult>(IKingdomQueryable<TEntity> kingdomQueryable, Expression<Func<TEntity, TResult>> originalExpression, int currentAuthorId)
+        {
+            return new SelectedKingdomQueryable<CoreRecoveryOperation, GARRALIN.Kingdom.POCO.CoreRecoveryOperation, TResult>(kingdomQueryable as IKingdomQueryable<CoreRecoveryOperation>, originalExpression as Expression<Func<CoreRecoveryOperation, TResult>>, currentAuthorId);
+        }
+
+        public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
+        {
+            return new SelectedKingdomQueryable<CoreRecoveryOperation, GARRALIN.Kingdom.POCO.CoreRecoveryOperation, TEntity>(kingdomQueryable as IKingdomQueryable<CoreRecoveryOperation>, (Expression<Func<CoreRecoveryOperation, TEntity>>)null, currentAuthorId);
+        }
+
+        internal override IKingdomPocoEntity ICallemexPocoEntity
+        {
+            get { return PocoInstance; }
+        }
+
+        public override string EntitySetName
+        {
+            get { return "CoreRecoveryOperationSet"; }
+        }
+
+        protected override void ClearNavigationProperties()
+        {
+        }
+
+        private Borehole _borehole;
+
+        [DataMember]
+        public Borehole Borehole
+        {
+            get
+            {
+                if (_borehole == null && PocoInstance.Borehole != null)
+                {
+                    _borehole = PocoInstance.Borehole.GetOrCreateEntity<Borehole>();
+                }
+
+                return _borehole;
+            }
+            set
+            {
+                if (!ReferenceEquals(Borehole, value) || value == null)
+                {
+                    var previousValue = _borehole;
+                    _borehole = value;
+                    PocoInstance.Borehole = value == null ? null : value.PocoInstance;
+                    FixupBorehole(previousValue);
+                    OnNavigationPropertyChanged("Borehole");
+                }
+            }
+        }
+
+        private void FixupBorehole(Borehole previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (previousValue != null)
+            {
+                previousValue.CoreRecoveryOperations.Remove(this);
+            }
+
+            if (Borehole != null)
+            {
+                if (!Borehole.CoreRecoveryOperations.Contains(this))
+                {
+                    Borehole.CoreRecoveryOperations.Add(this);
+                }
+
+                BoreholeId = Borehole.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("Borehole", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int BoreholeId
+        {
+            get { return GetPropertyValue("BoreholeId", PocoInstance.BoreholeId); }
+            set { ValidateIntReferenceIdProperty("BoreholeId", BoreholeId, value, PocoInstance.BoreholeId, p => PocoInstance.BoreholeId = p, resetReference: ResetBorehole); }
+        }
+
+        private void ResetBorehole(int newValue)
+        {
+            if (!IsDeserializing && Borehole != null && Borehole.Id != newValue)
+            {
+                Borehole = null;
+            }
+        }
+
+        private CompanyName _companyName;
+
+        [DataMember]
+        public CompanyName CompanyName
+        {
+            get
+            {
+                if (_companyName == null && PocoInstance.CompanyName != null)
+                {
+                    _companyName = PocoInstance.CompanyName.GetOrCreateEntity<CompanyName>();
+                }
+
+                return _companyName;
+            }
+            set
+            {
+                if (!ReferenceEquals(CompanyName, value) || value == null)
+                {
+                    var previousValue = _companyName;
+                    _companyName = value;
+                    PocoInstance.CompanyName = value == null ? null : (GARRALIN.Kingdom.POCO.CompanyName)value.PocoInstance;
+                    FixupCompanyName(previousValue);
+                    OnNavigationPropertyChanged("CompanyName");
+                }
+            }
+        }
+
+        private void FixupCompanyName(CompanyName previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (previousValue != null)
+            {
+                previousValue.CoreRecoveryOperations.Remove(this);
+            }
+
+            if (CompanyName != null)
+            {
+                if (!CompanyName.CoreRecoveryOperations.Contains(this))
+                {
+                    CompanyName.CoreRecoveryOperations.Add(this);
+                }
+
+                CompanyNameId = CompanyName.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("CompanyName", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? CompanyNameId
+        {
+            get { return GetNullableIdValue("CompanyNameId", PocoInstance.CompanyNameId); }
+            set { ValidateNullableIntReferenceIdProperty("CompanyNameId", CompanyNameId, value, PocoInstance.CompanyNameId, p => PocoInstance.CompanyNameId = p, resetReference: ResetCompanyName); }
+        }
+
+        private void ResetCompanyName(int? newValue)
+        {
+            if (!IsDeserializing && CompanyName != null && CompanyName.Id != newValue)
+            {
+                CompanyName = null;
+            }
+        }
+
+        private TrackableCollection<CoreAnalysis> _coreAnalyses;
+
+        [DataMember]
+        internal TrackableCollection<CoreAnalysis> CoreAnalyses
+        {
+            get
+            {
+                if (_coreAnalyses == null)
+                {
+                    _coreAnalyses = new TrackableCollection<CoreAnalysis>();
+                    foreach (var item in PocoInstance.CoreAnalyses)
+                    {
+                        _coreAnalyses.Add(item.GetOrCreateEntity<CoreAnalysis>());
+                    }
+
+                    _coreAnalyses.CollectionChanged += FixupCoreAnalyses;
+                }
+
+                return _coreAnalyses;
+            }
+        }
+
+        private void FixupCoreAnalyses(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (e.NewItems != null)
+            {
+                foreach (CoreAnalysis item in e.NewItems)
+                {
+                    PocoInstance.CoreAnalyses.Add(item.PocoInstance);
+                    item.CoreRecoveryOperation = this;
+                    FixupChangeTrackerForAddedItemOneToMany(item, "CoreAnalyses");
+                }
+            }
+
+            if (e.OldItems != null)
+            {
+                foreach (CoreAnalysis item in e.OldItems)
+                {
+                    PocoInstance.CoreAnalyses.Remove(item.PocoInstance);
+                    if (ReferenceEquals(item.CoreRecoveryOperation, this))
+                    {
+                        item.CoreRecoveryOperation = null;
+                    }
+
+                    FixupChangeTrackerForRemovedItemOneToMany(item, "CoreAnalyses");
+                }
+            }
+        }
+
+        private ShowType _showType;
+
+        [DataMember]
+        public ShowType ShowType
+        {
+            get
+            {
+                if (_showType == null && PocoInstance.ShowType != null)
+                {
+                    _showType = PocoInstance.ShowType.GetOrCreateEntity<ShowType>();
+                }
+
+                return _showType;
+            }
+            set
+            {
+                if (!ReferenceEquals(ShowType, value) || value == null)
+                {
+                    var previousValue = _showType;
+                    _showType = value;
+                    PocoInstance.ShowType = value == null ? null : (GARRALIN.Kingdom.POCO.ShowType)value.PocoInstance;
+                    FixupShowType(previousValue);
+                    OnNavigationPropertyChanged("ShowType");
+                }
+            }
+        }
+
+        private void FixupShowType(ShowType previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (previousValue != null)
+            {
+                previousValue.CoreRecoveryOperations.Remove(this);
+            }
+
+            if (ShowType != null)
+            {
+                if (!ShowType.CoreRecoveryOperations.Contains(this))
+                {
+                    ShowType.CoreRecoveryOperations.Add(this);
+                }
+
+                ShowTypeId = ShowType.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("ShowType", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? ShowTypeId
+        {
+            get { return GetNullableIdValue("ShowTypeId", PocoInstance.ShowTypeId); }
+            set { ValidateNullableIntReferenceIdProperty("ShowTypeId", ShowTypeId, value, PocoInstance.ShowTypeId, p => PocoInstance.ShowTypeId = p, resetReference: ResetShowType); }
+        }
+
+        private void ResetShowType(int? newValue)
+        {
+            if (!IsDeserializing && ShowType != null && ShowType.Id != newValue)
+            {
+                ShowType = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,53 @@
+namespace Callemex.Entities
+{
+    using System;
+    using System.Linq.Expressions;
+    using System.Runtime.Serialization;
+    using Callemex.Data.Objects;
+
+    /// <summary>
+    /// A name in the CoreType name space of the shared name table.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    [TableGuid("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
+    [ObjectGuid("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
+    public class CoreType : SharedNameBase
+    {
+        internal static string _NameSpaceCondition = "CoreType";
+
+        public CoreType()
+        {
+            InitializeNewEntity();
+        }
+
+        internal CoreType(GARRALIN.Kingdom.POCO.SharedNameBase poco)
+        {
+            PocoInstance = poco as GARRALIN.Kingdom.POCO.CoreType;
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
+        }
+
+        private void InitializeNewEntity()
+        {
+            PocoInstance = new GARRALIN.Kingdom.POCO.CoreType();
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
+        }
+
+        internal override void CustomInitialization()
+        {
+            if (PocoInstance.Id <= 0)
+            {
+                PocoInstance.NameSpaceName = _NameSpaceCondition;
+            }
+        }
+
+        public override ISelectedKingdomQueryable<TResult> GetInstance<TEntity, TResult>(IKingdomQueryable<TEntity> kingdomQueryable, Expression<Func<TEntity, TResult>> originalExpression, int currentAuthorId)
+        {
+            return new SelectedKingdomQueryable<CoreType, GARRALIN.Kingdom.POCO.SharedNameBase, TResult>(kingdomQueryable as IKingdomQueryable<CoreType>, originalExpression as Expression<Func<CoreType, TResult>>, currentAuthorId);
+        }
+
+        public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
+        {
+            return new SelectedKingdomQueryable<CoreType, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<CoreType>, (Expression<Func<CoreType, TEntity>>)null, currentAuthorId);
+        }
+    }
+}

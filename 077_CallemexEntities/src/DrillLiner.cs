@@ -1,0 +1,198 @@
+namespace Callemex.Entities
+{
+    using System;
+    using System.Linq.Expressions;
+    using System.Runtime.Serialization;
+    using Callemex.Data.Objects;
+    using GARRALIN.Kingdom.POCO.Interfaces;
+
+    /// <summary>
+    /// The drill liner entity over the stored DrillLiner, with change tracking and value checks.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class DrillLiner : CallemexEntity
+    {
+        internal GARRALIN.Kingdom.POCO.DrillLiner PocoInstance;
+
+        public DrillLiner()
+        {
+            InitializeNewEntity();
+        }
+
+        internal DrillLiner(GARRALIN.Kingdom.POCO.DrillLiner poco)
+        {
+            PocoInstance = poco;
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
+        }
+
+        private void InitializeNewEntity()
+        {
+            PocoInstance = new GARRALIN.Kingdom.POCO.DrillLiner();
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
+        }
+
+        public override ISelectedKingdomQueryable<TResult> GetInstance<TEntity, TResult>(IKingdomQueryable<TEntity> kingdomQueryable, Expression<Func<TEntity, TResult>> originalExpression, int currentAuthorId)
+        {
+            return new SelectedKingdomQueryable<DrillLiner, GARRALIN.Kingdom.POCO.DrillLiner, TResult>(kingdomQueryable as IKingdomQueryable<DrillLiner>, originalExpression as Expression<Func<DrillLiner, TResult>>, currentAuthorId);
+        }
+
+        public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
+        {
+            return new SelectedKingdomQueryable<DrillLiner, GARRALIN.Kingdom.POCO.DrillLiner, TEntity>(kingdomQueryable as IKingdomQueryable<DrillLiner>, (Expression<Func<DrillLiner, TEntity>>)null, currentAuthorId);
+        }
+
+        internal override IKingdomPocoEntity ICallemexPocoEntity
+        {
+            get { return PocoInstance; }
+        }
+
+        public override string EntitySetName
+        {
+            get { return "DrillLinerSet"; }
+        }
+
+        protected override void ClearNavigationProperties()
+        {
+        }
+
+        private Borehole _borehole;
+
+        [DataMember]
+        public Borehole Borehole
+        {
+            get
+            {
+                if (_borehole == null && PocoInstance.Borehole != null)
+                {
+                    _borehole = PocoInstance.Borehole.GetOrCreateEntity<Borehole>();
+                }
+
+                return _borehole;
+            }
+            set
+            {
+                if (!ReferenceEquals(Borehole, value) || value == null)
+                {
+                    var previousValue = _borehole;
+                    _borehole = value;
+                    PocoInstance.Borehole = value == null ? null : value.PocoInstance;
+                    FixupBorehole(previousValue);
+                    OnNavigationPropertyChanged("Borehole");
+                }
+            }
+        }
+
+        private void FixupBorehole(Borehole previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (previousValue != null)
+            {
+                previousValue.DrillLiners.Remove(this);
+            }
+
+            if (Borehole != null)
+            {
+                if (!Borehole.DrillLiners.Contains(this))
+                {
+                    Borehole.DrillLiners.Add(this);
+                }
+
+                BoreholeId = Borehole.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("Borehole", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int BoreholeId
+        {
+            get { return GetPropertyValue("BoreholeId", PocoInstance.BoreholeId); }
+            set { ValidateIntReferenceIdProperty("BoreholeId", BoreholeId, value, PocoInstance.BoreholeId, p => PocoInstance.BoreholeId = p, resetReference: ResetBorehole); }
+        }
+
+        private void ResetBorehole(int newValue)
+        {
+            if (!IsDeserializing && Borehole != null && Borehole.Id != newValue)
+            {
+                Borehole = null;
+            }
+        }
+
+        private FormationName _formationName;
+
+        [DataMember]
+        public FormationName FormationName
+        {
+            get
+            {
+                if (_formationName == null && PocoInstance.FormationName != null)
+                {
+                    _formationName = PocoInstance.FormationName.GetOrCreateEntity<FormationName>();
+                }
+
+                return _formationName;
+            }
+            set
+            {
+                if (!ReferenceEquals(FormationName, value) || value == null)
+                {
+                    var previousValue = _formationName;
+                    _formationName = value;
+                    PocoInstance.FormationName = value == null ? null : (GARRALIN.Kingdom.POCO.FormationName)value.PocoInstance;
+                    FixupFormationName(previousValue);
+                    OnNavigationPropertyChanged("FormationName");
+                }
+            }
+        }
+
+        private void FixupFormationName(FormationName previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (previousValue != null)
+            {
+                previousValue.DrillLiners.Remove(this);
+            }
+
+            if (FormationName != null)
+            {
+                if (!FormationName.DrillLiners.Contains(this))
+                {
+                    FormationName.DrillLiners.Add(this);
+                }
+
+                FormationNameId = FormationName.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("FormationName", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? FormationNameId
+        {
+            get { return GetNullableIdValue("FormationNameId", PocoInstance.FormationNameId); }
+            set { ValidateNullableIntReferenceIdProperty("FormationNameId", FormationNameId, value, PocoInstance.FormationNameId, p => PocoInstance.FormationNameId = p, resetReference: ResetFormationName); }
+        }
+
+        private void ResetFormationName(int? newValue)
+        {
+            if (!IsDeserializing && FormationName != null && FormationName.Id != newValue)
+            {
+                FormationName = null;
+            }
+        }
+    }
+}

@@ -1,0 +1,162 @@
+namespace Callemex.Entities
+{
+    using System.Collections.Specialized;
+    using System.Runtime.Serialization;
+    using Callemex.Data.Objects;
+    using GARRALIN.Kingdom.POCO;
+    using GARRALIN.Kingdom.POCO.Interfaces;
+
+    /// <summary>
+    /// The header of a micro-seismic point set, with its attributes; a self-tracking entity of
+    /// the micro-seismic model, holding its values itself.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    [KnownType(typeof(MicroSeismicPointSet))]
+    [KnownType(typeof(PointSetAttribute))]
+    [KnownType(typeof(PointSetLoadingParameters))]
+    internal class PointSetHeader : CallemexEntity
+    {
+        private IKingdomPocoEntity _pocoEntity = new KingdomPocoEntityBase();
+        private MicroSeismicPointSet _microSeismicPointSet;
+        private TrackableCollection<PointSetAttribute> _pointSetAttributes;
+        private PointSetLoadingParameters _pointSetLoadingParameter;
+
+        internal override IKingdomPocoEntity ICallemexPocoEntity
+        {
+            get { return _pocoEntity; }
+        }
+
+        [DataMember]
+        public MicroSeismicPointSet MicroSeismicPointSet
+        {
+            get { return _microSeismicPointSet; }
+            set
+            {
+                if (ReferenceEquals(_microSeismicPointSet, value))
+                {
+                    return;
+                }
+
+                var previousValue = _microSeismicPointSet;
+                _microSeismicPointSet = value;
+                if (!IsDeserializing)
+                {
+                    if (previousValue != null && previousValue.PointSetHeaders.Contains(this))
+                    {
+                        previousValue.PointSetHeaders.Remove(this);
+                    }
+
+                    if (value != null && !value.PointSetHeaders.Contains(this))
+                    {
+                        value.PointSetHeaders.Add(this);
+                    }
+
+                    if (ChangeTracker.ChangeTrackingEnabled)
+                    {
+                        ChangeTracker.RecordOriginalValue("MicroSeismicPointSet", previousValue);
+                    }
+                }
+
+                OnNavigationPropertyChanged("MicroSeismicPointSet");
+            }
+        }
+
+        [DataMember]
+        public PointSetLoadingParameters PointSetLoadingParameter
+        {
+            get { return _pointSetLoadingParameter; }
+            set
+            {
+                if (ReferenceEquals(_pointSetLoadingParameter, value))
+                {
+                    return;
+                }
+
+                var previousValue = _pointSetLoadingParameter;
+                _pointSetLoadingParameter = value;
+                if (!IsDeserializing)
+                {
+                    if (previousValue != null && previousValue.PointSetHeaders.Contains(this))
+                    {
+                        previousValue.PointSetHeaders.Remove(this);
+                    }
+
+                    if (value != null && !value.PointSetHeaders.Contains(this))
+                    {
+                        value.PointSetHeaders.Add(this);
+                    }
+
+                    if (ChangeTracker.ChangeTrackingEnabled)
+                    {
+                        ChangeTracker.RecordOriginalValue("PointSetLoadingParameter", previousValue);
+                    }
+                }
+
+                OnNavigationPropertyChanged("PointSetLoadingParameter");
+            }
+        }
+
+        [DataMember]
+        public TrackableCollection<PointSetAttribute> PointSetAttributes
+        {
+            get
+            {
+                if (_pointSetAttributes == null)
+                {
+                    _pointSetAttributes = new TrackableCollection<PointSetAttribute>();
+                    _pointSetAttributes.CollectionChanged += FixupPointSetAttributes;
+                }
+
+                return _pointSetAttributes;
+            }
+        }
+
+        public override string EntitySetName
+        {
+            get { return "PointSetHeaders"; }
+        }
+
+        protected override void ClearNavigationProperties()
+        {
+            MicroSeismicPointSet = null;
+            PointSetLoadingParameter = null;
+            PointSetAttributes.Clear();
+        }
+
+        private void FixupPointSetAttributes(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (e.NewItems != null)
+            {
+                foreach (PointSetAttribute item in e.NewItems)
+                {
+                    item.PointSetHeader = this;
+                    if (ChangeTracker.ChangeTrackingEnabled)
+                    {
+                        ChangeTracker.RecordAdditionToCollectionProperties("PointSetAttributes", item);
+                    }
+                }
+            }
+
+            if (e.OldItems != null)
+            {
+                foreach (PointSetAttribute item in e.OldItems)
+                {
+                    if (ReferenceEquals(item.PointSetHeader, this))
+                    {
+                        item.PointSetHeader = null;
+                    }
+
+                    if (ChangeTracker.ChangeTrackingEnabled)
+                    {
+                        ChangeTracker.RecordRemovalFromCollectionProperties("PointSetAttributes", item);
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,128 @@
+namespace Callemex.Entities
+{
+    using System;
+    using System.Linq.Expressions;
+    using System.Runtime.Serialization;
+    using Callemex.Data.Objects;
+    using GARRALIN.Kingdom.POCO.Interfaces;
+
+    /// <summary>
+    /// The test initial potential perforation entity over the stored TestInitialPotentialPerforation, with change tracking and value checks.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class TestInitialPotentialPerforation : CallemexEntity
+    {
+        internal GARRALIN.Kingdom.POCO.TestInitialPotentialPerforation PocoInstance;
+
+        public TestInitialPotentialPerforation()
+        {
+            InitializeNewEntity();
+        }
+
+        internal TestInitialPotentialPerforation(GARRALIN.Kingdom.POCO.TestInitialPotentialPerforation poco)
+        {
+            PocoInstance = poco;
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
+        }
+
+        private void InitializeNewEntity()
+        {
+            PocoInstance = new GARRALIN.Kingdom.POCO.TestInitialPotentialPerforation();
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
+        }
+
+        public override ISelectedKingdomQueryable<TResult> GetInstance<TEntity, TResult>(IKingdomQueryable<TEntity> kingdomQueryable, Expression<Func<TEntity, TResult>> originalExpression, int currentAuthorId)
+        {
+            return new SelectedKingdomQueryable<TestInitialPotentialPerforation, GARRALIN.Kingdom.POCO.TestInitialPotentialPerforation, TResult>(kingdomQueryable as IKingdomQueryable<TestInitialPotentialPerforation>, originalExpression as Expression<Func<TestInitialPotentialPerforation, TResult>>, currentAuthorId);
+        }
+
+        public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
+        {
+            return new SelectedKingdomQueryable<TestInitialPotentialPerforation, GARRALIN.Kingdom.POCO.TestInitialPotentialPerforation, TEntity>(kingdomQueryable as IKingdomQueryable<TestInitialPotentialPerforation>, (Expression<Func<TestInitialPotentialPerforation, TEntity>>)null, currentAuthorId);
+        }
+
+        internal override IKingdomPocoEntity ICallemexPocoEntity
+        {
+            get { return PocoInstance; }
+        }
+
+        public override string EntitySetName
+        {
+            get { return "TestInitialPotentialPerforationSet"; }
+        }
+
+        protected override void ClearNavigationProperties()
+        {
+        }
+
+        private PerforationStatus _perforationStatus;
+
+        [DataMember]
+        public PerforationStatus PerforationStatus
+        {
+            get
+            {
+                if (_perforationStatus == null && PocoInstance.PerforationStatus != null)
+                {
+                    _perforationStatus = PocoInstance.PerforationStatus.GetOrCreateEntity<PerforationStatus>();
+                }
+
+                return _perforationStatus;
+            }
+            set
+            {
+                if (!ReferenceEquals(PerforationStatus, value) || value == null)
+                {
+                    var previousValue = _perforationStatus;
+                    _perforationStatus = value;
+                    PocoInstance.PerforationStatus = value == null ? null : (GARRALIN.Kingdom.POCO.PerforationStatus)value.PocoInstance;
+                    FixupPerforationStatus(previousValue);
+                    OnNavigationPropertyChanged("PerforationStatus");
+                }
+            }
+        }
+
+        private void FixupPerforationStatus(PerforationStatus previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (previousValue != null)
+            {
+                previousValue.TestInitialPotentialPerforations.Remove(this);
+            }
+
+            if (PerforationStatus != null)
+            {
+                if (!PerforationStatus.TestInitialPotentialPerforations.Contains(this))
+                {
+                    PerforationStatus.TestInitialPotentialPerforations.Add(this);
+                }
+
+                PerforationStatusId = PerforationStatus.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("PerforationStatus", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? PerforationStatusId
+        {
+            get { return GetNullableIdValue("PerforationStatusId", PocoInstance.PerforationStatusId); }
+            set { ValidateNullableIntReferenceIdProperty("PerforationStatusId", PerforationStatusId, value, PocoInstance.PerforationStatusId, p => PocoInstance.PerforationStatusId = p, resetReference: ResetPerforationStatus); }
+        }
+
+        private void ResetPerforationStatus(int? newValue)
+        {
+            if (!IsDeserializing && PerforationStatus != null && PerforationStatus.Id != newValue)
+            {
+                PerforationStatus = null;
+            }
+        }
+    }
+}

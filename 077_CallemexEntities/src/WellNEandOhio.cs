@@ -1,0 +1,198 @@
+namespace Callemex.Entities
+{
+    using System;
+    using System.Linq.Expressions;
+    using System.Runtime.Serialization;
+    using Callemex.Data.Objects;
+    using GARRALIN.Kingdom.POCO.Interfaces;
+
+    /// <summary>
+    /// The well n eand ohio entity over the stored WellNEandOhio, with change tracking and value checks.
+    /// </summary>
+    [DataContract(IsReference = true)]
+    public class WellNEandOhio : CallemexEntity
+    {
+        internal GARRALIN.Kingdom.POCO.WellNEandOhio PocoInstance;
+
+        public WellNEandOhio()
+        {
+            InitializeNewEntity();
+        }
+
+        internal WellNEandOhio(GARRALIN.Kingdom.POCO.WellNEandOhio poco)
+        {
+            PocoInstance = poco;
+            BaseInitialize(poco, ObjectState.Unchanged, CRUDOption.None);
+        }
+
+        private void InitializeNewEntity()
+        {
+            PocoInstance = new GARRALIN.Kingdom.POCO.WellNEandOhio();
+            BaseInitialize(PocoInstance, ObjectState.Added, CRUDOption.Create);
+        }
+
+        public override ISelectedKingdomQueryable<TResult> GetInstance<TEntity, TResult>(IKingdomQueryable<TEntity> kingdomQueryable, Expression<Func<TEntity, TResult>> originalExpression, int currentAuthorId)
+        {
+            return new SelectedKingdomQueryable<WellNEandOhio, GARRALIN.Kingdom.POCO.WellNEandOhio, TResult>(kingdomQueryable as IKingdomQueryable<WellNEandOhio>, originalExpression as Expression<Func<WellNEandOhio, TResult>>, currentAuthorId);
+        }
+
+        public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
+        {
+            return new SelectedKingdomQueryable<WellNEandOhio, GARRALIN.Kingdom.POCO.WellNEandOhio, TEntity>(kingdomQueryable as IKingdomQueryable<WellNEandOhio>, (Expression<Func<WellNEandOhio, TEntity>>)null, currentAuthorId);
+        }
+
+        internal override IKingdomPocoEntity ICallemexPocoEntity
+        {
+            get { return PocoInstance; }
+        }
+
+        public override string EntitySetName
+        {
+            get { return "WellNEandOhioSet"; }
+        }
+
+        protected override void ClearNavigationProperties()
+        {
+        }
+
+        private County _county;
+
+        [DataMember]
+        public County County
+        {
+            get
+            {
+                if (_county == null && PocoInstance.County != null)
+                {
+                    _county = PocoInstance.County.GetOrCreateEntity<County>();
+                }
+
+                return _county;
+            }
+            set
+            {
+                if (!ReferenceEquals(County, value) || value == null)
+                {
+                    var previousValue = _county;
+                    _county = value;
+                    PocoInstance.County = value == null ? null : value.PocoInstance;
+                    FixupCounty(previousValue);
+                    OnNavigationPropertyChanged("County");
+                }
+            }
+        }
+
+        private void FixupCounty(County previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (previousValue != null)
+            {
+                previousValue.WellNEandOhios.Remove(this);
+            }
+
+            if (County != null)
+            {
+                if (!County.WellNEandOhios.Contains(this))
+                {
+                    County.WellNEandOhios.Add(this);
+                }
+
+                CountyId = County.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("County", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? CountyId
+        {
+            get { return GetNullableIdValue("CountyId", PocoInstance.CountyId); }
+            set { ValidateNullableIntReferenceIdProperty("CountyId", CountyId, value, PocoInstance.CountyId, p => PocoInstance.CountyId = p, resetReference: ResetCounty); }
+        }
+
+        private void ResetCounty(int? newValue)
+        {
+            if (!IsDeserializing && County != null && County.Id != newValue)
+            {
+                County = null;
+            }
+        }
+
+        private State _state;
+
+        [DataMember]
+        public State State
+        {
+            get
+            {
+                if (_state == null && PocoInstance.State != null)
+                {
+                    _state = PocoInstance.State.GetOrCreateEntity<State>();
+                }
+
+                return _state;
+            }
+            set
+            {
+                if (!ReferenceEquals(State, value) || value == null)
+                {
+                    var previousValue = _state;
+                    _state = value;
+                    PocoInstance.State = value == null ? null : value.PocoInstance;
+                    FixupState(previousValue);
+                    OnNavigationPropertyChanged("State");
+                }
+            }
+        }
+
+        private void FixupState(State previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (previousValue != null)
+            {
+                previousValue.WellNEandOhios.Remove(this);
+            }
+
+            if (State != null)
+            {
+                if (!State.WellNEandOhios.Contains(this))
+                {
+                    State.WellNEandOhios.Add(this);
+                }
+
+                StateId = State.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("State", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? StateId
+        {
+            get { return GetNullableIdValue("StateId", PocoInstance.StateId); }
+            set { ValidateNullableIntReferenceIdProperty("StateId", StateId, value, PocoInstance.StateId, p => PocoInstance.StateId = p, resetReference: ResetState); }
+        }
+
+        private void ResetState(int? newValue)
+        {
+            if (!IsDeserializing && State != null && State.Id != newValue)
+            {
+                State = null;
+            }
+        }
+    }
+}
