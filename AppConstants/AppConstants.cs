@@ -20,6 +20,14 @@ namespace AppConstants
             Read,
             Write
         }
+
+        /// <summary>What names a well to the user (its primary well identifier).</summary>
+        public enum WellIdentifier
+        {
+            WellName,
+            Uwi,
+            Api
+        }
     }
 
     public static class Database

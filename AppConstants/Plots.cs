@@ -12,7 +12,13 @@ namespace AppConstants.Logplot
         Composite,
         Composition,
         Monochrome,
-        Histogram
+        Histogram,
+        /// <summary>The name the image-analysis histogram plot (053) uses for a plot the user works in.</summary>
+        Interactive = NORMAL,
+        /// <summary>An image-analysis mini plot in a log-plot track (056), drawn off screen.</summary>
+        ImageAnalysis,
+        /// <summary>A 3-D borehole view (056) the user moves by hand, tied to no log plot.</summary>
+        Manual
     }
 }
 
@@ -27,7 +33,9 @@ namespace AppConstants.Plots
         Lines,
         Filled,
         LINEANDFILL = Filled,
-        Polygon = Filled
+        Polygon = Filled,
+        /// <summary>The name the image-analysis histogram plot (053) uses.</summary>
+        FillCurveValue = Filled
     }
 
     public static class RosePlot

@@ -8,6 +8,19 @@ namespace AppConstants
         public const string Str_ppg = "ppg";
         public const string Str_bar_m = "bar/m";
         public const string Str_lbs_gal = "lbs/gal";
+
+        /// <summary>
+        /// The kinds of conversion the unit conversion service offers, by what the units are
+        /// measured against: Length for velocities and slownesses (m/s, ft/s, us/m, us/ft),
+        /// Volume and Density for densities (g/cm3, kg/m3), UsPerM for slownesses.
+        /// </summary>
+        public enum ConversionMeasurement
+        {
+            Length,
+            Volume,
+            Density,
+            UsPerM
+        }
     }
 
     public static class MessageBoard

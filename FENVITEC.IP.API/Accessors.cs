@@ -42,7 +42,9 @@ namespace FENVITEC.IP.API
     public enum CurveDataIteratorMode
     {
         CurveSet,
-        ArrayCurve
+        ArrayCurve,
+        /// <summary>The name the histogram plot (053) uses.</summary>
+        ArrayContextMode = ArrayCurve
     }
 
     /// <summary>An iterator is let go of when its work is done.</summary>

@@ -8,7 +8,7 @@ namespace FENVITEC.IP.API
     public partial interface IWell
     {
         /// <summary>True for a well indexed by time of day rather than depth.</summary>
-        bool IsTODWell { get; }
+        bool IsTODWell { get; set; }
     }
 
     public partial interface ICurveSet
@@ -29,11 +29,11 @@ namespace FENVITEC.IP.API
         double Value(int depthIndex, int xIndex, int yIndex, int referenceCurveSetID);
     }
 
-    public interface ICurveAttribute
+    public partial interface ICurveAttribute
     {
         string Name { get; }
 
-        string Value { get; }
+        string Value { get; set; }
     }
 
     /// <summary>A reading of a curve: its depth and value.</summary>
@@ -50,11 +50,11 @@ namespace FENVITEC.IP.API
         IArrayLogReadings ArrayLogReadings { get; }
 
         /// <summary>The value of the current reading.</summary>
-        double Value { get; }
+        double Value { get; set; }
     }
 
     /// <summary>The readings of an array curve.</summary>
-    public interface IArrayLogReadings
+    public partial interface IArrayLogReadings
     {
     }
 
@@ -66,8 +66,8 @@ namespace FENVITEC.IP.API
 
     public partial interface ICurveDataIterator
     {
-        /// <summary>Stands on the last depth.</summary>
-        void MoveLast();
+        /// <summary>Stands on the last depth; false when there is none.</summary>
+        bool MoveLast();
 
         /// <summary>Stands on the depth of that index.</summary>
         void SetIndexDirectly(int index);
@@ -84,7 +84,7 @@ namespace FENVITEC.IP.API
     public partial interface IDatabase
     {
         /// <summary>The well the user works on: the loaded well listed last, or null when none is loaded.</summary>
-        IWell ActiveWell { get; }
+        IWell ActiveWell { get; set; }
     }
 
     /// <summary>What the charts ask of the well data that the data's own members answer.</summary>

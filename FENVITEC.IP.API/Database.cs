@@ -7,7 +7,7 @@ namespace FENVITEC.IP.API
     /// Where a database lives and how to reach it. For a file-based database the connection is
     /// the folder that holds the well files.
     /// </summary>
-    public interface IDatabaseConnection
+    public partial interface IDatabaseConnection
     {
         string ConnectionString { get; set; }
 
@@ -20,7 +20,7 @@ namespace FENVITEC.IP.API
         bool CreateDatabase(out string errorMessage);
     }
 
-    public interface IDatabaseConnectionFactory
+    public partial interface IDatabaseConnectionFactory
     {
         IDatabaseConnection CreateFileBasedDatabaseConnection(string databasePath);
     }

@@ -10,13 +10,13 @@ namespace FENVITEC.IP.API
 namespace FENVITEC.IP.API.UI.LogPlot
 {
     /// <summary>A log plot window.</summary>
-    public interface IPlot
+    public partial interface IPlot
     {
         /// <summary>Tells this plot from every other plot of the session.</summary>
         System.Guid UniqueID { get; }
 
         /// <summary>Draws the plot again.</summary>
-        void RefreshPlot();
+        bool RefreshPlot();
     }
 }
 

@@ -21,7 +21,9 @@ namespace FENVITEC.IP.API
         Float,
         String,
         /// <summary>The name the charting part uses for floating-point values.</summary>
-        Real = Float
+        Real = Float,
+        /// <summary>Values logged against depth, as modules create their result curves.</summary>
+        Logging
     }
 
     /// <summary>
@@ -35,7 +37,10 @@ namespace FENVITEC.IP.API
         Copy,
         Deleted,
         /// <summary>The name the image-analysis parts test a loaded well by.</summary>
-        InquestIn = Loaded
+        InquestIn = Loaded,
+        /// <summary>A well being imported, and one just imported: neither is edited by modules.</summary>
+        Imported,
+        PostImport
     }
 
     /// <summary>The kinds of zone set; a zone set may be of several kinds at once.</summary>

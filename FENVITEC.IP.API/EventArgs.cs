@@ -24,6 +24,12 @@ namespace FENVITEC.IP.API
 
         public IEnumerable<int> WellNumbers { get; private set; }
 
+        /// <summary>The wells' database numbers (WellNumbers); a negative one names a well by its index number.</summary>
+        public IEnumerable<int> DBWellNumbers
+        {
+            get { return WellNumbers; }
+        }
+
         public bool RefreshDisplays { get; private set; }
     }
 

@@ -68,7 +68,7 @@ namespace FENVITEC.IP.API.UI.LogPlot
     }
 
     /// <summary>A track of a log plot.</summary>
-    public interface ITrack
+    public partial interface ITrack
     {
         /// <summary>The plot the track is on.</summary>
         IPlot ParentPlot { get; }

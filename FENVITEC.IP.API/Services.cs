@@ -26,7 +26,7 @@ namespace FENVITEC.IP.API.Services
     /// <summary>
     /// The application's folders.
     /// </summary>
-    public interface IFilePath
+    public partial interface IFilePath
     {
         /// <summary>The user's profile folder for this version of the application.</summary>
         string ApplicationProfilePath { get; }

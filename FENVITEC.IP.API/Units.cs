@@ -1,7 +1,7 @@
 namespace FENVITEC.IP.API
 {
     /// <summary>A measurement unit as the program hands it to user programs.</summary>
-    public interface IUnit
+    public partial interface IUnit
     {
         string DisplayName { get; }
     }

@@ -42,7 +42,7 @@ namespace FENVITEC.IP.API
     public partial interface ICurve
     {
         /// <summary>The name of TvdRefCurve; empty when there is none.</summary>
-        string TvdRefCurveName { get; }
+        string TvdRefCurveName { get; set; }
 
         /// <summary>True when the curve is shown on a logarithmic scale.</summary>
         bool Logarithmic { get; set; }
@@ -58,9 +58,9 @@ namespace FENVITEC.IP.API
         string UpdateModule { get; }
 
         /// <summary>How many samples the curve's values are shifted down from the depth curve.</summary>
-        int DepthShiftInSamples { get; }
+        int DepthShiftInSamples { get; set; }
 
         /// <summary>True when the curve is marked as the final version of its interpretation.</summary>
-        bool FinalVersion { get; }
+        bool FinalVersion { get; set; }
     }
 }

@@ -38,10 +38,10 @@ namespace FENVITEC.IP.API
         int WellVersion { get; }
 
         /// <summary>The curve of true vertical depths; the depth curve when the well has no other.</summary>
-        ICurve TVDCurve { get; }
+        ICurve TVDCurve { get; set; }
 
         /// <summary>True when TVDCurve is the measured depth curve itself.</summary>
-        bool IsMDCurve { get; }
+        bool IsMDCurve { get; set; }
 
         IWellIdentity Identity { get; }
 
@@ -130,7 +130,7 @@ namespace FENVITEC.IP.API
     {
         int ID { get; }
 
-        string ShortName { get; }
+        string ShortName { get; set; }
 
         IWell Well { get; }
 
@@ -174,7 +174,7 @@ namespace FENVITEC.IP.API
 
         string FullName { get; }
 
-        string DisplayName { get; }
+        string DisplayName { get; set; }
 
         ICurveSet CurveSet { get; }
 
@@ -277,7 +277,7 @@ namespace FENVITEC.IP.API
 
         bool MoveNext();
 
-        int Index { get; }
+        int Index { get; set; }
 
         double Depth { get; }
 
@@ -298,7 +298,7 @@ namespace FENVITEC.IP.API
         /// <summary>The curves that calculations read and write through the iterator.</summary>
         IEnumerable<ICurve> Curves { get; }
 
-        void Add(ICurve curve);
+        ICurveDataIteratorValue Add(ICurve curve);
 
         void Remove(ICurve curve);
 
@@ -329,7 +329,7 @@ namespace FENVITEC.IP.API
         int Count { get; }
 
         /// <summary>The value at the current depth of the first curve the iterator holds.</summary>
-        double Current { get; }
+        double Current { get; set; }
 
         /// <summary>Moves to the sample above; false at the first sample.</summary>
         bool MovePrevious();
@@ -344,7 +344,7 @@ namespace FENVITEC.IP.API
         CurveDataIteratorMode Mode { get; }
     }
 
-    public interface IZoneSetManager
+    public partial interface IZoneSetManager
     {
         IWell Well { get; }
 
@@ -368,7 +368,7 @@ namespace FENVITEC.IP.API
     }
 
     /// <summary>A zone set that calculates: an interpretation's parameter set.</summary>
-    public interface IExecutableZoneSet : IZoneSet
+    public partial interface IExecutableZoneSet : IZoneSet
     {
         bool CalculateAllZones();
     }
@@ -417,7 +417,7 @@ namespace FENVITEC.IP.API
         void AddAttribute(string name);
     }
 
-    public interface IZone
+    public partial interface IZone
     {
         string ZoneName { get; set; }
 
@@ -441,16 +441,16 @@ namespace FENVITEC.IP.API
 
         string DisplayName { get; }
 
-        System.Drawing.Color Color { get; }
+        System.Drawing.Color Color { get; set; }
 
         /// <summary>The bed pick a zone was made for; Guid.Empty for other zones.</summary>
         System.Guid BedID { get; set; }
 
         /// <summary>The pick the zone's top depth follows; empty when none does.</summary>
-        string TopDepthPickName { get; }
+        string TopDepthPickName { get; set; }
 
         /// <summary>The pick the zone's bottom depth follows; empty when none does.</summary>
-        string BottomDepthPickName { get; }
+        string BottomDepthPickName { get; set; }
 
         /// <summary>The units of the zone's depths.</summary>
         string Units { get; }
@@ -460,7 +460,7 @@ namespace FENVITEC.IP.API
     }
 
     /// <summary>The well attributes of a well, one name and value at a time.</summary>
-    public interface IWellAttributeIterator
+    public partial interface IWellAttributeIterator
     {
     }
 
@@ -472,6 +472,13 @@ namespace FENVITEC.IP.API
     /// <summary>A coordinate reference system as offered to the user.</summary>
     public interface ICoordinateReferenceSystemDisplayObject
     {
+        /// <summary>The system's code, as wells store it (GeographicDatumId, GridDatumId).</summary>
+        int Id { get; }
+
+        string DisplayText { get; }
+
+        /// <summary>True for a geographic system (longitude and latitude), false for a grid.</summary>
+        bool IsLongLat { get; }
     }
 
     /// <summary>A licence granted to this installation.</summary>

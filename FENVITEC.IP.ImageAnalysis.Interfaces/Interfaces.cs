@@ -29,8 +29,26 @@ namespace FENVITEC.IP.ImageAnalysis.Interfaces
     {
         /// <summary>The well's curve that the definition found; null until it is found.</summary>
         FENVITEC.IP.API.ICurve Curve { get; }
+
+        /// <summary>The name of the curve that the definition reads.</summary>
+        string Name { get; }
     }
 
     /// <summary>Which pick data types a view shows.</summary>
     public interface IDataTypeFilter { }
+
+    /// <summary>
+    /// A mini plot of a well's images in a log-plot track: the image tool and pick set it draws,
+    /// and a quick set-up of the well, tool, pick set and discriminators that redraws it.
+    /// </summary>
+    public interface IImageAnalysisMiniPlot : FENVITEC.IP.API.UI.LogPlot.IMiniPlot
+    {
+        ITool Tool { get; }
+
+        IImagePickSet PickSet { get; }
+
+        Guid PickSetID { get; }
+
+        void QuickSetup(FENVITEC.IP.API.IWell well, ITool tool, IImagePickSet pickSet, List<FENVITEC.IP.API.IDiscriminatorSet> plotDiscriminators);
+    }
 }

@@ -20,7 +20,8 @@ namespace FENVITEC.IP.API
             WellKnownServices.DatabaseConnectionFactory,
             WellKnownServices.DatabaseFactory,
             WellKnownServices.Logger,
-            WellKnownServices.PackageManager
+            WellKnownServices.PackageManager,
+            WellKnownServices.PlotFactory
         };
 
         public FenleVexAPI()
@@ -34,6 +35,30 @@ namespace FENVITEC.IP.API
                         services.AddService(serviceInfo);
                 }
             }
+        }
+
+        /// <summary>
+        /// As FenleVexAPI(), for a caller that hosts the API itself: path is the session's working
+        /// folder, and the packages of the System folder beside this assembly are loaded, as
+        /// the program does at its start.
+        /// </summary>
+        public FenleVexAPI(string path)
+            : this()
+        {
+            GetServiceThrowIfMissing<FENVITEC.IP.Services.Interfaces.PackageManager.IPackageManager>()
+                .Initialize(System.IO.Path.GetDirectoryName(typeof(FenleVexAPI).Assembly.Location), path);
+        }
+
+        /// <summary>Ends the session: the open database closes, its wells unsaved, and the packages leave.</summary>
+        public void Exit()
+        {
+            var databases = GetService<IDatabaseFactory>();
+            var database = databases == null ? null : databases.GetConnectedDatabase();
+            if (database != null)
+                database.Close(false);
+            var packageManager = GetService<FENVITEC.IP.Services.Interfaces.PackageManager.IPackageManager>();
+            if (packageManager != null)
+                packageManager.Dispose();
         }
 
         public T GetService<T>()

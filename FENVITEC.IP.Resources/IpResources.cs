@@ -18,6 +18,9 @@ namespace FENVITEC.IP.Resources
 
         public const string SoftwareCompanyName = "FENVITEC";
 
+        /// <summary>The FILE-TYPE of the DLIS files the program writes.</summary>
+        public const string DlisFileType = ApplicationShortName + "-DLIS";
+
         public const string SoftwareCompanyWebsite = "http://localhost/";
 
         public const string SupportEmailAddress = "support@localhost";

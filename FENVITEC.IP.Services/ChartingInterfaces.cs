@@ -228,6 +228,12 @@ namespace FENVITEC.IP.Services.Interfaces.LogPlot
     {
         /// <summary>True while the log plot with that identity is open.</summary>
         bool IsPlotStillActive(System.Guid plotUniqueID);
+
+        /// <summary>The open log plot with that identity; null when none is open.</summary>
+        FENVITEC.IP.API.UI.LogPlot.IPlot FindLogPlot(System.Guid plotUniqueID);
+
+        /// <summary>The depths at the top and bottom of the plot's window when it was last drawn.</summary>
+        void GetLastOnScreenDepthsForPlot(FENVITEC.IP.API.UI.LogPlot.IPlot plot, out double topDepth, out double bottomDepth);
     }
 }
 

@@ -3,7 +3,7 @@ using FENVITEC.IP.API.Services;
 namespace FENVITEC.IP.Services
 {
     /// <summary>The program's folders, as the start-up found them.</summary>
-    public class FilePath : IFilePath
+    public partial class FilePath : IFilePath
     {
         public FilePath(string applicationProfilePath)
         {
@@ -46,7 +46,7 @@ namespace FENVITEC.IP.Services
 
         public string ResolveWellSaveFilePathWithDBNumber(string fileName, int databaseNumber)
         {
-            string folder = System.IO.Path.Combine(ApplicationProfilePath, "Save", databaseNumber > 0 ? "Well" + databaseNumber : "");
+            string folder = System.IO.Path.Combine(SavePath, databaseNumber > 0 ? "Well" + databaseNumber : "");
             System.IO.Directory.CreateDirectory(folder);
             return System.IO.Path.Combine(folder, fileName);
         }

@@ -24,6 +24,9 @@ namespace FENVITEC.IP.Services
         public static readonly ServiceInfo Logger =
             new ServiceInfo(typeof(Interfaces.Logging.ILogger), "FENVITEC.IP.Services.Logger, FENVITEC.IP.Services");
 
+        public static readonly ServiceInfo PlotFactory =
+            new ServiceInfo(typeof(FENVITEC.IP.API.UI.LogPlot.IPlotFactory), "FENVITEC.IP.Kernel.LogPlot.PlotFactory, FENVITEC.IP.Kernel");
+
         public static readonly ServiceInfo PackageManager =
             new ServiceInfo(typeof(Interfaces.PackageManager.IPackageManager), "FENVITEC.IP.Services.PackageManager, FENVITEC.IP.Services");
     }

@@ -17,7 +17,7 @@ namespace FENVITEC.IP.UI.WinForms.Components.ComboBoxes
     /// Lists the curves of a well (of one curve set, or of all), optionally only those named in
     /// CurveShortList; the items are the curves, shown by name.
     /// </summary>
-    public class CurveComboBox : ComboBox, ICurveControl
+    public partial class CurveComboBox : ComboBox, ICurveControl
     {
         private string selectedCurveName;
 
@@ -102,6 +102,8 @@ namespace FENVITEC.IP.UI.WinForms.Components.ComboBoxes
             {
                 if (FilterCurveListByCurveShortList && CurveShortList != null && !CurveShortList.Contains(curve.FullName, StringComparer.OrdinalIgnoreCase))
                     continue;
+                if (!MatchesCurveTypeFilter(curve))
+                    continue;
                 Items.Add(curve);
             }
             EndUpdate();
@@ -110,7 +112,7 @@ namespace FENVITEC.IP.UI.WinForms.Components.ComboBoxes
     }
 
     /// <summary>Fills curve combo boxes.</summary>
-    public static class CurveComboHelper
+    public static partial class CurveComboHelper
     {
         /// <summary>
         /// Lists the well's curves (all of them, or those named in shortList) and selects the given
@@ -122,6 +124,19 @@ namespace FENVITEC.IP.UI.WinForms.Components.ComboBoxes
             comboBox.FilterCurveListByCurveShortList = shortList != null;
             comboBox.SelectedCurveName = selectedCurve != null ? selectedCurve.FullName : selectedCurveName;
             comboBox.Populate(well, selectedCurve);
+        }
+
+        /// <summary>
+        /// Lists all the well's curves and selects the given curve, or the curve of that name; when a
+        /// name is given and the well has no such curve, the error provider marks the box. (Generic so
+        /// that a plain null as the last argument still means no short list.)
+        /// </summary>
+        public static void PopulateCurveBox<TErrorProvider>(CurveComboBox comboBox, IWell well, ICurve selectedCurve, string selectedCurveName, TErrorProvider errorProvider)
+            where TErrorProvider : ErrorProvider
+        {
+            PopulateCurveBox(comboBox, well, selectedCurve, selectedCurveName, (List<string>)null);
+            bool missing = selectedCurve == null && !string.IsNullOrEmpty(selectedCurveName) && comboBox.SelectedItem == null;
+            errorProvider.SetError(comboBox, missing ? "The well has no curve " + selectedCurveName : "");
         }
     }
 
@@ -193,7 +208,18 @@ namespace FENVITEC.IP.UI.WinForms.Components.ComboBoxes
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public IDatabase Database { get; set; }
+        public IDatabase Database
+        {
+            get { return database; }
+            set
+            {
+                // Lists the database's wells straight away; Populate lists them again.
+                database = value;
+                Populate();
+            }
+        }
+
+        private IDatabase database;
 
         public void Populate()
         {

@@ -61,15 +61,24 @@ namespace FENVITEC.IP.UI.WinForms.Components
             }
         }
 
+        /// <summary>Where the selector opens, from the button's bottom left corner.</summary>
+        public Point Offset { get; set; }
+
         protected override void OnCheckedChanged(EventArgs e)
         {
             base.OnCheckedChanged(e);
             if (Checked && !ContextMenuStrip.Visible)
             {
-                ContextMenuStrip.Show(this, new Point(0, Height));
+                ContextMenuStrip.Show(this, new Point(Offset.X, Height + Offset.Y));
                 // Nothing to offer: the selector stayed shut, so the button springs back.
                 Checked = ContextMenuStrip.Visible;
             }
+        }
+
+        /// <summary>Closes the drop-down list of curve sets if it is open.</summary>
+        public void HideSelector()
+        {
+            ContextMenuStrip.Close();
         }
 
         /// <summary>Lists the well's curve sets; false when there are none to offer.</summary>

@@ -263,7 +263,7 @@ namespace FENVITEC.IP.UserApps
     /// <summary>A measurement unit of the unit catalogue as a user program sees it.</summary>
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
-    public class UserAppUnit : IUnit
+    public partial class UserAppUnit : IUnit
     {
         private UserAppUnit(FENVITEC.IP.Units.Unit unit)
         {

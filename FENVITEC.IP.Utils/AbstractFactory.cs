@@ -72,6 +72,37 @@ namespace FENVITEC.IP.Utils
         /// The XML of the node (of a document, its root element) with the elements and attributes
         /// of targetNamespace taken out of it, so one set of types reads every version's files.
         /// </summary>
+        /// <summary>As Load with the target namespace that the schema itself declares.</summary>
+        protected T Load(string filename, string schemaFolder, string schemaFilename, string rootElement)
+        {
+            return Load(filename, schemaFolder, schemaFilename, null, rootElement);
+        }
+
+        /// <summary>As Validate with the target namespace that the schema itself declares.</summary>
+        protected bool Validate(string filename, string schemaFolder, string schemaFilename, string rootElement)
+        {
+            return Validate(filename, schemaFolder, schemaFilename, null, rootElement);
+        }
+
+        /// <summary>Reader settings that validate against the schema file (of that target namespace) and stop at its first error.</summary>
+        protected XmlReaderSettings InitialiseXmlReaderSettings(string schemaPath, string targetNamespace)
+        {
+            var settings = new XmlReaderSettings { ValidationType = ValidationType.Schema, XmlResolver = null };
+            settings.Schemas.Add(targetNamespace, schemaPath);
+            settings.ValidationEventHandler += (sender, e) =>
+            {
+                if (e.Severity == XmlSeverityType.Error)
+                    throw e.Exception;
+            };
+            return settings;
+        }
+
+        /// <summary>The node's XML with its own namespace taken off its elements and attributes.</summary>
+        protected string GetXmlFragmentWithoutNamespace(XmlNode node)
+        {
+            return GetXmlFragmentWithoutNamespace(node, node.NamespaceURI);
+        }
+
         protected string GetXmlFragmentWithoutNamespace(XmlNode node, string targetNamespace)
         {
             var document = node as XmlDocument;

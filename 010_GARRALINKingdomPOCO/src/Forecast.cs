@@ -48,6 +48,7 @@ namespace GARRALIN.Kingdom.POCO
         public System.Nullable<System.DateTime> LastModifyDate { get; set; }
 
         public virtual System.Collections.Generic.ICollection<POCO.ForecastSegment> Segments { get; set; }
+        public int ParentId { get; set; }
 
     }
 }

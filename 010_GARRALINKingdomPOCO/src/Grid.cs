@@ -63,6 +63,8 @@ namespace GARRALIN.Kingdom.POCO
         public System.Nullable<int> LastModifyById { get; set; }
 
         public System.Nullable<System.DateTime> LastModifyDate { get; set; }
+        public int SeismicTypeId { get; set; }
+        public System.Nullable<int> DepthType { get; set; }
 
     }
 }

@@ -41,6 +41,7 @@ namespace GARRALIN.Kingdom.POCO
 
         public virtual RasterLogAlias RasterLogAlias { get; set; }
         public virtual Source AliasSource { get; set; }
+        public int LogNameId { get; set; }
     }
 
     #endregion Properties & Navigation

@@ -9,5 +9,9 @@ namespace GARRALIN.Kingdom.POCO
     /// </summary>
     public partial class VendorKey : KingdomPocoEntityBase, IKingdomPocoEntity
     {
+        public int VendorId { get; set; }
+        public string TypeIid { get; set; }
+        public int ObjectId { get; set; }
+        public string VKey { get; set; }
     }
 }

@@ -29,5 +29,13 @@ namespace GARRALIN.Kingdom.POCO
         public virtual ICollection<Borehole> Boreholes { get; set; }
         public virtual ICollection<WellTexas> WellTexas { get; set; }
         public virtual ICollection<PreferedLogTemplate> PreferedLogTemplate { get; set; }
+        public Nullable<int> LoadFormat { get; set; }
+        public Nullable<double> SurfaceLocX { get; set; }
+        public Nullable<double> SurfaceLocY { get; set; }
+        public Nullable<double> Latitude { get; set; }
+        public Nullable<double> Longitude { get; set; }
+        public Nullable<double> TotalDepth { get; set; }
+        public Nullable<int> CountryId { get; set; }
+        public virtual Country Country { get; set; }
     }
 }

@@ -26,5 +26,6 @@ namespace GARRALIN.Kingdom.POCO
         public string QuarterCallReference { get; set; }
         public string LineDirection { get; set; }
         public virtual Well Well { get; set; }
+        public int? BoreholeId { get; set; }
     }
 }

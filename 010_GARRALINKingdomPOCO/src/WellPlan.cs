@@ -17,5 +17,6 @@ namespace GARRALIN.Kingdom.POCO
 
         public virtual Borehole Borehole { get; set; }
         public virtual ICollection<WellPlanPoint> WellPlanPoints { get; set; }
+        public Nullable<int> ZType { get; set; }
     }
 }

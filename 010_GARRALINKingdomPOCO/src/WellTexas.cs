@@ -28,5 +28,6 @@ namespace GARRALIN.Kingdom.POCO
         public int? CreateById { get; set; }
         public int? LastModifyById { get; set; }
         public virtual Well Well { get; set; }
+        public int? BoreholeId { get; set; }
     }
 }

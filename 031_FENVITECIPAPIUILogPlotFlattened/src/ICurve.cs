@@ -1120,7 +1120,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         {
             // ARGB packed into a signed int, so colours with alpha at or above 0x80 come out
             // negative.
-            return InternalGetInstance(instance).Color;
+            return InternalGetInstance(instance).Color.ToArgb();
         }
 
         /// <summary>
@@ -1129,7 +1129,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static void ICurve_set_Color(ref long instance, ref int value)
         {
             // Stored as given. The alpha byte sits in the sign bit.
-            InternalGetInstance(instance).Color = value;
+            InternalGetInstance(instance).Color = System.Drawing.Color.FromArgb(value);
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         {
             // options is a handle whose Target is cast to IDatabaseConnectionPostConnectOptions.
             // Any other type throws InvalidCastException.
-            InternalGetInstance(instance).ProcessDatabaseConnectionPostConnectOptions(((IDatabaseConnectionPostConnectOptions)(InternalGetObjectFromHandle(options))));
+            InternalGetInstance(instance).ProcessDatabaseConnectionPostConnectOptions(((FENVITEC.IP.API.IDatabaseConnectionPostConnectOptions)(InternalGetObjectFromHandle(options))));
         }
         public static long IDatabase_NewWell1(ref long instance, ref string wellName)
         {

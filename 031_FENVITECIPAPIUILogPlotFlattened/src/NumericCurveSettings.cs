@@ -161,12 +161,12 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
 		/// </summary>
 		public static int NumericCurveSettings_get_FontSize(ref long instance)
 		{
-			return ((IndexCurveSettings)InternalGetInstance(instance)).FontSize;
+			return ((FENVITEC.IP.API.UI.LogPlot.IndexCurveSettings)InternalGetInstance(instance)).FontSize;
 		}
 
 		public static void NumericCurveSettings_set_FontSize(ref long instance, ref int value)
 		{
-			((IndexCurveSettings)InternalGetInstance(instance)).FontSize = value;
+			((FENVITEC.IP.API.UI.LogPlot.IndexCurveSettings)InternalGetInstance(instance)).FontSize = value;
 		}
 
 		/// <summary>
@@ -175,32 +175,32 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
 		/// </summary>
 		public static int NumericCurveSettings_get_FontColor(ref long instance)
 		{
-			return ColorTranslator.ToWin32(((IndexCurveSettings)InternalGetInstance(instance)).FontColor);
+			return ColorTranslator.ToWin32(((FENVITEC.IP.API.UI.LogPlot.IndexCurveSettings)InternalGetInstance(instance)).FontColor);
 		}
 
 		public static void NumericCurveSettings_set_FontColor(ref long instance, ref int value)
 		{
-			((IndexCurveSettings)InternalGetInstance(instance)).FontColor = ColorTranslator.FromWin32(value);
+			((FENVITEC.IP.API.UI.LogPlot.IndexCurveSettings)InternalGetInstance(instance)).FontColor = ColorTranslator.FromWin32(value);
 		}
 
 		public static int NumericCurveSettings_get_Position(ref long instance)
 		{
-			return (int)((IndexCurveSettings)InternalGetInstance(instance)).Position;
+			return (int)((FENVITEC.IP.API.UI.LogPlot.IndexCurveSettings)InternalGetInstance(instance)).Position;
 		}
 
 		public static void NumericCurveSettings_set_Position(ref long instance, ref int value)
 		{
-			((IndexCurveSettings)InternalGetInstance(instance)).Position = (TextPosition)value;
+			((FENVITEC.IP.API.UI.LogPlot.IndexCurveSettings)InternalGetInstance(instance)).Position = (TextPosition)value;
 		}
 
 		public static int NumericCurveSettings_get_Rotation(ref long instance)
 		{
-			return (int)((IndexCurveSettings)InternalGetInstance(instance)).Rotation;
+			return (int)((FENVITEC.IP.API.UI.LogPlot.IndexCurveSettings)InternalGetInstance(instance)).Rotation;
 		}
 
 		public static void NumericCurveSettings_set_Rotation(ref long instance, ref int value)
 		{
-			((IndexCurveSettings)InternalGetInstance(instance)).Rotation = (TextRotation)value;
+			((FENVITEC.IP.API.UI.LogPlot.IndexCurveSettings)InternalGetInstance(instance)).Rotation = (TextRotation)value;
 		}
 
 		/// <summary>

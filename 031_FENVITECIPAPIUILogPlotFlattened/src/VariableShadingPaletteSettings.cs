@@ -85,17 +85,17 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         /// </summary>
         public static long VariableShadingPaletteSettings_Create1(ref long variableCurve, ref long leftCurve, ref long rightCurve)
         {
-            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingPaletteSettings((ICurve)InternalGetObjectFromHandle(variableCurve), (ICurve)InternalGetObjectFromHandle(leftCurve), (ICurve)InternalGetObjectFromHandle(rightCurve)));
+            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingPaletteSettings((FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(variableCurve), (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(leftCurve), (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(rightCurve)));
         }
         
         public static long VariableShadingPaletteSettings_Create2(ref long variableCurve, ref Double leftValue, ref long rightCurve)
         {
-            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingPaletteSettings((ICurve)InternalGetObjectFromHandle(variableCurve), leftValue, (ICurve)InternalGetObjectFromHandle(rightCurve)));
+            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingPaletteSettings((FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(variableCurve), leftValue, (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(rightCurve)));
         }
         
         public static long VariableShadingPaletteSettings_Create3(ref long variableCurve, ref long leftCurve, ref Double rightValue)
         {
-            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingPaletteSettings((ICurve)InternalGetObjectFromHandle(variableCurve), (ICurve)InternalGetObjectFromHandle(leftCurve), rightValue));
+            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingPaletteSettings((FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(variableCurve), (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(leftCurve), rightValue));
         }
         
         /// <summary>
@@ -252,7 +252,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         /// </summary>
         public static void VariableShadingPaletteSettings_set_LeftValueScaleCurve(ref long instance, ref long value)
         {
-            ((ShadingSettingsBase)InternalGetInstance(instance)).LeftValueScaleCurve = (ICurve)InternalGetObjectFromHandle(value);
+            ((ShadingSettingsBase)InternalGetInstance(instance)).LeftValueScaleCurve = (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(value);
         }
         
         public static long VariableShadingPaletteSettings_get_RightValueScaleCurve(ref long instance)
@@ -262,7 +262,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
 
         public static void VariableShadingPaletteSettings_set_RightValueScaleCurve(ref long instance, ref long value)
         {
-            ((ShadingSettingsBase)InternalGetInstance(instance)).RightValueScaleCurve = (ICurve)InternalGetObjectFromHandle(value);
+            ((ShadingSettingsBase)InternalGetInstance(instance)).RightValueScaleCurve = (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(value);
         }
         
         public static Int32 VariableShadingPaletteSettings_get_LeftCurveId(ref long instance)

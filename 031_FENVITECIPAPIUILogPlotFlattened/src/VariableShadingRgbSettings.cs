@@ -77,7 +77,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         /// </summary>
         public static long VariableShadingRgbSettings_Create1(ref long leftCurve, ref long rightCurve)
         {
-            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingRgbSettings((ICurve)InternalGetObjectFromHandle(leftCurve), (ICurve)InternalGetObjectFromHandle(rightCurve)));
+            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingRgbSettings((FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(leftCurve), (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(rightCurve)));
         }
         
         /// <summary>
@@ -85,7 +85,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         /// </summary>
         public static long VariableShadingRgbSettings_Create2(ref Double leftValue, ref long rightCurve)
         {
-            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingRgbSettings(leftValue, (ICurve)InternalGetObjectFromHandle(rightCurve)));
+            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingRgbSettings(leftValue, (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(rightCurve)));
         }
         
         /// <summary>
@@ -93,7 +93,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         /// </summary>
         public static long VariableShadingRgbSettings_Create3(ref long leftCurve, ref Double rightValue)
         {
-            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingRgbSettings((ICurve)InternalGetObjectFromHandle(leftCurve), rightValue));
+            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingRgbSettings((FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(leftCurve), rightValue));
         }
         
         /// <summary>
@@ -289,7 +289,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         /// </summary>
         public static void VariableShadingRgbSettings_set_LeftValueScaleCurve(ref long instance, ref long value)
         {
-            ((ShadingSettingsBase)InternalGetInstance(instance)).LeftValueScaleCurve = (ICurve)InternalGetObjectFromHandle(value);
+            ((ShadingSettingsBase)InternalGetInstance(instance)).LeftValueScaleCurve = (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(value);
         }
         
         public static long VariableShadingRgbSettings_get_RightValueScaleCurve(ref long instance)
@@ -299,7 +299,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
 
         public static void VariableShadingRgbSettings_set_RightValueScaleCurve(ref long instance, ref long value)
         {
-            ((ShadingSettingsBase)InternalGetInstance(instance)).RightValueScaleCurve = (ICurve)InternalGetObjectFromHandle(value);
+            ((ShadingSettingsBase)InternalGetInstance(instance)).RightValueScaleCurve = (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(value);
         }
         
         public static Int32 VariableShadingRgbSettings_get_LeftCurveId(ref long instance)

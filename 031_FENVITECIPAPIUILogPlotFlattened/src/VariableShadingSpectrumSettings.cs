@@ -77,17 +77,17 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         /// </summary>
         public static long VariableShadingSpectrumSettings_Create1(ref long variableCurve, ref long leftCurve, ref long rightCurve)
         {
-            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingSpectrumSettings((ICurve)InternalGetObjectFromHandle(variableCurve), (ICurve)InternalGetObjectFromHandle(leftCurve), (ICurve)InternalGetObjectFromHandle(rightCurve)));
+            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingSpectrumSettings((FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(variableCurve), (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(leftCurve), (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(rightCurve)));
         }
         
         public static long VariableShadingSpectrumSettings_Create2(ref long variableCurve, ref Double leftValue, ref long rightCurve)
         {
-            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingSpectrumSettings((ICurve)InternalGetObjectFromHandle(variableCurve), leftValue, (ICurve)InternalGetObjectFromHandle(rightCurve)));
+            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingSpectrumSettings((FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(variableCurve), leftValue, (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(rightCurve)));
         }
         
         public static long VariableShadingSpectrumSettings_Create3(ref long variableCurve, ref long leftCurve, ref Double rightValue)
         {
-            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingSpectrumSettings((ICurve)InternalGetObjectFromHandle(variableCurve), (ICurve)InternalGetObjectFromHandle(leftCurve), rightValue));
+            return InternalGetHandle(new FENVITEC.IP.API.UI.LogPlot.VariableShadingSpectrumSettings((FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(variableCurve), (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(leftCurve), rightValue));
         }
         
         /// <summary>
@@ -259,7 +259,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         /// </summary>
         public static void VariableShadingSpectrumSettings_set_LeftValueScaleCurve(ref long instance, ref long value)
         {
-            ((ShadingSettingsBase)InternalGetInstance(instance)).LeftValueScaleCurve = (ICurve)InternalGetObjectFromHandle(value);
+            ((ShadingSettingsBase)InternalGetInstance(instance)).LeftValueScaleCurve = (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(value);
         }
         
         public static long VariableShadingSpectrumSettings_get_RightValueScaleCurve(ref long instance)
@@ -269,7 +269,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
 
         public static void VariableShadingSpectrumSettings_set_RightValueScaleCurve(ref long instance, ref long value)
         {
-            ((ShadingSettingsBase)InternalGetInstance(instance)).RightValueScaleCurve = (ICurve)InternalGetObjectFromHandle(value);
+            ((ShadingSettingsBase)InternalGetInstance(instance)).RightValueScaleCurve = (FENVITEC.IP.API.ICurve)InternalGetObjectFromHandle(value);
         }
         
         public static Int32 VariableShadingSpectrumSettings_get_LeftCurveId(ref long instance)

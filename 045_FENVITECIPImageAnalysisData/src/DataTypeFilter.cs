@@ -43,7 +43,15 @@ namespace FENVITEC.IP.ImageAnalysis.Data
         {
             None = 0,
             All = 1,
-            Selected = 2
+            Selected = 2,
+            // The names the data-type filter control (047) gives the same three modes.
+            Disable = None,
+            Enable = All,
+            UserDefined = Selected,
+            // The names the fracture analysis editor (052) and the 3-D borehole view (056) use: every
+            // type passes, or the chosen types do.
+            SinglePick = All,
+            UserDefinedTypes = Selected
         }
 
         // just keep a list to handle serialization

@@ -26,7 +26,9 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
         {
             True,
             Apparent,
-            Derotated
+            Derotated,
+            /// <summary>The name the fracture analysis (051) uses: oriented to north, the true orientation.</summary>
+            Oriented = True
         }
 
         public enum RotationDirection

@@ -29,6 +29,11 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
     [Description("Receiver Operating Characteristic")]
     ReceiverOperatingCharacteristic,
     [Description("Four Tenths Non Mod Void Corr I")]
-    FourTenthsNonModVoidCorrI
+    FourTenthsNonModVoidCorrI,
+    /// <summary>Methods the image-analysis histogram plot (053) names; an interactive plot takes PercentileLimits for StandardDeviation.</summary>
+    [Description("Standard Deviation")]
+    StandardDeviation,
+    [Description("Percentile Limits")]
+    PercentileLimits
   }
 }

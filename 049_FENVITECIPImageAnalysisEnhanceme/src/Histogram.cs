@@ -83,6 +83,27 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
 
         }
 
+        /// <summary>As above, with the number of bins given.</summary>
+        public Histogram(double minValue, double maxValue, int numberOfBins, FastHistogramMethods histogramMethod)
+            : this(minValue, maxValue, histogramMethod)
+        {
+            this.numberOfBins = numberOfBins;
+            this.isValid = numberOfBins > 0 && this.CreateBins();
+            this.lastBin = this.numberOfBins;
+        }
+
+        /// <summary>The start of the value range the bins cover.</summary>
+        public double GetActualStart => minValue;
+
+        /// <summary>The end of the value range the bins cover.</summary>
+        public double GetActualEnd => maxValue;
+
+        /// <summary>Where a view draws the start of the value axis, in its pixels.</summary>
+        public System.Drawing.PointF Origin { get; set; }
+
+        /// <summary>The length in pixels of the value axis as a view draws it.</summary>
+        public float XAxisWidth { get; set; }
+
         private bool CreateBins()
         {
             this.bins.Clear();

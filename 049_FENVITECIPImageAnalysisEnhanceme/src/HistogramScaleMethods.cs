@@ -7,5 +7,7 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
   {
     Linear,
     Logarithmic,
+    /// <summary>The name the image-analysis histogram plot (053) uses.</summary>
+    Log = Logarithmic,
   }
 }

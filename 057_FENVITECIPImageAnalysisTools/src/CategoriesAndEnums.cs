@@ -23,7 +23,9 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
 		/// <summary>Names the renderers use: no shifting, each sample shifted, whole rows shifted.</summary>
 		None = Disabled,
 		BySample = Accurate,
-		ByRow = DepthShiftOnly
+		ByRow = DepthShiftOnly,
+		/// <summary>The name the 3-D borehole view (056) uses: the whole attitude, each sample shifted.</summary>
+		TotalAttitudeDepthShift = Accurate
 	}
 
     public enum DrawFrom

@@ -330,7 +330,10 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             Luminance,
             /// <summary>Names the renderers use for thresholds on the data value.</summary>
             Amplitude = Normal,
-            Data = Normal
+            Data = Normal,
+            /// <summary>Names the histogram plot (053) uses: net-to-gross, and the one-threshold split of fracture apertures.</summary>
+            NET2GROSS_RATIO = Net2Gross,
+            BINARY_THRESHOLDING = FractureAperture
         }
 
         public enum ThresholdTestMethod
@@ -339,7 +342,10 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             GreaterThen,
             /// <summary>Names the renderers use for LessThen.</summary>
             LTCutoff = LessThen,
-            fromMin = LessThen
+            fromMin = LessThen,
+            /// <summary>Names the histogram plot (053) uses: light samples lie under the threshold, or above it.</summary>
+            Underside = LessThen,
+            Highside = GreaterThen
         }
 
         public enum ImageAnalysisDragDropType

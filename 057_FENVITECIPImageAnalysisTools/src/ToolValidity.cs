@@ -21,7 +21,11 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
         VALID = Valid,
         Pass = Valid,
         Passed = Valid,
-        Full = Valid
+        Full = Valid,
+        /// <summary>Names the 3-D borehole view (056) uses: no tool, images only, and picking.</summary>
+        NoToolSelected = None,
+        CanBeRenderedButNoPicksWithSamples = Pick,
+        CanBePicked = OperationalWithWarning
     }
 
     /// <summary>A value of a tool that may be left out: when used, the value selected.</summary>

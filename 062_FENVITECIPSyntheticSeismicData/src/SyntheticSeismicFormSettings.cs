@@ -77,7 +77,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Data
             // XmlSerializer writes the public collection properties. Those getters and setters are
             // what make these settings persist.
             s.Serialize( st, this );
-            writer.Write( syntheticSeismicFormSettingsTypeName, st.GetBuffer() );
+            writer.Write( syntheticSeismicFormSettingsTypeName, st.ToArray() );
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Soap;
-using AppConstants.Units;
+using static AppConstants.Units;
 using FENVITEC.IP.API;
 using FENVITEC.IP.Core.Utils;
 using FENVITEC.IP.Services;
@@ -166,13 +166,13 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic
         {
             switch (curveType)
             {
-                case InputCurveType.IntervalVelocity:
-                    return UnitCatalogue.UnitCategories.Density;
-                case InputCurveType.Density:
+                case InputCurveType.Impedance:
+                    return UnitCatalogue.UnitCategories.AcousticImpedance;
+                case InputCurveType.Velocity:
                     return UnitCatalogue.UnitCategories.Velocity;
-                case InputCurveType.Reflectivity:
+                case InputCurveType.Sonic:
                     return UnitCatalogue.UnitCategories.Slowness;
-                case InputCurveType.Offset:
+                case InputCurveType.Density:
                     return UnitCatalogue.UnitCategories.LinearDensity;
                 default:
                     throw new ArgumentException("Input Curve Type not recognised.");
@@ -250,7 +250,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic
         /// <param name="value">The value to convert.</param>
         /// <param name="units">The units that the passed value is expressed in.</param>
         /// <returns>The converted value in metres.</returns>
-        public static double ConvertValueToMetres(double value, string units)
+        public static double ConvertValueToMetres(this double value, string units)
         {
             return GetLengthConverterToMetres(units)(value);
         }
@@ -379,7 +379,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic
         /// <summary>Gets the data within the supplied curve as an enumerable of <see cref="XYPair"/> with the depths converted to metres.</summary>
         /// <param name="curve">The curves.</param>
         /// <returns>The curve data as an enumerable of <see cref="XYPair"/> with depth values as X and value as Y.</returns>
-        public static IEnumerable<XYPair> GetXYPairsFromCurveWithDepthsInMetres(ICurve curve)
+        public static IEnumerable<XYPair> GetXYPairsFromCurveWithDepthsInMetres(this ICurve curve)
         {
             ICurve depthCurve = curve.CurveSet.DepthCurve;
             Func<double, double> convertDepthToMetres = GetLengthConverterToMetres(depthCurve.Units);
@@ -407,7 +407,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic
         /// The array of input curves must contain at least 1 curve.
         /// or
         /// This method cannot be used with an irregular input curve.</exception>
-        public static XYPair[][] RegulateCurvesWithDepthsInMetres(ICurve[] inputCurves, IWell well)
+        public static XYPair[][] RegulateCurvesWithDepthsInMetres(this ICurve[] inputCurves, IWell well)
         {
             if (inputCurves == null)
             {
@@ -418,7 +418,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic
                 throw new ArgumentException("The array of input curves must contain at least 1 curve.");
             }
 
-            ICurve depthReferenceCurve = well.FindCurveSet("").DepthCurve;
+            ICurve depthReferenceCurve = well.DefaultCurveSet.DepthCurve;
             if (depthReferenceCurve.CurveSet.IsIrregular)
             {
                 throw new Exception("This method cannot be used with an irregular depth reference curve.");
@@ -631,7 +631,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic
         /// <summary>Gets the depth indices for the supplied curves (start and end within depth curves).</summary>
         /// <param name="curve">The curve.</param>
         /// <returns>An enumerable of the indices of the supplied curve within its depth curve.</returns>
-        public static IEnumerable<int> GetDepthIndices(ICurve curve)
+        public static IEnumerable<int> GetDepthIndices(this ICurve curve)
         {
             ICurve depthCurve = curve.CurveSet.DepthCurve;
             int startDepthIndex = depthCurve.GetIndex(curve.BottomDepth);
@@ -645,7 +645,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic
         /// <param name="curve">The curve.</param>
         /// <param name="index">The index.</param>
         /// <returns>The nullable value of the curve at the supplied <paramref name="index"/>.</returns>
-        public static double? GetCurveValue(ICurve curve, int index)
+        public static double? GetCurveValue(this ICurve curve, int index)
         {
             var curveValue = curve.Value(index);
             return CoerceIpNullToNull(curveValue);
@@ -748,7 +748,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic
         /// <summary>Gets the length converter from metres to the supplied units.</summary>
         /// <param name="toUnitsString">The to units string.</param>
         /// <returns>An function that converts a value in metres to the supplied units.</returns>
-        public static Func<double,double> GetLengthConverterFromMetres(string toUnitsString)
+        public static Func<double,double> GetLengthConverterFromMetres(this string toUnitsString)
         {
             Unit toUnits = lengthUnits.GetUnitFromString(toUnitsString);
             return val => metres.ToUnit(toUnits, val);
@@ -875,7 +875,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic
         /// <summary>Checks whether the passed value is suitable for the output curve.</summary>
         /// <param name="currentValue">The current value.</param>
         /// <returns>The value as a float to save to the curve.</returns>
-        public static float GetValidOutputCurveValue(double currentValue)
+        public static float GetValidOutputCurveValue(this double currentValue)
         {
             float value = Convert.ToSingle(currentValue);
             if (Single.IsNaN(value) || Single.IsInfinity(value))
@@ -892,7 +892,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic
         /// <param name="value">Original value</param>
         /// <param name="precision">Precision</param>
         /// <returns>Closest lower bound to <paramref name="value" /></returns>
-        public static float GetLowerBound(double value, int precision)
+        public static float GetLowerBound(this double value, int precision = 2)
         {
             if (value == 0)
             {
@@ -915,7 +915,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic
         /// <param name="value">Original value</param>
         /// <param name="precision">Precision</param>
         /// <returns>Closest upper bound to <paramref name="value" /></returns>
-        public static float GetUpperBound(double value, int precision)
+        public static float GetUpperBound(this double value, int precision = 2)
         {
             if (value == 0)
             {

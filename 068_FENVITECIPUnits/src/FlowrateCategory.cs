@@ -18,6 +18,7 @@ namespace FENVITEC.IP.Units
             units.Add(new LitresPerMinute(this));
             units.Add(new USGallonsPerMinute(this));
             units.Add(new CubicMetresPerSecond(this));
+            units.Add(new BarrelsPerHour(this));
         }
 
         public override string Name
@@ -65,6 +66,10 @@ namespace FENVITEC.IP.Units
                 else if ((unitStr.StartsWith("us") || unitStr.StartsWith("g")) && (unitStr.Contains("/m") || unitStr.Contains("\\m")))
                 {
                     outUnit = UnitCatalogue.GetUnit(UnitTypes.USGallonsPerMinute);
+                }
+                else if (unitStr.StartsWith("bbl") && (unitStr.Contains("/h") || unitStr.Contains("\\h")))
+                {
+                    outUnit = UnitCatalogue.GetUnit(UnitTypes.BarrelsPerHour);
                 }
                 else if (unitStr.StartsWith("m") && (unitStr.Contains("/s") || unitStr.Contains("\\s")))
                 {

@@ -1117,6 +1117,21 @@ namespace FENVITEC.IP.Units
             Angular = Angle,
             /// <summary>The name the charting part uses.</summary>
             Linear = Length,
+            /// <summary>The name the fracture analysis (051) uses.</summary>
+            WellboreDepth = Length,
+            /// <summary>
+            /// The names the synthetic seismic parts (063, 064) use: depths are lengths, sonic
+            /// (delta-t) logs are slownesses, log densities are densities, rock impedances are
+            /// acoustic impedances, and the times of time-depth curves are times.
+            /// </summary>
+            TIME = Time,
+            DEPTH = Length,
+            WellDepth = Length,
+            VELOCITY = Velocity,
+            DtC = Slowness,
+            LinearDensity = Density,
+            Rock = AcousticImpedance,
+            WellSonicDTC = Time,
         }
         /// <summary>
         /// The numeric values are in groups per category, e.g. 150 to 160 for time. The values are
@@ -1306,6 +1321,62 @@ namespace FENVITEC.IP.Units
             Duration = Seconds,
             EngineeringUs = Microseconds,
             Undefined = General,
+
+            // Other names the fracture analysis and the 3-D borehole view (051, 056) use: hole sizes and
+            // short lengths are in inches, depths in feet.
+            HoleDiameter = Inches,
+            ShortLength = Inches,
+            INCH = Inches,
+            DEGREE = Degrees,
+            WellboreDepth = Feet,
+
+            // Other names the DLIS reader and its import wizard (028, 029) use for the units above.
+            Meter = Metres,
+            /// <summary>The length unit taken when an index unit is not recognised: the base unit, metres.</summary>
+            Profile_Distance = Metres,
+            TimeSecond = Seconds,
+            UNIT_MS = Milliseconds,
+            uday = Days,
+            /// <summary>Date-time indexes, held as days (OLE Automation dates).</summary>
+            DayTime = Days,
+            TimeDate = Days,
+
+            // Other names the synthetic seismic parts (063, 064) use for the units above.
+            SECOND = Seconds,
+            Time_in_sec = Seconds,
+            Time = Seconds,
+            METRE = Metres,
+            WellDepth_Metre = Metres,
+            METRE_PER_SECOND = MetresPerSecond,
+            VelocityMPerSec = MetresPerSecond,
+            VerticalVelocity = MetresPerSecond,
+            SlownessMetrePerSecond = MetresPerSecond,
+            Density_kg_per_m3_x_m_per_sec = KilogramsPerCubicMetreByMetresPerSecond,
+            AcousticImpedance_g_over_cm3_by_km_per_sec = GramsPerCubicCentimetreByKilometresPerSecond,
+
+            /// <summary>Barrels an hour, the flow rate of the formation testing part's field units.</summary>
+            BarrelsPerHour = 635,
+
+            // Other names the formation testing part (041) uses for the units above; its UT_
+            // names are the units its user preferences start with.
+            Second = Seconds,
+            ShortTime = Seconds,
+            Meters = Metres,
+            inch = Inches,
+            feet = Feet,
+            Barrel = Barrels,
+            MetreCubed = CubicMetres,
+            MilliDarcy = Millidarcies,
+            MetreSquared = PermSquaredMeters,
+            PoundForcePerSquareInch = PoundsPerSquareInch,
+            MetreCubedPerSecond = CubicMetresPerSecond,
+            BarrelPerHour = BarrelsPerHour,
+            UT_PRESSURE = PoundsPerSquareInch,
+            UT_FTVOLUME = CubicCentimetres,
+            UT_RESERVOIRRATE = CubicCentimetresPerSecond,
+            UT_PERMEABILITY = Millidarcies,
+            UT_OILVISCOSITY = Centipoise,
+            UT_DISTANCE = Inches,
         };
        
         #endregion

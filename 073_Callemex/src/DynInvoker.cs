@@ -43,6 +43,14 @@ namespace Callemex
         }
 
         /// <summary>
+        /// The object as a T, or null when it is not one.
+        /// </summary>
+        public static T SafeCastTo<T>(object value) where T : class
+        {
+            return value as T;
+        }
+
+        /// <summary>
         /// Sets a public instance property; an enum value is converted to the property's own enum
         /// type by name.
         /// </summary>

@@ -28,6 +28,13 @@ namespace Callemex
         /// <summary>
         /// The Time.
         /// </summary>
-        Time = 9
+        Time = 9,
+
+        /// <summary>
+        /// The same attribute types under the names the interval checks use.
+        /// </summary>
+        Number = Numeric,
+        Double = Numeric,
+        DateTime = Date
     }
 }

@@ -104,5 +104,15 @@ namespace Callemex
         {
             return double.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture);
         }
+
+        /// <summary>
+        /// Reads a number written with the invariant culture, or gives the default when the text
+        /// is not one.
+        /// </summary>
+        public static double ToDouble(string value, double defaultValue)
+        {
+            double result;
+            return double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result) ? result : defaultValue;
+        }
     }
 }

@@ -28,6 +28,11 @@ namespace Callemex
         /// <summary>
         /// TVD - X - Y
         /// </summary>
-        MDTVDXY = 4
+        MDTVDXY = 4,
+
+        /// <summary>
+        /// A survey given as its locations (TVD, X, Y), under the name the well checks use.
+        /// </summary>
+        Location = TVDXY
     }
 }

@@ -521,5 +521,36 @@ namespace Callemex.Entities
                 }
             }
         }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        /// <summary>
+        /// While set, the borehole's well symbol may not be changed. Until it is set, it reads the
+        /// well symbol lock bit of the stored Flags.
+        /// </summary>
+        public bool WellSymbolLock
+        {
+            get { return _hasWellSymbolLockChanged ? _wellSymbolLock : ((Flags ?? 0) & WellSymbloLockBitMask) != 0; }
+            set
+            {
+                if (WellSymbolLock != value)
+                {
+                    _wellSymbolLock = value;
+                    _hasWellSymbolLockChanged = true;
+                }
+            }
+        }
+
+        internal bool HasWellSymbolLockChanged
+        {
+            get { return _hasWellSymbolLockChanged; }
+        }
+
+        internal bool IsWellSymbolHasChanged()
+        {
+            return ChangeTracker.OriginalValues.ContainsKey("SymbolId");
+        }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -124,5 +126,52 @@ namespace Callemex.Entities
                 Borehole = null;
             }
         }
+
+        [DataMember]
+        public int? WellLocationId
+        {
+            get { return GetPropertyValue("WellLocationId", PocoInstance.WellLocationId); }
+            set { ValidateIntNonReferenceIdProperty("WellLocationId", WellLocationId, value, PocoInstance.WellLocationId, p => PocoInstance.WellLocationId = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static BoreholeFootage CreateEntityAsDeleted(int id)
+        {
+            var entity = new BoreholeFootage { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        /// <summary>
+        /// The footage columns as stored, for copying to the footage table.
+        /// </summary>
+        internal int? FootageType_ { get { return PocoInstance.FootageType; } }
+        internal double? NorthSouthFootage_ { get { return PocoInstance.NorthSouthFootage; } }
+        internal string NorthSouthDirection_ { get { return PocoInstance.NorthSouthDirection; } }
+        internal double? EastWestFootage_ { get { return PocoInstance.EastWestFootage; } }
+        internal string EastWestDirection_ { get { return PocoInstance.EastWestDirection; } }
+        internal string FootageReference_ { get { return PocoInstance.FootageReference; } }
+        internal string LineDirection_ { get { return PocoInstance.LineDirection; } }
+        internal string SectionCornerReference_ { get { return PocoInstance.SectionCornerReference; } }
+        internal string QuarterCallReference_ { get { return PocoInstance.QuarterCallReference; } }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -123,6 +125,54 @@ namespace Callemex.Entities
             {
                 Borehole = null;
             }
+        }
+
+        [DataMember]
+        public string RangeDirection
+        {
+            get { return GetPropertyValue("RangeDirection", PocoInstance.RangeDirection); }
+            set { ValidateStringProperty("RangeDirection", RangeDirection, value, PocoInstance.RangeDirection, true, 0, false, p => PocoInstance.RangeDirection = p); }
+        }
+
+        [DataMember]
+        public string TownshipDirection
+        {
+            get { return GetPropertyValue("TownshipDirection", PocoInstance.TownshipDirection); }
+            set { ValidateStringProperty("TownshipDirection", TownshipDirection, value, PocoInstance.TownshipDirection, true, 0, false, p => PocoInstance.TownshipDirection = p); }
+        }
+
+        [DataMember]
+        public int? WellLocationId
+        {
+            get { return GetPropertyValue("WellLocationId", PocoInstance.WellLocationId); }
+            set { ValidateIntNonReferenceIdProperty("WellLocationId", WellLocationId, value, PocoInstance.WellLocationId, p => PocoInstance.WellLocationId = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static BoreholeTownshipRange CreateEntityAsDeleted(int id)
+        {
+            var entity = new BoreholeTownshipRange { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

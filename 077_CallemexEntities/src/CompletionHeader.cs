@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -123,6 +125,89 @@ namespace Callemex.Entities
             {
                 Borehole = null;
             }
+        }
+
+        [DataMember]
+        public string CompletionTypeAbbrev
+        {
+            get { return GetPropertyValue("CompletionTypeAbbrev", PocoInstance.CompletionTypeAbbrev); }
+            set { ValidateStringProperty("CompletionTypeAbbrev", CompletionTypeAbbrev, value, PocoInstance.CompletionTypeAbbrev, true, 0, false, p => PocoInstance.CompletionTypeAbbrev = p); }
+        }
+
+        [DataMember]
+        public int? CompletionTypeId
+        {
+            get { return GetPropertyValue("CompletionTypeId", PocoInstance.CompletionTypeId); }
+            set { ValidateIntNonReferenceIdProperty("CompletionTypeId", CompletionTypeId, value, PocoInstance.CompletionTypeId, p => PocoInstance.CompletionTypeId = p); }
+        }
+
+        [DataMember]
+        public string CompletionTypeName
+        {
+            get { return GetPropertyValue("CompletionTypeName", PocoInstance.CompletionTypeName); }
+            set { ValidateStringProperty("CompletionTypeName", CompletionTypeName, value, PocoInstance.CompletionTypeName, true, 0, false, p => PocoInstance.CompletionTypeName = p); }
+        }
+
+        [DataMember]
+        public DateTime? EndDate
+        {
+            get { return GetPropertyValue("EndDate", PocoInstance.EndDate); }
+            set { ValidateDateTimeProperty("EndDate", EndDate, value, PocoInstance.EndDate, p => PocoInstance.EndDate = p); }
+        }
+
+        [DataMember]
+        public string FormationAbbrev
+        {
+            get { return GetPropertyValue("FormationAbbrev", PocoInstance.FormationAbbrev); }
+            set { ValidateStringProperty("FormationAbbrev", FormationAbbrev, value, PocoInstance.FormationAbbrev, true, 0, false, p => PocoInstance.FormationAbbrev = p); }
+        }
+
+        [DataMember]
+        public string FormationName
+        {
+            get { return GetPropertyValue("FormationName", PocoInstance.FormationName); }
+            set { ValidateStringProperty("FormationName", FormationName, value, PocoInstance.FormationName, true, 0, false, p => PocoInstance.FormationName = p); }
+        }
+
+        [DataMember]
+        public int? FormationNameId
+        {
+            get { return GetPropertyValue("FormationNameId", PocoInstance.FormationNameId); }
+            set { ValidateIntNonReferenceIdProperty("FormationNameId", FormationNameId, value, PocoInstance.FormationNameId, p => PocoInstance.FormationNameId = p); }
+        }
+
+        [DataMember]
+        public DateTime? StartDate
+        {
+            get { return GetPropertyValue("StartDate", PocoInstance.StartDate); }
+            set { ValidateDateTimeProperty("StartDate", StartDate, value, PocoInstance.StartDate, p => PocoInstance.StartDate = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static CompletionHeader CreateEntityAsDeleted(int id)
+        {
+            var entity = new CompletionHeader { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -10,7 +12,7 @@ namespace Callemex.Entities
     /// The completion treatment entity over the stored CompletionTreatment, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class CompletionTreatment : CallemexEntity
+    public class CompletionTreatment : CallemexEntity, ICallemexEntityWithStartEndDepth
     {
         internal GARRALIN.Kingdom.POCO.CompletionTreatment PocoInstance;
 
@@ -236,6 +238,260 @@ namespace Callemex.Entities
             {
                 TreatmentType = null;
             }
+        }
+
+        [DataMember]
+        public double? AverageTreatmentInjectionPressure
+        {
+            get { return GetPropertyValue("AverageTreatmentInjectionPressure", PocoInstance.AverageTreatmentInjectionPressure); }
+            set { ValidateNullableDoubleProperty(false, "AverageTreatmentInjectionPressure", AverageTreatmentInjectionPressure, value, PocoInstance.AverageTreatmentInjectionPressure, p => PocoInstance.AverageTreatmentInjectionPressure = p); }
+        }
+
+        [DataMember]
+        public string Comment
+        {
+            get { return GetPropertyValue("Comment", PocoInstance.Comment); }
+            set { ValidateStringProperty("Comment", Comment, value, PocoInstance.Comment, true, 0, false, p => PocoInstance.Comment = p); }
+        }
+
+        private CompletionHeader _completionHeader;
+
+        [DataMember]
+        public CompletionHeader CompletionHeader
+        {
+            get
+            {
+                if (_completionHeader == null && PocoInstance.CompletionHeader != null)
+                {
+                    _completionHeader = PocoInstance.CompletionHeader.GetOrCreateEntity<CompletionHeader>();
+                }
+
+                return _completionHeader;
+            }
+            set
+            {
+                if (!ReferenceEquals(CompletionHeader, value) || value == null)
+                {
+                    var previousValue = _completionHeader;
+                    _completionHeader = value;
+                    PocoInstance.CompletionHeader = value == null ? null : value.PocoInstance;
+                    FixupCompletionHeader(previousValue);
+                    OnNavigationPropertyChanged("CompletionHeader");
+                }
+            }
+        }
+
+        private void FixupCompletionHeader(CompletionHeader previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (CompletionHeader != null)
+            {
+
+                CompletionHeaderId = CompletionHeader.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("CompletionHeader", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int CompletionHeaderId
+        {
+            get { return GetPropertyValue("CompletionHeaderId", PocoInstance.CompletionHeaderId); }
+            set { ValidateIntReferenceIdProperty("CompletionHeaderId", CompletionHeaderId, value, PocoInstance.CompletionHeaderId, p => PocoInstance.CompletionHeaderId = p, resetReference: ResetCompletionHeader); }
+        }
+
+        private void ResetCompletionHeader(int newValue)
+        {
+            if (!IsDeserializing && CompletionHeader != null && CompletionHeader.Id != newValue)
+            {
+                CompletionHeader = null;
+            }
+        }
+
+        [DataMember]
+        public DateTime? EndDate
+        {
+            get { return GetPropertyValue("EndDate", PocoInstance.EndDate); }
+            set { ValidateDateTimeProperty("EndDate", EndDate, value, PocoInstance.EndDate, p => PocoInstance.EndDate = p); }
+        }
+
+        [DataMember]
+        public double? EndDepth
+        {
+            get { return GetPropertyValue("EndDepth", PocoInstance.EndDepth); }
+            set { ValidateNullableDoubleProperty(false, "EndDepth", EndDepth, value, PocoInstance.EndDepth, p => PocoInstance.EndDepth = p); }
+        }
+
+        [DataMember]
+        public double? FormationBreakdownPressure
+        {
+            get { return GetPropertyValue("FormationBreakdownPressure", PocoInstance.FormationBreakdownPressure); }
+            set { ValidateNullableDoubleProperty(false, "FormationBreakdownPressure", FormationBreakdownPressure, value, PocoInstance.FormationBreakdownPressure, p => PocoInstance.FormationBreakdownPressure = p); }
+        }
+
+        [DataMember]
+        public double? InitialShutInPressure
+        {
+            get { return GetPropertyValue("InitialShutInPressure", PocoInstance.InitialShutInPressure); }
+            set { ValidateNullableDoubleProperty(false, "InitialShutInPressure", InitialShutInPressure, value, PocoInstance.InitialShutInPressure, p => PocoInstance.InitialShutInPressure = p); }
+        }
+
+        [DataMember]
+        public double? InjectionRate
+        {
+            get { return GetPropertyValue("InjectionRate", PocoInstance.InjectionRate); }
+            set { ValidateNullableDoubleProperty(false, "InjectionRate", InjectionRate, value, PocoInstance.InjectionRate, p => PocoInstance.InjectionRate = p); }
+        }
+
+        [DataMember]
+        public int? LoadFormat
+        {
+            get { return GetPropertyValue("LoadFormat", PocoInstance.LoadFormat); }
+            set { ValidateIntNonReferenceIdProperty("LoadFormat", LoadFormat, value, PocoInstance.LoadFormat, p => PocoInstance.LoadFormat = p); }
+        }
+
+        [DataMember]
+        public double? ProppantAmount
+        {
+            get { return GetPropertyValue("ProppantAmount", PocoInstance.ProppantAmount); }
+            set { ValidateNullableDoubleProperty(false, "ProppantAmount", ProppantAmount, value, PocoInstance.ProppantAmount, p => PocoInstance.ProppantAmount = p); }
+        }
+
+        private ProppantType _proppantType;
+
+        [DataMember]
+        public ProppantType ProppantType
+        {
+            get
+            {
+                if (_proppantType == null && PocoInstance.ProppantType != null)
+                {
+                    _proppantType = PocoInstance.ProppantType.GetOrCreateEntity<ProppantType>();
+                }
+
+                return _proppantType;
+            }
+            set
+            {
+                if (!ReferenceEquals(ProppantType, value) || value == null)
+                {
+                    var previousValue = _proppantType;
+                    _proppantType = value;
+                    PocoInstance.ProppantType = value == null ? null : (GARRALIN.Kingdom.POCO.ProppantType)value.PocoInstance;
+                    FixupProppantType(previousValue);
+                    OnNavigationPropertyChanged("ProppantType");
+                }
+            }
+        }
+
+        private void FixupProppantType(ProppantType previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (ProppantType != null)
+            {
+
+                ProppantTypeId = ProppantType.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("ProppantType", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? ProppantTypeId
+        {
+            get { return GetNullableIdValue("ProppantTypeId", PocoInstance.ProppantTypeId); }
+            set { ValidateNullableIntReferenceIdProperty("ProppantTypeId", ProppantTypeId, value, PocoInstance.ProppantTypeId, p => PocoInstance.ProppantTypeId = p, resetReference: ResetProppantType); }
+        }
+
+        private void ResetProppantType(int? newValue)
+        {
+            if (!IsDeserializing && ProppantType != null && ProppantType.Id != newValue)
+            {
+                ProppantType = null;
+            }
+        }
+
+        [DataMember]
+        public double? StageNumber
+        {
+            get { return GetPropertyValue("StageNumber", PocoInstance.StageNumber); }
+            set { ValidateNullableDoubleProperty(false, "StageNumber", StageNumber, value, PocoInstance.StageNumber, p => PocoInstance.StageNumber = p); }
+        }
+
+        [DataMember]
+        public DateTime? StartDate
+        {
+            get { return GetPropertyValue("StartDate", PocoInstance.StartDate); }
+            set { ValidateDateTimeProperty("StartDate", StartDate, value, PocoInstance.StartDate, p => PocoInstance.StartDate = p); }
+        }
+
+        [DataMember]
+        public double? StartDepth
+        {
+            get { return GetPropertyValue("StartDepth", PocoInstance.StartDepth); }
+            set { ValidateNullableDoubleProperty(false, "StartDepth", StartDepth, value, PocoInstance.StartDepth, p => PocoInstance.StartDepth = p); }
+        }
+
+        [DataMember]
+        public string Summary
+        {
+            get { return GetPropertyValue("Summary", PocoInstance.Summary); }
+            set { ValidateStringProperty("Summary", Summary, value, PocoInstance.Summary, true, 0, false, p => PocoInstance.Summary = p); }
+        }
+
+        [DataMember]
+        public double? TreatmentAmount
+        {
+            get { return GetPropertyValue("TreatmentAmount", PocoInstance.TreatmentAmount); }
+            set { ValidateNullableDoubleProperty(false, "TreatmentAmount", TreatmentAmount, value, PocoInstance.TreatmentAmount, p => PocoInstance.TreatmentAmount = p); }
+        }
+
+        [DataMember]
+        public int? TreatmentNumber
+        {
+            get { return GetPropertyValue("TreatmentNumber", PocoInstance.TreatmentNumber); }
+            set { ValidateIntNonReferenceIdProperty("TreatmentNumber", TreatmentNumber, value, PocoInstance.TreatmentNumber, p => PocoInstance.TreatmentNumber = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static CompletionTreatment CreateEntityAsDeleted(int id)
+        {
+            var entity = new CompletionTreatment { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -10,7 +12,7 @@ namespace Callemex.Entities
     /// The composite log interval entity over the stored CompositeLogInterval, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class CompositeLogInterval : CallemexEntity
+    public class CompositeLogInterval : CallemexEntity, ICallemexEntityWithStartEndDepth
     {
         internal GARRALIN.Kingdom.POCO.CompositeLogInterval PocoInstance;
 
@@ -254,6 +256,115 @@ namespace Callemex.Entities
             {
                 Source = null;
             }
+        }
+
+        [DataMember]
+        public string Description
+        {
+            get { return GetPropertyValue("Description", PocoInstance.Description); }
+            set { ValidateStringProperty("Description", Description, value, PocoInstance.Description, true, 0, false, p => PocoInstance.Description = p); }
+        }
+
+        [DataMember]
+        public double? EndDepth
+        {
+            get { return GetPropertyValue("EndDepth", PocoInstance.EndDepth); }
+            set { ValidateNullableDoubleProperty(false, "EndDepth", EndDepth, value, PocoInstance.EndDepth, p => PocoInstance.EndDepth = p); }
+        }
+
+        private Quality _quality;
+
+        [DataMember]
+        public Quality Quality
+        {
+            get
+            {
+                if (_quality == null && PocoInstance.Quality != null)
+                {
+                    _quality = PocoInstance.Quality.GetOrCreateEntity<Quality>();
+                }
+
+                return _quality;
+            }
+            set
+            {
+                if (!ReferenceEquals(Quality, value) || value == null)
+                {
+                    var previousValue = _quality;
+                    _quality = value;
+                    PocoInstance.Quality = value == null ? null : (GARRALIN.Kingdom.POCO.Quality)value.PocoInstance;
+                    FixupQuality(previousValue);
+                    OnNavigationPropertyChanged("Quality");
+                }
+            }
+        }
+
+        private void FixupQuality(Quality previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Quality != null)
+            {
+
+                QualityId = Quality.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("Quality", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? QualityId
+        {
+            get { return GetNullableIdValue("QualityId", PocoInstance.QualityId); }
+            set { ValidateNullableIntReferenceIdProperty("QualityId", QualityId, value, PocoInstance.QualityId, p => PocoInstance.QualityId = p, resetReference: ResetQuality); }
+        }
+
+        private void ResetQuality(int? newValue)
+        {
+            if (!IsDeserializing && Quality != null && Quality.Id != newValue)
+            {
+                Quality = null;
+            }
+        }
+
+        [DataMember]
+        public double? StartDepth
+        {
+            get { return GetPropertyValue("StartDepth", PocoInstance.StartDepth); }
+            set { ValidateNullableDoubleProperty(false, "StartDepth", StartDepth, value, PocoInstance.StartDepth, p => PocoInstance.StartDepth = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static CompositeLogInterval CreateEntityAsDeleted(int id)
+        {
+            var entity = new CompositeLogInterval { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -1,6 +1,7 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.Specialized;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -64,6 +65,79 @@ namespace Callemex.Entities
 
         protected override void ClearNavigationProperties()
         {
+        }
+
+        [DataMember]
+        public string Abbreviation
+        {
+            get { return GetPropertyValue("Abbreviation", PocoInstance.Abbreviation); }
+            set { ValidateStringProperty("Abbreviation", Abbreviation, value, PocoInstance.Abbreviation, true, 0, false, p => PocoInstance.Abbreviation = p); }
+        }
+
+        [DataMember]
+        public string Name
+        {
+            get { return GetPropertyValue("Name", PocoInstance.Name); }
+            set { ValidateStringProperty("Name", Name, value, PocoInstance.Name, true, 0, false, p => PocoInstance.Name = p); }
+        }
+
+        private TrackableCollection<PointSetAttributes> _pointSetAttributes;
+
+        [DataMember]
+        internal TrackableCollection<PointSetAttributes> PointSetAttributes
+        {
+            get
+            {
+                if (_pointSetAttributes == null)
+                {
+                    _pointSetAttributes = new TrackableCollection<PointSetAttributes>();
+                    foreach (var item in PocoInstance.PointSetAttributes)
+                    {
+                        _pointSetAttributes.Add(item.GetOrCreateEntity<PointSetAttributes>());
+                    }
+
+                    _pointSetAttributes.CollectionChanged += FixupPointSetAttributes;
+                }
+
+                return _pointSetAttributes;
+            }
+        }
+
+        private void FixupPointSetAttributes(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (e.NewItems != null)
+            {
+                foreach (PointSetAttributes item in e.NewItems)
+                {
+                    PocoInstance.PointSetAttributes.Add(item.PocoInstance);
+                    item.ControlPointSet3D = this;
+                    FixupChangeTrackerForAddedItemOneToMany(item, "PointSetAttributes");
+                }
+            }
+
+            if (e.OldItems != null)
+            {
+                foreach (PointSetAttributes item in e.OldItems)
+                {
+                    PocoInstance.PointSetAttributes.Remove(item.PocoInstance);
+                    if (ReferenceEquals(item.ControlPointSet3D, this))
+                    {
+                        item.ControlPointSet3D = null;
+                    }
+
+                    FixupChangeTrackerForRemovedItemOneToMany(item, "PointSetAttributes");
+                }
+            }
+        }
+
+        internal int Location3DNumberPoints
+        {
+            get { return PocoInstance.LocationNumberPoints ?? 0; }
         }
     }
 }

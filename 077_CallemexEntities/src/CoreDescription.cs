@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
@@ -309,6 +311,136 @@ namespace Callemex.Entities
             {
                 ShowType = null;
             }
+        }
+
+        [DataMember]
+        public double? BottomShift
+        {
+            get { return GetPropertyValue("BottomShift", PocoInstance.BottomShift); }
+            set { ValidateNullableDoubleProperty(false, "BottomShift", BottomShift, value, PocoInstance.BottomShift, p => PocoInstance.BottomShift = p); }
+        }
+
+        private CoreRecoveryOperation _coreRecoveryOperation;
+
+        [DataMember]
+        public CoreRecoveryOperation CoreRecoveryOperation
+        {
+            get
+            {
+                if (_coreRecoveryOperation == null && PocoInstance.CoreRecoveryOperation != null)
+                {
+                    _coreRecoveryOperation = PocoInstance.CoreRecoveryOperation.GetOrCreateEntity<CoreRecoveryOperation>();
+                }
+
+                return _coreRecoveryOperation;
+            }
+            set
+            {
+                if (!ReferenceEquals(CoreRecoveryOperation, value) || value == null)
+                {
+                    var previousValue = _coreRecoveryOperation;
+                    _coreRecoveryOperation = value;
+                    PocoInstance.CoreRecoveryOperation = value == null ? null : value.PocoInstance;
+                    FixupCoreRecoveryOperation(previousValue);
+                    OnNavigationPropertyChanged("CoreRecoveryOperation");
+                }
+            }
+        }
+
+        private void FixupCoreRecoveryOperation(CoreRecoveryOperation previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (CoreRecoveryOperation != null)
+            {
+
+                CoreRecoveryOperationId = CoreRecoveryOperation.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("CoreRecoveryOperation", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int CoreRecoveryOperationId
+        {
+            get { return GetPropertyValue("CoreRecoveryOperationId", PocoInstance.CoreRecoveryOperationId); }
+            set { ValidateIntReferenceIdProperty("CoreRecoveryOperationId", CoreRecoveryOperationId, value, PocoInstance.CoreRecoveryOperationId, p => PocoInstance.CoreRecoveryOperationId = p, resetReference: ResetCoreRecoveryOperation); }
+        }
+
+        private void ResetCoreRecoveryOperation(int newValue)
+        {
+            if (!IsDeserializing && CoreRecoveryOperation != null && CoreRecoveryOperation.Id != newValue)
+            {
+                CoreRecoveryOperation = null;
+            }
+        }
+
+        [DataMember]
+        public double? DipAngle
+        {
+            get { return GetPropertyValue("DipAngle", PocoInstance.DipAngle); }
+            set { ValidateNullableDoubleProperty(false, "DipAngle", DipAngle, value, PocoInstance.DipAngle, p => PocoInstance.DipAngle = p); }
+        }
+
+        [DataMember]
+        public double? InThickness
+        {
+            get { return GetPropertyValue("InThickness", PocoInstance.InThickness); }
+            set { ValidateNullableDoubleProperty(false, "InThickness", InThickness, value, PocoInstance.InThickness, p => PocoInstance.InThickness = p); }
+        }
+
+        [DataMember]
+        public double? PorosityLength
+        {
+            get { return GetPropertyValue("PorosityLength", PocoInstance.PorosityLength); }
+            set { ValidateNullableDoubleProperty(false, "PorosityLength", PorosityLength, value, PocoInstance.PorosityLength, p => PocoInstance.PorosityLength = p); }
+        }
+
+        [DataMember]
+        public double? Recovery
+        {
+            get { return GetPropertyValue("Recovery", PocoInstance.Recovery); }
+            set { ValidateNullableDoubleProperty(false, "Recovery", Recovery, value, PocoInstance.Recovery, p => PocoInstance.Recovery = p); }
+        }
+
+        [DataMember]
+        public double? TopShift
+        {
+            get { return GetPropertyValue("TopShift", PocoInstance.TopShift); }
+            set { ValidateNullableDoubleProperty(false, "TopShift", TopShift, value, PocoInstance.TopShift, p => PocoInstance.TopShift = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static CoreDescription CreateEntityAsDeleted(int id)
+        {
+            var entity = new CoreDescription { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
@@ -11,7 +13,7 @@ namespace Callemex.Entities
     /// The core recovery operation entity over the stored CoreRecoveryOperation, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class CoreRecoveryOperation : CallemexEntity
+    public class CoreRecoveryOperation : CallemexEntity, ICallemexEntityWithStartEndDepth
     {
         internal GARRALIN.Kingdom.POCO.CoreRecoveryOperation PocoInstance;
 
@@ -318,6 +320,183 @@ namespace Callemex.Entities
             {
                 ShowType = null;
             }
+        }
+
+        [DataMember]
+        public double? BottomShift
+        {
+            get { return GetPropertyValue("BottomShift", PocoInstance.BottomShift); }
+            set { ValidateNullableDoubleProperty(false, "BottomShift", BottomShift, value, PocoInstance.BottomShift, p => PocoInstance.BottomShift = p); }
+        }
+
+        private CoreFluid _coreFluid;
+
+        [DataMember]
+        public CoreFluid CoreFluid
+        {
+            get
+            {
+                if (_coreFluid == null && PocoInstance.CoreFluid != null)
+                {
+                    _coreFluid = PocoInstance.CoreFluid.GetOrCreateEntity<CoreFluid>();
+                }
+
+                return _coreFluid;
+            }
+            set
+            {
+                if (!ReferenceEquals(CoreFluid, value) || value == null)
+                {
+                    var previousValue = _coreFluid;
+                    _coreFluid = value;
+                    PocoInstance.CoreFluid = value == null ? null : (GARRALIN.Kingdom.POCO.CoreFluid)value.PocoInstance;
+                    FixupCoreFluid(previousValue);
+                    OnNavigationPropertyChanged("CoreFluid");
+                }
+            }
+        }
+
+        private void FixupCoreFluid(CoreFluid previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (CoreFluid != null)
+            {
+
+                CoreFluidId = CoreFluid.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("CoreFluid", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? CoreFluidId
+        {
+            get { return GetNullableIdValue("CoreFluidId", PocoInstance.CoreFluidId); }
+            set { ValidateNullableIntReferenceIdProperty("CoreFluidId", CoreFluidId, value, PocoInstance.CoreFluidId, p => PocoInstance.CoreFluidId = p, resetReference: ResetCoreFluid); }
+        }
+
+        private void ResetCoreFluid(int? newValue)
+        {
+            if (!IsDeserializing && CoreFluid != null && CoreFluid.Id != newValue)
+            {
+                CoreFluid = null;
+            }
+        }
+
+        private CoreType _coreType;
+
+        [DataMember]
+        public CoreType CoreType
+        {
+            get
+            {
+                if (_coreType == null && PocoInstance.CoreType != null)
+                {
+                    _coreType = PocoInstance.CoreType.GetOrCreateEntity<CoreType>();
+                }
+
+                return _coreType;
+            }
+            set
+            {
+                if (!ReferenceEquals(CoreType, value) || value == null)
+                {
+                    var previousValue = _coreType;
+                    _coreType = value;
+                    PocoInstance.CoreType = value == null ? null : (GARRALIN.Kingdom.POCO.CoreType)value.PocoInstance;
+                    FixupCoreType(previousValue);
+                    OnNavigationPropertyChanged("CoreType");
+                }
+            }
+        }
+
+        private void FixupCoreType(CoreType previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (CoreType != null)
+            {
+
+                CoreTypeId = CoreType.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("CoreType", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? CoreTypeId
+        {
+            get { return GetNullableIdValue("CoreTypeId", PocoInstance.CoreTypeId); }
+            set { ValidateNullableIntReferenceIdProperty("CoreTypeId", CoreTypeId, value, PocoInstance.CoreTypeId, p => PocoInstance.CoreTypeId = p, resetReference: ResetCoreType); }
+        }
+
+        private void ResetCoreType(int? newValue)
+        {
+            if (!IsDeserializing && CoreType != null && CoreType.Id != newValue)
+            {
+                CoreType = null;
+            }
+        }
+
+        [DataMember]
+        public double? TopShift
+        {
+            get { return GetPropertyValue("TopShift", PocoInstance.TopShift); }
+            set { ValidateNullableDoubleProperty(false, "TopShift", TopShift, value, PocoInstance.TopShift, p => PocoInstance.TopShift = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static CoreRecoveryOperation CreateEntityAsDeleted(int id)
+        {
+            var entity = new CoreRecoveryOperation { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        [DataMember]
+        public double? StartDepth
+        {
+            get { return GetPropertyValue("StartDepth", PocoInstance.StartDepth); }
+            set { ValidateNullableDoubleProperty(false, "StartDepth", StartDepth, value, PocoInstance.StartDepth, p => PocoInstance.StartDepth = p); }
+        }
+
+        [DataMember]
+        public double? EndDepth
+        {
+            get { return GetPropertyValue("EndDepth", PocoInstance.EndDepth); }
+            set { ValidateNullableDoubleProperty(false, "EndDepth", EndDepth, value, PocoInstance.EndDepth, p => PocoInstance.EndDepth = p); }
         }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -245,6 +247,33 @@ namespace Callemex.Entities
             {
                 ShowType = null;
             }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static CoreSampleDescription CreateEntityAsDeleted(int id)
+        {
+            var entity = new CoreSampleDescription { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -54,5 +54,9 @@ namespace Callemex.Entities
         protected override void ClearNavigationProperties()
         {
         }
+
+        internal void ValidateEntity()
+        {
+        }
     }
 }

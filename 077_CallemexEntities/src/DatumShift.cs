@@ -109,5 +109,39 @@ namespace Callemex.Entities
                 }
             }
         }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        /// <summary>
+        /// A datum shift goes from one datum to another, so both datum codes must be given.
+        /// </summary>
+        internal void ValidDatumGCCode()
+        {
+            if (string.IsNullOrWhiteSpace(SourceDatumGCCode))
+            {
+                throw new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Callemex.Properties.Resources.CannotBeNull, "SourceDatumGCCode"));
+            }
+
+            if (string.IsNullOrWhiteSpace(TargetDatumGCCode))
+            {
+                throw new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Callemex.Properties.Resources.CannotBeNull, "TargetDatumGCCode"));
+            }
+        }
+
+        [DataMember]
+        public string SourceDatumGCCode
+        {
+            get { return GetPropertyValue("SourceDatumGCCode", PocoInstance.SourceDatumGCCode); }
+            set { ValidateStringProperty("SourceDatumGCCode", SourceDatumGCCode, value, PocoInstance.SourceDatumGCCode, true, 0, false, p => PocoInstance.SourceDatumGCCode = p); }
+        }
+
+        [DataMember]
+        public string TargetDatumGCCode
+        {
+            get { return GetPropertyValue("TargetDatumGCCode", PocoInstance.TargetDatumGCCode); }
+            set { ValidateStringProperty("TargetDatumGCCode", TargetDatumGCCode, value, PocoInstance.TargetDatumGCCode, true, 0, false, p => PocoInstance.TargetDatumGCCode = p); }
+        }
     }
 }

@@ -2,6 +2,8 @@ namespace Callemex.Entities
 {
     using Callemex.Data;
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.ComponentModel.DataAnnotations;
     using System.Linq;
@@ -686,5 +688,28 @@ namespace Callemex.Entities
             this.PocoInstance.DXCount = newValue;
         }
         #endregion
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static DeviationSurvey CreateEntityAsDeleted(int id)
+        {
+            var entity = new DeviationSurvey { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
     }
 }

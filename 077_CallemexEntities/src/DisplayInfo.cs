@@ -221,5 +221,48 @@ namespace Callemex.Entities
             get { return GetPropertyValue("Visibility", PocoInstance.Visibility); }
             set { ValidateIntNonReferenceIdProperty("Visibility", Visibility, value, PocoInstance.Visibility, p => PocoInstance.Visibility = p); }
         }
+
+        [DataMember]
+        public int AbsObjId
+        {
+            get { return GetPropertyValue("AbsObjId", PocoInstance.AbsObjId); }
+            set { ValidateIntNonReferenceIdProperty("AbsObjId", AbsObjId, value, PocoInstance.AbsObjId, p => PocoInstance.AbsObjId = p); }
+        }
+
+        [DataMember]
+        public int OwningAuthorId
+        {
+            get { return GetPropertyValue("OwningAuthorId", PocoInstance.OwningAuthorId); }
+            set { ValidateIntNonReferenceIdProperty("OwningAuthorId", OwningAuthorId, value, PocoInstance.OwningAuthorId, p => PocoInstance.OwningAuthorId = p); }
+        }
+
+        [DataMember]
+        public string ParentIid
+        {
+            get { return GetPropertyValue("ParentIid", PocoInstance.ParentIid); }
+            set { ValidateStringProperty("ParentIid", ParentIid, value, PocoInstance.ParentIid, true, 0, false, p => PocoInstance.ParentIid = p); }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        /// <summary>
+        /// The display color, held as its color index.
+        /// </summary>
+        internal IndexedColor Color
+        {
+            get { return new IndexedColor(ColorIndexInternal ?? 0); }
+            set { ColorIndexInternal = value.Index; }
+        }
+
+        /// <summary>
+        /// The object that the display settings belong to, when it is at hand: its authored name,
+        /// manager object or composite log attribute.
+        /// </summary>
+        internal CallemexEntity ParentEntity
+        {
+            get { return (CallemexEntity)AuthoredName ?? (CallemexEntity)BaseManagerObject ?? CompositeLogAttribute; }
+        }
     }
 }

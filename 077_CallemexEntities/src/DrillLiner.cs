@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -193,6 +195,216 @@ namespace Callemex.Entities
             {
                 FormationName = null;
             }
+        }
+
+        private HangerType _hangerType;
+
+        [DataMember]
+        public HangerType HangerType
+        {
+            get
+            {
+                if (_hangerType == null && PocoInstance.HangerType != null)
+                {
+                    _hangerType = PocoInstance.HangerType.GetOrCreateEntity<HangerType>();
+                }
+
+                return _hangerType;
+            }
+            set
+            {
+                if (!ReferenceEquals(HangerType, value) || value == null)
+                {
+                    var previousValue = _hangerType;
+                    _hangerType = value;
+                    PocoInstance.HangerType = value == null ? null : (GARRALIN.Kingdom.POCO.HangerType)value.PocoInstance;
+                    FixupHangerType(previousValue);
+                    OnNavigationPropertyChanged("HangerType");
+                }
+            }
+        }
+
+        private void FixupHangerType(HangerType previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (HangerType != null)
+            {
+
+                HangerTypeId = HangerType.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("HangerType", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? HangerTypeId
+        {
+            get { return GetNullableIdValue("HangerTypeId", PocoInstance.HangerTypeId); }
+            set { ValidateNullableIntReferenceIdProperty("HangerTypeId", HangerTypeId, value, PocoInstance.HangerTypeId, p => PocoInstance.HangerTypeId = p, resetReference: ResetHangerType); }
+        }
+
+        private void ResetHangerType(int? newValue)
+        {
+            if (!IsDeserializing && HangerType != null && HangerType.Id != newValue)
+            {
+                HangerType = null;
+            }
+        }
+
+        private LinerGrade _linerGrade;
+
+        [DataMember]
+        public LinerGrade LinerGrade
+        {
+            get
+            {
+                if (_linerGrade == null && PocoInstance.LinerGrade != null)
+                {
+                    _linerGrade = PocoInstance.LinerGrade.GetOrCreateEntity<LinerGrade>();
+                }
+
+                return _linerGrade;
+            }
+            set
+            {
+                if (!ReferenceEquals(LinerGrade, value) || value == null)
+                {
+                    var previousValue = _linerGrade;
+                    _linerGrade = value;
+                    PocoInstance.LinerGrade = value == null ? null : (GARRALIN.Kingdom.POCO.LinerGrade)value.PocoInstance;
+                    FixupLinerGrade(previousValue);
+                    OnNavigationPropertyChanged("LinerGrade");
+                }
+            }
+        }
+
+        private void FixupLinerGrade(LinerGrade previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (LinerGrade != null)
+            {
+
+                LinerGradeId = LinerGrade.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("LinerGrade", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? LinerGradeId
+        {
+            get { return GetNullableIdValue("LinerGradeId", PocoInstance.LinerGradeId); }
+            set { ValidateNullableIntReferenceIdProperty("LinerGradeId", LinerGradeId, value, PocoInstance.LinerGradeId, p => PocoInstance.LinerGradeId = p, resetReference: ResetLinerGrade); }
+        }
+
+        private void ResetLinerGrade(int? newValue)
+        {
+            if (!IsDeserializing && LinerGrade != null && LinerGrade.Id != newValue)
+            {
+                LinerGrade = null;
+            }
+        }
+
+        private LinerType _linerType;
+
+        [DataMember]
+        public LinerType LinerType
+        {
+            get
+            {
+                if (_linerType == null && PocoInstance.LinerType != null)
+                {
+                    _linerType = PocoInstance.LinerType.GetOrCreateEntity<LinerType>();
+                }
+
+                return _linerType;
+            }
+            set
+            {
+                if (!ReferenceEquals(LinerType, value) || value == null)
+                {
+                    var previousValue = _linerType;
+                    _linerType = value;
+                    PocoInstance.LinerType = value == null ? null : (GARRALIN.Kingdom.POCO.LinerType)value.PocoInstance;
+                    FixupLinerType(previousValue);
+                    OnNavigationPropertyChanged("LinerType");
+                }
+            }
+        }
+
+        private void FixupLinerType(LinerType previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (LinerType != null)
+            {
+
+                LinerTypeId = LinerType.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("LinerType", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? LinerTypeId
+        {
+            get { return GetNullableIdValue("LinerTypeId", PocoInstance.LinerTypeId); }
+            set { ValidateNullableIntReferenceIdProperty("LinerTypeId", LinerTypeId, value, PocoInstance.LinerTypeId, p => PocoInstance.LinerTypeId = p, resetReference: ResetLinerType); }
+        }
+
+        private void ResetLinerType(int? newValue)
+        {
+            if (!IsDeserializing && LinerType != null && LinerType.Id != newValue)
+            {
+                LinerType = null;
+            }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static DrillLiner CreateEntityAsDeleted(int id)
+        {
+            var entity = new DrillLiner { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

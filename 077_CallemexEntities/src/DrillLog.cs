@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -10,7 +12,7 @@ namespace Callemex.Entities
     /// The drill log entity over the stored DrillLog, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class DrillLog : CallemexEntity
+    public class DrillLog : CallemexEntity, ICallemexEntityWithStartEndDepth
     {
         internal GARRALIN.Kingdom.POCO.DrillLog PocoInstance;
 
@@ -123,6 +125,117 @@ namespace Callemex.Entities
             {
                 Borehole = null;
             }
+        }
+
+        [DataMember]
+        public string Comment
+        {
+            get { return GetPropertyValue("Comment", PocoInstance.Comment); }
+            set { ValidateStringProperty("Comment", Comment, value, PocoInstance.Comment, true, 0, false, p => PocoInstance.Comment = p); }
+        }
+
+        [DataMember]
+        public DateTime? EndDate
+        {
+            get { return GetPropertyValue("EndDate", PocoInstance.EndDate); }
+            set { ValidateDateTimeProperty("EndDate", EndDate, value, PocoInstance.EndDate, p => PocoInstance.EndDate = p); }
+        }
+
+        [DataMember]
+        public double? EndDepth
+        {
+            get { return GetPropertyValue("EndDepth", PocoInstance.EndDepth); }
+            set { ValidateNullableDoubleProperty(false, "EndDepth", EndDepth, value, PocoInstance.EndDepth, p => PocoInstance.EndDepth = p); }
+        }
+
+        [DataMember]
+        public int? KickDepthNumberOfPoints
+        {
+            get { return GetPropertyValue("KickDepthNumberOfPoints", PocoInstance.KickDepthNumberOfPoints); }
+            set { ValidateIntNonReferenceIdProperty("KickDepthNumberOfPoints", KickDepthNumberOfPoints, value, PocoInstance.KickDepthNumberOfPoints, p => PocoInstance.KickDepthNumberOfPoints = p); }
+        }
+
+        [DataMember]
+        public int? NumberOfPoints
+        {
+            get { return GetPropertyValue("NumberOfPoints", PocoInstance.NumberOfPoints); }
+            set { ValidateIntNonReferenceIdProperty("NumberOfPoints", NumberOfPoints, value, PocoInstance.NumberOfPoints, p => PocoInstance.NumberOfPoints = p); }
+        }
+
+        [DataMember]
+        public double? PenetrationRate
+        {
+            get { return GetPropertyValue("PenetrationRate", PocoInstance.PenetrationRate); }
+            set { ValidateNullableDoubleProperty(false, "PenetrationRate", PenetrationRate, value, PocoInstance.PenetrationRate, p => PocoInstance.PenetrationRate = p); }
+        }
+
+        [DataMember]
+        public double? RPM
+        {
+            get { return GetPropertyValue("RPM", PocoInstance.RPM); }
+            set { ValidateNullableDoubleProperty(false, "RPM", RPM, value, PocoInstance.RPM, p => PocoInstance.RPM = p); }
+        }
+
+        [DataMember]
+        public double? StandardPipePressure
+        {
+            get { return GetPropertyValue("StandardPipePressure", PocoInstance.StandardPipePressure); }
+            set { ValidateNullableDoubleProperty(false, "StandardPipePressure", StandardPipePressure, value, PocoInstance.StandardPipePressure, p => PocoInstance.StandardPipePressure = p); }
+        }
+
+        [DataMember]
+        public DateTime? StartDate
+        {
+            get { return GetPropertyValue("StartDate", PocoInstance.StartDate); }
+            set { ValidateDateTimeProperty("StartDate", StartDate, value, PocoInstance.StartDate, p => PocoInstance.StartDate = p); }
+        }
+
+        [DataMember]
+        public double? StartDepth
+        {
+            get { return GetPropertyValue("StartDepth", PocoInstance.StartDepth); }
+            set { ValidateNullableDoubleProperty(false, "StartDepth", StartDepth, value, PocoInstance.StartDepth, p => PocoInstance.StartDepth = p); }
+        }
+
+        [DataMember]
+        public string Summary
+        {
+            get { return GetPropertyValue("Summary", PocoInstance.Summary); }
+            set { ValidateStringProperty("Summary", Summary, value, PocoInstance.Summary, true, 0, false, p => PocoInstance.Summary = p); }
+        }
+
+        [DataMember]
+        public double? WeightOnBit
+        {
+            get { return GetPropertyValue("WeightOnBit", PocoInstance.WeightOnBit); }
+            set { ValidateNullableDoubleProperty(false, "WeightOnBit", WeightOnBit, value, PocoInstance.WeightOnBit, p => PocoInstance.WeightOnBit = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static DrillLog CreateEntityAsDeleted(int id)
+        {
+            var entity = new DrillLog { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -464,6 +466,94 @@ namespace Callemex.Entities
             {
                 ShowType = null;
             }
+        }
+
+        private Quality _quality;
+
+        [DataMember]
+        public Quality Quality
+        {
+            get
+            {
+                if (_quality == null && PocoInstance.Quality != null)
+                {
+                    _quality = PocoInstance.Quality.GetOrCreateEntity<Quality>();
+                }
+
+                return _quality;
+            }
+            set
+            {
+                if (!ReferenceEquals(Quality, value) || value == null)
+                {
+                    var previousValue = _quality;
+                    _quality = value;
+                    PocoInstance.Quality = value == null ? null : (GARRALIN.Kingdom.POCO.Quality)value.PocoInstance;
+                    FixupQuality(previousValue);
+                    OnNavigationPropertyChanged("Quality");
+                }
+            }
+        }
+
+        private void FixupQuality(Quality previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Quality != null)
+            {
+
+                QualityId = Quality.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("Quality", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? QualityId
+        {
+            get { return GetNullableIdValue("QualityId", PocoInstance.QualityId); }
+            set { ValidateNullableIntReferenceIdProperty("QualityId", QualityId, value, PocoInstance.QualityId, p => PocoInstance.QualityId = p, resetReference: ResetQuality); }
+        }
+
+        private void ResetQuality(int? newValue)
+        {
+            if (!IsDeserializing && Quality != null && Quality.Id != newValue)
+            {
+                Quality = null;
+            }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static DrillShow CreateEntityAsDeleted(int id)
+        {
+            var entity = new DrillShow { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -52,6 +54,94 @@ namespace Callemex.Entities
         }
 
         protected override void ClearNavigationProperties()
+        {
+        }
+
+        private EcoCapex _capex;
+
+        [DataMember]
+        public EcoCapex Capex
+        {
+            get
+            {
+                if (_capex == null && PocoInstance.Capex != null)
+                {
+                    _capex = PocoInstance.Capex.GetOrCreateEntity<EcoCapex>();
+                }
+
+                return _capex;
+            }
+            set
+            {
+                if (!ReferenceEquals(Capex, value) || value == null)
+                {
+                    var previousValue = _capex;
+                    _capex = value;
+                    PocoInstance.Capex = value == null ? null : value.PocoInstance;
+                    FixupCapex(previousValue);
+                    OnNavigationPropertyChanged("Capex");
+                }
+            }
+        }
+
+        private void FixupCapex(EcoCapex previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Capex != null)
+            {
+
+                CapexId = Capex.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("Capex", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int CapexId
+        {
+            get { return GetPropertyValue("CapexId", PocoInstance.CapexId); }
+            set { ValidateIntReferenceIdProperty("CapexId", CapexId, value, PocoInstance.CapexId, p => PocoInstance.CapexId = p, resetReference: ResetCapex); }
+        }
+
+        private void ResetCapex(int newValue)
+        {
+            if (!IsDeserializing && Capex != null && Capex.Id != newValue)
+            {
+                Capex = null;
+            }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static EcoCapexDepreciate CreateEntityAsDeleted(int id)
+        {
+            var entity = new EcoCapexDepreciate { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
         {
         }
     }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -52,6 +54,94 @@ namespace Callemex.Entities
         }
 
         protected override void ClearNavigationProperties()
+        {
+        }
+
+        private EcoScenario _scenario;
+
+        [DataMember]
+        public EcoScenario Scenario
+        {
+            get
+            {
+                if (_scenario == null && PocoInstance.Scenario != null)
+                {
+                    _scenario = PocoInstance.Scenario.GetOrCreateEntity<EcoScenario>();
+                }
+
+                return _scenario;
+            }
+            set
+            {
+                if (!ReferenceEquals(Scenario, value) || value == null)
+                {
+                    var previousValue = _scenario;
+                    _scenario = value;
+                    PocoInstance.Scenario = value == null ? null : value.PocoInstance;
+                    FixupScenario(previousValue);
+                    OnNavigationPropertyChanged("Scenario");
+                }
+            }
+        }
+
+        private void FixupScenario(EcoScenario previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Scenario != null)
+            {
+
+                ScenarioId = Scenario.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("Scenario", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int ScenarioId
+        {
+            get { return GetPropertyValue("ScenarioId", PocoInstance.ScenarioId); }
+            set { ValidateIntReferenceIdProperty("ScenarioId", ScenarioId, value, PocoInstance.ScenarioId, p => PocoInstance.ScenarioId = p, resetReference: ResetScenario); }
+        }
+
+        private void ResetScenario(int newValue)
+        {
+            if (!IsDeserializing && Scenario != null && Scenario.Id != newValue)
+            {
+                Scenario = null;
+            }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static EcoProductPrice CreateEntityAsDeleted(int id)
+        {
+            var entity = new EcoProductPrice { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
         {
         }
     }

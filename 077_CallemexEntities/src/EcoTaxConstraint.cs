@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -52,6 +54,94 @@ namespace Callemex.Entities
         }
 
         protected override void ClearNavigationProperties()
+        {
+        }
+
+        private EcoTax _tax;
+
+        [DataMember]
+        public EcoTax Tax
+        {
+            get
+            {
+                if (_tax == null && PocoInstance.Tax != null)
+                {
+                    _tax = PocoInstance.Tax.GetOrCreateEntity<EcoTax>();
+                }
+
+                return _tax;
+            }
+            set
+            {
+                if (!ReferenceEquals(Tax, value) || value == null)
+                {
+                    var previousValue = _tax;
+                    _tax = value;
+                    PocoInstance.Tax = value == null ? null : value.PocoInstance;
+                    FixupTax(previousValue);
+                    OnNavigationPropertyChanged("Tax");
+                }
+            }
+        }
+
+        private void FixupTax(EcoTax previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Tax != null)
+            {
+
+                TaxId = Tax.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("Tax", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int TaxId
+        {
+            get { return GetPropertyValue("TaxId", PocoInstance.TaxId); }
+            set { ValidateIntReferenceIdProperty("TaxId", TaxId, value, PocoInstance.TaxId, p => PocoInstance.TaxId = p, resetReference: ResetTax); }
+        }
+
+        private void ResetTax(int newValue)
+        {
+            if (!IsDeserializing && Tax != null && Tax.Id != newValue)
+            {
+                Tax = null;
+            }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static EcoTaxConstraint CreateEntityAsDeleted(int id)
+        {
+            var entity = new EcoTaxConstraint { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
         {
         }
     }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using Callemex.Entities.Files;
+    using System.IO;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -10,7 +12,7 @@ namespace Callemex.Entities
     /// The fault entity over the stored Fault, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class Fault : CallemexEntityWithDisplayInfo
+    public class Fault : AuthoredAndFileBaseEntity
     {
         internal GARRALIN.Kingdom.POCO.Fault PocoInstance;
 
@@ -64,6 +66,95 @@ namespace Callemex.Entities
 
         protected override void ClearNavigationProperties()
         {
+        }
+
+        [DataMember]
+        public int CreatorAuthorId
+        {
+            get { return GetPropertyValue("CreatorAuthorId", PocoInstance.CreatorAuthorId); }
+            set { ValidateIntNonReferenceIdProperty("CreatorAuthorId", CreatorAuthorId, value, PocoInstance.CreatorAuthorId, p => PocoInstance.CreatorAuthorId = p); }
+        }
+
+        [DataMember]
+        public DateTime? DateCreated
+        {
+            get { return GetPropertyValue("DateCreated", PocoInstance.DateCreated); }
+            set { ValidateDateTimeProperty("DateCreated", DateCreated, value, PocoInstance.DateCreated, p => PocoInstance.DateCreated = p); }
+        }
+
+        [DataMember]
+        public DateTime? DateLastModified
+        {
+            get { return GetPropertyValue("DateLastModified", PocoInstance.DateLastModified); }
+            set { ValidateDateTimeProperty("DateLastModified", DateLastModified, value, PocoInstance.DateLastModified, p => PocoInstance.DateLastModified = p); }
+        }
+
+        [DataMember]
+        public int? LastModifiedAuthorId
+        {
+            get { return GetPropertyValue("LastModifiedAuthorId", PocoInstance.LastModifiedAuthorId); }
+            set { ValidateIntNonReferenceIdProperty("LastModifiedAuthorId", LastModifiedAuthorId, value, PocoInstance.LastModifiedAuthorId, p => PocoInstance.LastModifiedAuthorId = p); }
+        }
+
+        [DataMember]
+        public string Locked
+        {
+            get { return GetPropertyValue("Locked", PocoInstance.Locked); }
+            set { ValidateStringProperty("Locked", Locked, value, PocoInstance.Locked, true, 0, false, p => PocoInstance.Locked = p); }
+        }
+
+        [DataMember]
+        public int? LockingAuthorId
+        {
+            get { return GetPropertyValue("LockingAuthorId", PocoInstance.LockingAuthorId); }
+            set { ValidateIntNonReferenceIdProperty("LockingAuthorId", LockingAuthorId, value, PocoInstance.LockingAuthorId, p => PocoInstance.LockingAuthorId = p); }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        /// <summary>
+        /// The file that holds the object's data: the file its locator names, in the directory of
+        /// the author that owns it; none until both are known.
+        /// </summary>
+        internal string FilePath
+        {
+            get
+            {
+                return string.IsNullOrEmpty(AuthorDirectory) || string.IsNullOrEmpty(PocoInstance.Locator)
+                    ? null
+                    : Path.Combine(AuthorDirectory, PocoInstance.Locator);
+            }
+        }
+
+        private FaultSurface _surface;
+
+        /// <summary>
+        /// The fault's segments, read from its file when first needed; a fault without a file
+        /// starts with none.
+        /// </summary>
+        internal FaultSurface Surface
+        {
+            get
+            {
+                if (_surface == null)
+                {
+                    _surface = FilePath != null && File.Exists(FilePath) ? new FaultSurface(FilePath, null) : new FaultSurface();
+                }
+
+                return _surface;
+            }
+        }
+
+        /// <summary>
+        /// Writes the fault's segments to its file in the author directory, named after the
+        /// fault's id when it has no file yet, and keeps the file name as the fault's locator.
+        /// </summary>
+        internal void SaveFaultToDisk()
+        {
+            Surface.SaveToDisk(string.Empty, AuthorDirectory, Id);
+            PocoInstance.Locator = Surface.FileName ?? Path.GetFileName(Surface.FilePath);
         }
     }
 }

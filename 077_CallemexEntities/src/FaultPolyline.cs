@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
@@ -162,6 +164,94 @@ namespace Callemex.Entities
                     FixupChangeTrackerForRemovedItemOneToMany(item, "SymbolSettings");
                 }
             }
+        }
+
+        private FaultPolylineName _faultPolylineName;
+
+        [DataMember]
+        public FaultPolylineName FaultPolylineName
+        {
+            get
+            {
+                if (_faultPolylineName == null && PocoInstance.FaultPolylineName != null)
+                {
+                    _faultPolylineName = PocoInstance.FaultPolylineName.GetOrCreateEntity<FaultPolylineName>();
+                }
+
+                return _faultPolylineName;
+            }
+            set
+            {
+                if (!ReferenceEquals(FaultPolylineName, value) || value == null)
+                {
+                    var previousValue = _faultPolylineName;
+                    _faultPolylineName = value;
+                    PocoInstance.FaultPolylineName = value == null ? null : value.PocoInstance;
+                    FixupFaultPolylineName(previousValue);
+                    OnNavigationPropertyChanged("FaultPolylineName");
+                }
+            }
+        }
+
+        private void FixupFaultPolylineName(FaultPolylineName previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (FaultPolylineName != null)
+            {
+
+                FaultPolylineNameId = FaultPolylineName.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("FaultPolylineName", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int FaultPolylineNameId
+        {
+            get { return GetPropertyValue("FaultPolylineNameId", PocoInstance.FaultPolylineNameId); }
+            set { ValidateIntReferenceIdProperty("FaultPolylineNameId", FaultPolylineNameId, value, PocoInstance.FaultPolylineNameId, p => PocoInstance.FaultPolylineNameId = p, resetReference: ResetFaultPolylineName); }
+        }
+
+        private void ResetFaultPolylineName(int newValue)
+        {
+            if (!IsDeserializing && FaultPolylineName != null && FaultPolylineName.Id != newValue)
+            {
+                FaultPolylineName = null;
+            }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static FaultPolyline CreateEntityAsDeleted(int id)
+        {
+            var entity = new FaultPolyline { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -109,5 +109,37 @@ namespace Callemex.Entities
                 }
             }
         }
+
+        [DataMember]
+        public string Abbreviation
+        {
+            get { return GetPropertyValue("Abbreviation", PocoInstance.Abbreviation); }
+            set { ValidateStringProperty("Abbreviation", Abbreviation, value, PocoInstance.Abbreviation, true, 0, false, p => PocoInstance.Abbreviation = p); }
+        }
+
+        [DataMember]
+        public string Description
+        {
+            get { return GetPropertyValue("Description", PocoInstance.Description); }
+            set { ValidateStringProperty("Description", Description, value, PocoInstance.Description, true, 0, false, p => PocoInstance.Description = p); }
+        }
+
+        [DataMember]
+        public string Name
+        {
+            get { return GetPropertyValue("Name", PocoInstance.Name); }
+            set { ValidateStringProperty("Name", Name, value, PocoInstance.Name, true, 0, false, p => PocoInstance.Name = p); }
+        }
+
+        [DataMember]
+        public int OwningAuthorId
+        {
+            get { return GetPropertyValue("OwningAuthorId", PocoInstance.OwningAuthorId); }
+            set { ValidateIntNonReferenceIdProperty("OwningAuthorId", OwningAuthorId, value, PocoInstance.OwningAuthorId, p => PocoInstance.OwningAuthorId = p); }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
     }
 }

@@ -54,5 +54,16 @@ namespace Callemex.Entities
         protected override void ClearNavigationProperties()
         {
         }
+
+        [DataMember]
+        public string Location
+        {
+            get { return GetPropertyValue("Location", PocoInstance.Location); }
+            set { ValidateStringProperty("Location", Location, value, PocoInstance.Location, true, 0, false, p => PocoInstance.Location = p); }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
     }
 }

@@ -1,6 +1,7 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.Specialized;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -53,6 +54,99 @@ namespace Callemex.Entities
 
         protected override void ClearNavigationProperties()
         {
+        }
+
+        [DataMember]
+        public string Abbreviation
+        {
+            get { return GetPropertyValue("Abbreviation", PocoInstance.Abbreviation); }
+            set { ValidateStringProperty("Abbreviation", Abbreviation, value, PocoInstance.Abbreviation, true, 0, false, p => PocoInstance.Abbreviation = p); }
+        }
+
+        [DataMember]
+        public int AuthoredNameId
+        {
+            get { return GetPropertyValue("AuthoredNameId", PocoInstance.AuthoredNameId); }
+            set { ValidateIntNonReferenceIdProperty("AuthoredNameId", AuthoredNameId, value, PocoInstance.AuthoredNameId, p => PocoInstance.AuthoredNameId = p); }
+        }
+
+        [DataMember]
+        public string Name
+        {
+            get { return GetPropertyValue("Name", PocoInstance.Name); }
+            set { ValidateStringProperty("Name", Name, value, PocoInstance.Name, true, 0, false, p => PocoInstance.Name = p); }
+        }
+
+        [DataMember]
+        public int OwningAuthorId
+        {
+            get { return GetPropertyValue("OwningAuthorId", PocoInstance.OwningAuthorId); }
+            set { ValidateIntNonReferenceIdProperty("OwningAuthorId", OwningAuthorId, value, PocoInstance.OwningAuthorId, p => PocoInstance.OwningAuthorId = p); }
+        }
+
+        private TrackableCollection<ForecastSegment> _segments;
+
+        [DataMember]
+        internal TrackableCollection<ForecastSegment> Segments
+        {
+            get
+            {
+                if (_segments == null)
+                {
+                    _segments = new TrackableCollection<ForecastSegment>();
+                    foreach (var item in PocoInstance.Segments)
+                    {
+                        _segments.Add(item.GetOrCreateEntity<ForecastSegment>());
+                    }
+
+                    _segments.CollectionChanged += FixupSegments;
+                }
+
+                return _segments;
+            }
+        }
+
+        private void FixupSegments(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (e.NewItems != null)
+            {
+                foreach (ForecastSegment item in e.NewItems)
+                {
+                    PocoInstance.Segments.Add(item.PocoInstance);
+                    item.Forecast = this;
+                    FixupChangeTrackerForAddedItemOneToMany(item, "Segments");
+                }
+            }
+
+            if (e.OldItems != null)
+            {
+                foreach (ForecastSegment item in e.OldItems)
+                {
+                    PocoInstance.Segments.Remove(item.PocoInstance);
+                    if (ReferenceEquals(item.Forecast, this))
+                    {
+                        item.Forecast = null;
+                    }
+
+                    FixupChangeTrackerForRemovedItemOneToMany(item, "Segments");
+                }
+            }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        [DataMember]
+        public int ParentId
+        {
+            get { return GetPropertyValue("ParentId", PocoInstance.ParentId); }
+            set { ValidateIntNonReferenceIdProperty("ParentId", ParentId, value, PocoInstance.ParentId, p => PocoInstance.ParentId = p); }
         }
     }
 }

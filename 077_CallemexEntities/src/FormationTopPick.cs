@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -184,6 +186,129 @@ namespace Callemex.Entities
             {
                 Source = null;
             }
+        }
+
+        [DataMember]
+        public double? Depth
+        {
+            get { return GetPropertyValue("Depth", PocoInstance.Depth); }
+            set { ValidateNullableDoubleProperty(false, "Depth", Depth, value, PocoInstance.Depth, p => PocoInstance.Depth = p); }
+        }
+
+        private FormationTopName _formationTopName;
+
+        [DataMember]
+        public FormationTopName FormationTopName
+        {
+            get
+            {
+                if (_formationTopName == null && PocoInstance.FormationTopName != null)
+                {
+                    _formationTopName = PocoInstance.FormationTopName.GetOrCreateEntity<FormationTopName>();
+                }
+
+                return _formationTopName;
+            }
+            set
+            {
+                if (!ReferenceEquals(FormationTopName, value) || value == null)
+                {
+                    var previousValue = _formationTopName;
+                    _formationTopName = value;
+                    PocoInstance.FormationTopName = value == null ? null : value.PocoInstance;
+                    FixupFormationTopName(previousValue);
+                    OnNavigationPropertyChanged("FormationTopName");
+                }
+            }
+        }
+
+        private void FixupFormationTopName(FormationTopName previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (FormationTopName != null)
+            {
+
+                FormationTopNameId = FormationTopName.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("FormationTopName", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int FormationTopNameId
+        {
+            get { return GetPropertyValue("FormationTopNameId", PocoInstance.FormationTopNameId); }
+            set { ValidateIntReferenceIdProperty("FormationTopNameId", FormationTopNameId, value, PocoInstance.FormationTopNameId, p => PocoInstance.FormationTopNameId = p, resetReference: ResetFormationTopName); }
+        }
+
+        private void ResetFormationTopName(int newValue)
+        {
+            if (!IsDeserializing && FormationTopName != null && FormationTopName.Id != newValue)
+            {
+                FormationTopName = null;
+            }
+        }
+
+        [DataMember]
+        public int OwningAuthorId
+        {
+            get { return GetPropertyValue("OwningAuthorId", PocoInstance.OwningAuthorId); }
+            set { ValidateIntNonReferenceIdProperty("OwningAuthorId", OwningAuthorId, value, PocoInstance.OwningAuthorId, p => PocoInstance.OwningAuthorId = p); }
+        }
+
+        [DataMember]
+        public string QualityAbbrev
+        {
+            get { return GetPropertyValue("QualityAbbrev", PocoInstance.QualityAbbrev); }
+            set { ValidateStringProperty("QualityAbbrev", QualityAbbrev, value, PocoInstance.QualityAbbrev, true, 0, false, p => PocoInstance.QualityAbbrev = p); }
+        }
+
+        [DataMember]
+        public int? QualityId
+        {
+            get { return GetPropertyValue("QualityId", PocoInstance.QualityId); }
+            set { ValidateIntNonReferenceIdProperty("QualityId", QualityId, value, PocoInstance.QualityId, p => PocoInstance.QualityId = p); }
+        }
+
+        [DataMember]
+        public string QualityName
+        {
+            get { return GetPropertyValue("QualityName", PocoInstance.QualityName); }
+            set { ValidateStringProperty("QualityName", QualityName, value, PocoInstance.QualityName, true, 0, false, p => PocoInstance.QualityName = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static FormationTopPick CreateEntityAsDeleted(int id)
+        {
+            var entity = new FormationTopPick { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -109,5 +109,9 @@ namespace Callemex.Entities
                 }
             }
         }
+
+        internal void ValidateEntity()
+        {
+        }
     }
 }

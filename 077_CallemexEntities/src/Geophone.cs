@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -123,6 +125,75 @@ namespace Callemex.Entities
             {
                 Borehole = null;
             }
+        }
+
+        [DataMember]
+        public string Abbreviation
+        {
+            get { return GetPropertyValue("Abbreviation", PocoInstance.Abbreviation); }
+            set { ValidateStringProperty("Abbreviation", Abbreviation, value, PocoInstance.Abbreviation, true, 0, false, p => PocoInstance.Abbreviation = p); }
+        }
+
+        [DataMember]
+        public int AuthoredNameId
+        {
+            get { return GetPropertyValue("AuthoredNameId", PocoInstance.AuthoredNameId); }
+            set { ValidateIntNonReferenceIdProperty("AuthoredNameId", AuthoredNameId, value, PocoInstance.AuthoredNameId, p => PocoInstance.AuthoredNameId = p); }
+        }
+
+        [DataMember]
+        public double Depth
+        {
+            get { return GetPropertyValue("Depth", PocoInstance.Depth); }
+            set { ValidateDoubleProperty("Depth", Depth, value, PocoInstance.Depth, p => PocoInstance.Depth = p); }
+        }
+
+        [DataMember]
+        public int DisplayInfoId
+        {
+            get { return GetPropertyValue("DisplayInfoId", PocoInstance.DisplayInfoId); }
+            set { ValidateIntNonReferenceIdProperty("DisplayInfoId", DisplayInfoId, value, PocoInstance.DisplayInfoId, p => PocoInstance.DisplayInfoId = p); }
+        }
+
+        [DataMember]
+        public string Name
+        {
+            get { return GetPropertyValue("Name", PocoInstance.Name); }
+            set { ValidateStringProperty("Name", Name, value, PocoInstance.Name, true, 0, false, p => PocoInstance.Name = p); }
+        }
+
+        [DataMember]
+        public int OwningAuthorId
+        {
+            get { return GetPropertyValue("OwningAuthorId", PocoInstance.OwningAuthorId); }
+            set { ValidateIntNonReferenceIdProperty("OwningAuthorId", OwningAuthorId, value, PocoInstance.OwningAuthorId, p => PocoInstance.OwningAuthorId = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static Geophone CreateEntityAsDeleted(int id)
+        {
+            var entity = new Geophone { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -12,6 +12,14 @@ namespace Callemex.Entities
 
         int ZoneAttributeDefinitionId { get; }
 
+        int ZoneIntervalId { get; }
+
+        ZoneAttributeDefinition ZoneAttributeDefinition { get; }
+
+        ZoneInterval ZoneInterval { get; }
+
+        bool HasValue();
+
         /// <summary>
         /// The value in all three columns, the unused ones holding their null values.
         /// </summary>

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
@@ -384,6 +386,73 @@ namespace Callemex.Entities
 
                     FixupChangeTrackerForRemovedItemOneToMany(item, "IntervalTimeValues");
                 }
+            }
+        }
+
+        [DataMember]
+        public int ColumnIndex
+        {
+            get { return GetPropertyValue("ColumnIndex", PocoInstance.ColumnIndex); }
+            set { ValidateIntNonReferenceIdProperty("ColumnIndex", ColumnIndex, value, PocoInstance.ColumnIndex, p => PocoInstance.ColumnIndex = p); }
+        }
+
+        [DataMember]
+        public int VariantType
+        {
+            get { return GetPropertyValue("VariantType", PocoInstance.VariantType); }
+            set { ValidateIntNonReferenceIdProperty("VariantType", VariantType, value, PocoInstance.VariantType, p => PocoInstance.VariantType = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static IntervalAttribute CreateEntityAsDeleted(int id)
+        {
+            var entity = new IntervalAttribute { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        /// <summary>
+        /// The kind of value the attribute holds: its variant type, whose codes AttributeType
+        /// carries (5 number, 7 date, 8 text, 9 time).
+        /// </summary>
+        internal AttributeType IntervalAttributeType
+        {
+            get { return (AttributeType)VariantType; }
+        }
+
+        /// <summary>
+        /// Refuses a variant type that is none of the interval attribute types.
+        /// </summary>
+        internal static void ValidateIntervalAttributeType(int variantType)
+        {
+            switch ((AttributeType)variantType)
+            {
+                case AttributeType.Numeric:
+                case AttributeType.Date:
+                case AttributeType.Text:
+                case AttributeType.Time:
+                    return;
+                default:
+                    throw new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.InvalidIntervalAttributeType, variantType));
             }
         }
     }

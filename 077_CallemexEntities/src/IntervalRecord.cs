@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
@@ -347,6 +349,33 @@ namespace Callemex.Entities
                     FixupChangeTrackerForRemovedItemOneToMany(item, "IntervalTimeValues");
                 }
             }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static IntervalRecord CreateEntityAsDeleted(int id)
+        {
+            var entity = new IntervalRecord { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

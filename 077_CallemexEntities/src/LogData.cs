@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -324,6 +326,54 @@ namespace Callemex.Entities
             {
                 Unit = null;
             }
+        }
+
+        [DataMember]
+        public double? DepthSampleRate
+        {
+            get { return GetPropertyValue("DepthSampleRate", PocoInstance.DepthSampleRate); }
+            set { ValidateNullableDoubleProperty(false, "DepthSampleRate", DepthSampleRate, value, PocoInstance.DepthSampleRate, p => PocoInstance.DepthSampleRate = p); }
+        }
+
+        [DataMember]
+        public int? RunNumber
+        {
+            get { return GetPropertyValue("RunNumber", PocoInstance.RunNumber); }
+            set { ValidateIntNonReferenceIdProperty("RunNumber", RunNumber, value, PocoInstance.RunNumber, p => PocoInstance.RunNumber = p); }
+        }
+
+        [DataMember]
+        public double? StartDepth
+        {
+            get { return GetPropertyValue("StartDepth", PocoInstance.StartDepth); }
+            set { ValidateNullableDoubleProperty(false, "StartDepth", StartDepth, value, PocoInstance.StartDepth, p => PocoInstance.StartDepth = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static LogData CreateEntityAsDeleted(int id)
+        {
+            var entity = new LogData { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Callemex.Entities
     /// The log type entity over the stored LogType, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class LogType : CallemexEntity
+    public class LogType : CallemexEntity, ISharedName
     {
         internal GARRALIN.Kingdom.POCO.LogType PocoInstance;
 
@@ -162,6 +162,22 @@ namespace Callemex.Entities
                     FixupChangeTrackerForRemovedItemOneToMany(item, "RasterLogNames");
                 }
             }
+        }
+
+        [DataMember]
+        public int? TypeIdValue
+        {
+            get { return GetPropertyValue("TypeIdValue", PocoInstance.TypeIdValue); }
+            set { ValidateIntNonReferenceIdProperty("TypeIdValue", TypeIdValue, value, PocoInstance.TypeIdValue, p => PocoInstance.TypeIdValue = p); }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        string ISharedName.NamespaceName
+        {
+            get { return "LogType"; }
         }
     }
 }

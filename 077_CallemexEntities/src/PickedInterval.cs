@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -10,7 +12,7 @@ namespace Callemex.Entities
     /// The picked interval entity over the stored PickedInterval, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class PickedInterval : CallemexEntity
+    public class PickedInterval : CallemexEntity, ICallemexEntityWithStartEndDepth
     {
         internal GARRALIN.Kingdom.POCO.PickedInterval PocoInstance;
 
@@ -184,6 +186,108 @@ namespace Callemex.Entities
             {
                 Source = null;
             }
+        }
+
+        [DataMember]
+        public double? EndDepth
+        {
+            get { return GetPropertyValue("EndDepth", PocoInstance.EndDepth); }
+            set { ValidateNullableDoubleProperty(false, "EndDepth", EndDepth, value, PocoInstance.EndDepth, p => PocoInstance.EndDepth = p); }
+        }
+
+        private PickedIntervalName _pickedIntervalName;
+
+        [DataMember]
+        public PickedIntervalName PickedIntervalName
+        {
+            get
+            {
+                if (_pickedIntervalName == null && PocoInstance.PickedIntervalName != null)
+                {
+                    _pickedIntervalName = PocoInstance.PickedIntervalName.GetOrCreateEntity<PickedIntervalName>();
+                }
+
+                return _pickedIntervalName;
+            }
+            set
+            {
+                if (!ReferenceEquals(PickedIntervalName, value) || value == null)
+                {
+                    var previousValue = _pickedIntervalName;
+                    _pickedIntervalName = value;
+                    PocoInstance.PickedIntervalName = value == null ? null : value.PocoInstance;
+                    FixupPickedIntervalName(previousValue);
+                    OnNavigationPropertyChanged("PickedIntervalName");
+                }
+            }
+        }
+
+        private void FixupPickedIntervalName(PickedIntervalName previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (PickedIntervalName != null)
+            {
+
+                PickedIntervalNameId = PickedIntervalName.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("PickedIntervalName", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int PickedIntervalNameId
+        {
+            get { return GetPropertyValue("PickedIntervalNameId", PocoInstance.PickedIntervalNameId); }
+            set { ValidateIntReferenceIdProperty("PickedIntervalNameId", PickedIntervalNameId, value, PocoInstance.PickedIntervalNameId, p => PocoInstance.PickedIntervalNameId = p, resetReference: ResetPickedIntervalName); }
+        }
+
+        private void ResetPickedIntervalName(int newValue)
+        {
+            if (!IsDeserializing && PickedIntervalName != null && PickedIntervalName.Id != newValue)
+            {
+                PickedIntervalName = null;
+            }
+        }
+
+        [DataMember]
+        public double? StartDepth
+        {
+            get { return GetPropertyValue("StartDepth", PocoInstance.StartDepth); }
+            set { ValidateNullableDoubleProperty(false, "StartDepth", StartDepth, value, PocoInstance.StartDepth, p => PocoInstance.StartDepth = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static PickedInterval CreateEntityAsDeleted(int id)
+        {
+            var entity = new PickedInterval { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

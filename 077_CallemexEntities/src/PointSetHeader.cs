@@ -1,5 +1,7 @@
 namespace Callemex.Entities
 {
+    using System;
+    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -109,6 +111,46 @@ namespace Callemex.Entities
 
                 return _pointSetAttributes;
             }
+        }
+
+        private int _microSeismicPointSetId;
+        private readonly List<DateTime> _eventPointDate = new List<DateTime>();
+        private readonly List<int> _stageSequenceNumber = new List<int>();
+
+        /// <summary>
+        /// The id of the point set the header belongs to.
+        /// </summary>
+        [DataMember]
+        public int MicroSeismicPointSetId
+        {
+            get { return _microSeismicPointSetId; }
+            set
+            {
+                if (_microSeismicPointSetId != value)
+                {
+                    ChangeTracker.RecordOriginalValue("MicroSeismicPointSetId", _microSeismicPointSetId);
+                    _microSeismicPointSetId = value;
+                    OnPropertyChanged("MicroSeismicPointSetId");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The date of each event of the point set, one per row as the attribute values are.
+        /// </summary>
+        [DataMember]
+        public IList<DateTime> EventPointDate
+        {
+            get { return _eventPointDate; }
+        }
+
+        /// <summary>
+        /// The stage number of each event of the point set, one per row.
+        /// </summary>
+        [DataMember]
+        public IList<int> StageSequenceNumber
+        {
+            get { return _stageSequenceNumber; }
         }
 
         public override string EntitySetName

@@ -249,5 +249,70 @@ namespace Callemex.Entities
                 OperatorName = null;
             }
         }
+
+        private GeopoliticalName _geopoliticalName;
+
+        [DataMember]
+        public GeopoliticalName GeopoliticalName
+        {
+            get
+            {
+                if (_geopoliticalName == null && PocoInstance.GeopoliticalName != null)
+                {
+                    _geopoliticalName = PocoInstance.GeopoliticalName.GetOrCreateEntity<GeopoliticalName>();
+                }
+
+                return _geopoliticalName;
+            }
+            set
+            {
+                if (!ReferenceEquals(GeopoliticalName, value) || value == null)
+                {
+                    var previousValue = _geopoliticalName;
+                    _geopoliticalName = value;
+                    PocoInstance.GeopoliticalName = value == null ? null : (GARRALIN.Kingdom.POCO.GeopoliticalName)value.PocoInstance;
+                    FixupGeopoliticalName(previousValue);
+                    OnNavigationPropertyChanged("GeopoliticalName");
+                }
+            }
+        }
+
+        private void FixupGeopoliticalName(GeopoliticalName previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (GeopoliticalName != null)
+            {
+
+                GeopoliticalNameId = GeopoliticalName.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("GeopoliticalName", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? GeopoliticalNameId
+        {
+            get { return GetNullableIdValue("GeopoliticalNameId", PocoInstance.GeopoliticalNameId); }
+            set { ValidateNullableIntReferenceIdProperty("GeopoliticalNameId", GeopoliticalNameId, value, PocoInstance.GeopoliticalNameId, p => PocoInstance.GeopoliticalNameId = p, resetReference: ResetGeopoliticalName); }
+        }
+
+        private void ResetGeopoliticalName(int? newValue)
+        {
+            if (!IsDeserializing && GeopoliticalName != null && GeopoliticalName.Id != newValue)
+            {
+                GeopoliticalName = null;
+            }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
     }
 }

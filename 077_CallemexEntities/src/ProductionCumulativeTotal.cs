@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -385,6 +387,68 @@ namespace Callemex.Entities
             {
                 Source = null;
             }
+        }
+
+        [DataMember]
+        public double? AllowableProductionVolume
+        {
+            get { return GetPropertyValue("AllowableProductionVolume", PocoInstance.AllowableProductionVolume); }
+            set { ValidateNullableDoubleProperty(false, "AllowableProductionVolume", AllowableProductionVolume, value, PocoInstance.AllowableProductionVolume, p => PocoInstance.AllowableProductionVolume = p); }
+        }
+
+        [DataMember]
+        public double? GasProductionCumulative
+        {
+            get { return GetPropertyValue("GasProductionCumulative", PocoInstance.GasProductionCumulative); }
+            set { ValidateNullableDoubleProperty(false, "GasProductionCumulative", GasProductionCumulative, value, PocoInstance.GasProductionCumulative, p => PocoInstance.GasProductionCumulative = p); }
+        }
+
+        [DataMember]
+        public double? OilProductionCumulative
+        {
+            get { return GetPropertyValue("OilProductionCumulative", PocoInstance.OilProductionCumulative); }
+            set { ValidateNullableDoubleProperty(false, "OilProductionCumulative", OilProductionCumulative, value, PocoInstance.OilProductionCumulative, p => PocoInstance.OilProductionCumulative = p); }
+        }
+
+        [DataMember]
+        public double? ProductionDuration
+        {
+            get { return GetPropertyValue("ProductionDuration", PocoInstance.ProductionDuration); }
+            set { ValidateNullableDoubleProperty(false, "ProductionDuration", ProductionDuration, value, PocoInstance.ProductionDuration, p => PocoInstance.ProductionDuration = p); }
+        }
+
+        [DataMember]
+        public double? WaterProductionCumulative
+        {
+            get { return GetPropertyValue("WaterProductionCumulative", PocoInstance.WaterProductionCumulative); }
+            set { ValidateNullableDoubleProperty(false, "WaterProductionCumulative", WaterProductionCumulative, value, PocoInstance.WaterProductionCumulative, p => PocoInstance.WaterProductionCumulative = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static ProductionCumulativeTotal CreateEntityAsDeleted(int id)
+        {
+            var entity = new ProductionCumulativeTotal { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -324,6 +326,162 @@ namespace Callemex.Entities
             {
                 ProducingReservoir = null;
             }
+        }
+
+        private CompletionPerf _completionPerf;
+
+        [DataMember]
+        public CompletionPerf CompletionPerf
+        {
+            get
+            {
+                if (_completionPerf == null && PocoInstance.CompletionPerf != null)
+                {
+                    _completionPerf = PocoInstance.CompletionPerf.GetOrCreateEntity<CompletionPerf>();
+                }
+
+                return _completionPerf;
+            }
+            set
+            {
+                if (!ReferenceEquals(CompletionPerf, value) || value == null)
+                {
+                    var previousValue = _completionPerf;
+                    _completionPerf = value;
+                    PocoInstance.CompletionPerf = value == null ? null : value.PocoInstance;
+                    FixupCompletionPerf(previousValue);
+                    OnNavigationPropertyChanged("CompletionPerf");
+                }
+            }
+        }
+
+        private void FixupCompletionPerf(CompletionPerf previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (CompletionPerf != null)
+            {
+
+                CompletionPerfId = CompletionPerf.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("CompletionPerf", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? CompletionPerfId
+        {
+            get { return GetNullableIdValue("CompletionPerfId", PocoInstance.CompletionPerfId); }
+            set { ValidateNullableIntReferenceIdProperty("CompletionPerfId", CompletionPerfId, value, PocoInstance.CompletionPerfId, p => PocoInstance.CompletionPerfId = p, resetReference: ResetCompletionPerf); }
+        }
+
+        private void ResetCompletionPerf(int? newValue)
+        {
+            if (!IsDeserializing && CompletionPerf != null && CompletionPerf.Id != newValue)
+            {
+                CompletionPerf = null;
+            }
+        }
+
+        [DataMember]
+        public string IsCalculated
+        {
+            get { return GetPropertyValue("IsCalculated", PocoInstance.IsCalculated); }
+            set { ValidateStringProperty("IsCalculated", IsCalculated, value, PocoInstance.IsCalculated, true, 0, false, p => PocoInstance.IsCalculated = p); }
+        }
+
+        private ProducingField _producingField;
+
+        [DataMember]
+        public ProducingField ProducingField
+        {
+            get
+            {
+                if (_producingField == null && PocoInstance.ProducingField != null)
+                {
+                    _producingField = PocoInstance.ProducingField.GetOrCreateEntity<ProducingField>();
+                }
+
+                return _producingField;
+            }
+            set
+            {
+                if (!ReferenceEquals(ProducingField, value) || value == null)
+                {
+                    var previousValue = _producingField;
+                    _producingField = value;
+                    PocoInstance.ProducingField = value == null ? null : value.PocoInstance;
+                    FixupProducingField(previousValue);
+                    OnNavigationPropertyChanged("ProducingField");
+                }
+            }
+        }
+
+        private void FixupProducingField(ProducingField previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (ProducingField != null)
+            {
+
+                ProducingFieldId = ProducingField.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("ProducingField", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? ProducingFieldId
+        {
+            get { return GetNullableIdValue("ProducingFieldId", PocoInstance.ProducingFieldId); }
+            set { ValidateNullableIntReferenceIdProperty("ProducingFieldId", ProducingFieldId, value, PocoInstance.ProducingFieldId, p => PocoInstance.ProducingFieldId = p, resetReference: ResetProducingField); }
+        }
+
+        private void ResetProducingField(int? newValue)
+        {
+            if (!IsDeserializing && ProducingField != null && ProducingField.Id != newValue)
+            {
+                ProducingField = null;
+            }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static ProductionDispositionHistory CreateEntityAsDeleted(int id)
+        {
+            var entity = new ProductionDispositionHistory { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -254,6 +256,108 @@ namespace Callemex.Entities
             {
                 TestType = null;
             }
+        }
+
+        [DataMember]
+        public int? LoadFormat
+        {
+            get { return GetPropertyValue("LoadFormat", PocoInstance.LoadFormat); }
+            set { ValidateIntNonReferenceIdProperty("LoadFormat", LoadFormat, value, PocoInstance.LoadFormat, p => PocoInstance.LoadFormat = p); }
+        }
+
+        private ProducingField _producingField;
+
+        [DataMember]
+        public ProducingField ProducingField
+        {
+            get
+            {
+                if (_producingField == null && PocoInstance.ProducingField != null)
+                {
+                    _producingField = PocoInstance.ProducingField.GetOrCreateEntity<ProducingField>();
+                }
+
+                return _producingField;
+            }
+            set
+            {
+                if (!ReferenceEquals(ProducingField, value) || value == null)
+                {
+                    var previousValue = _producingField;
+                    _producingField = value;
+                    PocoInstance.ProducingField = value == null ? null : value.PocoInstance;
+                    FixupProducingField(previousValue);
+                    OnNavigationPropertyChanged("ProducingField");
+                }
+            }
+        }
+
+        private void FixupProducingField(ProducingField previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (ProducingField != null)
+            {
+
+                ProducingFieldId = ProducingField.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("ProducingField", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? ProducingFieldId
+        {
+            get { return GetNullableIdValue("ProducingFieldId", PocoInstance.ProducingFieldId); }
+            set { ValidateNullableIntReferenceIdProperty("ProducingFieldId", ProducingFieldId, value, PocoInstance.ProducingFieldId, p => PocoInstance.ProducingFieldId = p, resetReference: ResetProducingField); }
+        }
+
+        private void ResetProducingField(int? newValue)
+        {
+            if (!IsDeserializing && ProducingField != null && ProducingField.Id != newValue)
+            {
+                ProducingField = null;
+            }
+        }
+
+        [DataMember]
+        public int? ReservoirId
+        {
+            get { return GetPropertyValue("ReservoirId", PocoInstance.ReservoirId); }
+            set { ValidateIntNonReferenceIdProperty("ReservoirId", ReservoirId, value, PocoInstance.ReservoirId, p => PocoInstance.ReservoirId = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static ProductionTestHeader CreateEntityAsDeleted(int id)
+        {
+            var entity = new ProductionTestHeader { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -185,5 +185,23 @@ namespace Callemex.Entities
                 Source = null;
             }
         }
+
+        [DataMember]
+        public string IsCalculated
+        {
+            get { return GetPropertyValue("IsCalculated", PocoInstance.IsCalculated); }
+            set { ValidateStringProperty("IsCalculated", IsCalculated, value, PocoInstance.IsCalculated, true, 0, false, p => PocoInstance.IsCalculated = p); }
+        }
+
+        [DataMember]
+        public string ParentIId
+        {
+            get { return GetPropertyValue("ParentIId", PocoInstance.ParentIId); }
+            set { ValidateStringProperty("ParentIId", ParentIId, value, PocoInstance.ParentIId, true, 0, false, p => PocoInstance.ParentIId = p); }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
     }
 }

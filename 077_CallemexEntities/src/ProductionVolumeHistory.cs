@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -262,6 +264,135 @@ namespace Callemex.Entities
             if (!IsDeserializing && ProducingReservoir != null && ProducingReservoir.Id != newValue)
             {
                 ProducingReservoir = null;
+            }
+        }
+
+        [DataMember]
+        public string ActivityType
+        {
+            get { return GetPropertyValue("ActivityType", PocoInstance.ActivityType); }
+            set { ValidateStringProperty("ActivityType", ActivityType, value, PocoInstance.ActivityType, true, 0, false, p => PocoInstance.ActivityType = p); }
+        }
+
+        [DataMember]
+        public double? AllowableProductionVolume
+        {
+            get { return GetPropertyValue("AllowableProductionVolume", PocoInstance.AllowableProductionVolume); }
+            set { ValidateNullableDoubleProperty(false, "AllowableProductionVolume", AllowableProductionVolume, value, PocoInstance.AllowableProductionVolume, p => PocoInstance.AllowableProductionVolume = p); }
+        }
+
+        [DataMember]
+        public string Comment
+        {
+            get { return GetPropertyValue("Comment", PocoInstance.Comment); }
+            set { ValidateStringProperty("Comment", Comment, value, PocoInstance.Comment, true, 0, false, p => PocoInstance.Comment = p); }
+        }
+
+        [DataMember]
+        public DateTime? EndDate
+        {
+            get { return GetPropertyValue("EndDate", PocoInstance.EndDate); }
+            set { ValidateDateTimeProperty("EndDate", EndDate, value, PocoInstance.EndDate, p => PocoInstance.EndDate = p); }
+        }
+
+        [DataMember]
+        public double? EndDepth
+        {
+            get { return GetPropertyValue("EndDepth", PocoInstance.EndDepth); }
+            set { ValidateNullableDoubleProperty(false, "EndDepth", EndDepth, value, PocoInstance.EndDepth, p => PocoInstance.EndDepth = p); }
+        }
+
+        [DataMember]
+        public double? GasProductionVolume
+        {
+            get { return GetPropertyValue("GasProductionVolume", PocoInstance.GasProductionVolume); }
+            set { ValidateNullableDoubleProperty(false, "GasProductionVolume", GasProductionVolume, value, PocoInstance.GasProductionVolume, p => PocoInstance.GasProductionVolume = p); }
+        }
+
+        [DataMember]
+        public double? OilProductionVolume
+        {
+            get { return GetPropertyValue("OilProductionVolume", PocoInstance.OilProductionVolume); }
+            set { ValidateNullableDoubleProperty(false, "OilProductionVolume", OilProductionVolume, value, PocoInstance.OilProductionVolume, p => PocoInstance.OilProductionVolume = p); }
+        }
+
+        [DataMember]
+        public int? ProducingFieldId
+        {
+            get { return GetPropertyValue("ProducingFieldId", PocoInstance.ProducingFieldId); }
+            set { ValidateIntNonReferenceIdProperty("ProducingFieldId", ProducingFieldId, value, PocoInstance.ProducingFieldId, p => PocoInstance.ProducingFieldId = p); }
+        }
+
+        [DataMember]
+        public double? ProductionDuration
+        {
+            get { return GetPropertyValue("ProductionDuration", PocoInstance.ProductionDuration); }
+            set { ValidateNullableDoubleProperty(false, "ProductionDuration", ProductionDuration, value, PocoInstance.ProductionDuration, p => PocoInstance.ProductionDuration = p); }
+        }
+
+        [DataMember]
+        public DateTime? StartDate
+        {
+            get { return GetPropertyValue("StartDate", PocoInstance.StartDate); }
+            set { ValidateDateTimeProperty("StartDate", StartDate, value, PocoInstance.StartDate, p => PocoInstance.StartDate = p); }
+        }
+
+        [DataMember]
+        public double? StartDepth
+        {
+            get { return GetPropertyValue("StartDepth", PocoInstance.StartDepth); }
+            set { ValidateNullableDoubleProperty(false, "StartDepth", StartDepth, value, PocoInstance.StartDepth, p => PocoInstance.StartDepth = p); }
+        }
+
+        [DataMember]
+        public string Summary
+        {
+            get { return GetPropertyValue("Summary", PocoInstance.Summary); }
+            set { ValidateStringProperty("Summary", Summary, value, PocoInstance.Summary, true, 0, false, p => PocoInstance.Summary = p); }
+        }
+
+        [DataMember]
+        public double? WaterProductionVolume
+        {
+            get { return GetPropertyValue("WaterProductionVolume", PocoInstance.WaterProductionVolume); }
+            set { ValidateNullableDoubleProperty(false, "WaterProductionVolume", WaterProductionVolume, value, PocoInstance.WaterProductionVolume, p => PocoInstance.WaterProductionVolume = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static ProductionVolumeHistory CreateEntityAsDeleted(int id)
+        {
+            var entity = new ProductionVolumeHistory { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        /// <summary>
+        /// A given activity type must name one: a blank text is refused.
+        /// </summary>
+        internal static void ValidateActivityType(string activityType)
+        {
+            if (activityType != null && string.IsNullOrWhiteSpace(activityType))
+            {
+                throw new System.IO.InvalidDataException(Callemex.Properties.Resources.InvalidActivityType);
             }
         }
     }

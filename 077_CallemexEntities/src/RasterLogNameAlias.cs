@@ -185,5 +185,51 @@ namespace Callemex.Entities
                 RasterLogAlias = null;
             }
         }
+
+        [DataMember]
+        public int? AliasOrder
+        {
+            get { return GetPropertyValue("AliasOrder", PocoInstance.AliasOrder); }
+            set { ValidateIntNonReferenceIdProperty("AliasOrder", AliasOrder, value, PocoInstance.AliasOrder, p => PocoInstance.AliasOrder = p); }
+        }
+
+        [DataMember]
+        public double? AliasScale
+        {
+            get { return GetPropertyValue("AliasScale", PocoInstance.AliasScale); }
+            set { ValidateNullableDoubleProperty(false, "AliasScale", AliasScale, value, PocoInstance.AliasScale, p => PocoInstance.AliasScale = p); }
+        }
+
+        [DataMember]
+        public string Name
+        {
+            get { return GetPropertyValue("Name", PocoInstance.Name); }
+            set { ValidateStringProperty("Name", Name, value, PocoInstance.Name, true, 0, false, p => PocoInstance.Name = p); }
+        }
+
+        [DataMember]
+        public int? NameId
+        {
+            get { return GetPropertyValue("NameId", PocoInstance.NameId); }
+            set { ValidateIntNonReferenceIdProperty("NameId", NameId, value, PocoInstance.NameId, p => PocoInstance.NameId = p); }
+        }
+
+        [DataMember]
+        public int OwningAuthorId
+        {
+            get { return GetPropertyValue("OwningAuthorId", PocoInstance.OwningAuthorId); }
+            set { ValidateIntNonReferenceIdProperty("OwningAuthorId", OwningAuthorId, value, PocoInstance.OwningAuthorId, p => PocoInstance.OwningAuthorId = p); }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        [DataMember]
+        public int LogNameId
+        {
+            get { return GetPropertyValue("LogNameId", PocoInstance.LogNameId); }
+            set { ValidateIntNonReferenceIdProperty("LogNameId", LogNameId, value, PocoInstance.LogNameId, p => PocoInstance.LogNameId = p); }
+        }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
@@ -216,6 +218,150 @@ namespace Callemex.Entities
                     FixupChangeTrackerForRemovedItemOneToMany(item, "TRasterLogTracks");
                 }
             }
+        }
+
+        private RasterLogFile _rasterLogFile;
+
+        [DataMember]
+        public RasterLogFile RasterLogFile
+        {
+            get
+            {
+                if (_rasterLogFile == null && PocoInstance.RasterLogFile != null)
+                {
+                    _rasterLogFile = PocoInstance.RasterLogFile.GetOrCreateEntity<RasterLogFile>();
+                }
+
+                return _rasterLogFile;
+            }
+            set
+            {
+                if (!ReferenceEquals(RasterLogFile, value) || value == null)
+                {
+                    var previousValue = _rasterLogFile;
+                    _rasterLogFile = value;
+                    PocoInstance.RasterLogFile = value == null ? null : value.PocoInstance;
+                    FixupRasterLogFile(previousValue);
+                    OnNavigationPropertyChanged("RasterLogFile");
+                }
+            }
+        }
+
+        private void FixupRasterLogFile(RasterLogFile previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (RasterLogFile != null)
+            {
+
+                RasterLogFileId = RasterLogFile.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("RasterLogFile", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int RasterLogFileId
+        {
+            get { return GetPropertyValue("RasterLogFileId", PocoInstance.RasterLogFileId); }
+            set { ValidateIntReferenceIdProperty("RasterLogFileId", RasterLogFileId, value, PocoInstance.RasterLogFileId, p => PocoInstance.RasterLogFileId = p, resetReference: ResetRasterLogFile); }
+        }
+
+        private void ResetRasterLogFile(int newValue)
+        {
+            if (!IsDeserializing && RasterLogFile != null && RasterLogFile.Id != newValue)
+            {
+                RasterLogFile = null;
+            }
+        }
+
+        [DataMember]
+        public int? SectionFooterBottom
+        {
+            get { return GetPropertyValue("SectionFooterBottom", PocoInstance.SectionFooterBottom); }
+            set { ValidateIntNonReferenceIdProperty("SectionFooterBottom", SectionFooterBottom, value, PocoInstance.SectionFooterBottom, p => PocoInstance.SectionFooterBottom = p); }
+        }
+
+        [DataMember]
+        public int? SectionFooterLeft
+        {
+            get { return GetPropertyValue("SectionFooterLeft", PocoInstance.SectionFooterLeft); }
+            set { ValidateIntNonReferenceIdProperty("SectionFooterLeft", SectionFooterLeft, value, PocoInstance.SectionFooterLeft, p => PocoInstance.SectionFooterLeft = p); }
+        }
+
+        [DataMember]
+        public int? SectionFooterRight
+        {
+            get { return GetPropertyValue("SectionFooterRight", PocoInstance.SectionFooterRight); }
+            set { ValidateIntNonReferenceIdProperty("SectionFooterRight", SectionFooterRight, value, PocoInstance.SectionFooterRight, p => PocoInstance.SectionFooterRight = p); }
+        }
+
+        [DataMember]
+        public int? SectionFooterTop
+        {
+            get { return GetPropertyValue("SectionFooterTop", PocoInstance.SectionFooterTop); }
+            set { ValidateIntNonReferenceIdProperty("SectionFooterTop", SectionFooterTop, value, PocoInstance.SectionFooterTop, p => PocoInstance.SectionFooterTop = p); }
+        }
+
+        [DataMember]
+        public int? SectionHeaderBottom
+        {
+            get { return GetPropertyValue("SectionHeaderBottom", PocoInstance.SectionHeaderBottom); }
+            set { ValidateIntNonReferenceIdProperty("SectionHeaderBottom", SectionHeaderBottom, value, PocoInstance.SectionHeaderBottom, p => PocoInstance.SectionHeaderBottom = p); }
+        }
+
+        [DataMember]
+        public int? SectionHeaderLeft
+        {
+            get { return GetPropertyValue("SectionHeaderLeft", PocoInstance.SectionHeaderLeft); }
+            set { ValidateIntNonReferenceIdProperty("SectionHeaderLeft", SectionHeaderLeft, value, PocoInstance.SectionHeaderLeft, p => PocoInstance.SectionHeaderLeft = p); }
+        }
+
+        [DataMember]
+        public int? SectionHeaderRight
+        {
+            get { return GetPropertyValue("SectionHeaderRight", PocoInstance.SectionHeaderRight); }
+            set { ValidateIntNonReferenceIdProperty("SectionHeaderRight", SectionHeaderRight, value, PocoInstance.SectionHeaderRight, p => PocoInstance.SectionHeaderRight = p); }
+        }
+
+        [DataMember]
+        public int? SectionHeaderTop
+        {
+            get { return GetPropertyValue("SectionHeaderTop", PocoInstance.SectionHeaderTop); }
+            set { ValidateIntNonReferenceIdProperty("SectionHeaderTop", SectionHeaderTop, value, PocoInstance.SectionHeaderTop, p => PocoInstance.SectionHeaderTop = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static RasterLogSection CreateEntityAsDeleted(int id)
+        {
+            var entity = new RasterLogSection { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using Callemex.Segy;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -53,6 +55,66 @@ namespace Callemex.Entities
 
         protected override void ClearNavigationProperties()
         {
+        }
+
+        [DataMember]
+        public int? ShotTraceOptionInt
+        {
+            get { return GetPropertyValue("ShotTraceOptionInt", PocoInstance.ShotTraceOptionInt); }
+            set { ValidateIntNonReferenceIdProperty("ShotTraceOptionInt", ShotTraceOptionInt, value, PocoInstance.ShotTraceOptionInt, p => PocoInstance.ShotTraceOptionInt = p); }
+        }
+
+        [DataMember]
+        public double? StartAnnot
+        {
+            get { return GetPropertyValue("StartAnnot", PocoInstance.StartAnnot); }
+            set { ValidateNullableDoubleProperty(false, "StartAnnot", StartAnnot, value, PocoInstance.StartAnnot, p => PocoInstance.StartAnnot = p); }
+        }
+
+        [DataMember]
+        public double? TraceAnnotInc
+        {
+            get { return GetPropertyValue("TraceAnnotInc", PocoInstance.TraceAnnotInc); }
+            set { ValidateNullableDoubleProperty(false, "TraceAnnotInc", TraceAnnotInc, value, PocoInstance.TraceAnnotInc, p => PocoInstance.TraceAnnotInc = p); }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        /// <summary>
+        /// The unit of the line's CDP interval.
+        /// </summary>
+        internal int? CDPIntervalUnit { get; set; }
+
+        /// <summary>
+        /// The SEG-Y version the line was loaded from, if any.
+        /// </summary>
+        internal SegyVersion SegyVersion { get; set; }
+
+        /// <summary>
+        /// The shot point locations of the line. The line geometry is kept in the line's packed
+        /// data, which no part of the suite reads yet.
+        /// </summary>
+        internal IEnumerable<SeismicLine2DGeometry> ShotpointXyArray
+        {
+            get { throw new NotSupportedException(Properties.Resources.SeismicLineGeometryNotAvailable); }
+        }
+
+        /// <summary>
+        /// The shot point to trace runs of the line, kept in the same packed data.
+        /// </summary>
+        internal IEnumerable<ShotTraceSegment> ShotTraceSegments
+        {
+            get { throw new NotSupportedException(Properties.Resources.SeismicLineGeometryNotAvailable); }
+        }
+
+        /// <summary>
+        /// Converts trace indexes of the line to map locations, from the same line geometry.
+        /// </summary>
+        internal dynamic SurveyConverter
+        {
+            get { throw new NotSupportedException(Properties.Resources.SeismicLineGeometryNotAvailable); }
         }
     }
 }

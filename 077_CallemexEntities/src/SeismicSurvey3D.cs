@@ -54,5 +54,18 @@ namespace Callemex.Entities
         protected override void ClearNavigationProperties()
         {
         }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        /// <summary>
+        /// Converts line and trace indexes of the survey to map locations. The survey geometry
+        /// is kept in the survey's packed data, which no part of the suite reads yet.
+        /// </summary>
+        internal dynamic SurveyConverter
+        {
+            get { throw new NotSupportedException(Properties.Resources.SeismicLineGeometryNotAvailable); }
+        }
     }
 }

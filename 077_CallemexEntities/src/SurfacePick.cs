@@ -54,5 +54,37 @@ namespace Callemex.Entities
         protected override void ClearNavigationProperties()
         {
         }
+
+        [DataMember]
+        public int AuthoredNameId
+        {
+            get { return GetPropertyValue("AuthoredNameId", PocoInstance.AuthoredNameId); }
+            set { ValidateIntNonReferenceIdProperty("AuthoredNameId", AuthoredNameId, value, PocoInstance.AuthoredNameId, p => PocoInstance.AuthoredNameId = p); }
+        }
+
+        [DataMember]
+        public double? CustomData
+        {
+            get { return GetPropertyValue("CustomData", PocoInstance.CustomData); }
+            set { ValidateNullableDoubleProperty(false, "CustomData", CustomData, value, PocoInstance.CustomData, p => PocoInstance.CustomData = p); }
+        }
+
+        [DataMember]
+        public double? PickDepth
+        {
+            get { return GetPropertyValue("PickDepth", PocoInstance.PickDepth); }
+            set { ValidateNullableDoubleProperty(false, "PickDepth", PickDepth, value, PocoInstance.PickDepth, p => PocoInstance.PickDepth = p); }
+        }
+
+        [DataMember]
+        public int? QualityId
+        {
+            get { return GetPropertyValue("QualityId", PocoInstance.QualityId); }
+            set { ValidateIntNonReferenceIdProperty("QualityId", QualityId, value, PocoInstance.QualityId, p => PocoInstance.QualityId = p); }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
     }
 }

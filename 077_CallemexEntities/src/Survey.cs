@@ -163,5 +163,30 @@ namespace Callemex.Entities
                 }
             }
         }
+
+        [DataMember]
+        public string Name
+        {
+            get { return GetPropertyValue("Name", PocoInstance.Name); }
+            set { ValidateStringProperty("Name", Name, value, PocoInstance.Name, true, 0, false, p => PocoInstance.Name = p); }
+        }
+
+        [DataMember]
+        public string PathLocator
+        {
+            get { return GetPropertyValue("PathLocator", PocoInstance.PathLocator); }
+            set { ValidateStringProperty("PathLocator", PathLocator, value, PocoInstance.PathLocator, true, 0, false, p => PocoInstance.PathLocator = p); }
+        }
+
+        [DataMember]
+        public int? Type
+        {
+            get { return GetPropertyValue("Type", PocoInstance.Type); }
+            set { ValidateIntNonReferenceIdProperty("Type", Type, value, PocoInstance.Type, p => PocoInstance.Type = p); }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -52,6 +54,94 @@ namespace Callemex.Entities
         }
 
         protected override void ClearNavigationProperties()
+        {
+        }
+
+        private Survey _survey;
+
+        [DataMember]
+        public Survey Survey
+        {
+            get
+            {
+                if (_survey == null && PocoInstance.Survey != null)
+                {
+                    _survey = PocoInstance.Survey.GetOrCreateEntity<Survey>();
+                }
+
+                return _survey;
+            }
+            set
+            {
+                if (!ReferenceEquals(Survey, value) || value == null)
+                {
+                    var previousValue = _survey;
+                    _survey = value;
+                    PocoInstance.Survey = value == null ? null : value.PocoInstance;
+                    FixupSurvey(previousValue);
+                    OnNavigationPropertyChanged("Survey");
+                }
+            }
+        }
+
+        private void FixupSurvey(Survey previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Survey != null)
+            {
+
+                SurveyId = Survey.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("Survey", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int SurveyId
+        {
+            get { return GetPropertyValue("SurveyId", PocoInstance.SurveyId); }
+            set { ValidateIntReferenceIdProperty("SurveyId", SurveyId, value, PocoInstance.SurveyId, p => PocoInstance.SurveyId = p, resetReference: ResetSurvey); }
+        }
+
+        private void ResetSurvey(int newValue)
+        {
+            if (!IsDeserializing && Survey != null && Survey.Id != newValue)
+            {
+                Survey = null;
+            }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static SurveyData3D CreateEntityAsDeleted(int id)
+        {
+            var entity = new SurveyData3D { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
         {
         }
     }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -123,6 +125,75 @@ namespace Callemex.Entities
             {
                 Borehole = null;
             }
+        }
+
+        [DataMember]
+        public string Abbreviation
+        {
+            get { return GetPropertyValue("Abbreviation", PocoInstance.Abbreviation); }
+            set { ValidateStringProperty("Abbreviation", Abbreviation, value, PocoInstance.Abbreviation, true, 0, false, p => PocoInstance.Abbreviation = p); }
+        }
+
+        [DataMember]
+        public int? ColorIndexInternal
+        {
+            get { return GetPropertyValue("ColorIndexInternal", PocoInstance.ColorIndexInternal); }
+            set { ValidateIntNonReferenceIdProperty("ColorIndexInternal", ColorIndexInternal, value, PocoInstance.ColorIndexInternal, p => PocoInstance.ColorIndexInternal = p); }
+        }
+
+        [DataMember]
+        public string Name
+        {
+            get { return GetPropertyValue("Name", PocoInstance.Name); }
+            set { ValidateStringProperty("Name", Name, value, PocoInstance.Name, true, 0, false, p => PocoInstance.Name = p); }
+        }
+
+        [DataMember]
+        public int NameId
+        {
+            get { return GetPropertyValue("NameId", PocoInstance.NameId); }
+            set { ValidateIntNonReferenceIdProperty("NameId", NameId, value, PocoInstance.NameId, p => PocoInstance.NameId = p); }
+        }
+
+        [DataMember]
+        public int OwningAuthorId
+        {
+            get { return GetPropertyValue("OwningAuthorId", PocoInstance.OwningAuthorId); }
+            set { ValidateIntNonReferenceIdProperty("OwningAuthorId", OwningAuthorId, value, PocoInstance.OwningAuthorId, p => PocoInstance.OwningAuthorId = p); }
+        }
+
+        [DataMember]
+        public int? VisibilityInternal
+        {
+            get { return GetPropertyValue("VisibilityInternal", PocoInstance.VisibilityInternal); }
+            set { ValidateIntNonReferenceIdProperty("VisibilityInternal", VisibilityInternal, value, PocoInstance.VisibilityInternal, p => PocoInstance.VisibilityInternal = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static Synthetic CreateEntityAsDeleted(int id)
+        {
+            var entity = new Synthetic { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -54,5 +54,16 @@ namespace Callemex.Entities
         protected override void ClearNavigationProperties()
         {
         }
+
+        [DataMember]
+        public int AuthoredNameId
+        {
+            get { return GetPropertyValue("AuthoredNameId", PocoInstance.AuthoredNameId); }
+            set { ValidateIntNonReferenceIdProperty("AuthoredNameId", AuthoredNameId, value, PocoInstance.AuthoredNameId, p => PocoInstance.AuthoredNameId = p); }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
     }
 }

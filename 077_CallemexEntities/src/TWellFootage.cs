@@ -546,5 +546,21 @@ namespace Callemex.Entities
         	public const string LineDirection = "LineDirection";
         }
         #endregion
+
+        /// <summary>
+        /// Takes the footage values of the footage view, as stored.
+        /// </summary>
+        internal void SetProperties(WellFootage entity)
+        {
+            FootageType = entity.FootageType_;
+            NorthSouthFootage = entity.NorthSouthFootage_;
+            NorthSouthDirection = entity.NorthSouthDirection_;
+            EastWestFootage = entity.EastWestFootage_;
+            EastWestDirection = entity.EastWestDirection_;
+            FootageReference = entity.FootageReference_;
+            LineDirection = entity.LineDirection_;
+            SectionCornerReference = entity.SectionCornerReference_;
+            QuarterCallReference = entity.QuarterCallReference_;
+        }
         }
     }

@@ -194,5 +194,16 @@ namespace Callemex.Entities
                 State = null;
             }
         }
+
+        [DataMember]
+        public int WellLocationId
+        {
+            get { return GetPropertyValue("WellLocationId", PocoInstance.WellLocationId); }
+            set { ValidateIntNonReferenceIdProperty("WellLocationId", WellLocationId, value, PocoInstance.WellLocationId, p => PocoInstance.WellLocationId = p); }
+        }
+
+        internal void ValidateEntity()
+        {
+        }
     }
 }

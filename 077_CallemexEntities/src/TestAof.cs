@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -52,6 +54,129 @@ namespace Callemex.Entities
         }
 
         protected override void ClearNavigationProperties()
+        {
+        }
+
+        [DataMember]
+        public double? Calculation4ptAofRate
+        {
+            get { return GetPropertyValue("Calculation4ptAofRate", PocoInstance.Calculation4ptAofRate); }
+            set { ValidateNullableDoubleProperty(false, "Calculation4ptAofRate", Calculation4ptAofRate, value, PocoInstance.Calculation4ptAofRate, p => PocoInstance.Calculation4ptAofRate = p); }
+        }
+
+        [DataMember]
+        public double? CalculationAofRate
+        {
+            get { return GetPropertyValue("CalculationAofRate", PocoInstance.CalculationAofRate); }
+            set { ValidateNullableDoubleProperty(false, "CalculationAofRate", CalculationAofRate, value, PocoInstance.CalculationAofRate, p => PocoInstance.CalculationAofRate = p); }
+        }
+
+        [DataMember]
+        public double? ChokeSize
+        {
+            get { return GetPropertyValue("ChokeSize", PocoInstance.ChokeSize); }
+            set { ValidateNullableDoubleProperty(false, "ChokeSize", ChokeSize, value, PocoInstance.ChokeSize, p => PocoInstance.ChokeSize = p); }
+        }
+
+        [DataMember]
+        public double? FlowingReservoirPressure
+        {
+            get { return GetPropertyValue("FlowingReservoirPressure", PocoInstance.FlowingReservoirPressure); }
+            set { ValidateNullableDoubleProperty(false, "FlowingReservoirPressure", FlowingReservoirPressure, value, PocoInstance.FlowingReservoirPressure, p => PocoInstance.FlowingReservoirPressure = p); }
+        }
+
+        [DataMember]
+        public double? ShutInReservoirPressure
+        {
+            get { return GetPropertyValue("ShutInReservoirPressure", PocoInstance.ShutInReservoirPressure); }
+            set { ValidateNullableDoubleProperty(false, "ShutInReservoirPressure", ShutInReservoirPressure, value, PocoInstance.ShutInReservoirPressure, p => PocoInstance.ShutInReservoirPressure = p); }
+        }
+
+        private TestSurfacePressure _testSurfacePressure;
+
+        [DataMember]
+        public TestSurfacePressure TestSurfacePressure
+        {
+            get
+            {
+                if (_testSurfacePressure == null && PocoInstance.TestSurfacePressure != null)
+                {
+                    _testSurfacePressure = PocoInstance.TestSurfacePressure.GetOrCreateEntity<TestSurfacePressure>();
+                }
+
+                return _testSurfacePressure;
+            }
+            set
+            {
+                if (!ReferenceEquals(TestSurfacePressure, value) || value == null)
+                {
+                    var previousValue = _testSurfacePressure;
+                    _testSurfacePressure = value;
+                    PocoInstance.TestSurfacePressure = value == null ? null : value.PocoInstance;
+                    FixupTestSurfacePressure(previousValue);
+                    OnNavigationPropertyChanged("TestSurfacePressure");
+                }
+            }
+        }
+
+        private void FixupTestSurfacePressure(TestSurfacePressure previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (TestSurfacePressure != null)
+            {
+
+                TestSurfacePressureId = TestSurfacePressure.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("TestSurfacePressure", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int TestSurfacePressureId
+        {
+            get { return GetPropertyValue("TestSurfacePressureId", PocoInstance.TestSurfacePressureId); }
+            set { ValidateIntReferenceIdProperty("TestSurfacePressureId", TestSurfacePressureId, value, PocoInstance.TestSurfacePressureId, p => PocoInstance.TestSurfacePressureId = p, resetReference: ResetTestSurfacePressure); }
+        }
+
+        private void ResetTestSurfacePressure(int newValue)
+        {
+            if (!IsDeserializing && TestSurfacePressure != null && TestSurfacePressure.Id != newValue)
+            {
+                TestSurfacePressure = null;
+            }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static TestAof CreateEntityAsDeleted(int id)
+        {
+            var entity = new TestAof { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
         {
         }
     }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -52,6 +54,115 @@ namespace Callemex.Entities
         }
 
         protected override void ClearNavigationProperties()
+        {
+        }
+
+        [DataMember]
+        public double? ChokeSize
+        {
+            get { return GetPropertyValue("ChokeSize", PocoInstance.ChokeSize); }
+            set { ValidateNullableDoubleProperty(false, "ChokeSize", ChokeSize, value, PocoInstance.ChokeSize, p => PocoInstance.ChokeSize = p); }
+        }
+
+        [DataMember]
+        public double? FlowingReservoirPressure
+        {
+            get { return GetPropertyValue("FlowingReservoirPressure", PocoInstance.FlowingReservoirPressure); }
+            set { ValidateNullableDoubleProperty(false, "FlowingReservoirPressure", FlowingReservoirPressure, value, PocoInstance.FlowingReservoirPressure, p => PocoInstance.FlowingReservoirPressure = p); }
+        }
+
+        [DataMember]
+        public double? ShutInReservoirPressure
+        {
+            get { return GetPropertyValue("ShutInReservoirPressure", PocoInstance.ShutInReservoirPressure); }
+            set { ValidateNullableDoubleProperty(false, "ShutInReservoirPressure", ShutInReservoirPressure, value, PocoInstance.ShutInReservoirPressure, p => PocoInstance.ShutInReservoirPressure = p); }
+        }
+
+        private TestAof _testAof;
+
+        [DataMember]
+        public TestAof TestAof
+        {
+            get
+            {
+                if (_testAof == null && PocoInstance.TestAof != null)
+                {
+                    _testAof = PocoInstance.TestAof.GetOrCreateEntity<TestAof>();
+                }
+
+                return _testAof;
+            }
+            set
+            {
+                if (!ReferenceEquals(TestAof, value) || value == null)
+                {
+                    var previousValue = _testAof;
+                    _testAof = value;
+                    PocoInstance.TestAof = value == null ? null : value.PocoInstance;
+                    FixupTestAof(previousValue);
+                    OnNavigationPropertyChanged("TestAof");
+                }
+            }
+        }
+
+        private void FixupTestAof(TestAof previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (TestAof != null)
+            {
+
+                TestAofId = TestAof.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("TestAof", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int TestAofId
+        {
+            get { return GetPropertyValue("TestAofId", PocoInstance.TestAofId); }
+            set { ValidateIntReferenceIdProperty("TestAofId", TestAofId, value, PocoInstance.TestAofId, p => PocoInstance.TestAofId = p, resetReference: ResetTestAof); }
+        }
+
+        private void ResetTestAof(int newValue)
+        {
+            if (!IsDeserializing && TestAof != null && TestAof.Id != newValue)
+            {
+                TestAof = null;
+            }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static TestAof4Point CreateEntityAsDeleted(int id)
+        {
+            var entity = new TestAof4Point { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
         {
         }
     }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
@@ -162,6 +164,150 @@ namespace Callemex.Entities
                     FixupChangeTrackerForRemovedItemOneToMany(item, "TestPipeRecoveries");
                 }
             }
+        }
+
+        [DataMember]
+        public double? EndDepth
+        {
+            get { return GetPropertyValue("EndDepth", PocoInstance.EndDepth); }
+            set { ValidateNullableDoubleProperty(false, "EndDepth", EndDepth, value, PocoInstance.EndDepth, p => PocoInstance.EndDepth = p); }
+        }
+
+        [DataMember]
+        public double? FinalFlowingPressure
+        {
+            get { return GetPropertyValue("FinalFlowingPressure", PocoInstance.FinalFlowingPressure); }
+            set { ValidateNullableDoubleProperty(false, "FinalFlowingPressure", FinalFlowingPressure, value, PocoInstance.FinalFlowingPressure, p => PocoInstance.FinalFlowingPressure = p); }
+        }
+
+        [DataMember]
+        public double? FinalHydrostaticPressure
+        {
+            get { return GetPropertyValue("FinalHydrostaticPressure", PocoInstance.FinalHydrostaticPressure); }
+            set { ValidateNullableDoubleProperty(false, "FinalHydrostaticPressure", FinalHydrostaticPressure, value, PocoInstance.FinalHydrostaticPressure, p => PocoInstance.FinalHydrostaticPressure = p); }
+        }
+
+        [DataMember]
+        public double? FinalShutInPressure
+        {
+            get { return GetPropertyValue("FinalShutInPressure", PocoInstance.FinalShutInPressure); }
+            set { ValidateNullableDoubleProperty(false, "FinalShutInPressure", FinalShutInPressure, value, PocoInstance.FinalShutInPressure, p => PocoInstance.FinalShutInPressure = p); }
+        }
+
+        private FormationTestHeader _formationTestHeader;
+
+        [DataMember]
+        public FormationTestHeader FormationTestHeader
+        {
+            get
+            {
+                if (_formationTestHeader == null && PocoInstance.FormationTestHeader != null)
+                {
+                    _formationTestHeader = PocoInstance.FormationTestHeader.GetOrCreateEntity<FormationTestHeader>();
+                }
+
+                return _formationTestHeader;
+            }
+            set
+            {
+                if (!ReferenceEquals(FormationTestHeader, value) || value == null)
+                {
+                    var previousValue = _formationTestHeader;
+                    _formationTestHeader = value;
+                    PocoInstance.FormationTestHeader = value == null ? null : value.PocoInstance;
+                    FixupFormationTestHeader(previousValue);
+                    OnNavigationPropertyChanged("FormationTestHeader");
+                }
+            }
+        }
+
+        private void FixupFormationTestHeader(FormationTestHeader previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (FormationTestHeader != null)
+            {
+
+                FormationTestHeaderId = FormationTestHeader.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("FormationTestHeader", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int FormationTestHeaderId
+        {
+            get { return GetPropertyValue("FormationTestHeaderId", PocoInstance.FormationTestHeaderId); }
+            set { ValidateIntReferenceIdProperty("FormationTestHeaderId", FormationTestHeaderId, value, PocoInstance.FormationTestHeaderId, p => PocoInstance.FormationTestHeaderId = p, resetReference: ResetFormationTestHeader); }
+        }
+
+        private void ResetFormationTestHeader(int newValue)
+        {
+            if (!IsDeserializing && FormationTestHeader != null && FormationTestHeader.Id != newValue)
+            {
+                FormationTestHeader = null;
+            }
+        }
+
+        [DataMember]
+        public double? InitialFlowingPressure
+        {
+            get { return GetPropertyValue("InitialFlowingPressure", PocoInstance.InitialFlowingPressure); }
+            set { ValidateNullableDoubleProperty(false, "InitialFlowingPressure", InitialFlowingPressure, value, PocoInstance.InitialFlowingPressure, p => PocoInstance.InitialFlowingPressure = p); }
+        }
+
+        [DataMember]
+        public double? InitialHydrostaticPressure
+        {
+            get { return GetPropertyValue("InitialHydrostaticPressure", PocoInstance.InitialHydrostaticPressure); }
+            set { ValidateNullableDoubleProperty(false, "InitialHydrostaticPressure", InitialHydrostaticPressure, value, PocoInstance.InitialHydrostaticPressure, p => PocoInstance.InitialHydrostaticPressure = p); }
+        }
+
+        [DataMember]
+        public double? InitialShutInPressure
+        {
+            get { return GetPropertyValue("InitialShutInPressure", PocoInstance.InitialShutInPressure); }
+            set { ValidateNullableDoubleProperty(false, "InitialShutInPressure", InitialShutInPressure, value, PocoInstance.InitialShutInPressure, p => PocoInstance.InitialShutInPressure = p); }
+        }
+
+        [DataMember]
+        public double? StartDepth
+        {
+            get { return GetPropertyValue("StartDepth", PocoInstance.StartDepth); }
+            set { ValidateNullableDoubleProperty(false, "StartDepth", StartDepth, value, PocoInstance.StartDepth, p => PocoInstance.StartDepth = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static TestFormation CreateEntityAsDeleted(int id)
+        {
+            var entity = new TestFormation { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

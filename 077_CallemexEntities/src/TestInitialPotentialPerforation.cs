@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -123,6 +125,94 @@ namespace Callemex.Entities
             {
                 PerforationStatus = null;
             }
+        }
+
+        private TestInitialPotential _testInitialPotential;
+
+        [DataMember]
+        public TestInitialPotential TestInitialPotential
+        {
+            get
+            {
+                if (_testInitialPotential == null && PocoInstance.TestInitialPotential != null)
+                {
+                    _testInitialPotential = PocoInstance.TestInitialPotential.GetOrCreateEntity<TestInitialPotential>();
+                }
+
+                return _testInitialPotential;
+            }
+            set
+            {
+                if (!ReferenceEquals(TestInitialPotential, value) || value == null)
+                {
+                    var previousValue = _testInitialPotential;
+                    _testInitialPotential = value;
+                    PocoInstance.TestInitialPotential = value == null ? null : value.PocoInstance;
+                    FixupTestInitialPotential(previousValue);
+                    OnNavigationPropertyChanged("TestInitialPotential");
+                }
+            }
+        }
+
+        private void FixupTestInitialPotential(TestInitialPotential previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (TestInitialPotential != null)
+            {
+
+                TestInitialPotentialId = TestInitialPotential.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("TestInitialPotential", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int TestInitialPotentialId
+        {
+            get { return GetPropertyValue("TestInitialPotentialId", PocoInstance.TestInitialPotentialId); }
+            set { ValidateIntReferenceIdProperty("TestInitialPotentialId", TestInitialPotentialId, value, PocoInstance.TestInitialPotentialId, p => PocoInstance.TestInitialPotentialId = p, resetReference: ResetTestInitialPotential); }
+        }
+
+        private void ResetTestInitialPotential(int newValue)
+        {
+            if (!IsDeserializing && TestInitialPotential != null && TestInitialPotential.Id != newValue)
+            {
+                TestInitialPotential = null;
+            }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static TestInitialPotentialPerforation CreateEntityAsDeleted(int id)
+        {
+            var entity = new TestInitialPotentialPerforation { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -52,6 +54,101 @@ namespace Callemex.Entities
         }
 
         protected override void ClearNavigationProperties()
+        {
+        }
+
+        private ProductionTestHeader _productionTestHeader;
+
+        [DataMember]
+        public ProductionTestHeader ProductionTestHeader
+        {
+            get
+            {
+                if (_productionTestHeader == null && PocoInstance.ProductionTestHeader != null)
+                {
+                    _productionTestHeader = PocoInstance.ProductionTestHeader.GetOrCreateEntity<ProductionTestHeader>();
+                }
+
+                return _productionTestHeader;
+            }
+            set
+            {
+                if (!ReferenceEquals(ProductionTestHeader, value) || value == null)
+                {
+                    var previousValue = _productionTestHeader;
+                    _productionTestHeader = value;
+                    PocoInstance.ProductionTestHeader = value == null ? null : value.PocoInstance;
+                    FixupProductionTestHeader(previousValue);
+                    OnNavigationPropertyChanged("ProductionTestHeader");
+                }
+            }
+        }
+
+        private void FixupProductionTestHeader(ProductionTestHeader previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (ProductionTestHeader != null)
+            {
+
+                ProductionTestHeaderId = ProductionTestHeader.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("ProductionTestHeader", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int ProductionTestHeaderId
+        {
+            get { return GetPropertyValue("ProductionTestHeaderId", PocoInstance.ProductionTestHeaderId); }
+            set { ValidateIntReferenceIdProperty("ProductionTestHeaderId", ProductionTestHeaderId, value, PocoInstance.ProductionTestHeaderId, p => PocoInstance.ProductionTestHeaderId = p, resetReference: ResetProductionTestHeader); }
+        }
+
+        private void ResetProductionTestHeader(int newValue)
+        {
+            if (!IsDeserializing && ProductionTestHeader != null && ProductionTestHeader.Id != newValue)
+            {
+                ProductionTestHeader = null;
+            }
+        }
+
+        [DataMember]
+        public double? TopChokeSize
+        {
+            get { return GetPropertyValue("TopChokeSize", PocoInstance.TopChokeSize); }
+            set { ValidateNullableDoubleProperty(false, "TopChokeSize", TopChokeSize, value, PocoInstance.TopChokeSize, p => PocoInstance.TopChokeSize = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static TestMonthlyProduction CreateEntityAsDeleted(int id)
+        {
+            var entity = new TestMonthlyProduction { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
         {
         }
     }

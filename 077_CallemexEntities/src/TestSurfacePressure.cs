@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -52,6 +54,94 @@ namespace Callemex.Entities
         }
 
         protected override void ClearNavigationProperties()
+        {
+        }
+
+        private FormationTestHeader _formationTestHeader;
+
+        [DataMember]
+        public FormationTestHeader FormationTestHeader
+        {
+            get
+            {
+                if (_formationTestHeader == null && PocoInstance.FormationTestHeader != null)
+                {
+                    _formationTestHeader = PocoInstance.FormationTestHeader.GetOrCreateEntity<FormationTestHeader>();
+                }
+
+                return _formationTestHeader;
+            }
+            set
+            {
+                if (!ReferenceEquals(FormationTestHeader, value) || value == null)
+                {
+                    var previousValue = _formationTestHeader;
+                    _formationTestHeader = value;
+                    PocoInstance.FormationTestHeader = value == null ? null : value.PocoInstance;
+                    FixupFormationTestHeader(previousValue);
+                    OnNavigationPropertyChanged("FormationTestHeader");
+                }
+            }
+        }
+
+        private void FixupFormationTestHeader(FormationTestHeader previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (FormationTestHeader != null)
+            {
+
+                FormationTestHeaderId = FormationTestHeader.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("FormationTestHeader", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int FormationTestHeaderId
+        {
+            get { return GetPropertyValue("FormationTestHeaderId", PocoInstance.FormationTestHeaderId); }
+            set { ValidateIntReferenceIdProperty("FormationTestHeaderId", FormationTestHeaderId, value, PocoInstance.FormationTestHeaderId, p => PocoInstance.FormationTestHeaderId = p, resetReference: ResetFormationTestHeader); }
+        }
+
+        private void ResetFormationTestHeader(int newValue)
+        {
+            if (!IsDeserializing && FormationTestHeader != null && FormationTestHeader.Id != newValue)
+            {
+                FormationTestHeader = null;
+            }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static TestSurfacePressure CreateEntityAsDeleted(int id)
+        {
+            var entity = new TestSurfacePressure { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
         {
         }
     }

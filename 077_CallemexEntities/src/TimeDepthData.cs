@@ -124,5 +124,9 @@ namespace Callemex.Entities
                 Borehole = null;
             }
         }
+
+        internal void ValidateEntity()
+        {
+        }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -123,6 +125,157 @@ namespace Callemex.Entities
             {
                 Borehole = null;
             }
+        }
+
+        private TubingEquipmentName _tubingEquipmentName;
+
+        [DataMember]
+        public TubingEquipmentName TubingEquipmentName
+        {
+            get
+            {
+                if (_tubingEquipmentName == null && PocoInstance.TubingEquipmentName != null)
+                {
+                    _tubingEquipmentName = PocoInstance.TubingEquipmentName.GetOrCreateEntity<TubingEquipmentName>();
+                }
+
+                return _tubingEquipmentName;
+            }
+            set
+            {
+                if (!ReferenceEquals(TubingEquipmentName, value) || value == null)
+                {
+                    var previousValue = _tubingEquipmentName;
+                    _tubingEquipmentName = value;
+                    PocoInstance.TubingEquipmentName = value == null ? null : (GARRALIN.Kingdom.POCO.TubingEquipmentName)value.PocoInstance;
+                    FixupTubingEquipmentName(previousValue);
+                    OnNavigationPropertyChanged("TubingEquipmentName");
+                }
+            }
+        }
+
+        private void FixupTubingEquipmentName(TubingEquipmentName previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (TubingEquipmentName != null)
+            {
+
+                TubingEquipmentNameId = TubingEquipmentName.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("TubingEquipmentName", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int? TubingEquipmentNameId
+        {
+            get { return GetNullableIdValue("TubingEquipmentNameId", PocoInstance.TubingEquipmentNameId); }
+            set { ValidateNullableIntReferenceIdProperty("TubingEquipmentNameId", TubingEquipmentNameId, value, PocoInstance.TubingEquipmentNameId, p => PocoInstance.TubingEquipmentNameId = p, resetReference: ResetTubingEquipmentName); }
+        }
+
+        private void ResetTubingEquipmentName(int? newValue)
+        {
+            if (!IsDeserializing && TubingEquipmentName != null && TubingEquipmentName.Id != newValue)
+            {
+                TubingEquipmentName = null;
+            }
+        }
+
+        [DataMember]
+        public string Company
+        {
+            get { return GetPropertyValue("Company", PocoInstance.Company); }
+            set { ValidateStringProperty("Company", Company, value, PocoInstance.Company, true, 0, false, p => PocoInstance.Company = p); }
+        }
+
+        [DataMember]
+        public string CompanyAbbrev
+        {
+            get { return GetPropertyValue("CompanyAbbrev", PocoInstance.CompanyAbbrev); }
+            set { ValidateStringProperty("CompanyAbbrev", CompanyAbbrev, value, PocoInstance.CompanyAbbrev, true, 0, false, p => PocoInstance.CompanyAbbrev = p); }
+        }
+
+        [DataMember]
+        public int? CompanyId
+        {
+            get { return GetPropertyValue("CompanyId", PocoInstance.CompanyId); }
+            set { ValidateIntNonReferenceIdProperty("CompanyId", CompanyId, value, PocoInstance.CompanyId, p => PocoInstance.CompanyId = p); }
+        }
+
+        [DataMember]
+        public string ModelNumber
+        {
+            get { return GetPropertyValue("ModelNumber", PocoInstance.ModelNumber); }
+            set { ValidateStringProperty("ModelNumber", ModelNumber, value, PocoInstance.ModelNumber, true, 0, false, p => PocoInstance.ModelNumber = p); }
+        }
+
+        [DataMember]
+        public string ModelNumberAbbrev
+        {
+            get { return GetPropertyValue("ModelNumberAbbrev", PocoInstance.ModelNumberAbbrev); }
+            set { ValidateStringProperty("ModelNumberAbbrev", ModelNumberAbbrev, value, PocoInstance.ModelNumberAbbrev, true, 0, false, p => PocoInstance.ModelNumberAbbrev = p); }
+        }
+
+        [DataMember]
+        public int? ModelNumberId
+        {
+            get { return GetPropertyValue("ModelNumberId", PocoInstance.ModelNumberId); }
+            set { ValidateIntNonReferenceIdProperty("ModelNumberId", ModelNumberId, value, PocoInstance.ModelNumberId, p => PocoInstance.ModelNumberId = p); }
+        }
+
+        [DataMember]
+        public string TubingEquipmentType
+        {
+            get { return GetPropertyValue("TubingEquipmentType", PocoInstance.TubingEquipmentType); }
+            set { ValidateStringProperty("TubingEquipmentType", TubingEquipmentType, value, PocoInstance.TubingEquipmentType, true, 0, false, p => PocoInstance.TubingEquipmentType = p); }
+        }
+
+        [DataMember]
+        public string TubingEquipmentTypeAbbrev
+        {
+            get { return GetPropertyValue("TubingEquipmentTypeAbbrev", PocoInstance.TubingEquipmentTypeAbbrev); }
+            set { ValidateStringProperty("TubingEquipmentTypeAbbrev", TubingEquipmentTypeAbbrev, value, PocoInstance.TubingEquipmentTypeAbbrev, true, 0, false, p => PocoInstance.TubingEquipmentTypeAbbrev = p); }
+        }
+
+        [DataMember]
+        public int? TubingEquipmentTypeId
+        {
+            get { return GetPropertyValue("TubingEquipmentTypeId", PocoInstance.TubingEquipmentTypeId); }
+            set { ValidateIntNonReferenceIdProperty("TubingEquipmentTypeId", TubingEquipmentTypeId, value, PocoInstance.TubingEquipmentTypeId, p => PocoInstance.TubingEquipmentTypeId = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static TubingEquipment CreateEntityAsDeleted(int id)
+        {
+            var entity = new TubingEquipment { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
         }
     }
 }

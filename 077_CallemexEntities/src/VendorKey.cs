@@ -54,5 +54,37 @@ namespace Callemex.Entities
         protected override void ClearNavigationProperties()
         {
         }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        [DataMember]
+        public int VendorId
+        {
+            get { return GetPropertyValue("VendorId", PocoInstance.VendorId); }
+            set { ValidateIntNonReferenceIdProperty("VendorId", VendorId, value, PocoInstance.VendorId, p => PocoInstance.VendorId = p); }
+        }
+
+        [DataMember]
+        public string TypeIid
+        {
+            get { return GetPropertyValue("TypeIid", PocoInstance.TypeIid); }
+            set { ValidateStringProperty("TypeIid", TypeIid, value, PocoInstance.TypeIid, true, 0, false, p => PocoInstance.TypeIid = p); }
+        }
+
+        [DataMember]
+        public int ObjectId
+        {
+            get { return GetPropertyValue("ObjectId", PocoInstance.ObjectId); }
+            set { ValidateIntNonReferenceIdProperty("ObjectId", ObjectId, value, PocoInstance.ObjectId, p => PocoInstance.ObjectId = p); }
+        }
+
+        [DataMember]
+        public string VKey
+        {
+            get { return GetPropertyValue("VKey", PocoInstance.VKey); }
+            set { ValidateStringProperty("VKey", VKey, value, PocoInstance.VKey, true, 0, false, p => PocoInstance.VKey = p); }
+        }
     }
 }

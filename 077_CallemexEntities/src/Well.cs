@@ -370,5 +370,171 @@ namespace Callemex.Entities
         /// apply then.
         /// </summary>
         internal bool IsMerging { get; set; }
+
+        [DataMember]
+        public int? LoadFormat
+        {
+            get { return GetPropertyValue("LoadFormat", PocoInstance.LoadFormat); }
+            set { ValidateIntNonReferenceIdProperty("LoadFormat", LoadFormat, value, PocoInstance.LoadFormat, p => PocoInstance.LoadFormat = p); }
+        }
+
+        [DataMember]
+        public double? SurfaceLocX
+        {
+            get { return GetPropertyValue("SurfaceLocX", PocoInstance.SurfaceLocX); }
+            set { ValidateNullableDoubleProperty(false, "SurfaceLocX", SurfaceLocX, value, PocoInstance.SurfaceLocX, p => PocoInstance.SurfaceLocX = p); }
+        }
+
+        [DataMember]
+        public double? SurfaceLocY
+        {
+            get { return GetPropertyValue("SurfaceLocY", PocoInstance.SurfaceLocY); }
+            set { ValidateNullableDoubleProperty(false, "SurfaceLocY", SurfaceLocY, value, PocoInstance.SurfaceLocY, p => PocoInstance.SurfaceLocY = p); }
+        }
+
+        [DataMember]
+        public double? Latitude
+        {
+            get { return GetPropertyValue("Latitude", PocoInstance.Latitude); }
+            set { ValidateNullableDoubleProperty(false, "Latitude", Latitude, value, PocoInstance.Latitude, p => PocoInstance.Latitude = p); }
+        }
+
+        [DataMember]
+        public double? Longitude
+        {
+            get { return GetPropertyValue("Longitude", PocoInstance.Longitude); }
+            set { ValidateNullableDoubleProperty(false, "Longitude", Longitude, value, PocoInstance.Longitude, p => PocoInstance.Longitude = p); }
+        }
+
+        [DataMember]
+        public double? TotalDepth
+        {
+            get { return GetPropertyValue("TotalDepth", PocoInstance.TotalDepth); }
+            set { ValidateNullableDoubleProperty(false, "TotalDepth", TotalDepth, value, PocoInstance.TotalDepth, p => PocoInstance.TotalDepth = p); }
+        }
+
+        [DataMember]
+        public int? CountryId
+        {
+            get { return GetNullableIdValue("CountryId", PocoInstance.CountryId); }
+            set { ValidateNullableIntReferenceIdProperty("CountryId", CountryId, value, PocoInstance.CountryId, p => PocoInstance.CountryId = p, resetReference: ResetCountry); }
+        }
+
+        private void ResetCountry(int? newValue)
+        {
+            if (!IsDeserializing && Country != null && Country.Id != newValue)
+            {
+                Country = null;
+            }
+        }
+
+        private Country _country;
+
+        [DataMember]
+        public Country Country
+        {
+            get
+            {
+                if (_country == null && PocoInstance.Country != null)
+                {
+                    _country = PocoInstance.Country.GetOrCreateEntity<Country>();
+                }
+
+                return _country;
+            }
+            set
+            {
+                if (!ReferenceEquals(Country, value) || value == null)
+                {
+                    var previousValue = _country;
+                    _country = value;
+                    PocoInstance.Country = value == null ? null : value.PocoInstance;
+                    FixupCountry(previousValue);
+                    OnNavigationPropertyChanged("Country");
+                }
+            }
+        }
+
+        private void FixupCountry(Country previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Country != null)
+            {
+
+                CountryId = Country.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("Country", previousValue);
+            }
+        }
+
+        private bool? _elevationLock;
+
+        /// <summary>
+        /// While set, the well's elevations may not be changed. It is stored as bit 0 of
+        /// LoadFormat, which the save writes from this value.
+        /// </summary>
+        public bool ElevationLock
+        {
+            get { return _elevationLock ?? ((LoadFormat ?? 0) & 0x0001) != 0; }
+            set { _elevationLock = value; }
+        }
+
+        /// <summary>
+        /// The elevation lock differs from the one stored in LoadFormat.
+        /// </summary>
+        internal bool HasElevationLockChanged
+        {
+            get { return ElevationLock != (((LoadFormat ?? 0) & 0x0001) != 0); }
+        }
+
+        /// <summary>
+        /// The active datum type, stored in bits 2 and 3 of LoadFormat; none while LoadFormat is
+        /// empty.
+        /// </summary>
+        internal int? ElevationReference
+        {
+            get { return LoadFormat.HasValue ? (LoadFormat.Value & 0x000C) / 4 : (int?)null; }
+        }
+
+        internal bool HasSurfaceLocationLockChanged
+        {
+            get { return ChangeTracker.OriginalValues.ContainsKey("SurfaceLocationLock"); }
+        }
+
+        internal bool IsSurfaceLocationOriginallylocked()
+        {
+            return HasSurfaceLocationLockChanged ? (bool)ChangeTracker.OriginalValues["SurfaceLocationLock"] : SurfaceLocationLock;
+        }
+
+        internal bool IsSurfaceLocationHasChanged()
+        {
+            return ChangeTracker.OriginalValues.ContainsKey("SurfaceLocX") || ChangeTracker.OriginalValues.ContainsKey("SurfaceLocY");
+        }
+
+        internal bool SurfaceLocationChanged()
+        {
+            return IsSurfaceLocationHasChanged();
+        }
+
+        /// <summary>
+        /// The active datum type (bits 2 and 3 of LoadFormat) differs from the stored one.
+        /// </summary>
+        internal bool IsElevationHasChanged()
+        {
+            if (!ChangeTracker.OriginalValues.ContainsKey("LoadFormat"))
+            {
+                return false;
+            }
+
+            var original = (int?)ChangeTracker.OriginalValues["LoadFormat"];
+            return ((original ?? 0) & 0x000C) != ((LoadFormat ?? 0) & 0x000C);
+        }
     }
 }

@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -193,6 +195,141 @@ namespace Callemex.Entities
             {
                 State = null;
             }
+        }
+
+        [DataMember]
+        public string LotOrSectionNumber
+        {
+            get { return GetPropertyValue("LotOrSectionNumber", PocoInstance.LotOrSectionNumber); }
+            set { ValidateStringProperty("LotOrSectionNumber", LotOrSectionNumber, value, PocoInstance.LotOrSectionNumber, true, 0, false, p => PocoInstance.LotOrSectionNumber = p); }
+        }
+
+        [DataMember]
+        public string QuadrangeName
+        {
+            get { return GetPropertyValue("QuadrangeName", PocoInstance.QuadrangeName); }
+            set { ValidateStringProperty("QuadrangeName", QuadrangeName, value, PocoInstance.QuadrangeName, true, 0, false, p => PocoInstance.QuadrangeName = p); }
+        }
+
+        [DataMember]
+        public double? ReferenceLatitude
+        {
+            get { return GetPropertyValue("ReferenceLatitude", PocoInstance.ReferenceLatitude); }
+            set { ValidateNullableDoubleProperty(false, "ReferenceLatitude", ReferenceLatitude, value, PocoInstance.ReferenceLatitude, p => PocoInstance.ReferenceLatitude = p); }
+        }
+
+        [DataMember]
+        public double? ReferenceLongitude
+        {
+            get { return GetPropertyValue("ReferenceLongitude", PocoInstance.ReferenceLongitude); }
+            set { ValidateNullableDoubleProperty(false, "ReferenceLongitude", ReferenceLongitude, value, PocoInstance.ReferenceLongitude, p => PocoInstance.ReferenceLongitude = p); }
+        }
+
+        [DataMember]
+        public string Township
+        {
+            get { return GetPropertyValue("Township", PocoInstance.Township); }
+            set { ValidateStringProperty("Township", Township, value, PocoInstance.Township, true, 0, false, p => PocoInstance.Township = p); }
+        }
+
+        private Well _well;
+
+        [DataMember]
+        public Well Well
+        {
+            get
+            {
+                if (_well == null && PocoInstance.Well != null)
+                {
+                    _well = PocoInstance.Well.GetOrCreateEntity<Well>();
+                }
+
+                return _well;
+            }
+            set
+            {
+                if (!ReferenceEquals(Well, value) || value == null)
+                {
+                    var previousValue = _well;
+                    _well = value;
+                    PocoInstance.Well = value == null ? null : value.PocoInstance;
+                    FixupWell(previousValue);
+                    OnNavigationPropertyChanged("Well");
+                }
+            }
+        }
+
+        private void FixupWell(Well previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Well != null)
+            {
+
+                WellId = Well.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("Well", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int WellId
+        {
+            get { return GetPropertyValue("WellId", PocoInstance.WellId); }
+            set { ValidateIntReferenceIdProperty("WellId", WellId, value, PocoInstance.WellId, p => PocoInstance.WellId = p, resetReference: ResetWell); }
+        }
+
+        private void ResetWell(int newValue)
+        {
+            if (!IsDeserializing && Well != null && Well.Id != newValue)
+            {
+                Well = null;
+            }
+        }
+
+        [DataMember]
+        public int WellLocationId
+        {
+            get { return GetPropertyValue("WellLocationId", PocoInstance.WellLocationId); }
+            set { ValidateIntNonReferenceIdProperty("WellLocationId", WellLocationId, value, PocoInstance.WellLocationId, p => PocoInstance.WellLocationId = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static WellNEandOhio CreateEntityAsDeleted(int id)
+        {
+            var entity = new WellNEandOhio { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        internal int? LotOrSectionIndicator
+        {
+            get { return PocoInstance.InternalLotOrSectionIndicator; }
         }
     }
 }

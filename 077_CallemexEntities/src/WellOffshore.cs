@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
     using Callemex.Data.Objects;
@@ -52,6 +54,129 @@ namespace Callemex.Entities
         }
 
         protected override void ClearNavigationProperties()
+        {
+        }
+
+        [DataMember]
+        public string AreaName
+        {
+            get { return GetPropertyValue("AreaName", PocoInstance.AreaName); }
+            set { ValidateStringProperty("AreaName", AreaName, value, PocoInstance.AreaName, true, 0, false, p => PocoInstance.AreaName = p); }
+        }
+
+        [DataMember]
+        public string BlockNumber
+        {
+            get { return GetPropertyValue("BlockNumber", PocoInstance.BlockNumber); }
+            set { ValidateStringProperty("BlockNumber", BlockNumber, value, PocoInstance.BlockNumber, true, 0, false, p => PocoInstance.BlockNumber = p); }
+        }
+
+        [DataMember]
+        public string OCSNumber
+        {
+            get { return GetPropertyValue("OCSNumber", PocoInstance.OCSNumber); }
+            set { ValidateStringProperty("OCSNumber", OCSNumber, value, PocoInstance.OCSNumber, true, 0, false, p => PocoInstance.OCSNumber = p); }
+        }
+
+        [DataMember]
+        public string UTMQuadrant
+        {
+            get { return GetPropertyValue("UTMQuadrant", PocoInstance.UTMQuadrant); }
+            set { ValidateStringProperty("UTMQuadrant", UTMQuadrant, value, PocoInstance.UTMQuadrant, true, 0, false, p => PocoInstance.UTMQuadrant = p); }
+        }
+
+        private Well _well;
+
+        [DataMember]
+        public Well Well
+        {
+            get
+            {
+                if (_well == null && PocoInstance.Well != null)
+                {
+                    _well = PocoInstance.Well.GetOrCreateEntity<Well>();
+                }
+
+                return _well;
+            }
+            set
+            {
+                if (!ReferenceEquals(Well, value) || value == null)
+                {
+                    var previousValue = _well;
+                    _well = value;
+                    PocoInstance.Well = value == null ? null : value.PocoInstance;
+                    FixupWell(previousValue);
+                    OnNavigationPropertyChanged("Well");
+                }
+            }
+        }
+
+        private void FixupWell(Well previousValue)
+        {
+            if (IsDeserializing)
+            {
+                return;
+            }
+
+            if (Well != null)
+            {
+
+                WellId = Well.Id;
+            }
+
+            if (ChangeTracker.ChangeTrackingEnabled)
+            {
+                ChangeTracker.RecordOriginalValue("Well", previousValue);
+            }
+        }
+
+        [DataMember]
+        public int WellId
+        {
+            get { return GetPropertyValue("WellId", PocoInstance.WellId); }
+            set { ValidateIntReferenceIdProperty("WellId", WellId, value, PocoInstance.WellId, p => PocoInstance.WellId = p, resetReference: ResetWell); }
+        }
+
+        private void ResetWell(int newValue)
+        {
+            if (!IsDeserializing && Well != null && Well.Id != newValue)
+            {
+                Well = null;
+            }
+        }
+
+        [DataMember]
+        public int? WellLocationId
+        {
+            get { return GetPropertyValue("WellLocationId", PocoInstance.WellLocationId); }
+            set { ValidateIntNonReferenceIdProperty("WellLocationId", WellLocationId, value, PocoInstance.WellLocationId, p => PocoInstance.WellLocationId = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static WellOffshore CreateEntityAsDeleted(int id)
+        {
+            var entity = new WellOffshore { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
         {
         }
     }

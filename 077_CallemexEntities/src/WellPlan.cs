@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
@@ -161,6 +163,41 @@ namespace Callemex.Entities
                     FixupChangeTrackerForRemovedItemOneToMany(item, "InternalWellPlanPoints");
                 }
             }
+        }
+
+        internal TrackableCollection<WellPlanPoint> WellPlanPoints
+        {
+            get { return InternalWellPlanPoints; }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static WellPlan CreateEntityAsDeleted(int id)
+        {
+            var entity = new WellPlan { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        [DataMember]
+        public int? ZType
+        {
+            get { return GetPropertyValue("ZType", PocoInstance.ZType); }
+            set { ValidateIntNonReferenceIdProperty("ZType", ZType, value, PocoInstance.ZType, p => PocoInstance.ZType = p); }
         }
     }
 }

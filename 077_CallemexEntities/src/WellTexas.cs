@@ -1182,5 +1182,14 @@ namespace Callemex.Entities
             if (!wellTexasFromClient.ChangeTracker.OriginalValues.ContainsKey(WellTexas.PropertyName.Labor)) { wellTexasFromClient.Labor = wellTexasFromDb.Labor; }
         }
         #endregion
+
+        /// <summary>
+        /// The borehole whose location this is, when the location belongs to one borehole.
+        /// </summary>
+        public int? BoreholeId
+        {
+            get { return GetPropertyValue("BoreholeId", PocoInstance.BoreholeId); }
+            set { ValidateIntNonReferenceIdProperty("BoreholeId", BoreholeId, value, PocoInstance.BoreholeId, p => PocoInstance.BoreholeId = p); }
+        }
     }
 }

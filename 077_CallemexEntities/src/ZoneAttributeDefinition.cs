@@ -1,6 +1,8 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.ObjectModel;
+    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.Linq.Expressions;
     using System.Runtime.Serialization;
@@ -276,6 +278,58 @@ namespace Callemex.Entities
             if (!IsDeserializing && Zone != null && Zone.Id != newValue)
             {
                 Zone = null;
+            }
+        }
+
+        [DataMember]
+        public int? VariantType
+        {
+            get { return GetPropertyValue("VariantType", PocoInstance.VariantType); }
+            set { ValidateIntNonReferenceIdProperty("VariantType", VariantType, value, PocoInstance.VariantType, p => PocoInstance.VariantType = p); }
+        }
+
+        internal static Collection<CallemexEntity> CreateEntitiesAsDeleted(List<int> ids)
+        {
+            var entities = new Collection<CallemexEntity>();
+            if (ids == null)
+            {
+                return entities;
+            }
+
+            foreach (var id in ids)
+            {
+                entities.Add(CreateEntityAsDeleted(id));
+            }
+
+            return entities;
+        }
+
+        internal static ZoneAttributeDefinition CreateEntityAsDeleted(int id)
+        {
+            var entity = new ZoneAttributeDefinition { Id = id };
+            entity.MarkAsDeleted();
+            return entity;
+        }
+
+        internal void ValidateEntity()
+        {
+        }
+
+        /// <summary>
+        /// The kind of value the attributes of this definition hold, from its variant type.
+        /// </summary>
+        internal ZoneAttributeType GetZoneAttributeTypeFromVariantType()
+        {
+            switch ((Callemex.VariantType?)VariantType)
+            {
+                case Callemex.VariantType.Double:
+                    return ZoneAttributeType.Float;
+                case Callemex.VariantType.DateTime:
+                    return ZoneAttributeType.Date;
+                case Callemex.VariantType.String:
+                    return ZoneAttributeType.Text;
+                default:
+                    return ZoneAttributeType.Unknown;
             }
         }
     }

@@ -22,7 +22,7 @@ namespace FENVITEC.IP.API.UI.LogPlot
     /// How a borehole profile plot draws a well: the hole's radius from its radius curves, turned
     /// by the azimuth curve, shaded from an image curve through a palette.
     /// </summary>
-    public class BoreholeProfileSettings
+    public partial class BoreholeProfileSettings
     {
         public BoreholeProfileSettings()
         {

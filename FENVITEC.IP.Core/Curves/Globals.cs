@@ -10,6 +10,17 @@ namespace FENVITEC.IP.Core.Curves
         {
             get { return new SessionWells(); }
         }
+
+        /// <summary>The IndexNumber of the session's active well (the well in focus); 0 when there is none.</summary>
+        public static int FocusWn
+        {
+            get
+            {
+                var database = CurvesGlobalMethods.ConnectedDatabase();
+                var well = database == null ? null : database.ActiveWell;
+                return well == null ? 0 : well.IndexNumber;
+            }
+        }
     }
 
     /// <summary>The session's wells by their IndexNumber; null for a number no well has.</summary>
@@ -38,6 +49,18 @@ namespace FENVITEC.IP.Core.Curves
         {
             var database = ConnectedDatabase();
             return database == null ? null : database.Wells.FirstOrDefault(w => w.DatabaseNumber == databaseNumber);
+        }
+
+        /// <summary>
+        /// The number by which modules keep a well: its database number, or for a well not yet
+        /// saved to the database (a negative database number) its index number negated.
+        /// </summary>
+        public static int GetProperDBNumByWell(Wellbore well)
+        {
+            if (well == null)
+                return 0;
+            int databaseNumber = well.DatabaseNumber;
+            return databaseNumber < 0 ? -well.IndexNumber : databaseNumber;
         }
     }
 }

@@ -22,7 +22,7 @@ namespace FENVITEC.IP.Core.Interpretation
     /// ReadParaSet) has a header line, the input curves ("number;name"), an end tag, the output
     /// curves ("number;name;use"), an end tag, then the zones (WriteZones).
     /// </summary>
-    public abstract class Interp : IExecutableZoneSet
+    public abstract partial class Interp : IExecutableZoneSet
     {
         public const int MaxZones = 1000;
         private const int MaxTabs = 20;

@@ -4,7 +4,7 @@ using FENVITEC.IP.API;
 namespace FENVITEC.IP.Core.Interpretation
 {
     /// <summary>A zone of a parameter set: its depths, its name and its parameters, numbered from 1.</summary>
-    public class InterpZone : IZone
+    public partial class InterpZone : IZone
     {
         private readonly Interp owner;
 
@@ -93,16 +93,10 @@ namespace FENVITEC.IP.Core.Interpretation
             get { return System.Linq.Enumerable.Skip(Para, 1); }
         }
 
-        /// <summary>A parameter set's zone boundaries follow no picks.</summary>
-        public string TopDepthPickName
-        {
-            get { return ""; }
-        }
+        /// <summary>The picks a parameter set's zone boundaries follow; none until set.</summary>
+        public string TopDepthPickName { get; set; } = "";
 
-        public string BottomDepthPickName
-        {
-            get { return ""; }
-        }
+        public string BottomDepthPickName { get; set; } = "";
 
         internal void Resize(int parameterCount)
         {

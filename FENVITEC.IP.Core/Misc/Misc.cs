@@ -4,7 +4,7 @@ using System.Globalization;
 namespace FENVITEC.IP.Misc.Units
 {
     /// <summary>Number and text formatting of the program's reports.</summary>
-    public static class Misc
+    public static partial class Misc
     {
         /// <summary>
         /// The value with decimalPlaces decimals (in exponent form when exponential), trailing

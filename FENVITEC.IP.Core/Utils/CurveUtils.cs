@@ -29,6 +29,19 @@ namespace FENVITEC.IP.Core.Utils
             return colon < 0 || curveSetName.Length > 0;
         }
 
+        /// <summary>"CurveSet:Curve"; the curve name alone when there is no curve set name.</summary>
+        public static string GetFullCurveName(string curveSetName, string curveName)
+        {
+            return string.IsNullOrEmpty(curveSetName) ? curveName : curveSetName + ":" + curveName;
+        }
+
+        /// <summary>True when the curve's units are a unit of that category.</summary>
+        public static bool CheckCurveUnits(ICurve curve, FENVITEC.IP.Units.UnitCatalogue.UnitCategories category)
+        {
+            FENVITEC.IP.Units.Unit unit;
+            return FENVITEC.IP.Units.UnitCatalogue.GetCategory(category).TryUnitFromString(curve.Units, out unit);
+        }
+
         /// <summary>The well's curve set that the full name names; false when it has none of that name.</summary>
         public static bool FindCurveSet(IWell well, string fullCurveName, out ICurveSet curveSet)
         {
@@ -58,11 +71,70 @@ namespace FENVITEC.IP.Core.Utils
             return curve;
         }
 
-        /// <summary>Array curves: the file database holds none, so an array curve cannot be made.</summary>
-        public static ICurve FindOrCreateArrayCurve(ICurveSet curveSet, string curveName, string units, string description,
-            int numCols, int numRows, bool oneD)
+        /// <summary>As above; with nullCurve every value of the curve is set to null, so old values go.</summary>
+        public static ICurve FindOrCreateCurve(ICurveSet curveSet, string curveName, string units, string description, bool nullCurve)
         {
-            throw new System.NotSupportedException("The database holds no array curves: " + curveName);
+            ICurve curve = FindOrCreateCurve(curveSet, curveName, units, description);
+            if (nullCurve)
+                curve.NullCurve();
+            return curve;
+        }
+
+        public static ICurve FindOrCreateCurve(ICurveSet curveSet, string curveName)
+        {
+            return FindOrCreateCurve(curveSet, curveName, "", "");
+        }
+
+        /// <summary>As FindOrCreateCurve; a curve made takes the curve type (such as "Time").</summary>
+        public static ICurve FindOrCreateCurve(ICurveSet curveSet, string curveName, string units, string description, string curveType)
+        {
+            return FindOrCreateCurve(curveSet, curveName, units, description, curveType, false);
+        }
+
+        public static ICurve FindOrCreateCurve(ICurveSet curveSet, string curveName, string units, string description, string curveType, bool nullCurve)
+        {
+            bool stood = curveSet.Curves.Any(c => string.Equals(c.FullName, curveName, System.StringComparison.OrdinalIgnoreCase));
+            ICurve curve = FindOrCreateCurve(curveSet, curveName, units, description, nullCurve);
+            if (!stood)
+                curve.CurveType = curveType;
+            return curve;
+        }
+
+        /// <summary>The well's curve set of that short name, made with the depths of the well's main curve set when it has none.</summary>
+        public static ICurveSet FindOrCreateCurveSet(IWell well, string curveSetName)
+        {
+            ICurveSet curveSet = well.FindCurveSet(curveSetName);
+            if (curveSet == null)
+            {
+                ICurve depths = well.DefaultCurveSet.DepthCurve;
+                curveSet = well.NewCurveSet(curveSetName, depths.TopDepth, depths.BottomDepth, well.DefaultCurveSet.Spacing);
+            }
+            return curveSet;
+        }
+
+        /// <summary>
+        /// The curve set's array curve of that name, made with the units and description when it has
+        /// none; one that stands already takes the size given. numRows values stand at each depth
+        /// (the array's X dimension, the x of ArrayValueByCurve[curve, x, y]) in numCols rows (its Y
+        /// dimension); a oneD array has one row whatever numCols says. The kernel's array curves
+        /// hold one row and live while the well is open.
+        /// </summary>
+        public static ICurve FindOrCreateArrayCurve(ICurveSet curveSet, string curveName, string units = "", string description = "",
+            int numRows = 1, int numCols = 1, bool oneD = false)
+        {
+            int yDimension = oneD ? 1 : numCols;
+            ICurve curve = curveSet.Curves.FirstOrDefault(c => string.Equals(c.FullName, curveName, System.StringComparison.OrdinalIgnoreCase));
+            if (curve == null)
+            {
+                curve = curveSet.NewArrayCurve(curveName, numRows, yDimension, false);
+                curve.Units = units;
+                curve.Description = description;
+            }
+            else if (curve.XDimension != numRows || curve.YDimension != yDimension)
+            {
+                curve.ChangeArraySize(numRows, yDimension);
+            }
+            return curve;
         }
 
         /// <summary>The value the curve's samples take most often, nulls left out; the lowest of equals; NaN for a curve of nulls.</summary>

@@ -8,18 +8,27 @@ namespace FENVITEC.IP.Kernel.Database
     /// <summary>The well data as the charts read it.</summary>
     public partial class Well
     {
-        /// <summary>The file-based database's wells are indexed by depth.</summary>
+        /// <summary>The file-based database's wells are indexed by depth: they cannot be made time-of-day wells.</summary>
         public bool IsTODWell
         {
             get { return false; }
+            set
+            {
+                if (value)
+                    throw new NotSupportedException("The file-based database holds wells indexed by depth.");
+            }
         }
     }
 
     public partial class FileDatabase
     {
+        private IWell activeWell;
+
+        /// <summary>The well made active, while it stays loaded; else the loaded well listed last.</summary>
         public IWell ActiveWell
         {
-            get { return wells.LastOrDefault(w => w.IsLoaded); }
+            get { return activeWell != null && activeWell.IsLoaded ? activeWell : wells.LastOrDefault(w => w.IsLoaded); }
+            set { activeWell = value; }
         }
     }
 
@@ -35,7 +44,7 @@ namespace FENVITEC.IP.Kernel.Database
     {
         public IEnumerable<ICurveAttribute> Attributes
         {
-            get { return attributes.Select(a => (ICurveAttribute)new CurveAttribute(a.Key, a.Value)).ToArray(); }
+            get { return attributes.Keys.Select(name => (ICurveAttribute)new CurveAttribute(this, name)).ToArray(); }
         }
 
         public ILogReadings LogReadings
@@ -64,21 +73,58 @@ namespace FENVITEC.IP.Kernel.Database
             return Values[position];
         }
 
+        /// <summary>An attribute of the curve, read and written in the curve; the file-based database keeps no aliases or export names.</summary>
         private class CurveAttribute : ICurveAttribute
         {
-            public CurveAttribute(string name, string value)
+            private readonly Curve curve;
+
+            public CurveAttribute(Curve curve, string name)
             {
+                this.curve = curve;
                 Name = name;
-                Value = value;
             }
 
             public string Name { get; private set; }
 
-            public string Value { get; private set; }
+            public string Value
+            {
+                get { return curve.Attribute[Name]; }
+                set { curve.Attribute[Name] = value; }
+            }
+
+            public string DisplayAlias
+            {
+                get { return Name; }
+            }
+
+            public string LASOutput
+            {
+                get { return Name; }
+            }
+
+            public string LISOutput
+            {
+                get { return Name; }
+            }
+
+            public string DlisAxisIDExport
+            {
+                get { return ""; }
+            }
+
+            public string DlisAxisExportValue
+            {
+                get { return ""; }
+            }
+
+            public ICurve Curve
+            {
+                get { return curve; }
+            }
         }
 
         /// <summary>The readings of a curve, standing on the first.</summary>
-        private class CurveReadings : ILogReadings, IArrayLogReadings
+        private partial class CurveReadings : ILogReadings, IArrayLogReadings
         {
             private struct Reading : ILogReading
             {
@@ -112,18 +158,22 @@ namespace FENVITEC.IP.Kernel.Database
                 get { return curve.XDimension > 1 ? this : null; }
             }
 
+            /// <summary>The first value of the current reading.</summary>
             public double Value
             {
-                get { return curve.Values.Length == 0 ? NullValue : curve.Values[0]; }
+                get { return curve.Values.Length == 0 ? NullValue : curve.Values[index * curve.XDimension]; }
+                set { curve.Values[index * curve.XDimension] = value; }
             }
         }
     }
 
     public partial class CurveDataIterator : IArrayValueAccessor
     {
-        public void MoveLast()
+        /// <summary>False when the reference set has no samples.</summary>
+        public bool MoveLast()
         {
-            Index = referenceCurveSet == null ? -1 : referenceCurveSet.NumberOfDepthSamples - 1;
+            Index = referenceCurveSet == null ? -1 : Math.Min(referenceCurveSet.NumberOfDepthSamples - 1, lastIndex);
+            return Index >= firstIndex;
         }
 
         public void SetIndexDirectly(int index)

@@ -148,6 +148,7 @@ namespace FENVITEC.IP.Kernel.Database
         {
             UpdateModule = moduleName;
             UpdateDate = DateTime.Now;
+            UpdateUsername = Environment.UserName;
         }
 
         internal void SetValues(double[] values)
@@ -268,6 +269,7 @@ namespace FENVITEC.IP.Kernel.Database
         public double Current
         {
             get { return get_ValueByCurve(curves[0]); }
+            set { set_ValueByCurve(curves[0], value); }
         }
 
         public bool MovePrevious()

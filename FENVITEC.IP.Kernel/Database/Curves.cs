@@ -37,7 +37,19 @@ namespace FENVITEC.IP.Kernel.Database
 
         public int ID { get; private set; }
 
-        public string ShortName { get; private set; }
+        private string shortName;
+
+        /// <summary>A set's short name is its own among the well's sets.</summary>
+        public string ShortName
+        {
+            get { return shortName; }
+            set
+            {
+                if (well.CurveSets.Any(s => s != this && string.Equals(s.ShortName, value, StringComparison.OrdinalIgnoreCase)))
+                    throw new ArgumentException("The well already has a curve set " + value + ".", "value");
+                shortName = value;
+            }
+        }
 
         public IWell Well
         {
@@ -105,9 +117,11 @@ namespace FENVITEC.IP.Kernel.Database
 
         public string FullName { get; private set; }
 
+        /// <summary>The curve's name; setting it renames the curve.</summary>
         public string DisplayName
         {
             get { return FullName; }
+            set { FullName = value; }
         }
 
         public ICurveSet CurveSet
@@ -241,7 +255,7 @@ namespace FENVITEC.IP.Kernel.Database
             return true;
         }
 
-        public int Index { get; private set; }
+        public int Index { get; set; }
 
         public double Depth
         {
@@ -311,10 +325,12 @@ namespace FENVITEC.IP.Kernel.Database
             get { return curves.ToArray(); }
         }
 
-        public void Add(ICurve curve)
+        /// <summary>The curve's value at the iterator's depth, read and written through it.</summary>
+        public ICurveDataIteratorValue Add(ICurve curve)
         {
             if (!curves.Contains(curve))
                 curves.Add(curve);
+            return GetCurveDataValue(curve);
         }
 
         public void Remove(ICurve curve)

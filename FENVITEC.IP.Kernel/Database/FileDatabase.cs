@@ -8,7 +8,7 @@ using FENVITEC.IP.Project;
 namespace FENVITEC.IP.Kernel.Database
 {
     /// <summary>A file-based database's folder.</summary>
-    public class FileDatabaseConnection : IDatabaseConnection
+    public partial class FileDatabaseConnection : IDatabaseConnection
     {
         public FileDatabaseConnection(string databasePath)
         {
@@ -49,7 +49,7 @@ namespace FENVITEC.IP.Kernel.Database
         }
     }
 
-    public class DatabaseConnectionFactory : IDatabaseConnectionFactory
+    public partial class DatabaseConnectionFactory : IDatabaseConnectionFactory
     {
         public IDatabaseConnection CreateFileBasedDatabaseConnection(string databasePath)
         {
@@ -107,6 +107,7 @@ namespace FENVITEC.IP.Kernel.Database
             {
                 ProjectManager.Instance.OpenDatabase(Access);
                 Connected = this;
+                RaiseConnected();
                 return true;
             }
             string errorMessage;
@@ -118,6 +119,7 @@ namespace FENVITEC.IP.Kernel.Database
             wells.AddRange(access.GetWellIds().Select(id => new Well(this, id)));
             ProjectManager.Instance.OpenDatabase(access);
             Connected = this;
+            RaiseConnected();
             return true;
         }
 

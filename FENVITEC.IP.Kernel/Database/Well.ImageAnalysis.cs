@@ -51,6 +51,7 @@ namespace FENVITEC.IP.Kernel.Database
             if (irregular)
                 curveSet.ChangeDepthsToIrregular();
             curveSets.Add(curveSet);
+            Publish<FENVITEC.IP.Events.CurveSetCreatedEvent, FENVITEC.IP.Events.CurveSetEventArgs>(new FENVITEC.IP.Events.CurveSetEventArgs(curveSet));
             return curveSet;
         }
 

@@ -76,9 +76,11 @@ namespace FENVITEC.IP.Kernel.Database
     /// </summary>
     public partial class Curve
     {
+        /// <summary>Setting it takes the well's curve of that name (none for an empty name).</summary>
         public string TvdRefCurveName
         {
             get { return TvdRefCurve == null ? "" : TvdRefCurve.FullName; }
+            set { TvdRefCurve = string.IsNullOrEmpty(value) ? null : curveSet.Well.FindCurve(value, true); }
         }
 
         public bool Logarithmic { get; set; }
@@ -98,18 +100,12 @@ namespace FENVITEC.IP.Kernel.Database
         public bool FinalVersion { get; set; }
     }
 
-    /// <summary>A file-based zone's depths follow no picks.</summary>
+    /// <summary>The picks that a file-based zone's depths follow are kept while the well is open.</summary>
     public partial class WellZone
     {
-        public string TopDepthPickName
-        {
-            get { return ""; }
-        }
+        public string TopDepthPickName { get; set; } = "";
 
-        public string BottomDepthPickName
-        {
-            get { return ""; }
-        }
+        public string BottomDepthPickName { get; set; } = "";
 
         public string Units
         {

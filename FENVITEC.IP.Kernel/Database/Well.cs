@@ -72,9 +72,10 @@ namespace FENVITEC.IP.Kernel.Database
             get { return DatabaseNumber; }
         }
 
-        public string DisplayName
+        public override string DisplayName
         {
             get { return Name; }
+            set { Name = value; }
         }
 
         public string ExtendedPwi
@@ -89,15 +90,27 @@ namespace FENVITEC.IP.Kernel.Database
 
         public int WellVersion { get; private set; }
 
-        /// <summary>The file-based database keeps no deviation survey: depths are vertical.</summary>
+        private ICurve tvdCurve;
+        private bool isMDCurve = true;
+
+        /// <summary>
+        /// The file-based database keeps no deviation survey: depths are vertical, unless a curve
+        /// of true vertical depths is set, which lasts while the well is open.
+        /// </summary>
         public ICurve TVDCurve
         {
-            get { return DepthCurve; }
+            get { return tvdCurve ?? DepthCurve; }
+            set
+            {
+                tvdCurve = value;
+                isMDCurve = value == null || value == DepthCurve;
+            }
         }
 
         public bool IsMDCurve
         {
-            get { return true; }
+            get { return isMDCurve; }
+            set { isMDCurve = value; }
         }
 
         public IWellIdentity Identity
@@ -184,7 +197,7 @@ namespace FENVITEC.IP.Kernel.Database
                 int depthCurveId;
                 bool irregular;
                 access.GetCurveSetInfo(session, curveSetId, out shortName, out longName, out depthCurveId, out irregular, out colour);
-                var curveSet = new CurveSet(this, curveSetId, shortName);
+                var curveSet = new CurveSet(this, curveSetId, shortName) { ColourName = colour };
                 foreach (var info in curveInfos.Values.Where(i => i.SetId == curveSetId).OrderBy(i => i.Id))
                 {
                     ILargeArray data = null;
@@ -206,6 +219,8 @@ namespace FENVITEC.IP.Kernel.Database
 
             ReadAttributes(access.GetMiscObject(session, WellAttributesObject), wellAttributes);
             ReadAttributes(access.GetMiscObject(session, LogAttributesObject), logAttributes);
+            ReadBinaryData(access, session);
+            MarkCurvesSaved();
         }
 
         private static void ReadAttributes(byte[] blob, Dictionary<string, string> attributes)
@@ -258,6 +273,7 @@ namespace FENVITEC.IP.Kernel.Database
                 throw;
             }
             access.EndAllTransactions(DatabaseNumber, null, null);
+            MarkCurvesSaved();
             askUserToConfirmSave = false;
             Publish<WellSavedEvent, WellSavedEventArgs>(new WellSavedEventArgs(this, session));
             return true;
@@ -280,7 +296,7 @@ namespace FENVITEC.IP.Kernel.Database
             foreach (var curveSet in curveSets)
             {
                 var depth = curveSet.DepthCurve;
-                access.SetCurveSetInfo(session, curveSet.ID, curveSet.ShortName, curveSet.ShortName, depth.ID, false, "",
+                access.SetCurveSetInfo(session, curveSet.ID, curveSet.ShortName, curveSet.ShortName, depth.ID, false, curveSet.ColourName ?? "",
                     curveSet.Spacing, units, depth.TopDepth, depth.BottomDepth);
                 foreach (var curve in curveSet.AllCurves.Where(c => c.IsSaved))
                 {
@@ -313,6 +329,7 @@ namespace FENVITEC.IP.Kernel.Database
             attributes = WriteAttributes(logAttributes);
             access.SetMiscObject(session, LogAttributesObject, attributes.Length, attributes);
             access.SetMiscObject(session, "DatabaseVersion", 4, BitConverter.GetBytes(FileBasedDatabaseAccess.CurrentDatabaseVersion));
+            WriteBinaryData(access, session);
             SaveImageAnalysis(session);
         }
 
@@ -342,6 +359,9 @@ namespace FENVITEC.IP.Kernel.Database
             imageAnalysis = null;
             wellAttributes.Clear();
             logAttributes.Clear();
+            binaryData.Clear();
+            tvdCurve = null;
+            isMDCurve = true;
             IsLoaded = false;
             WellStatus = WellStatus.Undefined;
             if (wasLoaded)
@@ -419,6 +439,7 @@ namespace FENVITEC.IP.Kernel.Database
             var curveSet = new CurveSet(this, curveSets.Select(s => s.ID).DefaultIfEmpty(0).Max() + 1, shortName);
             curveSet.Add(new Curve(curveSet, NextCurveId(), "DEPTH", depths) { Units = units }, true);
             curveSets.Add(curveSet);
+            Publish<CurveSetCreatedEvent, CurveSetEventArgs>(new CurveSetEventArgs(curveSet));
             return curveSet;
         }
 
@@ -427,9 +448,15 @@ namespace FENVITEC.IP.Kernel.Database
             get { return curveSets.SelectMany(s => s.Curves).ToArray(); }
         }
 
+        /// <summary>The curve of that name; a name "CurveSet:Curve" also finds the curve in that curve set.</summary>
         public ICurve FindCurve(string curveName)
         {
-            return Curves.FirstOrDefault(c => string.Equals(c.FullName, curveName, StringComparison.OrdinalIgnoreCase));
+            var curve = Curves.FirstOrDefault(c => string.Equals(c.FullName, curveName, StringComparison.OrdinalIgnoreCase));
+            int colon = (curveName ?? "").IndexOf(':');
+            var curveSet = curve == null && colon > 0 ? FindCurveSet(curveName.Substring(0, colon).Trim()) : null;
+            if (curveSet != null)
+                curve = curveSet.Curves.FirstOrDefault(c => string.Equals(c.FullName, curveName.Substring(colon + 1).Trim(), StringComparison.OrdinalIgnoreCase));
+            return curve;
         }
 
         public ICurve FindCurve(string curveName, bool ignoreCurveSet)

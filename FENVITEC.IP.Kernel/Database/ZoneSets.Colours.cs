@@ -20,7 +20,9 @@ namespace FENVITEC.IP.Kernel.Database
 
         public IZone AddZone(double topDepth, double bottomDepth, string name, bool locked, bool colorAuto)
         {
-            return AddZone(topDepth, bottomDepth, name, locked, colorAuto ? AutoColours[zones.Count % AutoColours.Length] : Color.Empty);
+            var zone = (WellZone)AddZone(topDepth, bottomDepth, name, locked, colorAuto ? AutoColours[zones.Count % AutoColours.Length] : Color.Empty);
+            zone.MarkColorAuto(colorAuto);
+            return zone;
         }
 
         public IZone AddZone(double topDepth, double bottomDepth, string name, bool locked, Color color, Guid bedId)
@@ -65,7 +67,7 @@ namespace FENVITEC.IP.Kernel.Database
             get { return ZoneName; }
         }
 
-        public Color Color { get; internal set; }
+        public Color Color { get; set; }
 
         public Guid BedID { get; set; }
 

@@ -200,6 +200,11 @@ namespace Borland.Vcl
 
         public TForm MainForm { get; private set; }
 
+        /// <summary>The program's help file, which help requests without a file of their own open.</summary>
+        public string HelpFile { get; set; } = "";
+
+        public IHelpSystem HelpSystem { get; } = new THelpSystem();
+
         public bool ShowMainForm { get; set; }
 
         /// <summary>Lets the host hand the VCL another window as its main window.</summary>
@@ -238,6 +243,33 @@ namespace Borland.Vcl
             System.Windows.Forms.Application.Run(loop);
             MainForm = null;
             mainForm.Dispose();
+        }
+    }
+}
+
+namespace Borland.Vcl
+{
+    /// <summary>The application's help: shows the topic of a help context.</summary>
+    public interface IHelpSystem
+    {
+        void ShowContextHelp(int ContextID, string HelpFileName);
+    }
+
+    /// <summary>
+    /// Opens the help file (HelpFileName, else Application.HelpFile) at the topic of the context
+    /// id; without a help file the request is only traced.
+    /// </summary>
+    public class THelpSystem : IHelpSystem
+    {
+        public void ShowContextHelp(int ContextID, string HelpFileName)
+        {
+            string file = string.IsNullOrEmpty(HelpFileName) ? Units.Forms.Application.HelpFile : HelpFileName;
+            if (string.IsNullOrEmpty(file) || !System.IO.File.Exists(file))
+            {
+                System.Diagnostics.Trace.TraceInformation("Help context {0}: no help file.", ContextID);
+                return;
+            }
+            System.Windows.Forms.Help.ShowHelp(null, file, System.Windows.Forms.HelpNavigator.TopicId, ContextID.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

@@ -81,6 +81,17 @@ public class GeomechanicsServicesTests : IDisposable
         public IZone AddZone(double topDepth, double bottomDepth, string name, bool locked, System.Drawing.Color color, System.Guid bedId) { return zones.AddZone(topDepth, bottomDepth, name, locked, color, bedId); }
         public IZone FindZone(string name) { return zones.FindZone(name); }
         public void AddAttribute(string name) { zones.AddAttribute(name); }
+        public IZoneSetManager ZoneSetManager { get { return zones.ZoneSetManager; } }
+        public bool IsStatic { get { return zones.IsStatic; } set { zones.IsStatic = value; } }
+        public bool IsReadOnly { get { return zones.IsReadOnly; } set { zones.IsReadOnly = value; } }
+        public bool IsRunnable { get { return zones.IsRunnable; } }
+        public bool IsBackupSet { get { return zones.IsBackupSet; } }
+        public IEnumerable<ICurve> InputCurves { get { return zones.InputCurves; } }
+        public IEnumerable<ICurve> OutputCurves { get { return zones.OutputCurves; } }
+        public IEnumerable<string> Errors { get { return zones.Errors; } }
+        public void SortZones() { zones.SortZones(); }
+        public void DeleteZone(IZone zone) { zones.DeleteZone(zone); }
+        public void DeleteAllZones() { zones.DeleteAllZones(); }
     }
 
     [Fact]

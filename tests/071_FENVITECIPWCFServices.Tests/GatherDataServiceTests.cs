@@ -97,25 +97,37 @@ namespace FENVITEC.IP.WCF.Services.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             var address = new Uri("http://127.0.0.1:" + port + "/zenmeza/services/GatherDataService");
-            var host = new ServiceHost(typeof(GatherDataService), address);
-            host.Open();
-            try
+            // Mono's WCF leaves a completed transaction scope on the thread that opens a host or a
+            // client, where a later test's SQLite connection would find it: they run on a thread of
+            // their own.
+            Exception failure = null;
+            var caller = new System.Threading.Thread(() =>
             {
-                var factory = new ChannelFactory<IGatherDataService>(new BasicHttpBinding(), new EndpointAddress(address));
-                IGatherDataService client = factory.CreateChannel();
-                string target = Path.Combine(folder, "metadata.sdf");
-                File.WriteAllText(target, "");
+                var host = new ServiceHost(typeof(GatherDataService), address);
+                host.Open();
+                try
+                {
+                    var factory = new ChannelFactory<IGatherDataService>(new BasicHttpBinding(), new EndpointAddress(address));
+                    IGatherDataService client = factory.CreateChannel();
+                    string target = Path.Combine(folder, "metadata.sdf");
+                    File.WriteAllText(target, "");
 
-                Assert.Equal("hello, the service is alive", client.GetString());
-                client.ClearData(target);
-                Assert.False(File.Exists(target));
-                Assert.False(client.GatherData(null, new List<string>()));
-                factory.Close();
-            }
-            finally
-            {
+                    Assert.Equal("hello, the service is alive", client.GetString());
+                    client.ClearData(target);
+                    Assert.False(File.Exists(target));
+                    Assert.False(client.GatherData(null, new List<string>()));
+                    factory.Close();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
                 host.Close();
-            }
+            });
+            caller.Start();
+            caller.Join();
+            if (failure != null)
+                throw failure;
         }
     }
 }

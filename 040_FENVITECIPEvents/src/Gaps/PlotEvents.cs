@@ -4,6 +4,9 @@ using PRIRORA.Common.EventAggregation;
 
 namespace FENVITEC.IP.Events
 {
+    /// <summary>A curve set was made in a well.</summary>
+    public class CurveSetCreatedEvent : QueuedEvent<CurveSetEventArgs> { }
+
     /// <summary>A curve set was renamed.</summary>
     public class CurveSetRenamedEvent : QueuedEvent<CurveSetEventArgs> { }
 
@@ -47,6 +50,44 @@ namespace FENVITEC.IP.Events
 
     /// <summary>A log plot scrolled; the plots linked to it follow.</summary>
     public class LogPlotScrollEvent : QueuedEvent<LogPlotScrollEventArgs> { }
+
+    /// <summary>What the mouse did over an image track.</summary>
+    public enum MouseAction
+    {
+        MouseMove,
+        MouseDown,
+        MouseUp
+    }
+
+    /// <summary>Payload of the mouse over a well's image: the point's depth, angle round the hole and radius, and the image tool.</summary>
+    public class MouseTrackerEventArgs
+    {
+        public MouseTrackerEventArgs(MouseAction action, IWell well, FENVITEC.IP.ImageAnalysis.Interfaces.ITool imageTool,
+            FENVITEC.IP.Measurements.Scalar depth, FENVITEC.IP.Measurements.Scalar angle, FENVITEC.IP.Measurements.Scalar radius)
+        {
+            Action = action;
+            Well = well;
+            ImageTool = imageTool;
+            Depth = depth;
+            Angle = angle;
+            Radius = radius;
+        }
+
+        public MouseAction Action { get; private set; }
+
+        public IWell Well { get; private set; }
+
+        public FENVITEC.IP.ImageAnalysis.Interfaces.ITool ImageTool { get; private set; }
+
+        public FENVITEC.IP.Measurements.Scalar Depth { get; private set; }
+
+        public FENVITEC.IP.Measurements.Scalar Angle { get; private set; }
+
+        public FENVITEC.IP.Measurements.Scalar Radius { get; private set; }
+    }
+
+    /// <summary>The mouse moved over a well's image; the views of the same image follow the point.</summary>
+    public class MouseTrackerEvent : QueuedEvent<MouseTrackerEventArgs> { }
 
     /// <summary>Payload of the event raised when a plot format file of a well was saved.</summary>
     public class FileFormatSavedEventArgs

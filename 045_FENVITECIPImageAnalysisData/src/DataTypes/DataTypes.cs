@@ -84,5 +84,16 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
         Suture = 0x3000000000000000,
         Core = 0x5000000000000000,
         Line = 0x6000000000000000,
+        /// <summary>The names the fracture analysis (051) uses for the fault kinds above.</summary>
+        NormalFaultPlane = NormalFault,
+        ReverseFaultPlane = ReverseFault,
+        /// <summary>
+        /// Kinds the fracture analysis tells apart and no pick menu offers: combinations of the
+        /// fracture bits above, which no single pick type holds.
+        /// </summary>
+        AberrantFracture = Fracture | UnknownFeature,
+        TightJoint = Joint | ClosedFracture,
+        SealedJoint = Joint | Filler,
+        OpenJoint = Joint | OpenFracture,
     }
 }

@@ -26,7 +26,11 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Statistics
 			/// This mode limits the maximum factor correction to the specified value (15 by default)
 			/// allowing a maximum fracture/feature correction angle of just over 86 degrees.
 			/// </summary>
-			Factor 
+			Factor,
+			/// <summary>The names the fracture analysis (051, 052) uses for the modes above.</summary>
+			ByAngle = Angle,
+			MaxAngle = Angle,
+			ByFactor = Factor
 			// Mode, 'Angle', limits the maximum angle between the feature and fracture to the specified maximum
 			// angle, which is 85 degrees by default (some of the Terzaghi correction modes will fail for
 			// feature/fracture angles near 90 degrees). The maximum factor correction is that which results

@@ -17,6 +17,18 @@ namespace FENVITEC.IP.SyntheticSeismic.Data.Enums
         NotSet,
         MD,/* measured depth */
         TVDSS,/* true vertical depth subsea */ 
-        TVDKB/* true vertical depth relative to derrick floor / kelly bushing */
+        TVDKB,/* true vertical depth relative to derrick floor / kelly bushing */
+
+        // The names that the panels (064) use for the members above: a well's depth curve is
+        // measured depth (MdMd), its TVD curve is true vertical depth from the kelly bushing
+        // (MdTvd, or TvdTvd in a well logged in TVD), and a curve of neither kind is Other.
+        None = NotSet,
+        Other = NotSet,
+        MeasuredDepth = MD,
+        MdMd = MD,
+        TrueVerticalDepthSS = TVDSS,
+        TrueVerticalDepthKB = TVDKB,
+        MdTvd = TVDKB,
+        TvdTvd = TVDKB
     }
 }

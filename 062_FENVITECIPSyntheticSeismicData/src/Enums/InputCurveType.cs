@@ -16,6 +16,11 @@ namespace FENVITEC.IP.SyntheticSeismic.Data.Enums
         Impedance,
         Sonic,
         Velocity,
-        Density
+        Density,
+        /// <summary>A curve of a kind that no input takes; the panels leave it out of their lists.</summary>
+        Unknown,
+
+        /// <summary>The name that the logic (063) and the panels (064) use for NotSet.</summary>
+        None = NotSet
     }
 }

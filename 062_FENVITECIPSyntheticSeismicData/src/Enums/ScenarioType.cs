@@ -10,6 +10,9 @@ namespace FENVITEC.IP.SyntheticSeismic.Data.Enums
         OilSaturated,
         GasSaturated,
         WaterSaturated,
-        UserDefined
+        UserDefined,
+
+        /// <summary>The name that the panels (064) use for NotSet.</summary>
+        None = NotSet
     }
 }

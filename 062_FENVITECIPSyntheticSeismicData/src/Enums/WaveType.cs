@@ -6,6 +6,11 @@ namespace FENVITEC.IP.SyntheticSeismic.Data.Enums
         /// Compressional relates to Vp and Shear to Vs.
         /// </summary>
         Compressional,
-        Shear
+        Shear,
+
+        // The names that the panels (064) use for the members above.
+        CompressionalWave = Compressional,
+        Pressure = Compressional,
+        ShearWave = Shear
     }
 }

@@ -25,6 +25,28 @@ namespace FENVITEC.IP.SyntheticSeismic.Data.UIParameters
         CheckshotDepthTimePairs,
         CheckshotTimeUnits,
         CheckshotDepthUnits,
-        CheckshotDepthReferenceCurve
+        CheckshotDepthReferenceCurve,
+
+        // The names that the validator (063) and the panel (064) use for the members above. The
+        // validator reports the one-way output curve's errors as OutputCurves and the two-way
+        // curve's as OutputOwtCurve.
+        InputSonicOrVelocityCurve = SonicOrVelocityCurve,
+        InputSonicOrVelocityCurveUnits = SonicOrVelocityCurveUnits,
+        InputSonicOrVelocityUnits = SonicOrVelocityCurveUnits,
+        OutputCurves = OutputOneWayTimeCurve,
+        OutputOwtCurve = OutputTwoWayTimeCurve,
+        OutputCurveSetName = OutputTimeCurveSet,
+        UnitsTime = OutputTimeCurveUnits,
+        OutputCurveUnits = OutputTimeCurveUnits,
+        ReplacementVelocityUnits = ReplacementVelocityValueUnits,
+        ReplacementDepthValue = ReplacementVelocityDepthReferenceValue,
+        ReplacementVelocityDepthReferenceValuesUnits = ReplacementVelocityDepthReferenceValueUnits,
+        ReplacementVelocityReferenceDepthUnits = ReplacementVelocityDepthReferenceValueUnits,
+        ReplacementVelocityDepthReferenceCurveNo = ReplacementVelocityDepthReferenceCurve,
+        ReplacementVelocityReferenceCurve = ReplacementVelocityDepthReferenceCurve,
+        CheckshotPairs = CheckshotDepthTimePairs,
+        CheckshotData = CheckshotDepthTimePairs,
+        CheckshotDepthReferenceCurveNo = CheckshotDepthReferenceCurve,
+        CheckshotDepthCurve = CheckshotDepthReferenceCurve
     }
 }

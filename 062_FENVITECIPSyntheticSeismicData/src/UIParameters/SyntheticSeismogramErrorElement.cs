@@ -24,6 +24,14 @@ namespace FENVITEC.IP.SyntheticSeismic.Data.UIParameters
         Stack1Range,
         Stack2Range,
         Stack3Range,
-        BackusAveragingFrequency
+        BackusAveragingFrequency,
+
+        // The names that the validator (063) uses for the members above.
+        Curves = TimeCurve,
+        Curve = TimeCurveUnits,
+        Scenarios = ScenarioCount,
+        MinimumIncident = MinimumIncidenceAngle,
+        MaximumIncident = MaximumIncidenceAngle,
+        Step = IncidenceStep
     }
 }

@@ -23,6 +23,29 @@ namespace FENVITEC.IP.SyntheticSeismic.Data.UIParameters
         OutputSuffix,
         OutputSetName,
         AngleGather, 
-        Reflectivity
+        Reflectivity,
+
+        // The names that the validator (063) and the scenario panel (064) use for the members above.
+        Scenario = ScenarioName,
+        PCurveType = CompressionalInputCurveType,
+        PInputType = CompressionalInputCurveType,
+        SCurveType = ShearInputCurveType,
+        SInputType = ShearInputCurveType,
+        PCurveName = CompressionalInputCurve,
+        PInputCurve = CompressionalInputCurve,
+        SCurveName = ShearInputCurve,
+        SInputCurve = ShearInputCurve,
+        PCurveUnits = CompressionalInputUnits,
+        PInputUnits = CompressionalInputUnits,
+        SCurveUnits = ShearInputUnits,
+        SInputUnits = ShearInputUnits,
+        DensityCurveName = DensityInputCurve,
+        DensityCurveUnits = DensityInputUnits,
+        OutputSetSuffix = OutputSuffix,
+        OutputCurveSet = OutputSetName,
+        GatherCurveName = AngleGather,
+        GatherOutput = AngleGather,
+        ReflectivityCurveName = Reflectivity,
+        ReflectivityOutput = Reflectivity
     }
 }

@@ -10,6 +10,15 @@ namespace FENVITEC.IP.SyntheticSeismic.Data.UIParameters
         /// </summary>
         RickerFrequencyValue,
         RickerSampleRateValue,
-        ImportedFile
+        ImportedFile,
+
+        // The names that the logic (063) and the wavelet tab (064) use for the members above;
+        // every error of an imported wavelet file is the file's.
+        RickerPeakFrequency = RickerFrequencyValue,
+        Frequency = RickerFrequencyValue,
+        RickerSampleRate = RickerSampleRateValue,
+        SampleRate = RickerSampleRateValue,
+        File = ImportedFile,
+        Unspecified = ImportedFile
     }
 }

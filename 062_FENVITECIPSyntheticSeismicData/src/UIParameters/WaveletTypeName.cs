@@ -6,6 +6,9 @@ namespace FENVITEC.IP.SyntheticSeismic.Data.UIParameters
         /// Ricker selects the generated wavelet settings, and Imported selects the file settings.
         /// </summary>
         Ricker,
-        Imported
+        Imported,
+
+        /// <summary>The name that the wavelet chart (064) uses for the Ricker wavelet, which is symmetric about time zero.</summary>
+        Symmetric = Ricker
     }
 }

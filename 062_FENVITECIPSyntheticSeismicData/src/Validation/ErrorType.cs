@@ -8,6 +8,8 @@ namespace FENVITEC.IP.SyntheticSeismic.Data.Validation
         /// </summary>
         Information,
         Warning,
-        Error
+        Error,
+        /// <summary>The name the logic (063) uses for Information.</summary>
+        Info = Information
     }
 }

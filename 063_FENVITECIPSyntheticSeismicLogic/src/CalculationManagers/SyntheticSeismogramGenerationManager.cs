@@ -14,7 +14,6 @@ using FENVITEC.IP.Units;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AppConstants = FENVITEC.IP.Services.AppConstants;
 using CurveUtils = FENVITEC.IP.Core.Utils.CurveUtils;
 
 namespace FENVITEC.IP.SyntheticSeismic.Logic.CalculationManagers
@@ -214,7 +213,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.CalculationManagers
                 {
                     // Depth index 0 with one angle array produces one reflectivity series per
                     // incidence angle, in the same order as angleData.
-                    reflectivitySeries = ReflectivityGenerator.GenerateReflectivitySeries(angleData, depthIndex: 0, rockProperties: rockProperties);
+                    reflectivitySeries = ReflectivityGenerator.GenerateReflectivitySeries(angleData, minIndexOfOutputConvolvable: 0, propertiesAtIndices: rockProperties);
                 }
                 catch (ConvolvableDataException)
                 {
@@ -511,8 +510,8 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.CalculationManagers
 
             switch (curveType)
             {
-                case InputCurveType.Density_Gm3:
-                    UnitCategory densityUnitCategory = UnitCatalogue.GetCategory(UnitCatalogue.UnitCategories.Density);
+                case InputCurveType.Impedance:
+                    UnitCategory densityUnitCategory = UnitCatalogue.GetCategory(UnitCatalogue.UnitCategories.AcousticImpedance);
                     Unit kgPerM3MPerSec = densityUnitCategory.GetUnit(UnitCatalogue.UnitTypes.Density_kg_per_m3_x_m_per_sec);
 
                     Unit curveUnit = densityUnitCategory.GetUnitFromString(fromUnit);
@@ -525,12 +524,12 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.CalculationManagers
                     // An impedance-type input, density times velocity, is divided by density to
                     // give velocity in m/s.
                     return curveEnumerable.Where(pair => densityPairsAtDepthStep.ContainsKey(pair.X)).Select(pair => new XYPair(pair.X, curveUnit.ToUnit(kgPerM3MPerSec, pair.Y) / densityPairsAtDepthStep[pair.X])).ToArray();
-                case InputCurveType.Time_gU:
+                case InputCurveType.Sonic:
                     var convertToUsPerM = unitService.GetConverter(AppConstants.Units.ConversionMeasurement.UsPerM, fromUnit, usPerM);
                     // Slowness becomes velocity as 1e6 / (us per m). For example, 500 us/m gives
                     // 2000 m/s. A zero slowness gives infinity.
                     return curveEnumerable.Select(pair => new XYPair(pair.X, microsecondsPerSecond / convertToUsPerM.Convert((float)pair.Y))).ToArray();
-                case InputCurveType.Velocity_gM:
+                case InputCurveType.Velocity:
                     UnitCategory vUnitCategory = UnitCatalogue.GetCategory(UnitCatalogue.UnitCategories.Velocity);
                     Unit vCurveUnit = vUnitCategory.GetUnitFromString(fromUnit);
                     Unit mPerSec = vUnitCategory.GetUnit(UnitCatalogue.UnitTypes.VelocityMPerSec);

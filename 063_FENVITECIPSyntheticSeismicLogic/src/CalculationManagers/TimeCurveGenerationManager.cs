@@ -71,9 +71,8 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.CalculationManagers
                 // irregular set is rejected.
                 if (sonicCurve.CurveSet.IsIrregular && tvdCurve.CurveSet.IsIrregular)
                 {
-                    // Curve values are indexed from 1 here, so the loop runs 1..NumberOfValues
-                    // inclusive.
-                    for (int i = 1; i <= sonicCurve.CurveSet.DepthCurve.NumberOfValues; i++)
+                    // Curve values are indexed from 0.
+                    for (int i = 0; i < sonicCurve.CurveSet.DepthCurve.NumberOfValues; i++)
                     {
                         if (sonicCurve.CurveSet.DepthCurve.Value(i) != tvdCurve.CurveSet.DepthCurve.Value(i))
                         {
@@ -382,7 +381,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.CalculationManagers
         private bool IsMeasuredDepthCurve(ICurve depthReferenceCurve)
         {
             // A curve whose first value equals its top depth is treated as measured depth.
-            return depthReferenceCurve.TopDepth == depthReferenceCurve.Value(1);
+            return depthReferenceCurve.TopDepth == depthReferenceCurve.Value(0);
         }        
         
         private DepthTimePair[] GetOneWayCurveFromCalibrationPoints(Dictionary<double, double> sonicInSecondsPerMetre,

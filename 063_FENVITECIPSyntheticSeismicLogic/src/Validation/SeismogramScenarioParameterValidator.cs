@@ -128,7 +128,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.Validation
 				// the gap check.
 				if (parameters.PCurveType != InputCurveType.None) ValidateInterpolationInterval(curve, parameters.PCurveType, parameters.PCurveUnits, SyntheticSeismogramScenarioErrorElement.PCurveName, validationErrors);
 				// Only velocity types get a range check; other curve types have no limits here.
-				if (parameters.PCurveType == InputCurveType.Vp || parameters.PCurveType == InputCurveType.Vs) LogicHelper.ValidateCurveDataRange(curve, parameters.PCurveUnits, minPValueInMs, maxPValueInMs, SyntheticSeismogramScenarioErrorElement.PCurveName, validationErrors);
+				if (parameters.PCurveType == InputCurveType.Velocity) LogicHelper.ValidateCurveDataRange(curve, parameters.PCurveUnits, minPValueInMs, maxPValueInMs, SyntheticSeismogramScenarioErrorElement.PCurveName, validationErrors);
 			}
 		}
 
@@ -139,7 +139,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.Validation
 			if (unitsAreValid)
 			{
 				if (parameters.SCurveType != InputCurveType.None) ValidateInterpolationInterval(curve, parameters.SCurveType, parameters.SCurveUnits, SyntheticSeismogramScenarioErrorElement.SCurveName, validationErrors);
-				if (parameters.SCurveType == InputCurveType.Vp || parameters.SCurveType == InputCurveType.Vs) LogicHelper.ValidateCurveDataRange(curve, parameters.SCurveUnits, minSValueInMs, maxSValueInMs, SyntheticSeismogramScenarioErrorElement.SCurveName, validationErrors);
+				if (parameters.SCurveType == InputCurveType.Velocity) LogicHelper.ValidateCurveDataRange(curve, parameters.SCurveUnits, minSValueInMs, maxSValueInMs, SyntheticSeismogramScenarioErrorElement.SCurveName, validationErrors);
 			}
 		}
 
@@ -163,7 +163,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.Validation
 				if (outputSet != null)
 				{
 					ICurve outputCurveKB = outputSet.DepthCurve;
-					ICurve baseWellCurveKB = well.Well.FindCurveSet("").DepthCurve;
+					ICurve baseWellCurveKB = well.Well.DefaultCurveSet.DepthCurve;
 
 					if ((outputCurveKB != null) && (baseWellCurveKB != null))
 					{

@@ -12,7 +12,9 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.Validation
 		public enum CurveMonotonicResult
 		{
 			Monotonic,
-			NonMonotonic
+			NonMonotonic,
+			/// <summary>The name the Generate Time Curve panel (064) uses for Monotonic.</summary>
+			Okay = Monotonic
 		}
 
 		/// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using FENVITEC.IP.SyntheticSeismic.Data;
 using FENVITEC.IP.SyntheticSeismic.Data.UIParameters;
 using FENVITEC.IP.SyntheticSeismic.Data.Validation;
 

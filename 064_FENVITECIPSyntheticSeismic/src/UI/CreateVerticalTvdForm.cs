@@ -8,7 +8,6 @@ using System.Linq;
 using FENVITEC.IP.API;
 using FENVITEC.IP.UI.Services;
 using FENVITEC.IP.UI.Services.Interfaces;
-using FENVITEC.IP.UI.Services.Utils;
 using FENVITEC.IP.Units;
 using FENVITEC.IP.Core;
 using FENVITEC.IP.Core.Utils;

@@ -523,7 +523,7 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
         /// Fires when the user attempts to close the Well in which a change was made
         /// </summary>
         /// <param name="e"></param>
-        private void GenerateTimeCurveControl_WellClosed(FENVITEC.IP.Events.WellEventArgs e)
+        private void GenerateTimeCurveControl_WellClosed(WellEventArgs e)
         {
             if (e.Well != null && e.Well == WorkingWell.Well)
             {
@@ -1287,8 +1287,8 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
         private bool CurveValuesIndicateMeasuredDepth(ICurve depthCurve)
         {
             // We guess the depth curve is measured depth if the top and bottom values match the curve top and bottom.
-            if ((Math.Abs(depthCurve.Value(1, -99) - depthCurve.TopDepth) < measuredDepthTolerance) &&
-                (Math.Abs(depthCurve.Value(depthCurve.LogReadings.Count(), -99) - depthCurve.BottomDepth) < measuredDepthTolerance))
+            if ((Math.Abs(depthCurve.Value(0, -99) - depthCurve.TopDepth) < measuredDepthTolerance) &&
+                (Math.Abs(depthCurve.Value(depthCurve.LogReadings.Count() - 1, -99) - depthCurve.BottomDepth) < measuredDepthTolerance))
             {
                 return true;
             }
@@ -1488,7 +1488,7 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
         {
             var parameters = new GenerateTimeCurveParameters();
 
-            parameters.User = Misc.GetIPUserName();
+            parameters.User = FENVITEC.Utils.Units.Misc.GetIPUserName();
             parameters.DateLastUpdated = DateTime.Now;
             // The values are read without validation, apart from the name and number checks
             // recorded below, so the result can be saved even when it would not be accepted for a

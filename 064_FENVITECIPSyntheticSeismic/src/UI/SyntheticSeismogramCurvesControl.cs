@@ -299,7 +299,7 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
         private void SetScenarioComboBoxDataSource()
         {
             List<ScenarioType> scenarios = new List<ScenarioType>();
-            foreach (ScenarioType scenario in Enum.GetValues(typeof(ScenarioType)))
+            foreach (ScenarioType scenario in Enum.GetValues(typeof(ScenarioType)).Cast<ScenarioType>().Distinct())
             {
                 scenarios.Add(scenario);
             }
@@ -319,7 +319,7 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
         private void SetInputCurveComboBoxDataSource()
         {
             List<InputCurveType> curves = new List<InputCurveType>();
-            foreach (InputCurveType curve in Enum.GetValues(typeof(InputCurveType)))
+            foreach (InputCurveType curve in Enum.GetValues(typeof(InputCurveType)).Cast<InputCurveType>().Distinct())
             {
                 curves.Add(curve);
             }
@@ -861,10 +861,10 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
 
             switch (curveType)
             {
-                case InputCurveType.SeismicImpedance:
+                case InputCurveType.Impedance:
                     unitsCombo.PopulateComboBoxFromString(SyntheticSeismicManager.acceptedImpedanceUnits);
                     break;
-                case InputCurveType.SonicLog:
+                case InputCurveType.Sonic:
                     unitsCombo.PopulateComboBoxFromString(SyntheticSeismicManager.acceptedSonicUnits);
                     break;
                 case InputCurveType.Velocity:

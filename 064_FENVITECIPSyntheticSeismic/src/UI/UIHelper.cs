@@ -109,7 +109,7 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
             return extractAssociatedIcon;
         }
 
-        public static void PopulateComboBoxFromString(ComboBox comboBox, string acceptedValues)
+        public static void PopulateComboBoxFromString(this ComboBox comboBox, string acceptedValues)
         {
             // Items are trimmed, so "ms, s" gives "ms" and "s"; empty entries such as those from
             // "a,,b" are kept as blank items.

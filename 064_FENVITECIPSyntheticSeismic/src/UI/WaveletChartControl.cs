@@ -38,7 +38,7 @@ namespace FENVITEC.IP.SyntheticSeismic.UI {
 		/// Gets or sets the wavelet type for plotting.
 		/// </summary>
 		/// <value>The type of the wavelet.</value>
-		public UIParameters.WaveletTypeName WaveletType { get; set; }
+		public Data.UIParameters.WaveletTypeName WaveletType { get; set; }
 
 
 		/// <summary>
@@ -183,7 +183,7 @@ namespace FENVITEC.IP.SyntheticSeismic.UI {
 
 			// Symmetric wavelets always use a fixed limit of 100 (axis -101..101), whatever the
 			// data.
-			xAxisLimitValue = WaveletType == UIParameters.WaveletTypeName.Symmetric ? xAxisLimit : 
+			xAxisLimitValue = WaveletType == Data.UIParameters.WaveletTypeName.Symmetric ? xAxisLimit : 
 																					  (xMax > xMin ? xMax : xMin);
 
 			yAxisLimitValue = yMax > yMin ? yMax : yMin;

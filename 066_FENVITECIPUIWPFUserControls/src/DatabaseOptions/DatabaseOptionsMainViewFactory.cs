@@ -6,7 +6,7 @@ using FENVITEC.IP.UI.WPF.UserControls.DatabaseOptions.View;
 using FENVITEC.IP.UI.WPF.UserControls.DatabaseOptions.ViewModel;
 using System;
 using System.Collections.Generic;
-using static FENVITEC.IP.AppConstants.Well;
+using static AppConstants.Well;
 
 namespace FENVITEC.IP.UI.WPF.UserControls.DatabaseOptions
 {

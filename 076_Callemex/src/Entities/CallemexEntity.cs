@@ -307,7 +307,15 @@ namespace Callemex.Entities
             /// A delete was attempted on an entity that is not in the database.
             /// </summary>
             Attempted = 1 << 4,
-            ModifiedNavigationPropertiesPreset = 1 << 5
+            ModifiedNavigationPropertiesPreset = 1 << 5,
+            /// <summary>
+            /// The entity is only ever inserted, never updated.
+            /// </summary>
+            InsertOnly = 1 << 6,
+            /// <summary>
+            /// A bulk entity that is saved even though it holds errors.
+            /// </summary>
+            SaveAndIgnoreError = 1 << 7
         }
 
         internal BulkActionFlags BulkActions;

@@ -8,6 +8,7 @@ namespace Callemex.Entities.Files.Properties
         internal static string BoxDimensionOutOfRange => "The box dimension is out of range.";
         internal static string ColumnTooSmallMessage => "The grid must have at least two columns.";
         internal static string ContourFileNotSupported => "Contour files of type {0} are not supported.";
+        internal static string DynamicWellSubsetNotExists => "Dynamic well subset not exists: {0}";
         internal static string FaultFileCorrupt => "The fault file is corrupt.";
         internal static string FileNotFound => "The file was not found.";
         internal static string GridFileCorrupt => "The grid file is corrupt.";
@@ -31,7 +32,9 @@ namespace Callemex.Entities.Files.Properties
         internal static string OnlySegmentsSameDomainCanBeCombined => "Only segments of the same domain can be combined.";
         internal static string RowCountTooSmallMessage => "The grid must have at least two rows.";
         internal static string SegmentDoesNotPointToAnotherSegment => "Segment {0} does not point to segment {1}.";
+        internal static string StaticWellSubsetNotExists => "Static well subset not exists: {0}";
         internal static string UnableToEnlargeHorizonFile => "Unable to enlarge the horizon file.";
+        internal static string WellSubsetSqlStatementStreamNotExists => "Well subset sql statement stream not exists: {0}";
         internal static string XOutsideGridXRange => "The x value is outside the x range of the grid.";
         internal static string YOutsideGridYRange => "The y value is outside the y range of the grid.";
     }

@@ -5,6 +5,7 @@ using FENVITEC.IP.Core.Curves;
 using FENVITEC.IP.Database;
 using FENVITEC.IP.Database.Services;
 using FENVITEC.IP.Events;
+using FENVITEC.IP.Events.Misc;
 using FENVITEC.IP.Project.Services.ConfigurationService;
 using FENVITEC.IP.Resources;
 using FENVITEC.IP.Services;
@@ -440,9 +441,9 @@ namespace FENVITEC.IP.UI.WPF.UserControls.CoordinateSelection.ViewModel
 
             var curveSet = eastDistanceCurve.CurveSet;
             var length = curveSet.DepthCurve.NumberOfValues;
-            // Reads and writes use the same start index, so converted values land at the positions
-            // they were read from.
-            const int depthOriginIndex = 1;
+            // Depth indices count from 0: the whole curve is read from its first sample, and the
+            // converted values are written back to the positions they were read from.
+            const int depthOriginIndex = 0;
 
             var eastValues = eastDistanceCurve.GetValues(depthOriginIndex, length, curveSet);
             var northValues = northDistanceCurve.GetValues(depthOriginIndex, length, curveSet);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using static FENVITEC.IP.AppConstants.Well;
+using static AppConstants.Well;
 
 namespace FENVITEC.IP.UI.WPF.UserControls.DatabaseOptions.ViewModel
 {

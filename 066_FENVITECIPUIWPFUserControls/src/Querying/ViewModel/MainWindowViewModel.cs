@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Windows;
@@ -297,7 +298,7 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
         /// <summary>
         /// Execute queries
         /// </summary>
-        public ICollection<T> RunQuery<T, P>(P parentEntity)
+        public ICollection<T> RunQuery<T, P>(P parentEntity) where T : class
         {
             SqlQueryHelper helper = new SqlQueryHelper();
 
@@ -356,7 +357,7 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
             // and whose upgrade the user declined or that failed. Remote connections, missing
             // files and encrypted databases all go on to load.
             if (System.IO.File.Exists(service.ConnectionSettings.Location)
-                && service.ConnectionSettings.GetConnectionType() == MetadataConnectionType.Local
+                && service.ConnectionSettings.GetConnectionType() == MetadataConnectionType.MicrosoftSqlCompactEdition
                 && !service.ConnectionSettings.IsDatabaseEncrypted() && !UpgradeDatabase(service))
                 return;
 

@@ -21,7 +21,7 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
     public class SettingsPanelViewModel : NotificationObject
     {
         private const string _queryIniFileName = "QuerySettings.ini";
-        private const MetadataConnectionType _supportedConnectionType = MetadataConnectionType.SqlCe;
+        private const MetadataConnectionType _supportedConnectionType = MetadataConnectionType.MicrosoftSqlCompactEdition;
         private MetadataConnectionSettings _connectionSettings;
         private MetadataConnectionType _connectionType;
         private string _location;
@@ -133,7 +133,7 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
         private string BrowseLocation(string location, MetadataConnectionType connectionType)
         {
             // current connection type file extension
-            string fileExtension = (connectionType == MetadataConnectionType.SqlExpress) ? ".mdf" : ".sdf";
+            string fileExtension = (connectionType == MetadataConnectionType.MicrosoftSqlExpress) ? ".mdf" : ".sdf";
 
             // try to find directory containing database
             string dir = string.Empty;
@@ -248,9 +248,9 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
             ref string location)
         {
             string fileExtension = "";
-            if (connectionType == MetadataConnectionType.SqlCe)
+            if (connectionType == MetadataConnectionType.MicrosoftSqlCompactEdition)
                 fileExtension = ".sdf";
-            else if (connectionType == MetadataConnectionType.SqlExpress)
+            else if (connectionType == MetadataConnectionType.MicrosoftSqlExpress)
                 fileExtension = ".mdf";
 
             if (String.IsNullOrWhiteSpace(location))
@@ -276,9 +276,9 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
             if (String.IsNullOrWhiteSpace(location))
                 return null;
 
-            if (connType == MetadataConnectionType.SqlCe)
+            if (connType == MetadataConnectionType.MicrosoftSqlCompactEdition)
                 return new SqlCeConnectionSettings() { Location = location };
-            if (connType == MetadataConnectionType.SqlExpress)
+            if (connType == MetadataConnectionType.MicrosoftSqlExpress)
                 return new SqlExpressConnectionSettings() { Location = location };
             return null;
         }

@@ -12,5 +12,15 @@ namespace Callemex.Data.Objects
         Added = 2,
         Modified = 4,
         Deleted = 8,
+
+        /// <summary>
+        /// No state at all: the entity is in no context.
+        /// </summary>
+        Detached = 0,
+
+        /// <summary>
+        /// Modified under the name the save checks use.
+        /// </summary>
+        Updated = Modified,
     };
 }

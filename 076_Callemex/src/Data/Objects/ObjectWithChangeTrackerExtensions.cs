@@ -5,9 +5,10 @@ namespace Callemex.Data.Objects
     /// </summary>
     public static class ObjectWithChangeTrackerExtensions
     {
-        public static void StartTracking(this IObjectWithChangeTracker trackingItem)
+        public static T StartTracking<T>(this T trackingItem) where T : IObjectWithChangeTracker
         {
             trackingItem.ChangeTracker.ChangeTrackingEnabled = true;
+            return trackingItem;
         }
 
         public static void StopTracking(this IObjectWithChangeTracker trackingItem)
@@ -27,6 +28,18 @@ namespace Callemex.Data.Objects
         public static T MarkAsUnchanged<T>(this T trackingItem) where T : IObjectWithChangeTracker
         {
             trackingItem.ChangeTracker.State = ObjectState.Unchanged;
+            return trackingItem;
+        }
+
+        /// <summary>
+        /// Marks the item deleted in its change tracker, with tracking on so that the delete is
+        /// recorded; unlike CallemexEntity.MarkAsDeleted it changes the tracked state, not the
+        /// requested CRUD option.
+        /// </summary>
+        internal static T InternalMarkAsDeleted<T>(this T trackingItem) where T : IObjectWithChangeTracker
+        {
+            trackingItem.ChangeTracker.ChangeTrackingEnabled = true;
+            trackingItem.ChangeTracker.State = ObjectState.Deleted;
             return trackingItem;
         }
 

@@ -25,6 +25,12 @@ namespace Callemex.ServiceModel.Contracts.Data
         /// </summary>
         [EnumMember]
         Delete,
+
+        /// <summary>
+        /// Read the records again.
+        /// </summary>
+        [EnumMember]
+        Refresh,
     }
 
 }
