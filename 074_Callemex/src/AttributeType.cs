@@ -28,13 +28,6 @@ namespace Callemex
         /// <summary>
         /// The Time.
         /// </summary>
-        Time = 9,
-
-        /// <summary>
-        /// The same attribute types under the names the interval checks use.
-        /// </summary>
-        Number = Numeric,
-        Double = Numeric,
-        DateTime = Date
+        Time = 9
     }
 }

@@ -211,11 +211,6 @@ namespace Callemex
         Computed,
 
         /// <summary>
-        /// Kickoff under the name the well plan checks use.
-        /// </summary>
-        KickOff = Kickoff,
-
-        /// <summary>
         /// The end of the build section, a dogleg-severity point and the abandonment point of a plan.
         /// </summary>
         EOB,
@@ -245,24 +240,6 @@ namespace Callemex
         Time,
         Depth,
         Undefined,
-        NonSeismic,
-
-        /// <summary>
-        /// The same domains under the names other parts of the SDK use.
-        /// </summary>
-        TimeZDomain = Time,
-        ZDomainTime = Time,
-        eTimeDomain = Time,
-        DepthZDomain = Depth,
-        ZDomainDepth = Depth,
-        Unknown = Undefined,
-        UnknownZDomain = Undefined,
-        ZDomainUnknown = Undefined,
-
-        /// <summary>
-        /// The codes a seismic type stores for its time and depth domains.
-        /// </summary>
-        TimeType = 16,
-        DepthType = 17
+        NonSeismic
     }
 }

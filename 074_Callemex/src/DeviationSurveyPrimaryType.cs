@@ -28,11 +28,6 @@ namespace Callemex
         /// <summary>
         /// TVD - X - Y
         /// </summary>
-        MDTVDXY = 4,
-
-        /// <summary>
-        /// A survey given as its locations (TVD, X, Y), under the name the well checks use.
-        /// </summary>
-        Location = TVDXY
+        MDTVDXY = 4
     }
 }

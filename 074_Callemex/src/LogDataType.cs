@@ -78,21 +78,6 @@ namespace Callemex
         /// <summary>
         /// The base project defined log type id.
         /// </summary>
-        BaseProjectDefinedLogTypeId = 100,
-
-        /// <summary>
-        /// The same log types under the names other parts of the SDK use when they guess a log type from
-        /// a log name.
-        /// </summary>
-        Undefined = None,
-        NoType = None,
-        Null_Value_Log = None,
-        Sonic_Log = Sonic,
-        Acoustic = Sonic,
-        Density_Log = Density,
-        Resistivity_Value_Log = Resistivity,
-        Porosity_Log = Porosity,
-        Velocity_Log = Velocity,
-        VelocityCalc = Velocity
+        BaseProjectDefinedLogTypeId = 100
     }
 }

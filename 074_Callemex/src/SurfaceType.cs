@@ -43,16 +43,6 @@ namespace Callemex
         /// <summary>
         /// The surface type is Well.
         /// </summary>
-        Well = 7,
-
-        /// <summary>
-        /// The same surface types under the names the zone checks use: a formation top marker, a horizon
-        /// attribute, a grid, a measured depth off the curve and the well's z axis.
-        /// </summary>
-        Marker = FormationTop,
-        StructureAttribute = Horizon,
-        GridLength = Grid,
-        OffCurveMeasuredDepth = Depth,
-        ZAxis = Well
+        Well = 7
     }
 }

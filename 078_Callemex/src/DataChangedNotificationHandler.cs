@@ -156,7 +156,7 @@ namespace Callemex
                 ObjectGuidThreshold.Add(new Guid(new FaultCutPick().ObjectGuid()), 100000);
                 ObjectGuidThreshold.Add(new Guid(new IntervalRecord().ObjectGuid()), 100000);
                 ObjectGuidThreshold.Add(new Guid(new PickedInterval().ObjectGuid()), 100000);
-                ObjectGuidThreshold.Add(new Guid(new CoordinateSystem().ObjectGuid()), 100000);
+                ObjectGuidThreshold.Add(new Guid(new Entities.CoordinateSystem().ObjectGuid()), 100000);
                 ObjectGuidThreshold.Add(new Guid(new Surface().ObjectGuid()), 100000);
                 ObjectGuidThreshold.Add(new Guid(new Zone().ObjectGuid()), 100000);
 

@@ -9,7 +9,6 @@ using Callemex.Data;
 using Callemex.Data.Objects;
 using Callemex.Entities;
 using Callemex.Entities.Data;
-using Callemex.Entities.DataLoader;
 using Callemex.Entities.Files;
 using Callemex.Geometry;
 using Callemex.PreferredTDList;

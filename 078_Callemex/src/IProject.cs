@@ -8,9 +8,6 @@ using Callemex.Data;
 using Callemex.Data.Objects;
 using Callemex.Entities;
 using Callemex.Geometry;
-using Callemex.IO.FileProcessor.V2;
-using Callemex.Logging;
-using Callemex.Modules;
 using Callemex.Security;
 using Callemex.Segy;
 

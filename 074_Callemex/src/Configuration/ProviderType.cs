@@ -51,19 +51,6 @@ namespace Callemex.Configuration
         /// The Microsoft Azure SQL database.
         /// </summary>
         Azure = AzureSql,
-        SqlAzure = AzureSql,
-
-        /// <summary>
-        /// SQL Server under the names the id counters use: its own, the default one, and the Callemex
-        /// service's, whose database is SQL Server.
-        /// </summary>
-        Mssql = Sql,
-        Default = Sql,
-        CallemexService = Sql,
-
-        /// <summary>
-        /// The Oracle database engine under the name the id counters use.
-        /// </summary>
-        Sdms = Oracle
+        SqlAzure = AzureSql
     }
 }

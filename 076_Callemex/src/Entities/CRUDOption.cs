@@ -12,14 +12,6 @@ namespace Callemex.Entities
         None,
 
         /// <summary>
-        /// The same actions under the names other parts of the SDK use; an entity read from the
-        /// database asks for none (Public).
-        /// </summary>
-        Insert = Create,
-        Modify = Update,
-        Public = None,
-
-        /// <summary>
         /// Saved in bulk.
         /// </summary>
         Bulk

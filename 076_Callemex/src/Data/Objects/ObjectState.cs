@@ -17,10 +17,5 @@ namespace Callemex.Data.Objects
         /// No state at all: the entity is in no context.
         /// </summary>
         Detached = 0,
-
-        /// <summary>
-        /// Modified under the name the save checks use.
-        /// </summary>
-        Updated = Modified,
     };
 }

@@ -185,18 +185,10 @@ namespace Callemex.Entities.Data {
             {
                 if (this._publicAuthorId <= 0)
                 {
-                    // The in-memory context has no author table to query, so it uses a fixed id
-                    // instead.
-                    if (this.Context is KingdomContextMemory)
-                        this._publicAuthorId = 10;
-                    else 
-                    {
                 // The match is ordinal and case-sensitive on the exact name "Public". When no such
                 // author exists FirstOrDefault returns null and reading Id throws.
                 var a = this.Real.Common.Authors.Where(_ => _.Name.Equals("Public")).FirstOrDefault();
                 this._publicAuthorId = a.Id;
-                    
-                    }
 
                 }
                 return this._publicAuthorId;
@@ -217,11 +209,6 @@ namespace Callemex.Entities.Data {
         /// KingdomContext and throws otherwise.
         /// </summary>
         private KingdomContext Real { get { return (KingdomContext)this.Context; } }
-        /// <summary>
-        /// Casts without checking; this only works when the wrapped context is the in-memory
-        /// KingdomContextMemory.
-        /// </summary>
-        private KingdomContextMemory Memory { get { return (KingdomContextMemory)this.Context; } }
 
         #endregion
         #region ICallemexSelfTrackingContext Mehtods

@@ -12,16 +12,11 @@ namespace Callemex.Entities.Data
     using System.Globalization;
     using System.IO;
     using System.Linq.Expressions;
-    using GARRALIN.Kingdom.Data.Query;
 
     using Callemex.Entities;
     using Callemex.Data;
     using Callemex.Data.Objects;
     using Callemex.ComponentModel;
-    using Callemex.Data.Query;
-    using Callemex.Services;
-    using Callemex.Globalization;
-    using Callemex.Entities.Query;
 
     using Callemex;
     using Callemex.Exceptions;    

@@ -10,7 +10,6 @@ using Callemex.Configuration;
 using Callemex.Diagnostics;
 using Callemex.Entities;
 using Callemex.Entities.Data;
-using Callemex.Serialization;
 using Callemex.ServiceModel;
 
 using Callemex.Data.Objects;
@@ -52,7 +51,7 @@ namespace Callemex.Entities.Data
         /// </remarks>
         public string ConnectionString { get; set; }
 
-        private ProviderType _providerType = ProviderType.Default;
+        private ProviderType _providerType = ProviderType.Sql;
         private string _tablePrefix = string.Empty;
         private string _simpleConnectionString = string.Empty;
 

@@ -14,9 +14,9 @@ using Callemex.Configuration;
 using Callemex.Data.Objects;
 using Callemex.Entities;
 using Callemex.Entities.Files;
-using Callemex.Segy.Files;
 using Assembly = System.Reflection.Assembly;
 using Convert = System.Convert;
+using EntityState = System.Data.EntityState;
 
 namespace Callemex.Entities.Data
 {

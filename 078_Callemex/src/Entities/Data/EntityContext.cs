@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Callemex.Data.Enums;
 using Callemex.Data.Objects;
 
 namespace Callemex.Entities.Data

@@ -352,6 +352,24 @@ namespace Callemex.Entities.Data
             context.SdkContext.InternalApplyChanges(entity);
         }
 
+        internal static TResult CreateModifiedBaseTableEntityFromViewEntity<TResult, TPOCO>(this CallemexEntity entity, KingdomContextWrapped context, int matchId)
+            where TResult : CallemexEntity, new()
+            where TPOCO : GARRALIN.Kingdom.POCO.KingdomPocoEntityBase
+        {
+            return context.CreateModifiedBaseTableEntityFromViewEntity<TResult, TPOCO>(entity, matchId);
+        }
+
+        internal static TResult CreateBaseTableEntityFromViewEntity<TResult>(this CallemexEntity entity, KingdomContextWrapped context)
+            where TResult : CallemexEntity, new()
+        {
+            return context.CreateBaseTableEntityFromViewEntity<TResult>(entity);
+        }
+
+        internal static void InternalApplyChanges(this CallemexEntity entity, KingdomContextWrapped context)
+        {
+            context.InternalApplyChanges(entity);
+        }
+
         /// <summary>
         ///     Create a <typeparamref name="TResult"/> from a view entity. 
         /// </summary>
@@ -548,6 +566,35 @@ namespace Callemex.Entities.Data
         }
 
         #endregion Separation methods
+
+        /// <summary>
+        /// The result of the function on the value, or null when there is no value.
+        /// </summary>
+        internal static TResult NotNull<T, TResult>(this T value, Func<T, TResult> function)
+            where T : class
+            where TResult : class
+        {
+            return value == null ? null : function(value);
+        }
+
+        /// <summary>
+        /// The item as a sequence of one.
+        /// </summary>
+        internal static IEnumerable<T> Yield<T>(this T item)
+        {
+            yield return item;
+        }
+
+        /// <summary>
+        /// Refuses a missing value; the name tells which one in the message.
+        /// </summary>
+        internal static void ValidateIsNotNull(this double? value, string name)
+        {
+            if (!value.HasValue)
+            {
+                throw new System.IO.InvalidDataException(String.Format(System.Globalization.CultureInfo.CurrentCulture, Callemex.Properties.Resources.CannotBeNull, name));
+            }
+        }
 
         #region Constants
 

@@ -3,12 +3,9 @@ namespace Callemex.Entities.Data {
     using System.Collections.ObjectModel;
     using System.Data.EntityClient;
     using System.Data.Objects;
-    using Callemex.Queries;
     using System.Data.Common;
-    using Callemex.Entities.Types;
     using Callemex.Data;
     using Callemex.Data.Objects;
-    using Callemex.Data.EntityFramework;
 
     /// <summary>
     /// Interface representing the Kingdom ObjectLayer ObjectContext.

@@ -6,7 +6,7 @@ namespace Callemex.Entities.Data
     using System.Collections.ObjectModel;
     
     [GeneratedCode("EntityFramework T4 Template", "Visual Studio 2010")]
-    internal interface IMicroSeismicModelEntities : Callemex.Data.Objects.IObjectContext, IDisposable, Callemex.Entities.Data.ICallemexSelfTrackingContext, Callemex.Entities.Files.IFileContext, Callemex.Entities.Data.ICurrentAuthor
+    internal interface IMicroSeismicModelEntities : Callemex.Data.Objects.IObjectContext, IDisposable, Callemex.Data.Objects.ICallemexSelfTrackingContext, Callemex.Entities.Files.IFileContext, Callemex.Data.ICurrentAuthor
     {
         string ConnectionString { get; }
         void SetNextID(CallemexEntity entity);

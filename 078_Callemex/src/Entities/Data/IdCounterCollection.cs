@@ -32,7 +32,7 @@ namespace Callemex.Entities.Data
 
             // The Oracle provider is loaded by name only for Sdms contexts. Only the Oracle path
             // uses the invoker.
-            if (Context.ProviderType == ProviderType.Sdms)
+            if (Context.ProviderType == ProviderType.Oracle)
             {
                 _invoker = new DynInvoker("Oracle.ManagedDataAccess");
             }
@@ -118,8 +118,8 @@ namespace Callemex.Entities.Data
                     table = localContext.TablePrefix + "_T_ENTITYTABLE";
                 }
 
-                if (localContext.ProviderType == ProviderType.Mssql ||
-                    localContext.ProviderType == ProviderType.CallemexService)
+                if (localContext.ProviderType == ProviderType.Sql ||
+                    localContext.ProviderType == ProviderType.Sql)
                 {
                     using (SqlConnection cnx = new SqlConnection(localContext.SimpleConnectionString))
                     {
@@ -145,7 +145,7 @@ namespace Callemex.Entities.Data
                 }
                 else 
                 {
-                    if (localContext.ProviderType == ProviderType.Sdms)
+                    if (localContext.ProviderType == ProviderType.Oracle)
                     {
                         this.OpenOracleConnection();
                         IDbTransaction transaction = _dbConnection.BeginTransaction();

@@ -5,6 +5,7 @@ namespace Callemex.Entities.Data {
     using System.Linq;
     using Callemex;
     using Callemex.Entities;
+    using Callemex.Data.Objects;
     #region "Validation methods for entities"
 	internal static partial class KingdomContextValidator
     {
@@ -238,12 +239,12 @@ namespace Callemex.Entities.Data {
                     entity.Operator.Equals(RuleOperatorType.GreaterThan) || entity.Operator.Equals(RuleOperatorType.LessOrEqual) ||
                     entity.Operator.Equals(RuleOperatorType.LessThan) || entity.Operator.Equals(RuleOperatorType.Between))
                 {
-                    if (!attributeType.Equals(AttributeType.Number) && !attributeType.Equals(AttributeType.Date) && !attributeType.Equals(AttributeType.Time))
+                    if (!attributeType.Equals(AttributeType.Numeric) && !attributeType.Equals(AttributeType.Date) && !attributeType.Equals(AttributeType.Time))
                         throw new System.IO.InvalidDataException(String.Format(System.Globalization.CultureInfo.CurrentCulture, Callemex.Properties.Resources.InvalidRuleElementOperatorType, Enum.GetName(typeof(RuleOperatorType), entity.Operator), Enum.GetName(typeof(AttributeType), attributeType)));
 
                     // Number attributes always need the first number. Between also needs the
                     // second.
-                    if (attributeType.Equals(AttributeType.Number))
+                    if (attributeType.Equals(AttributeType.Numeric))
                     {
                         if (entity.FirstNumberParameter == null)
                             throw new System.IO.InvalidDataException(String.Format(System.Globalization.CultureInfo.CurrentCulture, Callemex.Properties.Resources.EmptyValueInRuleElement, Enum.GetName(typeof(RuleOperatorType), entity.Operator), Enum.GetName(typeof(AttributeType), attributeType), "FirstNumberParameter"));
@@ -415,7 +416,7 @@ namespace Callemex.Entities.Data {
             // The loaded navigation is used when present. Otherwise the attribute is read from the
             // database by id.
             var attribute = entity.IntervalAttribute ?? context.IntervalAttributeSet.FirstOrDefault(z => z.Id == entity.IntervalAttributeId);
-            if (attribute.IntervalAttributeType != AttributeType.Number)
+            if (attribute.IntervalAttributeType != AttributeType.Numeric)
                 throw new System.IO.InvalidDataException(Callemex.Properties.Resources.AttributeTypeMustBeNumeric);
 
             // When the record is not loaded, only its IntervalNameId is queried. If no record

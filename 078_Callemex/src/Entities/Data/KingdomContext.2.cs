@@ -3,6 +3,7 @@ namespace Callemex.Entities.Data
     using System;
     using System.Linq;
     using Callemex.Data;
+    using Callemex.Data.Objects;
 
     internal partial class KingdomContext : System.Data.Objects.ObjectContext, ICallemexSelfTrackingContext, IKingdomContext, Callemex.Data.Objects.IObjectContext, System.IDisposable, Callemex.Entities.Files.IFileContext, ICurrentAuthor
     {

@@ -1,6 +1,8 @@
 #pragma warning disable 1591
 
 using System.Linq;
+using Callemex.Data;
+using Callemex.Data.Objects;
 
 namespace Callemex.Entities.Data
 {

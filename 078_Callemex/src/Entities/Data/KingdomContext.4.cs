@@ -9,7 +9,6 @@ namespace Callemex.Entities.Data
     using Callemex.Data;
     using Callemex.Data.Objects;
     using Callemex.Entities.Files;
-    using GARRALIN.Kingdom.POCO;
 
     internal partial class KingdomContext : ObjectContext, ICallemexSelfTrackingContext, IKingdomContext, IObjectContext, IFileContext, ICurrentAuthor
     {

@@ -1,5 +1,7 @@
 namespace Callemex.Entities.Data
 {
+    using Callemex.Data;
+    using Callemex.Data.Objects;
     using System.Data.Objects;
     using Callemex.Entities.Files;
 

@@ -6,6 +6,7 @@ namespace Callemex.Entities.Data {
     using System.Data.Objects.DataClasses;
     using System.Xml.Serialization;
     using Callemex.Data.Objects;
+    using Callemex.Data;
 
     
     #region Contexts

@@ -11,7 +11,6 @@ namespace Callemex.Entities.Data
     using System.Linq.Expressions;
 
     using Callemex.Data.Objects;
-    using Callemex.Data.Objects.Linq;
     using Callemex.Entities;
     using Callemex.Entities.Files;
     using Callemex;
@@ -82,7 +81,7 @@ namespace Callemex.Entities.Data
                 {
                     // Set before MarkAsUnchanged, so every materialized entity starts with the
                     // Public CRUD option regardless of how it was created.
-                    entity.EntityCRUDOption = CRUDOption.Public;
+                    entity.EntityCRUDOption = CRUDOption.None;
                     entity.MarkAsUnchanged();
                 }
                 finally

@@ -8,14 +8,9 @@ namespace Callemex.Entities.Data {
     using System.Data.Objects;
     using System.Data.Objects.DataClasses;
     using System.Linq;
-    using GARRALIN.Kingdom.POCO.Objects;  
-    using GARRALIN.Kingdom.POCO;
-    using Callemex.Data.Entities;
     using Callemex.Data.Objects;
     using Callemex.Entities.Files;
-    using Callemex.Entities.Security;
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]
     internal partial class KingdomContext : ObjectContext, ICallemexSelfTrackingContext, IKingdomContext {
         public void SeparateViews(KingdomContextWrapped kingdomContextWrapped) {
             if (Separator.IsNull()) {

@@ -6,6 +6,7 @@ namespace Callemex.Entities.Data
     using System.Globalization;
     using System.Linq;
     using Callemex.Data.Objects;
+    using Callemex.Data;
     
     
     /// <summary>
@@ -113,7 +114,7 @@ namespace Callemex.Entities.Data
             SeismicType seismicTypeName = SeismicTypeSet.Where(n => n.Id == seismicTypeId).FirstOrDefault();
             if (seismicTypeName == null)
             {
-                return ZDomainType.Unknown;
+                return ZDomainType.Undefined;
             }
             // TWT and DepthKB map to Time and Depth. Any other ZType is cast directly, so its
             // number must already match a ZDomainType value.
@@ -554,7 +555,7 @@ namespace Callemex.Entities.Data
             // Prefixes are tested in order and the first match wins, so "DTRHOB" is Acoustic.
             // Names matching no prefix give "Undefined".
             string upperName = name.ToUpperInvariant();
-            LogDataType type = LogDataType.Undefined;
+            LogDataType type = LogDataType.None;
 
             if (upperName.StartsWith("RT") || upperName.StartsWith("LN") || upperName.StartsWith("ILM") || upperName.StartsWith("ILD"))
             {
@@ -562,7 +563,7 @@ namespace Callemex.Entities.Data
             }
             else if (upperName.StartsWith("AC") || upperName.StartsWith("SON") || upperName.StartsWith("DT") || upperName.StartsWith("LSS"))
             {
-                type = LogDataType.Acoustic;
+                type = LogDataType.Sonic;
             }
             else if (upperName.StartsWith("VEL"))
             {

@@ -6,7 +6,6 @@ using System.Linq;
 using Callemex;
 using Callemex.Data;
 using Callemex.Data.Objects;
-using Callemex.ServiceModel.Data;
 
 namespace Callemex.Entities.Data
 {
@@ -50,10 +49,10 @@ namespace Callemex.Entities.Data
                 EntityState.Deleted | EntityState.Modified)).Where(
                     e => entityIdList.Contains(((CallemexEntity) e).Id)).Select(e => (CallemexEntity) e).ToList();
 
-            // The Detached filter uses the entity's own CallemexEntityState, which can differ from
-            // the state of the context entry that was matched. The list is copied first, so
+            // The Detached filter uses the entity's own tracked state, which can differ from the
+            // state of the context entry that was matched. The list is copied first, so
             // marking entities in the loop does not change the sequence being iterated.
-            foreach (var entityInMemory in entitiesInMemory.Where(e => e.State != CallemexEntityState.Detached).ToList())
+            foreach (var entityInMemory in entitiesInMemory.Where(e => e.ChangeTracker.State != ObjectState.Detached).ToList())
             {
                 // Tracking is started before the delete mark, so the change to Deleted is recorded
                 // as a tracked change.

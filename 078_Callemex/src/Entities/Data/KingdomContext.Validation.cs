@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Entity.Validation;
 using System.Linq;
+using Callemex.Data.Objects;
 
 namespace Callemex.Entities.Data
 {
@@ -246,7 +247,7 @@ namespace Callemex.Entities.Data
             // one point each, and other types may repeat. For example, two KickOff points raise an
             // InvalidOperationException.
             var pointsGroupByTypes = entity.WellPlanPoints.GroupBy(w => w.WellPlanPointType).ToList();
-            var entities = pointsGroupByTypes.Where(e => e.Key == Callemex.WellPlanPointType.KickOff ||
+            var entities = pointsGroupByTypes.Where(e => e.Key == Callemex.WellPlanPointType.Kickoff ||
                                                           e.Key == Callemex.WellPlanPointType.EOB ||
                                                           e.Key == Callemex.WellPlanPointType.DoglegSeverity ||
                                                           e.Key == Callemex.WellPlanPointType.Abandonment);

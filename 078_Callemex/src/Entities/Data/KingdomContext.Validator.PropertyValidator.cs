@@ -360,22 +360,22 @@ namespace Callemex.Entities.Data {
             var surfaceTypeName = isUpperSurface ? "Upper" : "Lower";
             var zoneAbstractSurface = isUpperSurface ? zone.UpperSurface : zone.LowerSurface;
             switch (zoneAbstractSurface.SurfaceType) {
-                case Callemex.SurfaceType.OffCurveMeasuredDepth:
+                case Callemex.SurfaceType.Depth:
                     // -1e+34f is passed into the message text only. The null/NaN test itself is
                     // done by MustNotBeNullNorNan.
                     var message = string.Format(Callemex.Properties.Resources.SurfaceDepthValueMustNotBeNullNorNaN, surfaceTypeName, -1e+34f);
                     zone.MustNotBeNullNorNan(isUpperSurface ? zone.UpperDepth : zone.LowerDepth, message);
                     break;
-                case Callemex.SurfaceType.Marker:
+                case Callemex.SurfaceType.FormationTop:
                     NonDepthObjectIdMustBeExist<Callemex.Entities.FormationTopName>(context, zoneAbstractSurface.DefiningObjectId, surfaceTypeName);
                     break;
-                case Callemex.SurfaceType.GridLength:
+                case Callemex.SurfaceType.Grid:
                     NonDepthObjectIdMustBeExist<Callemex.Entities.Grid>(context, zoneAbstractSurface.DefiningObjectId, surfaceTypeName);
                     break;
-                case Callemex.SurfaceType.StructureAttribute:
+                case Callemex.SurfaceType.Horizon:
                     NonDepthObjectIdMustBeExist<Callemex.Entities.Horizon>(context, zoneAbstractSurface.DefiningObjectId, surfaceTypeName);
                     break;
-                case Callemex.SurfaceType.ZAxis:
+                case Callemex.SurfaceType.Well:
                     // For ZAxis, DefiningObjectId 1 and 2 select which record is checked, not a
                     // row Id. Any other value passes without a check.
                     if (zoneAbstractSurface.DefiningObjectId == 1) {

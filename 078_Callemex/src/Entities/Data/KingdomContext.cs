@@ -1,8 +1,9 @@
 namespace Callemex.Entities.Data {
+    using Callemex.Data;
+    using Callemex.Data.Objects;
     
     #region Contexts
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]
     internal partial class KingdomContext : global::System.Data.Objects.ObjectContext, ICallemexSelfTrackingContext, IKingdomContext, Callemex.Entities.Files.IFileContext, ICurrentAuthor {
         public const string ConnectionStringName = "name=KingdomContext";
         public const string ContainerName = "KingdomContext";

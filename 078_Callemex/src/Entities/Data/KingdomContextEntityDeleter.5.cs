@@ -7,10 +7,7 @@ namespace Callemex.Entities.Data
 	using System.Data.Entity.Infrastructure;
 	using System.Linq;
 	using System.Linq.Expressions;
-	using Entities.Security;
-	using GARRALIN.Kingdom.POCO;
 	using Callemex;
-	using Callemex.Basics;
 	using Callemex.Data.Objects;
 	using Callemex.Entities;
 	

@@ -1,9 +1,7 @@
 using Callemex;
 using Callemex.Data.Objects;
 using Callemex.Entities.Files;
-using Callemex.Globalization;
 using Callemex.IO;
-using Callemex.Mathematics;
 using Callemex.Segy;
 using Callemex.ServiceModel;
 using System.Collections.Generic;

@@ -8,11 +8,8 @@ namespace Callemex.Entities.Data
     using System.Linq;
     using Callemex.Data;
     using Callemex.Data.Objects;
-    using Callemex.Data.Providers;
-    using Callemex.Entities.Data.Kingdom;
     using Callemex.Segy;
     using System.Collections.Generic;
-    using GARRALIN.Kingdom.POCO;
 
 
     /// <summary>
@@ -122,7 +119,7 @@ namespace Callemex.Entities.Data
                     var map_object = context.WellLocationSet.Where(w => w.Id == entity.WellLocationId).FirstOrDefault();
                     if (map_object.IsNull())
                     {
-                        map_object = new Kingdom.WellLocation();
+                        map_object = new WellLocation();
                         var boreHole = entity.Borehole;
                         if (boreHole.IsNull())
                         {
@@ -159,7 +156,7 @@ namespace Callemex.Entities.Data
             {
                 // Stub entities with only an Id are enough to mark rows deleted, so neither row is
                 // loaded from the database first.
-                WellLocation map = new Kingdom.WellLocation();
+                WellLocation map = new WellLocation();
                 map.Id = entity.Id;
                 map.InternalMarkAsDeleted();
                 context.InternalApplyChanges(map);
@@ -254,7 +251,7 @@ namespace Callemex.Entities.Data
                     var map_object = context.WellLocationSet.Where(w => w.Id == entity.WellLocationId).FirstOrDefault();
                     if (map_object.IsNull())
                     {
-                        map_object = new Kingdom.WellLocation();
+                        map_object = new WellLocation();
                         var boreHole = entity.Borehole;
                         if (boreHole.IsNull())
                         {
@@ -288,7 +285,7 @@ namespace Callemex.Entities.Data
         {
             foreach (BoreholeLandingFootage entity in entities)
             {
-                WellLocation map = new Kingdom.WellLocation();
+                WellLocation map = new WellLocation();
                 map.Id = entity.Id;
                 map.InternalMarkAsDeleted();
                 context.InternalApplyChanges(map);
@@ -382,7 +379,7 @@ namespace Callemex.Entities.Data
                     var map_object = context.WellLocationSet.Where(w => w.Id == entity.WellLocationId).FirstOrDefault();
                     if (map_object.IsNull())
                     {
-                        map_object = new Kingdom.WellLocation();
+                        map_object = new WellLocation();
                         var boreHole = entity.Borehole;
                         if (boreHole.IsNull())
                         {
@@ -413,7 +410,7 @@ namespace Callemex.Entities.Data
         {
             foreach (BoreholeNEandOhio entity in entities)
             {
-                WellLocation map = new Kingdom.WellLocation();
+                WellLocation map = new WellLocation();
                 map.Id = entity.Id;
                 map.InternalMarkAsDeleted();
                 context.InternalApplyChanges(map);

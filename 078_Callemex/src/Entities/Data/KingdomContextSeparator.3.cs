@@ -4,13 +4,10 @@ using System.Data.Entity;
 using System.Collections.Generic;
 
 using Callemex;
-using Callemex.Basics;
 using Callemex.Data;
 using Callemex.Data.Objects;
-using Callemex.Entities.Trackable;
 
 using GARRALIN.Kingdom.POCO;
-using Callemex.ServiceModel.Client;
 
 namespace Callemex.Entities.Data
 {

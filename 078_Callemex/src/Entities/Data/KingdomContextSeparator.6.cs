@@ -8,7 +8,6 @@ using System.Linq;
 using GARRALIN.Kingdom.POCO;
 
 using Callemex.Data.Objects;
-using Callemex.Entities.Data.ObjectExtensions;
 
 namespace Callemex.Entities.Data
 {

@@ -2,6 +2,7 @@ namespace Callemex.Entities.Data {
     using System.Collections.Generic;
     using System.Linq;
     using Callemex;
+    using Callemex.Data.Objects;
     
     internal partial class KingdomContextSeparator {
 
@@ -70,7 +71,7 @@ namespace Callemex.Entities.Data {
                     // kept rather than duplicated.
                     displayInfoEntity.ParentId = entity.NameId;
                 }
-                displayInfoEntity.EntityCRUDOption = CRUDOption.Modify;
+                displayInfoEntity.EntityCRUDOption = CRUDOption.Update;
                 displayInfoEntity.ColorIndexInternal = entity.ColorIndexInternal;
                 displayInfoEntity.Visibility = entity.VisibilityInternal;
                 context.InternalApplyChanges(displayInfoEntity);

@@ -6,7 +6,6 @@ namespace Callemex.Entities.Data
 	using System.CodeDom.Compiler;
 	using Callemex.Data.Objects;
 	using CallemexEntityWithChangeTracker = Callemex.Data.Objects.CallemexObjectWithChangeTracker;
-	using GARRALIN.Kingdom.POCO;
 	
 	internal partial class KingdomContextSeparator
 	{

@@ -3,7 +3,6 @@ namespace Callemex.Entities.Data {
     using System.Linq;
     using Callemex.Data.Objects;
     using System.Data.Objects;
-    using GARRALIN.Kingdom.POCO;
     using Callemex.Entities;
     internal partial class KingdomContextSeparator {
         #region WellFootage : WellFootage.

@@ -1,17 +1,14 @@
 using System;
 using System.Linq;
 
-using Callemex.Basics;
 using Callemex.Entities;
 
-using KingdomContextValidator = Callemex.Entities.Validation.KingdomContextValidator;
 
 using System.Runtime.CompilerServices;
 using GARRALIN.Kingdom.POCO;
 using Callemex.Data.Objects;
 using System.Collections.Generic;
 using Callemex.Entities.Files;
-using Callemex.Entities.Data.DbModel.Kingdom;
 using System.IO;
 using Callemex.Segy;
 using System.Data;
@@ -21,7 +18,6 @@ namespace Callemex.Entities.Data
     /// <summary>
     /// Separator class for huge entities
     /// </summary>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]
     internal partial class KingdomContextSeparator
     {
         #region Constants
@@ -577,7 +573,7 @@ namespace Callemex.Entities.Data
         {
             var displayInfo = context.GetSharedDisplayInfo(baseObject.TableGuid(), baseObject.Id,
                 context.DataLoadingMode ? entity.OwningAuthorId : context.CurrentAuthorId, entity);
-            displayInfo.EntityCRUDOption = CRUDOption.Insert;
+            displayInfo.EntityCRUDOption = CRUDOption.Create;
             FixDisplayInfoProperties(context, entity, displayInfo);
 
             context.ApplyChanges(displayInfo);

@@ -9,16 +9,13 @@
 
 namespace Callemex.Entities.Data
 {
-    using GARRALIN.Kingdom.Poco;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations.Schema;
     using System.Data.Objects.DataClasses;
     using System.Linq;
     using Callemex.Data.Objects;
-    using Callemex.Reflection;
 	using Callemex.Segy;
-	using Callemex.Logging;
     using System.Collections.Concurrent;
 
     internal partial class KingdomContextSeparator

@@ -153,7 +153,7 @@ namespace Callemex.Entities.Data
 
         private static void VerifyDatabaseIntegrity(KingdomContextWrapped context, IEnumerable<ZoneAttributeFloat> entities)
         {
-            VerifyDatabaseIntegrity(context, entities, Callemex.AttributeType.Double);
+            VerifyDatabaseIntegrity(context, entities, Callemex.AttributeType.Numeric);
         }
 
         private static void VerifyDatabaseIntegrityAuto(KingdomContextWrapped context, TZone entity)
@@ -176,7 +176,7 @@ namespace Callemex.Entities.Data
 
         private static void VerifyDatabaseIntegrity(KingdomContextWrapped context, IEnumerable<ZoneAttributeDate> entities)
         {
-            VerifyDatabaseIntegrity(context, entities, Callemex.AttributeType.DateTime);
+            VerifyDatabaseIntegrity(context, entities, Callemex.AttributeType.Date);
         }
         private static void VerifyDatabaseIntegrityAuto(KingdomContextWrapped context, IEnumerable<ZoneAttributeText> entities)
         {

@@ -6,11 +6,9 @@ using System.IO;
 using Callemex.Exceptions;
 using Callemex.Data;
 using Callemex.Data.Objects;
-using Callemex.Basics.Data;
 using GARRALIN.Kingdom.POCO;
 using Callemex.Entities;
 using Callemex.Entities.Data;
-using Callemex.Entities.Data.SharedTables;
 using Callemex.Entities.Files;
 
 namespace Callemex.Entities.Data

@@ -4,10 +4,8 @@ using System.Globalization;
 using System.Linq;
 using System.Resources;
 using Callemex;
-using Callemex.Basics;
 using Callemex.Entities;
 using Callemex.Exceptions;
-using Callemex.Data.Kingdom;
 using Callemex.Data.Objects;
 using Callemex.Entities.Data.Properties;
 

@@ -16,7 +16,7 @@ namespace Callemex.Entities.Data
         /// Reports each FaultCutPick that has no loaded FaultCutName, is not being deleted, and
         /// whose FaultCutNameId is not positive or does not exist in the database.
         /// </summary>
-        internal static void ValidateParentFaultCutName(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FaultCutPick> entities)
+        internal static void ValidateParentFaultCutName(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FaultCutPick> entities)
         {
             var invalidObjects = entities
                 .Where(e => e.IsEntityValid)
@@ -53,7 +53,7 @@ namespace Callemex.Entities.Data
         /// Reports each given FaultCutPick whose FaultCutNameId is not among the ids that the
         /// database returns for the FaultCutName set.
         /// </summary>
-        internal static void ValidateFaultCutNameExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FaultCutPick> entitiesWithParents)
+        internal static void ValidateFaultCutNameExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FaultCutPick> entitiesWithParents)
         {
             // Any() evaluates the deferred query, which keeps an empty batch from issuing a
             // database query for no ids.
@@ -62,7 +62,7 @@ namespace Callemex.Entities.Data
                 // Distinct keeps the lookup to one entry per parent; for example, three picks
                 // pointing at parents 7, 7 and 9 query only ids 7 and 9.
                 var parentIds = entitiesWithParents.Select(e => e.FaultCutNameId).Distinct().ToList();
-                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.Data.FaultCutName>(context.FaultCutNameSet, parentIds);
+                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.FaultCutName>(context.FaultCutNameSet, parentIds);
                 // Enumerating entitiesWithParents again re-runs the deferred filters, so the
                 // entities checked are those matching the filters at this point rather than a
                 // snapshot taken before the lookup.
@@ -83,7 +83,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FaultPolygon> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FaultPolygon> entities)
         {
             // Key uniqueness is checked over the whole batch before the per-entity checks, so a
             // duplicate is reported even if the integrity check later throws for the same entity.
@@ -104,7 +104,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FaultPolyline> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FaultPolyline> entities)
         {
             // Parent checks run first, so a polyline with a missing parent is reported before the
             // uniqueness and integrity checks look at it.
@@ -125,7 +125,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateParentIdWhenParentIsNull(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FaultPolyline> entities)
+        internal static void ValidateParentIdWhenParentIsNull(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FaultPolyline> entities)
         {
             ValidateParentFaultPolylineName(context, entities);
         }
@@ -134,7 +134,7 @@ namespace Callemex.Entities.Data
         /// Same rules as for FaultCutPick, plus a rule that a modified FaultPolyline keeps its
         /// FaultPolylineNameId.
         /// </summary>
-        internal static void ValidateParentFaultPolylineName(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FaultPolyline> entities)
+        internal static void ValidateParentFaultPolylineName(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FaultPolyline> entities)
         {
             var invalidObjects = entities
                 .Where(e => e.IsEntityValid)
@@ -179,12 +179,12 @@ namespace Callemex.Entities.Data
         /// Reports each given FaultPolyline whose FaultPolylineNameId is not among the ids that the
         /// database returns for the FaultPolylineName set.
         /// </summary>
-        internal static void ValidateFaultPolylineNameExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FaultPolyline> entitiesWithParents)
+        internal static void ValidateFaultPolylineNameExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FaultPolyline> entitiesWithParents)
         {
             if (entitiesWithParents.Any())
             {
                 var parentIds = entitiesWithParents.Select(e => e.FaultPolylineNameId).Distinct().ToList();
-                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.Data.FaultPolylineName>(context.FaultPolylineNameSet, parentIds);
+                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.FaultPolylineName>(context.FaultPolylineNameSet, parentIds);
                 foreach (var entity in entitiesWithParents)
                 {
                     if (!dbParentIds.Contains(entity.FaultPolylineNameId))
@@ -202,7 +202,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FaultPolylineName> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FaultPolylineName> entities)
         {
             ValidateNaturalKeyUniqueness(context, entities);
 
@@ -219,7 +219,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FaultPolylineSubSet> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FaultPolylineSubSet> entities)
         {
             ValidateNaturalKeyUniqueness(context, entities);
 
@@ -236,7 +236,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FaultPolylineSubSetSetting> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FaultPolylineSubSetSetting> entities)
         {
             // This set has no natural-key check, so only the parent checks and the integrity check
             // apply.
@@ -255,7 +255,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateParentIdWhenParentIsNull(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FaultPolylineSubSetSetting> entities)
+        internal static void ValidateParentIdWhenParentIsNull(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FaultPolylineSubSetSetting> entities)
         {
             ValidateParentFaultPolylineSubSet(context, entities);
         }
@@ -265,7 +265,7 @@ namespace Callemex.Entities.Data
         /// the string arguments below must match it so the messages and original-value lookups use
         /// the right key.
         /// </summary>
-        internal static void ValidateParentFaultPolylineSubSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FaultPolylineSubSetSetting> entities)
+        internal static void ValidateParentFaultPolylineSubSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FaultPolylineSubSetSetting> entities)
         {
             var invalidObjects = entities
                 .Where(e => e.IsEntityValid)
@@ -308,12 +308,12 @@ namespace Callemex.Entities.Data
         /// Reports each given FaultPolylineSubSetSetting whose SubSetId is not among the ids that
         /// the database returns for the FaultPolylineSubSet set.
         /// </summary>
-        internal static void ValidateFaultPolylineSubSetExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FaultPolylineSubSetSetting> entitiesWithParents)
+        internal static void ValidateFaultPolylineSubSetExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FaultPolylineSubSetSetting> entitiesWithParents)
         {
             if (entitiesWithParents.Any())
             {
                 var parentIds = entitiesWithParents.Select(e => e.SubSetId).Distinct().ToList();
-                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.Data.FaultPolylineSubSet>(context.FaultPolylineSubSetSet, parentIds);
+                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.FaultPolylineSubSet>(context.FaultPolylineSubSetSet, parentIds);
                 foreach (var entity in entitiesWithParents)
                 {
                     if (!dbParentIds.Contains(entity.SubSetId))
@@ -335,7 +335,7 @@ namespace Callemex.Entities.Data
         /// FluidLostType has neither a parent nor a natural-key check; only the per-entity
         /// integrity check runs.
         /// </summary>
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FluidLostType> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FluidLostType> entities)
         {
             foreach (var entity in entities)
             {
@@ -350,7 +350,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.Folder> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Folder> entities)
         {
             ValidateNaturalKeyUniqueness(context, entities);
 
@@ -371,7 +371,7 @@ namespace Callemex.Entities.Data
         /// Forecast gets only the per-entity integrity check, with no key uniqueness check, unlike
         /// ForecastTemplate.
         /// </summary>
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.Forecast> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Forecast> entities)
         {
 
             foreach (var entity in entities)
@@ -387,7 +387,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.ForecastSegment> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.ForecastSegment> entities)
         {
             ValidateParentIdWhenParentIsNull(context, entities);
 
@@ -404,7 +404,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateParentIdWhenParentIsNull(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.ForecastSegment> entities)
+        internal static void ValidateParentIdWhenParentIsNull(KingdomContextWrapped context, IEnumerable<Callemex.Entities.ForecastSegment> entities)
         {
             ValidateParentForecast(context, entities);
         }
@@ -413,7 +413,7 @@ namespace Callemex.Entities.Data
         /// ForecastSegment has no rule that its parent id stays unchanged, unlike the FaultPolyline
         /// and FormationTestHeader checks.
         /// </summary>
-        internal static void ValidateParentForecast(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.ForecastSegment> entities)
+        internal static void ValidateParentForecast(KingdomContextWrapped context, IEnumerable<Callemex.Entities.ForecastSegment> entities)
         {
             var invalidObjects = entities
                 .Where(e => e.IsEntityValid)
@@ -441,12 +441,12 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateForecastExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.ForecastSegment> entitiesWithParents)
+        internal static void ValidateForecastExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.ForecastSegment> entitiesWithParents)
         {
             if (entitiesWithParents.Any())
             {
                 var parentIds = entitiesWithParents.Select(e => e.ForecastId).Distinct().ToList();
-                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.Data.Forecast>(context.ForecastSet, parentIds);
+                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.Forecast>(context.ForecastSet, parentIds);
                 foreach (var entity in entitiesWithParents)
                 {
                     if (!dbParentIds.Contains(entity.ForecastId))
@@ -464,7 +464,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.ForecastTemplate> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.ForecastTemplate> entities)
         {
             ValidateNaturalKeyUniqueness(context, entities);
 
@@ -481,7 +481,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FormationName> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FormationName> entities)
         {
             foreach (var entity in entities)
             {
@@ -496,7 +496,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FormationTestHeader> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FormationTestHeader> entities)
         {
             ValidateParentIdWhenParentIsNull(context, entities);
 
@@ -519,14 +519,14 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateReferenceId(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FormationTestHeader> entities)
+        internal static void ValidateReferenceId(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FormationTestHeader> entities)
         {
             ValidateReferenceFormationNameId(context, entities);
 
             ValidateReferenceProducingFieldId(context, entities);
         }
 
-        internal static void ValidateReferenceFormationNameId(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FormationTestHeader> entities)
+        internal static void ValidateReferenceFormationNameId(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FormationTestHeader> entities)
         {
             // A reference is checked only when it is not loaded, has a positive value, and has a
             // recorded original value; null, zero and negative ids, or ids with no tracked
@@ -541,7 +541,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateFormationNameExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FormationTestHeader> entities)
+        internal static void ValidateFormationNameExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FormationTestHeader> entities)
         {
             if (entities.Any())
             {
@@ -550,7 +550,7 @@ namespace Callemex.Entities.Data
                 var parentIds = entities.Select(e => e.FormationNameId.Value).Distinct();
                 // FormationNameId is checked against the SharedNameBase set, so any id present in
                 // that shared set passes.
-                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.Data.SharedNameBase>(context.SharedNameBaseSet, parentIds);
+                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.SharedNameBase>(context.SharedNameBaseSet, parentIds);
                 foreach (var entity in entities)
                 {
                     if (!dbParentIds.Contains(entity.FormationNameId.Value))
@@ -570,7 +570,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateReferenceProducingFieldId(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FormationTestHeader> entities)
+        internal static void ValidateReferenceProducingFieldId(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FormationTestHeader> entities)
         {
             // This uses the same filter as the FormationNameId check; a null ProducingFieldId is
             // allowed and is never looked up.
@@ -584,14 +584,14 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateProducingFieldExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FormationTestHeader> entities)
+        internal static void ValidateProducingFieldExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FormationTestHeader> entities)
         {
             if (entities.Any())
             {
                 // Value is safe here, since the filter above has already kept only entities with a
                 // non-null, positive id.
                 var parentIds = entities.Select(e => e.ProducingFieldId.Value).Distinct();
-                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.Data.ProducingField>(context.ProducingFieldSet, parentIds);
+                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.ProducingField>(context.ProducingFieldSet, parentIds);
                 foreach (var entity in entities)
                 {
                     if (!dbParentIds.Contains(entity.ProducingFieldId.Value))
@@ -609,7 +609,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateParentIdWhenParentIsNull(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FormationTestHeader> entities)
+        internal static void ValidateParentIdWhenParentIsNull(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FormationTestHeader> entities)
         {
             ValidateParentBorehole(context, entities);
         }
@@ -618,7 +618,7 @@ namespace Callemex.Entities.Data
         /// Every FormationTestHeader must have a Borehole, either loaded or given by a positive
         /// BoreholeId that exists, and a modified header must keep its BoreholeId.
         /// </summary>
-        internal static void ValidateParentBorehole(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FormationTestHeader> entities)
+        internal static void ValidateParentBorehole(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FormationTestHeader> entities)
         {
             var invalidObjects = entities
                 .Where(e => e.IsEntityValid)
@@ -661,12 +661,12 @@ namespace Callemex.Entities.Data
         /// Reports each given FormationTestHeader whose BoreholeId is not among the ids that the
         /// database returns for the Borehole set.
         /// </summary>
-        internal static void ValidateBoreholeExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FormationTestHeader> entitiesWithParents)
+        internal static void ValidateBoreholeExistence(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FormationTestHeader> entitiesWithParents)
         {
             if (entitiesWithParents.Any())
             {
                 var parentIds = entitiesWithParents.Select(e => e.BoreholeId).Distinct().ToList();
-                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.Data.Borehole>(context.BoreholeSet, parentIds);
+                var dbParentIds = Callemex.Entities.ExtensionMethods.LoadDatabaseIdsFromGivenIds<Callemex.Entities.Borehole>(context.BoreholeSet, parentIds);
                 foreach (var entity in entitiesWithParents)
                 {
                     if (!dbParentIds.Contains(entity.BoreholeId))
@@ -684,7 +684,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FormationTopAlias> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FormationTopAlias> entities)
         {
             ValidateNaturalKeyUniqueness(context, entities);
 
@@ -701,7 +701,7 @@ namespace Callemex.Entities.Data
             }
         }
 
-        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FormationTopName> entities)
+        internal static void ValidateSet(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FormationTopName> entities)
         {
             // FormationTopName has reference checks but no parent check, so its references are
             // optional links rather than required ones.
@@ -725,7 +725,7 @@ namespace Callemex.Entities.Data
         /// <summary>
         /// The SymbolId reference is the only one checked for FormationTopName.
         /// </summary>
-        internal static void ValidateReferenceId(KingdomContextWrapped context, IEnumerable<Callemex.Entities.Data.FormationTopName> entities)
+        internal static void ValidateReferenceId(KingdomContextWrapped context, IEnumerable<Callemex.Entities.FormationTopName> entities)
         {
             ValidateReferenceSymbolId(context, entities);
         }

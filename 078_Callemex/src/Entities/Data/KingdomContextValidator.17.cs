@@ -11,22 +11,10 @@ namespace Callemex.Entities.Data
     using System.Data.SqlTypes;
     using System.Globalization;
     using System.Linq;
-    using Callemex.Basics;
-    using Callemex.Basics.Reflection;
-    using Callemex.Basics.Security;
     using Callemex.Data.Objects;
-    using Callemex.Data.Repositories;
-    using Callemex.Data.Specification;
-    using Callemex.Data.Validation;
     using Callemex.Entities;
     using Callemex.Entities.Data.Properties;
-    using Callemex.Entities.Extensions;
     using Callemex.Exceptions;
-    using Callemex.IO.Activities;
-    using Callemex.IO.Extensions;
-    using Callemex.IO.Metadata;
-    using Callemex.Resources;
-    using GARRALIN.Kingdom.POCO;
 
     internal static partial class KingdomContextValidator
     {

@@ -4,7 +4,6 @@ namespace Callemex.Entities.Data
     using Callemex.Data;
     using Callemex.Data.Objects;
     using Callemex.Entities;
-    using GARRALIN.Kingdom.POCO;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -17,9 +16,7 @@ namespace Callemex.Entities.Data
     using System.Xml.Serialization;
     using Callemex.Exceptions;
     using Callemex.Segy;
-    using GARRALIN.Kingdom.POCO.Segy;
     using Callemex.IO;
-    using Callemex.Utilities;
 
     internal static partial class KingdomContextValidator
     {

@@ -1,7 +1,6 @@
 namespace Callemex.Entities.Data
 {
     using Callemex.Data.Objects;
-    using Callemex.ServiceModel.CustomAttributes;
     using System;
     using System.Collections.Generic;
     using System.IO;
@@ -311,7 +310,7 @@ namespace Callemex.Entities.Data
             {
                 // Bulk entities flagged to save and ignore errors are not reported here, although
                 // they stay invalid and are skipped by the later checks.
-                if (entityWithError.EntityCRUDOption == CRUDOption.Bulk && (entityWithError.BulkActions & Interfaces.BulkActions.SaveAndIgnoreError) !=0) continue;
+                if (entityWithError.EntityCRUDOption == CRUDOption.Bulk && (entityWithError.BulkActions & CallemexEntity.BulkActionFlags.SaveAndIgnoreError) !=0) continue;
                 // Only the first recorded error is reported for each invalid entity.
                 ValidationErrorHandler(entityWithError, entityWithError.Errors.First().Exception);
             }

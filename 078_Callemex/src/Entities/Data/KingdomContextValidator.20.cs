@@ -10,22 +10,14 @@ namespace Callemex.Entities.Data
     using System.Globalization;
     using System.Linq;
     using System.Linq.Expressions;
-    using Functions;
-    using Helper;
     using Callemex;
     using Callemex.Data;
     using Callemex.Data.Objects;
-    using Callemex.Enums;
-    using Callemex.Enums.Companies;
     using Callemex.Exceptions;
-    using Callemex.Framework;
-    using Callemex.Settings;
     
-    [System.CodeDom.Compiler.GeneratedCode("EntityFramework T4 Template", "Visual Studio 2010")]
     internal static partial class KingdomContextValidator
     {
         #region Fields
-        internal static Action<CallemexEntity, Exception> ValidationErrorHandler;
 
         #endregion
 

@@ -1037,7 +1037,7 @@ namespace Callemex.Entities.Data
                     // The current BoreholeId is handed over with the property and parent names so
                     // a change of parent is reported through the same shared error callback as
                     // every other failure.
-                    ExtensionMethods.ParentIdCanNotBeModified(e, e.BoreholeId, 
+                    e.ParentIdCanNotBeModified(e.BoreholeId, 
                         "BoreholeId", "Borehole", ValidationErrorHandler);
                 }
             }

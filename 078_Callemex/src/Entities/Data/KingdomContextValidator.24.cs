@@ -5,11 +5,8 @@ namespace Callemex.Entities.Data {
     using Callemex.Data;
     using System.Data;
     using System.Data.Entity;
-    using IPTS = GARRALIN.Kingdom.PublicTypes.SupportingTypes; // GARRALIN.Kingdom.POCO
     using Callemex.Entities;
-    using Callemex.Entities.Query;
     using Callemex.Entities.Data.Properties;
-    using Callemex.Entities.InfoMessages;
     using Callemex.Data.Objects;
 
     internal static partial class KingdomContextValidator {

@@ -5,18 +5,13 @@ using System.Data.Entity.Core.Objects;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
-using Callemex.Basics;
 using Callemex.Data;
 using Callemex.Data.Objects;
 using Callemex.Exceptions;
-using Callemex.ObjectModel;
-using SortableBindingList = Callemex.DataExtensions.SortableBindingList;
-using OperatorType = Callemex.Entities.OperatorType;
 using System.Collections;
 using System.Data.Entity;
 using System.Globalization;
 using Callemex.Entities;
-using CallemexEntity = Callemex.Data.Entities.Entity;
 
 namespace Callemex.Entities.Data
 {

@@ -9,9 +9,7 @@ namespace Callemex.Entities.Data {
     using System.Globalization;
     using System.Linq;
     using System.Xml.Serialization;
-    using Callemex.Basics.Serialization;
     using Callemex.Entities;
-    using Callemex.Entities.Base;
     using Callemex.Exceptions;
     
     
@@ -73,7 +71,7 @@ namespace Callemex.Entities.Data {
             // Skips invalid records and deletions. A record with no navigation parent and no
             // positive ZoneIntervalId can never be resolved, so it is reported now without a
             // database query.
-            foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.ZoneInterval == null && e.ChangeTracker.State != Data.Objects.ObjectState.Deleted && !(e.ZoneIntervalId > 0)))
+            foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.ZoneInterval == null && e.ChangeTracker.State != Callemex.Data.Objects.ObjectState.Deleted && !(e.ZoneIntervalId > 0)))
             {
                 ValidationErrorHandler.Invoke(entity, new MissingParentException(string.Format(CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, "ZoneInterval", "ZoneAttributeText")));
             }
@@ -82,12 +80,12 @@ namespace Callemex.Entities.Data {
                 // This set also holds records whose ZoneIntervalId is positive but whose
                 // ZoneInterval navigation is null. Only a database lookup can confirm those
                 // parents, which is why the check is skipped in unit test mode.
-                var entitiesWithoutParents = entities.Where(e => e.IsEntityValid).Where(e => e.ZoneInterval == null && !(e.ChangeTracker.State == Data.Objects.ObjectState.Deleted));
+                var entitiesWithoutParents = entities.Where(e => e.IsEntityValid).Where(e => e.ZoneInterval == null && !(e.ChangeTracker.State == Callemex.Data.Objects.ObjectState.Deleted));
                 ValidateZoneIntervalExistence(context, entitiesWithoutParents);
                 // Modified records are passed to ParentIdCanNotBeModified, which receives the
                 // error handler, so a parent link may be set on creation but must not be moved to
                 // another ZoneInterval later.
-                foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.ChangeTracker.State == Data.Objects.ObjectState.Modified))
+                foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.ChangeTracker.State == Callemex.Data.Objects.ObjectState.Modified))
                 {
                     entity.ParentIdCanNotBeModified(entity.ZoneIntervalId, "ZoneIntervalId", "ZoneInterval", ValidationErrorHandler);
                 }
@@ -122,7 +120,7 @@ namespace Callemex.Entities.Data {
         {
             // A ZoneAttributeText must have a definition either in memory or as a positive id. A
             // zero or negative id with a null navigation is reported here.
-            foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.ZoneAttributeDefinition == null && e.ChangeTracker.State != Data.Objects.ObjectState.Deleted && !(e.ZoneAttributeDefinitionId > 0)))
+            foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.ZoneAttributeDefinition == null && e.ChangeTracker.State != Callemex.Data.Objects.ObjectState.Deleted && !(e.ZoneAttributeDefinitionId > 0)))
             {
                 ValidationErrorHandler.Invoke(entity, new MissingParentException(string.Format(CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, "ZoneAttributeDefinition", "ZoneAttributeText")));
             }
@@ -130,9 +128,9 @@ namespace Callemex.Entities.Data {
             // mode, so tests only exercise the in-memory check above.
             if (!context.Context.UnitTestMode)
             {
-                var entitiesWithoutParents = entities.Where(e => e.IsEntityValid).Where(e => e.ZoneAttributeDefinition == null && !(e.ChangeTracker.State == Data.Objects.ObjectState.Deleted));
+                var entitiesWithoutParents = entities.Where(e => e.IsEntityValid).Where(e => e.ZoneAttributeDefinition == null && !(e.ChangeTracker.State == Callemex.Data.Objects.ObjectState.Deleted));
                 ValidateZoneAttributeDefinitionExistence(context, entitiesWithoutParents);
-                foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.ChangeTracker.State == Data.Objects.ObjectState.Modified))
+                foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.ChangeTracker.State == Callemex.Data.Objects.ObjectState.Modified))
                 {
                     entity.ParentIdCanNotBeModified(entity.ZoneAttributeDefinitionId, "ZoneAttributeDefinitionId", "ZoneAttributeDefinition", ValidationErrorHandler);
                 }
@@ -189,7 +187,7 @@ namespace Callemex.Entities.Data {
         {
             // A Borehole parent counts as present if the navigation is set or BoreholeId is
             // positive. Deleted records are exempt, because a parent is not needed for removal.
-            foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.Borehole == null && e.ChangeTracker.State != Data.Objects.ObjectState.Deleted && !(e.BoreholeId > 0)))
+            foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.Borehole == null && e.ChangeTracker.State != Callemex.Data.Objects.ObjectState.Deleted && !(e.BoreholeId > 0)))
             {
                 ValidationErrorHandler.Invoke(entity, new MissingParentException(string.Format(CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, "Borehole", "ZoneInterval")));
             }
@@ -197,11 +195,11 @@ namespace Callemex.Entities.Data {
             {
                 // Records with a positive BoreholeId but no loaded Borehole pass the check above,
                 // and here they are confirmed against the database.
-                var entitiesWithoutParents = entities.Where(e => e.IsEntityValid).Where(e => e.Borehole == null && !(e.ChangeTracker.State == Data.Objects.ObjectState.Deleted));
+                var entitiesWithoutParents = entities.Where(e => e.IsEntityValid).Where(e => e.Borehole == null && !(e.ChangeTracker.State == Callemex.Data.Objects.ObjectState.Deleted));
                 ValidateBoreholeExistence(context, entitiesWithoutParents);
                 // BoreholeId is treated as fixed once the record exists. Any change on a modified
                 // record is reported instead of moving the interval to another borehole.
-                foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.ChangeTracker.State == Data.Objects.ObjectState.Modified))
+                foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.ChangeTracker.State == Callemex.Data.Objects.ObjectState.Modified))
                 {
                     entity.ParentIdCanNotBeModified(entity.BoreholeId, "BoreholeId", "Borehole", ValidationErrorHandler);
                 }
@@ -232,16 +230,16 @@ namespace Callemex.Entities.Data {
         {
             // Same rule as for Borehole, applied to Zone. A record needs either a Zone in memory
             // or a positive ZoneId unless it is being deleted.
-            foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.Zone == null && e.ChangeTracker.State != Data.Objects.ObjectState.Deleted && !(e.ZoneId > 0)))
+            foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.Zone == null && e.ChangeTracker.State != Callemex.Data.Objects.ObjectState.Deleted && !(e.ZoneId > 0)))
             {
                 ValidationErrorHandler.Invoke(entity, new MissingParentException(string.Format(CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, "Zone", "ZoneInterval")));
             }
             if (!context.Context.UnitTestMode)
             {
-                var entitiesWithoutParents = entities.Where(e => e.IsEntityValid).Where(e => e.Zone == null && !(e.ChangeTracker.State == Data.Objects.ObjectState.Deleted));
+                var entitiesWithoutParents = entities.Where(e => e.IsEntityValid).Where(e => e.Zone == null && !(e.ChangeTracker.State == Callemex.Data.Objects.ObjectState.Deleted));
                 ValidateZoneExistence(context, entitiesWithoutParents);
                 // ZoneId may not change after creation, for the same reason BoreholeId may not.
-                foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.ChangeTracker.State == Data.Objects.ObjectState.Modified))
+                foreach (var entity in entities.Where(e => e.IsEntityValid).Where(e => e.ChangeTracker.State == Callemex.Data.Objects.ObjectState.Modified))
                 {
                     entity.ParentIdCanNotBeModified(entity.ZoneId, "ZoneId", "Zone", ValidationErrorHandler);
                 }

@@ -1,6 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using Callemex.Data.Linq;
-using Callemex.Data.Enums;
 using Callemex.Data.Objects;
 using Callemex.Entities.Files;
 

@@ -14,7 +14,6 @@ using Callemex.Data.Objects;
 using Callemex.Entities.Data.Interfaces;
 using Callemex.Entities.Data.Properties;
 using Callemex.Entities.Files;
-using Callemex.Entities.Sdk;
 using Callemex.Geometry;
 using DeviationSurvey = Callemex.Entities.DeviationSurvey;
 using Forecast = Callemex.Entities.Forecast;
@@ -355,7 +354,7 @@ namespace Callemex.Entities.Data
             // Surveys stored as locations, or untyped ones flagged for ROC update, are recomputed
             // from their arrays at the new origin; the rest just have their start moved.
             if ((!deviationSurvey.DeviationSurveyPrimaryType.HasValue && deviationSurvey.NeedUpdateROCData) ||
-                (deviationSurvey.DeviationSurveyPrimaryType == (int)DeviationSurveyFormat.Location))
+                (deviationSurvey.DeviationSurveyPrimaryType == (int)DeviationSurveyPrimaryType.TVDXY))
             {
 #pragma warning disable 618
                 deviationSurvey.SetUsingArrays(location,

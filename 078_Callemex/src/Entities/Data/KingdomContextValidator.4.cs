@@ -1,8 +1,6 @@
 namespace Callemex.Entities.Data {
     using Callemex.Entities;
     using Callemex.Entities.Data;
-    using Callemex.Entities.Interfaces;
-    using Callemex.Entities.Rules;
     using System.Linq;
     using System.Collections.Generic;
     using System.Data;
@@ -12,7 +10,6 @@ namespace Callemex.Entities.Data {
     using System.Data.Entity.Core.Objects;
     using System.CodeDom.Compiler;
     using GARRALIN.Kingdom.POCO.Interfaces;
-    using GARRALIN.Kingdom.POCO.Entities;
     
     
     /// <summary>

@@ -20,7 +20,7 @@ namespace Callemex.Entities.Data
             // is left out. Grouping uses the runtime type of each entry, so a derived type forms
             // its own group rather than joining its base type's group. The grouping is
             // materialised with ToList, so the state query runs once before any validation starts.
-            foreach (var byType in context.GetObjectStateEntries(System.Data.EntityState.Deleted | System.Data.EntityState.Modified | System.Data.EntityState.Unchanged).Where((e) => (e.BulkActions & CallemexEntity.BulkActionFlag.InsertOnly) != CallemexEntity.BulkActionFlag.InsertOnly).GroupBy(m => m.GetType(), m => m).ToList())
+            foreach (var byType in context.GetObjectStateEntries(System.Data.EntityState.Deleted | System.Data.EntityState.Modified | System.Data.EntityState.Unchanged).Where((e) => (e.BulkActions & CallemexEntity.BulkActionFlags.InsertOnly) != CallemexEntity.BulkActionFlags.InsertOnly).GroupBy(m => m.GetType(), m => m).ToList())
             {
                 // The match is on the simple type name only, without the namespace, and it is
                 // exact and case-sensitive. There is no default branch. A tracked type whose name

@@ -9,18 +9,14 @@ using System.Data.Entity;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using Callemex.Data.ComparisonExtensions;
 using System.Data.Objects;
 using Callemex.Data.Objects;
 using Callemex.Entities;
 using Callemex.Entities.UtilityFunctions;
-using Callemex.Entities.Vas;
 using Callemex.Exceptions;
 using Callemex.ServiceModel;
 using GARRALIN.Kingdom.POCO;
 using Callemex.Data;
-using GARRALIN.Kingdom.POCO.CustomObjects;
-using GARRALIN.Kingdom.POCO.Enumerators;
 
 #endregion
 namespace Callemex.Entities.Data
@@ -757,7 +753,7 @@ namespace Callemex.Entities.Data
 			}
 			ValidateSeismicTypeId(context, entity.SeismicTypeId);
 			// A time-domain grid has no depth type, so any supplied DepthType is reset to eNone.
-			if (context.GetZDomainType(entity.SeismicTypeId) == ZDomainType.eTimeDomain)
+			if (context.GetZDomainType(entity.SeismicTypeId) == ZDomainType.Time)
 			{
 				entity.DepthType = DepthType.eNone;
 			}

@@ -524,7 +524,7 @@ namespace Callemex.Entities.Data {
                     // Unlike the other sets, integrity is verified only for Added or Updated
                     // entities. Unchanged and any other states skip VerifyDatabaseIntegrityAuto
                     // entirely.
-                    if (entity.ChangeTracker.State == ObjectState.Added || entity.ChangeTracker.State == ObjectState.Updated) {
+                    if (entity.ChangeTracker.State == ObjectState.Added || entity.ChangeTracker.State == ObjectState.Modified) {
                         VerifyDatabaseIntegrityAuto(context, entity);
                     }
                 } catch (Exception ex) {

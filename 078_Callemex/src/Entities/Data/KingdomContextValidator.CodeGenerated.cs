@@ -11,8 +11,6 @@ namespace Callemex.Entities.Data
 	using Callemex.Data.Objects;
 	using Callemex.Entities;
 	using Callemex.Exceptions;
-	using Callemex.Entities.Query;
-	using Callemex.Entities.Serialization;
 	using InvalidDataException = System.IO.InvalidDataException;
 
     internal static partial class KingdomContextValidator

@@ -9,10 +9,7 @@ namespace Callemex.Entities.Data
     using Callemex.Data.Objects;
     using Callemex.Entities.Data.Interfaces;
     using Callemex.Entities.Data.Properties;
-    using Callemex.Service;
-    using Callemex.Basics;
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]
     internal static partial class KingdomContextValidator
     {
         internal const string AuthoredNameGuid = "{70A00054-1D5F-11D1-8BD2-006008A4FABF}";

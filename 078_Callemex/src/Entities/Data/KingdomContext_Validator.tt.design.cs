@@ -8,12 +8,9 @@ namespace Callemex.Entities.Data
     using System.CodeDom.Compiler;
     using Callemex;
     using Callemex.Entities;
-    using Callemex.Helpers;
     using Callemex.Exceptions;
     using Callemex.Data;
-    using Callemex.Data.Extensions;
     using Callemex.Data.Objects;
-    using ObjectNamespace;
 
     internal static partial class KingdomContextValidator
     {

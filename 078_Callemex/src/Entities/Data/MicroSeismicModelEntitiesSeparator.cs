@@ -1,4 +1,3 @@
-using GARRALIN.Kingdom.Database;
 using Callemex.ServiceModel;
 using System.Data.SqlClient;
 using Callemex.Entities;

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using System.Data;
 using System.Data.EntityClient;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
@@ -7,7 +8,6 @@ using System.Collections.Generic;
 using Callemex.Data.Objects;
 using Callemex.ServiceModel;
 using Callemex.Entities.Files;
-using GARRALIN.Kingdom.Database;
 using Callemex.Entities;
 using Callemex.Entities.Data;
 using System.Collections.ObjectModel;

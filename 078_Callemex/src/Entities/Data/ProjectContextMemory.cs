@@ -12,7 +12,6 @@ using System.Data.Objects;
 using Callemex.Entities;
 
 using Callemex.ServiceModel;
-using Callemex.ServiceModel.CommandActions;
 
 using Callemex.Data;
 using Callemex.Data.Objects;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Callemex.Entities;
-using Callemex.Logging;
 using Callemex.Data.Objects;
 using System;
 using System.CodeDom.Compiler;

@@ -414,29 +414,29 @@ namespace Callemex.Entities.Data
             // Upper-casing with the invariant culture makes the prefix checks case-insensitive and
             // independent of the current culture.
             string uppercaseName = name.ToUpperInvariant();
-            LogDataType type = LogDataType.Null_Value_Log;
+            LogDataType type = LogDataType.None;
 
             // The prefixes are tested in order and the first match wins, so a name fitting several
             // groups takes the earlier one; a name matching none maps to Null_Value_Log.
             if (uppercaseName.StartsWith("RT") || uppercaseName.StartsWith("LN") || uppercaseName.StartsWith("ILM") || uppercaseName.StartsWith("ILD"))
             {
-                type = LogDataType.Resistivity_Value_Log;
+                type = LogDataType.Resistivity;
             }
             else if (uppercaseName.StartsWith("AC") || uppercaseName.StartsWith("SON") || uppercaseName.StartsWith("DT") || uppercaseName.StartsWith("LSS"))
             {
-                type = LogDataType.Sonic_Log;
+                type = LogDataType.Sonic;
             }
             else if (uppercaseName.StartsWith("VEL"))
             {
-                type = LogDataType.Velocity_Log;
+                type = LogDataType.Velocity;
             }
             else if (uppercaseName.StartsWith("RHOB") || uppercaseName.StartsWith("DEN"))
             {
-                type = LogDataType.Density_Log;
+                type = LogDataType.Density;
             }
             else if (uppercaseName.StartsWith("POR"))
             {
-                type = LogDataType.Porosity_Log;
+                type = LogDataType.Porosity;
             }
 
             return type.ToString();
@@ -446,7 +446,7 @@ namespace Callemex.Entities.Data
 
         #region Public Properties
 
-        internal KingdomContext PocoContext { get; set; }
+        internal GARRALIN.Kingdom.POCO.KingdomContext PocoContext { get; set; }
 
         internal ICommonContext Common
         {
@@ -467,7 +467,7 @@ namespace Callemex.Entities.Data
             GARRALIN.Kingdom.POCO.SeismicType type = PocoContext.SeismicTypeSet.FirstOrDefault(n => n.Id == seismicTypeId);
             if (type == null)
             {
-                return ZDomainType.ZDomainUnknown;
+                return ZDomainType.Undefined;
             }
             else
             {
@@ -476,10 +476,10 @@ namespace Callemex.Entities.Data
                     // Seismic types store the time domain as 16 and depth as 17; every other value
                     // is cast straight to ZDomainType.
                     case 16:
-                        return ZDomainType.ZDomainTime;
+                        return ZDomainType.Time;
 
                     case 17:
-                        return ZDomainType.ZDomainDepth;
+                        return ZDomainType.Depth;
 
                     default:
                         return (ZDomainType)type.ZType;

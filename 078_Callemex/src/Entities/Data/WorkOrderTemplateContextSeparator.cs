@@ -1,7 +1,6 @@
 using GARRALIN.Kingdom.POCO;
 using Callemex.Data.Objects;
 using Callemex.Entities.Files;
-using Callemex.Entities.Segy;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,12 +16,9 @@ namespace Callemex.Entities.Data
     using System.CodeDom.Compiler;
     using System.Dynamic;
     using Callemex.Data;
-    using Callemex.Entities.Segy;
     using Callemex.Data.Objects;
-    using Callemex.ServiceModel.Objects;
     using Callemex.Entities;
     using Callemex.Entities.Files;
-    using GARRALIN.Kingdom.POCO;
     using System.Data.Objects;
     using Callemex.IO;
 /// <summary>
@@ -40,7 +36,7 @@ namespace Callemex.Entities.Data
         /// Computed once per type load from a fresh Borehole instance and reused by every
         /// separator.
         /// </summary>
-        private static readonly String _boreholeGuid = ExtensionMethods.TableGuid(new Borehole());
+        private static readonly String _boreholeGuid = new Borehole().TableGuid();
         /// <summary>
         /// separate the view by state.
         /// </summary>
