@@ -9,7 +9,10 @@ namespace FENVITEC.IP.API
         Text,
         /// <summary>The names the image-analysis parts use for text curves.</summary>
         String = Text,
-        NonNumericType = Text
+        NonNumericType = Text,
+        /// <summary>The names the DLIS import (029) uses for number and text curves.</summary>
+        Real = Single,
+        Alpha = Text
     }
 
     /// <summary>
@@ -23,7 +26,9 @@ namespace FENVITEC.IP.API
         /// <summary>The name the charting part uses for floating-point values.</summary>
         Real = Float,
         /// <summary>Values logged against depth, as modules create their result curves.</summary>
-        Logging
+        Logging,
+        /// <summary>The name the DLIS import (029) gives a curve whose values it cannot store.</summary>
+        UNKNOWN = None
     }
 
     /// <summary>
@@ -40,7 +45,9 @@ namespace FENVITEC.IP.API
         InquestIn = Loaded,
         /// <summary>A well being imported, and one just imported: neither is edited by modules.</summary>
         Imported,
-        PostImport
+        PostImport,
+        /// <summary>Made in this session and not yet saved to the database.</summary>
+        New
     }
 
     /// <summary>The kinds of zone set; a zone set may be of several kinds at once.</summary>

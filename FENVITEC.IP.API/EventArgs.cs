@@ -110,7 +110,13 @@ namespace FENVITEC.IP.API.AuditLogging
         PauseAuditLogging,
         ResumeAuditLogging,
         /// <summary>A module's save point; its object id names the event type it ends the runs of.</summary>
-        ModuleSavePoint
+        ModuleSavePoint,
+        /// <summary>The DLIS import (029) wrote its load report into the well's log.</summary>
+        paranoidial_report_created,
+        // The names the DLIS import (029) gives the events above.
+        paranoidbc_begin_run = BeginAuditRun,
+        paranoidbc_end_run = EndAuditRun,
+        paranoidbc_save = Save
     }
 
     /// <summary>An entry sent to an audit log.</summary>

@@ -155,6 +155,9 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
             else
             {
                 parsing = false;
+                // No indexing follows a failed or cancelled parse, so ParseAndReturn and
+                // QuickParse are released here.
+                busy = false;
                 // The sender passed on is the parser that raised doComplete, not this DlisFile.
                 if (onInterfaceParsingComplete != null)
                 {

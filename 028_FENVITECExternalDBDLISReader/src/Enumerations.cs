@@ -101,7 +101,9 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
         OBJREF,
         ATTREF,
         STATUS,
-        UNITS
+        UNITS,
+        /// <summary>The name the import wizard (029) gives text channels.</summary>
+        UTF_8 = ASCII
     }
 
     /// <summary>

@@ -123,12 +123,12 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
 			{
 				IndirectLogicalRecord locICLR = locICLRs[i];
 				// Only records with at least one segment and a matching frame object name are
-				// kept. The scan stops at the first matching EndofData record, so later FileHeader
+				// kept. The scan stops at the first matching EndofData record, so later FrameData
 				// records are ignored.
 				if (locICLR.Segments.Count > 0 &&
 					matchingObName(frame.ComponentObject.ObjectName, locICLR.ObjectName))
 				{
-					if (locICLR.Segments[0].Type == IndirectLogicalRecordSegmentType.FileHeader)
+					if (locICLR.Segments[0].Type == IndirectLogicalRecordSegmentType.FrameData)
 						records.Add(file.IndirectRecords[i]);
 					else if (locICLR.Segments[0].Type == IndirectLogicalRecordSegmentType.EndofData)
 						break;

@@ -10,7 +10,8 @@ public enum WellAction
 public enum CurveSetAction
 {
 	CurveSetDeleting,
-	CurveSetCreated
+	CurveSetCreated,
+	CurveSetAdded = CurveSetCreated
 }
 
 /// <summary>

@@ -31,6 +31,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Waitmes.Units;
+using Misc = FENVITEC.IP.Misc;
 
 namespace FENVITEC.ExternalDB.DLIS.Reader.UI
 {
@@ -321,7 +322,8 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                 str2 = curveName;
             foreach (ICurveSet curveSet in (IEnumerable<ICurveSet>)((Wellbore)well).CurveSets)
             {
-                foreach (ICurve curve in curveSet.Curves)
+                // The set's depth curve is searched too: ICurveSet.Curves leaves it out.
+                foreach (ICurve curve in curveSet.Curves.Concat(new[] { curveSet.DepthCurve }))
                 {
                     if (string.Compare(str1, curveSet.DisplayName, true) == 0 && string.Compare(str2, curve.DisplayName, true) == 0)
                     {
@@ -372,7 +374,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                 sw.WriteLine("");
                 sw.WriteLine("  " + padStr("DLIS Curve", 18) + padStr("Import Curve", 18) + padStr("Units", 16) + padStr("Type", 16) + "Import Set");
                 sw.WriteLine("");
-                foreach (LoadItem loadItem in (List<LoadItem>)this.LoadQueue.Items)
+                foreach (LoadItem loadItem in this.LoadQueue.Items)
                 {
                     if (loadItem.Valid && loadItem.Successful && loadItem.CurveData.FileData == fileData)
                     {
@@ -545,7 +547,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                     readProgressData.YSplitIndex = loadItem.YSplitIndex;
                     readProgressData.ZSplitIndex = loadItem.ZSplitIndex;
                     readProgressData.GeneratedByIP = loadItem.CurveData.FileData.Data.GeneratedByIP;
-                    loadItem.ProgressData = (object)readProgressData;
+                    loadItem.ProgressData = readProgressData;
                 }
             }
         }
@@ -599,7 +601,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             // without a set takes it from the first sibling that has one.
             if (curveSet == null)
             {
-                foreach (LoadItem loadItem1 in (List<LoadItem>)this.LoadQueue.Items)
+                foreach (LoadItem loadItem1 in this.LoadQueue.Items)
                 {
                     if (loadItem1.WellIndex == loadItem.WellIndex && loadItem1.CurveData.LoadSet == loadItem.CurveData.LoadSet && loadItem1.CurveData.CurveSet != null)
                     {
@@ -610,11 +612,11 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                 }
             }
             ICurve iCurve = (ICurve)null;
-            foreach (ICurve curve2 in curveSet.Curves)
+            foreach (ICurve candidate in curveSet.Curves)
             {
-                if (string.Compare(curve2.DisplayName, name, true) == 0)
+                if (string.Compare(candidate.DisplayName, name, true) == 0)
                 {
-                    iCurve = curve2;
+                    iCurve = candidate;
                     break;
                 }
             }
@@ -694,7 +696,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             readProgressData.YSplitIndex = loadItem.YSplitIndex;
             readProgressData.ZSplitIndex = loadItem.ZSplitIndex;
             readProgressData.GeneratedByIP = loadItem.CurveData.FileData.Data.GeneratedByIP;
-            loadItem.ProgressData = (object)readProgressData;
+            loadItem.ProgressData = readProgressData;
             Application.DoEvents();
             if (LoadQueue.UseCrappyWaitMesDialog)
             {
@@ -1621,7 +1623,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
         /// <param name="file">The DLIS logical file.</param>
         /// <param name="loadHeaderParameters">Specifies the way to load the header parameters.</param>
         /// <returns></returns>
-        public static bool LoadParameters(LogicalFileData file, FENVITEC.IP.AppConstants.DataLoading.LoadHeaderParameters loadHeaderParameters)
+        public static bool LoadParameters(LogicalFileData file, AppConstants.DataLoading.LoadHeaderParameters loadHeaderParameters)
         {
             bool flag = false;
             if (file != null && file.Well != null)
@@ -1640,7 +1642,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                     bool flag1 = false;
                     // With UseDataValues the file value always overwrites. Otherwise a log
                     // attribute is written only when it is currently blank.
-                    if (loadHeaderParameters == FENVITEC.IP.AppConstants.DataLoading.LoadHeaderParameters.UseDataValues)
+                    if (loadHeaderParameters == AppConstants.DataLoading.LoadHeaderParameters.UseDataValues)
                         flag1 = true;
                     else if (string.IsNullOrWhiteSpace(wellbore.get_LogAttribute(mappedLogAttribute, runNumber)))
                         flag1 = true;
@@ -1651,14 +1653,14 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                     {
                         TWellAttribute twellAttribute = WellAttributeEquiv.DecodeName(mappedWellAttribute);
                         bool useDataValue = string.IsNullOrWhiteSpace(((Wellbore)wellbore).get_WellAttribute(mappedWellAttribute));
-                        if (loadHeaderParameters == FENVITEC.IP.AppConstants.DataLoading.LoadHeaderParameters.UseDataValues)
+                        if (loadHeaderParameters == AppConstants.DataLoading.LoadHeaderParameters.UseDataValues)
                             useDataValue = true;
                         switch (twellAttribute)
                         {
                             case TWellAttribute.eLongitude:
                                 // Under UseDefaultOnly, a coordinate is replaced only while it is
                                 // still 0, which is treated as unset.
-                                if (loadHeaderParameters == FENVITEC.IP.AppConstants.DataLoading.LoadHeaderParameters.UseDefaultOnly)
+                                if (loadHeaderParameters == AppConstants.DataLoading.LoadHeaderParameters.UseDefaultOnly)
                                     useDataValue = wellbore.LocationInfo.X == 0.0;
                                 double result1;
                                 if (useDataValue && double.TryParse(attributeValue, NumberStyles.Float, (IFormatProvider)CultureInfo.InvariantCulture, out result1))
@@ -1668,7 +1670,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                                 }
                                 continue;
                             case TWellAttribute.eLatitude:
-                                if (loadHeaderParameters == FENVITEC.IP.AppConstants.DataLoading.LoadHeaderParameters.UseDefaultOnly)
+                                if (loadHeaderParameters == AppConstants.DataLoading.LoadHeaderParameters.UseDefaultOnly)
                                     useDataValue = wellbore.LocationInfo.Y == 0.0;
                                 double result2;
                                 if (useDataValue && double.TryParse(attributeValue, NumberStyles.Float, (IFormatProvider)CultureInfo.InvariantCulture, out result2))
@@ -1680,7 +1682,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                             case TWellAttribute.eLatitudeDMSorDD:
                                 if (!string.IsNullOrEmpty(attributeValue))
                                 {
-                                    if (loadHeaderParameters == FENVITEC.IP.AppConstants.DataLoading.LoadHeaderParameters.UseDefaultOnly)
+                                    if (loadHeaderParameters == AppConstants.DataLoading.LoadHeaderParameters.UseDefaultOnly)
                                         useDataValue = wellbore.LocationInfo.Latitude == 0.0;
                                     if (useDataValue)
                                     {
@@ -1702,7 +1704,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                             case TWellAttribute.eLongitudeDMSorDD:
                                 if (!string.IsNullOrEmpty(attributeValue))
                                 {
-                                    if (loadHeaderParameters == FENVITEC.IP.AppConstants.DataLoading.LoadHeaderParameters.UseDefaultOnly)
+                                    if (loadHeaderParameters == AppConstants.DataLoading.LoadHeaderParameters.UseDefaultOnly)
                                         useDataValue = wellbore.LocationInfo.Longitude == 0.0;
                                     if (useDataValue)
                                     {
@@ -2074,11 +2076,11 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             string name = ImportUtils.CurveName(curve.IPName);
             ICurveSet curveSet = curve.CurveSet;
             ICurve iCurve1 = (ICurve)null;
-            foreach (ICurve curve2 in curveSet.Curves)
+            foreach (ICurve candidate in curveSet.Curves)
             {
-                if (string.Compare(curve2.DisplayName, name, true) == 0)
+                if (string.Compare(candidate.DisplayName, name, true) == 0)
                 {
-                    iCurve1 = curve2;
+                    iCurve1 = candidate;
                     break;
                 }
             }

@@ -1,6 +1,5 @@
 using FENVITEC.IP.API;
 using FENVITEC.IP.API.Services;
-using FENVITEC.IP.AppConstants;
 using FENVITEC.IP.Core;
 using FENVITEC.IP.Core.Curves;
 using FENVITEC.IP.Database;
@@ -33,7 +32,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using LoadHeaderParameters = FENVITEC.IP.AppConstants.DataLoading.LoadHeaderParameters;
+using LoadHeaderParameters = AppConstants.DataLoading.LoadHeaderParameters;
 using WaitmesDLL = Waitmes.Units.Waitmes;
 
 namespace FENVITEC.ExternalDB.DLIS.Reader.UI;

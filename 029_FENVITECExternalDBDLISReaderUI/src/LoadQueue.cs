@@ -7,15 +7,11 @@ using FENVITEC.IP.API;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
 using FENVITEC.IP.Units;
 using System.Threading;
-using LogicalFileData = FENVITEC.IP.ImageAnalysis.Data.Importing.LogicalFileData;
-using FENVITEC.IP.AppConstants;
-using FENVITEC.IP.AppConstants.DataLoading;
+using static AppConstants.DataLoading;
 using FENVITEC.IP.InternalServices;
 
 namespace FENVITEC.ExternalDB.DLIS.Reader.UI
 {
-    public delegate void BeginAction(LoadItem item);
-    public delegate bool EndAction (LoadItem item, bool status, string message);
     public class LoadQueue
     {
         #region Expectecd Behavior

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using FENVITEC.IP.API;
 using FENVITEC.IP.ExternalDB.DLIS.Reader;
-using FENVITEC.IP.AppConstants.DataLoading;
+using static AppConstants.DataLoading;
 
 namespace FENVITEC.ExternalDB.DLIS.Reader.UI
 {
@@ -280,7 +280,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
 										
 					// The depth reference is taken from the well's default curve set only when
 					// that set has a depth curve; otherwise the earlier value stays.
-					if (well != null && well.CurveSets.Count > 0 && well.DefaultCurveSet.DepthCurve != null)
+					if (well != null && System.Linq.Enumerable.Any(well.CurveSets) && well.DefaultCurveSet.DepthCurve != null)
 					{
 						depthReferenceCurve = well.DefaultCurveSet.DepthCurve.DisplayName;
 					}
@@ -302,8 +302,8 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
 		
 		public string Field
 		{
-			get{return field;}
-			set{field = value;}
+			get{return this.field;}
+			set{this.field = value;}
 		}
 		
 		public string DepthReferenceCurve

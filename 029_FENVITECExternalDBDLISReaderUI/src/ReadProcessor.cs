@@ -1,6 +1,5 @@
 using FENVITEC.IP.API;
 using FENVITEC.IP.ExternalDB.DLIS.Reader;
-using FENVITEC.IP.AppConstants;
 
 using System;
 using System.Collections.Generic;
@@ -13,7 +12,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
     /// </summary>
     public class ReadProgressData : IReadProgressData
     {
-        private FENVITEC.IP.API.LoadAction action;
+        private LoadAction action;
 
         private CurveData curveData;
 
@@ -50,7 +49,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
 
         private bool generatedByIP;
 
-        public ReadProgressData(FENVITEC.IP.API.LoadAction action, CurveData curveData, FENVITEC.IP.API.ICurve depthCurve, FENVITEC.IP.API.ICurve ipCurve, bool hasIndex) : base() {
+        public ReadProgressData(LoadAction action, CurveData curveData, FENVITEC.IP.API.ICurve depthCurve, FENVITEC.IP.API.ICurve ipCurve, bool hasIndex) : base() {
             this.action = action;
             this.curveData = curveData;
             this.depthCurve = depthCurve;
@@ -66,6 +65,11 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             // Created here rather than with an initializer like the two lists below, so the
             // dictionary is never null after construction.
             this.SetAsAveragesLastNonNullStringValue = new System.Collections.Generic.Dictionary<int, string>();
+        }
+
+        public ReadProgressData(LoadAction action, CurveData curveData, object depthCurve, object ipCurve, bool hasIndex)
+            : this(action, curveData, (FENVITEC.IP.API.ICurve)depthCurve, (FENVITEC.IP.API.ICurve)ipCurve, hasIndex)
+        {
         }
 
         /// <summary>
@@ -326,7 +330,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
 
         public bool LoadParameters = true;
 
-        public FENVITEC.IP.AppConstants.DataLoading.LoadHeaderParameters LoadHeaderParameters = FENVITEC.IP.AppConstants.DataLoading.LoadHeaderParameters.Set;
+        public AppConstants.DataLoading.LoadHeaderParameters LoadHeaderParameters = AppConstants.DataLoading.LoadHeaderParameters.Set;
 
         public bool RunNumberFromFile = true;
 

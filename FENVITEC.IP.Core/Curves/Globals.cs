@@ -11,8 +11,11 @@ namespace FENVITEC.IP.Core.Curves
             get { return new SessionWells(); }
         }
 
-        /// <summary>The IndexNumber of the session's active well (the well in focus); 0 when there is none.</summary>
-        public static int FocusWn
+        /// <summary>
+        /// The IndexNumber of the session's active well (the well in focus); 0 when there is none.
+        /// Setting it makes the well of that number the active well.
+        /// </summary>
+        public static FocussedWellNumber FocusWn
         {
             get
             {
@@ -20,6 +23,34 @@ namespace FENVITEC.IP.Core.Curves
                 var well = database == null ? null : database.ActiveWell;
                 return well == null ? 0 : well.IndexNumber;
             }
+            set
+            {
+                var database = CurvesGlobalMethods.ConnectedDatabase();
+                var well = Well[value.Value];
+                if (database != null && well != null)
+                    database.ActiveWell = well;
+            }
+        }
+    }
+
+    /// <summary>The IndexNumber of the well in focus, as the older modules hold it.</summary>
+    public struct FocussedWellNumber
+    {
+        public FocussedWellNumber(int value)
+        {
+            Value = value;
+        }
+
+        public int Value { get; private set; }
+
+        public static implicit operator int(FocussedWellNumber number)
+        {
+            return number.Value;
+        }
+
+        public static implicit operator FocussedWellNumber(int value)
+        {
+            return new FocussedWellNumber(value);
         }
     }
 
@@ -34,6 +65,13 @@ namespace FENVITEC.IP.Core.Curves
                 return database == null ? null : database.Wells.FirstOrDefault(w => w.IndexNumber == indexNumber);
             }
         }
+
+        /// <summary>The session's wells, numbered from 1 in the database's order.</summary>
+        public static implicit operator FENVITEC.Utils.Lists.BasedList<Wellbore>(SessionWells wells)
+        {
+            var database = CurvesGlobalMethods.ConnectedDatabase();
+            return new FENVITEC.Utils.Lists.BasedList<Wellbore>(database == null ? Enumerable.Empty<Wellbore>() : database.Wells.OfType<Wellbore>());
+        }
     }
 
     public static class CurvesGlobalMethods
@@ -42,6 +80,19 @@ namespace FENVITEC.IP.Core.Curves
         {
             var factory = FENVITEC.IP.Services.Services.Instance.GetService<IDatabaseFactory>();
             return factory == null ? null : factory.GetConnectedDatabase();
+        }
+
+        /// <summary>
+        /// Makes a new well of that name in the connected database and puts it in focus (see
+        /// Globals.FocusWn); false when no database is connected. The older modules ask the user
+        /// first when prompt is true; a name is given here, so nothing is asked.
+        /// </summary>
+        public static bool CreateNewWell(bool prompt, string wellName)
+        {
+            var database = ConnectedDatabase();
+            if (database == null)
+                return false;
+            return database.NewWell(wellName, true) != null;
         }
 
         /// <summary>The well of the connected database with that database number, or null.</summary>

@@ -100,7 +100,7 @@ namespace FENVITEC.IP.Kernel.Database
             get { return Texts == null && xDimension == 1; }
         }
 
-        public string Comments { get; set; }
+        public string Comments { get; set; } = "";
 
         public ICurveAttributeAccessor Attribute
         {

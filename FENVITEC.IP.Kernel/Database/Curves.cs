@@ -198,7 +198,7 @@ namespace FENVITEC.IP.Kernel.Database
             return values;
         }
 
-        public string CurveType { get; set; }
+        public string CurveType { get; set; } = "";
 
         public bool Locked { get; set; }
 

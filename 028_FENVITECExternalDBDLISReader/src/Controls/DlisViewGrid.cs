@@ -15,8 +15,6 @@ using FENVITEC.IP.Services.Interfaces.CurveTypes;
 
 namespace FENVITEC.ExternalDB.DLIS.Reader.Controls
 {
-    public delegate void ViewGridRowSelected(object sender, EventArgs e);
-
     public class DlisViewGrid : DataGridView
     {
         bool busy = false;

@@ -10,7 +10,8 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.Controls
         Detailed,
         JustFramesAndChannels,
         WellsOnly,
-        SingleFile
+        SingleFile,
+        AllInformation = Detailed
     }
     public enum GridViewMode
     {
