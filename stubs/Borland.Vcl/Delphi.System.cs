@@ -42,6 +42,21 @@ namespace Borland.Delphi
         public Type Type { get; private set; }
     }
 
+    /// <summary>Names the enumeration whose elements a set type (a [Flags] enum) holds.</summary>
+    [AttributeUsage(AttributeTargets.Enum, AllowMultiple = false)]
+    public sealed class TSetElementTypeAttribute : Attribute
+    {
+        public TSetElementTypeAttribute(Type elementType)
+        {
+            ElementType = elementType;
+        }
+
+        public Type ElementType { get; private set; }
+    }
+
+    /// <summary>A unit's finalization routine.</summary>
+    public delegate void _FinalizeHandler();
+
     /// <summary>A class reference (metaclass): the class whose instances it describes, and its parent.</summary>
     public class ClassReference
     {
@@ -144,5 +159,38 @@ namespace Borland.Delphi.Units
         /// <summary>The exception being handled in the current except block.</summary>
         [global::System.ThreadStatic]
         public static global::System.Exception __n27183e02080b4dd4d85181a9;
+
+        private static readonly global::System.Collections.Generic.List<Borland.Delphi._FinalizeHandler> finalizers =
+            new global::System.Collections.Generic.List<Borland.Delphi._FinalizeHandler>();
+
+        private static bool finalizersHooked;
+
+        /// <summary>
+        /// Registers a unit's finalization. The finalizations run when the process ends, the last
+        /// registered first, as Delphi finalizes its units in the reverse order of their
+        /// initialization.
+        /// </summary>
+        public static void __na72c6c8fc57917a5275fac75(Borland.Delphi._FinalizeHandler handler)
+        {
+            lock (finalizers)
+            {
+                if (!finalizersHooked)
+                    global::System.AppDomain.CurrentDomain.ProcessExit += (sender, e) => RunFinalizers();
+                finalizersHooked = true;
+                finalizers.Add(handler);
+            }
+        }
+
+        private static void RunFinalizers()
+        {
+            Borland.Delphi._FinalizeHandler[] handlers;
+            lock (finalizers)
+            {
+                handlers = finalizers.ToArray();
+                finalizers.Clear();
+            }
+            for (int i = handlers.Length - 1; i >= 0; i--)
+                handlers[i]();
+        }
     }
 }

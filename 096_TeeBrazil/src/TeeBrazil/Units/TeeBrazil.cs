@@ -35,7 +35,6 @@ namespace TeeBrazil.Units
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(TeeTranslate.Units.TeeTranslate).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(TeeConst.Units.TeeConst).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(TeeProCo.Units.TeeProCo).TypeHandle);
             // Hands Finalization over as a _FinalizeHandler. Finalization is the routine that

@@ -3,7 +3,6 @@ namespace TeeFrench.Units {
 	
 	using Classes = Borland.Vcl.Units.Classes;
 	using SysUtils = Borland.Vcl.Units.SysUtils;
-	using TeeTranslate = TeeTranslate.Units.TeeTranslate;
 	using TeeConst = TeeConst.Units.TeeConst;
 	using TeeProCo = TeeProCo.Units.TeeProCo;
 	using System.Drawing;

@@ -1,5 +1,4 @@
 #pragma warning disable 109
-namespace TeeGalician.Units {
     using System.ComponentModel;
     using System.Drawing;
     using System.Runtime.InteropServices;
@@ -13,6 +12,7 @@ namespace TeeGalician.Units {
     using TeeConst.Units;
     using TeeProCo.Units;
     
+namespace TeeGalician.Units {
     /// <summary>
     /// Galician language pack. It overwrites the message texts held in TeeConst and TeeProCo and
     /// supplies a translation table that maps upper-case English interface phrases to Galician
@@ -41,8 +41,6 @@ namespace TeeGalician.Units {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
 
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
-
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TeeTranslate.Units.TeeTranslate).TypeHandle);
 
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TeeConst.Units.TeeConst).TypeHandle);
 

@@ -30,7 +30,6 @@ namespace TeeGerman.Units {
             TeeGermanLanguage = null;
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.Classes).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::TeeTranslate.Units.TeeTranslate).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Vcl.Units.SysUtils).TypeHandle);
             // TeeConst has to be initialized here, before any caller can reach TeeSetGerman,
             // because the German texts are written into its fields and one of them is read while

@@ -1186,7 +1186,6 @@ COLOR EACH=Col.Tudo
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(TeeTranslate.Units.TeeTranslate).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(TeeConst.Units.TeeConst).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(TeeProCo.Units.TeeProCo).TypeHandle);
             // Hands the Finalization method to __na72c6c8fc57917a5275fac75 as a _FinalizeHandler,

@@ -28,7 +28,7 @@ namespace TeeSlovene.Units {
             // The table starts empty so that TeeCreateSlovene builds it on first use rather than
             // here.
             TeeSloveneLanguage = null;
-            // Forces the class constructors of the runtime, Classes, SysUtils, TeeTranslate,
+            // Forces the class constructors of the runtime, Classes, SysUtils,
             // TeeConst and TeeProCo units to run before this unit continues. TeeSloveneConstants
             // overwrites static fields of TeeConst and TeeProCo. If those units initialised later,
             // their own defaults could replace the Slovene text. A class constructor triggered
@@ -36,7 +36,6 @@ namespace TeeSlovene.Units {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TeeTranslate.Units.TeeTranslate).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TeeConst.Units.TeeConst).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TeeProCo.Units.TeeProCo).TypeHandle);
             // Hands Finalization over wrapped in a _FinalizeHandler, so the keyword table is
