@@ -68,7 +68,9 @@ namespace FENVITEC.IP.API
         /// <summary>Zones of one lithology each.</summary>
         LithologySet = 64,
         /// <summary>The zones that a module's results are kept for, such as the curve auto edit's.</summary>
-        Results = 128
+        Results = 128,
+        /// <summary>The zones of an acoustic waveform processing session, each with its modes' parameters.</summary>
+        tAcoustic = 256
     }
 
     /// <summary>Which zones of a zone set a list offers: all of them, or those below the surface.</summary>

@@ -62,6 +62,12 @@ namespace FENVITEC.IP.API
         public IZone Zone { get; private set; }
 
         public bool RefreshDisplays { get; private set; }
+
+        /// <summary>The well of the zone set; null when there is none.</summary>
+        public IWell Well
+        {
+            get { return Interp == null ? null : Interp.Well; }
+        }
     }
 
     public class ZoneSetCreatedEventArgs

@@ -307,6 +307,9 @@ namespace FENVITEC.IP.Services.Interfaces.ZoneColors
     public interface IZoneColors
     {
         System.Drawing.Color GetDotNetColor(int zoneNumber);
+
+        /// <summary>The colour of the zone as a Windows colour value (red in the low byte).</summary>
+        int GetColor(int zoneNumber);
     }
 }
 
@@ -325,6 +328,9 @@ namespace FENVITEC.IP.Services.Interfaces.Discriminator
         XmlNode SerializeDiscriminatorSetToXmlNode(IDiscriminatorSet discriminatorSet);
 
         IDiscriminatorSet DeserializeDiscriminatorSetFromXmlNode(XmlNode node);
+
+        /// <summary>An empty list of regression discriminator sets.</summary>
+        IRegressionDiscriminatorSets CreateRegressionDiscriminatorSets();
     }
 }
 

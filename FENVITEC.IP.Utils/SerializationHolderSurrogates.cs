@@ -17,25 +17,44 @@ namespace FENVITEC.IP.Utils
             ((ISerializable)obj).GetObjectData(info, context);
         }
 
+        /// <summary>A reference that reads the holder once the stream's other objects are read.</summary>
         public object SetObjectData(object obj, SerializationInfo info, StreamingContext context, ISurrogateSelector selector)
         {
-            try
+            return new TolerantReference(obj.GetType(), info);
+        }
+
+        [Serializable]
+        private sealed class TolerantReference : IObjectReference
+        {
+            private readonly Type holderType;
+            private readonly SerializationInfo info;
+
+            public TolerantReference(Type holderType, SerializationInfo info)
             {
-                object holder = Activator.CreateInstance(obj.GetType(), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public,
-                    null, new object[] { info, context }, null);
-                return ((IObjectReference)holder).GetRealObject(context);
+                this.holderType = holderType;
+                this.info = info;
             }
-            catch (TargetInvocationException)
+
+            public object GetRealObject(StreamingContext context)
             {
-                return null;
-            }
-            catch (SerializationException)
-            {
-                return null;
-            }
-            catch (MemberAccessException)
-            {
-                return null;
+                try
+                {
+                    object holder = Activator.CreateInstance(holderType, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public,
+                        null, new object[] { info, context }, null);
+                    return ((IObjectReference)holder).GetRealObject(context);
+                }
+                catch (TargetInvocationException)
+                {
+                    return null;
+                }
+                catch (SerializationException)
+                {
+                    return null;
+                }
+                catch (MemberAccessException)
+                {
+                    return null;
+                }
             }
         }
     }

@@ -106,6 +106,12 @@ namespace FENVITEC.IP.Charting
 			get { return _palette.Length; }
 		}
 
+		/// <summary>The colour of entry index as a Windows colour value (red in the low byte).</summary>
+		public Borland.Vcl.TColor GetWin32Color(int index)
+		{
+			return (Borland.Vcl.TColor)(_palette[index] & 0xFFFFFF);
+		}
+
 		private Palette()
 		{
 			// There is no palette until Load succeeds, and Length is 0 until then.

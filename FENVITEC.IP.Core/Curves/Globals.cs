@@ -11,6 +11,12 @@ namespace FENVITEC.IP.Core.Curves
             get { return new SessionWells(); }
         }
 
+        /// <summary>True for the IndexNumber of a well open in this session.</summary>
+        public static SessionWellsOpen WellsTrue
+        {
+            get { return new SessionWellsOpen(); }
+        }
+
         /// <summary>
         /// The IndexNumber of the session's active well (the well in focus); 0 when there is none.
         /// Setting it makes the well of that number the active well.
@@ -29,6 +35,19 @@ namespace FENVITEC.IP.Core.Curves
                 var well = Well[value.Value];
                 if (database != null && well != null)
                     database.ActiveWell = well;
+            }
+        }
+    }
+
+    /// <summary>Whether the session's well of each IndexNumber is open (its data loaded).</summary>
+    public class SessionWellsOpen
+    {
+        public bool this[int indexNumber]
+        {
+            get
+            {
+                var well = Globals.Well[indexNumber];
+                return well != null && well.IsLoaded;
             }
         }
     }
@@ -93,6 +112,22 @@ namespace FENVITEC.IP.Core.Curves
             if (database == null)
                 return false;
             return database.NewWell(wellName, true) != null;
+        }
+
+        /// <summary>
+        /// Opens (loads) the well of that database number, as the database's well list shows it
+        /// with its name and identifier, and gives its IndexNumber in the session; false when the
+        /// connected database has no such well.
+        /// </summary>
+        public static bool OpenDBWells(int databaseNumber, string wellName, string identifier, ref int indexNumber)
+        {
+            var well = GetWellByDBNum(databaseNumber);
+            if (well == null)
+                return false;
+            if (!well.IsLoaded)
+                well.LoadDataFromDB();
+            indexNumber = well.IndexNumber;
+            return true;
         }
 
         /// <summary>The well of the connected database with that database number, or null.</summary>

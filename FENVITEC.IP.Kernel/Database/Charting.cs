@@ -222,5 +222,10 @@ namespace FENVITEC.IP.Kernel.Database
         {
             return WellZoneSet.AutoColour(zoneNumber);
         }
+
+        public int GetColor(int zoneNumber)
+        {
+            return System.Drawing.ColorTranslator.ToWin32(GetDotNetColor(zoneNumber));
+        }
     }
 }

@@ -39,6 +39,18 @@ namespace FENVITEC.IP.Core.Curves
 
         /// <summary>The nearest sample; -1 when checkIrregularTolerance and an irregular set holds none within the tolerance.</summary>
         public abstract int GetIndex(double depth, bool checkIrregularTolerance, double tolerance);
+
+        /// <summary>The columns of row yIndex (from 1) of the array curve at sample depthIndex.</summary>
+        public int get_XArraySize(int depthIndex, int yIndex)
+        {
+            return ((ICurve)this).get_XArraySize(depthIndex, yIndex);
+        }
+
+        /// <summary>Resizes the curve's arrays, keeping the values that still fit.</summary>
+        public void ChangeArraySize(int xDimension, int yDimension)
+        {
+            ((ICurve)this).ChangeArraySize(xDimension, yDimension);
+        }
     }
 
     /// <summary>The storage of a curve's values: the number of columns of an array curve.</summary>

@@ -63,12 +63,13 @@ namespace FENVITEC.IP.Kernel.Database
             return curve;
         }
 
+        /// <summary>An xDimension below 1 asks for a curve whose columns are set later: it starts with one.</summary>
         public ICurve NewArrayCurve(string curveName, int xDimension, int yDimension, bool isPackedArray)
         {
             if (yDimension != 1)
                 throw new NotSupportedException("The file-based database holds array curves of one row.");
             var curve = (Curve)NewCurve(curveName);
-            curve.ChangeArraySize(xDimension, yDimension);
+            curve.ChangeArraySize(Math.Max(1, xDimension), yDimension);
             return curve;
         }
 
@@ -127,7 +128,7 @@ namespace FENVITEC.IP.Kernel.Database
             }
         }
 
-        public void ChangeArraySize(int xDimension, int yDimension)
+        public new void ChangeArraySize(int xDimension, int yDimension)
         {
             if (xDimension < 1 || yDimension != 1)
                 throw new NotSupportedException("The file-based database holds array curves of one row and at least one column.");

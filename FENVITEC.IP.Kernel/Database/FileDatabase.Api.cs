@@ -176,6 +176,7 @@ namespace FENVITEC.IP.Kernel.Database
             var handler = Connecting;
             if (handler != null)
                 handler(this, EventArgs.Empty);
+            Well.Publish<FENVITEC.IP.Events.DatabaseLoadedEvent, FENVITEC.IP.Events.DatabaseLoadedEventArgs>(new FENVITEC.IP.Events.DatabaseLoadedEventArgs(ConnectionString));
         }
 
         /// <summary>Loads the wells (by database number) that the options name and makes their active one the active well.</summary>

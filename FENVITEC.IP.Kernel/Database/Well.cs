@@ -185,6 +185,7 @@ namespace FENVITEC.IP.Kernel.Database
             WellStatus = locked ? WellStatus.Loaded : WellStatus.Copy;
             IsLoaded = true;
             Publish<WellLoadedEvent, WellEventArgs>(new WellEventArgs(this));
+            Publish<WellsOpenedEvent, WellsEventArgs>(new WellsEventArgs(new[] { DatabaseNumber }, true));
             return true;
         }
 
@@ -276,6 +277,7 @@ namespace FENVITEC.IP.Kernel.Database
             MarkCurvesSaved();
             askUserToConfirmSave = false;
             Publish<WellSavedEvent, WellSavedEventArgs>(new WellSavedEventArgs(this, session));
+            Publish<WellsSavedEvent, WellsEventArgs>(new WellsEventArgs(new[] { DatabaseNumber }, true));
             return true;
         }
 
@@ -345,6 +347,7 @@ namespace FENVITEC.IP.Kernel.Database
                 Publish<WellClosingEvent, WellClosingEventArgs>(closing);
                 if (closing.Cancellation.Cancelled)
                     return false;
+                Publish<WellsClosingEvent, WellsEventArgs>(new WellsEventArgs(new[] { DatabaseNumber }, true));
             }
             if (database.Access != null)
             {

@@ -33,7 +33,7 @@ namespace FENVITEC.IP.Kernel.LogPlot
             PlotName = well.Name;
             HeadTitle = well.Name;
             SelectedTracks = new List<ITrack>();
-            CustomButtons = new List<System.Windows.Forms.ToolStripItem>();
+            CustomButtons = new List<ILogPlotCustomButton>();
         }
 
         internal IWell Well
@@ -69,7 +69,7 @@ namespace FENVITEC.IP.Kernel.LogPlot
 
         public ICollection<ITrack> SelectedTracks { get; set; }
 
-        public IList<System.Windows.Forms.ToolStripItem> CustomButtons { get; private set; }
+        public IList<ILogPlotCustomButton> CustomButtons { get; private set; }
 
         public bool EnableAreaSelection { get; set; }
 
@@ -99,7 +99,7 @@ namespace FENVITEC.IP.Kernel.LogPlot
 
         public ITrack AddBlankTrack(TrackFormat format)
         {
-            var track = new Track(this, format ?? new TrackFormat());
+            var track = new Plotting.TTrack(this, format ?? new TrackFormat());
             tracks.Add(track);
             return track;
         }

@@ -40,7 +40,7 @@ namespace FENVITEC.IP.Kernel.LogPlot
             if (well == null || !well.IsLoaded)
                 return null;
             plots.RemoveAll(p => !p.IsValid);
-            var plot = new Plot(well, plotSettings.DepthCurve ?? well.DepthCurve, plotSettings.PlotAsHorizontal,
+            var plot = new Plotting.TPlot(well, plotSettings.DepthCurve ?? well.DepthCurve, plotSettings.PlotAsHorizontal,
                 plots.Select(p => p.IndexNumber).DefaultIfEmpty(0).Max() + 1);
             if (plotSettings.DisplaySettings != null)
                 plot.UpdateDisplaySettings(plotSettings.DisplaySettings);

@@ -68,6 +68,12 @@ namespace FENVITEC.IP.Kernel.LogPlot
             get { return items.Select(i => i.Settings).OfType<DataCurve>().ToArray(); }
         }
 
+        /// <summary>The settings of what the track shows, in the order it was added.</summary>
+        internal IEnumerable<object> ItemSettings
+        {
+            get { return items.Select(i => i.Settings).ToArray(); }
+        }
+
         internal IEnumerable<IZoneSet> ZoneSets
         {
             get { return items.Where(i => i.Kind == "Zones").Select(i => (IZoneSet)i.Settings).ToArray(); }

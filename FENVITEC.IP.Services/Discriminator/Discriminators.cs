@@ -169,5 +169,20 @@ namespace FENVITEC.IP.Services.Discriminator
         {
             return node == null ? new DiscriminatorSet() : ParseDiscriminatorSetFromXML(node.OuterXml);
         }
+
+        public IRegressionDiscriminatorSets CreateRegressionDiscriminatorSets()
+        {
+            return new RegressionDiscriminatorSets();
+        }
+    }
+
+    /// <summary>The discriminator sets of a plot, in the order they were added.</summary>
+    public class DiscriminatorSets : List<IDiscriminatorSet>, IDiscriminatorSets
+    {
+    }
+
+    /// <summary>The regression discriminator sets of a plot, in the order they were added.</summary>
+    public class RegressionDiscriminatorSets : DiscriminatorSets, IRegressionDiscriminatorSets
+    {
     }
 }

@@ -35,6 +35,38 @@ namespace Borland.Vcl
 
     public delegate void TGetHandleEvent(ref IntPtr Handle);
 
+    /// <summary>What happens to a form that closes: nothing, hidden, freed or minimized.</summary>
+    public enum TCloseAction
+    {
+        caNone,
+        caHide,
+        caFree,
+        caMinimize
+    }
+
+    /// <summary>A form is closing; the handler may change what happens to it.</summary>
+    public delegate void TCloseEvent(object Sender, ref TCloseAction Action);
+
+    public enum TFormBorderStyle
+    {
+        bsNone,
+        bsSingle,
+        bsSizeable,
+        bsDialog,
+        bsToolWindow,
+        bsSizeToolWin
+    }
+
+    /// <summary>The buttons of a form's title bar.</summary>
+    [Flags]
+    public enum TBorderIcons
+    {
+        biSystemMenu = 1,
+        biMinimize = 2,
+        biMaximize = 4,
+        biHelp = 8
+    }
+
     /// <summary>
     /// A VCL form shown in a WinForms window. An MDI child is placed in the application's main
     /// form when that is an MDI frame; a modal form is owned by its popup parent or else by the
@@ -48,8 +80,76 @@ namespace Borland.Vcl
         private TCustomForm popupParent;
         private TMainMenu menu;
 
+        private TFormBorderStyle borderStyle = TFormBorderStyle.bsSizeable;
+        private TBorderIcons borderIcons = TBorderIcons.biSystemMenu | TBorderIcons.biMinimize | TBorderIcons.biMaximize;
+
         public TCustomForm(Component AOwner) : base(AOwner)
         {
+        }
+
+        /// <summary>
+        /// Raised when the form is asked to close. The action starts as caHide (caMinimize for an
+        /// MDI child); caNone keeps the form open, caFree frees it, caMinimize minimizes it. A
+        /// form without a handler closes as its window does.
+        /// </summary>
+        public event TCloseEvent OnClose;
+
+        public TFormBorderStyle BorderStyle
+        {
+            get { return borderStyle; }
+            set
+            {
+                borderStyle = value;
+                var styles = new[] { FormBorderStyle.None, FormBorderStyle.FixedSingle, FormBorderStyle.Sizable, FormBorderStyle.FixedDialog, FormBorderStyle.FixedToolWindow, FormBorderStyle.SizableToolWindow };
+                FormWindow.FormBorderStyle = styles[(int)value];
+            }
+        }
+
+        public TBorderIcons BorderIcons
+        {
+            get { return borderIcons; }
+            set
+            {
+                borderIcons = value;
+                FormWindow.ControlBox = (value & TBorderIcons.biSystemMenu) != 0;
+                FormWindow.MinimizeBox = (value & TBorderIcons.biMinimize) != 0;
+                FormWindow.MaximizeBox = (value & TBorderIcons.biMaximize) != 0;
+                FormWindow.HelpButton = (value & TBorderIcons.biHelp) != 0;
+            }
+        }
+
+        public int ClientWidth
+        {
+            get { return FormWindow.ClientSize.Width; }
+            set { FormWindow.ClientSize = new System.Drawing.Size(value, FormWindow.ClientSize.Height); }
+        }
+
+        public int ClientHeight
+        {
+            get { return FormWindow.ClientSize.Height; }
+            set { FormWindow.ClientSize = new System.Drawing.Size(FormWindow.ClientSize.Width, value); }
+        }
+
+        /// <summary>Activates the form and gives it the focus.</summary>
+        public void SetFocus()
+        {
+            FormWindow.Activate();
+            FormWindow.Focus();
+        }
+
+        private void Closing(FormClosingEventArgs e)
+        {
+            if (OnClose == null)
+                return;
+            var action = formStyle == TFormStyle.fsMDIChild ? TCloseAction.caMinimize : TCloseAction.caHide;
+            OnClose?.Invoke(this, ref action);
+            if (action == TCloseAction.caFree)
+                return;
+            e.Cancel = true;
+            if (action == TCloseAction.caHide)
+                FormWindow.Hide();
+            else if (action == TCloseAction.caMinimize)
+                FormWindow.WindowState = FormWindowState.Minimized;
         }
 
         internal override Control Window
@@ -65,6 +165,7 @@ namespace Borland.Vcl
                 {
                     window = new VclWindow(this);
                     window.VisibleChanged += (sender, e) => Perform(CM_SHOWINGCHANGED);
+                    window.FormClosing += (sender, e) => Closing(e);
                 }
                 return window;
             }

@@ -3,6 +3,11 @@ namespace Borland.Vcl.Units
 {
     public static class SysUtils
     {
+        public static string IntToStr(int value)
+        {
+            return value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         /// <summary>Frees the object (disposes it when it is disposable) and leaves the variable nil.</summary>
         public static void FreeAndNil(ref object Obj)
         {

@@ -35,6 +35,18 @@ namespace Borland.Vcl
             this.cx = cx;
             this.cy = cy;
         }
+
+        public int Width
+        {
+            get { return cx; }
+            set { cx = value; }
+        }
+
+        public int Height
+        {
+            get { return cy; }
+            set { cy = value; }
+        }
     }
 
     /// <summary>A rectangle by its edges; Right and Bottom lie just outside it.</summary>
@@ -59,6 +71,22 @@ namespace Borland.Vcl
         public int Width
         {
             get { return Right - Left; }
+        }
+
+        public int GetWidth()
+        {
+            return Width;
+        }
+
+        public int GetHeight()
+        {
+            return Height;
+        }
+
+        /// <summary>True when the two rectangles share some area.</summary>
+        public bool Intersects(TRect other)
+        {
+            return Left < other.Right && other.Left < Right && Top < other.Bottom && other.Top < Bottom;
         }
 
         public int Height

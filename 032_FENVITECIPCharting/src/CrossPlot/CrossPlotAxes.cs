@@ -4,12 +4,13 @@ using System.Drawing;
 using System.Xml;
 using Borland.Vcl;
 using FENVITEC.IP.Utils.DelphiCompatibility;
+using FENVITEC.IP.Core.Curves;
 using FENVITEC.IP.Kernel.GDITCanvas;
 using FENVITEC.IP.Services;
 using FENVITEC.IP.Services.Interfaces.ZoneColors;
 using FENVITEC.IP.Services.Interfaces.Drawing;
 using AppConstants.CrossPlot;
-using AppConstants.Gdi;
+using static AppConstants.Gdi;
 
 namespace FENVITEC.IP.Charting.CrossPlot
 {

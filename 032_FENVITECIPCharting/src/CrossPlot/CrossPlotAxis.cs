@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using Borland.Vcl;
 using FENVITEC.IP.API.UI.CrossPlot.Internal;
+using FENVITEC.IP.Core.Curves;
 using FENVITEC.IP.Kernel.GDITCanvas;
 using FENVITEC.IP.Services.Interfaces.Drawing;
 using FENVITEC.IP.Utils.DelphiCompatibility;
@@ -647,7 +648,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                 // Labels are measured with the first active well's date format, so at least one
                 // active well must exist.
                 GenerateLabels(Xplot.ActiveWells[0].Well.IPDateTime.GetTODFullFormat(), canvas, minPixel, maxPixel,
-                    false, out labelPositions, out labels, out result.Height, out result.Width);
+                    false, out labelPositions, out labels, out result.cy, out result.cx);
             }
             return result;
         }

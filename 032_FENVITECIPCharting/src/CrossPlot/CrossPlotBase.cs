@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Borland.Vcl;
 using Borland.VclRtl;
 using FENVITEC.IP.API;
+using FENVITEC.IP.API.Services;
 using FENVITEC.IP.API.UI.CrossPlot;
 using FENVITEC.IP.Charting.CrossPlot.Internal;
 using FENVITEC.IP.Core;
@@ -23,13 +24,13 @@ using FENVITEC.IP.MiscGraphics.Units;
 using FENVITEC.IP.Project;
 using FENVITEC.IP.Resources.Utils;
 using FENVITEC.IP.Services.Exceptions;
+using FENVITEC.IP.Services.Commands;
 using FENVITEC.IP.Services.Interfaces.Curves;
 using FENVITEC.IP.Services.Interfaces.Discriminator;
 using FENVITEC.IP.Services.Interfaces.Drawing;
 using FENVITEC.IP.Services.Interfaces.Internal.Histogram;
 using FENVITEC.IP.Services.Interfaces.Plot2D;
 using FENVITEC.IP.Services.Internal.Services.Discriminator;
-using FENVITEC.IP.Services.Services.Drawing;
 using FENVITEC.IP.UI.Services.Services.Project;
 using FENVITEC.IP.UI.VclForms.Bindings.Charting;
 using FENVITEC.IP.UI.VclForms.Bindings.Misc;
@@ -41,10 +42,8 @@ using FENVITEC.IP.UI.WinForms.Components.PickettPlot;
 using FENVITEC.Utils;
 using FENVITEC.Utils.Lists;
 using FENVITEC.IP.Utils.Collections;
-using FENVITEC.IP.Services.Services.Discriminator;
 using MiscGraphics = FENVITEC.IP.MiscGraphics.Units.MiscGraphics;
 using PRIRORA.Common.Utils;
-using AppConstants=FENVITEC.IP.API.UI.CrossPlot.AppConstants;
 
 namespace FENVITEC.IP.Charting.CrossPlot
 {

@@ -6,8 +6,6 @@ namespace FENVITEC.IP.Charting.CrossPlot
     using System.Runtime.CompilerServices;
     using System.Xml;
     using Borland.Vcl;
-    using MiscGraphics.Units;
-    using Misc.Units;
     using FENVITEC.IP.API.Services;
     using FENVITEC.IP.Kernel.GDITCanvas;
     using FENVITEC.IP.Services;
@@ -40,7 +38,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
         private bool _visible;
 
-        private MiscGraphics.Palette _palette;
+        private Palette _palette;
         private int _maxFreq;
 
         /// <summary>
@@ -186,9 +184,9 @@ namespace FENVITEC.IP.Charting.CrossPlot
         /// <summary>
         /// Defaults to 30 rows by 20 columns.
         /// </summary>
-        public CrossPlotFrequency(CrossPlotBase OwnerXplot, MiscGraphics.Palette pal) : this(OwnerXplot, pal, 30, 20) { }
+        public CrossPlotFrequency(CrossPlotBase OwnerXplot, Palette pal) : this(OwnerXplot, pal, 30, 20) { }
 
-        public CrossPlotFrequency(CrossPlotBase OwnerXplot, MiscGraphics.Palette pal, int RowCount, int ColumnCount)
+        public CrossPlotFrequency(CrossPlotBase OwnerXplot, Palette pal, int RowCount, int ColumnCount)
         {
             if (OwnerXplot == null || (object)pal == null)
             {
@@ -331,7 +329,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
         
         public bool Recalculate { get; set; }
 
-        public MiscGraphics.Palette Colors
+        public Palette Colors
         {
             get
             {
@@ -446,7 +444,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
         public void Draw()
         {
             // Skips drawing when the target VCL canvas has no window handle yet.
-            if (this.OwnerCrossPlot.MetaCanvas is TCanvas && !((TCanvas)this.OwnerCrossPlot.MetaCanvas).HandleAllocated())
+            if (this.OwnerCrossPlot.MetaCanvas is Borland.Vcl.TCanvas && !((Borland.Vcl.TCanvas)this.OwnerCrossPlot.MetaCanvas).HandleAllocated())
             {
                 return;
             }
@@ -536,7 +534,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                                     // The mean Z is turned into a pixel position on the Z axis to
                                     // pick a zone index; zones outside 1..Intervals-1 keep the
                                     // current colour.
-                                    int zone = global::Misc.Units.Misc.Round(DelphiSystemRoutines.Int(global::Misc.Units.Misc.RAbsMinOf((float)this.OwnerCrossPlot.Z1Axis.GetPixelValueAt(z), (float)4320)));
+                                    int zone = Misc.Units.Misc.Round(DelphiSystemRoutines.Int(Misc.Units.Misc.RAbsMinOf((float)this.OwnerCrossPlot.Z1Axis.GetPixelValueAt(z), (float)4320)));
                                     if (zone > 0 && zone < this.OwnerCrossPlot.Z1Axis.Intervals)
                                     {
                                         ZFontColor = (TColor)this.OwnerCrossPlot.fServiceContainer.GetService<IZoneColors>().GetColor(zone);
@@ -546,7 +544,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
                             this.OwnerCrossPlot.MetaCanvas.Font.Color = ZFontColor;
                             string freqChar = this.SelectChar(val);
-                            this.OwnerCrossPlot.MetaCanvas.TextRect(cellRect, freqChar, AppConstants.Gdi.TextFormat.Center | AppConstants.Gdi.TextFormat.VCenter);
+                            this.OwnerCrossPlot.MetaCanvas.TextRect(cellRect, freqChar, TTextFormat.tfCenter | TTextFormat.tfVerticalCenter);
                         }
                     }
                 }

@@ -2,7 +2,6 @@ namespace FENVITEC.IP.Charting.CrossPlot
 {
     using System;
     using Borland.Vcl;
-    using MiscGraphics.Units;
     using FENVITEC.IP.Kernel.GDITCanvas;
     using FENVITEC.IP.Services.Interfaces.Drawing;
 

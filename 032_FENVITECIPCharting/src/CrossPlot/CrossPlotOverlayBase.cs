@@ -4,14 +4,12 @@ namespace FENVITEC.IP.Charting.CrossPlot
     using System.Collections;
     using System.IO;
     using Borland.Vcl;
-    using MiscGraphics.Units;
     using FENVITEC.IP.API.Services;
     using FENVITEC.IP.API.UI.CrossPlot.Internal;
     using FENVITEC.IP.Folders;
     using FENVITEC.IP.Kernel.GDITCanvas;
     using FENVITEC.IP.Services;
     using FENVITEC.IP.Services.Interfaces.Drawing;
-    using Misc.Units;
 
     /// <summary>
     /// Overlay of named lines, data labels and a title, drawn over the cross plot within its
@@ -65,7 +63,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
             set
             {
                 _filename = value;
-                if (global::Misc.Units.Misc.IsBlank(value))
+                if (Misc.Units.Misc.IsBlank(value))
                 {
                     return;
                 }
@@ -84,7 +82,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                 if (IPCorporateFolderManager.Instance.Enabled)
                 {
                     tmp = IPCorporateFolderManager.Instance.FindFirstFile(tmp, string.Empty);
-                    if (!global::Misc.Units.Misc.IsBlank(tmp))
+                    if (!Misc.Units.Misc.IsBlank(tmp))
                     {
                         _filename = tmp;
                         return;
@@ -250,8 +248,8 @@ namespace FENVITEC.IP.Charting.CrossPlot
                                 dy = (int)System.Math.Round(5.0 / System.Math.Sqrt(1 + pow));
                             }
 
-                            ((ICanvas)canvas).MoveTo(global::Misc.Units.Misc.MaxOf(x3 - dx, Xplot.Coord.Left), global::Misc.Units.Misc.MaxOf(y3 - dy, Xplot.Coord.Top));
-                            ((ICanvas)canvas).LineTo(global::Misc.Units.Misc.MinOf(x3 + dx, Xplot.Coord.Right), global::Misc.Units.Misc.MinOf(y3 + dy, Xplot.Coord.Bottom));
+                            ((ICanvas)canvas).MoveTo(Misc.Units.Misc.MaxOf(x3 - dx, Xplot.Coord.Left), Misc.Units.Misc.MaxOf(y3 - dy, Xplot.Coord.Top));
+                            ((ICanvas)canvas).LineTo(Misc.Units.Misc.MinOf(x3 + dx, Xplot.Coord.Right), Misc.Units.Misc.MinOf(y3 + dy, Xplot.Coord.Bottom));
                         }
                         // Point types other than "TICK" and "-" are also written as text beside
                         // the point.

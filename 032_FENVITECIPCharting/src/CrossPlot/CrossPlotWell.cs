@@ -67,7 +67,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
             // An empty slot in the global well table leaves this plot well with no well instead of
             // failing.
             if (FENVITEC.IP.Core.Curves.Globals.Well[Wellnum] != null)
-                _well = FENVITEC.IP.Core.Curves.Globals.Well[Wellnum];
+                _well = (Wellbore)FENVITEC.IP.Core.Curves.Globals.Well[Wellnum];
             else
             {
                 _well = null;
@@ -253,7 +253,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
             // Only the first well whose name matches is opened, and wellIndex is set by
             // OpenDBWells.
-            IWellSummaryInformation[] infos = ProjectManager.Instance.GetWellSummaryInfos();
+            IEnumerable<IWellSummaryInformation> infos = ProjectManager.Instance.GetWellSummaryInfos();
             foreach (IWellSummaryInformation info in infos)
             {
                 //Search wells
@@ -308,19 +308,19 @@ namespace FENVITEC.IP.Charting.CrossPlot
             // without a null check.
             writer.WriteElementString("Name", Well.Wellname);
             if (XCurve != null)
-                writer.WriteElementString("XCurveName", GetGenericName(XCurve, Generic));
+                writer.WriteElementString("XCurveName", GetGenericName((ICurve)XCurve, Generic));
             else
                 writer.WriteElementString("XCurveName", "");
             if (YCurve != null)
-                writer.WriteElementString("YCurveName", GetGenericName(YCurve, Generic));
+                writer.WriteElementString("YCurveName", GetGenericName((ICurve)YCurve, Generic));
             else
                 writer.WriteElementString("YCurveName", "");
             if (Z1Curve != null)
-                writer.WriteElementString("Z1CurveName", GetGenericName(Z1Curve, Generic));
+                writer.WriteElementString("Z1CurveName", GetGenericName((ICurve)Z1Curve, Generic));
             else
                 writer.WriteElementString("Z1CurveName", "");
             if (Z2Curve != null)
-                writer.WriteElementString("Z2CurveName", GetGenericName(Z2Curve, Generic));
+                writer.WriteElementString("Z2CurveName", GetGenericName((ICurve)Z2Curve, Generic));
             else
                 writer.WriteElementString("Z2CurveName", "");
             // Generic templates leave the depths empty, so each well falls back to its own full
@@ -436,9 +436,9 @@ namespace FENVITEC.IP.Charting.CrossPlot
                             for (int i = 1; i <= 2000; i++)
                             {
                                 //Search open wells
-                                if (Globals.WellsTrue[i] && Misc.Units.Misc.IsSame(wellName, Globals.Well[i].Wellname))
+                                if (Globals.WellsTrue[i] && Misc.Units.Misc.IsSame(wellName, Globals.Well[i].Name))
                                 {
-                                    Well = Globals.Well[i];
+                                    Well = (Wellbore)Globals.Well[i];
                                     foundWell = true;
                                     break;
                                 }
@@ -462,7 +462,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                                     int Hnum = 0;
                                     if (LoadWellByWellName(wellName, ref Hnum))
                                     {
-                                        Well = Globals.Well[Hnum];
+                                        Well = (Wellbore)Globals.Well[Hnum];
                                         foundWell = true;
                                     }
                                 }

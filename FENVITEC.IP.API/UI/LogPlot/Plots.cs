@@ -152,7 +152,7 @@ namespace FENVITEC.IP.API.UI.LogPlot
         ImageAnalysisPlotType ImageAnalysisPlotType { get; }
 
         /// <summary>The buttons that callers add to the plot's tool bar.</summary>
-        IList<System.Windows.Forms.ToolStripItem> CustomButtons { get; }
+        IList<ILogPlotCustomButton> CustomButtons { get; }
 
         bool EnableAreaSelection { get; set; }
 
