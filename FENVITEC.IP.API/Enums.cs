@@ -12,7 +12,10 @@ namespace FENVITEC.IP.API
         NonNumericType = Text,
         /// <summary>The names the DLIS import (029) uses for number and text curves.</summary>
         Real = Single,
-        Alpha = Text
+        Alpha = Text,
+        /// <summary>The names the pick import (046) uses for number and text curves.</summary>
+        Float = Single,
+        JString = Text
     }
 
     /// <summary>

@@ -17,7 +17,7 @@ namespace FENVITEC.IP.UI.WinForms.Components.ComboBoxes
     /// Lists the curves of a well (of one curve set, or of all), optionally only those named in
     /// CurveShortList; the items are the curves, shown by name.
     /// </summary>
-    public partial class CurveComboBox : ComboBox, ICurveControl
+    public partial class CurveComboBox : ComboBoxBase, ICurveControl
     {
         private string selectedCurveName;
 

@@ -7,7 +7,7 @@ namespace GARRALIN.Kingdom.POCO
     /// One log curve for a borehole, holding its values in PackedData along with summary
     /// statistics.
     /// </summary>
-    public class LogData : KingdomPocoEntityBase, IKingdomPocoEntity
+    public partial class LogData : KingdomPocoEntityBase, IKingdomPocoEntity
     {
         public LogData()
         {

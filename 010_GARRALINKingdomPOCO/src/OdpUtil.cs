@@ -122,6 +122,11 @@ namespace GARRALIN.Kingdom.POCO
             SetProviderServices("System.Data.SqlClient", SqlProviderServices.Instance);
             SetProviderFactory("System.Data.SQLite.EF6", SQLiteProviderFactory.Instance);
             SetProviderServices("System.Data.SQLite.EF6", (DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices)));
+            // The object contexts of the Kingdom SDK name SQLite by the invariant of its provider
+            // for the Entity Framework of .NET 4; a context that shares their model runs on the
+            // same SQLite provider here.
+            SetProviderFactory("System.Data.SQLite.Linq", SQLiteProviderFactory.Instance);
+            SetProviderServices("System.Data.SQLite.Linq", (DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices)));
             SetProviderFactoryResolver(new SQLiteFactoryResolver());
         }
 

@@ -137,6 +137,39 @@ namespace FENVITEC.IP.ImageAnalysis.Data
         TensileFractureLowerAngle =0x41+4, //don't mess with the addition operators on this enum, they matter
         TensileFractureHeight =0x41 + 5, //don't mess with the addition operators on this enum, they matter
 
+        /// <summary>
+        /// The kinds of curve the pick import (046) maps to pick properties, each its own value so
+        /// that it is listed once.
+        /// </summary>
+        StartDip = 0x47,
+        EndDip = 0x48,
+        BreakoutWidth = 0x49,
+        BreakoutHeight = 0x4A,
+        BreakoutUpperLeft = 0x4B,
+        BreakoutLowerLeft = 0x4C,
+        TensileFracUpper = 0x4D,
+        TensileFracLower = 0x4E,
+        TensileFracHeight = 0x4F,
+        Dip = 0x50,
+        Azimuth = 0x51,
+        TrueDip = 0x52,
+        TrueAzimuth = 0x53,
+        CoreOrient = 0x54,
+        Date = 0x55,
+        Scaling = 0x56,
+        StartFixedAngle = 0x57,
+        EndFixedAngle = 0x58,
+        BeginAzimuth = 0x59,
+        BeginAngle = 0x5A,
+        EndAzimuth = 0x5B,
+        EndAngle = 0x5C,
+        Aperture = 0x5D,
+        Strike = 0x5E,
+        DipAngle = 0x5F,
+        DepartureType = 0x60,
+        DepositionalEvent = 0x61,
+        Zone = 0x62,
+
     }
 
     [Serializable]

@@ -28,7 +28,10 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
             Apparent,
             Derotated,
             /// <summary>The name the fracture analysis (051) uses: oriented to north, the true orientation.</summary>
-            Oriented = True
+            Oriented = True,
+            /// <summary>The names the pick import (046) lists for true and apparent dips.</summary>
+            TopRight = True,
+            BottomRight = Apparent
         }
 
         public enum RotationDirection

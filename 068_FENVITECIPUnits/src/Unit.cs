@@ -8,6 +8,7 @@ namespace FENVITEC.IP.Units
     /// implementing ToBase and FromBase.
     /// </summary>
     [Serializable]
+    [System.ComponentModel.TypeDescriptionProvider(typeof(UnitTypeDescriptionProvider))]
     public abstract class Unit
     {
         internal UnitCatalogue.UnitTypes type;

@@ -23,7 +23,7 @@ namespace Callemex
         /// The input sequence <see cref="IEnumerable{T}"/>.
         /// </param>
         /// <param name="chunkSize">
-        /// The chunk size -  must be greater than 0.
+        /// The chunk size -  must be greater than 0; 1000 unless given.
         /// </param>
         /// <returns>
         /// The current chunk <see cref="IEnumerable"/>.
@@ -34,7 +34,7 @@ namespace Callemex
         /// <exception cref="ArgumentNullException">
         /// > <paramref name="source"/> is null.
         /// </exception>
-        public static IEnumerable<IEnumerable<T>> Slice<T>(this IEnumerable<T> source, int chunkSize)
+        public static IEnumerable<IEnumerable<T>> Slice<T>(this IEnumerable<T> source, int chunkSize = 1000)
         {
             // The checks run only when enumeration starts, because this is an iterator; a bad
             // chunk size or null source throws on the first MoveNext, not at the call.

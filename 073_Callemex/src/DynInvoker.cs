@@ -69,5 +69,42 @@ namespace Callemex
 
             property.SetValue(target, value, null);
         }
+        /// <summary>
+        /// The value of the named member of the assembly's OracleDbType enumeration.
+        /// </summary>
+        public int GetOracleDBType(string name)
+        {
+            var type = _assembly.GetTypes().First(t => t.IsEnum && t.Name == "OracleDbType");
+            return Convert.ToInt32(Enum.Parse(type, name), System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// The value of the property of that name whose type has the given full name (a type may
+        /// hide an inherited property of the same name with one of another type).
+        /// </summary>
+        public object GetProperty(object target, string propertyName, string propertyTypeName)
+        {
+            var property = target.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .FirstOrDefault(p => p.Name == propertyName && p.PropertyType.FullName == propertyTypeName);
+            if (property == null)
+            {
+                throw new MissingMemberException(target.GetType().FullName, propertyName);
+            }
+
+            return property.GetValue(target, null);
+        }
+
+        public static object InvokeMethod(object target, string methodName, object[] args)
+        {
+            var arguments = args ?? new object[0];
+            var method = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == arguments.Length);
+            if (method == null)
+            {
+                throw new MissingMethodException(target.GetType().FullName, methodName);
+            }
+
+            return method.Invoke(target, arguments);
+        }
     }
 }

@@ -49,6 +49,14 @@ namespace Callemex
         /// <summary>
         /// The company author.
         /// </summary>
-        Company = 4
+        Company = 4,
+        /// <summary>
+        /// The logged in author and the public author.
+        /// </summary>
+        CurrentAndPublic = 5,
+        /// <summary>
+        /// The picks of all authors.
+        /// </summary>
+        AllPicks = AllAuthors
     }
 }

@@ -24,11 +24,12 @@ namespace Callemex
         }
 
         /// <summary>
-        /// A double is null when it equals the float null widened to double.
+        /// A double is null when it equals the float null widened to double, or is NaN, which
+        /// packed arrays of doubles store for a missing value.
         /// </summary>
         public static bool IsCallemexNull(this double value)
         {
-            return value == CallemexNullFloat;
+            return value == CallemexNullFloat || double.IsNaN(value);
         }
 
         /// <summary>
@@ -48,11 +49,27 @@ namespace Callemex
         }
 
         /// <summary>
+        /// A double holds a value when it is a finite number other than the Callemex null.
+        /// </summary>
+        public static bool IsValid(this double value)
+        {
+            return !double.IsNaN(value) && !double.IsInfinity(value) && !IsCallemexNull(value);
+        }
+
+        /// <summary>
         /// Floats equal to within a millionth.
         /// </summary>
         public static bool IsFloatEqual(float value1, float value2)
         {
             return value1.Equals(value2) || Math.Abs(value1 - value2) < 1e-6f;
+        }
+
+        /// <summary>
+        /// Doubles equal to within a tolerance, a millionth unless given.
+        /// </summary>
+        public static bool IsDoubleEqual(double value1, double value2, float tolerance = 1e-6f)
+        {
+            return value1.Equals(value2) || Math.Abs(value1 - value2) < tolerance;
         }
 
         /// <summary>

@@ -8,6 +8,11 @@ namespace Callemex
     public static class ObjectExtensions
     {
         /// <summary>
+        /// The Kingdom value that stands for no integer.
+        /// </summary>
+        public const int NullInt = -100000000;
+
+        /// <summary>
         /// Checks to see if the object is null.
         /// </summary>
         /// <param name="possibleNull">Object to be checked.</param>

@@ -43,6 +43,16 @@ namespace Callemex
         /// <summary>
         /// The surface type is Well.
         /// </summary>
-        Well = 7
+        Well = 7,
+
+        /// <summary>
+        /// The surface is a data surface.
+        /// </summary>
+        Data = 8,
+
+        /// <summary>
+        /// The surface lies a thickness away from another surface.
+        /// </summary>
+        Thickness = 9
     }
 }

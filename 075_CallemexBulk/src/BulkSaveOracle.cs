@@ -11,6 +11,8 @@ using System.Data.Common;
 using System.Globalization;
 using Callemex.Data.Objects;
 
+using Borehole = Callemex.Entities.Borehole;
+
 namespace Callemex.Bulk
 {
     internal class BulkSaveOracle : BulkSave, IDisposable

@@ -9,6 +9,8 @@ using System.Text;
 using System.Data;
 using System.Globalization;
 using GARRALIN.Kingdom.POCO;
+using Borehole = Callemex.Entities.Borehole;
+
 namespace Callemex.Bulk
 {
     internal class BulkSaveSql : BulkSave, IDisposable

@@ -7,7 +7,7 @@ namespace Callemex.Bulk
 {
     public static class BulkUtils
     {
-        public static List<List<T>> BreakIntoChunks<T>(List<T> inputList, int chunkSize)
+        public static List<List<T>> BreakIntoChunks<T>(this List<T> inputList, int chunkSize)
         {
             if (chunkSize <= 0) throw new ArgumentException(Callemex.Properties.Resources.ChunkSizeMustBeGreaterThanZero);
 

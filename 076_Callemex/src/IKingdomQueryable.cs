@@ -4,8 +4,8 @@ namespace Callemex
     /// A step of a Kingdom query chain over entities of TType; each step points back to the one
     /// chained before it.
     /// </summary>
-    public interface IKingdomQueryable<TType>
+    public interface IKingdomQueryable<TType> : IPostKingdomQuery<TType>
     {
-        IPostKingdomQuery<TType> Previous { get; }
+        new IPostKingdomQuery<TType> Previous { get; }
     }
 }

@@ -20,7 +20,7 @@ namespace Callemex.Entities
 	[DataContract(IsReference = true)]
 	[TableGuid("{70A00001-1D5F-11D1-8BD2-006008A4FABF}")]
     [ObjectGuid("{70A00001-1D5F-11D1-8BD2-006008A4FABF}")]
-    public class Author : CallemexEntity
+    public partial class Author : CallemexEntity
 	{
         #region Field
 

@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The borehole footage entity over the stored BoreholeFootage, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class BoreholeFootage : CallemexEntity
+    public partial class BoreholeFootage : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.BoreholeFootage PocoInstance;
 

@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The completion header entity over the stored CompletionHeader, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class CompletionHeader : CallemexEntity
+    public partial class CompletionHeader : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.CompletionHeader PocoInstance;
 

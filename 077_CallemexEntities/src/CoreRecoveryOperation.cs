@@ -13,7 +13,7 @@ namespace Callemex.Entities
     /// The core recovery operation entity over the stored CoreRecoveryOperation, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class CoreRecoveryOperation : CallemexEntity, ICallemexEntityWithStartEndDepth
+    public partial class CoreRecoveryOperation : CallemexEntity, ICallemexEntityWithStartEndDepth
     {
         internal GARRALIN.Kingdom.POCO.CoreRecoveryOperation PocoInstance;
 

@@ -10,7 +10,7 @@ namespace Callemex.Entities
     /// The country entity over the stored Country, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class Country : CallemexEntity
+    public partial class Country : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.Country PocoInstance;
 

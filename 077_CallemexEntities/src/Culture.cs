@@ -10,7 +10,7 @@ namespace Callemex.Entities
     /// The culture entity over the stored Culture, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class Culture : CallemexEntity
+    public partial class Culture : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.Culture PocoInstance;
 

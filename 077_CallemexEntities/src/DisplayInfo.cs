@@ -262,7 +262,13 @@ namespace Callemex.Entities
         /// </summary>
         internal CallemexEntity ParentEntity
         {
-            get { return (CallemexEntity)AuthoredName ?? (CallemexEntity)BaseManagerObject ?? CompositeLogAttribute; }
+            get { return _parentEntity ?? (CallemexEntity)AuthoredName ?? (CallemexEntity)BaseManagerObject ?? CompositeLogAttribute; }
+            set { _parentEntity = value; }
         }
+
+        /// <summary>
+        /// The object given when the display info was made for it.
+        /// </summary>
+        private CallemexEntity _parentEntity;
     }
 }

@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The fault entity over the stored Fault, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class Fault : AuthoredAndFileBaseEntity
+    public partial class Fault : AuthoredAndFileBaseEntity
     {
         internal GARRALIN.Kingdom.POCO.Fault PocoInstance;
 

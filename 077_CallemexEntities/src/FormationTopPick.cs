@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The formation top pick entity over the stored FormationTopPick, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class FormationTopPick : CallemexEntity
+    public partial class FormationTopPick : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.FormationTopPick PocoInstance;
 

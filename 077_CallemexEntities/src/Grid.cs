@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The grid entity over the stored Grid, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class Grid : AuthoredAndFileBaseEntity
+    public partial class Grid : AuthoredAndFileBaseEntity
     {
         internal GARRALIN.Kingdom.POCO.Grid PocoInstance;
 

@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The horizon entity over the stored Horizon, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class Horizon : AuthoredAndFileBaseEntity
+    public partial class Horizon : AuthoredAndFileBaseEntity
     {
         internal GARRALIN.Kingdom.POCO.Horizon PocoInstance;
 

@@ -8,5 +8,11 @@ namespace Callemex.Entities
     public interface IZoneIntervalOrDefinition
     {
         void AddEntityError(string propertyName, Exception exception);
+
+        Zone Zone { get; }
+
+        int ZoneId { get; }
+
+        int OwningAuthorId { get; }
     }
 }

@@ -13,7 +13,7 @@ namespace Callemex.Entities
     /// The interval attribute entity over the stored IntervalAttribute, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class IntervalAttribute : CallemexEntity
+    public partial class IntervalAttribute : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.IntervalAttribute PocoInstance;
 

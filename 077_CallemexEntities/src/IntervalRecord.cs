@@ -13,7 +13,7 @@ namespace Callemex.Entities
     /// The interval record entity over the stored IntervalRecord, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class IntervalRecord : CallemexEntity
+    public partial class IntervalRecord : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.IntervalRecord PocoInstance;
 

@@ -22,7 +22,7 @@ namespace Callemex.Entities
     [ObjectGuid("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
     [KnownType(typeof(LogNameAlias))]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]
-    public class LogAlias : CallemexEntity, IEntityWithAuditUserInfo, ICallemexEntityWithOwningAuthor
+    public partial class LogAlias : CallemexEntity, IEntityWithAuditUserInfo, ICallemexEntityWithOwningAuthor
     {
         internal GARRALIN.Kingdom.POCO.LogAlias PocoInstance;
 

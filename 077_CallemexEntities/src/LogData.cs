@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The log data entity over the stored LogData, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class LogData : CallemexEntity
+    public partial class LogData : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.LogData PocoInstance;
 

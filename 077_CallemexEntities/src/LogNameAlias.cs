@@ -25,7 +25,7 @@ namespace Callemex.Entities
 [KnownType(typeof(LogAlias))]
 [TableGuidAttribute("{70A00086-1D5F-11D1-8BD2-006008A4FABF}")]
 [ObjectGuidAttribute("{70A00086-1D5F-11D1-8BD2-006008A4FABF}")]
-public class LogNameAlias : CallemexEntity,  IEntityWithAuditUserInfo, ICallemexEntityWithOwningAuthor
+public partial class LogNameAlias : CallemexEntity,  IEntityWithAuditUserInfo, ICallemexEntityWithOwningAuthor
 {
 internal GARRALIN.Kingdom.POCO.LogNameAlias PocoInstance;
 public new static class PropertyName

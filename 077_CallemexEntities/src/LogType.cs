@@ -11,7 +11,7 @@ namespace Callemex.Entities
     /// The log type entity over the stored LogType, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class LogType : CallemexEntity, ISharedName
+    public partial class LogType : CallemexEntity, ISharedName
     {
         internal GARRALIN.Kingdom.POCO.LogType PocoInstance;
 

@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The picked interval entity over the stored PickedInterval, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class PickedInterval : CallemexEntity, ICallemexEntityWithStartEndDepth
+    public partial class PickedInterval : CallemexEntity, ICallemexEntityWithStartEndDepth
     {
         internal GARRALIN.Kingdom.POCO.PickedInterval PocoInstance;
 

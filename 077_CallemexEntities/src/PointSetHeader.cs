@@ -16,7 +16,7 @@ namespace Callemex.Entities
     [KnownType(typeof(MicroSeismicPointSet))]
     [KnownType(typeof(PointSetAttribute))]
     [KnownType(typeof(PointSetLoadingParameters))]
-    internal class PointSetHeader : CallemexEntity
+    internal partial class PointSetHeader : CallemexEntity
     {
         private IKingdomPocoEntity _pocoEntity = new KingdomPocoEntityBase();
         private MicroSeismicPointSet _microSeismicPointSet;

@@ -10,7 +10,7 @@ namespace Callemex.Entities
     /// self-tracking entity of the micro-seismic model, holding its values itself.
     /// </summary>
     [DataContract(IsReference = true)]
-    internal class PointSetSubset : CallemexEntity
+    internal partial class PointSetSubset : CallemexEntity
     {
         private int _pointSetHeaderId;
         private IKingdomPocoEntity _pocoEntity = new KingdomPocoEntityBase();

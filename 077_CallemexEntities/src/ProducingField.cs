@@ -11,7 +11,7 @@ namespace Callemex.Entities
     /// The producing field entity over the stored ProducingField, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class ProducingField : CallemexEntity
+    public partial class ProducingField : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.ProducingField PocoInstance;
 

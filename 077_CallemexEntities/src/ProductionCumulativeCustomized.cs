@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The production cumulative customized entity over the stored ProductionCumulativeCustomized, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class ProductionCumulativeCustomized : CallemexEntity
+    public class ProductionCumulativeCustomized : CallemexEntity, IProduction
     {
         internal GARRALIN.Kingdom.POCO.ProductionCumulativeCustomized PocoInstance;
 

@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The production cumulative total entity over the stored ProductionCumulativeTotal, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class ProductionCumulativeTotal : CallemexEntity
+    public partial class ProductionCumulativeTotal : CallemexEntity, IProduction
     {
         internal GARRALIN.Kingdom.POCO.ProductionCumulativeTotal PocoInstance;
 

@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The production imported cumulative entity over the stored ProductionImportedCumulative, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class ProductionImportedCumulative : CallemexEntity
+    public class ProductionImportedCumulative : CallemexEntity, IProduction
     {
         internal GARRALIN.Kingdom.POCO.ProductionImportedCumulative PocoInstance;
 

@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The production volume history entity over the stored ProductionVolumeHistory, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class ProductionVolumeHistory : CallemexEntity
+    public partial class ProductionVolumeHistory : CallemexEntity, IProduction
     {
         internal GARRALIN.Kingdom.POCO.ProductionVolumeHistory PocoInstance;
 

@@ -27,7 +27,7 @@ namespace Callemex.Entities
     [TableGuid("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
     [ObjectGuid("{70A00017-1D5F-11D1-8BD2-006008A4FABF}")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("EntityFramework T4 Template", "Visual Studio 2010")]
-    public class RasterLogAlias
+    public partial class RasterLogAlias
         : CallemexEntity, IEntityWithAuditUserInfo, ICallemexEntityWithOwningAuthor
     {
         /// <summary>

@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The raster log file entity over the stored RasterLogFile, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class RasterLogFile : CallemexEntity
+    public partial class RasterLogFile : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.RasterLogFile PocoInstance;
 

@@ -10,7 +10,7 @@ namespace Callemex.Entities
     /// The raster log name alias entity over the stored RasterLogNameAlias, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class RasterLogNameAlias : CallemexEntity
+    public partial class RasterLogNameAlias : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.RasterLogNameAlias PocoInstance;
 

@@ -13,7 +13,7 @@ namespace Callemex.Entities
     /// The raster log section entity over the stored RasterLogSection, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class RasterLogSection : CallemexEntity
+    public partial class RasterLogSection : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.RasterLogSection PocoInstance;
 

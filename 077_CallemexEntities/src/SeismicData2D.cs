@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The seismic data2 d entity over the stored SeismicData2D, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class SeismicData2D : CallemexEntity
+    public partial class SeismicData2D : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.SeismicData2D PocoInstance;
 

@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The seismic data3 d entity over the stored SeismicData3D, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class SeismicData3D : CallemexEntity
+    public partial class SeismicData3D : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.SeismicData3D PocoInstance;
 

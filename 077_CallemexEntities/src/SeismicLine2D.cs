@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The seismic line2 d entity over the stored SeismicLine2D, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class SeismicLine2D : CallemexEntity
+    public partial class SeismicLine2D : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.SeismicLine2D PocoInstance;
 

@@ -10,7 +10,7 @@ namespace Callemex.Entities
     /// The seismic survey3 d entity over the stored SeismicSurvey3D, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class SeismicSurvey3D : CallemexEntity
+    public partial class SeismicSurvey3D : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.SeismicSurvey3D PocoInstance;
 

@@ -10,7 +10,7 @@ namespace Callemex.Entities
     /// The time depth data entity over the stored TimeDepthData, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class TimeDepthData : CallemexEntity
+    public partial class TimeDepthData : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.TimeDepthData PocoInstance;
 

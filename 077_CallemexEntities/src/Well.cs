@@ -11,7 +11,7 @@ namespace Callemex.Entities
     /// The well entity over the stored Well, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class Well : CallemexEntity
+    public partial class Well : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.Well PocoInstance;
 
@@ -494,13 +494,16 @@ namespace Callemex.Entities
             get { return ElevationLock != (((LoadFormat ?? 0) & 0x0001) != 0); }
         }
 
+        private ElevationReferenceType? _elevationReference;
+
         /// <summary>
-        /// The active datum type, stored in bits 2 and 3 of LoadFormat; none while LoadFormat is
-        /// empty.
+        /// The active datum type, stored in bits 2 and 3 of LoadFormat (see ElevationReferenceMask),
+        /// which the save writes from this value; the default while LoadFormat is empty.
         /// </summary>
-        internal int? ElevationReference
+        public ElevationReferenceType ElevationReference
         {
-            get { return LoadFormat.HasValue ? (LoadFormat.Value & 0x000C) / 4 : (int?)null; }
+            get { return _elevationReference ?? (LoadFormat.HasValue ? (ElevationReferenceType)((LoadFormat.Value & ElevationReferenceMask) / 4) : ElevationReferenceType.Default); }
+            set { _elevationReference = value; }
         }
 
         internal bool HasSurfaceLocationLockChanged

@@ -12,7 +12,7 @@ namespace Callemex.Entities
     /// The well footage entity over the stored WellFootage, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class WellFootage : CallemexEntity
+    public partial class WellFootage : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.WellFootage PocoInstance;
 

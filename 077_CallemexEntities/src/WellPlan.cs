@@ -13,7 +13,7 @@ namespace Callemex.Entities
     /// The well plan entity over the stored WellPlan, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class WellPlan : CallemexEntity
+    public partial class WellPlan : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.WellPlan PocoInstance;
 

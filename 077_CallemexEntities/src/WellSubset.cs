@@ -10,7 +10,7 @@ namespace Callemex.Entities
     /// The well subset entity over the stored WellSubset, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class WellSubset : CallemexEntity
+    public partial class WellSubset : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.WellSubset PocoInstance;
 

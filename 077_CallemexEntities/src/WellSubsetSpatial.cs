@@ -10,7 +10,7 @@ namespace Callemex.Entities
     /// The well subset spatial entity over the stored WellSubsetSpatial, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class WellSubsetSpatial : CallemexEntity
+    public partial class WellSubsetSpatial : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.WellSubsetSpatial PocoInstance;
 

@@ -10,7 +10,7 @@ namespace Callemex.Entities
     /// The well vis entity over the stored WellVis, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class WellVis : CallemexEntity
+    public partial class WellVis : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.WellVis PocoInstance;
 

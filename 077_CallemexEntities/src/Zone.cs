@@ -24,7 +24,7 @@ namespace Callemex.Entities
     [KnownType(typeof(Callemex.Entities.ZoneAttributeDefinition))]
     [KnownType(typeof(Callemex.Entities.ZoneInterval))]
     [KnownType(typeof(Callemex.Entities.ZoneName))]
-    public class Zone : CallemexEntity, IEntityWithAuditUserInfo, ICallemexEntityWithOwningAuthor
+    public partial class Zone : CallemexEntity, IEntityWithAuditUserInfo, ICallemexEntityWithOwningAuthor
     {
         #region Constructors
 

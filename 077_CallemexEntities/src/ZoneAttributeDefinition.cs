@@ -13,7 +13,7 @@ namespace Callemex.Entities
     /// The zone attribute definition entity over the stored ZoneAttributeDefinition, with change tracking and value checks.
     /// </summary>
     [DataContract(IsReference = true)]
-    public class ZoneAttributeDefinition : CallemexEntity
+    public partial class ZoneAttributeDefinition : CallemexEntity
     {
         internal GARRALIN.Kingdom.POCO.ZoneAttributeDefinition PocoInstance;
 

@@ -35,7 +35,7 @@ namespace Callemex
         /// <param name="predicate">The predicate.</param>
         /// <param name="visibleOnly">The visible only flag.</param>
         /// <returns>Returns a sequence of well ids for the given author.</returns>
-        IEnumerable<int> GetBoreholeIds(string predicate, bool visibleOnly);
+        IEnumerable<int> GetBoreholeIds(string predicate, bool visibleOnly = false);
 
         /// <summary>Gets well ids by well ids.</summary>
         /// <param name="wellIds">The well Ids.</param>
@@ -312,7 +312,7 @@ namespace Callemex
         /// <param name="predicate">The criteria with which to check for data objects.</param>
         /// <param name="visibleOnly">The flag that indicates if the desired entities should be visible.</param>
         /// <returns>A collection of data objects that match the supplied criteria.</returns>
-        IEnumerable<TType> Get<TType>(Expression<Func<TType, bool>> predicate, bool visibleOnly) where TType : class, ICallemexEntity;
+        IEnumerable<TType> Get<TType>(Expression<Func<TType, bool>> predicate, bool visibleOnly = false) where TType : class, ICallemexEntity;
 
         /// <summary>
         /// Get a collection of data objects by type that match supplied criteria and from a specific subset.
@@ -338,7 +338,7 @@ namespace Callemex
         /// entityTypeSpecifier is used to specify the entity type because .GenericType() is not supported in Microsoft
         /// Entity Framework 5.
         /// </remarks>
-        IEnumerable<TResult> Get<TType, TResult>(TType entityTypeSpecifier, Expression<Func<TType, TResult>> projection, Expression<Func<TType, bool>> predicate, bool visibleOnly) where TType : class, ICallemexEntity;
+        IEnumerable<TResult> Get<TType, TResult>(TType entityTypeSpecifier, Expression<Func<TType, TResult>> projection, Expression<Func<TType, bool>> predicate, bool visibleOnly = false) where TType : class, ICallemexEntity;
 
         /// <summary>
         /// Get a collection of data objects of specific type and projection that match supplied criteria and from a specific subset.
@@ -426,7 +426,7 @@ namespace Callemex
         /// entityTypeSpecifier is used to specify the entity type because .GenericType() is not supported in Microsoft
         /// Entity Framework 5.
         /// </remarks>
-        IEnumerable<TResult> Get<TType, TResult>(TType entityTypeSpecifier, Expression<Func<TType, TResult>> projection, Expression<Func<TType, bool>> predicate, AuthorType authorType, bool visibleOnly) where TType : class, ICallemexEntity;
+        IEnumerable<TResult> Get<TType, TResult>(TType entityTypeSpecifier, Expression<Func<TType, TResult>> projection, Expression<Func<TType, bool>> predicate, AuthorType authorType, bool visibleOnly = false) where TType : class, ICallemexEntity;
 
         /// <summary>
         /// Gets a collection of data objects of specific type and projection based on the properties that are currently active into the oracle audit table
@@ -444,7 +444,7 @@ namespace Callemex
         /// according to the specified parameters.
         /// </returns>
         IEnumerable<TResult> Get<TType, TResult>(TType entityTypeSpecifier, Expression<Func<TType, TResult>> projection,
-            Expression<Func<TType, bool>> predicate, List<int> authorIds, bool visibleOnly) where TType : class, ICallemexEntity;
+            Expression<Func<TType, bool>> predicate, List<int> authorIds, bool visibleOnly = false) where TType : class, ICallemexEntity;
 
         /// <summary>
         /// Retrieves the from the context.

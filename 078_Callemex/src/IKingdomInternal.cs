@@ -36,5 +36,7 @@ namespace Callemex
         /// </summary>
         /// <value>The duplicate natural key selector.</value>
         Func<IEnumerable<CallemexEntity>, CallemexEntity> DuplicateNaturalKeySelector { get; set; }
+
+        IEnumerable<RasterLogAlias> GetAuthorAliases(IEnumerable<int> ids);
     }
 }

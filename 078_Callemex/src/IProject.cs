@@ -454,5 +454,35 @@ namespace Callemex
         /// CurrentAuditUserId may not yet be settled during that time.
         /// </summary>
         bool IsInAuditUserCreate { get; }
+
+        /// <summary>
+        /// The log types of the project.
+        /// </summary>
+        IEnumerable<LogType> LogTypes { get; }
+
+        /// <summary>
+        /// The log types that raster logs are filed under.
+        /// </summary>
+        IEnumerable<LogType> RasterLogTypes { get; }
+
+        /// <summary>
+        /// The project inherits log name aliases from other authors.
+        /// </summary>
+        bool IsInherited { get; }
+
+        /// <summary>
+        /// The authors whose log name aliases the project inherits.
+        /// </summary>
+        IList<int> GetInheritedLogNameAliasIds();
+
+        /// <summary>
+        /// The inherited log name aliases that the project has deleted.
+        /// </summary>
+        IList<int> GetDeletedLogNameAliasIds();
+
+        /// <summary>
+        /// The author under which the project's own data is kept.
+        /// </summary>
+        Author AuthorProject { get; }
     }
 }

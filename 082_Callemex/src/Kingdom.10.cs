@@ -3,7 +3,6 @@ using System.Data.Entity;
 using System.Data.Objects;
 using Callemex.Entities;
 using Callemex.Entities.Data;
-using Callemex.Entities.Map;
 
 namespace Callemex
 {

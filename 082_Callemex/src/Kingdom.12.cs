@@ -1,12 +1,10 @@
 using Callemex.Data.Objects;
 using Callemex.Entities.Data;
-using Callemex.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Callemex.Entities;
-using Callemex.Entities.Objects;
 
 namespace Callemex
 {

@@ -17,8 +17,6 @@ using Callemex.Bulk;
 using Callemex.Data.Objects;
 using Callemex.Entities;
 using Callemex.Entities.Data;
-using Callemex.LogDataAccess;
-using Callemex.SchemaMetadata;
 
 namespace Callemex
 {
@@ -73,7 +71,7 @@ namespace Callemex
             return selections;
         }
 
-        public IEnumerable<TType> Get<TType>(Expression<Func<TType, bool>> predicate, bool visibleOnly)
+        public IEnumerable<TType> Get<TType>(Expression<Func<TType, bool>> predicate, bool visibleOnly = false)
             where TType : class, ICallemexEntity
         {
             var ret = new KingdomQueryable<TType>().Where(predicate);
@@ -110,7 +108,7 @@ namespace Callemex
             TType entityTypeSpecifier,
             Expression<Func<TType, TResult>> projection,
             Expression<Func<TType, bool>> predicate,
-            bool visibleOnly)
+            bool visibleOnly = false)
             where TType : class, ICallemexEntity
         {
             var ret = new KingdomQueryable<TType>().Where(predicate);

@@ -6,13 +6,11 @@ using System.Data.Linq;
 using System.Data.Objects;
 using Callemex.Entities.Data;
 using Callemex.Bulk;
-using Callemex.Basics;
 using Callemex.Entities;
 using Callemex.Data;
 using System.Data;
 using Callemex.Properties;
 using System.Diagnostics.CodeAnalysis;
-using Callemex.Data.Projection;
 
 namespace Callemex
 {

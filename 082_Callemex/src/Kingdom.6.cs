@@ -9,18 +9,15 @@ namespace Callemex
 
     using GARRALIN.Kingdom.POCO;
     using GARRALIN.Kingdom.POCO.Interfaces;
-    using GARRALIN.Security.Accessor;
 
     using Callemex.Bulk;
     using Callemex.Collections;
-    using Callemex.Collections.Generic;
     using Callemex.Data;
     using Callemex.Data.Objects;
     using Callemex.Entities;
     using Callemex.Entities.Data;
     using Callemex.Geometry;
     using Callemex.IO;
-    using Callemex.Logging;
     using Callemex.ServiceModel.Contracts.Service;
 
     using ActiveDeviation = Callemex.Entities.ActiveDeviation;
@@ -28,10 +25,7 @@ namespace Callemex
     using Borehole = Callemex.Entities.Borehole;
     using DeviationSurvey = Callemex.Entities.DeviationSurvey;
     using Kingdom_Borehole = GARRALIN.Kingdom.POCO.Borehole;
-    using Kingdom_Curve = GARRALIN.Kingdom.POCO.Curve;
     using Kingdom_DeviationSurvey = GARRALIN.Kingdom.POCO.DeviationSurvey;
-    using Kingdom_Log = GARRALIN.Kingdom.POCO.Log;
-    using Kingdom_Markers = GARRALIN.Kingdom.POCO.Markers;
     using Kingdom_Well = GARRALIN.Kingdom.POCO.Well;
     using VendorKey = Callemex.Entities.VendorKey;
     using Well = Callemex.Entities.Well;

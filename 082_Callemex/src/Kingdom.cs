@@ -9,18 +9,12 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
 using GARRALIN.Kingdom.POCO;
-using Callemex.Basics;
-using Callemex.Basics.Exceptions;
 using Callemex.Bulk;
 using Callemex.Collections;
 using Callemex.Data.Objects;
-using Callemex.DataAdapters;
 using Callemex.Entities;
 using Callemex.Entities.Data;
 using Callemex.Entities.Files;
-using Callemex.Entities.Remoting;
-using Callemex.Grids;
-using Callemex.Interface;
 using Callemex.Properties;
 using Callemex.ServiceModel;
 using Callemex.ServiceModel.Dto;
@@ -311,7 +305,7 @@ namespace Callemex
       // Ids are not copied, so every save produces new entities instead of updating existing rows
       // by key.
       eventPointSetEntity.ClonePropertyValuesWithoutId(eventPointSet);
-      eventPointSetEntity.TimeDepthId = eventPointSet.TDCurveWellId;
+      eventPointSetEntity.TimeDepthId = eventPointSet.TDCurveWellId.GetValueOrDefault();
 
       PointSetHeader loadedEventPointSet = ConvertPointSetHeaderPartFromDtoToEntities(eventPointSet);
       loadedEventPointSet.MicroSeismicPointSet = eventPointSetEntity;

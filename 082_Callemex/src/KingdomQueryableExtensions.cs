@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 
 using Callemex.Data.Objects;
 using Callemex.Entities;
-using Callemex.Expressions;
 using Callemex.Properties;
 
 namespace Callemex

@@ -18,24 +18,14 @@ namespace Callemex
     using Microsoft.Win32;
     using Properties;
     using Callemex;
-    using Callemex.Basics.Pool;
     using Callemex.Collections;
     using Callemex.Configuration;
-    using Callemex.CorporateGeology.Entities;
-    using Callemex.CorporateGeology.Entities.Types;
     using Callemex.Data;
     using Callemex.Data.Objects;
     using Callemex.Entities;
-    using Callemex.Entities.Bulk;
     using Callemex.Entities.Data;
     using Callemex.Entities.Files;
-    using Callemex.Entities.Files.Objects;
-    using Callemex.Entities.Query;
-    using Callemex.Entities.Tools;
-    using Callemex.EntityFramework;
-    using Callemex.EntityFramework.Processors.Caches.Indexing;
     using Callemex.IO;
-    using Callemex.Security.Documents;
     
     public partial class Kingdom : IKingdom, IDisposable, IKingdomInternal
     {
@@ -379,7 +369,7 @@ namespace Callemex
                 for (int i = 0; i < data.Count; i++)
                 {
                     var v = data.GetMask(i);
-                    if ((v & 1) != 0)
+                    if (((int)v & 1) != 0)
                     {
                         returnValue.Add(data.GetWellId(i));
                     }

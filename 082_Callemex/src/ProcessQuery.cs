@@ -11,7 +11,6 @@ using System.Reflection;
 
 using GARRALIN.Kingdom.POCO;
 using GARRALIN.Kingdom.POCO.Interfaces;
-using GARRALIN.Kingdom.POCO.Subset;
 
 using Callemex.ComponentModel;
 using Callemex.Configuration;
@@ -25,6 +24,19 @@ using SeismicLine2D = Callemex.Entities.SeismicLine2D;
 using SeismicSurvey3D = Callemex.Entities.SeismicSurvey3D;
 using SeismicType = Callemex.Entities.SeismicType;
 using WellVis = Callemex.Entities.WellVis;
+using WellFootage = Callemex.Entities.WellFootage;
+using BoreholeFootage = Callemex.Entities.BoreholeFootage;
+using BoreholeLandingFootage = Callemex.Entities.BoreholeLandingFootage;
+using SeismicData3D = Callemex.Entities.SeismicData3D;
+using SeismicData2D = Callemex.Entities.SeismicData2D;
+using Culture = Callemex.Entities.Culture;
+using DisplayInfo = Callemex.Entities.DisplayInfo;
+using Grid = Callemex.Entities.Grid;
+using Fault = Callemex.Entities.Fault;
+using Horizon = Callemex.Entities.Horizon;
+using WellPlan = Callemex.Entities.WellPlan;
+using Contour = Callemex.Entities.Contour;
+using FaultPolygon = Callemex.Entities.FaultPolygon;
 
 namespace Callemex
 {
@@ -122,7 +134,7 @@ namespace Callemex
                 {
                     // Only bit 0 of each mask marks a well as visible. For example, mask 3 counts
                     // as visible and mask 2 does not.
-                    if ((us.GetMask(i) & 1) == 1)
+                    if (((int)us.GetMask(i) & 1) == 1)
                     {
                         vl.Add(us.GetWellId(i));
                     }
@@ -236,7 +248,7 @@ namespace Callemex
 
             // Rows of these two pick types are de-duplicated after the post-select steps have been
             // applied.
-            if (typeof(TType) == typeof(GARRALIN.Kingdom.POCO.FormationTopPick) || typeof(TType) == typeof(FaultCutPick))
+            if (typeof(TType) == typeof(GARRALIN.Kingdom.POCO.FormationTopPick) || typeof(TType) == typeof(GARRALIN.Kingdom.POCO.FaultCutPick))
             {
                 result = result.Distinct();
             }
@@ -438,7 +450,7 @@ namespace Callemex
 
         internal override IEnumerable<TResult> Get<TType, TResult, TResultFinal>(Expression<Func<TType, TResult>> projection, bool visibleOnly, string subsetName, IQueryable<TType> result, IList<IPostKingdomQuery<TResultFinal>> postSelectQueryables, ISplitProjection<TResultFinal> splitProjection)
         {
-            if (typeof(Entities.LogAlias).IsAssignableFrom(typeof(TType)) || typeof(LogNameAlias).IsAssignableFrom(typeof(TType)) || typeof(Entities.RasterLogAlias).IsAssignableFrom(typeof(TType)) || typeof(RasterLogNameAlias).IsAssignableFrom(typeof(TType)))
+            if (typeof(Entities.LogAlias).IsAssignableFrom(typeof(TType)) || typeof(Entities.LogNameAlias).IsAssignableFrom(typeof(TType)) || typeof(Entities.RasterLogAlias).IsAssignableFrom(typeof(TType)) || typeof(Entities.RasterLogNameAlias).IsAssignableFrom(typeof(TType)))
             {
                 GetWithProjectionNotSupported();
             }
@@ -603,7 +615,7 @@ namespace Callemex
             {
                 throw new ArgumentNullException(global::Callemex.Properties.Resources.SetError);
             }
-            IQueryable<LogNameAlias> setLogNameAlias = set as IQueryable<LogNameAlias>;
+            IQueryable<GARRALIN.Kingdom.POCO.LogNameAlias> setLogNameAlias = set as IQueryable<GARRALIN.Kingdom.POCO.LogNameAlias>;
 
             if (setLogNameAlias == null)
             {
@@ -669,7 +681,7 @@ namespace Callemex
             {
                 throw new ArgumentNullException(global::Callemex.Properties.Resources.SetError);
             }
-            IQueryable<RasterLogNameAlias> setLogNameAlias = set as IQueryable<RasterLogNameAlias>;
+            IQueryable<GARRALIN.Kingdom.POCO.RasterLogNameAlias> setLogNameAlias = set as IQueryable<GARRALIN.Kingdom.POCO.RasterLogNameAlias>;
 
             if (setLogNameAlias == null)
             {
@@ -1093,7 +1105,7 @@ namespace Callemex
                 {
                     OwningAuthorId = project.CurrentAuthor.Id,
                     EntityCRUDOption = CRUDOption.Create,
-                    ParentEntity = displayInfoEntity
+                    ParentEntity = (CallemexEntity)displayInfoEntity
                 };
                 displayInfoEntity.DisplayInfoCollection.Add(displayInfo);
             }
@@ -1162,12 +1174,12 @@ namespace Callemex
             if (pocoType != null)
             {
                 var entityType = pocoType.GetOrCreateEntity<SeismicType>();
-                if (entityType.ZType == (int)Entities.ZDomainType.Depth)
+                if (entityType.ZType == (int)Entities.Data.SeismicBrowserType.DepthKB)
                 {
                     return ZDomainType.Depth;
 
                 }
-                else if (entityType.ZType == (int)Entities.ZDomainType.Time)
+                else if (entityType.ZType == (int)Entities.Data.SeismicBrowserType.TWT)
                 {
                     return ZDomainType.Time;
 

@@ -919,12 +919,12 @@ namespace Callemex.Segy
                 // The datum is converted to match the project unit before differencing, and the
                 // velocity to the same unit. The factor 2 gives two-way time. For example, datum
                 // 100 with project datum 40 at velocity 2000 gives 2*60/2000 = 0.06.
-                return 2 * (LengthConverter.ToMeters(this.Datum) - projectSeismicDatum) / LengthConverter.ToMeters(this.DatumVelocity);
+                return 2 * (LengthConverter.ToFeet(this.Datum) - projectSeismicDatum) / LengthConverter.ToFeet(this.DatumVelocity);
             }
 
             if (this.DatumUnit == DistanceUnit.Feet && projectDatumUnit == DistanceUnit.Meters)
             {
-                return 2 * (LengthConverter.ToFeet(this.Datum) - projectSeismicDatum) / LengthConverter.ToFeet(this.DatumVelocity);
+                return 2 * (LengthConverter.ToMeters(this.Datum) - projectSeismicDatum) / LengthConverter.ToMeters(this.DatumVelocity);
             }
             
             // When both units match, or either unit is some other value, no conversion is applied.
@@ -935,12 +935,12 @@ namespace Callemex.Segy
         {
             if (this.DatumUnit == DistanceUnit.Meters && projectDatumUnit == DistanceUnit.Feet)
             {
-                return LengthConverter.ToMeters(this.Datum) - projectSeismicDatum;
+                return LengthConverter.ToFeet(this.Datum) - projectSeismicDatum;
             }
 
             if (this.DatumUnit == DistanceUnit.Feet && projectDatumUnit == DistanceUnit.Meters)
             {
-                return LengthConverter.ToFeet(this.Datum) - projectSeismicDatum;
+                return LengthConverter.ToMeters(this.Datum) - projectSeismicDatum;
             }
             
             // In depth the shift is the plain datum difference in the project's unit. For example,

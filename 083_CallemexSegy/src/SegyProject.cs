@@ -439,9 +439,9 @@ namespace Callemex.Segy
 
             switch (templateType)
             {
-                // FileDataType.None means both 2D and 3D. Any other type that is not a template
+                // FileDataType.Any means both 2D and 3D. Any other type that is not a template
                 // throws.
-                case FileDataType.None:
+                case FileDataType.Any:
                     break;
                 case FileDataType.SegyTemplate2D:
                 case FileDataType.SegyTemplate3D:
@@ -484,7 +484,7 @@ namespace Callemex.Segy
 
             switch (templateType)
             {
-                case FileDataType.None:
+                case FileDataType.Any:
                     break;
                 case FileDataType.SegyTemplate2D:
                 case FileDataType.SegyTemplate3D:
@@ -865,8 +865,9 @@ namespace Callemex.Segy
             var surveyPath = GetFilePath(survey.Item2);
             var folderPath = GetSurveyLineFolderPath(survey.Item1);
 
-            // If the folder path does not exist there is nothing to synchronize
-            if (Directory.Exists(folderPath))
+            // If the folder path does not exist there is nothing to synchronize; nor is there
+            // where the file system keeps no NTFS permissions (Mono on Unix).
+            if (Directory.Exists(folderPath) && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 SynchronizePermission(surveyPath, folderPath);
             }

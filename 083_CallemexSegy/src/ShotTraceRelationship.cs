@@ -204,10 +204,10 @@ namespace Callemex.Segy
             for (int currentTrace = startTrace; currentTrace < startTrace + traceTotal; currentTrace += shotpointPerTraceMultiplier)
             {
                 // create Shot Trace object and add to list
-                ShotTraceSource source = currentTrace == shotTrace.Trace ? shotTrace.Source : ShotTraceSource.Guess;
+                ShotTraceSource source = currentTrace == shotTrace.Trace ? shotTrace.Source : ShotTraceSource.Calculated;
 
                 // Only the relation at the input's own trace keeps its source; every other
-                // generated relation is marked Guess.
+                // generated relation is marked Calculated.
                 relations.Add(new ShotTrace { Source = source, SP = firstTracesShotpoint, Trace = currentTrace, TracesPerShotpoint = shotTrace.TracesPerShotpoint });
 
                 if (HeaderShotTraces != null)

@@ -39,10 +39,7 @@ namespace Plotting
         }
     }
 
-    /// <summary>
-    /// The curves of a track as Delphi numbers them, from 1 to Count: Cnum holds a curve's number
-    /// (-1 for a curve of a plot format that the well lacks), CName its name.
-    /// </summary>
+    /// <summary>The curves of a track as Delphi numbers them, from 1 to Count: Cnum holds their numbers, CName their names.</summary>
     public class TTrackList<T>
     {
         private readonly IList<T> items;

@@ -127,6 +127,11 @@ namespace System.Data.SqlServerCe
         private SqlCeConnection connection;
         private SqlCeTransaction transaction;
 
+        public SqlCeCommand(string commandText, SqlCeConnection connection)
+            : this(new SQLiteCommand(commandText, connection.Inner), connection)
+        {
+        }
+
         internal SqlCeCommand(SQLiteCommand inner, SqlCeConnection connection)
         {
             this.inner = inner;

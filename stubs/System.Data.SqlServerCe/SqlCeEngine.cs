@@ -2,13 +2,30 @@
 // VACUUM.
 namespace System.Data.SqlServerCe
 {
-    public sealed class SqlCeEngine
+    public sealed class SqlCeEngine : IDisposable
     {
         private readonly string connectionString;
 
         public SqlCeEngine(string connectionString)
         {
             this.connectionString = connectionString;
+        }
+
+        /// <summary>
+        /// Makes the empty database file; an existing file is refused.
+        /// </summary>
+        public void CreateDatabase()
+        {
+            string file = SqlCeConnection.DataSourceOf(connectionString);
+            if (IO.File.Exists(file))
+                throw new InvalidOperationException("The database file already exists: " + file);
+            SqlCeConnection.RefuseEncryption(connectionString);
+            System.Data.SQLite.SQLiteConnection.CreateFile(file);
+        }
+
+        /// <summary>The engine holds no connection between calls.</summary>
+        public void Dispose()
+        {
         }
 
         /// <summary>

@@ -165,6 +165,25 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
             set { isParallelogram = value; }
         }
 
+        [System.Runtime.Serialization.OptionalField]
+        private Scalar nominalMidpointDepth = new Scalar(metresUnit);
+        [System.Runtime.Serialization.OptionalField]
+        private Scalar unbrokenoutWellboreDiameter = new Scalar(metresUnit);
+
+        /// <summary>The depth of the breakout's middle, which the bore viewer draws it at.</summary>
+        public Scalar NominalMidpointDepth
+        {
+            get { return nominalMidpointDepth ?? (nominalMidpointDepth = new Scalar(metresUnit)); }
+            set { nominalMidpointDepth = value; }
+        }
+
+        /// <summary>The average hole diameter at the breakout, beside the diameter at its azimuth (DiameterDerivation).</summary>
+        public Scalar UnbrokenoutWellboreDiameter
+        {
+            get { return unbrokenoutWellboreDiameter ?? (unbrokenoutWellboreDiameter = new Scalar(metresUnit)); }
+            set { unbrokenoutWellboreDiameter = value; }
+        }
+
         public override FieldBase GetField(FieldType field)
         {
             switch (field)

@@ -17,6 +17,11 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
         AcousticImageAutoDip,
         LWDImageAutoDip,
         MeanDipCalculation,
-        ImportedFromPickSet
+        ImportedFromPickSet,
+        /// <summary>Picks that the pick import (046) makes from curves or a text file.</summary>
+        BatchImport,
+        /// <summary>The names the pick import (046) gives the grid and pick-set sources above.</summary>
+        ImportGridFromFile = ImportedFromGrid,
+        Imported = ImportedFromPickSet
     }
 }

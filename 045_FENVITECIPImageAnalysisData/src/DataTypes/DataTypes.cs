@@ -95,5 +95,20 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
         TightJoint = Joint | ClosedFracture,
         SealedJoint = Joint | Filler,
         OpenJoint = Joint | OpenFracture,
+        /// <summary>
+        /// The names the pick import (046) gives the breakout, tensile and unknown kinds above,
+        /// including the codes of breakout and tensile-failure text files.
+        /// </summary>
+        Slough = Breakout,
+        WasteBreakout = Breakout,
+        B_Breakout1 = Breakout,
+        B_Breakout3 = Breakout,
+        B_Breakout4 = Breakout,
+        T_Breakout = Breakout,
+        Tensile = TensileFracture,
+        T_TensileFailure = TensileFracture,
+        DrillingInducedFractures = DrillingInducedFracture,
+        Unknown = UnknownFeature,
+        IntegerUnknown = UnknownFeature,
     }
 }

@@ -105,5 +105,12 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
         DipCreatedUsingCorrectMaths,              // 53
 
         BreakoutCreatedWithCorrectLogic,          // 54
+
+        /// <summary>Fields the pick import (046) fills from curves: the departure hint and the zone.</summary>
+        HINT = 55,
+        ZONE = 56,
+        /// <summary>The names the pick import (046) gives the comments field.</summary>
+        COMMENTS = Comments,
+        Comment = Comments,
     }
 }

@@ -432,6 +432,8 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
                     return "Mixed Mode Fracture";
                 case DataTypes.PolyphaseFracture:
                     return "Polyphase Fracture";
+                case DataTypes.Breakout:
+                    return "Breakout";
                 case DataTypes.BreakoutVector:
                     return "Breakout Vector";
                 case DataTypes.BreakoutAxis:

@@ -10,7 +10,10 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Utils
     {
         Undefined = 0,
         Uphole = 1,
-        Downhole = 2
+        Downhole = 2,
+        /// <summary>The names the pick import (046) uses.</summary>
+        Upstream = Uphole,
+        Downstream = Downhole
     }
 
     /// <summary>

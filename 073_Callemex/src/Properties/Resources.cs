@@ -33,6 +33,7 @@ namespace Callemex.Properties
         public static string CannotModifyValue => "The {0} of a {1} cannot be changed.";
         public static string CannotRenameBakFile => "Cannot rename the .bak file: it does not exist.";
         public static string CannotRenamePtdFile => "Cannot rename the .ptd file: it does not exist.";
+        public static string CannotSaveNullOrBlankFile => "A file cannot be saved without a name.";
         public static string ChunkSizeMustBeGreaterThanZero => "The chunk size must be greater than zero.";
         public static string ContainsBoreholeIdOnly => "Contains borehole id only: {0}";
         public static string ContainsCompletionHeaderIdOnly => "Contains completion header id only: {0}";
@@ -40,11 +41,13 @@ namespace Callemex.Properties
         public static string Context => "context";
         public static string CreateUpdatePermissionByAuthorOnly => "Only the owning author can create or update this data.";
         public static string DatabaseAttached => "The project database is already attached.";
+        public static string DatumUnitNotSpecified => "The datum unit must be specified.";
         public static string DCNullObjectReferenceError => "{0}: a required related object is missing.";
         public static string DepthAndVerticalOffsetOutOfSequence => "Depth and vertical offset out of sequence: {0}, {1}";
         public static string Depths => "depths";
         public static string DirectoryAccessError => "Cannot access the directory {0}.";
         public static string DirectoryNotFoundExceptionMessage => "The directory was not found.";
+        public static string DomainNotSpecified => "The domain must be time or depth.";
         public static string DuplicateDepthRegistrationValue => "Duplicate depth registration value: {0}";
         public static string DuplicatedPickDepth => "Duplicated pick depth: {0}, {1}, {2}";
         public static string DuplicateVerticalOffsetValue => "Duplicate vertical offset value: {0}";
@@ -75,6 +78,7 @@ namespace Callemex.Properties
         public static string InvalidProjectXmlFile => "The project xml file is not valid.";
         public static string InvalidRuleElementOperatorType => "Invalid rule element operator type: {0}, {1}";
         public static string InvalidSubsetId => "Invalid subset id.";
+        public static string InvalidSurveyId => "The project holds no survey with this id.";
         public static string InvalidZoneNameId => "Invalid zone name id.";
         public static string LockFileMessage => "Unable to {0} the lock file {1}.";
         public static string LockTimeOut => "Timed out waiting for the lock.";
@@ -100,6 +104,7 @@ namespace Callemex.Properties
         public static string SaveFaultBeforeSavingSubseaDepth => "Save the fault before saving its subsea depths.";
         public static string SecurityIrreversibleEncryptionNotSupported => "Irreversible encryption is not supported.";
         public static string SecuritySaltSizeOutOfRange => "The salt size must be 16 or 24.";
+        public static string SeismicRootDirectoryPathDoesNotExist => "The seismic root directory does not exist.";
         public static string SeismicTypeAlreadyDefined => "Seismic type already defined: {0}, {1}";
         public static string SeismicTypeCantBeModified => "Seismic type cant be modified.";
         public static string SequenceMustBeANonNegativeNumber => "Sequence must be a non negative number.";
@@ -107,6 +112,9 @@ namespace Callemex.Properties
         public static string ServerNotInstalled => "The database server is not installed.";
         public static string SetFileNotFound => "The .set file was not found: ";
         public static string SettingAUthorsPreferredTDModeNotAllowed => "The author's preferred time-depth mode cannot be set to Undefined.";
+        public static string ShotpointDoesNotHaveValidXY => "A shot point does not have a valid X and Y.";
+        public static string ShotpointsContinuallyIncreaseOrDecrease => "The shot points must continually increase or decrease.";
+        public static string ShotpointsMustBeNumbers => "Shot points must be numbers.";
         public static string SkipNullIdForMultipleParent => "A null id is skipped for an entity with several parents.";
         public static string SkippedFromBulkInsert => "Skipped from the bulk insert";
         public static string SkippedFromBulkLoadForNoData => "Skipped from the bulk load: no data";
@@ -121,6 +129,7 @@ namespace Callemex.Properties
         public static string SuccessFlagMustBeTheLetterYOrTheLetterN => "Success flag must be the letter y or the letter n.";
         public static string SurfaceDepthValueMustNotBeNullNorNaN => "The {0} depth must be a number other than null (below {1}).";
         public static string SurfaceOffsetValueMustNotBeNullNorNaN => "The {0} surface offset must be a number other than null (below {1}).";
+        public static string TemplateNotInFileManager => "The template is not in the file manager.";
         public static string UnableToCompressProjectDatabaseFolder => "Unable to compress the project database folder {0}.";
         public static string UnableToLockProjectExclusive => "Unable to lock the project exclusively.";
         public static string UnableToLockProjectPrevented => "Unable to lock the project: other authors are logged in.";
@@ -131,5 +140,31 @@ namespace Callemex.Properties
         public static string WritingOutOfIndexRange => "Writing beyond the end of the packed data.";
         public static string ZoneAttributeHasWrongType => "Zone attribute has wrong type: {0}, {1}";
         public static string ZoneIdMustBeTheSameToZoneDefinitionAndZoneInterval => "Zone id must be the same to zone definition and zone interval.";
+        public static string BoreHoleIdsMessage => "boreholeIds";
+        public static string DatabaseFilesNotExist => "The database file does not exist.";
+        public static string DepthMessage => "depth";
+        public static string DisplayInfoDeleteError => "A display info can only be deleted together with its parent.";
+        public static string DisplayInfoQueryError => "An entity has more than two display infos.";
+        public static string EventPointSetNameMessage => "eventPointsetName";
+        public static string FailedConnectNotificationSvc => "Failed to connect to the notification service.";
+        public static string FileNameMessage => "fileName";
+        public static string GetWithProjectionNotSupported => "Get with a projection is not supported for this type.";
+        public static string IdsError => "ids";
+        public static string ImportTopAddNewEntityWarning => "Formation top import (add new): the pick was not saved.";
+        public static string ImportTopAddNewUpdateEntityWarning => "Formation top import (add new and update existing): the pick replaces the stored pick.";
+        public static string ImportTopUpdateEntityWarning => "Formation top import (update existing): the pick was not saved.";
+        public static string ImportformationTops => "ImportFormationTops";
+        public static string InvalidProjectDatabase => "Invalid project database.";
+        public static string LogAliasIdsMessage => "logAliasIds";
+        public static string MicroSeismicPointSetName => "eventPointset";
+        public static string MustBeLoggedOnToPerformOperation => "You must be logged on to perform this operation.";
+        public static string PageSizeMessage => "pageSize";
+        public static string QueryTemplateMessage => "queryTemplate";
+        public static string ReuseDataAccessSetting => "A data access setting cannot be reused with another project.";
+        public static string SetError => "set";
+        public static string StartIndexMessage => "startIndex";
+        public static string SubsetNotSupported => "Subsets are not supported for this type.";
+        public static string TimeDepthData => "timeDepthData";
+        public static string TimeDepthDataDataIsNull => "The time depth data is null.";
     }
 }

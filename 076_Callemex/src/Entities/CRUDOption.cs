@@ -14,6 +14,8 @@ namespace Callemex.Entities
         /// <summary>
         /// Saved in bulk.
         /// </summary>
-        Bulk
+        Bulk,
+        UpdateWithoutChecks = Update,
+        UpdateAndMarkAsChanged = CreateOrUpdate
     }
 }

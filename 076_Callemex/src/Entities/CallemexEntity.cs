@@ -478,6 +478,23 @@ namespace Callemex.Entities
             get { return new List<string>().AsReadOnly(); }
         }
 
+        int ICallemexEntity.AuthorId
+        {
+            get { return OwningAuthorId; }
+        }
+
+        /// <summary>
+        /// The owning author of an entity that has one; 0 for the others.
+        /// </summary>
+        internal int OwningAuthorId
+        {
+            get
+            {
+                var owned = this as ICallemexEntityWithOwningAuthor;
+                return owned == null ? 0 : owned.OwningAuthorId;
+            }
+        }
+
         internal virtual bool IsNaturalKeyRequired(string propertyName)
         {
             return true;

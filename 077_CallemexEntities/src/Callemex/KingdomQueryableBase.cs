@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Linq.Expressions;
 
 namespace Callemex
@@ -22,6 +23,14 @@ namespace Callemex
         /// <summary>
         /// By default a step adds nothing to the context. Subclasses override this to change it.
         /// </summary>
+        /// <summary>
+        /// By default a step leaves the projected query as it is.
+        /// </summary>
+        public virtual IQueryable<TInterim> Apply<TInterim>(IQueryable<TInterim> queryable, ISplitProjection<TType> projection)
+        {
+            return queryable;
+        }
+
         public virtual void ApplyToExecutableContext<TInterim>(ExecutableContext<TInterim> context, ProcessQueryBase kingdom) where TInterim : class
         {
         }

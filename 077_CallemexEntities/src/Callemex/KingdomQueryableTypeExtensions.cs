@@ -113,9 +113,9 @@ namespace Callemex
             var context = new ExecutableContext<TInterim> { ObjectSet = processQuery.GetPocoObjectSet<TInterim>() };
             // Links are collected newest first, so popping the stack replays them oldest first, in
             // the order they were chained. The walk stops at the first previous link that is not a
-            // KingdomQueryable<TType>.
-            var stack = new Stack<KingdomQueryable<TType>>();
-            for (var postKingdomQuery = kingdomQueryable as KingdomQueryable<TType>; postKingdomQuery != null; postKingdomQuery = postKingdomQuery.Previous as KingdomQueryable<TType>)
+            // KingdomQueryableBase<TType>.
+            var stack = new Stack<KingdomQueryableBase<TType>>();
+            for (var postKingdomQuery = kingdomQueryable as KingdomQueryableBase<TType>; postKingdomQuery != null; postKingdomQuery = postKingdomQuery.Previous as KingdomQueryableBase<TType>)
             {
                 stack.Push(postKingdomQuery);
             }

@@ -46,5 +46,13 @@ namespace Callemex.Entities.Properties
         internal static string WellSurfaceLocationLocked => "Well surface location locked.";
         internal static string ZoneLowerDepthMustBeDeeperThanUpperDepth => "Zone lower depth must be deeper than upper depth.";
         internal static string ZoneMustHaveTheSameUpperDepthSurfaceTypeAndLowerDepthSurfaceType => "Zone must have the same upper depth surface type and lower depth surface type.";
+        internal static string BoreholeIdIsInvalid => "The borehole id is invalid.";
+        internal static string ChildMustMatchParentOwningAuthor => "A {0} must have the owning author of its parent.";
+        internal static string EntityNotSupportICallemexEntityWithDisplayInfo => "The entity has no display info.";
+        internal static string GetModifiedItemIdsError => "The ids of the stored items could not be read.";
+        internal static string InvalidSetType => "Invalid set type.";
+        internal static string InvalidValue => "Invalid value.";
+        internal static string LogAliasDisplaysNotAvailable => "The log displays and raster tracks of log aliases are not kept in this project database.";
+        internal static string SurveyGeometryNotAvailable => "The geometry of seismic lines and surveys is not available.";
     }
 }

@@ -21,12 +21,12 @@ namespace Callemex.Segy.Geometry
         /// <param name="segyFile">The segy file.</param>
         public SegyFileNameTraceIndex(ISegyFile segyFile)
         {
-            // Name and id are filled only for the concrete SegyFile type; any other ISegyFile
+            // Path and id are filled only for the concrete SegyFile type; any other ISegyFile
             // leaves them null and 0.
             var sf = segyFile as SegyFile;
             if (sf != null)
             {
-                FileName = sf.Name;
+                FileName = sf.SegyFilePath;
 
                 FileId = sf.SegyFilePathId;
             }

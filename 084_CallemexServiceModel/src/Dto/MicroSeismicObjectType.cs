@@ -7,5 +7,9 @@ public enum MicroSeismicObjectType
 {
     PointSet, 
     Query,
-    MicroSeismicPointSet = PointSet
+    MicroSeismicPointSet = PointSet,
+    MicroSeismicQuery = Query,
+
+    /// <summary>The point set files that the project reads its rows from: those saved as point sets.</summary>
+    Project = PointSet
 }

@@ -87,7 +87,7 @@ namespace FENVITEC.IP.Modules.Waveforms
                 {
                     for (int x = 1; x <= refCurve.XDimension; x++)
                     {
-                        allValues[ele++] = iter.ArrayCurrent[x, y];
+                        allValues[ele++] = iter.get_ArrayCurrent(x, y);
                     }
                 }
 
@@ -211,7 +211,7 @@ namespace FENVITEC.IP.Modules.Waveforms
         {
             get
             {
-                return Well.IndexUnits == FENVITEC.IP.API.CurveUnits.Meters;
+                return Well.IndexUnits == FENVITEC.IP.API.WellIndexUnits.Meters;
             }
         }
     }

@@ -118,12 +118,12 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             using (var kingdom = category.ItemsSource.GetProject().GetKingdom())
             {
                 var activeDeviations =
-                    kingdom.Get(new ActiveDeviation(), (Expressionator<ActiveDeviation, object>) (a => new
+                    kingdom.Get(new ActiveDeviation(), a => new
                     {
                         DeviationSurvey = a.DeviationSurvey,
                         SurfaceLocX = a.Borehole.Well.SurfaceLocX,
                         SurfaceLocY = a.Borehole.Well.SurfaceLocY
-                    }), a => a.DeviationSurvey.Id != ObjectExtensions.NullInt);
+                    }, a => a.DeviationSurvey.Id != ObjectExtensions.NullInt);
                 var boreHoleIds = new List<int>();
                 foreach (var deviation in activeDeviations)
                 {

@@ -14,7 +14,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
     /// Turns producing-formation filters into expression strings over the well's own formation id
     /// and its production volume history formation ids.
     /// </summary>
-    public class ProducingFormationExpressionBuilderBehavior : IExpresssionBuilderBehavior
+    public partial class ProducingFormationExpressionBuilderBehavior : IExpresssionBuilderBehavior
     {
         public IEnumerable<string> BuildExpressionString(Category.Category category, Operator @operator, params object[] values)
         {

@@ -12,7 +12,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
     /// This class will create a expression builder behavior when the user chooses whether to add an 
     /// "is empty" for null or empty or to choose a string in the results set.
     /// </summary>
-    public class StringExpressionBuilderBehavior : IExpresssionBuilderBehavior
+    public partial class StringExpressionBuilderBehavior : IExpresssionBuilderBehavior
     {
 
         public IEnumerable<string> BuildExpressionString(Category.Category category, Operator @operator, params object[] values)

@@ -4,7 +4,7 @@ using GARRALIN.Kingdom.WellQuery.Models.Category;
 
 namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
 {
-    public class SubsetListExpressionBuilderBehavior : IExpresssionBuilderBehavior
+    public partial class SubsetListExpressionBuilderBehavior : IExpresssionBuilderBehavior
     {
         /// <summary>
         /// The chosen value is already a complete condition and is passed through as is.

@@ -33,7 +33,7 @@ namespace Callemex.Xml.Serialization
             }
         }
 
-        public static T Read<T>(string filePath)
+        public static T Read<T>(this string filePath)
         {
             return Deserialize<T>(XDocument.Load(filePath));
         }

@@ -21,5 +21,10 @@ namespace Callemex.Data.Objects
         /// </summary>
         new bool IsEntityValid { get; }
         bool IsView { get; }
+
+        /// <summary>
+        /// The author of the entity: its display author, else its owning author, else 0.
+        /// </summary>
+        int AuthorId { get; }
     }
 }

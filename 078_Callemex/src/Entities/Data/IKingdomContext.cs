@@ -15,6 +15,11 @@ namespace Callemex.Entities.Data {
             ICallemexSelfTrackingContext,   // for self tracking and also querying SharedName and AuthoredName
             Callemex.Entities.Files.IFileContext, ICurrentAuthor {
 
+        /// <summary>
+        /// Runs a statement of the database's own language on the context's connection.
+        /// </summary>
+        int ExecuteStoreCommand(string commandText, params object[] parameters);
+
         #region temp using interface
 
         void SetNextID(CallemexEntity entity);

@@ -24,5 +24,7 @@ namespace Callemex.Entities.Data
         ProjectModel = 1,
         KingdomModel = 2,
         MicroSeismicModel = 3,
+        MicroSeismic = MicroSeismicModel,
+        MicroSeismicContext = MicroSeismicModel,
     }
 }

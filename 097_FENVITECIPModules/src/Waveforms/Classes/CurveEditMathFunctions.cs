@@ -139,7 +139,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes
             int indexMax = vdlValues.ToList().IndexOf(vdlValues.Max()) + minEle;
             // indexMax is the first and indexMaxLast the last index of the maximum, so a flat top
             // gives its midpoint. The midpoint uses integer division.
-            int indexMaxLast = maxEle - vdlValues.Reverse().ToList().IndexOf(vdlValues.Max()) - 1;
+            int indexMaxLast = maxEle - Enumerable.Reverse(vdlValues).ToList().IndexOf(vdlValues.Max()) - 1;
 
             // Too close to either end of the range for the neighbouring samples used below, so the
             // unrefined midpoint is returned.

@@ -473,8 +473,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
             IPlot newPlot = null;
             try {
                 // Plots are referenced to the depth curve of the well's default curve set.
-                newPlot = factory.CreatePlot(well, addTensionCable: false, addSVilPlot: true, addWellSchematic: false, addRigStatus: false, depthReferenceCurve: well.DefaultCurveSet.DepthCurve
-            );
+                newPlot = factory.CreatePlot(new LogPlotCreationSettings(well) { DepthCurve = well.DefaultCurveSet.DepthCurve });
             }
             catch (Exception) {
                 // Any factory exception yields null, which makes Plot return.
@@ -1144,7 +1143,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
                 TrackFormat trackFormat = new TrackFormat { TrackName = "Fast Angle Rose", TrackWidth = width, Grid = false };
                 Plotting.TTrack castedTrack = logPlot.AddBlankTrack(trackFormat) as Plotting.TTrack;
                 MiniPlotDrawingSettings miniPlotSettings = new MiniPlotDrawingSettings();
-                miniPlotSettings.PlotType = FENVITEC.IP.Charting.MiniPlots.PlotType.RosePlot;
+                miniPlotSettings.PlotType = FENVITEC.IP.Charting.MiniPlots.PlotType.CurveRosePlot;
                 castedTrack.AddMiniPlot(miniPlotSettings);
                 castedTrack.DrawTrack(false, false);
 
@@ -1782,7 +1781,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
                 }
             }
             return new CurveDisplay(thickness: 1, style: System.Drawing.Drawing2D.DashStyle.Solid, plotAsPoints: false,
-                curveColor: color, underscore: false, pointShape: LogPlotPointStyle.Circle, numericPointFormat: new NumericPointFormat(), alert: ""
+                curveColour: color, isBlocked: false, pointShape: LogPlotPointStyle.Circle, numericPointAppearance: new NumericPointFormat(), styleName: ""
             );
         }
 

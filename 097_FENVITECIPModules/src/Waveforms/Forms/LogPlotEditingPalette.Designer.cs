@@ -2,6 +2,8 @@ using FENVITEC.IP.Modules.Waveforms.Properties;
 
 namespace FENVITEC.IP.Modules.Waveforms.Forms
 {
+    using Resources = FENVITEC.IP.Modules.Waveforms.Properties.Resources;
+
     partial class LogPlotEditingPalette
     {
         /// <summary>

@@ -376,7 +376,7 @@ namespace FENVITEC.IP.Modules.Waveforms.WaveformSession
             }
         }
 
-        private VDLMode vDLMode = VDLMode.vmSemblance;
+        private VDLMode vDLMode = VDLMode.VDLMax;
         
         [XmlAttribute]
         public VDLMode VDLMode

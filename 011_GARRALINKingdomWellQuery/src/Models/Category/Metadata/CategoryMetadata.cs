@@ -11,7 +11,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.Category.Metadata
     public class CategoryMetadata : ICategoryMetadata
     {
         public Expression<Func<Borehole, object>> Expression { get; set; }
-        public Type PropertyType { get; set; }
+        public System.Type PropertyType { get; set; }
         /// <summary>
         /// Filled only by TwoPropertiesAcessorExpression; otherwise left null.
         /// </summary>
@@ -24,7 +24,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.Category.Metadata
         /// For categories that give the expression string and type directly, with no lambda to
         /// parse.
         /// </summary>
-        public CategoryMetadata(string expressionString, Type propertyType)
+        public CategoryMetadata(string expressionString, System.Type propertyType)
         {
             ExpressionString = expressionString;
             PropertyType = propertyType;

@@ -10,7 +10,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.Category.Metadata
     public interface ICategoryMetadata
     {
         Expression<Func<Borehole, object>> Expression { get; set; }
-        Type PropertyType { get; set; }
+        System.Type PropertyType { get; set; }
         string ExpressionString { get; set; }
 
         /// <summary>

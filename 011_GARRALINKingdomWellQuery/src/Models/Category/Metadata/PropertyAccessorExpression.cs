@@ -53,6 +53,9 @@ namespace GARRALIN.Kingdom.WellQuery.Models.Category.Metadata
         /// </summary>
         private static string RemoveConvertFromExpression(string expressionBody)
         {
+            // Mono writes a boxing conversion with its target type, "Convert(x.TotalDepth, Object)";
+            // the type is dropped so that both forms read "Convert(x.TotalDepth)".
+            expressionBody = expressionBody.Replace(", Object)", ")");
             // Only a body that starts with Convert( is unwrapped. Replace removes every "Convert("
             // and then cuts at the last ")", so one trailing parenthesis is dropped.
             if (expressionBody.StartsWith("Convert("))
@@ -68,7 +71,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.Category.Metadata
         /// Here we look at the expression and determine how we will get the type.
         /// Some properties are memberexpressions and some are methodcallexpressions.
         /// </summary>
-        public Type GetPropertyType(Expression<Func<Borehole, object>> expression)
+        public System.Type GetPropertyType(Expression<Func<Borehole, object>> expression)
         {
             LambdaExpression lambdaExpression = expression;
 

@@ -31,7 +31,8 @@ namespace GARRALIN.Kingdom.WellQuery.Models.Category.Metadata
         /// </summary>
         private static string GetSecondExpressionString(Expression<Func<TU, object>> expression)
         {
-            string expressionBody = expression.Body.ToString();
+            // Mono writes a boxing conversion with its target type, as in "Convert(d.Name, Object)".
+            string expressionBody = expression.Body.ToString().Replace(", Object)", ")");
             int propertyIndex = expressionBody.IndexOf(".", StringComparison.InvariantCultureIgnoreCase);
             // Trim(')') removes only trailing parentheses. A leading "Convert(" stays before the
             // dot and is dropped by the Substring.

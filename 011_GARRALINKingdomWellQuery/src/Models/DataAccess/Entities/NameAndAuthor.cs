@@ -35,6 +35,23 @@ namespace GARRALIN.Kingdom.WellQuery.Models.DataAccess.Entities
             AuthorId = -1;
         }
 
+        /// <summary>
+        /// A name without an id or an author.
+        /// </summary>
+        public NameAndAuthor(string name)
+            : this(name, null)
+        {
+        }
+
+        /// <summary>
+        /// A name and id whose author is known by id only; the author's name is filled in later.
+        /// </summary>
+        public NameAndAuthor(string name, int? id, int authorId)
+            : this(name, id)
+        {
+            AuthorId = authorId;
+        }
+
         public NameAndAuthor(string name, int? id, string author, int authorId) :
             this(name, id)
         {

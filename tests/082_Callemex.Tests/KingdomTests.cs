@@ -1,0 +1,184 @@
+using System;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using Callemex;
+using Callemex.Configuration;
+using Callemex.Entities;
+using Callemex.ServiceModel.Dto;
+using GARRALIN.KingdomProjectInfo;
+using Xunit;
+
+namespace CallemexKingdom.Tests
+{
+    public class KingdomTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+
+        public KingdomTests()
+        {
+            Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
+
+        [Fact]
+        public void ANewProjectIsMarkedWithTheKingdom2015Version()
+        {
+            ProjectFactory.CreateNew(_folder);
+
+            Assert.Equal(KingdomVersions.Kingdom2015.ToString(), File.ReadAllText(Path.Combine(_folder, "version.txt")));
+        }
+
+        [Fact]
+        public void AProjectDescribedOnlyByItsXmlIsConvertedAndOpensOnItsOracleSchema()
+        {
+            // An older project has only the .xml description beside its .tks file; opening it
+            // writes the .tksx that the project then reads.
+            var tks = Path.Combine(_folder, "North.tks");
+            File.WriteAllText(Path.ChangeExtension(tks, ".xml"),
+                "<Project><DriverIdentifier_84>LocalORA</DriverIdentifier_84><ProjectGUID_84>" + Guid.NewGuid() +
+                "</ProjectGUID_84><Connect_84>dbhost</Connect_84><Schema_84>north</Schema_84><Database_84>KDB</Database_84></Project>");
+
+            using (var project = new Project(tks, false))
+            {
+                Assert.True(File.Exists(Path.ChangeExtension(tks, ".tksx")));
+                Assert.Equal(_folder, project.ProjectDirectory);
+                Assert.Equal(ProviderType.Oracle, project.ProjectProviderType);
+                Assert.Equal("north.", project.TablePrefix);
+                Assert.False(project.IsLoggedOn);
+                Assert.Null(project.AuthorDirectory);
+            }
+        }
+
+        [Fact]
+        public void TheLoggedOnAuthorsKingdomQueriesTheProjectDatabase()
+        {
+            using (var project = OpenSQLiteProject())
+            {
+                var kingdom = project.GetKingdom();
+
+                Assert.Equal(1, project.PublicAuthorId);
+                Assert.Equal(Path.Combine(_folder, "JoDir"), project.AuthorDirectory);
+                Assert.Equal(new[] { "Hale", "Harris" }, kingdom.Get<County>(c => c.Name.StartsWith("H")).Select(c => c.Name).OrderBy(n => n));
+            }
+        }
+
+        [Fact]
+        public void AVerticalBoreholesMeasuredDepthsAreItsVerticalDepthsBelowTheSeismicDatum()
+        {
+            using (var project = OpenSQLiteProject())
+            {
+                var kingdom = project.GetKingdom();
+                var md = new ReadOnlyCollection<float>(new[] { 1000f, 1500f });
+
+                Assert.False(kingdom.IsDeviatedBorehole(7));
+                Assert.Same(md, kingdom.MDToTVD(7, md));
+                // Seismic datum 100 less the well's KB elevation 25.
+                Assert.Equal(new[] { 1075f, 1575f }, kingdom.MDToTVDSeismic(7, md));
+            }
+        }
+
+        [Fact]
+        public void MicroSeismicPointSetsAreSavedInTheProjectAndExportedToExcel()
+        {
+            var pointSet = new EventPointSet { Name = "Stage 1" };
+            pointSet.EventPointAttributeMetadata.Add(new EventPointAttributeMetadata { Name = "X" });
+            pointSet.EventPointRows.Add(new EventPointRow { EventPointAttributes = new Collection<double?> { 1.5 } });
+            pointSet.EventPointRows.Add(new EventPointRow { EventPointAttributes = new Collection<double?> { 2.5 } });
+
+            using (var project = OpenSQLiteProject())
+            {
+                var kingdom = project.GetKingdom();
+                var workbook = Path.Combine(_folder, "stage1.xlsx");
+
+                Assert.Equal(string.Empty, kingdom.SaveMicroSeismicPointsetData(pointSet));
+                Assert.Equal("Stage 1", kingdom.GetAllMicroSeismicPointsSets().Single().Name);
+                Assert.Equal(new[] { "X" }, kingdom.GetAttributeNames("Stage 1"));
+                Assert.Equal(2.5, kingdom.GetDataRows("Stage 1", null, 1, 5).Single().EventPointAttributes.Single());
+                Assert.Equal(string.Empty, kingdom.ExcelExportEventPointData(workbook, "Stage 1", null));
+                Assert.True(new FileInfo(workbook).Length > 0);
+            }
+        }
+
+        /// <summary>
+        /// A project whose database is SQLite (chosen by the settings in App.config), with two
+        /// authors, three counties and a vertical borehole of a well with a KB elevation of 25,
+        /// opened by the author Jo.
+        /// </summary>
+        private Project OpenSQLiteProject()
+        {
+            AppDomain.CurrentDomain.SetData("DataDirectory", _folder);
+            using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(_folder, "kingdom.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText =
+                    "CREATE TABLE T_Author (Id INT PRIMARY KEY, Name TEXT, CreatedBy TEXT, PathLocator TEXT, DateCreated DATETIME, DateLastAccessed DATETIME, DateLastModified DATETIME);" +
+                    "INSERT INTO T_Author (Id, Name, PathLocator) VALUES (1, 'PUBLIC', 'Public'), (2, 'Jo', 'JoDir');" +
+                    "CREATE TABLE T_RefCounty (Id INT PRIMARY KEY, Name TEXT, CreateById INT, CreateDate DATETIME, LastModifyById INT, LastModifyDate DATETIME);" +
+                    "INSERT INTO T_RefCounty (Id, Name) VALUES (1, 'Harris'), (2, 'Brazoria'), (3, 'Hale');" +
+                    "CREATE TABLE T_Well (Id INT PRIMARY KEY, KBElevation REAL); INSERT INTO T_Well VALUES (5, 25);" +
+                    "CREATE TABLE T_Borehole (Id INT PRIMARY KEY, WellId INT, Name TEXT); INSERT INTO T_Borehole VALUES (7, 5, 'B-7');" +
+                    "CREATE TABLE T_DeviationSurvey (Id INT PRIMARY KEY, Name TEXT);" +
+                    "CREATE TABLE T_ActiveDeviation (Id INT PRIMARY KEY, BoreholeId INT, DeviationSurveyId INT);";
+                command.ExecuteNonQuery();
+            }
+
+            var tks = Path.Combine(_folder, "North.tks");
+            ProjectTksx.WriteTksxFile(new ProjectTksx { SeismicDatum = 100, DatabaseInfo = new DatabaseInfo { Provider = ProviderType.Sql, DataSource = "kingdom.db" } }, tks);
+            var project = new Project(tks, false);
+            project.LogOn("jo");
+            return project;
+        }
+
+        [Fact]
+        public void AnEventPointSetIsStoredAsHeadersWithOneAttributeColumnEach()
+        {
+            // Saving a MicroSeismic point set converts the transfer object into its stored form:
+            // one header for the events (and one for a pressure curve), the row values turned into
+            // one value column per attribute, and each subset into indices of events.
+            var pointSet = new EventPointSet { Name = "Stage 1", TDCurveWellId = 12 };
+            pointSet.EventPointAttributeMetadata.Add(new EventPointAttributeMetadata { Name = "X" });
+            pointSet.EventPointAttributeMetadata.Add(new EventPointAttributeMetadata { Name = "Y" });
+            pointSet.EventPointRows.Add(new EventPointRow { EventPointAttributes = new Collection<double?> { 1, 10 } });
+            pointSet.EventPointRows.Add(new EventPointRow { EventPointAttributes = new Collection<double?> { 2, null } });
+            pointSet.PressureCurve = new EventPointSet { Name = "Pressure" };
+
+            var stored = Callemex.Kingdom.ConvertEventPointSetDtoToEntities(pointSet);
+
+            Assert.Equal("Stage 1", stored.Name);
+            Assert.Equal(12, stored.TimeDepthId);
+            var events = stored.PointSetHeaders.Single(h => h.TypeInt == (int)PointSetType.EventType);
+            Assert.Equal(new[] { "X", "Y" }, events.PointSetAttributes.Select(a => a.Name));
+            Assert.Equal(new double?[] { 10, null }, events.PointSetAttributes[1].Values);
+            Assert.Equal(2, events.EventPointDate.Count);
+            Assert.Single(stored.PointSetHeaders, h => h.TypeInt == (int)PointSetType.PressureCurveType);
+        }
+
+        [Fact]
+        public void AQueryWrittenOnTheEntityFiltersTheStoredObjects()
+        {
+            // Get<T> builds a chain of query steps on the entity type; each step is applied to the
+            // stored objects of the project database, here a list of stored boreholes.
+            var stored = new[]
+            {
+                new GARRALIN.Kingdom.POCO.Borehole { Id = 1, Name = "A-1" },
+                new GARRALIN.Kingdom.POCO.Borehole { Id = 2, Name = "B-7" },
+                new GARRALIN.Kingdom.POCO.Borehole { Id = 3, Name = "B-9" }
+            };
+            var query = new KingdomQueryable<Borehole>().Where(b => b.Name.StartsWith("B")).Where(b => b.Id != 3).Distinct();
+            var context = new ExecutableContext<GARRALIN.Kingdom.POCO.Borehole> { ObjectSet = stored.AsQueryable() };
+
+            foreach (var step in new[] { query.Previous.Previous.Previous, query.Previous.Previous, query.Previous, query }.OfType<KingdomQueryableBase<Borehole>>())
+            {
+                step.ApplyToExecutableContext(context, null);
+            }
+
+            Assert.Equal(new[] { 2 }, context.ObjectSet.Select(b => b.Id));
+        }
+    }
+}
