@@ -119,6 +119,24 @@ namespace FENVITEC.IP.CoordinateConversion
             return coordinateSystem == null || coordinateSystem.Id == UndefinedId || !Installed().ContainsKey(coordinateSystem.Id);
         }
 
+        public ICoordinateReferenceSystemDisplayObject GetBaseGeodatum(ICoordinateReferenceSystemDisplayObject coordinateSystem)
+        {
+            var installed = Installed();
+            CoordinateReferenceSystemDefinition definition;
+            if (coordinateSystem == null || !installed.TryGetValue(coordinateSystem.Id, out definition))
+                return null;
+            var system = Parse(definition);
+            var geographic = system as GeographicCoordinateSystem ?? (system as ProjectedCoordinateSystem)?.GeographicCoordinateSystem;
+            if (geographic == null)
+                return null;
+            // The installed geographic system of the same authority code, else of the same datum.
+            var match = installed.Values.Select(d => new { Definition = d, System = Parse(d) as GeographicCoordinateSystem })
+                .Where(d => d.System != null)
+                .FirstOrDefault(d => (geographic.AuthorityCode > 0 && d.System.AuthorityCode == geographic.AuthorityCode) ||
+                                     d.System.HorizontalDatum.EqualParams(geographic.HorizontalDatum));
+            return match == null ? null : Display(match.Definition);
+        }
+
         private MathTransform Transform(ICoordinateReferenceSystemDisplayObject source, ICoordinateReferenceSystemDisplayObject destination)
         {
             var installed = Installed();

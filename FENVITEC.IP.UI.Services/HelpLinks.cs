@@ -1,4 +1,4 @@
-namespace FENVITEC.IP.UI.Services
+namespace FENVITEC.IP.UI.Services.Interfaces
 {
     /// <summary>The help topics that screens open through IShowHelp.</summary>
     public static class HelpLinks

@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
+using FENVITEC.IP.API;
 using FENVITEC.IP.Core.Curves;
 using FENVITEC.IP.Database;
 using FENVITEC.IP.Events;
@@ -33,7 +34,7 @@ namespace FENVITEC.IP.FormationTesting
 
         #region Private Variable Declarations
         private bool shownWarning = false; // this is not serialized on purpose
-		private WellBindingList _wells = new WellBindingList();
+		private WellBindingList _wells = new WellBindingList { Announces = true };
         private OutputCurveCollection _outputCurves = new OutputCurveCollection();
         private FilterCollection _filterSettings = new FilterCollection();
         private ProjectPreferences _preferences = new ProjectPreferences();
@@ -61,7 +62,7 @@ namespace FENVITEC.IP.FormationTesting
         public WellBindingList Wells
         {
             get { return _wells; }
-            set { _wells = value; }
+            set { _wells = value; if (value != null) value.Announces = true; }
         }
 		public IWell FirstActiveWell
 		{
@@ -123,7 +124,7 @@ namespace FENVITEC.IP.FormationTesting
 		{
 			get
 			{
-                return Path.Combine(Services.Services.Instance.GetService<IFilePath>().DatabasePath, FormationTestingDirectory);
+                return Path.Combine(Services.Services.Instance.GetService<API.Services.IFilePath>().DatabasePath, FormationTestingDirectory);
 			}
 		}
 		public OutputCurveCollection OutputCurves
@@ -482,7 +483,7 @@ namespace FENVITEC.IP.FormationTesting
             List<int> openedWellIds = new List<int>(); //so we can send an event indicating the wells we changed
             foreach (int dbWellNumber in args.DBWellNumbers)
             {
-                Wellbore w = CurvesGlobalMethods.GetWellByDBNum(dbWellNumber);
+                Wellbore w = (Wellbore)CurvesGlobalMethods.GetWellByDBNum(dbWellNumber);
                 if (w != null)
                 {
                     for (int index = 0; index <= Wells.Count - 1; index++)
@@ -528,7 +529,7 @@ namespace FENVITEC.IP.FormationTesting
                     //look for wells that do not exist anymore
                     for (int i = 0; i <= Wells.Count - 1; i++)
                     {
-                        Wellbore w = CurvesGlobalMethods.GetWellByDBNum(Wells[i].DatabaseNumber);
+                        Wellbore w = (Wellbore)CurvesGlobalMethods.GetWellByDBNum(Wells[i].DatabaseNumber);
                         if (w == null)
                         {
                             deletedWellIndexArgs.Add(Wells[i].IndexNumber);

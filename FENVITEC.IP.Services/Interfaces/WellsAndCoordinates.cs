@@ -22,6 +22,12 @@ namespace FENVITEC.IP.Services.Interfaces.CoordinateConversion
         bool IsDatumUndefined(ICoordinateReferenceSystemDisplayObject coordinateSystem);
 
         /// <summary>
+        /// The installed geographic system (datum) that a system is based on: the system itself when
+        /// it is geographic; null when its datum is none of the installed systems.
+        /// </summary>
+        ICoordinateReferenceSystemDisplayObject GetBaseGeodatum(ICoordinateReferenceSystemDisplayObject coordinateSystem);
+
+        /// <summary>
         /// Converts a position (longitude and latitude as x and y in a geographic system);
         /// false when the systems allow no conversion.
         /// </summary>

@@ -14,7 +14,7 @@ namespace FENVITEC.IP.FormationTesting.Helpers
             return GetClosestValue<T>(list, value, difference, null, FindOption.Nearest);
         }
 
-        public static T GetClosestValue<T>(List<T> list, T value,
+        public static T GetClosestValue<T>(this List<T> list, T value,
             Func<T, T, double> difference, FindOption findOption)
         {
             return GetClosestValue<T>(list, value, difference, null, findOption);

@@ -155,7 +155,7 @@ namespace FENVITEC.IP.FormationTesting.Setup
                         // same database number.
                         for (int i = 0; i < project.Wells.Count; i++)
                         {
-                            Wellbore well = CurvesGlobalMethods.GetWellByDBNum(project.Wells[i].DatabaseNumber);
+                            Wellbore well = (Wellbore)CurvesGlobalMethods.GetWellByDBNum(project.Wells[i].DatabaseNumber);
                             if (well != null)
                             {
                                 project.Wells[i] = well;

@@ -598,7 +598,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.Data
                     curve.CurveType = "Points";
                     curve.LScale = 0.0;
                     curve.RScale = 1.0;
-                    curve.Color = 255;
+                    curve.Color = System.Drawing.ColorTranslator.FromWin32(255);
                     ((Curve)curve).LscHist = 0.0;
                     ((Curve)curve).RscHist = 1.0;
                     ((Curve)curve).MinXplot = 0.0;

@@ -8,7 +8,6 @@ using FENVITEC.IP.UI.WinForms;
 using FENVITEC.IP.FormationTesting.Analysis.Data.Parameters;
 using FENVITEC.IP.FormationTesting.Analysis.UI;
 using FENVITEC.IP.FormationTesting.Helpers;
-using Helper_BPG = FENVITEC.IP.FormationTesting.Analysis.UI.Helper.BasicPlotGadget.Helper;
 using FENVITEC.IP.UI.ViewService;
 using FENVITEC.IP.Services;
 using FENVITEC.IP.Services.Interfaces.Internal;
@@ -271,7 +270,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.Data
             }
             //set the same process we use for the parameters.
 
-            int index = this.Well.CurveSets[outputCommentsCurve.SetNum].DepthCurve.GetIndex(MeasuredDepth.Value);
+            int index = System.Linq.Enumerable.First(this.Well.CurveSets, s => s.ID == outputCommentsCurve.SetNum).DepthCurve.GetIndex(MeasuredDepth.Value);
             // With a positive index the comment replaces that depth sample; otherwise it is
             // written at the measured depth itself.
             if (index > 0)

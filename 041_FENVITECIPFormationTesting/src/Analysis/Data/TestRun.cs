@@ -25,7 +25,6 @@ using FENVITEC.IP.Core.Enums.Misc;
 using FENVITEC.IP.FormationTesting.Analysis.Data.Parameters;
 using FENVITEC.IP.FormationTesting.Analysis.Tools.DFAS;
 using FENVITEC.IP.FormationTesting.Analysis.Data.Exceptions;
-using Case = FENVITEC.IP.FormationTesting.Analysis.UI.Tabs.Case;
 
 
 namespace FENVITEC.IP.FormationTesting.Analysis.Data

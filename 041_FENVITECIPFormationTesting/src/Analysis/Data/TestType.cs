@@ -7,6 +7,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.Data
     {
         Single,
         Multiple,
-        RFT
+        RFT,
+        Undefined
     }
 }

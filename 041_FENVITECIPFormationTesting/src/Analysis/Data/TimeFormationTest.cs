@@ -35,8 +35,8 @@ namespace FENVITEC.IP.FormationTesting.Analysis.Data
             Wellbore wellbore = TestRun.Well as Wellbore;
             wellbore.CrvSetWorking = TestRun.InputCurveSet.ID;
             _timeData = new TimeSlice(this, measuredDepth);
-            _hydrostaticBefore = new Pick(this, "HydrostaticBefore", Resources.HydrostaticBeforeNormal, Resources.HydrostaticBeforeEdit, Resources.HydrostaticBeforeSelected);
-            _hydrostaticAfter = new Pick(this, "HydrostaticAfter", Resources.HydrostaticAfterNormal, Resources.HydrostaticAfterEdit, Resources.HydrostaticAfterSelected);
+            _hydrostaticBefore = new Pick(this, "HydrostaticBefore", Properties.Resources.HydrostaticBeforeNormal, Properties.Resources.HydrostaticBeforeEdit, Properties.Resources.HydrostaticBeforeSelected);
+            _hydrostaticAfter = new Pick(this, "HydrostaticAfter", Properties.Resources.HydrostaticAfterNormal, Properties.Resources.HydrostaticAfterEdit, Properties.Resources.HydrostaticAfterSelected);
             _uiData = new UIData();
 
             // An RFT test gets a second drawdown of type RFTDrawdown after the TimeDrawdown. Any

@@ -11,7 +11,6 @@ using FENVITEC.IP.Services;
 using FENVITEC.IP.Units;
 using FENVITEC.IP.Events;
 using FENVITEC.IP.UI.WinForms.Components;
-using Application = Borland.Vcl.Units.Forms.Application;
 
 namespace FENVITEC.IP.FormationTesting.Analysis.UI
 {
@@ -377,7 +376,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI
 
         private void MainAnalysis_HelpRequested(object sender, HelpEventArgs hlpevent)
         {
-            Application.HelpSystem.ShowContextHelp(_helpID, "");
+            Borland.Vcl.Units.Forms.Application.HelpSystem.ShowContextHelp(_helpID, "");
         }
 
         #endregion

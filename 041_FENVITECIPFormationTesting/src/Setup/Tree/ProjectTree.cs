@@ -266,7 +266,7 @@ public class ProjectTree : UserControl
 				{
 					// The wellbore is fetched again on reopen. The node keeps its old Well
 					// reference if the lookup returns null, but it is still re-enabled.
-					Wellbore wellByDBNum = CurvesGlobalMethods.GetWellByDBNum(wellsDatabaseNumber);
+					Wellbore wellByDBNum = (Wellbore)CurvesGlobalMethods.GetWellByDBNum(wellsDatabaseNumber);
 					if (wellByDBNum != null)
 					{
 						obj.Well = wellByDBNum;

@@ -48,6 +48,9 @@ namespace FENVITEC.IP.FormationTesting.Analysis.Data.Parameters
             }
         }
 
+        /// <summary>A value without unit read from the curve.</summary>
+        public CurveParameter(string name, FormationTest test, ICurve curve, Scalar depth) : this(name, test, curve, depth, null, null) { }
+
         public ICurve Curve
         {
             get

@@ -56,8 +56,8 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
             MajorGridColor = Color.LightGray;
             MajorGridWidth = 1;
 
-            chart.Images.Add(new NamedImage(ChartImages.CheckedImageName, Resources.Checked));
-            chart.Images.Add(new NamedImage(ChartImages.UncheckedImageName, Resources.Unchecked));
+            chart.Images.Add(new NamedImage(ChartImages.CheckedImageName, Properties.Resources.Checked));
+            chart.Images.Add(new NamedImage(ChartImages.UncheckedImageName, Properties.Resources.Unchecked));
 
             zoomRubberBandToolStripButton.Click += zoomRubberBandToolStripButton_Click;
 

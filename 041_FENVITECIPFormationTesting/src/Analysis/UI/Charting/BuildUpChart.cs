@@ -53,6 +53,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
         private ToolStripButton tsbAddZeroStripLine;
         private ToolStripButton tsbAddHalfGradientStripLine;
         private ToolStripButton tsbAddUserStripLine;
+        private ToolStripButton autoscaleToolStripButton;
 
         /// <summary>
         /// Default empty build up chart constructor
@@ -403,6 +404,12 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
                     }
                 }
 
+        }
+
+        private void autoscaleToolStripButton_Click(object sender, EventArgs e)
+        {
+            if (FilteredBuildUpSeries.Points.Count > 0)
+                SetScales(GetStartIndex(FilteredBuildUpSeries, PERCENT_SHOWN), true);
         }
 
         /// <summary>
@@ -806,6 +813,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
             this.tsbAddZeroStripLine = new ToolStripButton();
             this.tsbAddHalfGradientStripLine = new ToolStripButton();
             this.tsbAddUserStripLine = new ToolStripButton();
+            this.autoscaleToolStripButton = new ToolStripButton("Autoscale", null, autoscaleToolStripButton_Click) { Name = "autoscaleToolStripButton", ToolTipText = "Scale the axes to the build-up data." };
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(BuildUpChart));
             ((System.ComponentModel.ISupportInitialize)(this.chart)).BeginInit();
             SuspendLayout();

@@ -73,7 +73,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
             // 
             SecondDrawdownEndToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             SecondDrawdownEndToolStripButton.Enabled = false;
-            SecondDrawdownEndToolStripButton.Image = Resources.SecondDrawdownEndNormal;
+            SecondDrawdownEndToolStripButton.Image = Properties.Resources.SecondDrawdownEndNormal;
             SecondDrawdownEndToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             SecondDrawdownEndToolStripButton.MergeAction = System.Windows.Forms.MergeAction.Insert;
             SecondDrawdownEndToolStripButton.Name = "SecondDrawdownEndToolStripButton";
