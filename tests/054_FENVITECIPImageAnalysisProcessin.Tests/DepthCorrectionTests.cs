@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Specialized;
+using System.Linq;
+using FENVITEC.IP.API;
+using FENVITEC.IP.ImageAnalysis.Data.Tests;
+using Xunit;
+
+namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection.Tests
+{
+    [Collection("ImageAnalysisWell")]
+    public class DepthCorrectionTests
+    {
+        private const double Step = 0.01, CableVelocity = 0.1, Amplitude = 0.05, Period = 4;
+
+        /// <summary>
+        /// A downlog from 1000 to 1030 m every 1 cm at a steady 0.1 m/s of cable, where the tool
+        /// sticks and slips: it runs ahead of the cable and behind it by 5 cm every 4 s. The z
+        /// accelerometer reads gravity and the tool's acceleration.
+        /// </summary>
+        private static double[] StickSlipWell(IWell well)
+        {
+            ICurveSet set = well.NewCurveSet("HIRES", 1000, 1030, Step);
+            ICurve zAccel = set.NewCurve("ZACC");
+            zAccel.Units = "m/s2";
+            ICurve devi = set.NewCurve("DEVI");
+            devi.Units = "deg";
+            ICurve deltaT = set.NewCurve("DT");
+            deltaT.Units = "s";
+            var shift = new double[set.DepthCurve.NumberOfValues];
+            double w = 2 * Math.PI / Period;
+            for (int i = 0; i < shift.Length; i++)
+            {
+                double t = i * Step / CableVelocity;
+                shift[i] = Amplitude * Math.Sin(w * t);
+                // The accelerometer's axis points up the hole: it reads g less the acceleration down it.
+                zAccel.SetValue(9.81 + Amplitude * w * w * Math.Sin(w * t), i);
+                deltaT.SetValue(Step / CableVelocity, i);
+                devi.SetValue(0, i);
+            }
+            return shift;
+        }
+
+        /// <summary>
+        /// Away from the ends of the log, the shift follows the tool's lead on the cable, in shape
+        /// and in size.
+        /// </summary>
+        private static void AssertFollows(double[] actual, ICurve shift, double minCorrelation)
+        {
+            double sumProduct = 0, sumActual = 0, sumFound = 0;
+            for (int i = 500; i < 2500; i++)
+            {
+                sumProduct += actual[i] * shift.Value(i);
+                sumActual += actual[i] * actual[i];
+                sumFound += shift.Value(i) * shift.Value(i);
+            }
+            Assert.True(sumProduct / Math.Sqrt(sumActual * sumFound) > minCorrelation, "correlation " + sumProduct / Math.Sqrt(sumActual * sumFound));
+            Assert.InRange(Math.Sqrt(sumFound / sumActual), 0.8, 1.25);
+        }
+
+        [Theory]
+        [InlineData(CalibrationMode.Shift)]
+        [InlineData(CalibrationMode.Gravity)]
+        public void StickAndSlipOfTheToolIsFoundFromItsAccelerationAndWrittenAsADepthShift(CalibrationMode calibration)
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                double[] actual = StickSlipWell(db.Well);
+                var corrector = new DepthCorrector(db.Well) { LoggingDirection = LoggingDirection.Downlog, CalibrationMode = calibration };
+
+                ICurve shift = corrector.DepthCorrect("HIRES:ZACC", "HIRES:DT", null, null, "HIRES:DEVI", null, "HIRES:SHIFT");
+
+                Assert.Same(db.Well.FindCurveSet("HIRES"), shift.CurveSet);
+                AssertFollows(actual, shift, 0.99);
+            }
+        }
+
+        /// <summary>
+        /// The same stick and slip logged up the hole, with the accelerometer in g and cumulative
+        /// time in milliseconds that grows up the well: the direction is found from the time, the
+        /// time intervals from its differences, and the units are taken to SI.
+        /// </summary>
+        [Fact]
+        public void AnUplogIsFoundFromCumulativeTimeAndCorrectedFromCurvesInOtherUnits()
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                ICurveSet set = db.Well.NewCurveSet("HIRES", 1000, 1030, Step);
+                ICurve zAccel = set.NewCurve("ZACC");
+                zAccel.Units = "g";
+                ICurve elapsed = set.NewCurve("ETIM");
+                elapsed.Units = "ms";
+                int n = set.DepthCurve.NumberOfValues;
+                var actual = new double[n];
+                double w = 2 * Math.PI / Period;
+                for (int i = 0; i < n; i++)
+                {
+                    double t = (n - 1 - i) * Step / CableVelocity;
+                    actual[i] = Amplitude * Math.Sin(w * t);
+                    zAccel.SetValue((9.81 + Amplitude * w * w * Math.Sin(w * t)) / 9.81, i);
+                    elapsed.SetValue(t * 1000, i);
+                }
+                var corrector = new DepthCorrector(db.Well) { LoggingDirection = LoggingDirection.Detect };
+
+                ICurve shift = corrector.DepthCorrect("HIRES:ZACC", null, "HIRES:ETIM", null, null, null, "HIRES:SHIFT");
+
+                // The integration runs down the index, against the time of an uplog, and lags the
+                // tool by a sample or so.
+                AssertFollows(actual, shift, 0.95);
+            }
+        }
+
+        /// <summary>
+        /// Without a time interval, cumulative time or surface velocity the run is refused before
+        /// anything is written, and gravity calibration also wants the deviation.
+        /// </summary>
+        [Fact]
+        public void CurvesThatCannotGiveTimeOrDeviationAreRefused()
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                StickSlipWell(db.Well);
+                var corrector = new DepthCorrector(db.Well) { LoggingDirection = LoggingDirection.Downlog, CalibrationMode = CalibrationMode.Gravity };
+                StringCollection messages;
+
+                Assert.Equal(ErrorSeverity.Fatal, corrector.ValidateInputCurves("HIRES:ZACC", null, null, null, null, null, "HIRES:SHIFT", out messages));
+                Assert.Contains("Deviation curve must be specified on the tool.", messages.Cast<string>());
+                Assert.Contains("Either time interval, high resolution cumulative time, or surface wireline velocity curve must be provided.", messages.Cast<string>());
+                Assert.Throws<Exceptions.DepthCorrectException>(() => corrector.DepthCorrect("HIRES:ZACC", null, null, null, null, null, "HIRES:SHIFT"));
+                Assert.Null(db.Well.FindCurve("HIRES:SHIFT"));
+            }
+        }
+    }
+}
