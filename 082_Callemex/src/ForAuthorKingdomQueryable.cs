@@ -43,10 +43,13 @@ namespace Callemex
                         // list would match nothing.
                         context.ObjectSet = context.ObjectSet.WhereIn(Expression.Lambda<Func<TInterim, int>>(Expression.Property(parameterExpression, "OwningAuthorId"), parameterExpression), kingdom.VisibleAuthorIds);
                         break;
+                    case AuthorType.CurrentAndPublic:
+                        context.ObjectSet = context.ObjectSet.WhereIn(Expression.Lambda<Func<TInterim, int>>(Expression.Property(parameterExpression, "OwningAuthorId"), parameterExpression), authorId, ((ProcessQuery)kingdom).Project.PublicAuthorId);
+                        break;
                     case AuthorType.All:
                         break;
                     default:
-                        // Reached only for an AuthorType value outside the three handled cases.
+                        // Reached only for an AuthorType value outside the handled cases.
                         throw new ArgumentOutOfRangeException();
                 }
             }

@@ -775,6 +775,8 @@ namespace Callemex
                     }).ToArray();
 
                 compilerParams.ReferencedAssemblies.AddRange(assemblies);
+                // The bulk save (Callemex.Bulk) is built into this assembly.
+                compilerParams.ReferencedAssemblies.Add(Assembly.GetExecutingAssembly().Location);
 
                 CompilerResults results = provider.CompileAssemblyFromSource(compilerParams, predicateClass, projectionClass);
 

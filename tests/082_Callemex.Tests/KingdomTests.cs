@@ -122,7 +122,7 @@ namespace CallemexKingdom.Tests
                     "CREATE TABLE T_RefCounty (Id INT PRIMARY KEY, Name TEXT, CreateById INT, CreateDate DATETIME, LastModifyById INT, LastModifyDate DATETIME);" +
                     "INSERT INTO T_RefCounty (Id, Name) VALUES (1, 'Harris'), (2, 'Brazoria'), (3, 'Hale');" +
                     "CREATE TABLE T_Well (Id INT PRIMARY KEY, KBElevation REAL); INSERT INTO T_Well VALUES (5, 25);" +
-                    "CREATE TABLE T_Borehole (Id INT PRIMARY KEY, WellId INT, Name TEXT); INSERT INTO T_Borehole VALUES (7, 5, 'B-7');" +
+                    "CREATE TABLE T_Borehole (Id INT PRIMARY KEY, WellId INT, Name TEXT, BottomDepth REAL); INSERT INTO T_Borehole VALUES (7, 5, 'B-7', 1500);" +
                     "CREATE TABLE T_DeviationSurvey (Id INT PRIMARY KEY, Name TEXT);" +
                     "CREATE TABLE T_ActiveDeviation (Id INT PRIMARY KEY, BoreholeId INT, DeviationSurveyId INT);";
                 command.ExecuteNonQuery();

@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using System.Linq;
+using Project = Callemex.Project;
+using Callemex.Configuration;
+using GARRALIN.Kingdom.WellQuery;
+using GARRALIN.Kingdom.WellQuery.Models;
+using GARRALIN.Kingdom.WellQuery.Models.Category;
+using GARRALIN.Kingdom.WellQuery.Serialization;
+using GARRALIN.KingdomProjectInfo;
+using Microsoft.Practices.Prism.Events;
+using Xunit;
+
+public class WellSubsetTests : IDisposable
+{
+    private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+    private readonly Project _project;
+    private readonly WellSubsetManager _manager;
+
+    /// <summary>
+    /// A SQLite project (chosen by App.config) with boreholes 7, 8 and 9 of 1000, 2000 and 3000
+    /// total depth, and the subsets saved by Jo (a dynamic one for a total depth of 1500 or more,
+    /// a static one and a spatial one), one of the public author and one of Al; opened by Jo.
+    /// </summary>
+    public WellSubsetTests()
+    {
+        Directory.CreateDirectory(_folder);
+        AppDomain.CurrentDomain.SetData("DataDirectory", _folder);
+        var query = new Query { Category = new CategoryFactory(null, new EventAggregator()).Create("Total Depth"), Operator = Operator.And, IsEnabled = true };
+        query.QueryExpressions.Add(new QueryExpression(query.Category, Operator.IsGreaterOrEqualTo, 1500.0));
+        var queries = new Queries();
+        queries.AllQueries.Add(query);
+        var xml = new XmlSerializer<Queries>().Serialize(queries).Replace("'", "''");
+        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(_folder, "kingdom.db")))
+        {
+            connection.Open();
+            var command = connection.CreateCommand();
+            command.CommandText =
+                "CREATE TABLE T_Author (Id INT PRIMARY KEY, Name TEXT, CreatedBy TEXT, PathLocator TEXT, DateCreated DATETIME, DateLastAccessed DATETIME, DateLastModified DATETIME);" +
+                "INSERT INTO T_Author (Id, Name, PathLocator) VALUES (1, 'PUBLIC', 'Public'), (2, 'Jo', 'JoDir'), (3, 'Al', 'AlDir');" +
+                "CREATE TABLE T_Borehole (Id INT PRIMARY KEY, WellId INT, Name TEXT, BottomDepth REAL);" +
+                "INSERT INTO T_Borehole VALUES (7, 5, 'B-7', 1000), (8, 5, 'B-8', 2000), (9, 5, 'B-9', 3000);" +
+                "CREATE TABLE T_WellSubset (Id INT PRIMARY KEY, Name TEXT, OwningAuthorId INT, IsDynamic TEXT, Version TEXT, VisibilityMask INT, Query TEXT, QueryVisibleWellsOnly BIT, BoreholeIds TEXT, CreateDate DATETIME, LastModifyDate DATETIME);" +
+                "INSERT INTO T_WellSubset (Id, Name, OwningAuthorId, IsDynamic, VisibilityMask, Query, QueryVisibleWellsOnly, BoreholeIds) VALUES " +
+                "(1, 'Deep', 2, 'Y', 107, '" + xml + "', 0, NULL), (2, 'Picked', 2, 'N', 107, '" + xml + "', 0, '7,9'), " +
+                "(3, 'Shared', 1, 'N', 107, '" + xml + "', 0, '8'), (4, 'Hidden', 3, 'N', 107, '" + xml + "', 0, '7');" +
+                "CREATE TABLE T_WellSubsetSpatial (Id INT PRIMARY KEY, Name TEXT, OwningAuthorId INT, Query TEXT);" +
+                "INSERT INTO T_WellSubsetSpatial VALUES (1, 'North block', 2, '<Polygons/>'), (2, 'South block', 3, '<Polygons/>');";
+            command.ExecuteNonQuery();
+        }
+
+        var tks = Path.Combine(_folder, "North.tks");
+        ProjectTksx.WriteTksxFile(new ProjectTksx { DatabaseInfo = new DatabaseInfo { Provider = ProviderType.Sql, DataSource = "kingdom.db" } }, tks);
+        _project = new Project(tks, false);
+        _project.LogOn("jo");
+        _manager = new WellSubsetManager(_project);
+    }
+
+    public void Dispose()
+    {
+        _project.Dispose();
+        Directory.Delete(_folder, true);
+    }
+
+    [Fact]
+    public void TheSubsetListHoldsTheAuthorsAndThePublicSubsets()
+    {
+        var subsets = _manager.NewSubsetsLite.ToList();
+
+        Assert.Equal(new[] { "Deep", "Picked", "Shared" }, subsets.Select(s => s.Name));
+        Assert.Equal(new[] { true, false, false }, subsets.Select(s => s.IsDynamic));
+        Assert.Equal(new[] { false, false, true }, subsets.Select(s => s.IsPublic));
+    }
+
+    [Fact]
+    public void AStaticSubsetGivesTheBoreholesSavedWithIt()
+    {
+        Assert.Equal(new[] { 7, 9 }, _manager.GetBoreholeIds("Picked"));
+    }
+
+    [Fact]
+    public void ADynamicSubsetFindsItsBoreholesByItsSavedQuery()
+    {
+        Assert.Equal(new[] { 8, 9 }, _manager.GetBoreholeIds("Deep").OrderBy(id => id));
+    }
+
+    [Fact]
+    public void TheSpatialSubsetsAreTheLoggedOnAuthors()
+    {
+        var subset = _manager.SpatialSubsets.Single();
+
+        Assert.Equal("North block", subset.Name);
+        Assert.Equal("<Polygons/>", subset.SubsetDefinition);
+    }
+}
