@@ -18,7 +18,11 @@ namespace AppConstants.Logplot
         /// <summary>An image-analysis mini plot in a log-plot track (056), drawn off screen.</summary>
         ImageAnalysis,
         /// <summary>A 3-D borehole view (056) the user moves by hand, tied to no log plot.</summary>
-        Manual
+        Manual,
+        /// <summary>The bore viewer (044) in an image-well window, tied to no log plot.</summary>
+        ImageWell,
+        /// <summary>The bore viewer (044) as a TAD view, where centre correction can be toggled.</summary>
+        TadView
     }
 }
 

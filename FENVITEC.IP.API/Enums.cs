@@ -15,7 +15,9 @@ namespace FENVITEC.IP.API
         Alpha = Text,
         /// <summary>The names the pick import (046) uses for number and text curves.</summary>
         Float = Single,
-        JString = Text
+        JString = Text,
+        /// <summary>The name the Kingdom Connector (093) uses for number curves.</summary>
+        CDT_Float = Single
     }
 
     /// <summary>
@@ -73,7 +75,10 @@ namespace FENVITEC.IP.API
         /// <summary>The zones that a module's results are kept for, such as the curve auto edit's.</summary>
         Results = 128,
         /// <summary>The zones of an acoustic waveform processing session, each with its modes' parameters.</summary>
-        tAcoustic = 256
+        tAcoustic = 256,
+        /// <summary>A well's formation tops (picks), such as those the Kingdom Connector imports and exports.</summary>
+        PickSet = 512,
+        WellPicks = PickSet
     }
 
     /// <summary>Which zones of a zone set a list offers: all of them, or those below the surface.</summary>

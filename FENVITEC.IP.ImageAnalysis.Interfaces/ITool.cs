@@ -9,7 +9,10 @@ namespace FENVITEC.IP.ImageAnalysis.Interfaces
     /// </summary>
     public interface ITool
     {
-        string Name { get; }
+        string Name { get; set; }
+
+        /// <summary>The name as shown to the user (with the depths the tool covers).</summary>
+        string FullName { get; }
 
         IToolCurveDefinition HoleDeviationAngle { get; }
 

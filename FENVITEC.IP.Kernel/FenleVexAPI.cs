@@ -21,7 +21,8 @@ namespace FENVITEC.IP.API
             WellKnownServices.DatabaseFactory,
             WellKnownServices.Logger,
             WellKnownServices.PackageManager,
-            WellKnownServices.PlotFactory
+            WellKnownServices.PlotFactory,
+            WellKnownServices.LogPlotManager
         };
 
         public FenleVexAPI()

@@ -27,6 +27,9 @@ namespace FENVITEC.IP.Services
         public static readonly ServiceInfo PlotFactory =
             new ServiceInfo(typeof(FENVITEC.IP.API.UI.LogPlot.IPlotFactory), "FENVITEC.IP.Kernel.LogPlot.PlotFactory, FENVITEC.IP.Kernel");
 
+        public static readonly ServiceInfo LogPlotManager =
+            new ServiceInfo(typeof(Interfaces.LogPlot.ILogPlotManager), "FENVITEC.IP.Kernel.LogPlot.LogPlotManager, FENVITEC.IP.Kernel");
+
         public static readonly ServiceInfo PackageManager =
             new ServiceInfo(typeof(Interfaces.PackageManager.IPackageManager), "FENVITEC.IP.Services.PackageManager, FENVITEC.IP.Services");
     }

@@ -221,9 +221,34 @@ namespace FENVITEC.IP.UI.WinForms.Components.ComboBoxes
 
         private IDatabase database;
 
+        /// <summary>What the list shows of each well: its name, or its name as the program shows it in lists (ExtendedPwi).</summary>
+        public enum WellDisplayValue
+        {
+            Name,
+            Identity
+        }
+
+        [DefaultValue(WellDisplayValue.Name)]
+        public WellDisplayValue DisplayValue { get; set; }
+
+        /// <summary>When set, Populate puts a blank item first, for no well.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool AddBlankWell { get; set; }
+
+        protected override void OnFormat(ListControlConvertEventArgs e)
+        {
+            var well = e.ListItem as IWell;
+            if (well != null)
+                e.Value = DisplayValue == WellDisplayValue.Identity ? well.Identity.ExtendedPwi : well.Name;
+            base.OnFormat(e);
+        }
+
         public void Populate()
         {
             Items.Clear();
+            if (AddBlankWell)
+                Items.Add("");
             if (Database != null)
                 foreach (IWell well in Database.Wells)
                     Items.Add(well);

@@ -39,6 +39,12 @@ namespace FENVITEC.IP.UI.WinForms.Components
             return (int)Math.Round(height * Height);
         }
 
+        /// <summary>The width that a scaled width had at 100%, as the screens keep their sizes in their settings.</summary>
+        public int Get100PercentScaleWidth(int width)
+        {
+            return (int)Math.Round(width / Width);
+        }
+
         /// <summary>This scale followed by another.</summary>
         public ScaleFactor AddFactor(SizeF factor)
         {

@@ -1135,6 +1135,8 @@ namespace FENVITEC.IP.Units
             LinearDensity = Density,
             Rock = AcousticImpedance,
             WellSonicDTC = Time,
+            /// <summary>The name the bore viewer (044) uses for angles.</summary>
+            Rotation = Angle,
         }
         /// <summary>
         /// The numeric values are in groups per category, e.g. 150 to 160 for time. The values are
@@ -1334,6 +1336,12 @@ namespace FENVITEC.IP.Units
             INCH = Inches,
             DEGREE = Degrees,
             WellboreDepth = Feet,
+
+            // Other names the bore viewer (044) uses: no unit, depths in feet, hole sizes in inches.
+            Unspecified = General,
+            Depth = Feet,
+            MeasuredDepth = Feet,
+            Diameter = Inches,
 
             // Other names the DLIS reader and its import wizard (028, 029) use for the units above.
             Meter = Metres,

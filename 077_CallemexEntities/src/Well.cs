@@ -59,7 +59,7 @@ namespace Callemex.Entities
         private TrackableCollection<Borehole> _boreholes;
 
         [DataMember]
-        internal TrackableCollection<Borehole> Boreholes
+        public TrackableCollection<Borehole> Boreholes
         {
             get
             {

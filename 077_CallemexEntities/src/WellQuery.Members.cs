@@ -66,6 +66,7 @@ namespace Callemex.Entities
         public string Name
         {
             get { return GetPropertyValue("Name", PocoInstance.Name); }
+            set { ValidateStringProperty("Name", Name, value, PocoInstance.Name, false, 0, false, p => PocoInstance.Name = p); }
         }
     }
 
@@ -139,6 +140,7 @@ namespace Callemex.Entities
         public string Name
         {
             get { return GetPropertyValue("Name", PocoInstance.Name); }
+            set { ValidateStringProperty("Name", Name, value, PocoInstance.Name, false, 0, false, p => PocoInstance.Name = p); }
         }
     }
 
@@ -205,6 +207,7 @@ namespace Callemex.Entities
         public string Name
         {
             get { return GetPropertyValue("Name", PocoInstance.Name); }
+            set { ValidateStringProperty("Name", Name, value, PocoInstance.Name, false, 0, false, p => PocoInstance.Name = p); }
         }
 
         public string WellNumber

@@ -7,6 +7,7 @@ namespace PRIRORA.IP.Kingdom.DataLink
     {
         Skip,
         Overwrite,
-        Rename
+        Rename,
+        CreateNew
     }
 }

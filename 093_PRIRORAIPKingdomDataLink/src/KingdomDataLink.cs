@@ -25,6 +25,7 @@ using Callemex;
 using Callemex.Entities;
 using Callemex.PreferredTDList;
 using Unit = FENVITEC.IP.Units.Unit;
+using WellSubset = Callemex.Entities.WellSubset;
 
 namespace PRIRORA.IP.Kingdom.DataLink
 {
@@ -86,7 +87,7 @@ namespace PRIRORA.IP.Kingdom.DataLink
             get
             {
                 // Any unit other than metres, including US survey feet, is reported as "ft".
-                if (kingdomProject.VerticalUnit != DistanceUnit.Metres)
+                if (kingdomProject.VerticalUnit != DistanceUnit.Meters)
                 {
                     return UnitFeet;
                 }
@@ -102,7 +103,7 @@ namespace PRIRORA.IP.Kingdom.DataLink
         {
             get
             {
-                if (kingdomProject.VerticalUnit != DistanceUnit.Metres)
+                if (kingdomProject.VerticalUnit != DistanceUnit.Meters)
                 {
                     return DefaultDepthStepFeet;
                 }
@@ -383,7 +384,7 @@ namespace PRIRORA.IP.Kingdom.DataLink
         {
             switch (aliasMode)
             {
-                case FormationTopAliasMode.UseAlias:
+                case FormationTopAliasMode.UseAliases:
                     var aliasManager = new TopsAliasProvider(new KingdomItemsSource(kingdomProject, null));
                     // Alias mode sorts picks by depth. Author-priority mode ignores the author
                     // list.
@@ -401,7 +402,7 @@ namespace PRIRORA.IP.Kingdom.DataLink
         {
             switch (aliasMode)
             {
-                case FormationTopAliasMode.UseAlias:
+                case FormationTopAliasMode.UseAliases:
                     var aliasManager = new TopsAliasProvider(new KingdomItemsSource(kingdomProject, null));
                     return PickReader.GetAliasedPicksByAuthor(queries, context, aliasManager, boreholeId, authorId, tops, true, true).OrderBy(p => p.Depth);
                 case FormationTopAliasMode.UseAuthorPriority:
@@ -746,7 +747,7 @@ namespace PRIRORA.IP.Kingdom.DataLink
             {
                 double x = well.SurfaceLocX.Value;
                 double y = well.SurfaceLocY.Value;
-                if (kingdomProject.MapUnit == DistanceUnit.UsSurveyFeet)
+                if (kingdomProject.MapUnit == DistanceUnit.Feet)
                 {
                     // Only US survey feet are scaled; any other map unit is copied unchanged.
                     // Example: 1000 ftUS × 0.3048006096012192 = 304.8006096 m.
@@ -784,10 +785,10 @@ namespace PRIRORA.IP.Kingdom.DataLink
             if (wellUnitDiffersFromKingdom)
             {
                 // Unit conversion from Kingdom unit, which is the project DistanceUnit, to IP unit.
-                var units = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Unit);
+                var units = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Metres);
                 var feet = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet);
 
-                Unit fromUnit = this.KingdomProject.VerticalUnit == DistanceUnit.Metres ? units : feet;
+                Unit fromUnit = this.KingdomProject.VerticalUnit == DistanceUnit.Meters ? units : feet;
                 Unit toUnit = ipWell.DefaultCurveSet.DepthCurve.Units.StartsWith("F", StringComparison.OrdinalIgnoreCase) ? feet : units;
 
                 // This is the conversion of one unit. Multiplying elevations by it assumes a pure
@@ -816,7 +817,7 @@ namespace PRIRORA.IP.Kingdom.DataLink
 
             switch (kingdomWell.ElevationReference)
             {
-                case ElevationReferenceType.KB:
+                case ElevationReferenceType.ElevationReferenceKB:
                     ipWell.LogDepthDatum = LogDepthDatum.KellyBushingElevation;
                     if (kingdomWell.KBElevation != null)
                     {
@@ -825,7 +826,7 @@ namespace PRIRORA.IP.Kingdom.DataLink
 
                     break;
 
-                case ElevationReferenceType.DF:
+                case ElevationReferenceType.ElevationReferenceDF:
                     ipWell.LogDepthDatum = LogDepthDatum.DrillFloorElevation;
                     if (kingdomWell.DFElevation != null)
                     {
@@ -834,7 +835,7 @@ namespace PRIRORA.IP.Kingdom.DataLink
 
                     break;
 
-                case ElevationReferenceType.GL:
+                case ElevationReferenceType.ElevationReferenceGL:
                     ipWell.LogDepthDatum = LogDepthDatum.Undefined;
                     wellMatch.WarningMessages.Add("Kingdom elevation reference 'GL' is not available in IP, so the well 'Log Measured From' is undefined.");
                     break;
@@ -967,8 +968,8 @@ namespace PRIRORA.IP.Kingdom.DataLink
             {
                 // Any unit starting with F, in any case, is treated as feet; everything else takes
                 // the Unit type, as it does for a metres project.
-                var fromUnit = this.KingdomProject.VerticalUnit == DistanceUnit.Metres ? UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Unit) : UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet);
-                var toUnit = destinationCurveSet.DepthCurve.Units.StartsWith("F", StringComparison.OrdinalIgnoreCase) ? UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet) : UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Unit);
+                var fromUnit = this.KingdomProject.VerticalUnit == DistanceUnit.Meters ? UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Metres) : UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet);
+                var toUnit = destinationCurveSet.DepthCurve.Units.StartsWith("F", StringComparison.OrdinalIgnoreCase) ? UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet) : UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Metres);
                 convertDepth = depth => fromUnit.ToUnit(toUnit, depth);
             }
 
@@ -1340,8 +1341,8 @@ namespace PRIRORA.IP.Kingdom.DataLink
 
                             // Well and Kb elevations are converted from the IP units (The project depth unit) to Kingdom project units (The KingdomProject.VerticalUnit), 
                             // but there isn't a way to know the Kingdom project units as a property in Well alone. So here we use a bit of extra knowledge.    
-                            var feetToMetre = depthCurve.Units.StartsWith(UnitMetres, StringComparison.OrdinalIgnoreCase) && kingdomProject.VerticalUnit == DistanceUnit.UsSurveyFeet;
-                            var metreToFeet = depthCurve.Units.StartsWith("F", StringComparison.OrdinalIgnoreCase) && kingdomProject.VerticalUnit == DistanceUnit.Metres;
+                            var feetToMetre = depthCurve.Units.StartsWith(UnitMetres, StringComparison.OrdinalIgnoreCase) && kingdomProject.VerticalUnit == DistanceUnit.Feet;
+                            var metreToFeet = depthCurve.Units.StartsWith("F", StringComparison.OrdinalIgnoreCase) && kingdomProject.VerticalUnit == DistanceUnit.Meters;
 
                             // Kingdom top and bottom depths are filled only when one of them is
                             // empty; existing values are left alone.
@@ -1350,8 +1351,8 @@ namespace PRIRORA.IP.Kingdom.DataLink
 
                             if (feetToMetre || metreToFeet)
                             {
-                                Unit unitConversion = UnitCatalogue.GetUnit(feetToMetre ? UnitCatalogue.UnitTypes.Unit : UnitCatalogue.UnitTypes.Feet);
-                                Unit metreUnit = UnitCatalogue.GetUnit(feetToMetre ? UnitCatalogue.UnitTypes.Feet : UnitCatalogue.UnitTypes.Unit);
+                                Unit unitConversion = UnitCatalogue.GetUnit(feetToMetre ? UnitCatalogue.UnitTypes.Metres : UnitCatalogue.UnitTypes.Feet);
+                                Unit metreUnit = UnitCatalogue.GetUnit(feetToMetre ? UnitCatalogue.UnitTypes.Feet : UnitCatalogue.UnitTypes.Metres);
 
                                 topDepth = unitConversion.ToUnit(metreUnit, topDepth);                                
                                 bottomDepth = unitConversion.ToUnit(metreUnit, bottomDepth);
@@ -1470,7 +1471,7 @@ namespace PRIRORA.IP.Kingdom.DataLink
 
                 // This is the inverse of the import scaling, applied after any CRS conversion.
                 // Example: 304.8006096 m becomes 1000 ftUS.
-                if (kingdomProject.MapUnit == DistanceUnit.UsSurveyFeet)
+                if (kingdomProject.MapUnit == DistanceUnit.Feet)
                 {
                     newX /= UsSurveyFeetToMetres;
                     newY /= UsSurveyFeetToMetres;
@@ -1517,11 +1518,11 @@ namespace PRIRORA.IP.Kingdom.DataLink
             // ExportWellHeaders records that as the well's error.
             if (!ipWell.DefaultCurveSet.DepthCurve.Units.Equals(this.ProjectUnits, StringComparison.OrdinalIgnoreCase))
             {
-                var units = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Unit);
+                var units = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Metres);
                 var feet = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet);
 
                 Unit fromUnit = ipWell.DefaultCurveSet.DepthCurve.Units.StartsWith("F", StringComparison.OrdinalIgnoreCase) ? feet : units;
-                Unit toUnit = this.KingdomProject.VerticalUnit == DistanceUnit.Metres ? units : feet;
+                Unit toUnit = this.KingdomProject.VerticalUnit == DistanceUnit.Meters ? units : feet;
 
                 unitConversion = fromUnit.ToUnit(toUnit, 1);
             }
@@ -1547,25 +1548,25 @@ namespace PRIRORA.IP.Kingdom.DataLink
             switch (ipWell.LogDepthDatum)
             {
                 case LogDepthDatum.KellyBushingElevation:
-                    kingdomWell.ElevationReference = ElevationReferenceType.KB;
+                    kingdomWell.ElevationReference = ElevationReferenceType.ElevationReferenceKB;
                     // The reference elevation stays in IP units, the same units as the sum it is
                     // compared with below.
                     referenceElevation = ipWell.KellyBushingElevation;
                     break;
 
                 case LogDepthDatum.DrillFloorElevation:
-                    kingdomWell.ElevationReference = ElevationReferenceType.DF;
+                    kingdomWell.ElevationReference = ElevationReferenceType.ElevationReferenceDF;
                     referenceElevation = ipWell.DrillFloorElevation;
                     break;
 
                 case LogDepthDatum.RotaryTableElevation:
-                    kingdomWell.ElevationReference = ElevationReferenceType.Undefined;
+                    kingdomWell.ElevationReference = ElevationReferenceType.ElevationReferenceNotSet;
                     wellMatch.WarningMessages.Add("IP elevation reference 'RT' is not available in Kingdom");
                     wellMatch.WarningMessages.Add("Kingdom well 'Elevation Reference' has been set to 'Undefined'.");
                     break;
 
                 default:
-                    kingdomWell.ElevationReference = ElevationReferenceType.Undefined;
+                    kingdomWell.ElevationReference = ElevationReferenceType.ElevationReferenceNotSet;
                     break;
             }
 
@@ -1726,8 +1727,8 @@ namespace PRIRORA.IP.Kingdom.DataLink
                 {
                     // The Kingdom project has a defined DistanceUnit which is a value [Feet = 0, Metres = 1]. 
                     // Get the units for # Units: Metres and Feet - see FENVITEC.IP.Units.UnitCatalogue and FENVITEC.IP.Units.Unit for Get and To Unit methods.
-                    var fromUnit = curveUnits.StartsWith("F", StringComparison.OrdinalIgnoreCase) ? UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet) : UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Unit);
-                    var toUnit = this.KingdomProject.VerticalUnit == DistanceUnit.Metres ? UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Unit) : UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet);
+                    var fromUnit = curveUnits.StartsWith("F", StringComparison.OrdinalIgnoreCase) ? UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet) : UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Metres);
+                    var toUnit = this.KingdomProject.VerticalUnit == DistanceUnit.Meters ? UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Metres) : UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet);
 
                     // Readings are wrapped so their depths convert as they are read. The step is
                     // converted separately, because SetLogDataValues takes both.
@@ -2061,7 +2062,7 @@ namespace PRIRORA.IP.Kingdom.DataLink
                             var top = tops.FirstOrDefault(n => n.OwningAuthorId == kingdomProject.CurrentAuthor.Id && n.Name.Equals(pickName, StringComparison.OrdinalIgnoreCase));
                             if (top == null)
                             {
-                                top = new FormationTopName(CRUDOption.Create)
+                                top = new FormationTopName()
                                 {
                                     Name = pickName,
                                     OwningAuthorId = kingdomProject.CurrentAuthor.Id,

@@ -14,7 +14,7 @@ namespace PRIRORA.IP.Kingdom.DataLink
             if (string.IsNullOrWhiteSpace(value)) return null;
             // T must have a constructor taking a CRUDOption; the entity is created in edit mode so
             // the handler can set its fields.
-            var subPartEntity = (T)Activator.CreateInstance(typeof(T), CRUDOption.Edit);
+            var subPartEntity = (T)Activator.CreateInstance(typeof(T), CRUDOption.Create);
             populateHandler(subPartEntity, value);
             return subPartEntity;
         }

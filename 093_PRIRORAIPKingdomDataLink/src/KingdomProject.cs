@@ -3,6 +3,8 @@ using System.Linq;
 using GARRALIN.Kingdom.WellQuery;
 using PRIRORA.IP.Kingdom.DataLink.Interfaces;
 using Callemex;
+using IWellSubsetManager = GARRALIN.Kingdom.WellQuery.IWellSubsetManager;
+using WellSubsetManager = GARRALIN.Kingdom.WellQuery.WellSubsetManager;
 
 namespace PRIRORA.IP.Kingdom.DataLink
 {

@@ -262,9 +262,11 @@ namespace FENVITEC.IP.Kernel.Database
             get { return ((Curve)referenceCurveSet.DepthCurve).Values[Index]; }
         }
 
+        /// <summary>A curve of another set that holds the same depths is read at the same index.</summary>
         private Curve CheckCurve(ICurve curve)
         {
-            if (curve.CurveSet != referenceCurveSet)
+            if (curve.CurveSet != referenceCurveSet && (referenceCurveSet == null
+                || !((Curve)curve.CurveSet.DepthCurve).Values.SequenceEqual(((Curve)referenceCurveSet.DepthCurve).Values)))
                 throw new ArgumentException("The curve " + curve.FullName + " is not in the iterator's curve set.", "curve");
             return (Curve)curve;
         }

@@ -458,7 +458,8 @@ namespace FENVITEC.IP.Kernel.Database
             int colon = (curveName ?? "").IndexOf(':');
             var curveSet = curve == null && colon > 0 ? FindCurveSet(curveName.Substring(0, colon).Trim()) : null;
             if (curveSet != null)
-                curve = curveSet.Curves.FirstOrDefault(c => string.Equals(c.FullName, curveName.Substring(colon + 1).Trim(), StringComparison.OrdinalIgnoreCase));
+                // A set's depth curve is found by its set-qualified name too (such as "MAIN:DEPTH").
+                curve = curveSet.Curves.Concat(new[] { curveSet.DepthCurve }).FirstOrDefault(c => string.Equals(c.FullName, curveName.Substring(colon + 1).Trim(), StringComparison.OrdinalIgnoreCase));
             return curve;
         }
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 
 namespace FENVITEC.IP.UI.WinForms
@@ -34,6 +35,19 @@ namespace FENVITEC.IP.UI.WinForms
     public class BaseVclConversionForm : Form
     {
         private CloseAction closeAction = CloseAction.CloseForm;
+
+        /// <summary>
+        /// As VCL's fsMDIChild form style: set, the form opens inside the program's MDI main window
+        /// when one is open; otherwise it stays a window of its own.
+        /// </summary>
+        public bool MdiChild
+        {
+            get { return MdiParent != null; }
+            set
+            {
+                MdiParent = value ? Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsMdiContainer) : null;
+            }
+        }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {

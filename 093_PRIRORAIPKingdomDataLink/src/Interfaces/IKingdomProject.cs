@@ -4,6 +4,7 @@ using GARRALIN.Kingdom.WellQuery;
 using FENVITEC.IP.Services.Interfaces.WellLoader;
 using Callemex;
 using Callemex.Basics;
+using IWellSubsetManager = GARRALIN.Kingdom.WellQuery.IWellSubsetManager;
 
 namespace PRIRORA.IP.Kingdom.DataLink.Interfaces
 {

@@ -84,12 +84,4 @@ namespace PRIRORA.IP.Kingdom.DataLink.Picks
 
         FormationTopPick CreateFormationTopPick(IKingdom context, int boreholeId, double depth, int formationTopNameId);
     }
-
-    /// <summary>
-    /// Maps a top id to the ids of tops aliased with it.
-    /// </summary>
-    public interface ITopsAliasProvider
-    {
-        IEnumerable<int> GetAliasedTopIdsFromId(int topId);
-    }
 }

@@ -301,7 +301,7 @@ namespace PRIRORA.IP.Kingdom.DataLink.UI
 
                 // With no picks set ticked the tops list is left empty, but the filter and the
                 // label are still refreshed.
-                var selectedZoneSets = picksSetsNames.Where(n => n.Include).ToLookup(n => n.Name2);
+                var selectedZoneSets = picksSetsNames.Where(n => n.Selected).ToLookup(n => n.Name);
 
                 if (selectedZoneSets.Count > 0)
                 {
@@ -310,7 +310,7 @@ namespace PRIRORA.IP.Kingdom.DataLink.UI
                     var allTops = (from w in matchedWells
                                    where w.Include
                                    from zs in w.IpWell.ZoneSets
-                                   where selectedZoneSets.Contains(zs.Name)
+                                   where selectedZoneSets.Contains(zs.DisplayName)
                                    from z in zs.Zones
                                    select z).Distinct(NameEqual.Standard);
 

@@ -24,6 +24,7 @@ using FENVITEC.IP.UI.Services.Enums;
 using ILogger = PRIRORA.IP.Kingdom.Common.Logging.ILogger;
 using FENVITEC.IP.Services;
 using DataTable = System.Data.DataTable;
+using Callemex.Entities;
 
 namespace PRIRORA.IP.Kingdom.DataLink.UI
 {

@@ -386,8 +386,8 @@ namespace PRIRORA.IP.Kingdom.DataLink.UI
 
             // Get the mode the user wants to use, from the radio buttons above the grid 
             var currentAliasMode = aliasModeAuthorPriorityRadioButton.Checked
-                ? FormationTopAliasMode.AuthorPriority
-                : (aliasModePrimaryTopRadioButton.Checked ? FormationTopAliasMode.PrimaryPick : FormationTopAliasMode.AllPicks);
+                ? FormationTopAliasMode.UseAuthorPriority
+                : (aliasModePrimaryTopRadioButton.Checked ? FormationTopAliasMode.UseAliases : FormationTopAliasMode.None);
 
             // If there are no changes since the last time we were here, don't do anything now.
             if (!forceUpdate && currentFormationTopAliasMode == currentAliasMode && currentStratColumn == stratColumnComboBox.Text)

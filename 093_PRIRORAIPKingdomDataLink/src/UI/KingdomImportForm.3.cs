@@ -543,7 +543,7 @@ namespace PRIRORA.IP.Kingdom.DataLink.UI
 			// Published on both success and cancel, because either outcome may have changed the
 			// database.
 			var ea = ServiceContainer.Instance.GetService<IEventAggregator>();
-			ea.GetEvent<FENVITEC.IP.Events.DBRefreshEvent>().Publish(new WellEventArgs(null));
+			ea.GetEvent<FENVITEC.IP.Events.Misc.DBRefreshEvent>().Publish(new WellEventArgs(null));
 		}
 
 		/// <summary>

@@ -22,6 +22,7 @@ using PRIRORA.IP.Kingdom.DataLink.Interfaces;
 using PRIRORA.IP.Kingdom.DataLink.Meta;
 using PRIRORA.IP.Kingdom.DataLink.Picks;
 using PRIRORA.IP.Kingdom.DataLink.Wells;
+using IpResources = FENVITEC.IP.Resources.IpResources;
 
 namespace PRIRORA.IP.Kingdom.DataLink.UI
 {

@@ -37,20 +37,6 @@ using WQ = GARRALIN.Kingdom.WellQuery;
 
 namespace PRIRORA.IP.Kingdom.DataLink.UI
 {
-	public partial class KingdomImportForm : BaseVclConversionForm
-	{
-		private enum PageIndex
-		{
-			ConnectToDatabase = 0,
-			SelectWells = 1,
-			WellMatch = 2,
-			SelectLogData = 3,
-			SelectTops = 4,
-			ImportSummary = 5,
-			Progress = 6,
-		}
-	}
-
 	/// <summary>
 	/// View model for the well picker dialog. It holds wells from one side that are not yet matched
 	/// on the other, and a name-filtered view of them. After SelectionMade, a null Selected means

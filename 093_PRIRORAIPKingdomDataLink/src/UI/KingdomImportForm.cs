@@ -22,6 +22,7 @@ using DALDELIO.Common.Utils.Net20;
 using PRIRORA.IP.Kingdom.DataLink.Picks;
 using PRIRORA.IP.Kingdom.DataLink.UI;
 using PRIRORA.IP.Kingdom.DataLink.Wells;
+using IpResources = FENVITEC.IP.Resources.IpResources;
 
 namespace PRIRORA.IP.Kingdom.DataLink.UI
 {

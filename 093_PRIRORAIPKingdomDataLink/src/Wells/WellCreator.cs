@@ -41,14 +41,14 @@ namespace PRIRORA.IP.Kingdom.DataLink.Wells
         internal static Borehole CreateWellInternal(string uwi)
         {
             // The new well is named after its UWI.
-            var well = new Well(CRUDOption.Edit)
+            var well = new Well(CRUDOption.Create)
             {
                 Name = uwi,
                 // KINGDOM requires these fields to contain something
                 Latitude = 0,
                 Longitude = 0
             };
-            var borehole = new Borehole(CRUDOption.Edit)
+            var borehole = new Borehole(CRUDOption.Create)
             {
                 Well = well,
                 Uwi = uwi

@@ -375,14 +375,14 @@ namespace PRIRORA.IP.Kingdom.DataLink.Curves.Queries
         {
             WriteNewObjectsAndUpdateCache(curveNamesToWrite,
                                           CurveNameIdsByName,
-                                          curveName => new LogCurveName(CRUDOption.InsertOnly) { Name = curveName, LogTypeId = GetOtherLogTypeId() });
+                                          curveName => new LogCurveName(CRUDOption.Create) { Name = curveName, LogTypeId = GetOtherLogTypeId() });
         }
 
         internal void WriteUnitsAndUpdateCache(IEnumerable<string> unitsToWrite)
         {
             WriteNewObjectsAndUpdateCache(unitsToWrite,
                                           CurveUnitIdsByName,
-                                          unitName => new Unit(CRUDOption.InsertOnly) { Name = unitName });
+                                          unitName => new Unit(CRUDOption.Create) { Name = unitName });
         }
 
         /// <summary>

@@ -122,10 +122,10 @@ namespace PRIRORA.IP.Kingdom.DataLink.Wells.Queries
 
 			// Whatever was loaded is cached under the requested expansion level, so a later lookup
 			// at another level cannot be served by it.
-			_boreholeCache.CacheItems(boreholeList: boreholesList,
-				getBoreholeId: borehole => borehole.Id,
+			_boreholeCache.CacheItems(items: boreholesList,
+				getItemId: borehole => borehole.Id,
 				expansion: expansion,
-				cacheTime: DateTime.UtcNow);
+				utcReadTime: DateTime.UtcNow);
 
 			return boreholesList;
 		}
@@ -167,7 +167,7 @@ namespace PRIRORA.IP.Kingdom.DataLink.Wells.Queries
 							{
 								Entity = b,
 								Expanded = new object[] { b.Well }
-							})
+							}, false)
 						.Select(ex => ex.Entity)
 						.ToList();
 					break;
@@ -191,7 +191,7 @@ namespace PRIRORA.IP.Kingdom.DataLink.Wells.Queries
 									b.Well.WellTownshipRange,
 									b.Operator
 								}
-							})
+							}, false)
 						.Select(ex => ex.Entity)
 						.ToList();
 					break;
@@ -200,15 +200,15 @@ namespace PRIRORA.IP.Kingdom.DataLink.Wells.Queries
 						.Get(
 							new Borehole(),
 							uncachedBoreholeIds,
-							b => b)
+							b => b, false)
 						.ToList();
 					break;
 			}
 
-			_boreholeCache.CacheItems(boreholeList: boreholesList,
-				getBoreholeId: borehole => borehole.Id,
+			_boreholeCache.CacheItems(items: boreholesList,
+				getItemId: borehole => borehole.Id,
 				expansion: expansion,
-				cacheTime: DateTime.UtcNow);
+				utcReadTime: DateTime.UtcNow);
 
 			// The result lists freshly loaded boreholes first and cached ones after, so it does
 			// not keep the order of the ids passed in.

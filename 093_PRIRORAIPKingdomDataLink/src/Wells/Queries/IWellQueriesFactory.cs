@@ -11,7 +11,7 @@ namespace PRIRORA.IP.Kingdom.DataLink.Wells.Queries
     /// </summary>
     public interface IWellQueriesFactory
     {
-        IWellQueries Create(IKingdomProject kingdomProject, IItemCache<Borehole> boreholeCache, string subsetName);
+        IWellQueries Create(IKingdomProject kingdomProject, IItemCache<Borehole> boreholeCache, string subsetName = null);
 
         IWellQueries Create(
             IKingdomProject kingdomProject,

@@ -8,7 +8,7 @@ using Callemex.Entities;
 
 namespace PRIRORA.IP.Kingdom.DataLink.Wells.Queries
 {
-	internal abstract class WellQueriesBase
+	internal abstract class WellQueriesBase : IWellQueries
 	{
 		public IProject KingdomProject { get; private set; }
 
