@@ -8,7 +8,7 @@ namespace Callemex.Entities
     {
         public T Entity { get; set; }
 
-        /// <summary>The related entities, or the names of the navigation properties, read with Entity.</summary>
+        /// <summary>The navigation paths read with Entity; a query's selection names them as related entities or as names.</summary>
         public object[] Expanded { get; set; }
     }
 }

@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Callemex;
+using Callemex.Configuration;
+using FENVITEC.IP.API;
+using FENVITEC.IP.Database;
+using PRIRORA.IP.Kingdom.DataLink.Curves;
+using Xunit;
+
+namespace PRIRORA.IP.Kingdom.DataLink.Tests
+{
+    /// <summary>
+    /// The import that the wizard runs once the Kingdom Connector licence is checked out: its data
+    /// link, called as the wizard calls it, from a SQLite Kingdom project (chosen by App.config)
+    /// into a folder well database. The project holds the well North-1 (UWI 42-001, at 1000/2000
+    /// in metres, KB 25 and ground 20, log depths from KB, in Harris county) with one borehole of
+    /// total depth 1500, a GR log of four samples from 1000 every 0.5, and Jo's pick of the top
+    /// Frio at 1200.
+    /// </summary>
+    public sealed class ImportTests : IDisposable
+    {
+        private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "093-" + Guid.NewGuid().ToString("N"))).FullName;
+        private readonly IDatabase database;
+        private readonly KingdomDataLink dataLink;
+
+        public ImportTests()
+        {
+            var api = new FenleVexAPI(folder);
+            var connection = api.GetServiceThrowIfMissing<IDatabaseConnectionFactory>().CreateFileBasedDatabaseConnection(Path.Combine(folder, "db"));
+            string error;
+            if (!connection.CreateDatabase(out error))
+                throw new IOException(error);
+            database = api.GetServiceThrowIfMissing<IDatabaseFactory>().CreateDatabase(connection);
+            database.Connect();
+            dataLink = new KingdomDataLink();
+
+            AppDomain.CurrentDomain.SetData("DataDirectory", folder);
+            var gr = new byte[16];
+            Buffer.BlockCopy(new[] { 50f, 60f, 70f, 80f }, 0, gr, 0, 16);
+            using (var kingdom = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(folder, "kingdom.db")))
+            {
+                kingdom.Open();
+                var command = kingdom.CreateCommand();
+                command.CommandText =
+                    "CREATE TABLE T_Author (Id INT PRIMARY KEY, Name TEXT, CreatedBy TEXT, PathLocator TEXT, DateCreated DATETIME, DateLastAccessed DATETIME, DateLastModified DATETIME);" +
+                    "INSERT INTO T_Author (Id, Name, PathLocator) VALUES (1, 'PUBLIC', 'Public'), (2, 'Jo', 'JoDir');" +
+                    "CREATE TABLE T_RefCounty (Id INT PRIMARY KEY, Name TEXT, CreateById INT, CreateDate DATETIME, LastModifyById INT, LastModifyDate DATETIME);" +
+                    "INSERT INTO T_RefCounty (Id, Name) VALUES (1, 'Harris');" +
+                    "CREATE TABLE T_RefState (Id INT PRIMARY KEY, Name TEXT); CREATE TABLE T_RefCountry (Id INT PRIMARY KEY, Name TEXT);" +
+                    "CREATE TABLE T_GeopoliticalName (Id INT PRIMARY KEY, Name TEXT); CREATE TABLE T_WellOperator (Id INT PRIMARY KEY, Name TEXT);" +
+                    "CREATE TABLE T_ProducingField (Id INT PRIMARY KEY, Name TEXT, GeopoliticalNameId INT);" +
+                    "CREATE TABLE T_WellTownshipRange (Id INT PRIMARY KEY, WellId INT, SectionNumber REAL, TownshipNumber REAL, TownshipDirection TEXT, RangeNumber REAL, RangeDirection TEXT);" +
+                    "CREATE TABLE T_BoreholeRemark (Id INT PRIMARY KEY, BoreholeId INT, Summary TEXT);" +
+                    "CREATE TABLE T_Well (Id INT PRIMARY KEY, Name TEXT, WellNumber TEXT, KBElevation REAL, DFElevation REAL, SurfaceElevation REAL, LoadFormat INT, SurfaceLocX REAL, SurfaceLocY REAL, Latitude REAL, Longitude REAL, CountyId INT, StateId INT, CountryId INT);" +
+                    "INSERT INTO T_Well (Id, Name, KBElevation, SurfaceElevation, LoadFormat, SurfaceLocX, SurfaceLocY, CountyId) VALUES (5, 'North-1', 25, 20, 0, 1000, 2000, 1);" +
+                    "CREATE TABLE T_Borehole (Id INT PRIMARY KEY, WellId INT, Name TEXT, Uwi TEXT, BoreholeNumber TEXT, AlternateUWI TEXT, TopDepth REAL, BottomDepth REAL, OperatorId INT, ProducingFieldId INT);" +
+                    "INSERT INTO T_Borehole (Id, WellId, Name, Uwi, BottomDepth) VALUES (7, 5, 'B-7', '42-001', 1500);" +
+                    "CREATE TABLE T_Unit (Id INT PRIMARY KEY, Name TEXT); CREATE TABLE T_LogCurveName (Id INT PRIMARY KEY, Name TEXT);" +
+                    "INSERT INTO T_LogCurveName VALUES (3, 'GR');" +
+                    "CREATE TABLE T_LogData (Id INT PRIMARY KEY, BoreholeId INT, LogCurveNameId INT, UnitId INT, StartDepth REAL, DepthSampleRate REAL, ValuesCount INT, PackedData BLOB, ValuesMin REAL, ValuesMax REAL, ValuesMean REAL, ValuesStdDev REAL, CreateDate DATETIME, CreateBy TEXT, LastModifyDate DATETIME, LastModifyBy TEXT);" +
+                    "INSERT INTO T_LogData (Id, BoreholeId, LogCurveNameId, StartDepth, DepthSampleRate, ValuesCount, PackedData) VALUES (11, 7, 3, 1000, 0.5, 4, @gr);" +
+                    "CREATE TABLE T_FormationTopName (Id INT PRIMARY KEY, Name TEXT, OwningAuthorId INT, ColorIndexInternal INT, AuthorId INT);" +
+                    "INSERT INTO T_FormationTopName VALUES (4, 'Frio', 2, 1, 2);" +
+                    "CREATE TABLE T_FormationTopPick (Id INT PRIMARY KEY, BoreholeId INT, FormationTopNameId INT, OwningAuthorId INT, Depth REAL);" +
+                    "INSERT INTO T_FormationTopPick VALUES (9, 7, 4, 2, 1200);";
+                command.Parameters.AddWithValue("@gr", gr);
+                command.ExecuteNonQuery();
+            }
+
+            var tks = Path.Combine(folder, "North.tks");
+            ProjectTksx.WriteTksxFile(new ProjectTksx { ProjectMapUnit = DistanceUnit.Meters, ProjectVerticalUnit = DistanceUnit.Meters, DatabaseInfo = new DatabaseInfo { Provider = ProviderType.Sql, DataSource = "kingdom.db" } }, tks);
+            dataLink.Connect(tks, null, null);
+            dataLink.LogOn("Jo");
+        }
+
+        public void Dispose()
+        {
+            dataLink.Dispose();
+            database.Close(false);
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>The wizard's well steps: match the chosen boreholes, create the new IP wells and import their headers.</summary>
+        private KingdomWellMatch ImportWell()
+        {
+            var matches = dataLink.MatchKingdomWellsToIpWells(new List<IWellSummaryInformation>(), dataLink.GetAllBoreholeIds().ToList()).ToList();
+            dataLink.CreateIpWellsForKingdomWells(database, matches.Where(w => w.CreateIpWell), w => true);
+            dataLink.ImportWellHeaders(database, matches, w => true);
+            return matches.Single();
+        }
+
+        [Fact]
+        public void WellsAreImportedWithTheirHeadersLocationsAndElevations()
+        {
+            var match = ImportWell();
+
+            Assert.True(match.Result, match.ErrorMessage);
+            var well = match.IpWell;
+            Assert.Equal("North-1", well.Identity.WellName);
+            Assert.Equal("42-001", well.UWI);
+            Assert.Equal("Harris", well.WellAttribute["County"]);
+            Assert.Equal(1000, well.LocationInfo.X);
+            Assert.Equal(2000, well.LocationInfo.Y);
+            Assert.Equal(25, well.KellyBushingElevation);
+            Assert.Equal(20, well.GroundLevelElevation);
+            Assert.Equal(LogDepthDatum.KellyBushingElevation, well.LogDepthDatum);
+        }
+
+        [Fact]
+        public void LogCurvesAreImportedIntoTheChosenCurveSet()
+        {
+            var well = ImportWell();
+            // The IP well has its depths already, as a well chosen on the matching page does.
+            well.IpWell.NewDepthCurve("m", 0.5f, 900, 1600);
+            var curveSet = well.IpWell.DefaultCurveSet;
+            var matches = dataLink.GetCurveHeaders(new[] { well.KingdomBoreholeId }).Select(header => new KingdomCurveMatch(header, null) { IpCurveName = header.Name }).ToList();
+
+            dataLink.ImportKingdomCurves(curveSet, matches, match => true);
+
+            Assert.True(matches.Single().Result, matches.Single().ErrorMessage);
+            var gr = curveSet.Curves.Single(c => c.DisplayName == "GR");
+            Assert.Equal(new[] { 50.0, 60, 70, 80 }, new[] { 1000, 1000.5, 1001, 1001.5 }.Select(depth => gr.Value(curveSet.DepthCurve.GetIndex(depth))));
+        }
+
+        [Fact]
+        public void FormationTopsAreImportedAsPicksOfTheChosenPickSet()
+        {
+            var well = ImportWell();
+            var tops = dataLink.GetFormationTopHeaders(new[] { well.KingdomBoreholeId }, FormationTopAliasMode.None).ToList();
+            var pickSets = dataLink.FindOrCreateIpPickSets(new[] { well }, tops, "Kingdom", w => false).ToList();
+
+            dataLink.ImportFormationTops(database, tops, pickSets, FormationTopAliasMode.None, null, (pickSet, picks) => true);
+
+            Assert.True(pickSets.Single().Result, pickSets.Single().ErrorMessage);
+            var pick = pickSets.Single().PickSet.Zones.Single();
+            Assert.Equal("Frio", pick.ZoneName);
+            Assert.Equal(1200, pick.TopDepth);
+        }
+    }
+}
