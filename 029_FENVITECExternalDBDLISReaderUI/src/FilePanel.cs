@@ -79,8 +79,14 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             foreach (FileControl control in fileControls)
             {
                 if (string.Equals(control.SourceFile, e.FileName, StringComparison.OrdinalIgnoreCase))
+                {
+                    // The frames' index ranges are known once the file is indexed, after its
+                    // logical files were found: the depths are read again now.
+                    ImportUtils.ReloadChannelDepths(control.File);
                     control.Complete = true;
+                }
             }
+            updateDepthRange();
             if (FileLoaded != null)
                 FileLoaded(this);
         }

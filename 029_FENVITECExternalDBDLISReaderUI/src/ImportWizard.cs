@@ -15,6 +15,7 @@ using FENVITEC.IP.InternalServices.Licensing;
 using FENVITEC.IP.LargeArrays;
 using FENVITEC.IP.Project;
 using FENVITEC.IP.Services;
+using FENVITEC.IP.Services.Interfaces;
 using FENVITEC.IP.Services.Interfaces.ImageAnalysis;
 using FENVITEC.IP.Units;
 using FENVITEC.IP.Utils;
@@ -36,6 +37,9 @@ using LoadHeaderParameters = AppConstants.DataLoading.LoadHeaderParameters;
 using WaitmesDLL = Waitmes.Units.Waitmes;
 
 namespace FENVITEC.ExternalDB.DLIS.Reader.UI;
+
+// The image tool, not the DLIS file's TOOL object of the enclosing namespace.
+using Tool = FENVITEC.IP.ImageAnalysis.Tools.Tool;
 
 public partial class ImportWizard : UserControl, IDlisImportWizard
 {
@@ -135,7 +139,7 @@ public partial class ImportWizard : UserControl, IDlisImportWizard
             return;
         }
 
-        currentFile.Well = session.CurrentWell;
+        currentFile.Well = (IWell)session.CurrentWell;
         currentFile.DepthReferenceCurve = cbRefDepthCurve.Text;
         currentFile.CurrentMask = cbFilter.Text;
     }

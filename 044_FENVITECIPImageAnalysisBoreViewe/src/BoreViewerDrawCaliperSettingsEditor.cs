@@ -66,7 +66,7 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
                                 {
                                     foreach (DefinedPad pad in arm.Pads)
                                     {
-                                        if (pad.PadType == Pad.PadTypes.DefinedPad)
+                                        if (pad.PadType == Pad.PadTypes.Arm)
                                         {
                                             // An arm with two defined pads gives two entries with
                                             // the same name.

@@ -171,7 +171,7 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
 			
 			// The Data In Plot mode is offered only while the plot named by PlotUniqueID is still
 			// active.
-			ILogPlotManager manager = ((Services.Services)Services.ServiceContainer.Instance).GetService<ILogPlotManager>();
+			ILogPlotManager manager = ((FENVITEC.IP.Services.Services)FENVITEC.IP.Services.ServiceContainer.Instance).GetService<ILogPlotManager>();
 			bool stillActive = manager.IsPlotStillActive(settings.PlotUniqueID);
 			rbDataInPlot.Enabled = stillActive;
 			

@@ -50,7 +50,10 @@ namespace FENVITEC.IP.ImageAnalysis.Data
         Zone = 0x2000,
         Parallel = 0x4000,
         Select = 0x8000,
-        BreakoutOmega = 0x20000
+        BreakoutOmega = 0x20000,
+        /// <summary>Breakout axis and vector picked by their two edges in the bore viewer (044).</summary>
+        BreakoutAxis2 = 0x40000,
+        BreakoutVector2 = 0x80000
     }
 
     /// <summary>

@@ -15,6 +15,8 @@ using FENVITEC.IP.ImageAnalysis.Interfaces;
 
 namespace FENVITEC.IP.ImageAnalysis.Data.Importing
 {
+    using DataTypes = FENVITEC.IP.ImageAnalysis.Data.DataTypes.DataTypes;
+
     /// <summary>
     /// Builds picks from well log curves, one pick per iterator row where both the angle and
     /// azimuth values are present.
@@ -163,7 +165,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Importing
                 Scalar depth = new Scalar(UnitHelper.GetWellDepthUnit(well));
                 // Holds raw depths in the depth curve's own units, so each row can be converted
                 // into the well depth unit.
-                Scalar scalar = new Scalar(UnitCatalogue.GetCategory(UnitCatalogue.UnitCategories.Scalar).GetUnitFromString(depthCurve.Units));
+                Scalar scalar = new Scalar(UnitCatalogue.GetCategory(UnitCatalogue.UnitCategories.Length).GetUnitFromString(depthCurve.Units));
                 Angle angle = new Angle(0.0, UnitCatalogue.GetCategory(UnitCatalogue.UnitCategories.Angle).GetUnitFromString(angleCurve.Units));
                 Azimuth azimuth = new Azimuth();
                 azimuth.Unit = UnitCatalogue.GetCategory(UnitCatalogue.UnitCategories.Angle).GetUnitFromString(azimuthCurve.Units);
@@ -428,7 +430,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Importing
                                             // The azimuth passed here is the one the curve gave,
                                             // or the already converted one for planar types.
                                             double plungeValue = 85.0;
-                                            double azimuthValue = azimuth.GetValue(deg);
+                                            azimuthValue = azimuth.GetValue(deg);
                                             ReOrientedDip orientation = DipOrientator.ConvertDip(well, importInfo.Tool, importInfo.TargetPickSet, null, orientationIt, importInfo.DipOrientation, DipOrientator.Orientation.True, it.Depth, azimuthValue, plungeValue);
                                             tc.PlanarOrientation.Angle.Value = 85.0;
                                             tc.PlanarOrientation.Azimuth.Value = orientation.Azimuth;

@@ -17,6 +17,8 @@ using FENVITEC.IP.ImageAnalysis.Interfaces;
 
 namespace FENVITEC.IP.ImageAnalysis.Data.Importing
 {
+    using DataTypes = FENVITEC.IP.ImageAnalysis.Data.DataTypes.DataTypes;
+
     /// <summary>
     /// Carries file records and settings; each record holds its own units, so mixed units per row
     /// are allowed.

@@ -2,6 +2,8 @@ using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 
 namespace FENVITEC.IP.ImageAnalysis.Data.Importing
 {
+    using DataTypes = FENVITEC.IP.ImageAnalysis.Data.DataTypes.DataTypes;
+
     /// <summary>
     /// Settings for copying picks from another pick set, with mappings for their data types.
     /// </summary>

@@ -19,6 +19,8 @@ using FENVITEC.IP.ImageAnalysis.Interfaces;
 
 namespace FENVITEC.IP.ImageAnalysis.Data.Importing
 {
+    using DataTypes = FENVITEC.IP.ImageAnalysis.Data.DataTypes.DataTypes;
+
     public class ImportPicksFromFile : ImportPicksBase
     {
 

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using FENVITEC.IP.API;
+using FENVITEC.IP.Charting.Helpers;
 using FENVITEC.IP.UI.WinForms.Components;
 using FENVITEC.IP.Units;
 

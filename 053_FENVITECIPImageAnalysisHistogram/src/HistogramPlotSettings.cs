@@ -8,6 +8,7 @@ using System.Xml.Serialization;
 using FENVITEC.IP.API;
 using FENVITEC.IP.API.UI.LogPlot;
 using FENVITEC.IP.Charting;
+using FENVITEC.IP.Charting.Helpers;
 using FENVITEC.IP.ImageAnalysis.Data;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using FENVITEC.IP.ImageAnalysis.Data.Utils;

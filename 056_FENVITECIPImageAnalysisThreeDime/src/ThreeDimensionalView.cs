@@ -12,6 +12,7 @@ using FENVITEC.IP.Resources;
 using FENVITEC.IP.Listings;
 using FENVITEC.IP.UI.WinForms.Components.Forms;
 using FENVITEC.IP.Charting;
+using FENVITEC.IP.Charting.Helpers;
 using FENVITEC.IP.Utils;
 using FENVITEC.IP.Services;
 using FENVITEC.IP.Services.Interfaces.HardCopyPlot;
@@ -26,6 +27,8 @@ using FENVITEC.IP.ImageAnalysis.DipPicking.LogPlot;
 using FENVITEC.IP.API.Services;
 using FENVITEC.IP.Events;
 using FENVITEC.IP.Utils.EventChaining;
+using FENVITEC.IP.Services.Commands;
+using ThreeDimensionalPlot = FENVITEC.IP.Charting.ThreeDimensionalPlot;
 
 namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView
 {
@@ -218,7 +221,7 @@ namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView
                     FieldModel.Settings.PickDisplaySettings pickDisplaySettings = new FieldModel.Settings.PickDisplaySettings();
                     DataTypeFilter filter = toolDrawingSettings.ToolSettings.Filter;
 
-                    pickDisplaySettings.SetFilterModeValue(filter.Mode);
+                    pickDisplaySettings.SetFilterModeValue((FieldModel.Settings.PickDisplaySettings.FilterMode)filter.Mode);
 
                     // Data types are made visible individually only in user-defined mode. The
                     // other modes are passed on through the filter mode alone.

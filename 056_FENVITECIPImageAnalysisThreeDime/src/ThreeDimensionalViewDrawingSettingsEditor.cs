@@ -47,7 +47,7 @@ namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView {
         this.checkBoxDisplayKeySeats.Checked = imageAnalysisDrawingSettings.DisplayKeySeatPicks;
         this.checkBoxDisplayBreakouts.Checked = imageAnalysisDrawingSettings.DisplayBreakoutPicks;
         this.checkBoxDisplayWellboreParallelFractures.Checked = imageAnalysisDrawingSettings.DisplayWellboreParallelFracturePicks;
-        UnitContainer depthContainer = UnitCatalogue.GetCategory( UnitCatalogue.UnitCategories.Depth );
+        UnitCategory depthContainer = UnitCatalogue.GetCategory( UnitCatalogue.UnitCategories.Depth );
         EnableDisableControls();
       }
     }

@@ -8,6 +8,7 @@ using FENVITEC.IP.Services;
 using FENVITEC.IP.Services.Interfaces.LogPlot;
 using FENVITEC.IP.Units;
 using FENVITEC.IP.Measurements;
+using FENVITEC.IP.Charting.Helpers;
 
 
 namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView

@@ -17,6 +17,7 @@ using FENVITEC.IP.Events;
 using FENVITEC.IP.UI.WinForms.Components;
 using FENVITEC.IP.Utils;
 using System.Drawing.Drawing2D;
+using ThreeDimensionalPlot = FENVITEC.IP.Charting.ThreeDimensionalPlot;
 
 namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView
 {

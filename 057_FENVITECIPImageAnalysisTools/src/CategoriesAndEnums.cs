@@ -25,7 +25,9 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
 		BySample = Accurate,
 		ByRow = DepthShiftOnly,
 		/// <summary>The name the 3-D borehole view (056) uses: the whole attitude, each sample shifted.</summary>
-		TotalAttitudeDepthShift = Accurate
+		TotalAttitudeDepthShift = Accurate,
+		/// <summary>The name the bore viewer (044) uses for the shifting a tool's settings start with.</summary>
+		user = RotationCompensation
 	}
 
     public enum DrawFrom
@@ -34,7 +36,10 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
         North,
         Custom,
         RecallTopSide,
-        LowSide
+        LowSide,
+        /// <summary>The names the DLIS import (029) uses: drawn from the high side that the relative bearing refers to, or from north that the pad azimuth refers to.</summary>
+        ID = TopSide,
+        Pad = North
     }
 
     public enum DrawFromLabelType

@@ -318,7 +318,10 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             HighSide = 2, // P1AZ = HAZI
             [Description("Low Side")]
             LowSide = 3, // P1AZ = 180 + HAZI
-            HAZI = HighSide
+            HAZI = HighSide,
+            /// <summary>The names the DLIS import (029) uses: images oriented by their relative bearing to the high side, or by their own pad 1 azimuth.</summary>
+            RelativeBearing = HighSide,
+            PadAzimuth = Azimuth
         }
 
         public enum ThresholdingHistogramType
@@ -1625,6 +1628,12 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
         /// the well's curves, so all must be recomputed. On an initial fixup, magnetic declination
         /// is also reloaded from the well attribute.
         /// </summary>
+        /// <summary>Finds the tool's curves in curveSet, as the DLIS import (029) does for a tool cloned from a template.</summary>
+        public void Fixup(IWell well, bool initialFixup, ICurveSet curveSet)
+        {
+            Fixup(well, initialFixup, curveSet, null);
+        }
+
         public virtual void Fixup(IWell well, bool initialFixup, ICurveSet curveSet, CurveFinderHelperFn toolCurveFixupHelper)
         {
             _well = well;

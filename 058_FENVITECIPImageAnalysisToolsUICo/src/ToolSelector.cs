@@ -51,6 +51,9 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.UI.Components
             if (!eventsHooked)
             {
                 IEventAggregator ea = FENVITEC.IP.Services.ServiceContainer.Instance.GetService<IEventAggregator>();;
+                ea.GetEvent<ImageToolAddedEvent>().Subscribe(ImageToolEventHandler);
+                ea.GetEvent<ImageToolRemovedEvent>().Subscribe(ImageToolEventHandler);
+                ea.GetEvent<ImageToolNameChangedEvent>().Subscribe(ImageToolEventHandler);
 
                 eventsHooked = true;
             }
@@ -61,6 +64,9 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.UI.Components
             if (eventsHooked)
             {
                 IEventAggregator ea = FENVITEC.IP.Services.ServiceContainer.Instance.GetService<IEventAggregator>();;
+                ea.GetEvent<ImageToolAddedEvent>().Unsubscribe(ImageToolEventHandler);
+                ea.GetEvent<ImageToolRemovedEvent>().Unsubscribe(ImageToolEventHandler);
+                ea.GetEvent<ImageToolNameChangedEvent>().Unsubscribe(ImageToolEventHandler);
             }
         }
 

@@ -9,3 +9,4 @@ namespace FENVITEC.IP.Services.Interfaces.Settings { }
 namespace FENVITEC.IP.Services.Exceptions { }
 namespace FENVITEC.IP.Core.Misc { }
 namespace FENVITEC.IP.ImageAnalysis.Data.Importing { }
+namespace FENVITEC.IP.LargeArrays { }

@@ -110,5 +110,11 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
         DrillingInducedFractures = DrillingInducedFracture,
         Unknown = UnknownFeature,
         IntegerUnknown = UnknownFeature,
+        /// <summary>The kind the DLIS import (029) gives the dips of correlation (CORR) files: a dip picked at a point, of no other kind.</summary>
+        Point = UnknownPlanarFeature,
+        /// <summary>The names the bore viewer (044) gives the kinds of the picks it adds.</summary>
+        PickType_BreakoutAxis = BreakoutAxis,
+        PickType_BreakoutVector = BreakoutVector,
+        PickType_Hole = Hole,
     }
 }

@@ -54,7 +54,7 @@ namespace FENVITEC.IP.ImageAnalysis.FractureAnalysis.UI
         private ErrorProvider errorProvider;
         private TabControl tabControl;
         private TabPage tabFractureFiltering;
-        private FractureAnaysisDepthEditor wellDepthEditor;
+        private WellDepthEditor wellDepthEditor;
         private Label lblWindowHeight;
         private Label lblCalcStep;
         private NumericUpDown nupCalcStep;
@@ -296,7 +296,7 @@ namespace FENVITEC.IP.ImageAnalysis.FractureAnalysis.UI
             this.btnClose = new Button();
             this.warningProvider = new ErrorProvider(this.components);
             this.btnMakePlot = new Button();
-            this.wellDepthEditor = new FractureAnaysisDepthEditor();
+            this.wellDepthEditor = new WellDepthEditor();
             this.tabDiscriminators.SuspendLayout();
             this.tabControl.SuspendLayout();
             this.tabAnalysis.SuspendLayout();
@@ -312,8 +312,8 @@ namespace FENVITEC.IP.ImageAnalysis.FractureAnalysis.UI
             this.gbInputCurves.SuspendLayout();
             this.tabDepths.SuspendLayout();
             this.tabFractureFiltering.SuspendLayout();
-            this.errorProvider.BeginInit();
-            this.warningProvider.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.errorProvider).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.warningProvider).BeginInit();
             base.SuspendLayout();
             this.tabDiscriminators.Controls.Add(this.discriminatorEditor);
             this.tabDiscriminators.Location = new System.Drawing.Point(4, 0x16);
@@ -780,8 +780,8 @@ namespace FENVITEC.IP.ImageAnalysis.FractureAnalysis.UI
             this.gbInputCurves.PerformLayout();
             this.tabDepths.ResumeLayout(false);
             this.tabFractureFiltering.ResumeLayout(false);
-            this.errorProvider.EndInit();
-            this.warningProvider.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.errorProvider).EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.warningProvider).EndInit();
             base.ResumeLayout(false);
         }
 

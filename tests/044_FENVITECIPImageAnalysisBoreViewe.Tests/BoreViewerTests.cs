@@ -1,0 +1,180 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using FENVITEC.IP.API;
+using FENVITEC.IP.ImageAnalysis.Data;
+using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
+using FENVITEC.IP.ImageAnalysis.Data.Tests;
+using FENVITEC.IP.ImageAnalysis.Interfaces;
+using FENVITEC.IP.ImageAnalysis.Tools;
+using FENVITEC.IP.ImageAnalysis.Tools.Rotational;
+using FENVITEC.IP.Services;
+using FENVITEC.IP.Services.Interfaces.ImageAnalysis;
+using Xunit;
+
+namespace FENVITEC.IP.ImageAnalysis.BoreViewer.Tests
+{
+    public class BoreViewerTests
+    {
+        private const int Samples = 36;
+
+        public BoreViewerTests()
+        {
+            FENVITEC.IP.Services.Services.Instance.AddService(new ServiceInfo(typeof(IImageToolService), "FENVITEC.IP.ImageAnalysis.Tools.ImageToolService, FENVITEC.IP.ImageAnalysis.Tools"));
+        }
+
+        /// <summary>A rotational imager in a 4-inch-radius hole, with a pick set, in the well.</summary>
+        private static ImagePickSet Setup(IWell well)
+        {
+            var curveSet = well.DefaultCurveSet;
+            var image = curveSet.NewArrayCurve("IMG", Samples, 1, false);
+            var radius = curveSet.NewArrayCurve("RAD", Samples, 1, false);
+            var azimuth = curveSet.NewCurve("HAZI");
+            var deviation = curveSet.NewCurve("DEVI");
+            var padAzimuth = curveSet.NewCurve("P1AZ");
+            var bearing = curveSet.NewCurve("RB");
+            var iterator = well.GetCurveDataIterator();
+            iterator.SetReferenceCurveSet(curveSet);
+            while (iterator.MoveNext())
+            {
+                iterator.XValuesByCurve[image, 1] = Enumerable.Range(0, Samples).Select(i => (double)i).ToArray();
+                iterator.XValuesByCurve[radius, 1] = Enumerable.Repeat(4.0, Samples).ToArray();
+                iterator.ValueByCurve[azimuth] = 0;
+                iterator.ValueByCurve[deviation] = 0;
+                iterator.ValueByCurve[padAzimuth] = 30;
+                iterator.ValueByCurve[bearing] = 0;
+            }
+            var tool = new Image360Tool { Name = "Scanner" };
+            tool.Source.Name = "IMG";
+            tool.Radius.Name = "RAD";
+            tool.HoleDeviationAzimuth.Name = "HAZI";
+            tool.HoleDeviationAngle.Name = "DEVI";
+            tool.Pad1Azimuth.Name = "P1AZ";
+            tool.RelativeBearing.Name = "RB";
+            tool.Sector1Alignment = RotationalTool.SectorAlignmentTypes.Left;
+            tool.Fixup(well);
+            well.Get<IImageAnalysisCollections>().ImageTools.Add(tool);
+            var pickSet = (ImagePickSet)ServiceContainer.Instance.GetServiceThrowIfMissing<IImagePickSetService>().CreateImagePickSet(well, "Picks");
+            well.Get<IImageAnalysisCollections>().ImagePickSets.Add(pickSet);
+            return pickSet;
+        }
+
+        /// <summary>The viewer as the image-well window makes it, over the depths 1004 to 1004.6, with its mouse reachable.</summary>
+        private static ClickableViewer NewViewer(IWell well)
+        {
+            var viewer = new ClickableViewer();
+            new BoreViewerSettings(well, AppDomain.CurrentDomain.BaseDirectory, viewer, null, null, null, null, null, null, AppConstants.Logplot.ChartMode.ImageWell);
+            viewer.BoreViewerSettings.InteractionSettings.TopDepth = 1004;
+            return viewer;
+        }
+
+        public class ClickableViewer : BoreViewer
+        {
+
+            /// <summary>Puts the cursor at that angle, half way to the rim, and clicks there.</summary>
+            public void ClickAt(double angleDegrees)
+            {
+                Cursor.Position = PointToScreen(Point.Round(CalculatePoint(angleDegrees, RadiusPixels / 2)));
+                var args = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+                OnMouseDown(args);
+                OnMouseMove(args);
+                OnMouseUp(args);
+            }
+        }
+
+        private static T Find<T>(Control control, string name) where T : Control
+        {
+            return (T)control.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void SettingsEditorsShowTheViewersSettingsAndWriteChangesBack()
+        {
+            using (var db = new ImageAnalysisWell())
+            using (var form = new Form())
+            {
+                Setup(db.Well);
+                var viewer = NewViewer(db.Well);
+                var drawing = new BoreViewerDrawingSettingsEditor();
+                var interaction = new BoreViewerInteractionSettingsEditor();
+                var labels = new BoreViewerCurveLabelSettingsEditor();
+                var calipers = new BoreViewerDrawCaliperSettingsEditor();
+                form.Controls.AddRange(new Control[] { drawing, interaction, labels, calipers });
+                form.Show();
+                drawing.BoreViewer = viewer;
+                interaction.BoreViewer = viewer;
+                labels.BoreViewer = viewer;
+                calipers.BoreViewer = viewer;
+
+                var tools = Find<ComboBox>(drawing, "cmbTools");
+                Assert.StartsWith("Scanner", (string)tools.SelectedItem);
+                Find<CheckBox>(drawing, "checkBoxDisplayBreakouts").Checked = false;
+                drawing.UpdateSettings();
+                Assert.False(viewer.BoreViewerSettings.DrawingSettings.DisplayBreakoutPicks);
+                Assert.Equal("Earth.pal", viewer.BoreViewerSettings.DrawingSettings.PaletteSettings.FileName);
+                Assert.True(viewer.BoreViewerSettings.DrawingSettings.PaletteSettings.PaletteLoaded);
+            }
+        }
+
+        [Fact]
+        public void SettingsAreSavedAndReadBackWithTheirTool()
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                Setup(db.Well);
+                var viewer = NewViewer(db.Well);
+                var settings = viewer.BoreViewerSettings;
+                settings.DrawingSettings.LineDrawingWidth = 3;
+                settings.InteractionSettings.Mode = BoreViewerInteractionSettings.OperationMode.DataInActivePicks;
+                string file = System.IO.Path.GetTempFileName();
+                try
+                {
+                    settings.SerializeToFile(file);
+                    var loaded = new BoreViewerSettings(db.Well, settings.RootPath, new BoreViewer(), null, null, null, null, null, null, AppConstants.Logplot.ChartMode.ImageWell)
+                        .DeserializeFromFile(file, viewer);
+                    Assert.Same(settings.Tool, loaded.Tool);
+                    Assert.Equal(3, loaded.DrawingSettings.LineDrawingWidth);
+                    Assert.Equal(BoreViewerInteractionSettings.OperationMode.DataInActivePicks, loaded.InteractionSettings.Mode);
+                    Assert.Same(loaded, viewer.BoreViewerSettings);
+                }
+                finally
+                {
+                    System.IO.File.Delete(file);
+                }
+            }
+        }
+
+        [Fact]
+        public void BreakoutPickedOnTheCrossSectionIsAddedAndUndone()
+        {
+            using (var db = new ImageAnalysisWell())
+            using (var form = new Form { ClientSize = new Size(400, 400) })
+            {
+                var pickSet = Setup(db.Well);
+                var viewer = NewViewer(db.Well);
+                viewer.Dock = DockStyle.Fill;
+                form.Controls.Add(viewer);
+                form.Show();
+                viewer.LoadData();
+                viewer.Refresh();
+                viewer.CurrentPickToolType = PickToolType.BreakoutVector;
+
+                viewer.ClickAt(100);
+                viewer.ClickAt(120);
+
+                var breakout = (BreakoutVector)pickSet.DataTypes.Values.Single();
+                Assert.Equal(PickToolType.None, viewer.CurrentPickToolType);
+                // The cursor lands on whole pixels, so the angles come back within a degree.
+                Assert.InRange(breakout.Vector.Azimuth.GetValue(BoreViewer.Degrees), 99, 101);
+                Assert.InRange(breakout.Width.GetValue(BoreViewer.Degrees), 38, 42);
+                Assert.Equal(8.5, breakout.UnbrokenoutWellboreDiameter.GetValue(FENVITEC.IP.Units.UnitCatalogue.GetUnit(FENVITEC.IP.Units.UnitCatalogue.UnitTypes.Inches)), 3);
+                Assert.IsType<BreakoutVectorPick>(viewer.Picks.Single());
+
+                viewer.CommandHistory.Undo();
+                Assert.Empty(pickSet.DataTypes);
+                Assert.Empty(viewer.Picks);
+            }
+        }
+    }
+}
