@@ -72,7 +72,9 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
 
             PopulateOutputCurveSets();
             // Column order fixes the cell indices used everywhere: 0 Repair, 1 Name, 2 Orig Mult,
-            // 3 Orig Add, 4 New Mult, 5 New Add.
+            // 3 Orig Add, 4 New Mult, 5 New Add. The grid holds no new-row line while they are
+            // added: Mono's grid would size the new columns over that line's missing cells.
+            dataGrid.AllowUserToAddRows = false;
             AddCheckBoxColumn("Repair");
             AddColumn("Name", true, 100);
             AddColumn("Orig Mult", true, 50);
@@ -246,7 +248,9 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
             r.CreateCells( dataGrid );
             DataGridViewCheckBoxCell cb = new DataGridViewCheckBoxCell();
             cb.Selected = false;
-            r.Cells[0] = cb;
+            // Removed and inserted: Mono's cell indexer inserts instead of replacing.
+            r.Cells.RemoveAt(0);
+            r.Cells.Insert(0, cb);
             r.Cells[2].Value = "1";
             r.Cells[3].Value = "0";
             r.Cells[4].Value = "1";

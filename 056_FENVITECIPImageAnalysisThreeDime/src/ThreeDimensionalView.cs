@@ -327,6 +327,17 @@ namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView
 		public override void RedrawPlot()
 		{
 			base.RedrawPlot();
+			// A hard copy is the view as it draws itself, at the hard copy's size.
+			if (hardCopyDraw)
+			{
+				if (ThreeDimensionalViewCacheBitmap != null)
+					ThreeDimensionalViewCacheBitmap.Dispose();
+				ThreeDimensionalViewCacheBitmap = new Bitmap(CurrentDrawingWidth, CurrentDrawingHeight);
+				Size size = Size;
+				Size = ThreeDimensionalViewCacheBitmap.Size;
+				DrawToBitmap(ThreeDimensionalViewCacheBitmap, new Rectangle(Point.Empty, Size));
+				Size = size;
+			}
 		}
 
 		private void PaintEventHandler(Object sender, PaintEventArgs e)

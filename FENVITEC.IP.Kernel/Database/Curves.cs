@@ -72,9 +72,10 @@ namespace FENVITEC.IP.Kernel.Database
             get { return depthCurve.NumberOfValues > 1 ? depthCurve.Values[1] - depthCurve.Values[0] : 0; }
         }
 
+        /// <summary>None while the set has no depth curve (a well's Default set before its first depth curve).</summary>
         public int NumberOfDepthSamples
         {
-            get { return depthCurve.NumberOfValues; }
+            get { return depthCurve == null ? 0 : depthCurve.NumberOfValues; }
         }
 
         /// <summary>A curve of the set with every sample null.</summary>

@@ -53,10 +53,13 @@ namespace FENVITEC.IP.Kernel.Database
             return SaveDataToDB(ref askUserToConfirmSave, requestedWellNumber);
         }
 
-        /// <summary>The depth curve of a new regular curve set, named Set1, Set2... by the well's number of sets.</summary>
+        /// <summary>
+        /// The depth curve of a new regular curve set: the well's first fills its Default set, the
+        /// others are named Set2, Set3... by the well's number of sets.
+        /// </summary>
         public ICurve NewDepthCurve(string units, float spacing, double topDepth, double bottomDepth)
         {
-            string name = "Set" + (curveSets.Count + 1);
+            string name = curveSets.Count == 0 ? "Default" : "Set" + (curveSets.Count + 1);
             for (int i = curveSets.Count + 2; FindCurveSet(name) != null; i++)
                 name = "Set" + i;
             var depthCurve = NewCurveSet(name, topDepth, bottomDepth, spacing).DepthCurve;

@@ -46,7 +46,7 @@ namespace FENVITEC.IP.Kernel.Database
         {
             if (FindCurveSet(shortName) != null)
                 throw new ArgumentException("The well already has a curve set " + shortName + ".", "shortName");
-            var curveSet = new CurveSet(this, curveSets.Select(s => s.ID).DefaultIfEmpty(0).Max() + 1, shortName);
+            var curveSet = CreateCurveSet(shortName);
             curveSet.Add(new Curve(curveSet, NextCurveId(), "DEPTH", new double[0]) { Units = units }, true);
             if (irregular)
                 curveSet.ChangeDepthsToIrregular();

@@ -409,9 +409,25 @@ namespace FENVITEC.IP.Kernel.Database
             get { return curveSets.ToArray(); }
         }
 
+        private CurveSet emptyDefaultCurveSet;
+
+        /// <summary>
+        /// The well's first curve set. A well with none has a set named Default with no depth
+        /// curve yet; it becomes the first set the well makes (NewDepthCurve fills it).
+        /// </summary>
         public ICurveSet DefaultCurveSet
         {
-            get { return curveSets.FirstOrDefault(); }
+            get { return curveSets.FirstOrDefault() ?? (emptyDefaultCurveSet ?? (emptyDefaultCurveSet = new CurveSet(this, 1, "Default"))); }
+        }
+
+        /// <summary>A set for the well to add: its first is the Default set handed out while it had none.</summary>
+        private CurveSet CreateCurveSet(string shortName)
+        {
+            var curveSet = curveSets.Count == 0 && emptyDefaultCurveSet != null ? emptyDefaultCurveSet
+                : new CurveSet(this, curveSets.Select(s => s.ID).DefaultIfEmpty(0).Max() + 1, shortName);
+            emptyDefaultCurveSet = null;
+            curveSet.ShortName = shortName;
+            return curveSet;
         }
 
         public ICurve DepthCurve
@@ -439,7 +455,7 @@ namespace FENVITEC.IP.Kernel.Database
             var depths = new double[count];
             for (int i = 0; i < count; i++)
                 depths[i] = topDepth + i * spacing;
-            var curveSet = new CurveSet(this, curveSets.Select(s => s.ID).DefaultIfEmpty(0).Max() + 1, shortName);
+            var curveSet = CreateCurveSet(shortName);
             curveSet.Add(new Curve(curveSet, NextCurveId(), "DEPTH", depths) { Units = units }, true);
             curveSets.Add(curveSet);
             Publish<CurveSetCreatedEvent, CurveSetEventArgs>(new CurveSetEventArgs(curveSet));

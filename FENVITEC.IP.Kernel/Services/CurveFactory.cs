@@ -19,7 +19,7 @@ namespace FENVITEC.IP.Kernel.Services
             if (setNumber == -1 && wellbore != null)
                 setNumber = wellbore.CrvSetWorking;
             ICurveSet curveSet = well.CurveSets.FirstOrDefault(s => s.ID == setNumber) ?? well.DefaultCurveSet;
-            if (curveSet == null)
+            if (curveSet == null || curveSet.DepthCurve == null)
                 throw new InvalidOperationException("The well " + well.DisplayName + " has no curve set for a new curve.");
 
             string curveName = string.IsNullOrEmpty(name) ? "CURVE" + Guid.NewGuid().ToString("N") : name;

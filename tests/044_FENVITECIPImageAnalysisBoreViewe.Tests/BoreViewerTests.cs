@@ -8,6 +8,7 @@ using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using FENVITEC.IP.ImageAnalysis.Data.Tests;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
 using FENVITEC.IP.ImageAnalysis.Tools;
+using FENVITEC.IP.ImageAnalysis.Tools.PadBased;
 using FENVITEC.IP.ImageAnalysis.Tools.Rotational;
 using FENVITEC.IP.Services;
 using FENVITEC.IP.Services.Interfaces.ImageAnalysis;
@@ -141,6 +142,68 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer.Tests
                 finally
                 {
                     System.IO.File.Delete(file);
+                }
+            }
+        }
+
+        [Fact]
+        public void CaliperRepairWritesTheRescaledArmToANewToolsCurveSet()
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                // A two-arm caliper whose first arm was stored with mult 2 and add 1.
+                var well = db.Well;
+                var caliper = new CaliperTool { Name = "Caliper" };
+                var stage = new Stage();
+                var radii = new System.Collections.Generic.List<ICurve>();
+                caliper.Stages.Add(stage);
+                foreach (string name in new[] { "R1", "R2" })
+                {
+                    var curve = well.DefaultCurveSet.NewCurve(name);
+                    radii.Add(curve);
+                    var iterator = well.GetCurveDataIterator();
+                    iterator.SetReferenceCurveSet(curve.CurveSet);
+                    while (iterator.MoveNext())
+                        iterator.ValueByCurve[curve] = 9;
+                    var arm = new Arm { Angle = stage.Arms.Count * 180 };
+                    arm.Radius.Name = name;
+                    stage.Arms.Add(arm);
+                }
+                stage.Fixup(caliper);
+                caliper.Fixup(well);
+                radii[0].Attribute["Repair_Mult"] = "2";
+                radii[0].Attribute["Repair_Add"] = "1";
+                var tools = well.Get<IImageAnalysisCollections>().ImageTools;
+                tools.Add(caliper);
+
+                using (var form = new BoreViewerCaliperRepairForm())
+                {
+                    form.Initialize(well, caliper);
+                    var row = Find<DataGridView>(form, "dataGrid").Rows[0];
+                    Assert.Equal(new object[] { "R1", "2", "1" }, new[] { 1, 2, 3 }.Select(i => row.Cells[i].Value));
+                    row.Cells[0].Value = true;
+                    row.Cells[4].Value = "1.5";
+                    row.Cells[5].Value = "0.5";
+                    Find<ComboBox>(form, "curveSetCombo").Text = "QC";
+                    form.Shown += delegate
+                    {
+                        Find<System.Windows.Forms.Button>(form, "btnOK").PerformClick();
+                        if (form.Visible)
+                            form.Close();
+                    };
+                    Assert.Equal(DialogResult.OK, form.ShowDialog());
+
+                    // (9 - 1) / 2 * 1.5 + 0.5
+                    var repaired = well.FindCurveSet("QC").Curves.Single(c => c.DisplayName == "R1");
+                    var values = well.GetCurveDataIterator();
+                    values.SetReferenceCurveSet(repaired.CurveSet);
+                    values.MoveToDepth(1004, false);
+                    Assert.Equal(6.5, values.ValueByCurve[repaired]);
+                    Assert.Equal("1.5", repaired.Attribute["Repair_Mult"]);
+                    var arms = ((PadBasedTool)form.NewTool()).Arms.Cast<Arm>().ToList();
+                    Assert.Same(repaired, arms[0].Radius.Curve);
+                    Assert.Same(radii[1], arms[1].Radius.Curve);
+                    Assert.Contains(form.NewTool(), tools);
                 }
             }
         }

@@ -15,8 +15,8 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Tests
     public sealed class ImageAnalysisWell : IDisposable
     {
         // One profile folder for the run, as the program keeps the user's: the palette templates
-        // made in it on first use stay there.
-        private static readonly string Profile = Path.Combine(Path.GetTempPath(), "ia-profile-" + Guid.NewGuid().ToString("N"));
+        // made in it on first use stay there until the run ends.
+        private static readonly string Profile = NewProfile();
 
         private readonly string folder = Path.Combine(Path.GetTempPath(), "ia-" + Guid.NewGuid().ToString("N"));
         private readonly FenleVexAPI api = new FenleVexAPI();
@@ -38,6 +38,19 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Tests
             Database.Connect();
             Well = Database.NewWell("W-1");
             Well.NewCurveSet("MAIN", 1000, 1010, 0.5);
+        }
+
+        private static string NewProfile()
+        {
+            string profile = Path.Combine(Path.GetTempPath(), "ia-profile-" + Guid.NewGuid().ToString("N"));
+            EventHandler remove = delegate
+            {
+                if (Directory.Exists(profile))
+                    Directory.Delete(profile, true);
+            };
+            AppDomain.CurrentDomain.DomainUnload += remove;
+            AppDomain.CurrentDomain.ProcessExit += remove;
+            return profile;
         }
 
         public IDatabase Database { get; private set; }

@@ -109,11 +109,10 @@ namespace PRIRORA.IP.Kingdom.DataLink.Tests
         }
 
         [Fact]
-        public void LogCurvesAreImportedIntoTheChosenCurveSet()
+        public void LogCurvesAreImportedIntoTheDefaultCurveSetOfTheNewWell()
         {
             var well = ImportWell();
-            // The IP well has its depths already, as a well chosen on the matching page does.
-            well.IpWell.NewDepthCurve("m", 0.5f, 900, 1600);
+            // The new IP well has no depths yet: the import makes its default depth curve.
             var curveSet = well.IpWell.DefaultCurveSet;
             var matches = dataLink.GetCurveHeaders(new[] { well.KingdomBoreholeId }).Select(header => new KingdomCurveMatch(header, null) { IpCurveName = header.Name }).ToList();
 
@@ -121,7 +120,23 @@ namespace PRIRORA.IP.Kingdom.DataLink.Tests
 
             Assert.True(matches.Single().Result, matches.Single().ErrorMessage);
             var gr = curveSet.Curves.Single(c => c.DisplayName == "GR");
-            Assert.Equal(new[] { 50.0, 60, 70, 80 }, new[] { 1000, 1000.5, 1001, 1001.5 }.Select(depth => gr.Value(curveSet.DepthCurve.GetIndex(depth))));
+            Assert.Equal(new[] { 1000, 1000.5, 1001, 1001.5 }, well.IpWell.DefaultCurveSet.DepthCurve.LogReadings.Select(r => r.Depth));
+            Assert.Equal(new[] { 50.0, 60, 70, 80 }, gr.LogReadings.Select(r => r.Value));
+        }
+
+        [Fact]
+        public void NewWellWithoutCurvesGetsItsDefaultDepthCurveFromItsLogHeaders()
+        {
+            var well = ImportWell();
+            var headers = new Dictionary<int, IList<LogHeader>> { { well.KingdomBoreholeId, dataLink.GetCurveHeaders(well.KingdomBoreholeId).ToList() } };
+
+            // The borehole has no top depth: the GR header's 1000 to 1001.5 gives the range, in steps of 0.1524 m.
+            dataLink.CreateDepthCurvesForIpWells(database, new[] { well }, headers, null);
+
+            var depth = well.IpWell.DefaultCurveSet.DepthCurve;
+            Assert.Equal("m", depth.Units);
+            Assert.Equal(1000, depth.TopDepth);
+            Assert.Equal(11, depth.NumberOfValues);
         }
 
         [Fact]

@@ -76,7 +76,7 @@ namespace FENVITEC.IP.FormationTesting.Setup
         internal void Setup_LaunchTVDSS(object sender, EventArgs e)
         {
             var well = sender as IWell;
-            if (well == null || well.DefaultCurveSet == null)
+            if (well == null || well.DefaultCurveSet == null || well.TVDCurve == null)
                 return;
             ICurve tvd = well.TVDCurve;
             ICurveSet set = well.DefaultCurveSet;
