@@ -1,19 +1,6 @@
 using System;
 using System.Linq.Expressions;
 
-namespace DALDELIO.Common.Utils
-{
-    /// <summary>Small numeric helpers.</summary>
-    public static class MathsUtils
-    {
-        /// <summary>The value, held within min and max.</summary>
-        public static int Clamp(int value, int min, int max)
-        {
-            return value < min ? min : (value > max ? max : value);
-        }
-    }
-}
-
 namespace DALDELIO.Common.Utils.Net20
 {
     /// <summary>The name of a member of T, taken from a lambda, for data binding without literal names.</summary>
