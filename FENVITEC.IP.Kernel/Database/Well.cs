@@ -432,7 +432,7 @@ namespace FENVITEC.IP.Kernel.Database
 
         public ICurve DepthCurve
         {
-            get { return DefaultCurveSet == null ? null : DefaultCurveSet.DepthCurve; }
+            get { return DefaultCurveSet.DepthCurve; }
         }
 
         public ICurveSet FindCurveSet(string shortName)
