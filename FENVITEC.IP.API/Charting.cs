@@ -91,7 +91,7 @@ namespace FENVITEC.IP.API
     public static class ChartingExtensions
     {
         /// <summary>The value of a sample that holds no reading.</summary>
-        public const double NullValue = -999.25;
+        public const double NullValue = -999;
 
         /// <summary>The curve with that number, else the curve of that name (enforceSetName: the name must match in full, not as "set:curve").</summary>
         public static ICurve FindCurveByNumberThenByName(this IWell well, int curveNumber, string curveName, bool enforceSetName = false)

@@ -8,8 +8,8 @@ namespace FENVITEC.IP.Kernel.Database
 {
     /// <summary>
     /// A curve's header as the file-based database keeps it. The identity, name, units,
-    /// description, types, sample count, depth range and attributes are stored; the display
-    /// settings and statistics keep their defaults.
+    /// description, types, sample count, depth range, attributes and columns are stored; the display
+    /// settings and statistics keep their defaults. A header written before the columns has one.
     /// </summary>
     public class CurveInfo : ICurveInfo
     {
@@ -100,6 +100,7 @@ namespace FENVITEC.IP.Kernel.Database
                 writer.Write(attribute.Key);
                 writer.Write(attribute.Value ?? "");
             }
+            writer.Write(info.NumXArrayVals);
             return memory.ToArray();
         }
 
@@ -125,6 +126,7 @@ namespace FENVITEC.IP.Kernel.Database
             for (int i = 0; i < count; i++)
                 attributes[reader.ReadString()] = reader.ReadString();
             info.Attributes = attributes;
+            info.NumXArrayVals = reader.BaseStream.Position < reader.BaseStream.Length ? reader.ReadInt32() : 1;
             return info;
         }
     }

@@ -8,8 +8,7 @@ using FENVITEC.IP.Events;
 namespace FENVITEC.IP.Kernel.Database
 {
     /// <summary>
-    /// Irregular curve sets, text curves and array curves (several values per depth). The
-    /// file-based database saves neither text nor array curves: they live while the well is open.
+    /// Irregular curve sets, text curves and array curves (several values per depth).
     /// </summary>
     public partial class CurveSet
     {
@@ -94,12 +93,6 @@ namespace FENVITEC.IP.Kernel.Database
         public string UpdateModule { get; private set; }
 
         public DateTime UpdateDate { get; private set; }
-
-        /// <summary>False for the curves that the file-based database does not save.</summary>
-        internal bool IsSaved
-        {
-            get { return Texts == null && xDimension == 1; }
-        }
 
         public string Comments { get; set; } = "";
 

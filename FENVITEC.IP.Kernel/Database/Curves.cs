@@ -98,7 +98,7 @@ namespace FENVITEC.IP.Kernel.Database
     public partial class Curve : ICurve
     {
         /// <summary>The value of a sample that holds no reading.</summary>
-        public const double NullValue = -999.25;
+        public const double NullValue = -999;
 
         private readonly CurveSet curveSet;
 
@@ -190,6 +190,7 @@ namespace FENVITEC.IP.Kernel.Database
         public int XDimension
         {
             get { return xDimension; }
+            internal set { xDimension = value; }
         }
 
         public double[] GetXValues(int depthIndex, int count)

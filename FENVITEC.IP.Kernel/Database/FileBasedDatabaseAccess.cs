@@ -201,8 +201,8 @@ namespace FENVITEC.IP.Kernel.Database
         public bool SupportsSavingDateTimeWells { get { return false; } }
         public bool SupportsSavingTimeWells { get { return false; } }
         public bool SupportsSavingDoubleCurves { get { return true; } }
-        public bool SupportsSavingStringCurves { get { return false; } }
-        public bool SupportsSavingArrayCurves { get { return false; } }
+        public bool SupportsSavingStringCurves { get { return true; } }
+        public bool SupportsSavingArrayCurves { get { return true; } }
         public bool SupportsSettingCurveUnitsOnFirstLoad { get { return true; } }
         public bool SupportsCurveStatisticsPersistence { get { return false; } }
         public bool SupportsArrayCurveAveragePersistence { get { return false; } }
@@ -601,9 +601,30 @@ namespace FENVITEC.IP.Kernel.Database
             throw new NotSupportedException();
         }
 
+        /// <summary>A text curve is a curve whose data slot holds its texts, one a depth.</summary>
         public bool GetTextCurveData(IDatabaseSession session, int textCurveId, out System.Collections.IList list)
         {
-            throw new NotSupportedException();
+            byte[] blob = SlotFileOf(session).GetBlob(CurveDataSlot(textCurveId));
+            list = null;
+            if (blob == null)
+                return false;
+            var reader = new BinaryReader(new MemoryStream(blob));
+            var texts = new string[reader.ReadInt32()];
+            for (int i = 0; i < texts.Length; i++)
+                texts[i] = reader.ReadString();
+            list = texts;
+            return true;
+        }
+
+        public bool SetTextCurveData(IDatabaseSession session, int textCurveId, string[] texts)
+        {
+            var memory = new MemoryStream();
+            var writer = new BinaryWriter(memory);
+            writer.Write(texts.Length);
+            foreach (string text in texts)
+                writer.Write(text ?? "");
+            byte[] blob = memory.ToArray();
+            return SlotFileOf(session).SetBlob(CurveDataSlot(textCurveId), blob, blob.Length);
         }
 
         #endregion

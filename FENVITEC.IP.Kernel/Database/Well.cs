@@ -202,11 +202,18 @@ namespace FENVITEC.IP.Kernel.Database
                 foreach (var info in curveInfos.Values.Where(i => i.SetId == curveSetId).OrderBy(i => i.Id))
                 {
                     ILargeArray data = null;
-                    access.GetCurveData(session, info.Id, info.NumVals, ref data);
+                    System.Collections.IList texts = null;
+                    if (info.CurveDataType == CurveDataType.Text)
+                        access.GetTextCurveData(session, info.Id, out texts);
+                    else
+                        access.GetCurveData(session, info.Id, info.NumVals, ref data);
                     var values = new double[info.NumVals];
                     for (int i = 0; i < values.Length; i++)
-                        values[i] = data[i];
-                    curveSet.Add(new Curve(curveSet, info.Id, info.Name, values) { Units = info.Units, Description = info.Description }, info.Id == depthCurveId);
+                        values[i] = data == null ? Curve.NullValue : data[i];
+                    curveSet.Add(new Curve(curveSet, info.Id, info.Name, values)
+                    {
+                        Units = info.Units, Description = info.Description, XDimension = info.NumXArrayVals, Texts = texts == null ? null : texts.Cast<string>().ToArray()
+                    }, info.Id == depthCurveId);
                 }
                 curveSets.Add(curveSet);
             }
@@ -291,7 +298,7 @@ namespace FENVITEC.IP.Kernel.Database
             var curveSetIds = new HashSet<int>(curveSets.Select(s => s.ID));
             foreach (int stored in access.GetCurveSetIDs(session).Where(id => !curveSetIds.Contains(id)))
                 access.DeleteCurveSet(session, stored);
-            var curveIds = new HashSet<int>(curveSets.SelectMany(s => s.AllCurves).Where(c => c.IsSaved).Select(c => c.ID));
+            var curveIds = new HashSet<int>(curveSets.SelectMany(s => s.AllCurves).Select(c => c.ID));
             foreach (int stored in access.GetCurveIDs(session).Where(id => !curveIds.Contains(id)))
                 access.DeleteCurve(session, stored);
 
@@ -300,16 +307,22 @@ namespace FENVITEC.IP.Kernel.Database
                 var depth = curveSet.DepthCurve;
                 access.SetCurveSetInfo(session, curveSet.ID, curveSet.ShortName, curveSet.ShortName, depth.ID, false, curveSet.ColourName ?? "",
                     curveSet.Spacing, units, depth.TopDepth, depth.BottomDepth);
-                foreach (var curve in curveSet.AllCurves.Where(c => c.IsSaved))
+                foreach (var curve in curveSet.AllCurves)
                 {
                     var info = new CurveInfo
                     {
                         Id = curve.ID, SetId = curveSet.ID, WellId = DatabaseNumber, Name = curve.FullName,
                         Units = curve.Units, Description = curve.Description, CurveDataType = curve.CurveDataType,
-                        DataType = DataType.Float, NumVals = curve.NumberOfValues, TopDep = curve.TopDepth, BottomDep = curve.BottomDepth
+                        DataType = DataType.Float, NumVals = curve.NumberOfValues, TopDep = curve.TopDepth, BottomDep = curve.BottomDepth,
+                        NumXArrayVals = curve.XDimension
                     };
                     bool dataIsDirty = false;
                     access.SetCurveInfo(session, info, ref dataIsDirty);
+                    if (curve.Texts != null)
+                    {
+                        access.SetTextCurveData(session, curve.ID, curve.Texts);
+                        continue;
+                    }
                     var data = new LargeArray(curve.NumberOfValues);
                     for (int i = 0; i < curve.NumberOfValues; i++)
                         data[i] = curve.Values[i];

@@ -28,7 +28,7 @@ namespace FENVITEC.IP.Services.Discriminator
     public class DiscriminatorSet : IDiscriminatorSet
     {
         public const string ElementName = "Discriminators";
-        private const double NullValue = -999.25;
+        private const double NullValue = -999;
 
         private readonly List<CurveDiscriminator> discriminators = new List<CurveDiscriminator>();
 

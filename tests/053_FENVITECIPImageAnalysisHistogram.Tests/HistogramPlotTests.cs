@@ -149,7 +149,7 @@ namespace FENVITEC.IP.ImageAnalysis.HistogramPlots.Tests
 
                 ICurve above = db.Well.FindCurve("MAIN:CutOff2");
                 Assert.Equal(1, above.Value(15));
-                Assert.Equal(-999.25, above.Value(3));
+                Assert.Equal(-999, above.Value(3));
             }
         }
 

@@ -87,6 +87,49 @@ namespace FENVITEC.IP.Kernel.Tests
         }
 
         [Fact]
+        public void UnsetSampleTextAndArrayCurvesReadBackAfterTheWellIsReopened()
+        {
+            int number;
+            var database = NewDatabaseWithOneWell(out number);
+            var well = database.Wells.Single();
+            var curveSet = well.NewCurveSet("RUN2", 2000, 2001, 0.5);
+            var gr = curveSet.NewCurve("GR");
+            var text = curveSet.NewCurve("NOTE", CurveDataType.Text);
+            var array = curveSet.NewArrayCurve("RAD", 3, 1, false);
+            var iterator = well.GetCurveDataIterator();
+            iterator.SetReferenceCurveSet(curveSet);
+            while (iterator.MoveNext())
+            {
+                if (iterator.Index != 1)
+                    iterator.ValueByCurve[gr] = 50;
+                iterator.ValueByCurveAsString[text] = "note " + iterator.Index;
+                iterator.XValuesByCurve[array, 1] = new[] { iterator.Index, 0.5, -2.25 };
+            }
+            Assert.True(database.SaveWells(new[] { well }));
+            database.Close(false);
+
+            database = Open();
+            well = database.LoadWell(number);
+            curveSet = well.FindCurveSet("RUN2");
+            gr = well.FindCurve("RUN2:GR");
+            text = well.FindCurve("RUN2:NOTE");
+            array = well.FindCurve("RUN2:RAD");
+            Assert.Equal(CurveDataType.Text, text.CurveDataType);
+            Assert.Equal(3, array.XDimension);
+            iterator = well.GetCurveDataIterator();
+            iterator.SetReferenceCurveSet(curveSet);
+            while (iterator.MoveNext())
+            {
+                double value = iterator.ValueByCurve[gr];
+                Assert.Equal(iterator.Index == 1, value == FENVITEC.IP.SyntheticSeismic.Logic.LogicHelper.IPNullValue);
+                Assert.Equal(iterator.Index == 1, FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection.DepthCorrector.IsNullValue(value));
+                Assert.Equal("note " + iterator.Index, iterator.ValueByCurveAsString[text]);
+                Assert.Equal(new[] { iterator.Index, 0.5, -2.25 }, iterator.XValuesByCurve[array, 1]);
+            }
+            database.Close(false);
+        }
+
+        [Fact]
         public void LockedWellLetsItsHolderBeginATransactionAndOthersOnlyACopy()
         {
             int number;
