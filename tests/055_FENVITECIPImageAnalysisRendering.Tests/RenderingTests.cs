@@ -1,9 +1,13 @@
 using System.Drawing;
+using System.Linq;
 using FENVITEC.IP.API;
 using FENVITEC.IP.ImageAnalysis.Data.Tests;
 using FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping;
+using FENVITEC.IP.ImageAnalysis.Interfaces;
 using FENVITEC.IP.ImageAnalysis.Tools;
 using FENVITEC.IP.ImageAnalysis.Tools.Rotational;
+using FENVITEC.IP.Services;
+using FENVITEC.IP.Services.Interfaces.ImageAnalysis;
 using Xunit;
 
 namespace FENVITEC.IP.ImageAnalysis.Rendering.Tests
@@ -74,6 +78,26 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering.Tests
                         Assert.Equal(right, bitmap.GetPixel(x, 3));
                     }
                 }
+            }
+        }
+
+        [Fact]
+        public void ToolSavedWithItsWellRendersTheSameAfterTheWellIsReopened()
+        {
+            FENVITEC.IP.Services.Services.Instance.AddService(new ServiceInfo(typeof(IImageToolService), "FENVITEC.IP.ImageAnalysis.Tools.ImageToolService, FENVITEC.IP.ImageAnalysis.Tools"));
+            using (var db = new ImageAnalysisWell())
+            {
+                var tool = Scanner(db.Well);
+                var before = Render(db.Well, tool, ColorMappingTypes.Static);
+                db.Well.Get<IImageAnalysisCollections>().ImageTools.Add(tool);
+
+                var well = db.SaveAndReopen();
+                var loaded = (Tool)well.Get<IImageAnalysisCollections>().ImageTools.Single();
+                loaded.Fixup(well);
+                var after = Render(well, loaded, ColorMappingTypes.Static);
+                for (int x = 0; x < Samples; x++)
+                    for (int y = 0; y < 20; y++)
+                        Assert.Equal(before.GetPixel(x, y), after.GetPixel(x, y));
             }
         }
     }
