@@ -117,7 +117,7 @@ namespace FENVITEC.IP.Core.Utils
         /// none; one that stands already takes the size given. numRows values stand at each depth
         /// (the array's X dimension, the x of ArrayValueByCurve[curve, x, y]) in numCols rows (its Y
         /// dimension); a oneD array has one row whatever numCols says. The kernel's array curves
-        /// hold one row and live while the well is open.
+        /// hold one row.
         /// </summary>
         public static ICurve FindOrCreateArrayCurve(ICurveSet curveSet, string curveName, string units = "", string description = "",
             int numRows = 1, int numCols = 1, bool oneD = false)

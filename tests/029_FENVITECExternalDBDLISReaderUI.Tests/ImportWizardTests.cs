@@ -189,9 +189,12 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI.Tests
 
                     IWell well = db.Database.Wells.Single(w => w.Name == "WELL B");
                     var pickSet = (FENVITEC.IP.ImageAnalysis.Data.ImagePickSet)Assert.Single(well.Get<FENVITEC.IP.ImageAnalysis.Interfaces.IImageAnalysisCollections>().ImagePickSets);
-                    // A pick for each level of the set the dips were loaded into (3 dips over 2 m, at the set's step).
+                    // A pick for each level of the set that holds a dip; the levels between hold the null value and make none.
                     Assert.Equal("Default", pickSet.Name);
-                    Assert.True(pickSet.Count >= 3, pickSet.Count.ToString());
+                    ICurve dip = well.FindCurve("DIP");
+                    int dips = Enumerable.Range(0, dip.NumberOfValues).Count(i => dip.Value(i) != ImportSession.IPNullValue);
+                    Assert.True(dips >= 2, dips.ToString());
+                    Assert.Equal(dips, pickSet.Count);
                 }
             }
             finally
