@@ -3,7 +3,10 @@
  * of the vendor's filters: the z axis points up the tool, so the acceleration down the hole is the
  * gravity component (g cos deviation) less the reading; it is integrated to the tool's velocity
  * and, by the trapezoid rule, to its depth, with the velocity held to the mean logged (cable)
- * velocity so that it does not drift.
+ * velocity. The acceleration first goes through the low-pass filter (at the low-pass cutoff, else at
+ * the angular cutoff wclp), and the tool's shift from the logged depth (qddc) through the high-pass
+ * filter (at the high-pass cutoff, else at 0.03 Hz, which keeps stick-slip of up to some 10 s) to
+ * qddf and the filtered depths, so that the slow drift of the double integration goes.
  * Levels 0 to numLevels - 1 are written; a null input makes its level's outputs null. */
 #include <math.h>
 #include <stddef.h>
@@ -11,6 +14,32 @@
 static int isNull(double value, float nullValue)
 {
     return value == nullValue || value == -999.0 || isnan(value);
+}
+
+/* A plain first-order filter, low-pass or high-pass, at cutoff Hz over the levels whose mask holds a
+ * value, each with its own time step; it runs forwards and then backwards, so that it delays nothing. */
+static void filter(float *x, const float *mask, const float *time, int numLevels, float nullValue, double cutoff, int highPass)
+{
+    int pass, i, level, previous;
+    double k, in = 0, out = 0;
+
+    for (pass = 0; pass < 2; pass++)
+        for (i = 0, previous = -1; i < numLevels; i++)
+        {
+            level = pass == 0 ? i : numLevels - 1 - i;
+            if (isNull(mask[level], nullValue))
+                continue;
+            k = previous < 0 ? 0 : exp(-2 * M_PI * cutoff * fabs(time[level] - time[previous]));
+            if (previous < 0)
+                out = highPass ? 0 : x[level];
+            else if (highPass)
+                out = k * (out + x[level] - in);
+            else
+                out = x[level] + k * (out - x[level]);
+            in = x[level];
+            x[level] = (float)out;
+            previous = level;
+        }
 }
 
 int CalculateAccelerometerValues(
@@ -33,6 +62,7 @@ int CalculateAccelerometerValues(
     /* Acceleration down the hole, in m/s2; its mean is the calibration residue. */
     for (i = 0; i < numLevels; i++)
     {
+        accel[i] = nullValue;
         if (isNull(zAcc[i], nullValue) || isNull(dev[i], nullValue) || isNull(etime[i], nullValue))
             continue;
         accel[i] = (float)(gravityToDepthScaleFactor * cos(dev[i] * M_PI / 180.0) - zAcc[i]);
@@ -50,6 +80,7 @@ int CalculateAccelerometerValues(
             time += etime[i] * tscale / 1000.0;
         etimc[i] = (float)time;
     }
+    filter(accel, accel, etimc, numLevels, nullValue, lowPassFilterCutoffFrequency > 0 ? lowPassFilterCutoffFrequency : wclp / (2 * M_PI), 0);
     loggedDepth = depth != NULL ? depth[numLevels - 1] - depth[0] : sense * spacing * (numLevels - 1);
     meanVelocity = time > 0 ? loggedDepth / time : 0;
 
@@ -86,7 +117,16 @@ int CalculateAccelerometerValues(
         qvc[i] = qvf[i] = (float)velocity;
         qddc[i] = qddf[i] = (float)(toolDepth - logged);
     }
-    (void)lowPassFilterCutoffFrequency; (void)highPassFilterCutoffFrequency; (void)wclp;
+
+    /* Depth drifts as the square of time, so the high-pass filter runs twice. */
+    for (i = 0; i < 2; i++)
+        filter(qddf, accel, etimc, numLevels, nullValue, highPassFilterCutoffFrequency > 0 ? highPassFilterCutoffFrequency : 0.03, 1);
+    for (i = 0; i < numLevels; i++)
+        if (!isNull(accel[i], nullValue))
+        {
+            dbDepthf[i] = dbDepthc[i] + qddf[i] - qddc[i];
+            depthf[i] = (float)dbDepthf[i];
+        }
     (void)filterTypeZAxisAccelerometer; (void)filterTypeAccelerationGravity; (void)toolType; (void)qa;
     return 1;
 }

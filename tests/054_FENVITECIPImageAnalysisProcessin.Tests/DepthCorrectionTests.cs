@@ -15,11 +15,13 @@ namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection.Tests
         /// <summary>
         /// A downlog from 1000 to 1030 m every 1 cm at a steady 0.1 m/s of cable, where the tool
         /// sticks and slips: it runs ahead of the cable and behind it by 5 cm every 4 s. The z
-        /// accelerometer reads gravity and the tool's acceleration.
+        /// accelerometer reads gravity along the tool and the tool's acceleration. Other logs
+        /// give their bottom, cable velocity, slip and period, and the deviation.
         /// </summary>
-        private static double[] StickSlipWell(IWell well)
+        private static double[] StickSlipWell(IWell well, double bottom = 1030, double cableVelocity = CableVelocity,
+            double amplitude = Amplitude, double period = Period, double deviation = 0)
         {
-            ICurveSet set = well.NewCurveSet("HIRES", 1000, 1030, Step);
+            ICurveSet set = well.NewCurveSet("HIRES", 1000, bottom, Step);
             ICurve zAccel = set.NewCurve("ZACC");
             zAccel.Units = "m/s2";
             ICurve devi = set.NewCurve("DEVI");
@@ -27,15 +29,15 @@ namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection.Tests
             ICurve deltaT = set.NewCurve("DT");
             deltaT.Units = "s";
             var shift = new double[set.DepthCurve.NumberOfValues];
-            double w = 2 * Math.PI / Period;
+            double w = 2 * Math.PI / period;
             for (int i = 0; i < shift.Length; i++)
             {
-                double t = i * Step / CableVelocity;
-                shift[i] = Amplitude * Math.Sin(w * t);
+                double t = i * Step / cableVelocity;
+                shift[i] = amplitude * Math.Sin(w * t);
                 // The accelerometer's axis points up the hole: it reads g less the acceleration down it.
-                zAccel.SetValue(9.81 + Amplitude * w * w * Math.Sin(w * t), i);
-                deltaT.SetValue(Step / CableVelocity, i);
-                devi.SetValue(0, i);
+                zAccel.SetValue(9.81 * Math.Cos(deviation * Math.PI / 180) + amplitude * w * w * Math.Sin(w * t), i);
+                deltaT.SetValue(Step / cableVelocity, i);
+                devi.SetValue(deviation, i);
             }
             return shift;
         }
@@ -47,7 +49,7 @@ namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection.Tests
         private static void AssertFollows(double[] actual, ICurve shift, double minCorrelation)
         {
             double sumProduct = 0, sumActual = 0, sumFound = 0;
-            for (int i = 500; i < 2500; i++)
+            for (int i = actual.Length / 6; i < actual.Length * 5 / 6; i++)
             {
                 sumProduct += actual[i] * shift.Value(i);
                 sumActual += actual[i] * actual[i];
@@ -57,14 +59,20 @@ namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection.Tests
             Assert.InRange(Math.Sqrt(sumFound / sumActual), 0.8, 1.25);
         }
 
+        /// <summary>
+        /// The last log, 20 m at 0.2 m/s with 3 cm of slip every 3 s and 20 degrees of deviation,
+        /// drifts under gravity calibration unless the native filters take the drift out.
+        /// </summary>
         [Theory]
-        [InlineData(CalibrationMode.Shift)]
-        [InlineData(CalibrationMode.Gravity)]
-        public void StickAndSlipOfTheToolIsFoundFromItsAccelerationAndWrittenAsADepthShift(CalibrationMode calibration)
+        [InlineData(CalibrationMode.Shift, 1030, CableVelocity, Amplitude, Period, 0)]
+        [InlineData(CalibrationMode.Gravity, 1030, CableVelocity, Amplitude, Period, 0)]
+        [InlineData(CalibrationMode.Gravity, 1020, 0.2, 0.03, 3, 20)]
+        public void StickAndSlipOfTheToolIsFoundFromItsAccelerationAndWrittenAsADepthShift(CalibrationMode calibration,
+            double bottom, double cableVelocity, double amplitude, double period, double deviation)
         {
             using (var db = new ImageAnalysisWell())
             {
-                double[] actual = StickSlipWell(db.Well);
+                double[] actual = StickSlipWell(db.Well, bottom, cableVelocity, amplitude, period, deviation);
                 var corrector = new DepthCorrector(db.Well) { LoggingDirection = LoggingDirection.Downlog, CalibrationMode = calibration };
 
                 ICurve shift = corrector.DepthCorrect("HIRES:ZACC", "HIRES:DT", null, null, "HIRES:DEVI", null, "HIRES:SHIFT");
