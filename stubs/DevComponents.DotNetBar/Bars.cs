@@ -123,11 +123,12 @@ namespace DevComponents.DotNetBar
         }
 
         /// <summary>
-        /// Closes the tab: the item and its control leave the bar.
+        /// Closes the tab: the item is hidden and its control leaves the bar; the item stays in
+        /// Items, which callers enumerate while they close the tabs.
         /// </summary>
         public void CloseDockTab(DockContainerItem item)
         {
-            Items.Remove(item);
+            item.Visible = false;
             if (item.Control != null)
                 Controls.Remove(item.Control);
         }

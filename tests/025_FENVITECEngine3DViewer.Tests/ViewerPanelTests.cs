@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
@@ -26,9 +28,14 @@ namespace FENVITEC.Engine3D.Viewer.Tests
 
         public ViewerPanelTests()
         {
+            viewer = Open(form, settings);
+        }
+
+        private static Viewer3DPanel Open(Form form, ViewerSettings settings)
+        {
             string path = Path.Combine(Path.GetDirectoryName(typeof(Viewer3DPanel).Assembly.Location), "FENVITEC.Engine3D.dll");
             Type type = Assembly.LoadFrom(path).GetType("FENVITEC.Engine3D.Viewer.Viewer3DControl");
-            viewer = (Viewer3DPanel)Activator.CreateInstance(type);
+            var viewer = (Viewer3DPanel)Activator.CreateInstance(type);
             viewer.Dock = DockStyle.Fill;
             form.Controls.Add(viewer);
             form.Show();
@@ -40,6 +47,7 @@ namespace FENVITEC.Engine3D.Viewer.Tests
             field.DepthUnitSymbol = "ft";
             ((IModelViewer)viewer).SetUp(field, settings);
             Application.DoEvents();
+            return viewer;
         }
 
         public void Dispose()
@@ -50,6 +58,32 @@ namespace FENVITEC.Engine3D.Viewer.Tests
         private T Field<T>(string name)
         {
             return (T)typeof(Viewer3DPanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer);
+        }
+
+        /// <summary>
+        /// Closing the window closes the viewer's dock tabs, with no exception in the window's
+        /// message handling; a second window does the same.
+        /// </summary>
+        [Fact]
+        public void TheWindowHoldingTheViewerClosesAndASecondOneOpensAndCloses()
+        {
+            var errors = new List<Exception>();
+            ThreadExceptionEventHandler record = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += record;
+            try
+            {
+                form.Close();
+                using (var again = new Form())
+                {
+                    Open(again, new ViewerSettings());
+                    again.Close();
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= record;
+            }
+            Assert.Empty(errors);
         }
 
         [Fact]
