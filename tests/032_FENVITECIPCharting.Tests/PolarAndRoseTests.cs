@@ -1,5 +1,10 @@
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using FENVITEC.IP.API;
 using FENVITEC.IP.API.UI.LogPlot;
+using FENVITEC.IP.Charting.Interfaces;
 using FENVITEC.IP.Charting.PolarPlot;
 using FENVITEC.IP.Charting.RosePlotCurve.Controls;
 using FENVITEC.IP.Charting.RosePlotCurve.Settings;
@@ -31,6 +36,46 @@ namespace FENVITEC.IP.Charting.Tests
                     Assert.Equal(1, shown.NullValues);
                     Assert.True(Pictures.PixelsOf(picture, Color.Red) > 200);
                 }
+            }
+        }
+
+        /// <summary>
+        /// The var-shading service, got as the program gets it, opens the shading dialog on a map
+        /// scale through the view manager: OK hands back the edited copy, Cancel returns false.
+        /// </summary>
+        [Fact]
+        public void VarShadingServiceEditsAMapScaleInItsDialog()
+        {
+            using (new TestWell())
+            using (var answerer = new Timer { Interval = 50 })
+            {
+                var service = new FenleVexAPI().GetService<IVarShadingService>();
+                var scale = new PolarPlotMapScale(new List<PolarPlotMapRange> { new PolarPlotMapRange(6, 10, Color.Blue), new PolarPlotMapRange(10, 20, Color.Red) });
+                var dialogs = new List<string>();
+                bool accept = true;
+                answerer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        dialogs.Add(open.GetType().FullName);
+                        open.Controls.OfType<DataGridView>().Single().Rows[1].Cells[1].Value = 25d;
+                        (accept ? open.AcceptButton : open.CancelButton).PerformClick();
+                    }
+                };
+                answerer.Start();
+
+                PolarPlotMapScale edited = scale;
+                Assert.True(service.SelectPolarPlotShading(null, ref edited, true));
+                accept = false;
+                PolarPlotMapScale cancelled = scale;
+                Assert.False(service.SelectPolarPlotShading(null, ref cancelled));
+
+                Assert.Equal(new[] { "VarShading.TPolarPlotShading", "VarShading.TPolarPlotShading" }, dialogs);
+                Assert.Same(scale, cancelled);
+                Assert.Equal(20, scale.Ranges[1].UpperLimit);
+                Assert.Equal(new[] { 6d, 10, 10, 25 }, edited.Ranges.SelectMany(r => new[] { r.LowerLimit, r.UpperLimit }));
+                Assert.Equal(new[] { Color.Blue, Color.Red }, edited.Ranges.Select(r => r.Color));
+                Assert.Equal(19, edited.TotalRangeExtent);
             }
         }
 
