@@ -1337,8 +1337,9 @@ namespace FENVITEC.IP.Units
             DEGREE = Degrees,
             WellboreDepth = Feet,
 
-            // Other names the bore viewer (044) uses: no unit, depths in feet, hole sizes in inches.
-            Unspecified = General,
+            // Other names the bore viewer (044) uses: depths in feet; hole sizes, and the unit it draws
+            // them in until another is chosen, in inches.
+            Unspecified = Inches,
             Depth = Feet,
             MeasuredDepth = Feet,
             Diameter = Inches,

@@ -25,7 +25,7 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer.Tests
             FENVITEC.IP.Services.Services.Instance.AddService(new ServiceInfo(typeof(IImageToolService), "FENVITEC.IP.ImageAnalysis.Tools.ImageToolService, FENVITEC.IP.ImageAnalysis.Tools"));
         }
 
-        /// <summary>A rotational imager in a 4-inch-radius hole, with a pick set, in the well.</summary>
+        /// <summary>A rotational imager in an oval hole, radius 4.25 ± 0.5 in, with a pick set, in the well.</summary>
         private static ImagePickSet Setup(IWell well)
         {
             var curveSet = well.DefaultCurveSet;
@@ -40,7 +40,7 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer.Tests
             while (iterator.MoveNext())
             {
                 iterator.XValuesByCurve[image, 1] = Enumerable.Range(0, Samples).Select(i => (double)i).ToArray();
-                iterator.XValuesByCurve[radius, 1] = Enumerable.Repeat(4.0, Samples).ToArray();
+                iterator.XValuesByCurve[radius, 1] = Enumerable.Range(0, Samples).Select(i => 4.25 + 0.5 * Math.Cos(i * 4 * Math.PI / Samples)).ToArray();
                 iterator.ValueByCurve[azimuth] = 0;
                 iterator.ValueByCurve[deviation] = 0;
                 iterator.ValueByCurve[padAzimuth] = 30;
@@ -54,6 +54,7 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer.Tests
             tool.Pad1Azimuth.Name = "P1AZ";
             tool.RelativeBearing.Name = "RB";
             tool.Sector1Alignment = RotationalTool.SectorAlignmentTypes.Left;
+            tool.HoleSizeMethod = RotationalTool.HoleSizeMethods.CaliperOrRadius;
             tool.Fixup(well);
             well.Get<IImageAnalysisCollections>().ImageTools.Add(tool);
             var pickSet = (ImagePickSet)ServiceContainer.Instance.GetServiceThrowIfMissing<IImagePickSetService>().CreateImagePickSet(well, "Picks");
@@ -237,6 +238,70 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer.Tests
                 viewer.CommandHistory.Undo();
                 Assert.Empty(pickSet.DataTypes);
                 Assert.Empty(viewer.Picks);
+            }
+        }
+    
+        /// <summary>The viewer of the well beside a drawing settings editor that shows and writes back its settings.</summary>
+        private static BoreViewer ShowViewerAndEditor(IWell well, Form form, out BoreViewerDrawingSettingsEditor editor)
+        {
+            Setup(well);
+            var viewer = NewViewer(well);
+            editor = new BoreViewerDrawingSettingsEditor { Dock = DockStyle.Right };
+            viewer.Dock = DockStyle.Fill;
+            form.Controls.AddRange(new Control[] { viewer, editor });
+            form.Show();
+            editor.BoreViewer = viewer;
+            editor.UpdateSettings();
+            viewer.LoadData();
+            return viewer;
+        }
+
+        [Fact]
+        public void WallIsDrawnInTheUnitOfTheScaleAndThePicks()
+        {
+            using (var db = new ImageAnalysisWell())
+            using (var form = new Form { ClientSize = new Size(800, 500) })
+            {
+                BoreViewerDrawingSettingsEditor editor;
+                var viewer = ShowViewerAndEditor(db.Well, form, out editor);
+
+                Assert.Equal("in", ((FENVITEC.IP.Units.Unit)Find<ComboBox>(editor, "cmbDrawingUnits").SelectedItem).Symbol);
+                var radii = viewer.DataCollection.SelectMany(d => d.ComplexPointLines).SelectMany(l => l.Values).Select(v => v.Value).ToList();
+                Assert.Equal(4.75, radii.Max(), 3);
+                Assert.Equal(3.75, radii.Min(), 3);
+            }
+        }
+
+        [Fact]
+        public void WallIsPaintedFromTheImageOrDrawnAsLinesOrPoints()
+        {
+            using (var db = new ImageAnalysisWell())
+            using (var form = new Form { ClientSize = new Size(800, 500) })
+            {
+                BoreViewerDrawingSettingsEditor editor;
+                var viewer = ShowViewerAndEditor(db.Well, form, out editor);
+                var data = viewer.DataCollection.Last();
+                int levels = viewer.LastDepthInformation.Count;
+
+                // The image's 36 values run through the palette, so the wall takes many colours.
+                Assert.Equal(levels, data.ComplexPointLines.Count);
+                Assert.InRange(data.ComplexPointLines[0].Values.Select(v => v.Color).Distinct().Count(), 30, Samples);
+                Assert.Empty(data.SimplePointLines);
+
+                Find<ComboBox>(editor, "cmbDrawWellBoreFrom").SelectedIndex = 1;
+                editor.UpdateSettings();
+                viewer.LoadData();
+                data = viewer.DataCollection.Last();
+                Assert.Empty(data.ComplexPointLines);
+                Assert.All(data.SimplePointLines, line => Assert.Equal(Samples, line.Values.Count));
+                Assert.Equal(Color.Black.ToArgb(), data.SimplePointLines.Select(line => line.Color.ToArgb()).Distinct().Single());
+
+                // QC mode draws the points.
+                viewer.BoreViewerSettings.DrawingSettings.DrawWellFrom = BoreViewerDrawingSettings.DrawBoreFromSetting.PointsOnly;
+                viewer.LoadData();
+                data = viewer.DataCollection.Last();
+                Assert.Equal(levels * Samples, data.Values.Count);
+                Assert.Empty(data.SimplePointLines);
             }
         }
     }

@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using FENVITEC.IP.Charting;
 using FENVITEC.IP.Charting.PolarPlot;
 using FENVITEC.IP.ImageAnalysis.Data;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using FENVITEC.IP.ImageAnalysis.Data.Measurements;
 using FENVITEC.IP.ImageAnalysis.Rendering;
+using FENVITEC.IP.ImageAnalysis.CustomStructures;
 using FENVITEC.IP.ImageAnalysis.Tools;
+using FENVITEC.IP.ImageAnalysis.Tools.PadBased;
 using FENVITEC.IP.Measurements;
 using FENVITEC.IP.Services.Commands;
 using FENVITEC.IP.Services.Interfaces.HighlightablePlot;
@@ -157,33 +160,117 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
             LoadPicks();
         }
 
+        /// <summary>
+        /// Puts the wall of each level on the plot, in the drawing settings' unit, as they ask:
+        /// the samples coloured from the image (the pads of a pad-based tool each on their own,
+        /// their radii spline fitted and the gaps between them filled when asked), one closed line,
+        /// or the points alone. A transparent stack draws every level see-through.
+        /// </summary>
         private void AddWalls(BoreViewerDrawingSettings drawingSettings)
         {
-            Unit inches = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Inches);
-            Unit unit = drawingSettings.ProcessingUnit;
+            BoreViewerDrawingSettings.DrawBoreFromSetting drawFrom = drawingSettings.DrawWellFrom;
+            bool padBased = boreViewerSettings.Tool is PadBasedTool && drawFrom == BoreViewerDrawingSettings.DrawBoreFromSetting.ImagePixels;
+            int alpha = drawingSettings.TransparentStack ? 255 / drawingSettings.TransparentLineDivisor : 255;
+            Color lineColor = Color.FromArgb(alpha * drawingSettings.LineDrawingColor.A / 255, drawingSettings.LineDrawingColor);
+            int width = drawingSettings.LineDrawingWidth;
             PolarPlotData data = new PolarPlotData();
             foreach (DepthInformation depth in lastDepthInformation)
             {
+                SplineInterp arms = padBased && (drawingSettings.SplineFitRadiusInformation || drawingSettings.FillGapsBetweenPads) ? FitArmLengths(depth) : null;
                 SimplePolarPlotPointClosedSplinedLine wall = new SimplePolarPlotPointClosedSplinedLine();
-                wall.Color = drawingSettings.LineDrawingColor;
-                wall.Width = drawingSettings.LineDrawingWidth;
+                wall.Color = lineColor;
+                wall.Width = width;
+                SampleInformation previous = null;
                 foreach (SampleSetInformation sampleSet in depth.SampleSets)
                 {
                     if (sampleSet == null || sampleSet.Samples == null)
                         continue;
+                    ComplexPolarPlotCurvedPointLine pixels = new ComplexPolarPlotCurvedPointLine();
+                    if (padBased)
+                        pixels.EndStyle = ComplexPolarPlotCurvedPointLine.EndDrawingStyle.Open;
                     foreach (SampleInformation sample in sampleSet.Samples)
                     {
                         if (sample == null)
                             continue;
-                        double radius = new Scalar(inches, sample.Radius).GetValue(unit);
-                        wall.Values.Add(new PolarPlotPoint(new Angle(Angle.NormaliseAngleInDegrees(sample.Angle), Degrees), radius));
+                        if (arms != null && drawingSettings.FillGapsBetweenPads && previous != null && previous.SampleSet != sampleSet)
+                            data.AddComplexPointLine(FillGap(previous.Angle, sample.Angle, arms, drawingSettings, alpha));
+                        previous = sample;
+                        Angle angle = new Angle(Angle.NormaliseAngleInDegrees(sample.Angle), Degrees);
+                        double radius = ToDrawingUnit(arms == null ? sample.Radius : arms.interp(angle.Value));
+                        if (drawFrom == BoreViewerDrawingSettings.DrawBoreFromSetting.SolidLines)
+                            wall.Values.Add(new PolarPlotPoint(angle, radius));
+                        else if (drawFrom == BoreViewerDrawingSettings.DrawBoreFromSetting.PointsOnly)
+                            data.AddValue(new SinglePolarPlotValue(angle, radius, lineColor, lineColor, width, PointDrawingStyle.Circle));
+                        else if (sample.IsColourVisible)
+                            pixels.Values.Add(new PolarPlotValue(angle, radius, Color.FromArgb(alpha * sample.Value[3] / 255, sample.Value[2], sample.Value[1], sample.Value[0]), width));
                     }
+                    if (pixels.Values.Count > 0)
+                        data.AddComplexPointLine(pixels);
                 }
-                wall.Values.Sort(PolarPlotPoint.SortByAngle);
-                data.SimplePointLines.Add(wall);
+                if (arms != null && drawingSettings.FillGapsBetweenPads && previous != null && previous.SampleSet != depth.SampleSets[0])
+                    data.AddComplexPointLine(FillGap(previous.Angle, depth.SampleSets[0].Samples[0].Angle, arms, drawingSettings, alpha));
+                if (wall.Values.Count > 0)
+                {
+                    wall.Values.Sort(PolarPlotPoint.SortByAngle);
+                    data.AddSimplePointLine(wall);
+                }
             }
             DataCollection.Add(data);
             PolarPlotSettings.Dirty = true;
+        }
+
+        /// <summary>A length in inches in the unit the wall is drawn in, the drawing settings' unit.</summary>
+        private double ToDrawingUnit(double inches)
+        {
+            return new Scalar(UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Inches), inches).GetValue(boreViewerSettings.DrawingSettings.ProcessingUnit);
+        }
+
+        /// <summary>A spline through the pads' arm lengths (inches) by their angle, once round the hole and carried on either side.</summary>
+        private static SplineInterp FitArmLengths(DepthInformation depth)
+        {
+            SortedList<double, double> arms = new SortedList<double, double>();
+            foreach (SampleSetInformation sampleSet in depth.SampleSets)
+                for (int turn = -360; turn <= 360; turn += 360)
+                    arms[Angle.NormaliseAngleInDegrees(sampleSet.AngleDegrees) + turn] = sampleSet.ArmLengthInches;
+            return new SplineInterp(arms.Keys, arms.Values);
+        }
+
+        /// <summary>The wall across the gap from one pad's last sample to the next pad's first, on the spline every SplineFitEveryDegrees.</summary>
+        private ComplexPolarPlotCurvedPointLine FillGap(double fromDegrees, double toDegrees, SplineInterp arms, BoreViewerDrawingSettings drawingSettings, int alpha)
+        {
+            ComplexPolarPlotCurvedPointLine gap = new ComplexPolarPlotCurvedPointLine();
+            gap.EndStyle = ComplexPolarPlotCurvedPointLine.EndDrawingStyle.Open;
+            Color color = Color.FromArgb(alpha * drawingSettings.FillGapLineDrawingColor.A / 255, drawingSettings.FillGapLineDrawingColor);
+            double span = Angle.NormaliseAngleInDegrees(toDegrees - fromDegrees);
+            for (double step = 0; ; step = Math.Min(span, step + drawingSettings.SplineFitEveryDegrees))
+            {
+                double degrees = Angle.NormaliseAngleInDegrees(fromDegrees + step);
+                gap.Values.Add(new PolarPlotValue(new Angle(degrees, Degrees), ToDrawingUnit(arms.interp(degrees)), color, drawingSettings.LineDrawingWidth));
+                if (step == span)
+                    return gap;
+            }
+        }
+
+        /// <summary>The bit's circle and the tool's body, each under the wall or on top of it as the settings ask.</summary>
+        private void DrawBitAndTool(Graphics canvas, bool onTop)
+        {
+            BoreViewerDrawingSettings drawing = boreViewerSettings.DrawingSettings;
+            if (drawing.DrawTool && drawing.DrawToolOnTop == onTop)
+                DrawCircle(canvas, boreViewerSettings.Tool.Diameter / 2, drawing.LineDrawingColor, drawing.ToolLineThickness, drawing.ToolFillColor);
+            if (drawing.DrawBitDiameter && drawing.DrawBitOnTop == onTop)
+                DrawCircle(canvas, boreViewerSettings.Tool.GetBitSizeInches(boreViewerSettings.InteractionSettings.CurrentDrawingMidPoint, null) / 2,
+                    drawing.BitDrawingColor, drawing.BitDiameterLineThickness, Color.Empty);
+        }
+
+        private void DrawCircle(Graphics canvas, double radiusInches, Color lineColor, int lineWidth, Color fillColor)
+        {
+            float radius = CalculateRadiusForValue(0, ToDrawingUnit(radiusInches));
+            RectangleF circle = new RectangleF(Centre.X - radius, Centre.Y - radius, 2 * radius, 2 * radius);
+            if (fillColor != Color.Empty)
+                using (Brush brush = new SolidBrush(GetSafeDrawingColor(fillColor)))
+                    canvas.FillEllipse(brush, circle);
+            using (Pen pen = new Pen(GetSafeDrawingColor(lineColor), lineWidth))
+                canvas.DrawEllipse(pen, circle);
         }
 
         /// <summary>Makes a drawing of each pick of the pick set that lies in the depths drawn and whose kind is shown.</summary>
@@ -228,11 +315,19 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
             base.Refresh();
         }
 
+        protected override void OnDrawingData(Graphics canvas)
+        {
+            base.OnDrawingData(canvas);
+            if (lastDepthInformation.Count > 0)
+                DrawBitAndTool(canvas, false);
+        }
+
         protected override void OnFinishedDrawingData(Graphics canvas)
         {
             base.OnFinishedDrawingData(canvas);
             if (lastDepthInformation.Count == 0)
                 return;
+            DrawBitAndTool(canvas, true);
             foreach (DataTypePickBase pick in picks)
                 pick.Draw(canvas);
             if (addPick != null)
