@@ -23,7 +23,7 @@ namespace GARRALIN.Kingdom.POCO
         /// <summary>
         /// "Y" for a dynamic subset, whose boreholes are found again by its query each time.
         /// </summary>
-        public string IsDynamic { get; set; }
+        public string IsDynamicInternal { get; set; }
 
         public string Version { get; set; }
 
@@ -39,7 +39,7 @@ namespace GARRALIN.Kingdom.POCO
         /// <summary>
         /// The boreholes of a static subset, as ids separated by commas.
         /// </summary>
-        public string BoreholeIds { get; set; }
+        public string BoreholeIdsInternal { get; set; }
 
         public Nullable<DateTime> CreateDate { get; set; }
 

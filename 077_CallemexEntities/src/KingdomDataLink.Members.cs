@@ -61,26 +61,37 @@ namespace Callemex.Entities
         public string CreateBy
         {
             get { return GetPropertyValue("CreateBy", PocoInstance.CreateBy); }
+            set { ValidateStringProperty("CreateBy", CreateBy, value, PocoInstance.CreateBy, true, 0, false, p => PocoInstance.CreateBy = p); }
         }
 
         public string LastModifyBy
         {
             get { return GetPropertyValue("LastModifyBy", PocoInstance.LastModifyBy); }
+            set { ValidateStringProperty("LastModifyBy", LastModifyBy, value, PocoInstance.LastModifyBy, true, 0, false, p => PocoInstance.LastModifyBy = p); }
         }
 
         public double? ValuesMin
         {
             get { return GetPropertyValue("ValuesMin", PocoInstance.ValuesMin); }
+            set { ValidateNullableDoubleProperty(false, "ValuesMin", ValuesMin, value, PocoInstance.ValuesMin, p => PocoInstance.ValuesMin = p); }
         }
 
         public double? ValuesMax
         {
             get { return GetPropertyValue("ValuesMax", PocoInstance.ValuesMax); }
+            set { ValidateNullableDoubleProperty(false, "ValuesMax", ValuesMax, value, PocoInstance.ValuesMax, p => PocoInstance.ValuesMax = p); }
         }
 
         public double? ValuesStdDev
         {
             get { return GetPropertyValue("ValuesStdDev", PocoInstance.ValuesStdDev); }
+            set { ValidateNullableDoubleProperty(false, "ValuesStdDev", ValuesStdDev, value, PocoInstance.ValuesStdDev, p => PocoInstance.ValuesStdDev = p); }
+        }
+
+        public byte[] PackedData
+        {
+            get { return GetPropertyValue("PackedData", PocoInstance.PackedData); }
+            set { ValidateBinaryProperty("PackedData", PackedData, value, PocoInstance.PackedData, p => PocoInstance.PackedData = p); }
         }
 
         /// <summary>The samples from StartDepth, one per DepthSampleRate; NaN where a depth has none.</summary>

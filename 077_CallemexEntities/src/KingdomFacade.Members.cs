@@ -98,6 +98,22 @@ namespace Callemex.Entities
         }
 
         /// <summary>
+        /// The id, declared on this class too: under Mono the object context reads a query's
+        /// records only into properties declared on the entity's own class.
+        /// </summary>
+        public new int Id
+        {
+            get { return base.Id; }
+            internal set { base.Id = value; }
+        }
+
+        public byte[] PackedData
+        {
+            get { return GetPropertyValue("PackedData", PocoInstance.PackedData); }
+            set { ValidateBinaryProperty("PackedData", PackedData, value, PocoInstance.PackedData, p => PocoInstance.PackedData = p); }
+        }
+
+        /// <summary>
         /// The (well id, visibility mask) pairs kept in the packed data, as 32-bit integers.
         /// </summary>
         internal ArrayWellVisData Values

@@ -109,21 +109,25 @@ namespace Callemex.Entities
         public DateTime? CreateDate
         {
             get { return GetPropertyValue("CreateDate", PocoInstance.CreateDate); }
+            set { ValidateDateTimeProperty("CreateDate", CreateDate, value, PocoInstance.CreateDate, p => PocoInstance.CreateDate = p, p => { }, () => { }); }
         }
 
         public DateTime? LastModifyDate
         {
             get { return GetPropertyValue("LastModifyDate", PocoInstance.LastModifyDate); }
+            set { ValidateDateTimeProperty("LastModifyDate", LastModifyDate, value, PocoInstance.LastModifyDate, p => PocoInstance.LastModifyDate = p, p => { }, () => { }); }
         }
 
         public int? ValuesCount
         {
             get { return GetPropertyValue("ValuesCount", PocoInstance.ValuesCount); }
+            set { ValidateIntNonReferenceIdProperty("ValuesCount", ValuesCount, value, PocoInstance.ValuesCount, p => PocoInstance.ValuesCount = p); }
         }
 
         public double? ValuesMean
         {
             get { return GetPropertyValue("ValuesMean", PocoInstance.ValuesMean); }
+            set { ValidateNullableDoubleProperty(false, "ValuesMean", ValuesMean, value, PocoInstance.ValuesMean, p => PocoInstance.ValuesMean = p); }
         }
     }
 
@@ -213,6 +217,7 @@ namespace Callemex.Entities
         public string WellNumber
         {
             get { return GetPropertyValue("WellNumber", PocoInstance.WellNumber); }
+            set { ValidateStringProperty("WellNumber", WellNumber, value, PocoInstance.WellNumber, true, 0, false, p => PocoInstance.WellNumber = p); }
         }
 
         public string Label
@@ -286,8 +291,8 @@ namespace Callemex.Entities
         /// </summary>
         internal string IsDynamicInternal
         {
-            get { return GetPropertyValue("IsDynamic", PocoInstance.IsDynamic); }
-            set { ValidateStringProperty("IsDynamic", IsDynamicInternal, value, PocoInstance.IsDynamic, true, 1, false, p => PocoInstance.IsDynamic = p, p => { }, () => { }); }
+            get { return GetPropertyValue("IsDynamic", PocoInstance.IsDynamicInternal); }
+            set { ValidateStringProperty("IsDynamic", IsDynamicInternal, value, PocoInstance.IsDynamicInternal, true, 1, false, p => PocoInstance.IsDynamicInternal = p, p => { }, () => { }); }
         }
 
         public bool IsDynamic
@@ -336,7 +341,7 @@ namespace Callemex.Entities
         {
             get
             {
-                var text = GetPropertyValue("BoreholeIds", PocoInstance.BoreholeIds);
+                var text = BoreholeIdsInternal;
                 return string.IsNullOrEmpty(text)
                            ? new List<int>()
                            : text.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(id => int.Parse(id, CultureInfo.InvariantCulture)).ToList();
@@ -345,18 +350,29 @@ namespace Callemex.Entities
             set
             {
                 var text = value == null ? null : string.Join(",", value.Select(id => id.ToString(CultureInfo.InvariantCulture)));
-                ValidateStringProperty("BoreholeIds", PocoInstance.BoreholeIds, text, PocoInstance.BoreholeIds, true, int.MaxValue, false, p => PocoInstance.BoreholeIds = p, p => { }, () => { });
+                BoreholeIdsInternal = text;
             }
+        }
+
+        /// <summary>
+        /// The stored ids of the boreholes, separated by commas.
+        /// </summary>
+        internal string BoreholeIdsInternal
+        {
+            get { return GetPropertyValue("BoreholeIds", PocoInstance.BoreholeIdsInternal); }
+            set { ValidateStringProperty("BoreholeIds", BoreholeIdsInternal, value, PocoInstance.BoreholeIdsInternal, true, int.MaxValue, false, p => PocoInstance.BoreholeIdsInternal = p, p => { }, () => { }); }
         }
 
         public DateTime? CreateDate
         {
             get { return GetPropertyValue("CreateDate", PocoInstance.CreateDate); }
+            set { ValidateDateTimeProperty("CreateDate", CreateDate, value, PocoInstance.CreateDate, p => PocoInstance.CreateDate = p, p => { }, () => { }); }
         }
 
         public DateTime? LastModifyDate
         {
             get { return GetPropertyValue("LastModifyDate", PocoInstance.LastModifyDate); }
+            set { ValidateDateTimeProperty("LastModifyDate", LastModifyDate, value, PocoInstance.LastModifyDate, p => PocoInstance.LastModifyDate = p, p => { }, () => { }); }
         }
     }
 

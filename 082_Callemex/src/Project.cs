@@ -48,7 +48,7 @@ namespace Callemex
         /// opens: on Mono the first query of an object context replaces the application's
         /// configuration with that of a web host, which holds none.
         /// </summary>
-        private static readonly Dictionary<string, string> ConnectionSettings = new Dictionary<string, string>();
+        internal static readonly Dictionary<string, string> ConnectionSettings = new Dictionary<string, string>();
 
         static Project()
         {

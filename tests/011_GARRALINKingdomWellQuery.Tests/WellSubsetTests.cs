@@ -31,20 +31,17 @@ public class WellSubsetTests : IDisposable
         var queries = new Queries();
         queries.AllQueries.Add(query);
         var xml = new XmlSerializer<Queries>().Serialize(queries).Replace("'", "''");
+        Callemex.ProjectFactory.CreateNew(_folder);
         using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(_folder, "kingdom.db")))
         {
             connection.Open();
             var command = connection.CreateCommand();
             command.CommandText =
-                "CREATE TABLE T_Author (Id INT PRIMARY KEY, Name TEXT, CreatedBy TEXT, PathLocator TEXT, DateCreated DATETIME, DateLastAccessed DATETIME, DateLastModified DATETIME);" +
                 "INSERT INTO T_Author (Id, Name, PathLocator) VALUES (1, 'PUBLIC', 'Public'), (2, 'Jo', 'JoDir'), (3, 'Al', 'AlDir');" +
-                "CREATE TABLE T_Borehole (Id INT PRIMARY KEY, WellId INT, Name TEXT, BottomDepth REAL);" +
-                "INSERT INTO T_Borehole VALUES (7, 5, 'B-7', 1000), (8, 5, 'B-8', 2000), (9, 5, 'B-9', 3000);" +
-                "CREATE TABLE T_WellSubset (Id INT PRIMARY KEY, Name TEXT, OwningAuthorId INT, IsDynamic TEXT, Version TEXT, VisibilityMask INT, Query TEXT, QueryVisibleWellsOnly BIT, BoreholeIds TEXT, CreateDate DATETIME, LastModifyDate DATETIME);" +
+                "INSERT INTO T_Borehole (Id, WellId, Name, BottomDepth) VALUES (7, 5, 'B-7', 1000), (8, 5, 'B-8', 2000), (9, 5, 'B-9', 3000);" +
                 "INSERT INTO T_WellSubset (Id, Name, OwningAuthorId, IsDynamic, VisibilityMask, Query, QueryVisibleWellsOnly, BoreholeIds) VALUES " +
                 "(1, 'Deep', 2, 'Y', 107, '" + xml + "', 0, NULL), (2, 'Picked', 2, 'N', 107, '" + xml + "', 0, '7,9'), " +
                 "(3, 'Shared', 1, 'N', 107, '" + xml + "', 0, '8'), (4, 'Hidden', 3, 'N', 107, '" + xml + "', 0, '7');" +
-                "CREATE TABLE T_WellSubsetSpatial (Id INT PRIMARY KEY, Name TEXT, OwningAuthorId INT, Query TEXT);" +
                 "INSERT INTO T_WellSubsetSpatial VALUES (1, 'North block', 2, '<Polygons/>'), (2, 'South block', 3, '<Polygons/>');";
             command.ExecuteNonQuery();
         }

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
 using Callemex;
 using Callemex.Configuration;
 using Callemex.Entities;
@@ -26,11 +29,26 @@ namespace CallemexKingdom.Tests
         }
 
         [Fact]
-        public void ANewProjectIsMarkedWithTheKingdom2015Version()
+        public void ANewProjectIsMarkedWithTheKingdom2015VersionAndGetsTheTablesOfTheSQLiteModels()
         {
+            AppDomain.CurrentDomain.SetData("DataDirectory", _folder);
+
             ProjectFactory.CreateNew(_folder);
 
             Assert.Equal(KingdomVersions.Kingdom2015.ToString(), File.ReadAllText(Path.Combine(_folder, "version.txt")));
+            var models = Assembly.Load("Callemex.Entities.Data");
+            using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(_folder, "kingdom.db")))
+            {
+                connection.Open();
+                foreach (var model in new[] { "KingdomContext.SQLite.ssdl", "CommonContext.SQLite.ssdl" })
+                {
+                    foreach (var table in XDocument.Load(models.GetManifestResourceStream(model)).Root.Elements().Where(e => e.Name.LocalName == "EntityType"))
+                    {
+                        var columns = connection.GetSchema("Columns", new[] { null, null, table.Attribute("Name").Value }).Rows.Cast<System.Data.DataRow>();
+                        Assert.Equal(table.Elements().Where(e => e.Name.LocalName == "Property").Select(p => p.Attribute("Name").Value), columns.Select(c => (string)c["COLUMN_NAME"]));
+                    }
+                }
+            }
         }
 
         [Fact]
@@ -104,27 +122,63 @@ namespace CallemexKingdom.Tests
             }
         }
 
+        [Fact]
+        public void TheWellListHoldsTheWellsWithBoreholes()
+        {
+            using (var project = OpenSQLiteProject())
+            {
+                var wells = project.GetKingdom().GetWellList().Children;
+
+                Assert.Equal(new[] { 5, 6 }, wells.Select(w => w.Id));
+                Assert.Equal(new[] { "North", "South" }, wells.Select(w => w.Name));
+            }
+        }
+
+        [Fact]
+        public void TheBoreholeListNamesEachBoreholeByItsWell()
+        {
+            using (var project = OpenSQLiteProject())
+            {
+                var boreholes = project.GetKingdom().GetBoreholeList().Children;
+
+                Assert.Equal(new[] { 7, 8 }, boreholes.Select(b => b.Id));
+                Assert.Equal(new[] { "North", "South" }, boreholes.Select(b => b.Name));
+            }
+        }
+
+        [Fact]
+        public void TheCurvesOfTheBoreholesAreListedOnceEach()
+        {
+            using (var project = OpenSQLiteProject())
+            {
+                var curves = project.GetKingdom().GetLogDataNameAndId(new List<int> { 7, 8 });
+
+                Assert.Equal(new[] { "3 GR", "4 RHOB" }, curves.Select(c => c.Id + " " + c.Name).OrderBy(c => c));
+            }
+        }
+
         /// <summary>
-        /// A project whose database is SQLite (chosen by the settings in App.config), with two
-        /// authors, three counties and a vertical borehole of a well with a KB elevation of 25,
-        /// opened by the author Jo.
+        /// A new project whose database is SQLite (chosen by the settings in App.config), with two
+        /// authors, three counties, the wells North (KB elevation 25) and South with the vertical
+        /// boreholes 7 and 8 (under the lease Lee and the operator Acme), the GR curve of both and
+        /// the RHOB curve of 8, opened by the author Jo.
         /// </summary>
         private Project OpenSQLiteProject()
         {
             AppDomain.CurrentDomain.SetData("DataDirectory", _folder);
+            ProjectFactory.CreateNew(_folder);
             using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(_folder, "kingdom.db")))
             {
                 connection.Open();
                 var command = connection.CreateCommand();
                 command.CommandText =
-                    "CREATE TABLE T_Author (Id INT PRIMARY KEY, Name TEXT, CreatedBy TEXT, PathLocator TEXT, DateCreated DATETIME, DateLastAccessed DATETIME, DateLastModified DATETIME);" +
                     "INSERT INTO T_Author (Id, Name, PathLocator) VALUES (1, 'PUBLIC', 'Public'), (2, 'Jo', 'JoDir');" +
-                    "CREATE TABLE T_RefCounty (Id INT PRIMARY KEY, Name TEXT, CreateById INT, CreateDate DATETIME, LastModifyById INT, LastModifyDate DATETIME);" +
                     "INSERT INTO T_RefCounty (Id, Name) VALUES (1, 'Harris'), (2, 'Brazoria'), (3, 'Hale');" +
-                    "CREATE TABLE T_Well (Id INT PRIMARY KEY, KBElevation REAL); INSERT INTO T_Well VALUES (5, 25);" +
-                    "CREATE TABLE T_Borehole (Id INT PRIMARY KEY, WellId INT, Name TEXT, BottomDepth REAL); INSERT INTO T_Borehole VALUES (7, 5, 'B-7', 1500);" +
-                    "CREATE TABLE T_DeviationSurvey (Id INT PRIMARY KEY, Name TEXT);" +
-                    "CREATE TABLE T_ActiveDeviation (Id INT PRIMARY KEY, BoreholeId INT, DeviationSurveyId INT);";
+                    "INSERT INTO T_Well (Id, Name, KBElevation) VALUES (5, 'North', 25), (6, 'South', 30);" +
+                    "INSERT INTO T_LeaseName VALUES (1, 'Lee', 'L'); INSERT INTO T_WellOperator VALUES (1, 'Acme', 'A');" +
+                    "INSERT INTO T_Borehole (Id, WellId, Name, BottomDepth, LeaseNameId, OperatorId) VALUES (7, 5, 'B-7', 1500, NULL, NULL), (8, 6, 'B-8', 2000, 1, 1);" +
+                    "INSERT INTO T_LogCurveName VALUES (3, 'GR'), (4, 'RHOB');" +
+                    "INSERT INTO T_LogData (Id, BoreholeId, LogCurveNameId) VALUES (11, 7, 3), (12, 8, 3), (13, 8, 4);";
                 command.ExecuteNonQuery();
             }
 

@@ -39,31 +39,19 @@ namespace PRIRORA.IP.Kingdom.DataLink.Tests
             AppDomain.CurrentDomain.SetData("DataDirectory", folder);
             var gr = new byte[16];
             Buffer.BlockCopy(new[] { 50f, 60f, 70f, 80f }, 0, gr, 0, 16);
+            Callemex.ProjectFactory.CreateNew(folder);
             using (var kingdom = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(folder, "kingdom.db")))
             {
                 kingdom.Open();
                 var command = kingdom.CreateCommand();
                 command.CommandText =
-                    "CREATE TABLE T_Author (Id INT PRIMARY KEY, Name TEXT, CreatedBy TEXT, PathLocator TEXT, DateCreated DATETIME, DateLastAccessed DATETIME, DateLastModified DATETIME);" +
                     "INSERT INTO T_Author (Id, Name, PathLocator) VALUES (1, 'PUBLIC', 'Public'), (2, 'Jo', 'JoDir');" +
-                    "CREATE TABLE T_RefCounty (Id INT PRIMARY KEY, Name TEXT, CreateById INT, CreateDate DATETIME, LastModifyById INT, LastModifyDate DATETIME);" +
                     "INSERT INTO T_RefCounty (Id, Name) VALUES (1, 'Harris');" +
-                    "CREATE TABLE T_RefState (Id INT PRIMARY KEY, Name TEXT); CREATE TABLE T_RefCountry (Id INT PRIMARY KEY, Name TEXT);" +
-                    "CREATE TABLE T_GeopoliticalName (Id INT PRIMARY KEY, Name TEXT); CREATE TABLE T_WellOperator (Id INT PRIMARY KEY, Name TEXT);" +
-                    "CREATE TABLE T_ProducingField (Id INT PRIMARY KEY, Name TEXT, GeopoliticalNameId INT);" +
-                    "CREATE TABLE T_WellTownshipRange (Id INT PRIMARY KEY, WellId INT, SectionNumber REAL, TownshipNumber REAL, TownshipDirection TEXT, RangeNumber REAL, RangeDirection TEXT);" +
-                    "CREATE TABLE T_BoreholeRemark (Id INT PRIMARY KEY, BoreholeId INT, Summary TEXT);" +
-                    "CREATE TABLE T_Well (Id INT PRIMARY KEY, Name TEXT, WellNumber TEXT, KBElevation REAL, DFElevation REAL, SurfaceElevation REAL, LoadFormat INT, SurfaceLocX REAL, SurfaceLocY REAL, Latitude REAL, Longitude REAL, CountyId INT, StateId INT, CountryId INT);" +
                     "INSERT INTO T_Well (Id, Name, KBElevation, SurfaceElevation, LoadFormat, SurfaceLocX, SurfaceLocY, CountyId) VALUES (5, 'North-1', 25, 20, 0, 1000, 2000, 1);" +
-                    "CREATE TABLE T_Borehole (Id INT PRIMARY KEY, WellId INT, Name TEXT, Uwi TEXT, BoreholeNumber TEXT, AlternateUWI TEXT, TopDepth REAL, BottomDepth REAL, OperatorId INT, ProducingFieldId INT);" +
                     "INSERT INTO T_Borehole (Id, WellId, Name, Uwi, BottomDepth) VALUES (7, 5, 'B-7', '42-001', 1500);" +
-                    "CREATE TABLE T_Unit (Id INT PRIMARY KEY, Name TEXT); CREATE TABLE T_LogCurveName (Id INT PRIMARY KEY, Name TEXT);" +
                     "INSERT INTO T_LogCurveName VALUES (3, 'GR');" +
-                    "CREATE TABLE T_LogData (Id INT PRIMARY KEY, BoreholeId INT, LogCurveNameId INT, UnitId INT, StartDepth REAL, DepthSampleRate REAL, ValuesCount INT, PackedData BLOB, ValuesMin REAL, ValuesMax REAL, ValuesMean REAL, ValuesStdDev REAL, CreateDate DATETIME, CreateBy TEXT, LastModifyDate DATETIME, LastModifyBy TEXT);" +
                     "INSERT INTO T_LogData (Id, BoreholeId, LogCurveNameId, StartDepth, DepthSampleRate, ValuesCount, PackedData) VALUES (11, 7, 3, 1000, 0.5, 4, @gr);" +
-                    "CREATE TABLE T_FormationTopName (Id INT PRIMARY KEY, Name TEXT, OwningAuthorId INT, ColorIndexInternal INT, AuthorId INT);" +
                     "INSERT INTO T_FormationTopName VALUES (4, 'Frio', 2, 1, 2);" +
-                    "CREATE TABLE T_FormationTopPick (Id INT PRIMARY KEY, BoreholeId INT, FormationTopNameId INT, OwningAuthorId INT, Depth REAL);" +
                     "INSERT INTO T_FormationTopPick VALUES (9, 7, 4, 2, 1200);";
                 command.Parameters.AddWithValue("@gr", gr);
                 command.ExecuteNonQuery();

@@ -1,0 +1,22 @@
+-- The tables of KingdomContext.SQLite.ssdl, which ProjectFactory.CreateNew writes into a new project database on SQLite.
+CREATE TABLE T_Well (Id int NOT NULL PRIMARY KEY, KBElevation real, Name nvarchar, WellNumber nvarchar, DFElevation real, SurfaceElevation real, LoadFormat int, SurfaceLocX real, SurfaceLocY real, Latitude real, Longitude real, CountyId int, StateId int, CountryId int);
+CREATE TABLE T_Borehole (Id int NOT NULL PRIMARY KEY, WellId int NOT NULL, Name nvarchar, BottomDepth real, Uwi nvarchar, BoreholeNumber nvarchar, AlternateUWI nvarchar, TopDepth real, OperatorId int, ProducingFieldId int, SymbolId int, LeaseNameId int);
+CREATE TABLE T_DeviationSurvey (Id int NOT NULL PRIMARY KEY, Name nvarchar);
+CREATE TABLE T_ActiveDeviation (Id int NOT NULL PRIMARY KEY, BoreholeId int NOT NULL, DeviationSurveyId int NOT NULL);
+CREATE TABLE T_RefCounty (Id int NOT NULL PRIMARY KEY, Name nvarchar, CreateById int, CreateDate datetime, LastModifyById int, LastModifyDate datetime);
+CREATE TABLE T_WellSubset (Id int NOT NULL PRIMARY KEY, Name nvarchar, OwningAuthorId int NOT NULL, IsDynamic nvarchar, Version nvarchar, VisibilityMask int, Query nvarchar, QueryVisibleWellsOnly bit NOT NULL, BoreholeIds nvarchar, CreateDate datetime, LastModifyDate datetime);
+CREATE TABLE T_WellSubsetSpatial (Id int NOT NULL PRIMARY KEY, Name nvarchar, OwningAuthorId int NOT NULL, Query nvarchar);
+CREATE TABLE T_RefState (Id int NOT NULL PRIMARY KEY, Name nvarchar);
+CREATE TABLE T_RefCountry (Id int NOT NULL PRIMARY KEY, Name nvarchar);
+CREATE TABLE T_ProducingField (Id int NOT NULL PRIMARY KEY, Name nvarchar, GeopoliticalNameId int);
+CREATE TABLE T_GeopoliticalName (Id int NOT NULL PRIMARY KEY, Name nvarchar);
+CREATE TABLE T_WellOperator (Id int NOT NULL PRIMARY KEY, Name nvarchar, Abbreviation nvarchar);
+CREATE TABLE T_LeaseName (Id int NOT NULL PRIMARY KEY, Name nvarchar, Abbreviation nvarchar);
+CREATE TABLE T_WellVis (Id int NOT NULL PRIMARY KEY, OwningAuthorId int NOT NULL, PackedData blob);
+CREATE TABLE T_WellTownshipRange (Id int NOT NULL PRIMARY KEY, WellId int NOT NULL, SectionNumber real, TownshipNumber real, TownshipDirection nvarchar, RangeNumber real, RangeDirection nvarchar);
+CREATE TABLE T_BoreholeRemark (Id int NOT NULL PRIMARY KEY, BoreholeId int NOT NULL, Summary nvarchar);
+CREATE TABLE T_LogData (Id int NOT NULL PRIMARY KEY, BoreholeId int NOT NULL, LogCurveNameId int NOT NULL, UnitId int, StartDepth real, DepthSampleRate real, ValuesCount int, PackedData blob, ValuesMin real, ValuesMax real, ValuesMean real, ValuesStdDev real, CreateDate datetime, CreateBy nvarchar, LastModifyDate datetime, LastModifyBy nvarchar);
+CREATE TABLE T_LogCurveName (Id int NOT NULL PRIMARY KEY, Name nvarchar);
+CREATE TABLE T_Unit (Id int NOT NULL PRIMARY KEY, Name nvarchar);
+CREATE TABLE T_FormationTopName (Id int NOT NULL PRIMARY KEY, Name nvarchar, OwningAuthorId int NOT NULL, ColorIndexInternal int, AuthorId int NOT NULL);
+CREATE TABLE T_FormationTopPick (Id int NOT NULL PRIMARY KEY, BoreholeId int NOT NULL, FormationTopNameId int NOT NULL, OwningAuthorId int NOT NULL, Depth real);
