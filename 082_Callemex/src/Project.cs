@@ -5,6 +5,8 @@ using System.Configuration;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Xml;
+using System.Xml.Serialization;
 using Callemex.Collections;
 using Callemex.Configuration;
 using Callemex.Data;
@@ -15,6 +17,7 @@ using Callemex.Geometry;
 using Callemex.Projection;
 using Callemex.Security;
 using Callemex.Segy;
+using Callemex.StratColumnXml;
 using Callemex.ServiceModel.Contracts.Data;
 using Callemex.ServiceModel.Contracts.Service;
 
@@ -563,10 +566,47 @@ namespace Callemex
             }
         }
 
+        #region Formation tops
+
+        /// <summary>
+        /// The logged-on author's picks of a formation top come first, then those of the project's
+        /// other authors in the order of their ids.
+        /// </summary>
+        public IEnumerable<int> GetFormationTopAuthorPriority()
+        {
+            return GetFullAuthorList().Select(a => a.Id).OrderBy(id => id == CurrentAuditUserId ? 0 : 1).ThenBy(id => id).ToList();
+        }
+
+        /// <summary>
+        /// The strat columns are the XML files in the project folder that hold a strat column,
+        /// each named by its file.
+        /// </summary>
+        IEnumerable<string> IProject.GetStratColumnNames()
+        {
+            return Directory.GetFiles(ProjectDirectory, "*.xml").Where(f => ReadStratColumn(f) != null).Select(Path.GetFileNameWithoutExtension).ToList();
+        }
+
+        IEnumerable<int> IProject.GetFormationTopsInStratColumn(string stratColumnName)
+        {
+            return ReadStratColumn(Path.Combine(ProjectDirectory, stratColumnName + ".xml")).Formation_Top_List.Select(t => t.Formation_Top_ID).ToList();
+        }
+
+        /// <summary>The strat column in the file; null when the file holds something else.</summary>
+        private static TKS_Stratagraphic_Column ReadStratColumn(string file)
+        {
+            var serializer = new XmlSerializer(typeof(TKS_Stratagraphic_Column));
+            using (var reader = XmlReader.Create(file))
+            {
+                return serializer.CanDeserialize(reader) ? (TKS_Stratagraphic_Column)serializer.Deserialize(reader) : null;
+            }
+        }
+
+        #endregion
+
         #region Members of the Kingdom program that this library does not serve
 
-        // Security, strat columns, project settings written back to the Kingdom program and the
-        // TKS session live in the Kingdom program, which is not part of this suite.
+        // Security, the active strat column, project settings written back to the Kingdom program
+        // and the TKS session live in the Kingdom program, which is not part of this suite.
 
         Version IProject.Version { get { throw NotServed(); } }
         void IProject.SetPasswordHash(string password) { throw NotServed(); }
@@ -584,12 +624,9 @@ namespace Callemex
         void IProject.SetSeismicDatum(double seismicDatum) { throw NotServed(); }
         void IProject.SetAlternateSeismicRootDir(string alternateSeismicRootDir) { throw NotServed(); }
         void IProject.SetSeismicRootDir(string seismicRootDir) { throw NotServed(); }
-        public IEnumerable<int> GetFormationTopAuthorPriority() { throw NotServed(); }
         FormationTopAliasMode IProject.GetFormationTopAliasMode() { throw NotServed(); }
         bool IProject.IsStratColumnEnabled() { throw NotServed(); }
         string IProject.GetActiveStratColumnName() { throw NotServed(); }
-        IEnumerable<string> IProject.GetStratColumnNames() { throw NotServed(); }
-        IEnumerable<int> IProject.GetFormationTopsInStratColumn(string stratColumnName) { throw NotServed(); }
         bool IProject.HasPermission(SecurityDataType dataType, OperationTypes operationType) { throw NotServed(); }
         bool IProject.IsSecurityEnabled { get { throw NotServed(); } }
         bool IProject.IsUserRoleFullAccess { get { throw NotServed(); } }

@@ -157,6 +157,30 @@ namespace CallemexKingdom.Tests
             }
         }
 
+        [Fact]
+        public void TheStratColumnsAreTheStratColumnFilesOfTheProjectFolder()
+        {
+            File.WriteAllText(Path.Combine(_folder, "North.xml"), "<Project/>");
+            File.WriteAllText(Path.Combine(_folder, "Tertiary.xml"), "<TKS_Stratagraphic_Column><Version>1</Version><Author>Jo</Author><Formation_Top_List>" +
+                "<Formation_Top><Formation_Top_Name>Frio</Formation_Top_Name><Formation_Top_ID>4</Formation_Top_ID></Formation_Top>" +
+                "<Formation_Top><Formation_Top_Name>Yegua</Formation_Top_Name><Formation_Top_ID>9</Formation_Top_ID></Formation_Top></Formation_Top_List></TKS_Stratagraphic_Column>");
+
+            using (IProject project = OpenSQLiteProject())
+            {
+                Assert.Equal(new[] { "Tertiary" }, project.GetStratColumnNames());
+                Assert.Equal(new[] { 4, 9 }, project.GetFormationTopsInStratColumn("Tertiary"));
+            }
+        }
+
+        [Fact]
+        public void TheLoggedOnAuthorsFormationTopsComeFirst()
+        {
+            using (var project = OpenSQLiteProject())
+            {
+                Assert.Equal(new[] { 2, 1 }, project.GetFormationTopAuthorPriority());
+            }
+        }
+
         /// <summary>
         /// A new project whose database is SQLite (chosen by the settings in App.config), with two
         /// authors, three counties, the wells North (KB elevation 25) and South with the vertical
