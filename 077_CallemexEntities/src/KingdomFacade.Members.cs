@@ -98,8 +98,8 @@ namespace Callemex.Entities
         }
 
         /// <summary>
-        /// The id, declared on this class too: under Mono the object context reads a query's
-        /// records only into properties declared on the entity's own class.
+        /// The id, declared on this class too: under Mono the object context of the well
+        /// visibility cannot set a mapped property whose setter is declared on a base class.
         /// </summary>
         public new int Id
         {
