@@ -124,6 +124,26 @@ namespace FENVITEC.IP.UnconventionalResources.Tests
         }
 
         [Fact]
+        public void ModulesMenuLoadsTwoReportFilesAndExportsThemToAWorkbook()
+        {
+            string xlsx = Path.Combine(root, "entry.xlsx");
+            using (ModulesMenu menu = new ModulesMenu(root))
+            {
+                menu.Answer(new[] { "Select one or more text files", "\"" + Path.Combine(root, "A.txt") + "\" \"" + Path.Combine(root, "B.txt") + "\"", "Open" },
+                    new[] { "Pay Consolidation", null, "OK" }, new[] { "Save File", xlsx, "Save" }, new[] { "Export to Spreadsheet", null, "No" });
+                Form form = menu.Open("Pay Consolidate");
+                ModulesMenu.Find<Button>(form, b => b.Name == "btExport").PerformClick();
+            }
+            using (SpreadsheetDocument doc = SpreadsheetDocument.Open(xlsx, false))
+            {
+                List<Sheet> sheets = doc.WorkbookPart.Workbook.Descendants<Sheet>().ToList();
+                Assert.Equal(new[] { "Bedford", "Grafton", "Total" }, sheets.Select(s => s.Name.Value));
+                Worksheet total = ((WorksheetPart)doc.WorkbookPart.GetPartById(sheets[2].Id)).Worksheet;
+                Assert.Equal(new[] { "Well A", "Well B" }, total.Descendants<Cell>().Where(c => c.CellReference.Value.StartsWith("D")).Skip(2).Select(c => c.InnerText));
+            }
+        }
+
+        [Fact]
         public void ExportToExcelWorkbookAndCsv()
         {
             pu.CreateZoneSummary(data, true);

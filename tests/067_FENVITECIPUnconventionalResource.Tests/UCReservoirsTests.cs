@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -40,7 +41,10 @@ namespace FENVITEC.IP.UnconventionalResources.Tests
             TextBox t = Find<TextBox>(form, box);
             t.Text = text;
             t.Modified = true;
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { t, EventArgs.Empty });
+            MethodInfo m = null;
+            for (Type type = form.GetType(); m == null; type = type.BaseType)
+                m = type.GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+            m.Invoke(form, new object[] { t, EventArgs.Empty });
         }
 
         [Fact]
@@ -56,6 +60,29 @@ namespace FENVITEC.IP.UnconventionalResources.Tests
             Assert.True(r.Gst > 0);
             Assert.Equal(un.UconvertNU(r.Gst, "cm3/g", "scf/ton").ToString("F3"), Find<TextBox>(form, "txtTG").Text);
             Assert.Equal(r.Gsa + r.Gsf + r.Gsd, r.Gst, 12);
+        }
+
+        [Fact]
+        public void ModulesMenuOpensEachWindowAndGasStorageCapacityTakesTypedInput()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "067m-" + Guid.NewGuid().ToString("N"))).FullName;
+            using (ModulesMenu menu = new ModulesMenu(folder))
+            {
+                foreach (string caption in menu.Captions.Where(c => c.StartsWith("UC Reservoirs: ")))
+                    Assert.True(menu.Open(caption).Visible, caption);
+                Form form = Application.OpenForms.OfType<frmStorCap>().Single();
+                Find<Button>(form, "btUpdate").PerformClick();
+                double atStart = double.Parse(Find<TextBox>(form, "txtTG").Text);
+                Enter(form, "txtP", "30000", "txtP_Enter");
+                Find<Button>(form, "btUpdate").PerformClick();
+                Assert.True(double.Parse(Find<TextBox>(form, "txtTG").Text) > atStart);
+
+                // An empty field is refused with a message, and the box shows the pressure kept.
+                menu.Answer(new[] { "Improper Conversion", null, "OK" });
+                Enter(form, "txtP", "", "txtP_Enter");
+                Assert.Equal("30000.0", Find<TextBox>(form, "txtP").Text);
+            }
+            Directory.Delete(folder, true);
         }
 
         [Fact]
