@@ -9,6 +9,8 @@ using FENVITEC.ExternalDB.DLIS.Reader.Tests;
 using FENVITEC.IP.API;
 using FENVITEC.IP.ExternalDB.DLIS.Reader;
 using FENVITEC.IP.Services;
+using FENVITEC.IP.Services.Interfaces.PackageManager;
+using FENVITEC.IP.UI.ViewManager;
 using Xunit;
 
 namespace FENVITEC.ExternalDB.DLIS.Reader.UI.Tests
@@ -134,6 +136,31 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI.Tests
                 Assert.Equal("WELL A", well.Name);
                 ICurve gr = well.FindCurve("GR", true);
                 Assert.Equal(30.0, gr.Value(gr.GetIndex(1001.5 / 0.3048)), 3);
+            }
+        }
+
+        /// <summary>Modules > DLIS Import on a database with an active well: the wizard's window, as the program opens it.</summary>
+        [Fact]
+        public void ModulesMenuEntryImportsTheChannelsIntoANewWell()
+        {
+            using (var db = new ImportDatabase())
+            {
+                db.Database.NewWell("OTHER", true);
+                var packages = new FenleVexAPI().GetServiceThrowIfMissing<IPackageManager>();
+                packages.UIReady();
+                var form = (Form)ViewManager.ShowForm(packages.Modules.First(m => m.Name == "DlisImport").FormTypeName);
+                var wizard = form.Controls.OfType<ImportWizard>().Single();
+                wizard.LoadFiles(new List<string> { db.FilePath });
+                var files = (FilePanel)wizard.Controls.Find("filePanel", true).Single();
+                WizardHost.WaitFor(() => files.Files.Count > 0 && files.Files.All(f => f.Complete));
+                foreach (string button in new[] { "btnNext", "btnNext", "btnCancel" })
+                    ((Button)wizard.Controls.Find(button, true).Single()).PerformClick();
+
+                Assert.True(form.IsDisposed);
+                IWell well = db.Database.Wells.Single(w => w.Name == "WELL A");
+                ICurve gr = well.FindCurve("GR", true), arr = well.FindCurve("ARR", true);
+                Assert.Equal(30.0, gr.Value(gr.GetIndex(1001.5 / 0.3048)), 3);
+                Assert.Equal(new[] { 3.0, 4.0, 5.0 }, new[] { 1, 2, 3 }.Select(x => arr.Value(arr.GetIndex(1001.5 / 0.3048), x, 1, arr.CurveSet.ID)));
             }
         }
 
