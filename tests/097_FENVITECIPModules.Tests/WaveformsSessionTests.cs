@@ -4,9 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using FENVITEC.IP.API;
-using FENVITEC.IP.API.Services;
-using FENVITEC.IP.Services;
-using FENVITEC.IP.UserApps;
+using FENVITEC.IP.Services.Interfaces.PackageManager;
+using FENVITEC.IP.UI.ViewManager;
 using Xunit;
 
 public class WaveformsSessionTests : IDisposable
@@ -20,7 +19,7 @@ public class WaveformsSessionTests : IDisposable
     }
 
     [Fact]
-    public void TheSessionOpensAsAModuleUserProgramAndItsMatlabNumericsReachTheRuntime()
+    public void TheModulesMenuEntryOpensTheSessionOnTheActiveWellAndItsMatlabNumericsReachTheRuntime()
     {
         // The module finds the MATLAB runtime's wrapper beside the running program, so the session
         // runs in a program of its own (this assembly), started as FenleVex is with -MatlabDLL.
@@ -43,9 +42,9 @@ public class WaveformsSessionTests : IDisposable
     }
 
     /// <summary>
-    /// Makes a well in a new database in the folder given, runs the Acoustic Waveforms user
-    /// program over it through the program's user-application runner, and writes the titles of
-    /// the windows it opened.
+    /// Makes the active well of a new database in the folder given, starts Modules > Acoustic
+    /// Waveforms from the module's package file through the view manager, and writes the titles
+    /// of the windows it opened.
     /// </summary>
     public static int Main(string[] args)
     {
@@ -53,8 +52,7 @@ public class WaveformsSessionTests : IDisposable
         Directory.CreateDirectory(tools);
         foreach (var file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AcousticWaveforms", "Tools")))
             File.Copy(file, Path.Combine(tools, Path.GetFileName(file)));
-        var api = new FenleVexAPI();
-        FENVITEC.IP.Services.Services.Instance.AddService<IFilePath>(new FilePath(profile));
+        var api = new FenleVexAPI(profile);
         var connection = api.GetServiceThrowIfMissing<IDatabaseConnectionFactory>().CreateFileBasedDatabaseConnection(Path.Combine(folder, "db"));
         connection.CreateDatabase(out _);
         var database = api.GetServiceThrowIfMissing<IDatabaseFactory>().CreateDatabase(connection);
@@ -62,8 +60,10 @@ public class WaveformsSessionTests : IDisposable
         var well = database.NewWell("W1", true);
         well.NewCurveSet("MAIN", 1000, 1010, 1).NewCurve("DTC");
 
-        string program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Modules", "Waveforms", "FENVITEC.IP.Modules.dll");
-        new UserApp(new UserAppInfo { Name = "Acoustic Waveforms", Path = program, IsModule = true }).Run(well, null);
+        var packages = api.GetServiceThrowIfMissing<IPackageManager>();
+        packages.UIReady();
+        var module = packages.Modules.Single(m => m.Name == "AcousticWaveforms");
+        ViewManager.StartForm(module.FormTypeName, module.EntryMethod);
         foreach (var window in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
         {
             Console.WriteLine(window.Text);
