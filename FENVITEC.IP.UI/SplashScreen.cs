@@ -33,6 +33,9 @@ namespace FENVITEC.IP.UI
                 var timer = new Timer { Interval = DisplayMilliseconds };
                 timer.Tick += (sender, e) =>
                 {
+                    // While a message box holds the program, the splash is disabled and closes after it.
+                    if (!Enabled)
+                        return;
                     timer.Dispose();
                     Close();
                 };

@@ -142,6 +142,8 @@ namespace FENVITEC.IP.Fenlevex
                 // available.
                 InitCef(fenleVexApi.GetServiceThrowIfMissing<IFilePath>());
 
+                ConnectCommandLineDatabase(fenleVexApi);
+
                 if (runningAutomatedLicensing)
                 {
                     fenleVexApi.GetServiceThrowIfMissing<IAutomaticCheckout>().AttemptCheckout(System.Environment.GetCommandLineArgs());
@@ -285,6 +287,32 @@ namespace FENVITEC.IP.Fenlevex
 
             CefSharp.Cef.Initialize(settings);
             CefSharp.Cef.EnableHighDPISupport();
+        }
+
+        /// <summary>
+        /// Connects the database that the command line names (-FileDB:"folder"), loads the wells
+        /// that -Wells lists and makes -ActiveWell the active well. A database that cannot be
+        /// connected is reported, and the program goes on without one.
+        /// </summary>
+        private static void ConnectCommandLineDatabase(FenleVexAPI fenleVexApi)
+        {
+            IDatabaseConnectionPostConnectOptions options;
+            var connection = fenleVexApi.GetServiceThrowIfMissing<IDatabaseConnectionFactory>()
+                .CreateConnectionFromCommandLineArguments(Environment.GetCommandLineArgs(), out options);
+            if (connection == null) return;
+
+            string errorMessage;
+            var database = fenleVexApi.GetServiceThrowIfMissing<IDatabaseFactory>().CreateDatabase(connection);
+            if (!connection.IsConnectionValid(out errorMessage) || !database.Connect())
+            {
+                System.Windows.Forms.MessageBox.Show(errorMessage, "Warning",
+                    System.Windows.Forms.MessageBoxButtons.OK,
+                    System.Windows.Forms.MessageBoxIcon.Exclamation);
+                return;
+            }
+            database.ProcessDatabaseConnectionPostConnectOptions(options);
+            TraceWriteLine("Database " + database.ConnectionString + " connected; wells loaded: " +
+                           string.Join(", ", database.Wells.Where(w => w.IsLoaded).Select(w => w.Name)) + "; active well: " + database.ActiveWell?.Name);
         }
 
         private static void RegisterExtensions()

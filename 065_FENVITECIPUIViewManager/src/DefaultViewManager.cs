@@ -285,6 +285,11 @@ namespace FENVITEC.IP.UI.ViewManager
                     // closed for dialogs.
                     formInstanceForSharp.ShowDialog(owningWindow);
                 }
+                // An MDI child shows inside its MDI parent, which cannot be given as its owner.
+                else if (formInstanceForSharp.IsMdiChild)
+                {
+                    formInstanceForSharp.Show();
+                }
                 else
                 {
                     formInstanceForSharp.Show(owningWindow);

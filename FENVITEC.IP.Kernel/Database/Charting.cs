@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FENVITEC.IP.API;
+using FENVITEC.IP.Events;
 
 namespace FENVITEC.IP.Kernel.Database
 {
@@ -24,11 +25,26 @@ namespace FENVITEC.IP.Kernel.Database
     {
         private IWell activeWell;
 
-        /// <summary>The well made active, while it stays loaded; else the loaded well listed last.</summary>
+        /// <summary>
+        /// The well made active, while it stays loaded; else the loaded well listed last. Making a
+        /// different well active publishes WellActiveChangingEvent, whose subscribers may cancel
+        /// it, then WellActiveChangedEvent.
+        /// </summary>
         public IWell ActiveWell
         {
             get { return activeWell != null && activeWell.IsLoaded ? activeWell : wells.LastOrDefault(w => w.IsLoaded); }
-            set { activeWell = value; }
+            set
+            {
+                bool different = value != ActiveWell;
+                var changing = new WellActiveChangingEventArgs(value);
+                if (different)
+                    Well.Publish<WellActiveChangingEvent, WellActiveChangingEventArgs>(changing);
+                if (changing.Cancellation.Cancelled)
+                    return;
+                activeWell = value;
+                if (different)
+                    Well.Publish<WellActiveChangedEvent, WellEventArgs>(new WellEventArgs(value));
+            }
         }
     }
 

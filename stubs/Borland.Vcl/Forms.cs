@@ -330,7 +330,11 @@ namespace Borland.Vcl
                 MainForm = Reference as TForm;
         }
 
-        /// <summary>Ends when the main form closes; the main form is then freed.</summary>
+        /// <summary>
+        /// Ends when the main form closes; the main form is then freed. An exception that the
+        /// handling of a message leaves is shown in a message box (the message of the exception
+        /// that a call through reflection wraps), and the loop goes on.
+        /// </summary>
         public void Run()
         {
             var mainForm = MainForm;
@@ -341,7 +345,17 @@ namespace Borland.Vcl
             ((Form)mainForm.Window).FormClosed += (sender, e) => loop.ExitThread();
             if (ShowMainForm)
                 mainForm.Visible = true;
-            System.Windows.Forms.Application.Run(loop);
+            System.Threading.ThreadExceptionEventHandler showException = (sender, e) =>
+                MessageBox.Show(e.Exception.GetBaseException().Message, mainForm.Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            System.Windows.Forms.Application.ThreadException += showException;
+            try
+            {
+                System.Windows.Forms.Application.Run(loop);
+            }
+            finally
+            {
+                System.Windows.Forms.Application.ThreadException -= showException;
+            }
             MainForm = null;
             mainForm.Dispose();
         }

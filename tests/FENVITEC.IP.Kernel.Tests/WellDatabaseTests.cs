@@ -182,6 +182,39 @@ namespace FENVITEC.IP.Kernel.Tests
             reopened.Close(false);
         }
 
+        /// <summary>064's panels follow the active well through these events.</summary>
+        [Fact]
+        public void AnotherActiveWellIsAnnouncedBeforeAndAfterAndASubscriberMayKeepTheCurrentOne()
+        {
+            int number;
+            var database = NewDatabaseWithOneWell(out number);
+            var first = database.Wells.Single();
+            var second = database.NewWell("W-2");
+            var seen = new System.Collections.Generic.List<string>();
+            var aggregator = api.GetServiceThrowIfMissing<IEventAggregator>();
+            Action<WellActiveChangingEventArgs> changing = e => seen.Add("changing " + e.Well.Name);
+            Action<WellEventArgs> changed = e => seen.Add("changed " + e.Well.Name);
+            Action<WellActiveChangingEventArgs> keep = e => e.Cancellation.Cancel("kept");
+            aggregator.GetEvent<WellActiveChangingEvent>().Subscribe(changing);
+            aggregator.GetEvent<WellActiveChangedEvent>().Subscribe(changed);
+            try
+            {
+                database.ActiveWell = first;
+                database.ActiveWell = first;
+                aggregator.GetEvent<WellActiveChangingEvent>().Subscribe(keep);
+                database.ActiveWell = second;
+                Assert.Same(first, database.ActiveWell);
+            }
+            finally
+            {
+                aggregator.GetEvent<WellActiveChangingEvent>().Unsubscribe(changing);
+                aggregator.GetEvent<WellActiveChangingEvent>().Unsubscribe(keep);
+                aggregator.GetEvent<WellActiveChangedEvent>().Unsubscribe(changed);
+                database.Close(false);
+            }
+            Assert.Equal(new[] { "changing W-1", "changed W-1", "changing W-2" }, seen);
+        }
+
         [Fact]
         public void MissingFolderAndUnknownWellAreRefused()
         {
