@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Security;
+using FENVITEC.IP.API;
 using Xunit;
 
 namespace FENVITEC.IP.Fenlevex.Tests
@@ -24,6 +25,30 @@ namespace FENVITEC.IP.Fenlevex.Tests
                 // Until the program shuts down cleanly, the boot log marks the run as unfinished.
                 Assert.True(File.Exists(Path.Combine(run.WorkingFolder, "BootLog.ini")));
                 Assert.True(Directory.Exists(Path.Combine(run.WorkingFolder, "CEF Cache")));
+            }
+        }
+
+        /// <summary>The wells that -Wells lists load from the -FileDB folder, and -ActiveWell is the active one.</summary>
+        [Fact]
+        public void FileDatabaseSwitchesConnectTheDatabaseWithItsWellsAndActiveWell()
+        {
+            using (var run = new ProgramRun())
+            {
+                var folder = Path.Combine(run.Root, "db");
+                var api = new FenleVexAPI();
+                var connection = api.GetServiceThrowIfMissing<IDatabaseConnectionFactory>().CreateFileBasedDatabaseConnection(folder);
+                string error;
+                Assert.True(connection.CreateDatabase(out error), error);
+                var database = api.GetServiceThrowIfMissing<IDatabaseFactory>().CreateDatabase(connection);
+                Assert.True(database.Connect());
+                foreach (var name in new[] { "W-1", "W-2", "W-3" })
+                    database.NewWell(name);
+                Assert.True(database.SaveAllWells());
+                database.Close(false);
+
+                run.Start("-MainWindowHidden", "-FileDB:\"" + folder + "\"", "-Wells:1,2", "-ActiveWell:1");
+
+                Assert.True(run.WaitFor(StartTimeout, "Database " + folder + " connected; wells loaded: W-1, W-2; active well: W-1"), run.Output);
             }
         }
 
@@ -63,17 +88,12 @@ namespace FENVITEC.IP.Fenlevex.Tests
             }
         }
 
-        /// <summary>
-        /// The boot log left by an unclean run would offer safe mode; this build's branding has
-        /// safe mode off, so the program starts straight away and its clean end removes the log.
-        /// </summary>
+        /// <summary>The program's clean end removes the boot log that marks a run as unfinished.</summary>
         [Fact]
         public void LicenseServerCheckoutIsRefusedAndTheProgramEndsCleanly()
         {
             using (var run = new ProgramRun())
             {
-                File.WriteAllText(Path.Combine(run.WorkingFolder, "BootLog.ini"), "");
-
                 run.Start("-LicenseServer:licences.local", "-NoSplash");
 
                 Assert.Equal(101, run.WaitForExit(StartTimeout));

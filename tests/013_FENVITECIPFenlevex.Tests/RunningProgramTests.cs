@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Borland.Vcl;
 using FENVITEC.IP.API;
@@ -32,6 +33,22 @@ namespace FENVITEC.IP.Fenlevex.Tests
         public LogPlotWindow(Component AOwner) : base(AOwner)
         {
             Opened = this;
+        }
+    }
+
+    /// <summary>A screen whose first painting fails.</summary>
+    public class FailingScreen : Form
+    {
+        private bool failed;
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (!failed)
+            {
+                failed = true;
+                throw new InvalidOperationException("No well is active.");
+            }
+            base.OnPaint(e);
         }
     }
 
@@ -88,6 +105,40 @@ namespace FENVITEC.IP.Fenlevex.Tests
                 Assert.Equal("W-7", WellForm.OpenedWell);
                 Assert.Same(mainForm, api.GetService<IMainForm>());
             }
+        }
+
+        /// <summary>As VCL's, the main loop shows the message of an exception that a window's message leaves, and goes on.</summary>
+        [Fact]
+        public void ExceptionOfAScreenIsShownAndTheVclMainLoopGoesOn()
+        {
+            FenleVexApplication.CreateRootWindow();
+            var vclApplication = Borland.Vcl.Units.Forms.Application;
+            var mainWindow = vclApplication.MainForm;
+            var caption = mainWindow.Caption;
+            string shownCaption = null;
+            var ticks = 0;
+            using (var screen = new FailingScreen())
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != screen && f.Handle != mainWindow.Handle);
+                    if (box != null)
+                    {
+                        shownCaption = box.Text;
+                        box.Close();
+                    }
+                    else if (shownCaption != null || ++ticks > 50)
+                        mainWindow.Close();
+                };
+                screen.Show();
+                timer.Start();
+
+                vclApplication.Run();
+
+                Assert.False(screen.IsDisposed);
+            }
+            Assert.Equal(caption, shownCaption);
         }
 
         [Fact]
