@@ -8,8 +8,8 @@ namespace FENVITEC.IP.Kernel.Database
 {
     /// <summary>
     /// A curve's header as the file-based database keeps it. The identity, name, units,
-    /// description, types, sample count, depth range, attributes and columns are stored; the display
-    /// settings and statistics keep their defaults. A header written before the columns has one.
+    /// description, types, sample count, depth range, attributes, columns and curve type are stored; the
+    /// display settings and statistics keep their defaults. A header written before the columns has one.
     /// </summary>
     public class CurveInfo : ICurveInfo
     {
@@ -101,6 +101,7 @@ namespace FENVITEC.IP.Kernel.Database
                 writer.Write(attribute.Value ?? "");
             }
             writer.Write(info.NumXArrayVals);
+            writer.Write(info.CrvType ?? "");
             return memory.ToArray();
         }
 
@@ -127,6 +128,7 @@ namespace FENVITEC.IP.Kernel.Database
                 attributes[reader.ReadString()] = reader.ReadString();
             info.Attributes = attributes;
             info.NumXArrayVals = reader.BaseStream.Position < reader.BaseStream.Length ? reader.ReadInt32() : 1;
+            info.CrvType = reader.BaseStream.Position < reader.BaseStream.Length ? reader.ReadString() : "";
             return info;
         }
     }

@@ -212,7 +212,7 @@ namespace FENVITEC.IP.Kernel.Database
                         values[i] = data == null ? Curve.NullValue : data[i];
                     curveSet.Add(new Curve(curveSet, info.Id, info.Name, values)
                     {
-                        Units = info.Units, Description = info.Description, XDimension = info.NumXArrayVals, Texts = texts == null ? null : texts.Cast<string>().ToArray()
+                        Units = info.Units, Description = info.Description, CurveType = info.CrvType, XDimension = info.NumXArrayVals, Texts = texts == null ? null : texts.Cast<string>().ToArray()
                     }, info.Id == depthCurveId);
                 }
                 curveSets.Add(curveSet);
@@ -314,7 +314,7 @@ namespace FENVITEC.IP.Kernel.Database
                         Id = curve.ID, SetId = curveSet.ID, WellId = DatabaseNumber, Name = curve.FullName,
                         Units = curve.Units, Description = curve.Description, CurveDataType = curve.CurveDataType,
                         DataType = DataType.Float, NumVals = curve.NumberOfValues, TopDep = curve.TopDepth, BottomDep = curve.BottomDepth,
-                        NumXArrayVals = curve.XDimension
+                        NumXArrayVals = curve.XDimension, CrvType = curve.CurveType
                     };
                     bool dataIsDirty = false;
                     access.SetCurveInfo(session, info, ref dataIsDirty);

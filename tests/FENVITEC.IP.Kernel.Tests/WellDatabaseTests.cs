@@ -94,6 +94,7 @@ namespace FENVITEC.IP.Kernel.Tests
             var well = database.Wells.Single();
             var curveSet = well.NewCurveSet("RUN2", 2000, 2001, 0.5);
             var gr = curveSet.NewCurve("GR");
+            gr.CurveType = "Gamma Ray";
             var text = curveSet.NewCurve("NOTE", CurveDataType.Text);
             var array = curveSet.NewArrayCurve("RAD", 3, 1, false);
             var iterator = well.GetCurveDataIterator();
@@ -115,6 +116,7 @@ namespace FENVITEC.IP.Kernel.Tests
             text = well.FindCurve("RUN2:NOTE");
             array = well.FindCurve("RUN2:RAD");
             Assert.Equal(CurveDataType.Text, text.CurveDataType);
+            Assert.Equal("Gamma Ray", gr.CurveType);
             Assert.Equal(3, array.XDimension);
             iterator = well.GetCurveDataIterator();
             iterator.SetReferenceCurveSet(curveSet);
