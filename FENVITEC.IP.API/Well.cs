@@ -206,8 +206,8 @@ namespace FENVITEC.IP.API
         /// <summary>Values per depth: 1 for a plain curve, more for an array curve.</summary>
         int XDimension { get; }
 
-        /// <summary>The values of count depths from depthIndex, all columns of each depth in turn.</summary>
-        double[] GetXValues(int depthIndex, int count);
+        /// <summary>The values (columns) of row yIndex (from 1) at sample depthIndex of the curve's set.</summary>
+        double[] GetXValues(int depthIndex, int yIndex);
 
         /// <summary>What the curve measures, such as "GR" or "PHI"; empty when not known.</summary>
         string CurveType { get; set; }

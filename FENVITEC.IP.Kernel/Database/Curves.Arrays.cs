@@ -38,7 +38,8 @@ namespace FENVITEC.IP.Kernel.Database
             if (spacing <= 0 || bottomDepth < topDepth)
                 return false;
             double[] oldDepths = depthCurve.Values;
-            int count = (int)Math.Round((bottomDepth - topDepth) / spacing) + 1;
+            // The depths reach bottomDepth; one within a hundredth of a step of it (float spacing) counts as there.
+            int count = (int)Math.Ceiling((bottomDepth - topDepth) / spacing - 0.01) + 1;
             var depths = new double[count];
             var sources = new int[count];
             for (int i = 0; i < count; i++)

@@ -193,11 +193,9 @@ namespace FENVITEC.IP.Kernel.Database
             internal set { xDimension = value; }
         }
 
-        public double[] GetXValues(int depthIndex, int count)
+        public double[] GetXValues(int depthIndex, int yIndex)
         {
-            var values = new double[count];
-            Array.Copy(Values, depthIndex, values, 0, count);
-            return values;
+            return GetXValues(depthIndex, yIndex, curveSet);
         }
 
         public string CurveType { get; set; } = "";

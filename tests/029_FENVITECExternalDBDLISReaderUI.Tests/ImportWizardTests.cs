@@ -160,7 +160,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI.Tests
                 IWell well = db.Database.Wells.Single(w => w.Name == "WELL A");
                 ICurve gr = well.FindCurve("GR", true), arr = well.FindCurve("ARR", true);
                 Assert.Equal(30.0, gr.Value(gr.GetIndex(1001.5 / 0.3048)), 3);
-                Assert.Equal(new[] { 3.0, 4.0, 5.0 }, new[] { 1, 2, 3 }.Select(x => arr.Value(arr.GetIndex(1001.5 / 0.3048), x, 1, arr.CurveSet.ID)));
+                Assert.Equal(new[] { 3.0, 4.0, 5.0 }, arr.GetXValues(arr.GetIndex(1001.5 / 0.3048), 1));
             }
         }
 
@@ -220,7 +220,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI.Tests
                     Assert.Equal("Default", pickSet.Name);
                     ICurve dip = well.FindCurve("DIP");
                     int dips = Enumerable.Range(0, dip.NumberOfValues).Count(i => dip.Value(i) != ImportSession.IPNullValue);
-                    Assert.True(dips >= 2, dips.ToString());
+                    Assert.Equal(3, dips);
                     Assert.Equal(dips, pickSet.Count);
                 }
             }
