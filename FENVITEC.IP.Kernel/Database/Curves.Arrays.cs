@@ -32,14 +32,22 @@ namespace FENVITEC.IP.Kernel.Database
             return true;
         }
 
+        /// <summary>
+        /// The number of depths of a regular set from topDepth in steps of spacing: they reach bottomDepth, and one
+        /// within a hundredth of a step of it (float spacing) counts as there.
+        /// </summary>
+        internal static int RegularDepthCount(double topDepth, double bottomDepth, double spacing)
+        {
+            return (int)Math.Ceiling((bottomDepth - topDepth) / spacing - 0.01) + 1;
+        }
+
         /// <summary>Each curve takes, at each new depth, its value at the old depth nearest within half a step, else null.</summary>
         public bool ChangeDepths(double topDepth, double bottomDepth, double spacing)
         {
             if (spacing <= 0 || bottomDepth < topDepth)
                 return false;
             double[] oldDepths = depthCurve.Values;
-            // The depths reach bottomDepth; one within a hundredth of a step of it (float spacing) counts as there.
-            int count = (int)Math.Ceiling((bottomDepth - topDepth) / spacing - 0.01) + 1;
+            int count = RegularDepthCount(topDepth, bottomDepth, spacing);
             var depths = new double[count];
             var sources = new int[count];
             for (int i = 0; i < count; i++)

@@ -464,8 +464,7 @@ namespace FENVITEC.IP.Kernel.Database
                 throw new ArgumentException("The well already has a curve set " + shortName + ".", "shortName");
             if (spacing <= 0 || bottomDepth < topDepth)
                 throw new ArgumentException("A curve set runs down from its top depth in steps greater than zero.");
-            // The depths reach bottomDepth; one within a hundredth of a step of it (float spacing) counts as there.
-            int count = (int)Math.Ceiling((bottomDepth - topDepth) / spacing - 0.01) + 1;
+            int count = CurveSet.RegularDepthCount(topDepth, bottomDepth, spacing);
             var depths = new double[count];
             for (int i = 0; i < count; i++)
                 depths[i] = topDepth + i * spacing;
