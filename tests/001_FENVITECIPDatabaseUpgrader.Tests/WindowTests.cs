@@ -29,6 +29,10 @@ namespace FENVITEC.IP.DatabaseUpgrader.Tests
         {
             // The logs go to the local application data folder.
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(root, "data"));
+            // Mono's file dialog opens where the last one was left and, when that folder is gone, on
+            // the desktop, which it finds once; it takes no file while its folder does not exist, so
+            // the desktop is this assembly's folder, which stays.
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", AppDomain.CurrentDomain.BaseDirectory);
             answerer.Tick += (s, e) =>
             {
                 foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
@@ -81,7 +85,7 @@ namespace FENVITEC.IP.DatabaseUpgrader.Tests
         {
             return dialog =>
             {
-                All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = file;
+                All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                 Press(dialog, button);
             };
         }

@@ -32,6 +32,10 @@ namespace FENVITEC.IP.MontageBuilder.Tests
         public Editor()
         {
             Controller = new TController(Form);
+            // Mono's file dialog opens where the last one was left and, when that folder is gone, on
+            // the desktop, which it finds once; it takes no file while its folder does not exist, so
+            // the desktop is this assembly's folder, which stays.
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", AppDomain.CurrentDomain.BaseDirectory);
             answerer.Tick += (s, e) =>
             {
                 foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
@@ -86,7 +90,7 @@ namespace FENVITEC.IP.MontageBuilder.Tests
         {
             return dialog =>
             {
-                All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = file;
+                All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                 Press(dialog, "Open");
             };
         }

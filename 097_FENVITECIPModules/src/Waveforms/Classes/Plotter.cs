@@ -1442,7 +1442,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
                 if (index > 0 && index <= waveform.CurveSet.DepthCurve.NumberOfValues && waveform.LogReadings.ArrayLogReadings.MaximumXDimension > 1) {
                     double[] values = new double[waveform.LogReadings.ArrayLogReadings.MaximumXDimension];
 
-                    values = waveform.GetXValues(index, waveform.LogReadings.ArrayLogReadings.MaximumXDimension, waveform.CurveSet);
+                    values = waveform.GetXValues(index, 1, waveform.CurveSet);
 
                     // The row's min and max are used only when its maximum is positive. Otherwise
                     // the curve's own L/R scales are used when both are non-zero, and failing that

@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Linq;
+using FENVITEC.IP.API;
+using FENVITEC.IP.Kernel;
+using FENVITEC.IP.Modules.Waveforms;
+using FENVITEC.IP.Modules.Waveforms.Classes;
+using FENVITEC.IP.Modules.Waveforms.Tools;
+using FENVITEC.IP.Modules.Waveforms.WaveformSession;
+using Xunit;
+
+public class PlotterTests : IDisposable
+{
+    private readonly string folder = Path.Combine(Path.GetTempPath(), "plotter097-" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        // The MatlabInterface turned the MATLAB log on in this folder; it is turned off so that no
+        // later test of this process writes there once the folder is gone.
+        MLLogging.Enabled = false;
+        if (Directory.Exists(folder))
+            Directory.Delete(folder, true);
+    }
+
+    [Fact]
+    public void TheFirstBreakPlotShadesEachWaveOverTheAmplitudesOfItsMidDepthRow()
+    {
+        var api = new FenleVexAPI(Path.Combine(folder, "profile"));
+        var connection = api.GetServiceThrowIfMissing<IDatabaseConnectionFactory>().CreateFileBasedDatabaseConnection(Path.Combine(folder, "db"));
+        connection.CreateDatabase(out _);
+        var database = api.GetServiceThrowIfMissing<IDatabaseFactory>().CreateDatabase(connection);
+        database.Connect();
+        var well = database.NewWell("W1", true);
+        var set = well.NewCurveSet("MAIN", 1000, 1010, 1);
+        var wave = set.NewArrayCurve("WAVE", 4, 1, false);
+        // The top and bottom rows are at depth indexes 0 and 10, so the row read is index 5.
+        for (int i = 0; i < set.NumberOfDepthSamples; i++)
+            wave.SetXValues(i, 1, i == 5 ? new[] { -0.4, 0.1, 0.6, 0.2 } : new[] { -2.0, 1, 3, 2 });
+
+        var tool = new DefinedTool();
+        var mode = new ModeSettings(well, "Monopole", "", 1, "", "");
+        mode.ReceiverCurves[0] = "WAVE";
+        tool.Modes.Add(mode);
+        var session = new Session(tool, well) { MostRecentActiveTab = "Monopole" };
+        Plotter.Instance.Plot(session, Plotter.PlotType.FirstBreak, new MatlabInterface(true));
+
+        var vdl = Plotter.Instance.Plots.Keys.Last().Tracks.Single(t => t.TrackTitle == "Wave 1").GetVDLSettings();
+        Assert.Equal(-0.4f, vdl.DataRangeLowValue, 5);
+        Assert.Equal(0.6f, vdl.DataRangeHighValue, 5);
+        database.Close(false);
+    }
+}
