@@ -12,9 +12,11 @@ using Xunit;
 public class PlotterTests : IDisposable
 {
     private readonly string folder = Path.Combine(Path.GetTempPath(), "plotter097-" + Guid.NewGuid().ToString("N"));
+    private IDatabase database;
 
     public void Dispose()
     {
+        database?.Close(false);
         // The MatlabInterface turned the MATLAB log on in this folder; it is turned off so that no
         // later test of this process writes there once the folder is gone.
         MLLogging.Enabled = false;
@@ -28,7 +30,7 @@ public class PlotterTests : IDisposable
         var api = new FenleVexAPI(Path.Combine(folder, "profile"));
         var connection = api.GetServiceThrowIfMissing<IDatabaseConnectionFactory>().CreateFileBasedDatabaseConnection(Path.Combine(folder, "db"));
         connection.CreateDatabase(out _);
-        var database = api.GetServiceThrowIfMissing<IDatabaseFactory>().CreateDatabase(connection);
+        database = api.GetServiceThrowIfMissing<IDatabaseFactory>().CreateDatabase(connection);
         database.Connect();
         var well = database.NewWell("W1", true);
         var set = well.NewCurveSet("MAIN", 1000, 1010, 1);
@@ -47,6 +49,5 @@ public class PlotterTests : IDisposable
         var vdl = Plotter.Instance.Plots.Keys.Last().Tracks.Single(t => t.TrackTitle == "Wave 1").GetVDLSettings();
         Assert.Equal(-0.4f, vdl.DataRangeLowValue, 5);
         Assert.Equal(0.6f, vdl.DataRangeHighValue, 5);
-        database.Close(false);
     }
 }
