@@ -816,7 +816,17 @@ namespace FENVITEC.IP.DatabaseUpgrader.UI
                var task = new Task(() => upgrader.Upgrade(package));
                // ContinueWith without options runs whether the upgrade completes or throws, so the
                // UI returns to Editing and actionUnderway is cleared even after a failure.
-               task.ContinueWith(t => this.InvokeEx(UpgradeFinished));
+               task.ContinueWith(t => this.InvokeEx(() =>
+                                 {
+                                    UpgradeFinished();
+                                    if (t.IsFaulted)
+                                    {
+                                       MessageBox.Show(t.Exception.GetBaseException().Message,
+                                                       "Upgrade",
+                                                       MessageBoxButtons.OK,
+                                                       MessageBoxIcon.Error);
+                                    }
+                                 }));
                task.ContinueWith(t => this.InvokeEx(ActionFinished));
                task.Start();
             }
@@ -1165,9 +1175,17 @@ namespace FENVITEC.IP.DatabaseUpgrader.UI
 
             // A folder counts as a database when it holds at least one file matching
             // IPDBWell????.dat. Its subfolders are still searched.
-            if (Directory.EnumerateFiles(rootPath, "IPDBWell????.dat").Count() > 0)
+            try
             {
-               folders.Add(rootPath);
+               if (Directory.EnumerateFiles(rootPath, "IPDBWell????.dat").Count() > 0)
+               {
+                  folders.Add(rootPath);
+               }
+            }
+            catch (UnauthorizedAccessException)
+            {
+               // A folder that cannot be read is skipped along with its subfolders.
+               return;
             }
 
             // Stop is checked again before descending, so a stop request prunes the rest of the
@@ -1178,7 +1196,17 @@ namespace FENVITEC.IP.DatabaseUpgrader.UI
             {
                ParallelOptions options = new ParallelOptions();
 
-               Parallel.ForEach(Directory.EnumerateDirectories(rootPath),
+               IEnumerable<string> subfolders;
+               try
+               {
+                  subfolders = Directory.EnumerateDirectories(rootPath);
+               }
+               catch (UnauthorizedAccessException)
+               {
+                  return;
+               }
+
+               Parallel.ForEach(subfolders,
                                 options,
                                 f => FindDatabaseFolders(f, folders));
             }
