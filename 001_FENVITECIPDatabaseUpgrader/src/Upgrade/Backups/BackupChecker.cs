@@ -119,9 +119,8 @@ namespace FENVITEC.IP.DatabaseUpgrader.Upgrade.Backups
 
       if (excludeBackupFolders)
       {
-        // Collects each distinct folder that contains files; empty backup folders hold no files to
-        // exclude.
-        var folders = files.GroupBy((f) => Path.GetDirectoryName(f.FullName)).Select((g) => Path.GetDirectoryName(g.First().FullName));
+        // Collects every folder below the root, including those that hold only subfolders.
+        var folders = directory.GetDirectories("*", SearchOption.AllDirectories).Select((d) => d.FullName);
         var backupFolders = folders.Where((f) => Backup.IsBackupFolderPath(f));
 
         // A prefix test, so a sibling folder whose name starts with a backup folder's full path is
