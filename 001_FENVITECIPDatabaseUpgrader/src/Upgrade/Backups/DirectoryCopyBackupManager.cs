@@ -1,6 +1,7 @@
 using FENVITEC.IP.DatabaseUpgrader.UI;
 using FENVITEC.IP.DatabaseUpgrader.UI.Errors;
 using FENVITEC.IP.Utils;
+using System;
 using System.Collections.Generic;
 using System.IO;
 
@@ -16,6 +17,8 @@ namespace FENVITEC.IP.DatabaseUpgrader.Upgrade.Backups
 
         internal string BackupLocation { get; private set; }
 
+        private readonly HashSet<string> usedFolderNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
         public DirectoryCopyBackupManager(List<IPDatabase> databases) : base()
         {
             Databases = databases;
@@ -26,6 +29,7 @@ namespace FENVITEC.IP.DatabaseUpgrader.Upgrade.Backups
             // Iterates over a snapshot so that changes to Databases during the run do not break
             // the loop.
             IPDatabase[] array = Databases.ToArray();
+            usedFolderNames.Clear();
 
             foreach (IPDatabase database in array)
             {
@@ -87,9 +91,15 @@ namespace FENVITEC.IP.DatabaseUpgrader.Upgrade.Backups
             Progress.CurrentDatabaseName = database.Path;
             Progress.EstimatedTimeRemainingVisable = false;
 
-            // The backup folder takes the database folder's last name, so two databases with the
-            // same folder name map to the same destination.
-            string destination = Path.Combine(BackupLocation, Path.GetFileName(database.Path));
+            // The backup folder takes the database folder's last name; a numeric suffix is added
+            // when that name was already used in this run.
+            string baseName = Path.GetFileName(database.Path);
+            string folderName = baseName;
+            for (int i = 2; !usedFolderNames.Add(folderName); i++)
+            {
+                folderName = baseName + "_" + i;
+            }
+            string destination = Path.Combine(BackupLocation, folderName);
             Log.DatabaseBackupStarted(database, Path.GetFileName(destination));
 
             // A failed copy is reported but does not stop the loop, and the completion is still
