@@ -168,9 +168,12 @@ namespace FENVITEC.IP.DatabaseUpgrader.Upgrade
 						}
 					}
 
-					this.ReportProgress(progress, DatabaseUpgradeAction.Finished);
+					if (!progress.IsCancelled)
+					{
+						this.ReportProgress(progress, DatabaseUpgradeAction.Finished);
 
-					this.log.DatabaseUpgradeFinished(path);
+						this.log.DatabaseUpgradeFinished(path);
+					}
 				}
 				catch (Exception exception)
 				{
