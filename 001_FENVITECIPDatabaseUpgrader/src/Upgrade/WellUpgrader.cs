@@ -37,7 +37,7 @@ namespace FENVITEC.IP.DatabaseUpgrader.Upgrade
             Version version;
             // The state is read inside its own transaction before any lock is taken, so a well
             // that cannot be upgraded is never loaded.
-            WellState WellState = GetWellState(Database.Path, Well, out version);
+            WellState WellState = GetWellState(Database.Path, Well, out version, saveUpToDateWells);
             if (WellState == WellState.Upgradable || (saveUpToDateWells && WellState == WellState.UpToDate))
             {
                 string lockingUser = "";
@@ -94,9 +94,10 @@ namespace FENVITEC.IP.DatabaseUpgrader.Upgrade
 
         /// <summary>
         /// Version is checked before security, so a well that is too old, too new or unversioned
-        /// reports that state even if the user also lacks write access.
+        /// reports that state even if the user also lacks write access; an up-to-date well is
+        /// checked for write access only when it is to be saved.
         /// </summary>
-        public static WellState GetWellState(string path, IWell Well, out Version wellVersion)
+        public static WellState GetWellState(string path, IWell Well, out Version wellVersion, bool saveUpToDateWells = false)
         {
             IDatabaseSession session;
             // With TimeoutBehaviour.None a busy well returns TimedOut at once, with an empty
@@ -105,13 +106,18 @@ namespace FENVITEC.IP.DatabaseUpgrader.Upgrade
             {
                 // Check version number.
                 WellState state = GetWellStateFromVersion(session, out wellVersion);
-                if (state != WellState.Upgradable)
+                if (state != WellState.Upgradable && !(saveUpToDateWells && state == WellState.UpToDate))
                 {
                     return state;
                 }
 
                 // Check user access.
-                state = GetWellStateFromSecurity(path, session);
+                WellState securityState = GetWellStateFromSecurity(path, session);
+                if (securityState != WellState.Upgradable)
+                {
+                    return securityState;
+                }
+
                 return state;
             }
             else
