@@ -363,9 +363,7 @@ namespace Callemex.Projection
         /// <returns>String representing the datum</returns>
         public string GetExternalDatum()
         {
-            // This passes ProjectGCCode although the method is named for the external datum;
-            // GetProjectDatum passes the external code.
-            return _projectionService.GetDatumFromProjectCoordinateSystem(this.ProjectGCCode);
+            return _projectionService.GetDatumFromProjectCoordinateSystem(this.ExternalCRSGCCode);
         }
         /// <summary>
         /// Gets the name of the external datum
