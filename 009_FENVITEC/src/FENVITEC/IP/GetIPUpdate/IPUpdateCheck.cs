@@ -119,6 +119,7 @@ namespace FENVITEC.IP.GetIPUpdate
                     return true;
                 }
                 
+                Application.UseWaitCursor = false;
                 return false;
             }
             form.InvokeMakeTopMost();
