@@ -985,10 +985,10 @@ public class SqueezeType : SharedNameBase
 
 
     /// <summary>
-    /// The getter is internal, so code outside this assembly can assign this collection but cannot
-    /// read it. The constructor still fills it with an empty set.
+    /// Code outside this assembly can both read and assign this collection. The constructor still
+    /// fills it with an empty set.
     /// </summary>
-    public virtual ICollection<CompletionSqueeze> CompletionSqueezes { internal get; set; }
+    public virtual ICollection<CompletionSqueeze> CompletionSqueezes { get; set; }
 
 }
 
