@@ -59,7 +59,7 @@ namespace GARRALIN.Kingdom.POCO
             var assemblyNameOfOracle = new AssemblyName("Oracle.ManagedDataAccess") { Version = new System.Version("4.122.1.0") };
             assemblyNameOfOracle.SetPublicKeyToken(new AssemblyName("x, PublicKeyToken=89b483f429c47342").GetPublicKeyToken());
             assemblyNameOfOracle.CultureInfo = CultureInfo.InvariantCulture;
-            assemblyNameOfOracle.CodeBase = codePath;
+            assemblyNameOfOracle.CodeBase = Path.Combine(codePath, "Oracle.ManagedDataAccess.dll");
 
             // The driver is loaded before its Entity Framework companion, which depends on it.
             Assembly.Load(assemblyNameOfOracle);
@@ -69,7 +69,7 @@ namespace GARRALIN.Kingdom.POCO
             var assemblyNameOfOracleEF = new AssemblyName("Oracle.ManagedDataAccess.EntityFramework") { Version = new System.Version("6.122.1.0") };
             assemblyNameOfOracleEF.SetPublicKeyToken(new AssemblyName("x, PublicKeyToken=89b483f429c47342").GetPublicKeyToken());
             assemblyNameOfOracleEF.CultureInfo = CultureInfo.InvariantCulture;
-            assemblyNameOfOracleEF.CodeBase = codePath;
+            assemblyNameOfOracleEF.CodeBase = Path.Combine(codePath, "Oracle.ManagedDataAccess.EntityFramework.dll");
 
             Assembly.Load(assemblyNameOfOracleEF);
              
