@@ -415,7 +415,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.DataAccess
                                 Id = x.Id,
                                 BoreholeId = x.BoreholeId,
                                 StartDepth = x.StartDepth,
-                                EndDepth = x.StartDepth + ((x.DepthSampleRate.HasValue ? x.DepthSampleRate.Value : -1) * x.ValuesCount - 1)
+                                EndDepth = x.StartDepth + ((x.DepthSampleRate.HasValue ? x.DepthSampleRate.Value : -1) * (x.ValuesCount - 1))
                             }, x => chunk.Contains(x.LogCurveNameId)).ToList());
                     }
                 }
@@ -427,7 +427,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.DataAccess
                             Id = x.Id,
                             BoreholeId = x.BoreholeId,
                             StartDepth = x.StartDepth,
-                            EndDepth = x.StartDepth + ((x.DepthSampleRate.HasValue ? x.DepthSampleRate.Value : -1) * x.ValuesCount - 1)
+                            EndDepth = x.StartDepth + ((x.DepthSampleRate.HasValue ? x.DepthSampleRate.Value : -1) * (x.ValuesCount - 1))
                         }, x => true).ToList());
                 }
 
