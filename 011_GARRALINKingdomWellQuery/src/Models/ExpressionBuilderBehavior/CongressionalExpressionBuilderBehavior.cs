@@ -50,9 +50,12 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                 }
             }
 
-            // Removes the trailing "&& ". If no criterion was set, this cuts into the "(" prefix
-            // and leaves unbalanced text.
-            expBuilder.Remove(expBuilder.Length - 3, 3);
+            // Removes the trailing "&& ". If no criterion was set, the filter matches any row
+            // and the text stays balanced.
+            if (expBuilder[expBuilder.Length - 1] != '(')
+                expBuilder.Remove(expBuilder.Length - 3, 3);
+            else
+                expBuilder.Append("true");
             expBuilder.Append("))");
 
             yield return expBuilder.ToString();
