@@ -1,6 +1,7 @@
 using GARRALIN.Kingdom.WellQuery.Models.Category;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
@@ -37,7 +38,16 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                 else
                 {
                     // An event qualifies when either of its set depths reaches the bound.
-                    yield return $"{category.Operand}.Any(x => (x.StartDepth != null && x.StartDepth >= {values[0]}) || (x.EndDepth != null && x.EndDepth >= {values[0]}))";
+                    double bound;
+                    if (!double.TryParse(values[0].ToString(), out bound) || double.IsNaN(bound) || double.IsInfinity(bound))
+                    {
+                        yield return "false";
+                    }
+                    else
+                    {
+                        var boundText = bound.ToString("R", CultureInfo.InvariantCulture);
+                        yield return $"{category.Operand}.Any(x => (x.StartDepth != null && x.StartDepth >= {boundText}) || (x.EndDepth != null && x.EndDepth >= {boundText}))";
+                    }
                 }
             }
             else if (@operator.Equals(Operator.IsLessThanOrEqualTo))
@@ -76,7 +86,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                     // A fully set event matches when it overlaps the range (start at most 500, end
                     // at least 200), while an event with one depth matches when that depth lies
                     // inside it.
-                    yield return String.Format("{0}.Any(x => (x.StartDepth != null && x.EndDepth != null && x.StartDepth <= {1} && x.EndDepth >= {2})" +
+                    yield return String.Format(CultureInfo.InvariantCulture, "{0}.Any(x => (x.StartDepth != null && x.EndDepth != null && x.StartDepth <= {1} && x.EndDepth >= {2})" +
                     " || (x.StartDepth != null && x.EndDepth == null && x.StartDepth >= {3} && x.StartDepth <= {4})" +
                     " || (x.StartDepth == null && x.EndDepth != null && x.EndDepth >= {5} && x.EndDepth <= {6}))",
                         category.Operand,
