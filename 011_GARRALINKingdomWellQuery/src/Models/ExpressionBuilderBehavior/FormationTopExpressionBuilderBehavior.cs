@@ -46,9 +46,9 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
         public IEnumerable<string> BuildExpressionStringForAll(Category.Category category, Operator @operator, List<object[]> valuesList)
         {
             var valuesListWithAliases = valuesList.Where(x => x.Length > 2).ToList();
-            // Rows of exactly two values take the name-pattern path. Shorter rows fall into
+            // Rows of one or two values take the name-pattern path. Empty rows fall into
             // neither group and are dropped.
-            var valuesListWithOutAliases = valuesList.Where(x => x.Length == 2).ToList();
+            var valuesListWithOutAliases = valuesList.Where(x => x.Length == 1 || x.Length == 2).ToList();
             var Ids = new List<int>();
             var nameIdAuthors = category.NameIdAuthors.ToList();
             if (valuesListWithAliases.Any())
@@ -70,7 +70,8 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                         var currIds = ExpressionHelper.GetIdsByName(@operator, filterTops, TopName).ToList();
                         foreach (var id in currIds)
                         {
-                            Ids.AddRange(GetIdsBasedOnAliasMode(id, TopName, category, aliasMode));
+                            string matchedName = nameIdAuthors.First(x => x.Id == id).Name;
+                            Ids.AddRange(GetIdsBasedOnAliasMode(id, matchedName, category, aliasMode));
                         }
                     }
                 }
@@ -85,7 +86,8 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                     var nameIds = ExpressionHelper.GetIdsByName(@operator, nameIdAuthors, name);
                     foreach (var nameId in nameIds)
                     {
-                        Ids.AddRange(GetIdsBasedOnAliasMode(nameId, name, category, isPriority));
+                        string matchedName = nameIdAuthors.First(x => x.Id == nameId).Name;
+                        Ids.AddRange(GetIdsBasedOnAliasMode(nameId, matchedName, category, isPriority));
                     }
                 }
             }
