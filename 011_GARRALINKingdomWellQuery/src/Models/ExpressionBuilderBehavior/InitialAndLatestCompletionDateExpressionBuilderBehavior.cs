@@ -99,7 +99,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
         {
             var expressionString1 =
                 string.Format(
-                    "b.CompletionHeaders.All(c => c.StartDate == null || c.StartDate <new DateTime({0}, {1}, {2}))",
+                    "b.CompletionHeaders.All(c => c.StartDate == null || c.StartDate <=new DateTime({0}, {1}, {2}))",
                     KingdomConstants.NullDateTime.Year, KingdomConstants.NullDateTime.Month,
                     KingdomConstants.NullDateTime.Day);
             var expressionString2 = "b.CompletionHeaders.Any()";
