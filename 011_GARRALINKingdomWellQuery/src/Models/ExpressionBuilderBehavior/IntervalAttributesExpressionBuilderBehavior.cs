@@ -126,27 +126,34 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
         private string GetExpressionStringForStringType(Operator @operator, params object[] values)
         {
             var attributeId = values[2];
+            var text = EscapeStringLiteral(values[5]);
             if (@operator.Equals(Operator.StringContains))
             {
                 return string.Format(CultureInfo.InvariantCulture,
                     "IntervalTextValues.Any(itv => itv.IntervalAttributeId=={0}&&itv.Value!=null&&itv.Value.Contains(\"{1}\"))",
-                    attributeId, values[5]);
+                    attributeId, text);
             }
             if (@operator.Equals(Operator.StringStartsWith))
             {
                 return string.Format(CultureInfo.InvariantCulture,
                     "IntervalTextValues.Any(itv => itv.IntervalAttributeId=={0}&&itv.Value!=null&&itv.Value.StartsWith(\"{1}\"))",
-                    attributeId, values[5]);
+                    attributeId, text);
             }
             if (@operator.Equals(Operator.StringEndsWith))
             {
                 return string.Format(CultureInfo.InvariantCulture,
                     "IntervalTextValues.Any(itv => itv.IntervalAttributeId=={0}&&itv.Value!=null&&itv.Value.EndsWith(\"{1}\"))",
-                    attributeId, values[5]);
+                    attributeId, text);
             }
             return string.Format(CultureInfo.InvariantCulture,
                 "IntervalTextValues.Any(itv => itv.IntervalAttributeId=={0}&&itv.Value!=null&&itv.Value.Equals(\"{1}\"))",
-                attributeId, values[5]);
+                attributeId, text);
+        }
+
+        private static string EscapeStringLiteral(object value)
+        {
+            var text = Convert.ToString(value, CultureInfo.InvariantCulture) ?? string.Empty;
+            return text.Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
 
 
