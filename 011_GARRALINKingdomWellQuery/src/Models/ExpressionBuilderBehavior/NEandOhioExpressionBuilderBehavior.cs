@@ -39,22 +39,26 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             // three characters can be cut later.
             if (values[2] != null && !string.IsNullOrWhiteSpace(values[2].ToString()))
             {
-                expressionString.Append(string.Format("r.Township==\"{0}\" &&", values[2]));
+                expressionString.Append(string.Format("r.Township==\"{0}\" &&", EscapeText(values[2])));
             }
             if (values[3] != null && !string.IsNullOrWhiteSpace(values[3].ToString()))
             {
-                expressionString.Append(string.Format("r.LotOrSectionNumber==\"{0}\" &&", values[3]));
+                expressionString.Append(string.Format("r.LotOrSectionNumber==\"{0}\" &&", EscapeText(values[3])));
             }
             if (values[4] != null && !string.IsNullOrWhiteSpace(values[4].ToString()))
             {
-                expressionString.Append(string.Format("r.QuadrangeName==\"{0}\" &&", values[4]));
+                expressionString.Append(string.Format("r.QuadrangeName==\"{0}\" &&", EscapeText(values[4])));
             }
             if (values[5] != null)
             {
                 expressionString.Append(BuildExpressionStringByType("r.InternalLotOrSectionIndicator", values[5]));
             }
-            // Removes the last "&&" plus its space. If no value was given, this cuts into
-            // "Any(r=>(" and the expression is malformed.
+            // Removes the last "&&" plus its space. If no value was given, "true" stands in
+            // so the cut does not reach into "Any(r=>(".
+            if (expressionString.ToString().EndsWith("r=>("))
+            {
+                expressionString.Append("true &&");
+            }
             expressionString.Remove(expressionString.Length - 3, 3);
             expressionString.Append("))");
             yield return expressionString.ToString();
@@ -69,19 +73,23 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             expressionString.Append(BuildExpressionStringByType("r.ReferenceLongitude", values[1]));
             if (values[2] != null && !string.IsNullOrWhiteSpace(values[2].ToString()))
             {
-                expressionString.Append(string.Format("r.Township==\"{0}\" &&", values[2]));
+                expressionString.Append(string.Format("r.Township==\"{0}\" &&", EscapeText(values[2])));
             }
             if (values[3] != null && !string.IsNullOrWhiteSpace(values[3].ToString()))
             {
-                expressionString.Append(string.Format("r.LotOrSectionNumber==\"{0}\" &&", values[3]));
+                expressionString.Append(string.Format("r.LotOrSectionNumber==\"{0}\" &&", EscapeText(values[3])));
             }
             if (values[4] != null && !string.IsNullOrWhiteSpace(values[4].ToString()))
             {
-                expressionString.Append(string.Format("r.QuadrangeName==\"{0}\" &&", values[4]));
+                expressionString.Append(string.Format("r.QuadrangeName==\"{0}\" &&", EscapeText(values[4])));
             }
             if (values[5] != null)
             {
                 expressionString.Append(BuildExpressionStringByType("r.InternalLotOrSectionIndicator", values[5]));
+            }
+            if (expressionString.ToString().EndsWith("r=>("))
+            {
+                expressionString.Append("true &&");
             }
             expressionString.Remove(expressionString.Length - 3, 3);
             expressionString.Append("))");
@@ -102,6 +110,11 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                 expressionString.Append(string.Format(CultureInfo.InvariantCulture, "{0}=={1} && ", type, parsedValue));
             }
             return expressionString.ToString();
+        }
+
+        private static string EscapeText(object value)
+        {
+            return value.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
 
         IEnumerable<string> IExpresssionBuilderBehavior.BuildExpressionStringForAll(Category.Category category,
