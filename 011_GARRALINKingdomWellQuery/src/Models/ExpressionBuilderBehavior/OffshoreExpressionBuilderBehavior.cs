@@ -49,9 +49,16 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             {
                 expressionString.Append(string.Format("r.UTMQuadrant==\"{0}\" &&", values[3]));
             }
-            // Cuts the trailing "&&" of the last clause; with every field empty this cuts into the
-            // Any prefix instead.
-            expressionString.Remove(expressionString.Length - 3, 3);
+            // Cuts the trailing "&&" of the last clause; with every field empty the condition is
+            // simply true instead.
+            if (expressionString.ToString().EndsWith("&&"))
+            {
+                expressionString.Remove(expressionString.Length - 3, 3);
+            }
+            else
+            {
+                expressionString.Append("true");
+            }
             expressionString.Append("))");
             yield return expressionString.ToString();
         }
@@ -77,7 +84,14 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             {
                 expressionString.Append(string.Format("r.UTMQuadrant==\"{0}\" &&", values[3]));
             }
-            expressionString.Remove(expressionString.Length - 3, 3);
+            if (expressionString.ToString().EndsWith("&&"))
+            {
+                expressionString.Remove(expressionString.Length - 3, 3);
+            }
+            else
+            {
+                expressionString.Append("true");
+            }
             expressionString.Append("))");
             yield return expressionString.ToString();
         }
