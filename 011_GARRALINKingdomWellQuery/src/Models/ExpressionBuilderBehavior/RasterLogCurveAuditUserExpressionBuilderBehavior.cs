@@ -19,6 +19,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             if (!nameIds.Any() || (nameIds.Any() && nameIds.All(n => n.Id.IsNull())))
             {
                 yield return "false";
+                yield break;
             }
 
             List<string> expressionStrings = ExpressionHelper.BuildExpressionByIds(category, @operator, nameIds, values[0].ToString()).ToList();
