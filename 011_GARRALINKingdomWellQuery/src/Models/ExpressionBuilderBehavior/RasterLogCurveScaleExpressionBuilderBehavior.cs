@@ -44,7 +44,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                 {
                     expressionStringBuilder.Append(".Equals(");
                 }
-                expressionStringBuilder.Append(values[0]);
+                expressionStringBuilder.Append(Convert.ToString(values[0], CultureInfo.InvariantCulture));
                 expressionStringBuilder.Append(")))");
             }
             //appending expression string
@@ -70,9 +70,9 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                 return "true";
             }
             var minValue = 0.0;
-            double.TryParse(values[0].ToString(), out minValue);
+            double.TryParse(Convert.ToString(values.ElementAtOrDefault(0)), out minValue);
             var maxValue = 0.0;
-            double.TryParse(values[1].ToString(), out maxValue);
+            double.TryParse(Convert.ToString(values.ElementAtOrDefault(1)), out maxValue);
             string numberRangeExpressionString;
             if (minValue < maxValue)
             {
@@ -85,7 +85,8 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                   "({0}>={1}&&{0}<={2})", operand, maxValue, minValue);
             }
 
-            var expressionString = string.Format(CultureInfo.InvariantCulture, "{0} != null", operand);
+            var expressionString = string.Format(CultureInfo.InvariantCulture, "{0} != null",
+                operand.EndsWith(".Value") ? operand.Substring(0, operand.Length - ".Value".Length) : operand);
             return string.Format(CultureInfo.InvariantCulture, "({0}&&{1})", expressionString, numberRangeExpressionString);
         }
         /// <summary>
