@@ -77,6 +77,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                     a => new
                     {
                         a.DeviationSurvey,
+                        BoreholeId = a.Borehole.Id,
                         a.Borehole.Well.SurfaceLocX,
                         a.Borehole.Well.SurfaceLocY
                     },
@@ -121,16 +122,16 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                         || (@operator.Equals(Operator.ValueIsEqualTo) && Math.Abs(distance - value) <= 0.1f)
                         || (@operator.Equals(Operator.IsInRange) && distance >= value && distance <= value1))
                     {
-                        // The id comes from the survey, so this line needs a non-null
-                        // DeviationSurvey.
-                        boreholeIds.Add(devaition.DeviationSurvey.BoreholeId);
+                        // The id comes from the deviation's borehole, so a missing survey is
+                        // allowed here.
+                        boreholeIds.Add(devaition.BoreholeId);
                     }
                 }
 
                 // Get the Borehole Ids which don't have Deviation SurveyData
-                var boreholeWithDeviationSurvey = deviations.Select(d => d.DeviationSurvey.BoreholeId).Slice(1000);
+                var boreholeWithDeviationSurvey = deviations.Select(d => d.BoreholeId).Slice(1000);
                 // Stays null when there are no deviations at all, and the later add then falls
-                // back to an empty list.
+                // back to every borehole id.
                 List<int> boreholeIdsWithNoDeviationSurvey = null;
                 // Survey borehole ids are queried in slices of 1000; a borehole lacks a survey
                 // only if it falls outside every slice, hence the intersection.
@@ -152,7 +153,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                         || (@operator.Equals(Operator.ValueIsEqualTo) && Math.Abs(value) <= 0.1f)
                         || (@operator.Equals(Operator.IsInRange) && (0 == value || 0 == value1)))
                 {
-                    boreholeIds.AddRange(boreholeIdsWithNoDeviationSurvey ?? new List<int>());
+                    boreholeIds.AddRange(boreholeIdsWithNoDeviationSurvey ?? kingdom.Get<Borehole, int>(new Borehole(), b => b.Id, b => true).ToList());
                 }
 
                 // Build the expression string about Borehole Ids
