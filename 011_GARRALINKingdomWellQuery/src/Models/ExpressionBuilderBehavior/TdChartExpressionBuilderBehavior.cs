@@ -150,7 +150,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                 foreach (var result in results)
                 {
                     var filter = "b=>(" + result + ")";
-                    var boreholeIdWithActiveLocalTDChart = kingdom.GetBoreholeIds(filter).Distinct();
+                    var boreholeIdWithActiveLocalTDChart = kingdom.GetBoreholeIds(filter).Distinct().ToList();
                     idsWithActiveLocalTDChart = idsWithActiveLocalTDChart.Union(boreholeIdWithActiveLocalTDChart);
                 }
             }
