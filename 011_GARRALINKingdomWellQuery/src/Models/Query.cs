@@ -211,7 +211,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models
             // child collection and need the wrapper.
             if (category.CategoryMetadata.GetType().IsGenericType && category.CategoryMetadata.GetType().GetGenericTypeDefinition() == typeof(TwoPropertiesAcessorExpression<>))
             {
-                expressionList.Add(TwoLevelExpressionString(value));
+                expressionList.Add(TwoLevelExpressionString(category, value));
             }
             else
             {
@@ -221,16 +221,15 @@ namespace GARRALIN.Kingdom.WellQuery.Models
 
         /// <summary>
         /// Wraps a condition for a child collection, for example collection "W.Tops", parameter "t"
-        /// and inner "t.Depth &gt; 5" give "(W.Tops.Any(t=&gt;(t.Depth &gt; 5)))". It uses
-        /// this.Category even when called for a sub-category.
+        /// and inner "t.Depth &gt; 5" give "(W.Tops.Any(t=&gt;(t.Depth &gt; 5)))".
         /// </summary>
-        private string TwoLevelExpressionString(string innerExpression)
+        private string TwoLevelExpressionString(Category.Category category, string innerExpression)
         {
             var expressionStringBuilder = new StringBuilder();
-            expressionStringBuilder.Append("(" + this.Category.CategoryMetadata.ExpressionString);
+            expressionStringBuilder.Append("(" + category.CategoryMetadata.ExpressionString);
             expressionStringBuilder.Append(".Any");
             expressionStringBuilder.Append("(");
-            expressionStringBuilder.Append(this.Category.CategoryMetadata.SecondExpressionParameter);
+            expressionStringBuilder.Append(category.CategoryMetadata.SecondExpressionParameter);
             expressionStringBuilder.Append("=>(");
             expressionStringBuilder.Append(innerExpression);
             expressionStringBuilder.Append(")))");
