@@ -23,7 +23,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models
         }
 
         /// <summary>
-        /// Cuts the text from the second comma through the first "]" out of the full name; if
+        /// Cuts the text from the second comma through the first "]" after it out of the full name; if
         /// either marker is absent the name comes back unchanged.
         /// </summary>
         public static string StripVersionCultureAndPublicKeyToken(System.Type type)
@@ -32,7 +32,9 @@ namespace GARRALIN.Kingdom.WellQuery.Models
 
             var startOfAssemblyInfoIndex = GetIndexOfSecondInstance(typeString, ",");
 
-            var endOfAssemblyInfoIndex = typeString.IndexOf("]", StringComparison.OrdinalIgnoreCase);
+            var endOfAssemblyInfoIndex = startOfAssemblyInfoIndex == -1
+                ? -1
+                : typeString.IndexOf("]", startOfAssemblyInfoIndex, StringComparison.OrdinalIgnoreCase);
 
             if (startOfAssemblyInfoIndex == -1 || endOfAssemblyInfoIndex == -1)
             {
