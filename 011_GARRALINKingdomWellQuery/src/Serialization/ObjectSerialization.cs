@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Threading;
 using System.Xml.Linq;
@@ -11,6 +12,14 @@ namespace GARRALIN.Kingdom.WellQuery.Serialization
     {
         internal static int RetryCount = 600;
         internal static int MillisecondsTimeout = 100;
+
+        private static readonly ConcurrentDictionary<string, XmlSerializer> Serializers = new ConcurrentDictionary<string, XmlSerializer>();
+
+        private static XmlSerializer GetSerializer(Type type, Type[] types)
+        {
+            var key = type.AssemblyQualifiedName + "|" + (types == null ? string.Empty : string.Join("|", Array.ConvertAll(types, t => t == null ? string.Empty : t.AssemblyQualifiedName)));
+            return Serializers.GetOrAdd(key, k => new XmlSerializer(type, types));
+        }
 
         public static XDocument SerializeWithCallbacks<T>(T source) where T : IXmlSerializationCallback
         {
@@ -29,7 +38,7 @@ namespace GARRALIN.Kingdom.WellQuery.Serialization
         public static XDocument Serialize<T>(T source, Type[] types)
         {
             var doc = new XDocument();
-            var serializer = new XmlSerializer(typeof(T), types);
+            var serializer = GetSerializer(typeof(T), types);
 
             using (var writer = doc.CreateWriter())
             {
@@ -131,7 +140,7 @@ namespace GARRALIN.Kingdom.WellQuery.Serialization
                 throw new ArgumentNullException("doc");
             }
 
-            var serializer = new XmlSerializer(typeof(T), types);
+            var serializer = GetSerializer(typeof(T), types);
             T retVal;
 
             using (var reader = doc.CreateReader())
@@ -165,7 +174,7 @@ namespace GARRALIN.Kingdom.WellQuery.Serialization
                     {
                         counter = 0;
                     }
-                    if (counter == 0)
+                    if (counter <= 1)
                     {
                         throw;
                     }
