@@ -141,10 +141,15 @@ namespace GARRALIN.Kingdom.WellQuery
         /// <summary>
         /// This is a depth-first walk through Named Subset references. A name is added after its
         /// children, so dependencies come first. Unknown and legacy names are added as leaves
-        /// without a duplicate check, so they can repeat. There is no cycle guard, so subsets that
-        /// reference each other recurse without end.
+        /// without a duplicate check, so they can repeat. A subset already on the current path is
+        /// skipped, so subsets that reference each other do not recurse without end.
         /// </summary>
         public void GetSubQueryNames(string name, int authorId, List<string> allSubQueryNames)
+        {
+            GetSubQueryNames(name, authorId, allSubQueryNames, new HashSet<string>(StringComparer.OrdinalIgnoreCase));
+        }
+
+        private void GetSubQueryNames(string name, int authorId, List<string> allSubQueryNames, HashSet<string> namesOnPath)
         {
             var wellSubset = SubsetDataStore.Load(name, authorId);
             if (wellSubset == null)
@@ -159,6 +164,11 @@ namespace GARRALIN.Kingdom.WellQuery
                 return;
             }
 
+            if (!namesOnPath.Add(name))
+            {
+                return;
+            }
+
             foreach (var query in wellSubset.Queries.AllQueries)
             {
                 if (query.Category.Name == "Named Subset")
@@ -167,11 +177,13 @@ namespace GARRALIN.Kingdom.WellQuery
                     {
                         for (int index = 0; index < queryExpression.Values.Count(); index++)
                         {
-                            GetSubQueryNames(queryExpression.Values[index].ToString(), authorId, allSubQueryNames);
+                            GetSubQueryNames(queryExpression.Values[index].ToString(), authorId, allSubQueryNames, namesOnPath);
                         }
                     }
                 }
             }
+
+            namesOnPath.Remove(name);
 
             if (!allSubQueryNames.Any(q => q == name))
             {
@@ -616,7 +628,7 @@ namespace GARRALIN.Kingdom.WellQuery
                 using (var kin = Project.GetKingdom())
                 {
                     return kin.GetBoreholeIds(
-                        "b=>" + "true", false).Except(ids);
+                        "b=>" + "true", false).Except(ids ?? Enumerable.Empty<int>());
                 }
             }
 
@@ -662,11 +674,10 @@ namespace GARRALIN.Kingdom.WellQuery
                                         {
                                             var innerQueryIdsPart = kin.GetBoreholeIds("b=>(" + idQueries[jndex] + ")", false).Distinct();
 
-                                            // An empty running list is treated as "not yet
-                                            // started". So under "&&", a part that returns nothing
-                                            // is followed by the next part's IDs instead of an
-                                            // empty intersection.
-                                            if (innerQueryIds.Count == 0)
+                                            // The first part seeds the running list. Later parts
+                                            // are intersected or unioned with it, so under "&&" a
+                                            // part that returns nothing empties the result.
+                                            if (jndex == 1)
                                             {
                                                 innerQueryIds.AddRange(innerQueryIdsPart);
                                             }
@@ -720,10 +731,10 @@ namespace GARRALIN.Kingdom.WellQuery
                                 }
                             }
 
-                            // An empty extracted list counts as "no result yet". Under And, a
-                            // literal list that matched nothing does not empty the chunk when
-                            // queued queries follow.
-                            if (extractedIds.Any())
+                            // Once any literal list was extracted, its result seeds the chunk,
+                            // even when empty. Under And, a literal list that matched nothing
+                            // empties the chunk when queued queries follow.
+                            if (!isFirstExtraction)
                             {
                                 queryExpressionChunkIds = extractedIds;
                             }
@@ -768,13 +779,9 @@ namespace GARRALIN.Kingdom.WellQuery
                             }
                         }
 
-                        // ids stays null only when ExpressionStringGroups yields no chunks, and
-                        // then the retry loop runs again. Any completed chunk assigns ids, even an
-                        // empty list, which ends the loop.
-                        if (ids.IsNotNull())
-                        {
-                            break;
-                        }
+                        // ids stays null only when ExpressionStringGroups yields no chunks. Any
+                        // completed pass ends the loop.
+                        break;
                     }
                     catch (Exception)
                     {
@@ -806,11 +813,11 @@ namespace GARRALIN.Kingdom.WellQuery
                     if (queryWellSubset != null)
                     {
                         // A dynamic subset that names the subset being evaluated contributes
-                        // nothing, which breaks direct self-reference. Only the name is compared,
-                        // so a loop through another subset still recurses. Static subsets use
-                        // their stored IDs.
+                        // nothing, which breaks direct self-reference. A subset already being
+                        // evaluated on this thread also contributes nothing, which breaks loops
+                        // through other subsets. Static subsets use their stored IDs.
                         IEnumerable<int> subsetIds = (queryWellSubset.IsDynamic)
-                           ? (queryWellSubset.Name.Equals(wellSubsetName, StringComparison.OrdinalIgnoreCase) ? Enumerable.Empty<int>() : GetBoreholeIds(queryWellSubset))
+                           ? (queryWellSubset.Name.Equals(wellSubsetName, StringComparison.OrdinalIgnoreCase) ? Enumerable.Empty<int>() : GetBoreholeIdsOutsideCycle(queryWellSubset, wellSubsetName))
                            : queryWellSubset.BoreholeIds;
 
                         if (ids.IsNull())
@@ -834,6 +841,31 @@ namespace GARRALIN.Kingdom.WellQuery
             }
 
             return ids;
+        }
+
+        [ThreadStatic]
+        private static HashSet<string> _subsetsInEvaluation;
+
+        private IEnumerable<int> GetBoreholeIdsOutsideCycle(WellSubset wellSubset, string referencingSubsetName)
+        {
+            var inEvaluation = _subsetsInEvaluation ?? (_subsetsInEvaluation = new HashSet<string>(StringComparer.OrdinalIgnoreCase));
+            if (inEvaluation.Contains(wellSubset.Name ?? string.Empty))
+            {
+                return Enumerable.Empty<int>();
+            }
+
+            bool added = inEvaluation.Add(referencingSubsetName ?? string.Empty);
+            try
+            {
+                return GetBoreholeIds(wellSubset);
+            }
+            finally
+            {
+                if (added)
+                {
+                    inEvaluation.Remove(referencingSubsetName ?? string.Empty);
+                }
+            }
         }
 
         /// <summary>
