@@ -145,10 +145,8 @@ namespace GARRALIN.Security.Accessor {
     }
 
     bool IAdministratorScripts.AssignAdministratorPrivilege(string username, bool set) {
-      if (Scripts.IsServerAdministrator() || Scripts.IsProjectAdministrator()) {
-        if (!set) {
-          return false;
-        }
+      if (!Scripts.IsServerAdministrator() && !Scripts.IsProjectAdministrator()) {
+        return false;
       }
 
       var roleName = "TksAdmin";
@@ -410,7 +408,7 @@ namespace GARRALIN.Security.Accessor {
     #region ================================================================= Non Interface Methods
 
     internal bool RevokeAllPermissionsFromUser(string username) {
-      if (!Scripts.IsProjectAdministrator() || !Scripts.IsUserExists(username)) {
+      if ((!Scripts.IsProjectAdministrator() && !Scripts.IsServerAdministrator()) || !Scripts.IsUserExists(username)) {
         return false;
       }
 
@@ -441,7 +439,7 @@ namespace GARRALIN.Security.Accessor {
     }
 
     internal bool RevokeAllRolesFromUser(string username) {
-      if (!Scripts.IsProjectAdministrator() || !Scripts.IsUserExists(username)) {
+      if ((!Scripts.IsProjectAdministrator() && !Scripts.IsServerAdministrator()) || !Scripts.IsUserExists(username)) {
         return false;
       }
 
