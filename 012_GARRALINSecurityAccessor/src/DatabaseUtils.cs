@@ -153,7 +153,7 @@ namespace GARRALIN.Security.Accessor
 
             var edmConnectionBuilder = new StringBuilder();
             edmConnectionBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0}-{1}-{2}-{3}",
-                connectionParams.ServerName.Split('\\').Last(),
+                String.Join("_", connectionParams.ServerName.Split('\\').Last().Split(Path.GetInvalidFileNameChars())),
                 (connectionParams.IsOracle
                     ? connectionParams.SchemaName
                     : connectionParams.DatabaseName),
@@ -389,7 +389,7 @@ namespace GARRALIN.Security.Accessor
                     case "HASACCESSTOALLAUTHORS":
                         propertyAttribute = element.Attributes("Name").FirstOrDefault();
                         if (propertyAttribute != null)
-                            propertyAttribute.SetValue($"{propertyAttribute.Value}");
+                            propertyAttribute.SetValue($"{propertyAttribute.Value}Internal");
                         break;
                 }
             }
