@@ -28,6 +28,9 @@ namespace GARRALIN.Security.Accessor
             DynInvoker.SetProperty(
                 parameter, "Value", value);
 
+            DynInvoker.SetProperty(
+                parameter, "ParameterName", name);
+
             return parameter;
         }
     }
