@@ -427,11 +427,11 @@ namespace GARRALIN.Security.Accessor
                 {
                     using (var context = GetContext())
                     {
-                        var clean = context.Get<AuthorPermission>().Select(s => s.Id);
-                        // Delete opens its own context. The id query above is still executed
-                        // through the outer context, which stays open until this block ends.
+                        var clean = context.Get<AuthorPermission>().Select(s => s.Id).ToList();
+                        // Delete opens its own context. The ids above are read through the outer
+                        // context first, which stays open until this block ends.
                         Delete<AuthorPermission>(clean);
-                        var clean1 = context.Get<UserLoginName>().Select(s => s.Id);
+                        var clean1 = context.Get<UserLoginName>().Select(s => s.Id).ToList();
                         Delete<UserLoginName>(clean1);
                     }
                 }
@@ -476,9 +476,9 @@ namespace GARRALIN.Security.Accessor
                 {
                     if (persistSettings == false)
                     {
-                        var clean = context.Get<AuthorPermission>().Select(s => s.Id);
+                        var clean = context.Get<AuthorPermission>().Select(s => s.Id).ToList();
                         Delete<AuthorPermission>(clean);
-                        var clean1 = context.Get<UserLoginName>().Select(s => s.Id);
+                        var clean1 = context.Get<UserLoginName>().Select(s => s.Id).ToList();
                         Delete<UserLoginName>(clean1);
                     }
                     // When turning security off, the stored flag is cleared before the database
@@ -550,9 +550,10 @@ namespace GARRALIN.Security.Accessor
                 {
                     return true;
                 }
-                // This change is made on a context that is disposed without SaveChanges, so only
-                // the database privilege below is actually applied.
+                // The stored flag is saved through Add before the database privilege below is
+                // applied.
                 user.IsAdmin = set;
+                Add(user);
             }
             AdministratorScripts.AssignAdministratorPrivilege(username, set);
             return true;
@@ -840,9 +841,8 @@ namespace GARRALIN.Security.Accessor
                 }
                 else
                 {
-                    // If no grant ran, joined is still empty, so any user found in the directory
-                    // is queued for update, possibly with an empty login name.
-                    if (string.Compare(joined, loginName, StringComparison.CurrentCultureIgnoreCase) != 0)
+                    // If no grant ran, joined is still empty and the stored login name is kept.
+                    if (!string.IsNullOrEmpty(joined) && string.Compare(joined, loginName, StringComparison.CurrentCultureIgnoreCase) != 0)
                     {
                         user.LoginName = joined;
                         changeUsers.Add(user);
