@@ -576,11 +576,10 @@ namespace GARRALIN.Security.Accessor
         bool IAdministratorScripts.AssignAdministratorPrivilege(string username, bool @set)
         {
 
-            // Removal is refused when the caller is a server or project administrator, while
-            // adding goes ahead for anyone who reaches this method.
-            if (this.Scripts.IsServerAdministrator() || this.Scripts.IsProjectAdministrator())
-                if (!@set)
-                    return false;
+            // Adding and removal are both refused unless the caller is a server or project
+            // administrator.
+            if (!this.Scripts.IsServerAdministrator() && !this.Scripts.IsProjectAdministrator())
+                return false;
 
             string user_role_name = this.Scripts.GetRoleName("TksAdmin");
 
