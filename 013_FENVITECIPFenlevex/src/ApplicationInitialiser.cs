@@ -286,7 +286,7 @@ namespace FENVITEC.IP.Fenlevex
 			// Falls back to this assembly's folder when no install path is known for the version.
 			string programFileName = VersionManager.GetInstallPathForVersion(version);
 			if (programFileName == null)
-				programFileName = Path.GetDirectoryName(typeof(ApplicationInitialiser).Assembly.Location);
+				programFileName = Path.GetDirectoryName(typeof(ApplicationInitialiser).Assembly.Location) + "\\";
 			if (!programFileName.EndsWith("\\"))
 				programFileName = programFileName.Substring(0, programFileName.LastIndexOf('\\') + 1);
 			return programFileName;
