@@ -109,6 +109,7 @@ namespace FENVITEC.IP.Fenlevex
 
             if (commandsList.Length == 0)
             {
+                RestoreApplication(api);
                 return;
             }
 
