@@ -108,9 +108,9 @@ namespace FenleVex.ProfileManagement
                 }
                 else if (!userExists)
                 {
-                    // This joins without a separator, so it only forms a valid path when the file
-                    // name begins with a backslash. That differs from UserFile, which inserts one.
-                    string userPath = userDirName + Path.GetDirectoryName(file);
+                    // The directory is taken from the full user path, so it uses the same
+                    // separator that UserFile inserts.
+                    string userPath = Path.GetDirectoryName(userFile);
                     Log(" File doesn't exist in user directory, creating...");
                     if (!Directory.Exists(userPath))
                     {
