@@ -140,7 +140,7 @@ namespace FENVITEC.IP.Fenlevex
 
 					// In the even the upgraded from Version is 3.4 or Earlier, set the oldFilesPath to the original location and not
 					// the AppData Path.  This will allow the settings to be implemented correctly.
-					if (VersionManager.CompareVersions(prevVersion, "3.4") == -1)
+					if (VersionManager.CompareVersions(prevVersion, "3.4") != 1)
 						oldProgFilesPath = ApplicationInitialiser.GetProgramFilePath(prevVersion);
 					// Each import step opens its own log in the working folder.
 					ProgressLogger.Initialise(ApplicationInitialiser.WorkingFolder, @"\CopySettingsLog.txt");
