@@ -99,7 +99,10 @@ namespace FENVITEC.IP.Fenlevex {
 
 		public static string GetInstallPathForVersion(string version) {
 			// Returns null when no install path is stored for that version.
-			return ( string ) Branding.GetApplicationRootKey().GetValue(regKeyName + version);
+			RegistryKey rk = Branding.GetApplicationRootKey();
+			if ( rk == null )
+				return null;
+			return ( string ) rk.GetValue(regKeyName + version);
 		}
     }
 }
