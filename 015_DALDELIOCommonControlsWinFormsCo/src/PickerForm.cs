@@ -73,7 +73,9 @@ namespace DALDELIO.Common.Controls.WinForms.ColourPicker
             // close the picker while the dialog is up.
             closeOnDeactivate = false;
             colorDialog.Color = InitialColour;
-            if (colorDialog.ShowDialog() == DialogResult.OK)
+            var result = colorDialog.ShowDialog();
+            closeOnDeactivate = true;
+            if (result == DialogResult.OK)
                 chosenColor(colorDialog.Color);
         }
 
@@ -317,7 +319,7 @@ namespace DALDELIO.Common.Controls.WinForms.ColourPicker
         }
         private void PickerForm_Deactivate(object sender, EventArgs e)
         {
-            // Losing focus closes the picker unless the colour dialog has been opened from it.
+            // Losing focus closes the picker unless the colour dialog opened from it is showing.
             if (closeOnDeactivate) Close();
         }
     }
