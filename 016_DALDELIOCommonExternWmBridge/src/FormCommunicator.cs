@@ -77,6 +77,16 @@ namespace DALDELIO.Common.ExternWmBridge
 
             public IntPtr lpData;
         }
+
+        // Writes the struct in the native layout, where dwData is pointer-sized.
+        private static IntPtr ToNativeCopyData(COPYDATASTRUCT data)
+        {
+            IntPtr ptr = Marshal.AllocHGlobal(IntPtr.Size * 3);
+            Marshal.WriteIntPtr(ptr, 0, new IntPtr(data.dwData));
+            Marshal.WriteInt32(ptr, IntPtr.Size, data.cbData);
+            Marshal.WriteIntPtr(ptr, IntPtr.Size * 2, data.lpData);
+            return ptr;
+        }
         #endregion
 
 
@@ -133,8 +143,7 @@ namespace DALDELIO.Common.ExternWmBridge
             myStruct.cbData = 0;
             myStruct.dwData = messagePayload;
             myStruct.lpData = IntPtr.Zero;
-            IntPtr lParam = Marshal.AllocHGlobal(Marshal.SizeOf(myStruct));
-            Marshal.StructureToPtr(myStruct, lParam, true);
+            IntPtr lParam = ToNativeCopyData(myStruct);
             IntPtr sendResult = IntPtr.Zero;
             try
             {
@@ -162,8 +171,7 @@ namespace DALDELIO.Common.ExternWmBridge
             myStruct.lpData = pinnedMessagePayload.AddrOfPinnedObject(); 
             myStruct.cbData = messagePayload.Length;
 
-            IntPtr lParam = Marshal.AllocHGlobal(Marshal.SizeOf(myStruct));
-            Marshal.StructureToPtr(myStruct, lParam, false);
+            IntPtr lParam = ToNativeCopyData(myStruct);
             try
             {
                 IntPtr sendResult = SendMessage(myPartnerHwnd, FormCommunicator.WM_COPYDATA, (IntPtr)messageCode, lParam);
