@@ -77,7 +77,12 @@ namespace DALDELIO.Common.GenericMessageProcessor
                     using (var cs = new CryptoStream(ms, decryptor, CryptoStreamMode.Read))
                     {
                         var data = new byte[cipher.Length];
-                        var dataLength = cs.Read(data, 0, data.Length);
+                        var dataLength = 0;
+                        int read;
+                        while ((read = cs.Read(data, dataLength, data.Length - dataLength)) > 0)
+                        {
+                            dataLength += read;
+                        }
                         return TruncateArray(data, dataLength);
                     }
                 }
