@@ -22,8 +22,10 @@ namespace DALDELIO.Common.WindowsMessagingChannel
 
 			if (cds.lpData != IntPtr.Zero)
 			{
-				// Reads until the first zero byte, not cbData bytes.
-				return Marshal.PtrToStringAnsi(cds.lpData);
+				// Reads at most cbData bytes, stopping at the first zero byte.
+				string text = Marshal.PtrToStringAnsi(cds.lpData, cds.cbData);
+				int zero = text.IndexOf('\0');
+				return zero >= 0 ? text.Substring(0, zero) : text;
 			}
 
 			return string.Empty;
