@@ -57,18 +57,18 @@ namespace DALDELIO.Common.WindowsMessagingChannel
 
         public void SendString(int msgType, int objectId, string msg)
         {
-            Send(msgType, GetCdsForString(msgType, objectId, msg), null);
+            IntPtr data = Marshal.StringToHGlobalAnsi(msg);
+            try
+            {
+                Send(msgType, new COPYDATASTRUCT(objectId, msg.Length + 1, data), null);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(data);
+            }
 
             // Ensure that the above message gets received.
             Application.DoEvents();
-        }
-
-        private COPYDATASTRUCT GetCdsForString(int msgType, int objectId, string msg)
-        {
-            return new COPYDATASTRUCT(
-                objectId,
-           	    msg.Length + 1,
-                System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(msg));
         }
 
         public bool Send(int messageType, int objectID, byte[] dataToSend)
@@ -154,12 +154,7 @@ namespace DALDELIO.Common.WindowsMessagingChannel
                         break;
 
                     case FINISHED_WITH_DATA:
-                        // Free any unmanaged stuff that was allocated to send data with this message
-                        IntPtr ptr = IntPtr.Zero;
-                        if (!ptr.Equals(m.LParam))
-                        {
-                            Marshal.FreeHGlobal(m.LParam);
-                        }
+                        // The data received with this message is owned by the system and is released by it.
                         break;
 
                     default:
@@ -192,10 +187,11 @@ namespace DALDELIO.Common.WindowsMessagingChannel
                 var tmpHandle = handleConnected;
                 handleConnected = IntPtr.Zero;
 
+                IntPtr data = Marshal.StringToHGlobalAnsi(disconnectionMessage);
                 SendToHandle(
                     GOODBYE,
-                    this.GetCdsForString(GOODBYE, 0, disconnectionMessage),
-                    null,
+                    new COPYDATASTRUCT(0, disconnectionMessage.Length + 1, data),
+                    () => Marshal.FreeHGlobal(data),
                     tmpHandle);
 
                 // Raise an event stating that the connection has been closed.
@@ -226,7 +222,7 @@ namespace DALDELIO.Common.WindowsMessagingChannel
                     // We will give our own handle, so the other form can send messages back to us as well.
                     this.SendToHandle(
                         HELLO,
-                        this.Handle,
+                        new COPYDATASTRUCT { dwData = this.Handle },
                         null,
                         this.handleToTryConnecting);
                 }
