@@ -19,6 +19,7 @@ public class TController
     private TMainform FMainForm;
     private TCommandManager FCommandManager;
     internal PointF newShapeLocation;
+    private TDrawingForm FImageForm;
 
     private void InsertImage(bool Linked) {
         if (MainForm.ActiveDrawingForm != null) {
@@ -64,6 +65,7 @@ public class TController
         try 
         {
             filename = df.Filename;
+            FImageForm = df;
             if (GetFilename) filename = MainForm.GetSaveFileName();
             if (String.IsNullOrEmpty(filename)) {
                 return;
@@ -74,10 +76,10 @@ public class TController
                 // filename and dirty flag as they were.
                 if (!SaveAs) {
                     df.Filename = filename;
-                    MainForm.ActiveDrawingForm.ResolveRelativePaths();
+                    df.ResolveRelativePaths();
                 }
                 else
-                    MainForm.ActiveDrawingForm.DrawingWorkSpace.ResolveRelativePaths(Path.GetDirectoryName(filename));
+                    df.DrawingWorkSpace.ResolveRelativePaths(Path.GetDirectoryName(filename));
                 df.DrawingWorkSpace.DrawingSurface.Save(filename);
                 if (!SaveAs)
                     df.IsDirty = false;
@@ -123,10 +125,10 @@ public class TController
                                         else {
                                             if (!SaveAs) {
                                                 df.Filename = filename;
-                                                MainForm.ActiveDrawingForm.ResolveRelativePaths();
+                                                df.ResolveRelativePaths();
                                             }
                                             else
-                                                MainForm.ActiveDrawingForm.DrawingWorkSpace.ResolveRelativePaths(Path.GetDirectoryName(filename));
+                                                df.DrawingWorkSpace.ResolveRelativePaths(Path.GetDirectoryName(filename));
                                             TDataReaderWriter.Save(filename, df.DrawingWorkSpace);
                                             if (!SaveAs)
                                                 df.IsDirty = false;
@@ -137,6 +139,9 @@ public class TController
         }
         catch (Exception E) {
             MainForm.ShowError("Unable to save : " + df.Text + "\r\n" + E.Message);
+        }
+        finally {
+            FImageForm = null;
         }
     }
 
@@ -415,7 +420,7 @@ public class TController
     /// current view scale.
     /// </summary>
     private Image CreateDocumentImage() {
-        TDrawingWorkSpace dw = MainForm.ActiveDrawingForm.DrawingWorkSpace;
+        TDrawingWorkSpace dw = (FImageForm ?? MainForm.ActiveDrawingForm).DrawingWorkSpace;
         Graphics g = dw.CreateGraphics();
         float g_dpiX = g.DpiX;
         float g_dpiY = g.DpiY;
