@@ -198,6 +198,7 @@ namespace FENVITEC.IP.MontageBuilder
 
                         case THitTest.HT_Vertex:
                             // A vertex drag works on the first selected shape only.
+                            if (this.shapes == null) break;
                             TShape shape0 = shapes[0];
               PointF[] pts = null;
               if (oldOffset != PointF.Empty)
@@ -225,7 +226,8 @@ namespace FENVITEC.IP.MontageBuilder
                         DrawingWorkSpace().Cursor = Cursors.Default;
                     }
 
-                    shapes = DrawingWorkSpace().DrawingSurface.SelectedShapes;
+                    // A local, so hovering leaves the shapes of the last press alone.
+                    TShapeCollection shapes = DrawingWorkSpace().DrawingSurface.SelectedShapes;
                     // Walk from the end so the topmost shape wins; selected shapes are checked
                     // first so their vertices take priority.
                     for (int j = shapes.Count-1; j >= 0; j--)
@@ -450,7 +452,17 @@ namespace FENVITEC.IP.MontageBuilder
         {
           // Erasing needs a preview to have been drawn, otherwise there are no stored points for
           // this shape.
-          if (this.oldOffset != PointF.Empty)
+          if ((this.oldOffset != PointF.Empty) && (ht == THitTest.HT_Vertex))
+          {
+            if (shape == shapes[0])
+            {
+              PointF[] pts = null;
+              shape.PreviewMoveSelectedVertexBy(oldOffset, ref pts);
+              DrawUtils.DrawReversibleLines(DrawingWorkSpace().Handle, DrawingWorkSpace().SurfaceToClient(pts),
+                Color.Gray);
+            }
+          }
+          else if (this.oldOffset != PointF.Empty)
           {
             Point[] oldPts = (System.Drawing.Point[])this.oldPts[shape];
             DrawUtils.DrawReversibleLines(DrawingWorkSpace().Handle, oldPts,
