@@ -439,7 +439,8 @@ namespace FENVITEC.IP.MontageBuilder.UI
 				this.SurfaceScale = x3;
 			}
 
-			this.AutoScrollPosition = this.SurfaceToClient(a);
+			System.Drawing.Point target = this.SurfaceToClient(a);
+			this.AutoScrollPosition = new System.Drawing.Point(target.X - this.AutoScrollPosition.X, target.Y - this.AutoScrollPosition.Y);
 		}
 
 		/// <summary>
