@@ -1178,7 +1178,11 @@ namespace FENVITEC.IP.MontageBuilder.UI {
 				if (string.CompareOrdinal(cbZoomScale.Text, "Fit Window") == 0)
 					drwForm.DrawingWorkSpace.ZoomFitWindow();
 				else
-					drwForm.DrawingWorkSpace.SurfaceScale = (float) (Convert.ToSingle(cbZoomScale.Text.Replace("%", "")) / 100d);
+				{
+					float scale;
+					if (float.TryParse(cbZoomScale.Text.Replace("%", ""), out scale))
+						drwForm.DrawingWorkSpace.SurfaceScale = (float) (scale / 100d);
+				}
 				drwForm.DrawingWorkSpace.Invalidate();
 			}
 		}
@@ -1279,7 +1283,7 @@ namespace FENVITEC.IP.MontageBuilder.UI {
 				if (DResult == DialogResult.Yes && FMenuItemClick != null)
 					FMenuItemClick(sender, new ToolBarButtonClickEventArgs(tbbSave));
 
-				e.Cancel = DResult == DialogResult.Cancel;
+				e.Cancel = DResult == DialogResult.Cancel || (DResult == DialogResult.Yes && drwForm.IsDirty);
 			}
 			// The text box settings window drops its text box when that box belongs to the closing
 			// document.
