@@ -77,9 +77,9 @@ namespace IxteVio.Carto.Factory
 
         public override int GetHashCode()
         {
-            // The hash uses the case-sensitive name while Equals ignores case, so names that
-            // differ only in case may hash differently.
-            return this.m_name.GetHashCode() & this.m_value.GetHashCode();
+            // The hash uses the upper-cased name, matching the case-insensitive comparison in
+            // Equals.
+            return this.m_name.ToUpper().GetHashCode() & this.m_value.GetHashCode();
         }
     }
 }
