@@ -164,8 +164,8 @@ namespace IxteVio.Carto.Factory
             int result = 0;
             for (int i = 0; i < m_values.Length; i++)
 			{
-                result += m_values[i].GetHashCode();
-                result %= HASH_LIMIT;
+                int h = m_values[i].GetHashCode() % HASH_LIMIT;
+                result = (result + h + HASH_LIMIT) % HASH_LIMIT;
             }
             return result;
         }
