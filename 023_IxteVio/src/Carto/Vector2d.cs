@@ -105,7 +105,7 @@ namespace IxteVio.Carto {
         /// <param name="obj">The value to compare this Vector2d to.</param>
         /// <returns>Returns true if the test object is equal to this Vector2d.</returns>
         public override bool Equals(Object obj) {
-            if (obj is Vector2d) {
+            if (obj != null && obj.GetType() == this.GetType()) {
                 Vector2d dp = (Vector2d)obj;
                 // Only another Vector2d can be equal, so a Point2d at the same location is never
                 // equal to a vector.
