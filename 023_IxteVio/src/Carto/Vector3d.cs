@@ -92,10 +92,10 @@ namespace IxteVio.Carto {
                 return 1;
             }
             Vector3d v3 = (Vector3d)p;
-            // A NaN Z sorts last. If both Z values are NaN the method returns 0 at once, and
-            // inclination is never compared.
+            // A NaN Z sorts last. If both Z values are NaN the Z values count as equal, and
+            // inclination decides.
             if (Double.IsNaN(this.Z) && Double.IsNaN(v3.Z)) {
-                return 0;
+                // Both NaN: fall through to the inclination comparison.
             } else {
                 if (Double.IsNaN(this.Z)) {
                     return 1;
@@ -104,7 +104,7 @@ namespace IxteVio.Carto {
                     return -1;
                 }
             }
-            double dif = this.Z - v3.Z;
+            double dif = Double.IsNaN(this.Z) ? 0 : this.Z - v3.Z;
             if (dif != 0) {
                 if (dif > 0) {
                     return 1;
