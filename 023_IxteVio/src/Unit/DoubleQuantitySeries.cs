@@ -253,8 +253,8 @@ namespace IxteVio.Unit
     	        double value;
     	        byte[] bits;
 
-    	        // The checksum XORs the low and high 32-bit halves of every double. If a change
-    	        // leaves the XOR the same, the old string is reused.
+    	        // The checksum XORs the low and high 32-bit halves of every double. A series whose
+    	        // array has been handed out through Values is always rebuilt.
     	        if (m_isDirty || !m_isCheckSum)
     	        {
     	            checkSum = 0;
@@ -267,7 +267,7 @@ namespace IxteVio.Unit
 		            }
         		}
 
-    	        if (checkSum != m_checksum || m_stringForm == null)
+    	        if (m_isDirty || checkSum != m_checksum || m_stringForm == null)
                 {
                     StringBuilder buf = new StringBuilder();
                     buf.Append('(');
@@ -315,7 +315,6 @@ namespace IxteVio.Unit
         	        // never changes is formatted just once.
         	        m_isCheckSum = true;
         	        m_checksum = checkSum;
-        	        m_isDirty = false;
         	        m_stringForm = buf.ToString();
             	}
 
@@ -331,11 +330,10 @@ namespace IxteVio.Unit
             /// </returns>
     		public override int GetHashCode()
     		{
-                IUnit unit = this.Unit;
     	        if (m_values == null)
     	            return base.GetHashCode();
     	        else
-    	            return m_values.Length % unit.GetHashCode();
+    	            return m_values.Length;
             }
 
 		/// <summary>
