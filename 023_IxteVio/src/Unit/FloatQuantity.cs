@@ -174,9 +174,9 @@ namespace IxteVio.Unit
         /// <since>IxteVio 1.1</since>
         public override int GetHashCode()
         {
-            // The hash comes from the text form, which includes value and unit. Two quantities
-            // that are Equals after a unit conversion can therefore still hash differently.
-            return ToString().GetHashCode();
+            // Quantities in different but convertible units can be Equals, and no unit-independent
+            // form is available here, so all quantities share one hash value.
+            return typeof(FloatQuantity).GetHashCode();
         }
 
 
