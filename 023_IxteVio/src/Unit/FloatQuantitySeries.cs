@@ -363,15 +363,14 @@ namespace IxteVio.Unit
                 {   // OK, calculate check sum no hurry
                     float f = (float)v;
                     byte[] bytes = BitConverter.GetBytes(f);
-                    // XOR is order-insensitive, and swapped elements or equal pairs cancel out. In
-                    // those cases the old string can be reused, unless the dirty flag has already
-                    // reset the checksum.
+                    // XOR is order-insensitive, and swapped elements or equal pairs cancel out, so
+                    // a dirty series is rebuilt whatever the checksum.
                     check_sum ^= BitConverter.ToUInt32(bytes, 0);
                 }
             }
 
             // Calculate the contents string
-            if (check_sum != m_checksum || m_stringForm == null)
+            if (m_isDirty || check_sum != m_checksum || m_stringForm == null)
             {   // New content only
                 StringBuilder sb = new StringBuilder();
                 sb.Append('(');
@@ -380,7 +379,7 @@ namespace IxteVio.Unit
                 {   // (+++, null, ---)
                     // A value equal to the null marker prints as "null", giving output such as
                     // "(1.5, null, 2) 'ft'".
-                    if (m_values[0] == m_nullValue)
+                    if (IsNullValue(m_values[0], m_nullValue))
                     {
                         sb.Append("null");
                     }
@@ -393,7 +392,7 @@ namespace IxteVio.Unit
                         for (int i = 1; i < m_values.Length; i++)
                         {
                             sb.Append(", ");
-                            if (m_values[i] == m_nullValue)
+                            if (IsNullValue(m_values[i], m_nullValue))
                             {
                                 sb.Append("null");
                             }
@@ -507,6 +506,11 @@ namespace IxteVio.Unit
 
         #endregion object method overrides
 
+        private static bool IsNullValue(float value, float nullValue)
+        {
+            return value == nullValue || (Single.IsNaN(nullValue) && Single.IsNaN(value));
+        }
+
         private int CompareArrays(float[] left, float leftNull,
                                   float[] right, float rightNull,
                                   bool considerNull)
@@ -527,9 +531,9 @@ namespace IxteVio.Unit
                     {   // Nulls matter...
                         // A null entry sorts after a non-null entry at the same index, and two
                         // null entries count as equal.
-                        if (left[i] == leftNull)
+                        if (IsNullValue(left[i], leftNull))
                         {
-                            if (right[i] == rightNull)
+                            if (IsNullValue(right[i], rightNull))
                             {  // Both are null, so equal
                                 continue;
                             }
@@ -538,13 +542,13 @@ namespace IxteVio.Unit
                                 return 1;
                             }
                         }
-                        else if (right[i] == rightNull)
+                        else if (IsNullValue(right[i], rightNull))
                         {  // We're not-null, and right is, so we sort before it
                             return -1;
                         }
                     }
                     // else compare actual values
-                    if (left[i] != right[i]) {
+                    if (left[i].CompareTo(right[i]) != 0) {
                         return left[i].CompareTo((float) right[i]);
                     }
                 }
