@@ -13,7 +13,7 @@ namespace com.ixtevio
 	{
 		/// <summary>
 		/// Unlike the other Info wrappers, release is a single eqg call with 1u and no separate
-		/// delete. A null pointer is skipped, and the field is not reset afterwards.
+		/// delete. A null pointer is skipped, and the field is reset to null afterwards.
 		/// </summary>
 		[Description("Default destructor.")]
 		private unsafe void ReleaseUnmanaged()
@@ -22,6 +22,7 @@ namespace com.ixtevio
 			if (ptr != null)
 			{
 				Module1.eqg(ptr, 1u);
+				_unmanaged = null;
 			}
 		}
 
