@@ -63,9 +63,10 @@ namespace com.ixtevio
         /// </summary>
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool flag)
         {
-            if (flag)
+            if (flag && _unmanaged != null)
             {
 				NativeMethods.delete(_unmanaged);
+				_unmanaged = null;
             }
         }
 
