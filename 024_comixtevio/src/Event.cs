@@ -101,7 +101,10 @@ namespace com.ixtevio
         {
           // Passes the field directly rather than through an accessor, so no override can change
           // which pointer is destroyed.
-          Module1.galrinia_EventHandler_destruct(_unmanaged,1);
+          if(_unmanaged != null) {
+            Module1.galrinia_EventHandler_destruct(_unmanaged,1);
+            _unmanaged = null;
+          }
         }
       }
     }
