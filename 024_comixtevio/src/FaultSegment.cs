@@ -29,6 +29,7 @@ namespace com.ixtevio
                 // When no native object is wrapped, this is a no-op. The 1U argument is passed to
                 // the native call as is.
                 NativeMethods.galrinia_FaultSegment_vectoroff_vcall(_unmanaged, 1U);
+                this._unmanaged = null;
             }
         }
 
