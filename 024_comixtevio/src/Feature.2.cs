@@ -65,7 +65,11 @@ namespace com.ixtevio
         unsafe
         {
           // Uses the virtual unmanaged(), so an override also changes which pointer is destroyed.
-          Module1.galrinia_PointFeature_destruct(unmanaged(),1);
+          galrinia_PointFeature* p = unmanaged();
+          if(p!=null) {
+            Module1.galrinia_PointFeature_destruct(p,1);
+            _unmanaged = null;
+          }
         }
       }
     }
@@ -363,8 +367,10 @@ namespace com.ixtevio
       void* nothing;
       // Only a non-null pointer reaches the native destructor. A null pointer means there is
       // nothing to release.
-      if(p!=null)
+      if(p!=null) {
         nothing = Module1.galrinia_PointLayer_destruct(p,1);
+        _unmanaged = null;
+      }
       else
         nothing=null;
     }
