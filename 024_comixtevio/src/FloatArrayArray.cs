@@ -22,6 +22,7 @@ namespace com.ixtevio
 				// nothing is touched after the delete.
 				NativeMethods.DestroyFloatArrayArray(ptr);
 				NativeMethods.delete((void*)ptr);
+				_unmanaged = null;
 				}
 		}
 
