@@ -72,9 +72,10 @@ namespace com.ixtevio
     /// </summary>
     protected unsafe virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      if (disposing)
+      if (disposing && _unmanaged != null)
       {
         galrinia_wrapper.delete((void *)_unmanaged);
+        _unmanaged = null;
       }
     }
 
