@@ -90,6 +90,7 @@ namespace com.ixtevio
     private unsafe void C_delete()
     {
       galrinia_Grid2dValues *objPtr = _unmanaged;
+      _unmanaged = null;
       if (objPtr != null)
       {
         // Runs the native destructor, then frees the block; a null pointer does nothing.
