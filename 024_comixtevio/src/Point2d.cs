@@ -65,7 +65,11 @@ namespace com.ixtevio
         {
             if (flag)
             {
-				NativeMethods.delete(_unmanaged);
+				if (_unmanaged != null)
+				{
+					NativeMethods.delete(_unmanaged);
+					_unmanaged = null;
+				}
             }
         }
 
