@@ -23,6 +23,7 @@ namespace com.ixtevio {
             // A wrapper whose pointer was never set makes no native call here, so disposing it is
             // harmless.
             if (p != null) {
+                _unmanaged = null;
                 Module1.fmg(p, 1u);
             }
         }
