@@ -52,7 +52,7 @@ namespace com.ixtevio
     }
 
     /// <summary> Releases the wrapped unmanaged object when 'disposing' is true. </summary>
-    protected virtual void Dispose( [ MarshalAs(UnmanagedType.U1) ] bool disposing )
+    protected override void Dispose( [ MarshalAs(UnmanagedType.U1) ] bool disposing )
     {
       // finalize() runs only on the explicit Dispose path; when disposing is false nothing is
       // released here.
