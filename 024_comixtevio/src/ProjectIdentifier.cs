@@ -13,8 +13,8 @@ namespace com.ixtevio
 	{
 		/// <summary>
 		/// Skipped when the pointer is null. gge runs while the memory is still allocated, and
-		/// delete must stay after it. The field is not reset, so Dispose must be called at most
-		/// once.
+		/// delete must stay after it. The field is reset after delete, so a repeated Dispose
+		/// does nothing.
 		/// </summary>
 		[Description("Default destructor.")]
 		private unsafe void ReleaseUnmanaged()
@@ -24,6 +24,7 @@ namespace com.ixtevio
 			{
 				Module1.gge(ptr);
 				Module1.delete(ptr);
+				_unmanaged = null;
 			}
 		}
 
