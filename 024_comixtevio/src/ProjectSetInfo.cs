@@ -13,7 +13,7 @@ namespace com.ixtevio
 	{
 		/// <summary>
 		/// No-op for a null pointer. epr runs first, and delete frees the memory last. The field
-		/// keeps its old value, so Dispose must be called at most once.
+		/// is then cleared, so a later Dispose does nothing.
 		/// </summary>
 		[Description("Default destructor.")]
 		private unsafe void ReleaseUnmanaged()
@@ -23,6 +23,7 @@ namespace com.ixtevio
 			{
 				Module1.epr(ptr);
 				Module1.delete(ptr);
+				_unmanaged = null;
 			}
 		}
 
