@@ -13,7 +13,7 @@ namespace com.ixtevio
 	{
 		/// <summary>
 		/// Does nothing for a null pointer. epp must run before delete frees the memory. _unmanaged
-		/// keeps its value afterwards, so the wrapper must not be used after Dispose.
+		/// is set to null afterwards, so the wrapper must not be used after Dispose.
 		/// </summary>
 		[Description("Default destructor.")]
 		private unsafe void ReleaseUnmanaged()
@@ -23,6 +23,7 @@ namespace com.ixtevio
 			{
 				Module1.epp(ptr);
 				Module1.delete(ptr);
+				_unmanaged = null;
 			}
 		}
 
