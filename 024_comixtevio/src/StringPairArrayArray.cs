@@ -15,8 +15,8 @@ namespace com.ixtevio
 	{
 		/// <summary>
 		/// A null pointer makes this a no-op. erh gets the pointer while its memory is live, and
-		/// delete must stay last. The field is not cleared, so the wrapper must not be used after
-		/// this.
+		/// delete must stay last. The field is then cleared, so a second call is a no-op; the
+		/// wrapper must not be used after this.
 		/// </summary>
 		[Description("Default destructor.")]
 		private unsafe void ReleaseUnmanaged()
@@ -26,6 +26,7 @@ namespace com.ixtevio
 			{
 				Module1.erh(ptr);
 				Module1.delete(ptr);
+				_unmanaged = null;
 			}
 		}
 
