@@ -13,7 +13,7 @@ namespace com.ixtevio
 	{
 		/// <summary>
 		/// Null pointer is skipped. epq comes before delete, which frees the memory, and the field
-		/// is not reset afterwards.
+		/// is reset to null afterwards.
 		/// </summary>
 		[Description("Default destructor.")]
 		private unsafe void ReleaseUnmanaged()
@@ -23,6 +23,7 @@ namespace com.ixtevio
 			{
 				Module1.epq(ptr);
 				Module1.delete(ptr);
+				_unmanaged = null;
 			}
 		}
 
