@@ -60,7 +60,7 @@ namespace FENVITEC.Engine3D.Viewer
                 foreach (WellStructureElementDataTypeNode node in tubeGroup.Nodes)
                 {
                     FieldModel.Model.ICylindricalNode cylindricalNode = node.DataKey as FieldModel.Model.ICylindricalNode;
-                    if (cylindricalNode == legendItem.CylindricalNode && node.PlotDataType == legendItem.WellDiagramPlotDataType)
+                    if (cylindricalNode.Id == legendItem.CylindricalNode.Id && node.PlotDataType == legendItem.WellDiagramPlotDataType)
                     {
                         return index;
                     }
