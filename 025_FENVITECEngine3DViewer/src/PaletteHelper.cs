@@ -18,6 +18,7 @@ namespace FENVITEC.Engine3D.Viewer
             // Both end colours are placeholders; setting InterpolationColors below replaces them.
             LinearGradientBrush brush = new LinearGradientBrush(rectangle, Color.Black, Color.Black, 0.0f, false);
             ColorBlend colorBlend = new ColorBlend();
+            if (valueCount == 1) { values = new[] { values[0], values[0] }; valueCount = 2; }
            
             colorBlend.Positions = new float[valueCount];
             for (int i = 0; i < valueCount; i++)
