@@ -785,7 +785,7 @@ namespace FENVITEC.Engine3D.Viewer
             {
                 if (bar.Items != null)
                 {
-                    foreach (var item in bar.Items)
+                    foreach (var item in new System.Collections.ArrayList(bar.Items))
                     {
                         var dockitem = item as DockContainerItem;
                         if (dockitem != null)
