@@ -627,7 +627,10 @@ namespace FENVITEC.Engine3D.Viewer
                 }
 
                 // Expand top level nodes
-                this.structureBaseNode.Expand();
+                if (this.structureBaseNode != null)
+                {
+                    this.structureBaseNode.Expand();
+                }
                 foreach (Node node in this.elementTypeNodes.Values)
                 {
                     node.Expand();
