@@ -21,6 +21,7 @@ namespace FENVITEC.Engine3D
         const uint GL_BLEND = 0x0BE2;
         const uint GL_LOGIC_OP = 0x0BF1;
         const uint GL_TEXTURE_1D = 0x0DE0;
+        const uint GL_TEXTURE_2D = 0x0DE1;
         const uint GL_MODELVIEW = 0x1700;
         const uint GL_PROJECTION = 0x1701;
 
@@ -57,6 +58,7 @@ namespace FENVITEC.Engine3D
             glDisable(GL_POLYGON_STIPPLE);
             glDisable(GL_STENCIL_TEST);
             glDisable(GL_TEXTURE_1D);
+            glDisable(GL_TEXTURE_2D);
             // With depth writes off, the background leaves no depth values behind and cannot hide
             // the scene drawn after it.
             glDepthMask(GL_FALSE);
