@@ -376,7 +376,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
 		}
 		public String SourceName
 		{
-			get { return Source.Name; }
+			get { StaticData data = Source; return data != null ? data.Name : ""; }
 		}
 
 		IList<Object> indexValues;
@@ -661,7 +661,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
 
 		IList<int> ILogicalCurve.Dimensions
 		{
-			get { return dimensions; }
+			get { return Dimensions; }
 		}
 		string ILogicalCurve.DimensionsAsString
 		{
