@@ -665,9 +665,9 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
         /// <returns></returns>
         public IList<ValueList> GetChannelValues(Channel channel)
         {
-            // readChannelData returns null when the frame has no index or no records, so this
-            // throws NullReferenceException in those cases.
-            return readChannelData(channel).AsReadOnly();
+            // readChannelData returns null when the frame has no index or no records, so an
+            // empty list is returned in those cases.
+            return (readChannelData(channel) ?? new List<ValueList>()).AsReadOnly();
         }
 
         /// <summary>
