@@ -204,9 +204,21 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.Controls
             }
             else
             {
-                // When Root is unrecognised, the previously bound list fields are not nulled here.
-                // This means a later set call with that same list is still skipped by its identity
-                // check.
+                // When Root is unrecognised, the previously bound list fields are nulled here, so a
+                // later set call with that same list rebinds instead of being skipped by its
+                // identity check.
+                frames = null;
+                parameters = null;
+                channels = null;
+                tools = null;
+                equipment = null;
+                specifications = null;
+                origins = null;
+                axis = null;
+                zones = null;
+                dataItems = null;
+                dataValues = null;
+                calibrations = null;
                 DataBindings.Clear();
                 Columns.Clear();
             }
@@ -1021,8 +1033,8 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.Controls
         #region Channels
 
         /// <summary>
-        /// The column set is built once and cached. Whether the leading Frame column is included
-        /// depends on viewMode at the time of the first build. All channel columns use programmatic
+        /// The column set is built once and cached until the view mode changes. Whether the leading
+        /// Frame column is included depends on viewMode at the time of the build. All channel columns use programmatic
         /// sort mode, which is what lets OnColumnHeaderMouseClick accept a click on them.
         /// </summary>
         private void configureChannelCols()
@@ -1586,6 +1598,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.Controls
                 if (viewMode != value)
                 {
                     viewMode = value;
+                    channelCols = null;
                     if (channels != null)
                     {
                         configureChannels();
@@ -1699,7 +1712,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.Controls
             // The first channel supplies the logical file for the whole list. This relies on every
             // channel in the list belonging to the same logical file; an empty list skips sorting
             // entirely.
-            if ((root is IList<Channel>) && (channels.Count > 0))
+            if ((root is IList<Channel>) && (channels != null) && (channels.Count > 0))
             {
                 // Get the logical file for the channels
                 LogicalFile lf = channels[0].LogicalFile;
