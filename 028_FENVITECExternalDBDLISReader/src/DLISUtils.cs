@@ -167,9 +167,9 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
                 case RepresentationCode.FSINGL:
                     return 4;
                 case RepresentationCode.FSING1:
-                    return 4;
+                    return 8;
                 case RepresentationCode.FSING2:
-                    return 16;
+                    return 12;
                 case RepresentationCode.ISINGL:
                     return 4;
                 case RepresentationCode.VSINGL:
