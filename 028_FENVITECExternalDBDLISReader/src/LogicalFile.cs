@@ -596,7 +596,14 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
 
         string ILogicalFile.ParameterDescription(string index)
         {
-            return ParameterAsString(index, "LONG-NAME");
+            foreach (Parameter parameter in Parameters)
+            {
+                if (String.Compare(parameter.Name, index, true) == 0)
+                {
+                    return parameter.LongName;
+                }
+            }
+            return "";
         }
 
         string ILogicalFile.ParameterValueAsString(string index)
@@ -840,9 +847,8 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
             {
                 WellType retWellType = WellType.UNKNOWN;
 
-                // Reads the frameList field directly rather than through Frames, so the frames
-                // must have been loaded already.
-                if ((frameList.Count > 0) && (frameList[0].IndexRepresentationCode == RepresentationCode.DTIME))
+                // Reads through Frames so the frames are loaded before the frameList field is used.
+                if ((Frames.Count > 0) && (frameList[0].IndexRepresentationCode == RepresentationCode.DTIME))
                 {
                     retWellType = WellType.ELAPSEDTIME;
                 }
@@ -1417,9 +1423,8 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
         public UnitSymbol FindUnitSymbol(OBNAME objectName)
         {
             UnitSymbol result = null;
-            // This reads the backing field rather than UnitSymbols, so the list must already have
-            // been loaded.
-            foreach (UnitSymbol unitSymbol in unitSymbolList)
+            // This reads through UnitSymbols, so the list is loaded on first use.
+            foreach (UnitSymbol unitSymbol in UnitSymbols)
             {
                 if (matchingObjects(unitSymbol.ComponentObject.ObjectName, objectName))
                 {
@@ -1598,7 +1603,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
                         writer.Write(buffer, 0, buffer.Length);
                         //Write the serialized records to the stream
                         buffer = ms.GetBuffer();
-                        writer.Write(buffer, 0, buffer.Length);
+                        writer.Write(buffer, 0, (int)ms.Length);
                         returnValue = true;
                     }
                     //Serialize the indirect records
@@ -1613,7 +1618,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
                         writer.Write(buffer, 0, buffer.Length);
                         //Write the serialized records to the stream
                         buffer = ms.GetBuffer();
-                        writer.Write(buffer, 0, buffer.Length);
+                        writer.Write(buffer, 0, (int)ms.Length);
                         returnValue = true;
                     }
                 }
