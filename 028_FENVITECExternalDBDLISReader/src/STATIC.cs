@@ -128,10 +128,8 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
     {
       get
       {
-        // Reads only the cache, so this returns 0 until Axis has been read at least once.
-        if (axis != null)
-          return axis.Count;
-        return 0;
+        // Reading the count builds the cached list if it does not exist yet.
+        return Axis.Count;
       }
     }
 
@@ -172,10 +170,8 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
     {
       get
       {
-        // Reads only the cache, so this returns 0 until Zone has been read at least once.
-        if (zones != null)
-          return zones.Count;
-        return 0;
+        // Reading the count builds the cached list if it does not exist yet.
+        return Zone.Count;
       }
     }
 
