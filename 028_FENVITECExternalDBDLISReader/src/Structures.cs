@@ -787,7 +787,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
 			// Consumed counts the two-byte length, the four-byte company code and the
 			// variable-length OBNAME, so the remaining data length follows from the actual OBNAME
 			// size.
-			long consumed = 4 + (reader.Position - pos);
+			long consumed = 6 + (reader.Position - pos);
 			// When recordLength does not exceed the bytes already read, no data is read and data
 			// stays null.
 			if (recordLength > consumed)
@@ -859,9 +859,8 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
 			bool result = base.Read(reader, isTemplate);
 			this.strType = reader.ReadIDENT();
 			this.type = DLISUtils.SegmentTypeFromName(this.strType);
-			// The name is read only when role bit 0x08 is set and the type string maps to a known
-			// segment type; otherwise Name stays empty.
-			if (((byte)this.role & 0x08) > 0 && this.type != ExplicitLogicalRecordSegmentType.NotSet)
+			// The name is read only when role bit 0x08 is set; otherwise Name stays empty.
+			if (((byte)this.role & 0x08) > 0)
 				this.name = reader.ReadIDENT();
 
 			EndRead(reader);
@@ -927,7 +926,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
 				this.identity = reader.ReadTIDENT();
 				this.strType = this.identity.Ident;
 				this.type = DLISUtils.SegmentTypeFromName(this.strType);
-				if (((byte)this.role & 0x08) > 0 && this.type != ExplicitLogicalRecordSegmentType.NotSet)
+				if (((byte)this.role & 0x08) > 0)
 					this.name = reader.ReadIDENT();
 				// Count is read only when role bit 0x04 is set; otherwise it stays zero.
 				if (((byte)this.role & 0x04) > 0)
