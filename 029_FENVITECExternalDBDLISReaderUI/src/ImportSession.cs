@@ -480,7 +480,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                 ICurve depCurve = well.DepthCurve;
                 string depthReferenceCurve = curveData.FileData.DepthReferenceCurve.Trim();
                 if (depthReferenceCurve == "")
-                    depthReferenceCurve = "DEPTH";
+                    depthReferenceCurve = well.IsTODWell ? "DateTime" : "DEPTH";
                 ICurve depthCurve = findDepthCurve(well, depthReferenceCurve);
                 Curve curve1 = depthCurve as Curve;
                 ICurveSet curveSet = curveData.CurveSet;
@@ -538,7 +538,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                     double depthMultiplier = 1.0;
                     if (depthCurve1.CurveType != "DateTime")
                         depthMultiplier = ImportSession.UnitMultiplier(curveData.Data.IndexUnits, depthCurve1.Units);
-                    ReadProgressData readProgressData = new ReadProgressData(action, loadItem.CurveData, (object)depthCurve1, (object)null, hasIndex);
+                    ReadProgressData readProgressData = new ReadProgressData(action, loadItem.CurveData, (object)depthCurve1, (object)curve2, hasIndex);
                     foreach (ICurve ipCurve in iCurveList)
                         readProgressData.IPCurves.Add(ipCurve);
                     readProgressData.DepthMultiplier = depthMultiplier;
@@ -757,7 +757,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             CurveData curveData = loadItem.CurveData;
             ICurve curveFromLoadItem = this.FindCurveFromLoadItem(loadItem);
             Curve curve1 = curveFromLoadItem as Curve;
-            if (!this.Cancelled && curveData.FillGaps)
+            if (!this.Cancelled && curveData.FillGaps && curve1 != null)
                 curve1.FillGap(-1, -1, -1, false);
             if (!this.Cancelled && curveFromLoadItem != null)
             {
@@ -1928,9 +1928,9 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             if (_workers == null)
             {
                 // One worker per processor beyond the first, leaving a core for the reading
-                // thread. On a single-processor machine this array is empty, no task takes jobs,
-                // and adding more than 500 jobs would block.
-                _workers = new Worker[Environment.ProcessorCount - 1];
+                // thread. On a single-processor machine one worker is still started, so that
+                // queued jobs are always taken.
+                _workers = new Worker[Math.Max(1, Environment.ProcessorCount - 1)];
                 for (int i = 0; i < _workers.Length; i++)
                     _workers[i] = new Worker(this);
             }
@@ -1940,6 +1940,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             // caps how many row buffers are held.
             _jobs = new BlockingCollection<Job>(500);
             _exceptions = new ConcurrentQueue<Exception>();
+            Interlocked.Exchange(ref _errorCount, 0);
             _tasks = new Task[_workers.Length];
 
             int index = 0;
