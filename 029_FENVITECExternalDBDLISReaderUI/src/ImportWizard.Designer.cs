@@ -643,7 +643,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI {
             this.cbRefDepthCurve.TabIndex = 43;
             this.toolTip.SetToolTip(this.cbRefDepthCurve, "Allows loading of TVD referenced data sets into MD referenced wells.");
             this.cbRefDepthCurve.DropDown += new System.EventHandler(this.combo_DropDown);
-            this.cbRefDepthCurve.Click += new System.EventHandler(this.cbRefDepthCurve_SelectedIndexChanged);
+            this.cbRefDepthCurve.SelectedIndexChanged += new System.EventHandler(this.cbRefDepthCurve_SelectedIndexChanged);
             this.cbRefDepthCurve.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.ImportWizard_HelpRequested);
             this.cbRefDepthCurve.Validated += new System.EventHandler(this.validatePage);
             // 

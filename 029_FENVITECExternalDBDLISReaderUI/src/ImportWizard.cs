@@ -2779,7 +2779,9 @@ public partial class ImportWizard : UserControl, IDlisImportWizard
             return;
         }
 
-        if (currentFile != null)
+        // While Busy is set the list is being filled for a file switch, and the file keeps its
+        // own choice.
+        if (currentFile != null && !vgCurves.Busy)
         {
             currentFile.DepthReferenceCurve = cbRefDepthCurve.Text;
         }
