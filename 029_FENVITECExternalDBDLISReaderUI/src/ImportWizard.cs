@@ -3378,6 +3378,11 @@ public partial class ImportWizard : UserControl, IDlisImportWizard
 
     private void textModifyName_TextChanged(object sender, EventArgs e)
     {
+        if (currentFile == null)
+        {
+            return;
+        }
+
         ApplyFilter(false);
     }
 
