@@ -492,6 +492,8 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                         LoadItem extendWellItem = new LoadItem(this, curveData, wellInfo.Name, LoadAction.ExtendWell, wellUnit, curveData.TopDepth, curveData.BottomDepth);
                         extendWellItem.Validity = ActionValidity.Valid;
                         items.Add(extendWellItem);
+                        wellInfo.TopDepth = Math.Min(curveData.TopDepth, curveData.BottomDepth);
+                        wellInfo.BottomDepth = Math.Max(curveData.TopDepth, curveData.BottomDepth);
                     }
 
                     lastLoadSet = "";
@@ -811,7 +813,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                                         //just the one who created the Well.
                                         foreach (LogicalFileData fd in files)
                                         {
-                                            if (fd.Well == null && fd.WellName.Equals(wellname))
+                                            if (fd.Well == null && (fd.WellName.Trim() == "" ? defaultUnnamedWellName : fd.WellName.Trim()).Equals(wellname))
                                                 fd.Well = item.CurveData.FileData.Well;
                                         }
 
