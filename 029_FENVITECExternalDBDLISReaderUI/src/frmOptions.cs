@@ -108,8 +108,8 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             this.cbUseSource.Enabled = !disableUseFrameSource;
             this.cbxUseLogicalFiles.Enabled = !disableUseFrameSource;
             this.edtPrefix1.Enabled = !disableUseFrameSource;
-            // In both branches the box starts unchecked; only its visibility depends on
-            // isUseParametersValid.
+            // When isUseParametersValid is false the box is hidden and unchecked; otherwise it is
+            // shown with the loaded value.
             if (!isUseParametersValid)
             {
                 this.cbUseParameters.Visible = false;
@@ -118,7 +118,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             else
             {
                 this.cbUseParameters.Visible = true;
-                this.cbUseParameters.Checked = false;
+                this.cbUseParameters.Checked = GlobalOptions.UseParameters && !this.cbUseRecallLogKeys.Checked;
             }
             // When the setting is off, the hidden box is also unchecked so that UseRecallLogKeys
             // is saved as false.
