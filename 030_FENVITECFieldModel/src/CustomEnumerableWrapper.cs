@@ -45,7 +45,11 @@ namespace FENVITEC.FieldModel
                     _count++;
                 }
                 while (e.MoveNext());
-                e.Reset();
+                IDisposable d = e as IDisposable;
+                if (d != null)
+                {
+                    d.Dispose();
+                }
             }
             return _count;
         }
