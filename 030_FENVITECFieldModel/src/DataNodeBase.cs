@@ -57,7 +57,8 @@ namespace FENVITEC.FieldModel
                 if (d != null)
                 {
                     IEnumerator<SampleSetInformationBase> x = d.SampleSets.GetEnumerator();
-                    x.MoveNext();
+                    if (!x.MoveNext())
+                        return 0;
                     // Takes the count from the first sample set of that depth.
                     return x.Current.Samples.Count;
                 }
