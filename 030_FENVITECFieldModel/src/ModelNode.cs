@@ -29,6 +29,7 @@ namespace FENVITEC.FieldModel
 		private ModelSettings _settings;
 		private int _fieldID;
 		private GraphNode<ModelNode> _vertex;
+		private List<ModelNode> _parents = new List<ModelNode>();
 
 		/// <summary>
 		/// @#$ MODEL FIELD EVENT SYSTEM
@@ -105,9 +106,14 @@ namespace FENVITEC.FieldModel
 
 			set
 			{
-				// Graph is looked up from this value on every access. The vertex stays in
-				// whichever graph it was added to when the node was built.
-				_fieldID = value;
+				// Graph is looked up from this value on every access, so the vertex moves to
+				// the graph of the new field ID.
+				if (value != _fieldID)
+				{
+					this.Graph.Remove(this);
+					_fieldID = value;
+					this.Graph.AddNode(_vertex);
+				}
 			}
 		}
 
@@ -350,11 +356,10 @@ namespace FENVITEC.FieldModel
         {
             List<T> children = new List<T>();
 
-            // Neighbors is filtered by type only. GetParentsRW does the same walk, so only T
-            // separates what counts as a child from what counts as a parent.
+            // Neighbors is filtered by type, and neighbors recorded as parents are skipped.
             foreach (Node<ModelNode> n in this.Vertex.Neighbors)
             {
-                if (n.Value is T)
+                if (n.Value is T && !_parents.Contains(n.Value))
                 {
                     children.Add((T)n.Value);
                 }
@@ -408,6 +413,7 @@ namespace FENVITEC.FieldModel
             if (parent != null)
             {
                 Graph.AddDirectedEdge(this.Vertex, parent.Vertex);
+                _parents.Add(parent);
             }
         }
 
@@ -457,7 +463,7 @@ namespace FENVITEC.FieldModel
 
             foreach (Node<ModelNode> n in this.Vertex.Neighbors)
             {
-                if (n.Value is T)
+                if (n.Value is T && _parents.Contains(n.Value))
                 {
                     parents.Add((T)n.Value);
                 }
