@@ -180,6 +180,7 @@ namespace FENVITEC.IP.Charting.ChartFactory
             // Add the quartile values.
             // Need to do this so that the custom Y axis values are auto-minmax scaled to include the box values. 
             newBox.Add(newBox.Quartile1);
+            newBox.Add(newBox.Quartile3);
             return newBox;
         }
         #endregion
