@@ -418,13 +418,18 @@ namespace FENVITEC.IP.Charting.ChartFactory
             }
 
             colourValues = new double[xDimension, yDimension];
+            var valueCounts = new int[xDimension, yDimension];
             foreach (var currentArray in valueList)
             {
                 for (int yIndex = 0; yIndex < yDimension; yIndex++)
                 {
                     for (int xIndex = 0; xIndex < xDimension; xIndex++)
                     {
-                        colourValues[xIndex, yIndex] += currentArray[xIndex, yIndex];
+                        if (!currentArray[xIndex, yIndex].Equals(-999d))
+                        {
+                            colourValues[xIndex, yIndex] += currentArray[xIndex, yIndex];
+                            valueCounts[xIndex, yIndex]++;
+                        }
                     }
                 }
             }
@@ -433,9 +438,11 @@ namespace FENVITEC.IP.Charting.ChartFactory
             {
                 for (int xIndex = 0; xIndex < xDimension; xIndex++)
                 {
-                    // Missing cells hold -999 and are averaged like any other value; for example,
-                    // -999 and 1 give -499.
-                    colourValues[xIndex, yIndex] /= valueList.Count;
+                    // Missing cells hold -999 and are left out of the average; a cell missing at
+                    // every sample stays -999.
+                    colourValues[xIndex, yIndex] = valueCounts[xIndex, yIndex] > 0
+                        ? colourValues[xIndex, yIndex] / valueCounts[xIndex, yIndex]
+                        : -999d;
                 }
             }
             
