@@ -211,7 +211,16 @@ namespace FENVITEC.IP.Charting.ChartFactory
 
 		private static void FixupStackedLineYCustomAxes(TChart chart)
 		{
-			int customAxesCount = GetSeriesCountWithCustomAxis(chart);
+			var seenAxes = new HashSet<Axis>();
+			foreach (Series series in chart.Series)
+			{
+				if (series.CustomVertAxis != null)
+				{
+					seenAxes.Add(series.CustomVertAxis);
+				}
+			}
+			int customAxesCount = seenAxes.Count;
+			seenAxes.Clear();
 
 			// Give a little extra room for axis titles
 			float maxWidth = 20;
@@ -221,7 +230,7 @@ namespace FENVITEC.IP.Charting.ChartFactory
 				// We can't get the custom vertical axes from the chart's axes collection, so
 				// we save the custom axes on the series themselves
 				Axis axis = series.CustomVertAxis;
-				if (axis != null)
+				if (axis != null && seenAxes.Add(axis))
 				{
 					// Each axis gets an equal share. With 3 axes, the second one spans 33.3% to
 					// 66.7%.
