@@ -239,6 +239,10 @@ namespace FENVITEC.IP.Charting.ColorGridPlots
             // with the default of 5, heights 0 to 5 take this path.
             if (pixelHeight <= PixelHeightOptimisationThreshold)
             {
+                if (SelectedCurve == null)
+                {
+                    return CreateBitmap(pixelWidth, pixelHeight, Color.White);
+                }
                 return CreateBitmap(pixelWidth, pixelHeight, GetColorForCurveValue(topDepth, bottomDepth));
             }
             
