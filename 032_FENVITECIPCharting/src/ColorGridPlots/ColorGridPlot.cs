@@ -96,7 +96,23 @@ namespace FENVITEC.IP.Charting.ColorGridPlots
         public void UpdatePlot()
         {
             // Removes the live chart; only the image added below stays in the panel.
+            Control[] previous = new Control[panel1.Controls.Count];
+            panel1.Controls.CopyTo(previous, 0);
             panel1.Controls.Clear();
+            foreach (Control old in previous)
+            {
+                PictureBox oldBox = old as PictureBox;
+                if (oldBox != null)
+                {
+                    Image oldImage = oldBox.Image;
+                    oldBox.Image = null;
+                    oldBox.Dispose();
+                    if (oldImage != null)
+                    {
+                        oldImage.Dispose();
+                    }
+                }
+            }
             TChart chart = chartMiniPlot.GetControl() as TChart;
             // If the control is not a TChart, the panel is left empty.
             if (chart == null)
