@@ -100,11 +100,10 @@ namespace FENVITEC.IP.Charting.ColorGridPlots
             {
                 xml = PlotFriendlyXmlSerialization.DeEscapeValues(xml);
                 var xmlSerializer = new XmlSerializer(GetType());
-                // The text is encoded as ASCII, so any character outside ASCII becomes '?' before
-                // it is parsed.
-                using (var memoryStream = new MemoryStream(System.Text.Encoding.ASCII.GetBytes(xml)))
+                // The text is read directly as a string, so every character is kept as it is.
+                using (var stringReader = new StringReader(xml))
                 {
-                    colorGridSettings = (ColorGridSettings)xmlSerializer.Deserialize(memoryStream);
+                    colorGridSettings = (ColorGridSettings)xmlSerializer.Deserialize(stringReader);
                 }
 
                 // XML written without a GridType element falls back to MidPoint rather than to the
