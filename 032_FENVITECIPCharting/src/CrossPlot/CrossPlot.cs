@@ -202,14 +202,15 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
 
       /// <summary>
-      /// Prefix is not copied, so a clone starts with a null Prefix.
+      /// Returns a copy of the label, including its prefix.
       /// </summary>
-      public object Clone()
+      public virtual object Clone()
       {
          return new CrossPlotLabel
          {
             _position = _position,
             Text = Text,
+            Prefix = Prefix,
             Visible = Visible,
             Color = Color
          };
@@ -399,19 +400,25 @@ namespace FENVITEC.IP.Charting.CrossPlot
       }
 
       /// <summary>
-      /// 'new' hides the base Clone, so code calling it through ICloneable or a CrossPlotLabel
-      /// reference gets the base copy. Prefix, Font, style flags and Rotation are not copied here.
+      /// Overrides the base Clone, so code calling it through ICloneable or a CrossPlotLabel
+      /// reference gets a full copy of the annotation label.
       /// </summary>
-      public new object Clone()
+      public override object Clone()
       {
          return new CrossPlotAnnotationLabel
          {
             Position = Position,
             Text = Text,
+            Prefix = Prefix,
             Visible = Visible,
             Color = Color,
             Size = Size,
-            BackgroundColor = BackgroundColor
+            BackgroundColor = BackgroundColor,
+            Font = Font,
+            Bold = Bold,
+            Italic = Italic,
+            Underline = Underline,
+            Rotation = Rotation
          };
       }
 
@@ -753,6 +760,12 @@ namespace FENVITEC.IP.Charting.CrossPlot
          Xvalue[index] = X;
          Yvalue[index] = Y;
 
+         if (index == 1)
+         {
+            Xvalue[0] = X;
+            Yvalue[0] = Y;
+         }
+
          // All edges are recalculated, because every point after the insert has moved up one
          // index.
          for (int pointNumber = 2; pointNumber <= NumPts; ++pointNumber)
@@ -917,18 +930,20 @@ namespace FENVITEC.IP.Charting.CrossPlot
                {
                   ++NumRegValues;
 
+                  float xMeanValue = Xvalues[pointNumber];
                   if (XAxis_IsLog)
                   {
-                     Xvalues[pointNumber] = (float)(float)Math.Pow(10, Xvalues[pointNumber]);
+                     xMeanValue = (float)(float)Math.Pow(10, xMeanValue);
                   }
 
-                  MeanSums(Xvalues[pointNumber], XMeanMethod, ref meanXDataValue);
+                  MeanSums(xMeanValue, XMeanMethod, ref meanXDataValue);
+                  float yMeanValue = Yvalues[pointNumber];
                   if (YAxis_IsLog)
                   {
-                     Yvalues[pointNumber] = (float)(float)Math.Pow(10, Yvalues[pointNumber]);
+                     yMeanValue = (float)(float)Math.Pow(10, yMeanValue);
                   }
 
-                  MeanSums(Yvalues[pointNumber], YMeanMethod, ref meanYDataValue);
+                  MeanSums(yMeanValue, YMeanMethod, ref meanYDataValue);
                }
             }
             //Calculate the final actuall mean values
