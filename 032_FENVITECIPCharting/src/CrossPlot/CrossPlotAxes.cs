@@ -68,8 +68,8 @@ namespace FENVITEC.IP.Charting.CrossPlot
                 // do not shift for hc and PDF
                 top = TargetRect.Top + 20;
                 bottom = top + 12;
-                // Here left is a plain 20-pixel margin, not offset by TargetRect.Left, so the bars
-                // below are drawn from x = 20 while the title centre uses LeftPart.
+                // Here left is a plain 20-pixel margin, not offset by TargetRect.Left; it is moved to
+                // LeftPart before the bars below are drawn.
                 left = 20;
                 LeftPart = TargetRect.Left + left;
                 Right = TargetRect.Right - left;
@@ -123,9 +123,9 @@ namespace FENVITEC.IP.Charting.CrossPlot
                         {
                             TRect.Bounds(TargetRect.Left, bottom - 1, Width + 1, footerHistoHeight);
 
-                            // FromLTRB takes a right edge and a bottom edge, so Width + 1 and
-                            // footerHistoHeight act as coordinates here, not as sizes.
-                            TargetCanvas.StretchDraw(Rectangle.FromLTRB(TargetRect.Left, bottom - 1, Width + 1, footerHistoHeight), Xplot.FooterLeftHisto.MetafileGraphic);
+                            // FromLTRB takes a right edge and a bottom edge, so the sizes are
+                            // added to the left and top coordinates.
+                            TargetCanvas.StretchDraw(Rectangle.FromLTRB(TargetRect.Left, bottom - 1, TargetRect.Left + Width + 1, bottom - 1 + footerHistoHeight), Xplot.FooterLeftHisto.MetafileGraphic);
                         }
                     }
                 }
@@ -164,6 +164,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                     MiscGraphics.Units.MiscGraphics.PlotTextWithAlignment(TargetCanvas, Convert.ToInt32(Right + LeftPart) / Convert.ToInt32(2), YPos, "Center", "Top", displayedAxisTitle);
                 }
 
+                left = LeftPart;
                 TargetCanvas.Font.Color = TColor.clBlack;
                 TargetCanvas.Font.Name = "Tahoma";
                 TargetCanvas.Font.Size = Xplot.DefaultFontSize - 2;
@@ -512,9 +513,9 @@ namespace FENVITEC.IP.Charting.CrossPlot
                         if (Xplot.HardCopy && !(TargetCanvas is PdfCanvas))
                         {
                             TRect.Bounds(TargetRect.Left, bottom - 1, Width + 1, footerHistoHeight);
-                            // Here the right edge adds TargetRect.Left, unlike the Z1 axis; the
-                            // bottom is still passed as footerHistoHeight.
-                            TargetCanvas.StretchDraw(Rectangle.FromLTRB(TargetRect.Left, bottom - 1, TargetRect.Left + Width + 1, footerHistoHeight), Xplot.FooterRightHisto.MetafileGraphic);
+                            // The right and bottom edges add the width and height to the left and
+                            // top coordinates.
+                            TargetCanvas.StretchDraw(Rectangle.FromLTRB(TargetRect.Left, bottom - 1, TargetRect.Left + Width + 1, bottom - 1 + footerHistoHeight), Xplot.FooterRightHisto.MetafileGraphic);
                         }
                     }
                 }
