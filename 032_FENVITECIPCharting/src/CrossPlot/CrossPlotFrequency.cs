@@ -25,8 +25,8 @@ namespace FENVITEC.IP.Charting.CrossPlot
         private int _dataFrequency;
 
         /// <summary>
-        /// The grid is fixed at 150 by 150; RowCount and ColumnCount above 150 are not checked here
-        /// and would index past it.
+        /// The grid is fixed at 150 by 150; RowCount and ColumnCount are limited to 150 so they
+        /// stay within it.
         /// </summary>
         [SuppressMessage("Microsoft.Performance", "CA1814:PreferJaggedArraysOverMultidimensional", MessageId = "Member", Justification = "Future design")]
         private readonly int[,] _frequencies = new int[150, 150]; // hard limits of 150 wide and 150 high to frequency counter 2d array
@@ -200,8 +200,8 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
             this.OwnerCrossPlot = OwnerXplot;
             this._palette = pal;
-            this._rowCount = RowCount;
-            this._columnCount = ColumnCount;
+            this._rowCount = Math.Min(RowCount, this._frequencies.GetLength(0));
+            this._columnCount = Math.Min(ColumnCount, this._frequencies.GetLength(1));
 
             this._dropValue = 1;
             this._dataFrequency = 1;
@@ -222,6 +222,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
             set
             {
+                value = Math.Min(value, this._frequencies.GetLength(0));
                 if (this._rowCount != value)
                 {
                     this._rowCount = value;
@@ -239,6 +240,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
             set
             {
+                value = Math.Min(value, this._frequencies.GetLength(1));
                 if (this._columnCount != value)
                 {
                     this._columnCount = value;
@@ -576,12 +578,12 @@ namespace FENVITEC.IP.Charting.CrossPlot
                 {
                     if (reader.Name == "ColumnCount")
                     {
-                        this._columnCount = Convert.ToInt32(reader.ReadElementString());
+                        this._columnCount = Math.Min(Convert.ToInt32(reader.ReadElementString()), this._frequencies.GetLength(1));
                     }
                     
                     if (reader.Name == "RowCount")
                     {
-                        this._rowCount = Convert.ToInt32(reader.ReadElementString());
+                        this._rowCount = Math.Min(Convert.ToInt32(reader.ReadElementString()), this._frequencies.GetLength(0));
                     }
 
                     if (reader.Name == "DropValue")
