@@ -51,7 +51,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
             // Uses the same count-to-index step as the cell colours in CrossPlotFrequency.Draw so
             // the legend matches the plot.
-            for (int i = 0; i * tempLength <= Xplot.FrequencyPlot.Colors.Length; i++)
+            for (int i = 0; i < Xplot.FrequencyPlot.MaxFrequency; i++)
             {
                 if (i * tempLength >= Xplot.FrequencyPlot.Colors.Length)
                 {
@@ -63,8 +63,8 @@ namespace FENVITEC.IP.Charting.CrossPlot
                 }
 
                 TargetCanvas.Brush.Color = TargetCanvas.Pen.Color;
-                int temp2_1 = origin + (int)Math.Round(i * firstmarkerPos);
-                int temp3_1 = origin + (int)Math.Round((i + 1) * firstmarkerPos);
+                int temp2_1 = startPos + (int)Math.Round(i * firstmarkerPos);
+                int temp3_1 = startPos + (int)Math.Round((i + 1) * firstmarkerPos);
                 ((ICanvas)TargetCanvas).Rectangle(temp2_1, axisTextPosTop, temp3_1, axisTextPosBot);
             }
 
@@ -75,7 +75,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
             for (int i = 1; i <= Xplot.FrequencyPlot.MaxFrequency; i++)
             {
-                int tempPos = origin + (int)Math.Round((i - 0.5) * textPos);
+                int tempPos = startPos + (int)Math.Round((i - 0.5) * textPos);
                 textString = i.ToString();
                 int tempPos2 = tempPos - Convert.ToInt32(((ICanvas)TargetCanvas).TextWidth(textString)) / Convert.ToInt32(2);
 
