@@ -569,7 +569,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                         if (reader.Name == "RegressionDiscriminatorID")
                         {
                             TempNum = -1;
-                            CrossPlotBase.ToInt32(reader.ReadElementString(), ref TempNum);
+                            CrossPlotBase.ToInt32(reader.ReadString(), ref TempNum);
                             if (TempNum > -1 && TempNum < ownerXplot.RegressionDiscriminatorSets.Count)
                                 RegressionDiscriminatorSet =
                                     (IRegressionDiscriminatorSet)ownerXplot.RegressionDiscriminatorSets[TempNum];
