@@ -1152,9 +1152,9 @@ namespace FENVITEC.IP.Charting.DataSelection
 					if (CanConvertPoint(fPt))
 					{
 						this.selectedPolygon.UpdateVertex(this.selectedVertexIndex, fPt);
-						this.selectedPolygon.RecalculateVertices();
-						OnPolygonChanged(selectedPolygon);
 					}
+					this.selectedPolygon.RecalculateVertices();
+					OnPolygonChanged(selectedPolygon);
 					FinishAddingVertexOrMovingArea();
 				}
 
@@ -1544,7 +1544,7 @@ namespace FENVITEC.IP.Charting.DataSelection
 			{
 				area.WriteXml(writer);
 			}
-			writer.WriteEndElement();
+			writer.WriteFullEndElement();
 		}
 
 		#endregion
