@@ -86,6 +86,7 @@ namespace FENVITEC.IP.Charting
                 // Need to find the bracket around the index depth, so let's iterate until we find the depth, then check afterwards
                 referenceIterator.Reset();
                 referenceIterator.MoveNext();
+                int firstValidReferenceIndex = referenceIterator.Index;
                 // Walks forward until the sample is no longer after the target by more than the
                 // tolerance, or the last sample is reached; a target beyond the end stops on the
                 // last sample.
@@ -97,7 +98,7 @@ namespace FENVITEC.IP.Charting
                 double basicDepth1 = referenceIterator.Depth;
 
                 // or do we need the sample before?
-                if (IsDepthAfter(indexDepth, referenceDepth1))
+                if ((IsDepthBefore(indexDepth, referenceDepth1) && referenceIterator1Index != firstValidReferenceIndex) || referenceIterator1Index == lastValidReferenceIndex)
                 {
                     // Drat, we went too far, so we need the sample before.
                     referenceIterator1Index--;
