@@ -161,6 +161,7 @@ namespace FENVITEC.IP.Charting.DirectionalPointPlotter
                     }
 
                     // Create a bitmap sized to the required drawing area
+                    if (directionalPlotCacheBitmap != null) directionalPlotCacheBitmap.Dispose();
                     directionalPlotCacheBitmap = new Bitmap(CurrentDrawingWidth, CurrentDrawingHeight);
 
                     // Get the drawing graphics object from the bitmap
