@@ -79,10 +79,10 @@ namespace FENVITEC.IP.Charting.DirectionalPointPlotter
             // Determine the surrounding rectangle we want to check for targets
             RectangleF surroundingArea = new RectangleF();
 
-            // Width uses the vertical reach and height uses the horizontal reach; with the swap
+            // Width uses the horizontal reach and height uses the vertical reach, so
             // the area covers a label pushed out its full reach either way.
-            surroundingArea.Width = 2 * (GetMaximumVerticalSearchDistance(labelSize) + labelSize.Height);
-            surroundingArea.Height = 2 * (GetHorizontalMaximumVerticalSearchDistance(labelSize) + labelSize.Width);
+            surroundingArea.Width = 2 * (GetHorizontalMaximumVerticalSearchDistance(labelSize) + labelSize.Width);
+            surroundingArea.Height = 2 * (GetMaximumVerticalSearchDistance(labelSize) + labelSize.Height);
 
             surroundingArea.X = point.X - surroundingArea.Width / 2;
             surroundingArea.Y = point.Y - surroundingArea.Height / 2;
