@@ -48,7 +48,7 @@ namespace FENVITEC.IP.Charting.HistogramCrossSection.Controls
       values.Add(new KeyValuePair<string, string>("Image Generated", DateTime.Now.ToString()));
       values.Add(new KeyValuePair<string, string>("Interpreter", Environment.UserName));
       values.Add(new KeyValuePair<string, string>("Well", settings.Well.DisplayName));
-      values.Add(new KeyValuePair<string, string>("Curve", settings.InteractionSettings.Curve.FullName));
+      values.Add(new KeyValuePair<string, string>("Curve", settings.InteractionSettings.Curve != null ? settings.InteractionSettings.Curve.FullName : ""));
       // Equal top and bottom means a single depth, so the label becomes "Depth".
       if (settings.InteractionSettings.TopDepth != settings.InteractionSettings.BottomDepth)
       {
