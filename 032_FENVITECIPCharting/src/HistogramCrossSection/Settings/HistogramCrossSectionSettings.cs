@@ -139,10 +139,10 @@ namespace FENVITEC.IP.Charting.HistogramCrossSection.Settings
             try
             {
                 XmlSerializer serializer;
-                // Escaped values are restored before parsing; the text is encoded as ASCII, so
-                // characters outside that range are replaced before the serializer sees them.
+                // Escaped values are restored before parsing; the text is encoded as UTF-8, so
+                // characters outside the ASCII range reach the serializer intact.
                 string str = PlotFriendlyXmlSerialization.DeEscapeValues(xml);
-                using (MemoryStream stream = new MemoryStream(Encoding.ASCII.GetBytes(str)))
+                using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(str)))
                 {
                     serializer = new XmlSerializer(base.GetType());
                     settings = (HistogramCrossSectionSettings)serializer.Deserialize(stream);
