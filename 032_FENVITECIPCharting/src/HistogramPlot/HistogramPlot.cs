@@ -264,6 +264,10 @@ namespace FENVITEC.IP.Charting.HistogramPlot
                             e.Graphics.DrawImageUnscaled(histogramPlotCacheBitmap, 0, 0);
                         }
 
+                        if (histogramPlotCacheBitmap != null)
+                        {
+                            histogramPlotCacheBitmap.Dispose();
+                        }
                         histogramPlotCacheBitmap = new Bitmap(CurrentDrawingWidth, CurrentDrawingHeight);
                         canvas = Graphics.FromImage(histogramPlotCacheBitmap);
                     }
@@ -922,8 +926,8 @@ namespace FENVITEC.IP.Charting.HistogramPlot
                             }
                         }
 
-                        lastInterval = nextInterval;
                     }
+                    lastInterval = nextInterval;
                 }
             }
 
@@ -1104,8 +1108,8 @@ namespace FENVITEC.IP.Charting.HistogramPlot
             }
 
             PointF rotatedOffset = GetRotatedOffsetInPixels(offset);
-            // The offset is subtracted after the polar point is found. GetRotatedOffsetInPixels
-            // has already negated its Y, so a positive Y offset moves the point up on screen.
+            // The offset is subtracted after the polar point is found, as in
+            // PolarPlot.CalculatePoint; GetRotatedOffsetInPixels has already negated its Y.
             point.X = Convert.ToSingle(_centre.X + radiusInPixels * CachedCosines[index]) - rotatedOffset.X;
             point.Y = Convert.ToSingle(_centre.Y + radiusInPixels * CachedSins[index]) - rotatedOffset.Y;
             return point;
