@@ -76,13 +76,14 @@ namespace FENVITEC.IP.Charting.HistogramPlot {
         }
 
         /// <summary>
-        /// StatsDirty is left unchanged here, unlike in AddLine and AddValue.
+        /// StatsDirty is set here as well, as in AddLine and AddValue.
         /// </summary>
         public void Clear() {
             lines.Clear();
             values.Clear();
             offset = PointF.Empty;
             dirty = true;
+            statsDirty = true;
         }
         
         public PointF GetRotatedOffset() {
