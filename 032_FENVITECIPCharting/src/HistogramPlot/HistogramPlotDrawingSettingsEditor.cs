@@ -130,6 +130,7 @@ namespace FENVITEC.IP.Charting.HistogramPlot
             // Setting the minimum first can flag an error for a moment until the maximum is set
             // too. Either value throws if it falls outside the spinner range of -1000000 to
             // 100000.
+            if (_histogramPlot == null) return;
             nupMinimum.Value = Convert.ToDecimal(_histogramPlot.HistogramPlotSettings.CurveMinimum);
             nupMaximum.Value = Convert.ToDecimal(_histogramPlot.HistogramPlotSettings.CurveMaximum);
         }
