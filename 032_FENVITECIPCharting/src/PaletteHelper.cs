@@ -161,15 +161,15 @@ namespace FENVITEC.IP.Charting
             }
             else
             {
-                // Without clipping, the index wraps modulo 256, so a value past the range cycles
-                // back into the palette. This assumes a 256-entry palette, and a shorter array can
-                // overrun. With 256 entries, index 300 gives 44 and index -5 gives 251.
-                paletteIndex = paletteIndex % 256;
+                // Without clipping, the index wraps modulo the palette length, so a value past the
+                // range cycles back into the palette. With 256 entries, index 300 gives 44 and
+                // index -5 gives 251.
+                paletteIndex = paletteIndex % paletteValues.Length;
 
                 // C# % keeps the sign of the dividend, so a negative remainder is shifted up by
-                // 256 to land in 0..255.
+                // the palette length to land in range.
                 if (paletteIndex < 0)
-                    paletteIndex = paletteIndex + 256;
+                    paletteIndex = paletteIndex + paletteValues.Length;
             }
 
             return GetColourFromPaletteValue(paletteValues[paletteIndex]);
