@@ -1536,12 +1536,13 @@ namespace FENVITEC.IP.Charting.PolarPlot
                     var radiiDifference = point2.Value - point1.Value;
 
                     var anglethis = new List<PointF>();
+                    var angleStep = Angle.NormaliseAngleInDegrees(point2.Angle.Value - point1.Angle.Value) <= 180 ? 1 : -1;
                     // Wider gaps are sampled at every whole degree from point1's angle, with the
                     // value interpolated linearly. From (20°, 100) to (50°, 130) with a distance
                     // of 30, sample i sits at 20 + i degrees and value 100 + i.
                     for (var i = 0; i < anglediff; i++)
                     {
-                        var anglepoint = Angle.NormaliseAngleInDegrees(point1.Angle.Value + i);
+                        var anglepoint = Angle.NormaliseAngleInDegrees(point1.Angle.Value + (i * angleStep));
                         var radinudisate = point1.Value + radiiDifference / anglediff * i;
                         // The value is turned into pixels here and passed to the pixel-radius
                         // overload of CalculatePoint.
