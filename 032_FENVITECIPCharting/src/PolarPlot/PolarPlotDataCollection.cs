@@ -164,8 +164,11 @@ namespace FENVITEC.IP.Charting.PolarPlot
             // After sorting, the first and last items are the minimum and the maximum.
             values.Sort();
 
-            this.minimumValue = values[0];
-            this.maximumValue = values[values.Count - 1];
+            if (values.Count > 0)
+            {
+                this.minimumValue = values[0];
+                this.maximumValue = values[values.Count - 1];
+            }
 
             // Clears the stats flag on every set, so the values just computed are reused on later
             // reads.
