@@ -224,10 +224,13 @@ namespace FENVITEC.IP.Charting.PolarPlot
                 {
                     // Use the baffling Graphics.MeasureString() method in place of string.length,
                     // because that's the width which will be used to draw the string when we go live.
-                    Bitmap bitmap = new Bitmap(1, 1);
-                    Graphics graphics = Graphics.FromImage(bitmap);
-                    int labelWidth = Convert.ToInt32(Math.Ceiling(graphics.MeasureString("000", Font).Width));  // "000" = 90 degrees of left/right radiating label
-                    return padding + labelWidth;
+                    using (Bitmap bitmap = new Bitmap(1, 1))
+                    using (Graphics graphics = Graphics.FromImage(bitmap))
+                    using (Font font = Font)
+                    {
+                        int labelWidth = Convert.ToInt32(Math.Ceiling(graphics.MeasureString("000", font).Width));  // "000" = 90 degrees of left/right radiating label
+                        return padding + labelWidth;
+                    }
                 }
                 else
                     return padding;
