@@ -289,6 +289,7 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Controls
 
             //Good bet that anything that's just redrawn will clear anything existing -- just in case we have an outdated version.
             DataCollection.Clear();
+            bins.Clear();
 
             if (settings.InteractionSettings.Curve != null)
             {
@@ -298,7 +299,7 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Controls
                     AddBinToCollection(bin);
                 }
                 // Listeners are only told about new bins when a curve exists. With no curve, the
-                // previous bins object is not refreshed.
+                // bins are cleared without notifying listeners.
                 OnDataChanged(bins);
             }
         }
@@ -432,7 +433,7 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Controls
         {
             // Matching is by full curve name. A null curve or an empty name never matches, so the
             // plot is unaffected.
-            if (settings.InteractionSettings.Curve != null && !string.IsNullOrEmpty(settings.InteractionSettings.Curve.FullName) && args.FullCurveName == settings.InteractionSettings.Curve.FullName)
+            if (Initialised && settings.InteractionSettings.Curve != null && !string.IsNullOrEmpty(settings.InteractionSettings.Curve.FullName) && args.FullCurveName == settings.InteractionSettings.Curve.FullName)
             {
                 settings.Dirty = true;
                 // The curve is cleared so the next populate yields an empty plot rather than
@@ -561,6 +562,8 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Controls
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                UnsubscribeFromEvents();
             if (disposing && (components != null))
             {
                 components.Dispose();
