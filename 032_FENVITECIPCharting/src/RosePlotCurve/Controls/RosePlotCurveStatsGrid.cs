@@ -128,9 +128,9 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Controls
         return;
       }
 
-      // Only Top, Bottom, Min and Max are compared by numeric value. Region, Mean and Std Dev fall
+      // Top, Bottom, Min, Max, Mean and Std Dev are compared by numeric value. Region falls
       // through to string comparison.
-      if (ReferenceEquals(e.Column, this.columnInsideDiameter) || ReferenceEquals(e.Column, this.columnOutsideDiameter) || ReferenceEquals(e.Column, this.columnWeight) || ReferenceEquals(e.Column, this.columnValue))
+      if (!ReferenceEquals(e.Column, this.columnType))
       {
         e.SortResult = this.CompareNumericColumns(e.CellValue1.ToString(), e.CellValue2.ToString());
         return;
