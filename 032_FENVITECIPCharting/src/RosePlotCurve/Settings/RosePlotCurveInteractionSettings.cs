@@ -105,6 +105,8 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Settings
             }
             set
             {
+                if (this.curveName != value)
+                    this.curve = null;
                 this.curveName = value;
             }
         }
