@@ -473,12 +473,12 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Settings
             try
             {
                 // Values escaped for storage in a plot are restored first. The string is then read
-                // as ASCII, so any non-ASCII characters in it are lost.
+                // as UTF-8, so non-ASCII characters in it are kept.
                 xml = PlotFriendlyXmlSerialization.DeEscapeValues(xml);
 
                 XmlSerializer serialiser = new XmlSerializer(this.GetType());
 
-                using (MemoryStream stream = new MemoryStream(Encoding.ASCII.GetBytes(xml), false))
+                using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(xml), false))
                 using (XmlReader reader = XmlReader.Create(stream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
                 {
                     settings = (RosePlotCurveSettings)serialiser.Deserialize(reader);
