@@ -66,7 +66,7 @@ namespace FENVITEC.IP.Charting.SegmentedCrossSection.Controls
 			headers.Add(new KeyValuePair<string, string>("Image Generated", DateTime.Now.ToString()));
 			headers.Add(new KeyValuePair<string, string>("Interpreter", Environment.UserName));
 			headers.Add(new KeyValuePair<string, string>("Well", settings.Well.DisplayName));
-			headers.Add(new KeyValuePair<string, string>("Curve", settings.InteractionSettings.Curve.FullName));
+			headers.Add(new KeyValuePair<string, string>("Curve", settings.InteractionSettings.Curve != null ? settings.InteractionSettings.Curve.FullName : ""));
 
 			// An interval of zero thickness is labelled as a single depth, matching how
 			// DepthIntervalAsString formats it.
@@ -513,7 +513,7 @@ namespace FENVITEC.IP.Charting.SegmentedCrossSection.Controls
 		{
 			// Only scroll events from the same well, from the log plot whose unique ID is stored
 			// in the settings, and only while scroll following is enabled, reach the handler.
-			return settings.Well == args.Well && settings.InteractionSettings.ShouldRespondToScrollEvent && args.LogPlot.UniqueID == settings.InteractionSettings.PlotUniqueID;
+			return Initialised && settings.Well == args.Well && settings.InteractionSettings.ShouldRespondToScrollEvent && args.LogPlot.UniqueID == settings.InteractionSettings.PlotUniqueID;
 		}
 
 		private bool CurveUpdatedEventFilter(CurveEventArgs args)
@@ -521,7 +521,7 @@ namespace FENVITEC.IP.Charting.SegmentedCrossSection.Controls
 			// Curve changes are filtered by reference equality with the current curve. Once the
 			// curve is deleted and set to null, a change event carrying a null curve would also
 			// pass.
-			return args.Curve == settings.InteractionSettings.Curve;
+			return Initialised && args.Curve == settings.InteractionSettings.Curve;
 		}
 
 		#endregion
