@@ -476,15 +476,12 @@ namespace FENVITEC.IP.Charting.SegmentedPlot
 
         private void DrawSegments(Graphics canvas)
         {
-            // The square band area starts at the plot's left edge with its top at the padding. For
-            // a 400x300 control, padding 10 and radius 140, left is 60 and side is min(330, 280) =
-            // 280. That gives 60..340 by 10..290, the plot circle's bounds.
-            int leftColumnPosition = CurrentDrawingWidth / 2 - (int)RadiusPixels;
-            int leftColumnPadding = _settings.Padding;
-            int leftColumnTopPadding = _settings.Padding;
-            int leftColumnBottomPadding = _settings.Padding;
-            int leftColumnWidth = Math.Min(CurrentDrawingWidth - leftColumnPosition - leftColumnPadding,
-                                           CurrentDrawingHeight - leftColumnTopPadding - leftColumnBottomPadding);
+            // The square band area is the plot circle's bounding square. For a 400x300 control,
+            // padding 10 and radius 140, left is 60, top 10 and side 280. That gives 60..340 by
+            // 10..290, the plot circle's bounds.
+            int leftColumnPosition = (int)(Centre.X - RadiusPixels);
+            int leftColumnTopPadding = (int)(Centre.Y - RadiusPixels);
+            int leftColumnWidth = (int)(RadiusPixels * 2);
 
             Rectangle segmentArea = new Rectangle(leftColumnPosition,
                                                          leftColumnTopPadding,
@@ -907,8 +904,10 @@ namespace FENVITEC.IP.Charting.SegmentedPlot
             double pixelFraction = (distanceBetweenPoints/_radius);
             double calculatedValue = pixelFraction*scaleRange;
 
-            // Reads the direction cached by IsValueInsideWormhole. Anything other than Ascending
-            // subtracts from the minimum.
+            // Reads the direction cached by IsValueInsideWormhole, caching it here if not yet set.
+            // Anything other than Ascending subtracts from the minimum.
+            if (_scaleDirection == SegmentedPlotDrawingSettings.Direction.None)
+                _scaleDirection = _settings.ScaleDirection;
             if (_scaleDirection == SegmentedPlotDrawingSettings.Direction.Ascending)
                 return _settings.ScaleMinimum + calculatedValue;
             else
