@@ -91,8 +91,8 @@ namespace FENVITEC.IP.Charting.Services
                 retValue.GetType(),
                 new XmlRootAttribute("HardCopySettings"));
 
-            // The text is encoded as ASCII, so any character above 127 becomes '?' before parsing.
-            using (MemoryStream ms = new MemoryStream(System.Text.Encoding.ASCII.GetBytes(xmlStr)))
+            // The text is read directly as characters, so no character is altered before parsing.
+            using (StringReader ms = new StringReader(xmlStr))
             using (XmlReader reader = XmlReader.Create(ms, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }))
             {
                 // If the result does not cast to the interface, null is returned rather than the
@@ -155,8 +155,8 @@ namespace FENVITEC.IP.Charting.Services
                 retValue.GetType(),
                 new XmlRootAttribute("PolarPlotDrawingSettings"));
 
-            // ASCII encoding, as in DeserializeHardCopySettings, so non-ASCII characters are lost.
-            using (MemoryStream ms = new MemoryStream(System.Text.Encoding.ASCII.GetBytes(xmlStr)))
+            // Read directly as characters, as in DeserializeHardCopySettings, so no character is lost.
+            using (StringReader ms = new StringReader(xmlStr))
             using (XmlReader reader = XmlReader.Create(ms, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }))
             {
                 retValue = xmlSerializer.Deserialize(reader) as IPolarPlotDrawingSettings;
