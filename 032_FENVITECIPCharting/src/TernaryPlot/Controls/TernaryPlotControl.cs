@@ -139,7 +139,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Controls
 
         private void SetOverlayEditorVisibility(bool visible)
         {
-            showOverlayEditorToolsBtn.Checked = settings.General.ShowZonePanel = visible;
+            showOverlayEditorToolsBtn.Checked = visible;
             overlayEditorToolStrip.Visible = visible;
             ResetOverlayEditor();
         }
