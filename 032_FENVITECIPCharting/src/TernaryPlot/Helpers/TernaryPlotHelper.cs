@@ -127,7 +127,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
             dataIterator.MoveToDepth(topDepth, false);
             do
             {
-                if (dataIterator.Depth + depthTolerance >= topDepth || !(dataIterator.Depth - depthTolerance <= bottomDepth))
+                if (dataIterator.Depth + depthTolerance >= topDepth && dataIterator.Depth - depthTolerance <= bottomDepth)
                 {
                     if (zoneDiscriminator == null || zone == null || zoneDiscriminator.CheckDiscriminator(zone, dataIterator.Index, dataIterator.ArrayIndex))
                     {
