@@ -383,9 +383,9 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Settings
         // remove the XmlIgnore from it.
         public TernaryPlotWellSettings DeepClone()
         {
-            // Cloning goes through XML, so XmlIgnore members are not copied: the clone has no
-            // Well, a new random PointColor is replaced by the stored ARGB, and SkipValidation
-            // returns to false. Fixup(false) then resolves names against a null well.
+            // Cloning goes through XML, so XmlIgnore members are not copied: the Well is set
+            // again by hand, a new random PointColor is replaced by the stored ARGB, and
+            // SkipValidation returns to false. Fixup(false) then resolves names against that well.
             using (var ms = new System.IO.MemoryStream())
             {
                 var xs = new XmlSerializer(typeof(TernaryPlotWellSettings));
@@ -393,6 +393,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Settings
                 ms.Position = 0;
 
                 var tpws = (TernaryPlotWellSettings)xs.Deserialize(ms);
+                tpws.Well = this.Well;
                 tpws.Fixup(false);
 
                 return tpws;
