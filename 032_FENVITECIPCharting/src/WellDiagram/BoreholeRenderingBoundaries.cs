@@ -26,15 +26,15 @@ namespace FENVITEC.IP.Charting.WellDiagram {
 
             // height relevant variables
             var positionForTopDepth = convertDepthToVerticalPosition(topDepth);
-            // Clamped to the track, then ordered with min and max so that a reversed depth mapping
-            // still gives a non-negative height.
-            var top = System.Math.Max(positionForTopDepth, absoluteTop);
             var positionForBottomDepth = convertDepthToVerticalPosition(bottomDepth);
-            var bottom = System.Math.Min(positionForBottomDepth, absoluteBottom);
+            // Ordered with min and max so that a reversed depth mapping still gives a non-negative
+            // height, then clamped to the track.
+            var top = System.Math.Max(System.Math.Min(positionForTopDepth, positionForBottomDepth), absoluteTop);
+            var bottom = System.Math.Min(System.Math.Max(positionForTopDepth, positionForBottomDepth), absoluteBottom);
             var pipeThickness = 0;
 
             SetRenderingBoundaries(left, pipeWidth, pipeThickness,
-                System.Math.Min(top, bottom), System.Math.Max(top, bottom));
+                top, bottom);
         }
 
         
