@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using FENVITEC.IP.API;
 using PRIRORA.Common.WellDiagrams.Data.Interfaces;
@@ -24,14 +25,14 @@ namespace FENVITEC.IP.Charting.WellDiagram
 			double depthBottom = depthCurve.BottomDepth;
 
 			// Range comes before Value because NumericUpDown throws when Value lies outside
-			// Minimum..Maximum; a saved depth outside the depth curve's span throws here.
+			// Minimum..Maximum; a saved depth outside the depth curve's span is clamped to it.
 			nupTopDepth.Minimum = (decimal)depthTop;
 			nupTopDepth.Maximum = (decimal)depthBottom;
-			nupTopDepth.Value = (decimal)settings.TopDepth;
+			nupTopDepth.Value = Math.Max(nupTopDepth.Minimum, Math.Min(nupTopDepth.Maximum, (decimal)settings.TopDepth));
 
 			nupBottomDepth.Minimum = (decimal)depthTop;
 			nupBottomDepth.Maximum = (decimal)depthBottom;
-			nupBottomDepth.Value = (decimal)settings.BottomDepth;
+			nupBottomDepth.Value = Math.Max(nupBottomDepth.Minimum, Math.Min(nupBottomDepth.Maximum, (decimal)settings.BottomDepth));
 
 			string wellUnits = depthCurve.Units;
 			lblWellUnitsBottomDepth.Text = wellUnits;
