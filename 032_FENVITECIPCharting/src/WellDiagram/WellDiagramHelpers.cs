@@ -151,9 +151,8 @@ namespace FENVITEC.IP.Charting.WellDiagram
             xml = PlotFriendlyXmlSerialization.DeEscapeValues(xml);
             XmlSerializer si = new XmlSerializer(settings.GetType());
 
-            // The text is encoded as ASCII, so any non-ASCII characters become '?' before
-            // deserializing.
-            using (System.IO.MemoryStream stream = new System.IO.MemoryStream(Encoding.ASCII.GetBytes(xml)))
+            // The text is encoded as UTF-8 before deserializing.
+            using (System.IO.MemoryStream stream = new System.IO.MemoryStream(Encoding.UTF8.GetBytes(xml)))
             {
                 settings = (WellDiagramTrackSettings)si.Deserialize(stream);
             }
