@@ -58,6 +58,7 @@ namespace FENVITEC.IP.Charting.WellDiagramCrossSection.Controls
             // are passed in first, then the full settings object.
             var settings = _wellDiagramCrossSection.Settings.DeserializeFromString(xml);
             Fixup(settings.PolarPlotDrawingSettings);
+            settings.InteractionSettings.OperationModeChanged += InteractionSettings_OperationModeChanged;
             Fixup(settings);
         }
 
@@ -65,6 +66,7 @@ namespace FENVITEC.IP.Charting.WellDiagramCrossSection.Controls
         {
             var settings = _wellDiagramCrossSection.Settings.DeserializeFromFile(fileName);
             Fixup(settings.PolarPlotDrawingSettings);
+            settings.InteractionSettings.OperationModeChanged += InteractionSettings_OperationModeChanged;
             Fixup(settings);
         }
 
@@ -77,7 +79,7 @@ namespace FENVITEC.IP.Charting.WellDiagramCrossSection.Controls
             _wellDiagramCrossSection.Settings.HardCopySettings.HeightInches = bitmapDimensions.HeightInches;
             _wellDiagramCrossSection.Settings.HardCopySettings.WidthInches = bitmapDimensions.WidthInches;
 
-            _wellDiagramCrossSection.Settings.InteractionSettings.TopDepth = topDepth;
+            _wellDiagramCrossSection.Settings.InteractionSettings.TopDepth = Math.Min(topDepth, bottomDepth);
             // Math.Abs lets the caller pass the two depths in either order.
             _wellDiagramCrossSection.Settings.InteractionSettings.DepthInterval = new Scalar(
                 DataHelper.GetDepthUnitForWell(_wellDiagramCrossSection.Settings.Well), Math.Abs(bottomDepth - topDepth));
@@ -94,7 +96,7 @@ namespace FENVITEC.IP.Charting.WellDiagramCrossSection.Controls
             {
                 // The string is empty until the plot is initialised, so callers can save settings
                 // before setup without an exception.
-                if (_wellDiagramCrossSection.Initialised)
+                if (_wellDiagramCrossSection != null && _wellDiagramCrossSection.Initialised)
                 {
                     return PlotFriendlyXmlSerialization.SerializeAsXML(_wellDiagramCrossSection.Settings);
                 }
@@ -123,7 +125,7 @@ namespace FENVITEC.IP.Charting.WellDiagramCrossSection.Controls
         {
             // Before InitialisePlot has run this call does nothing. A null diagram keeps the
             // current diagram while still changing the well.
-            if (_wellDiagramCrossSection.Initialised)
+            if (_wellDiagramCrossSection != null && _wellDiagramCrossSection.Initialised)
             {
                 _wellDiagramCrossSection.Settings.Well = well;
                 if (wellDiagram != null)
@@ -225,7 +227,7 @@ namespace FENVITEC.IP.Charting.WellDiagramCrossSection.Controls
                     }
                 }
             }
-            else if (interactionSettings.WellDiagram.PlotRawAndProcessedInternalRadiusCurves)
+            else if (interactionSettings.WellDiagram != null && interactionSettings.WellDiagram.PlotRawAndProcessedInternalRadiusCurves)
             {
                 var labels = new[] { "Radius", "Raw", "Processed" };
                 var labelSize = canvas.MeasureString(labels[2], font);
@@ -571,6 +573,10 @@ namespace FENVITEC.IP.Charting.WellDiagramCrossSection.Controls
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _wellDiagramCrossSection?.Dispose();
             }
             base.Dispose(disposing);
         }
