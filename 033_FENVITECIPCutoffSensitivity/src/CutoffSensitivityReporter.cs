@@ -390,7 +390,7 @@ namespace FENVITEC.IP.CutoffSensitivity
             {
                 // For Excel the whole sweep goes on one line, sized by the first parameter's value
                 // count. With no parameters this falls back to 1 so the while loop still advances.
-                return cutoffSensitivity.CutoffOutputParameters.Any() ? cutoffSensitivity.CutoffOutputParameters.First().Values.Count : 1;
+                return cutoffSensitivity.CutoffOutputParameters.Any() ? Math.Max(1, cutoffSensitivity.CutoffOutputParameters.First().Values.Count) : 1;
             }
 
             return MaxResultsPerLine;
