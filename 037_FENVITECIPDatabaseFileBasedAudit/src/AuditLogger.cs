@@ -289,11 +289,15 @@ namespace FENVITEC.IP.Database.FileBased.Auditing
                     using (var zipStream = new ZipInputStream(stream))
                     {
                         bool finished = false;
-                        // The loop ends only when an entry named HistoryEntry is found. Any other
-                        // entry is skipped.
+                        // The loop ends when an entry named HistoryEntry is found. Any other entry
+                        // is skipped; an archive without one is left as it is and nothing is imported.
                         while (!finished)
                         {
                             var entry = zipStream.GetNextEntry();
+                            if (entry == null)
+                            {
+                                return;
+                            }
 
                             if (entry.Name == "HistoryEntry")
                             {
