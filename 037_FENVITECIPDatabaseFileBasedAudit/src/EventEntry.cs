@@ -105,7 +105,7 @@ namespace FENVITEC.IP.Database.FileBased.Auditing
             result.SubEventId = cloneMe.SubEventId;
             result.EventType = cloneMe.EventType;
             result.DateTime = cloneMe.DateTime;
-            result.ObjectId = cloneMe.ObjectId;
+            result.ObjectId = newObjID;
             result.ObjectType = cloneMe.ObjectType;
             result.UserName = cloneMe.UserName;
             result.Comments = cloneMe.Comments;
