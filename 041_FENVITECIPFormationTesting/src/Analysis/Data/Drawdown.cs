@@ -518,12 +518,12 @@ namespace FENVITEC.IP.FormationTesting.Analysis.Data
             var curveSet = Test.TestRun.OutputCurveSet;
 
             //Create/Update the Plotting curve flag curve
-            var plottingFlagCurve = GetArrayCurve(outputCurves["XplotRegressionFlag"], curveSet,
+            var plottingFlagCurve = GetArrayCurve(outputCurves["XplotFlag"], curveSet,
                 Test.TestRun.GetMaximumDrawdowns(), true);
 
             //Create/Update the Regression plot flag curve
             var regressionFlagCurve =
-                GetArrayCurve(outputCurves["XplotFlag"], curveSet, Test.TestRun.GetMaximumDrawdowns(), true);
+                GetArrayCurve(outputCurves["XplotRegressionFlag"], curveSet, Test.TestRun.GetMaximumDrawdowns(), true);
 
             //Get the depth index where to write the value
             var tolerance = IPSettings.Units.IPSettings.UISettings.Retrieve<IPSettings.TMiscellaneousSettings>().IrrSampleTolerance;
@@ -625,7 +625,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.Data
                 var enumerator = curve.LogReadings;
                 while (enumerator.MoveNext())
                 {
-                    for (int i = xdim; i <= maxXArrayLength; i++)
+                    for (int i = xdim + 1; i <= maxXArrayLength; i++)
                     {
                         ((Curve)curve).SetValue(1.0, enumerator.Index, i, 1, enumerator.Depth);
                     }
