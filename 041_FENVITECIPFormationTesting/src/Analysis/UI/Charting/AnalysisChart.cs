@@ -479,7 +479,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
                 int visibleCount = 0;
                 foreach (Series s in chart.Series)
                 {
-                    if (newSeries.Enabled && s.ChartArea == _defaultChartArea)
+                    if (s.Enabled && s.ChartArea == _defaultChartArea)
                     {
                         visibleCount++;
                     }
@@ -552,13 +552,13 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
             {
                 using (Graphics g = this.CreateGraphics())
                 {
-                    // These titles are added to the live chart, not to a copy, and this method
-                    // does not remove them.
-                    chart.Titles.Add("Well: " + drawdown.Test.Well.Identity.WellName);
-                    chart.Titles.Add("Tool: " + drawdown.Test.TestRun.Tool.ToString());
+                    // These titles are added to the live chart, not to a copy, and are removed
+                    // again once the image has been rendered.
+                    var wellTitle = chart.Titles.Add("Well: " + drawdown.Test.Well.Identity.WellName);
+                    var toolTitle = chart.Titles.Add("Tool: " + drawdown.Test.TestRun.Tool.ToString());
                     var TVD = drawdown.Test.TVDDepth;
                     var MD = drawdown.Test.MeasuredDepth;
-                    chart.Titles.Add("TVDSS: " + TVD.ToString(new NumericFormat(1,1)) + "    MD: " + MD.ToString(new NumericFormat(1, 1)));
+                    var depthTitle = chart.Titles.Add("TVDSS: " + TVD.ToString(new NumericFormat(1,1)) + "    MD: " + MD.ToString(new NumericFormat(1, 1)));
 
                     // ScaleChartAxes can be null when a drawdown has not been processed, so axis
                     // scaling is skipped in that case. With checkNull false, NaN limits are
@@ -590,6 +590,9 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
                     {
                         chart.SaveImage(ms, format);
                     }
+                    chart.Titles.Remove(wellTitle);
+                    chart.Titles.Remove(toolTitle);
+                    chart.Titles.Remove(depthTitle);
                     MemoryStream msOut = new MemoryStream();
                     ms.Position = 0;
 
@@ -1133,6 +1136,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
             using (MemoryStream ms = new MemoryStream())
             {
                 chart.SaveImage(ms, ChartImageFormat.Png);
+                ms.Position = 0;
                 // The image is created while the stream is still open. Clipboard.SetDataObject is
                 // called before the stream is disposed.
                 Image image = System.Drawing.Image.FromStream(ms);
