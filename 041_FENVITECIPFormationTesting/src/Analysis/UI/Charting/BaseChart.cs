@@ -318,8 +318,8 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
         /// </summary>
         internal void ResetAxes()
         {
-            // Annotation factors are taken from each area's view before and after the reset, so
-            // annotations go back to their full-view size.
+            // Annotation factors are taken from the default area's view before and after the
+            // reset, so annotations go back to their full-view size.
             foreach (ChartArea chartArea in ChartAreas)
             {
                 // work out zoom as a percentage
@@ -342,7 +342,10 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
                 double newMinValueY = chartArea.AxisY.ScaleView.ViewMinimum;
 
                 double ychange = CalculateAnnotationScalingFactor(currentMinValueY, currentMaxValueY, newMinValueY, newMaxValueY);
-                this.ScaleAnnotations(xchange, ychange);
+                if (ReferenceEquals(chartArea, ChartAreas[0]))
+                {
+                    this.ScaleAnnotations(xchange, ychange);
+                }
             }
 
             // 100 means the full view. The wheel steps count from here.
@@ -995,9 +998,9 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
                 AxisScaleView yMinMaxSize = ChartAreas[0].AxisY.ScaleView;
 
                 // work out if we should be displaying it or not
-                annotation.Visible = (!(annotation.X <= xMinMaxSize.Position) || // left
-                                      !(annotation.Right >= (xMinMaxSize.Size + xMinMaxSize.Position)) || // right
-                                      !(annotation.Y >= (yMinMaxSize.Position + yMinMaxSize.Size)) || // top
+                annotation.Visible = (!(annotation.X <= xMinMaxSize.Position) && // left
+                                      !(annotation.Right >= (xMinMaxSize.Size + xMinMaxSize.Position)) && // right
+                                      !(annotation.Y >= (yMinMaxSize.Position + yMinMaxSize.Size)) && // top
                                       !(annotation.Bottom <= yMinMaxSize.Position)); // bottom
 
                 // Only relative-size annotations are resized. Each call multiplies their size, so
