@@ -96,6 +96,14 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
 
         public void Apply()
         {
+            if (!IsValidLimit(txtXMax.Text) || !IsValidLimit(txtYMax.Text) ||
+                !IsValidLimit(txtY2Max.Text) || !IsValidLimit(txtY3Max.Text) ||
+                !IsValidLimit(txtXMin.Text) || !IsValidLimit(txtYMin.Text) ||
+                !IsValidLimit(txtY2Min.Text) || !IsValidLimit(txtY3Min.Text))
+            {
+                MessageBox.Show("Please enter numeric values for the axis limits.");
+                return;
+            }
             if (String.IsNullOrEmpty(txtXMax.Text))
             {
                 _chartAxes.XMax = double.NaN;
@@ -256,6 +264,12 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
 
         private ChartAxes _chartAxes;
         private ApplyScaleAxes _applyScaleAxesDelegate;
+
+        private static bool IsValidLimit(string text)
+        {
+            double value;
+            return String.IsNullOrEmpty(text) || double.TryParse(text, out value);
+        }
 
         #endregion Private Members
 
