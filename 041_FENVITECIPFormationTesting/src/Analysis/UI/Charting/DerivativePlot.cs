@@ -618,14 +618,14 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
                 {
                     MemoryStream ms = new MemoryStream();
                     this.buildUpFilter.Save(ms);
-                    derivativeData.BuildUpFilterData = Encoding.Default.GetString(ms.GetBuffer());
+                    derivativeData.BuildUpFilterData = Encoding.Default.GetString(ms.ToArray());
                 }
 
                 if (this.derivativeFilter != null && this.chart.Series[FILTERED_RAW_DERIVATIVE].Enabled)
                 {
                     MemoryStream ms = new MemoryStream();
                     this.derivativeFilter.Save(ms);
-                    derivativeData.DerivativeFilterData = Encoding.Default.GetString(ms.GetBuffer());
+                    derivativeData.DerivativeFilterData = Encoding.Default.GetString(ms.ToArray());
                 }
                 
                 derivativeData.DerivativeFromFilteredBuildUp = tsbDerivativeFromFiltered.Checked;
