@@ -112,6 +112,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
                     item, DrawdownItem_OnClick));
                 ++index;
             }
+            SelectedIndex = ToolStripControl.Items.Count - 2;
         }
 
         #endregion Private Methods
@@ -218,7 +219,16 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
         public void Drawdown_Removed(DrawdownEventArgs args)
         {
             // The drawdown with Index k is the item at k + 1.
-            ToolStripControl.Items.RemoveAt(args.Drawdown.Index + 1);
+            int removed = args.Drawdown.Index + 1;
+            ToolStripControl.Items.RemoveAt(removed);
+            if (removed < _selectedIndex)
+            {
+                SelectedIndex = _selectedIndex - 1;
+            }
+            else if (removed == _selectedIndex)
+            {
+                SelectedIndex = ToolStripControl.Items.Count - 2;
+            }
         }
 
         /// <summary>
@@ -329,7 +339,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
         /// </summary>
         /// <param name="disposing">True to release both managed and unmanaged resources;
         /// false to release only unmanaged resources.</param>
-        protected virtual void Dispose(bool disposing)
+        protected override void Dispose(bool disposing)
         {
             // Makes repeated Dispose calls do nothing.
             if (!_disposed)
@@ -348,6 +358,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
                 }
 
                 _disposed = true;
+                base.Dispose(disposing);
             }
         }
 
