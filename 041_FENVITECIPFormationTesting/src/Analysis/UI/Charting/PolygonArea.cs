@@ -250,8 +250,8 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting {
                 // Same crossing test as PointInPolygon, using XValue and the first Y value of each
                 // point.
                 if ((newPoint.XValue < p.XValue) == (p.XValue <= oldPoint.XValue)
-                    && ((long)p.YValues[0] - (long)p1.YValues[0]) * (long)(p2.XValue - p1.XValue)
-                    < ((long)p2.YValues[0] - (long)p1.YValues[0]) * (long)(p.XValue - p1.XValue)) {
+                    && (p.YValues[0] - p1.YValues[0]) * (p2.XValue - p1.XValue)
+                    < (p2.YValues[0] - p1.YValues[0]) * (p.XValue - p1.XValue)) {
                     inside = !inside;
                 }
                 oldPoint = newPoint;
