@@ -15,7 +15,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting {
         public abstract void Update();
 
         public double Pressure {
-            get { return this.AnchorY; }
+            get { return this.Y; }
         }
         public PressureLineAnnotation(string name, string chartArea, Axis xAxis, Axis yAxis,
             double startTime, double endTime, double pressure) {
