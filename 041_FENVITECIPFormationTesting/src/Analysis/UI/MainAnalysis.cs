@@ -121,11 +121,14 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI
             testOverview.FormationTest = _test;
             
             Scalar tvd = _test.TVDDepth;
-            // The TVD label is filled only when a TVDSS curve exists; otherwise it keeps the blank
-            // text the designer gave it, or the previous test's value.
+            // The TVD label is filled only when a TVDSS curve exists; otherwise it is cleared.
             if (this._test.TVDSSCurve != null)
             {
                 lblTVD.Text = tvd.ToString(new NumericFormat(1, 1));
+            }
+            else
+            {
+                lblTVD.Text = string.Empty;
             }
             lblWell.Text = _test.Well.Identity.WellName;
 
@@ -272,9 +275,9 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI
                 SphericalBuildUpChart.PressureProperty = new Property(drawdown.SphericalPressure.SetDisplayValue);
                 SphericalBuildUpChart.ChartType = AnalysisHelper.BuildUpChartType.SphericalBuildUpChart;
 
-                // The radial time function comes from the selected drawdown, while its gradient
-                // and pressure come from the chosen drawdown above.
-                CylindricalBuildUpChart.AnalysisTimeFunction = args.Drawdown.CylindricalTime;
+                // The radial time function, gradient and pressure all come from the chosen
+                // drawdown above.
+                CylindricalBuildUpChart.AnalysisTimeFunction = drawdown.CylindricalTime;
                 CylindricalBuildUpChart.GradientProperty = new Property(drawdown.RadialBuildupGradient.SetDisplayValue);
                 CylindricalBuildUpChart.PressureProperty = new Property(drawdown.RadialPressure.SetDisplayValue);
                 CylindricalBuildUpChart.ChartType = AnalysisHelper.BuildUpChartType.RadialBuildUpChart;
@@ -290,6 +293,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI
         {
             // The chart is rebuilt when none exists or when its RFT class no longer matches the
             // incoming test's type. The test is then loaded so the new chart gets its data.
+            if (args == null || args.Drawdown == null) return;
             if (_chart == null || (!args.Drawdown.Test.TestType.Equals(TestType.RFT) &&
                 _chart is RFTDrawdownChart) || (args.Drawdown.Test.TestType.Equals(TestType.RFT) && !(_chart is RFTDrawdownChart)))
             {
@@ -326,6 +330,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI
         {
             // Only the hydrostatic labels are re-rendered on a unit change. Depth labels keep the
             // text they were given when the test loaded.
+            if (this._test == null) return;
             lblStart.Text = this._test.HydrostaticBefore.ToDisplayString();
             lblEnd.Text = this._test.HydrostaticAfter.ToDisplayString();
         }
