@@ -102,6 +102,11 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI
         /// </summary>
         private void InitializeGrid()
         {
+            if (_test == null)
+            {
+                return;
+            }
+
             if (_test.Drawdowns.Count > 0)
             {
                 grdSummary.ColumnCount = _test.Drawdowns.Count;
@@ -260,7 +265,8 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI
             grdSummary.ContextMenuStrip = null;
             _clickedDrawdown = null;
             _clickedParameter = null;
-            if (e.Button == MouseButtons.Right && e.ColumnIndex >= 0 && e.RowIndex >= 0)
+            if (e.Button == MouseButtons.Right && e.ColumnIndex >= 0 && e.RowIndex >= 0 &&
+                e.ColumnIndex < _test.Drawdowns.Count)
             {
 
                 // Column index is used directly as the index into Drawdowns, matching how
