@@ -14,6 +14,8 @@ namespace FENVITEC.IP.FormationTesting.Helpers
         [NonSerialized()]
         private string _filterValue;
         private List<T> _originalList;   
+        [NonSerialized()]
+        private T _removedItem;
 
         public FilteredBindingList()
         {
@@ -45,7 +47,7 @@ namespace FENVITEC.IP.FormationTesting.Helpers
                 for (int i = 0; i < this.Count; i++)
                 {
                     item = this.Items[i];
-                    if (propInfo.GetValue(item, null).Equals(key))
+                    if (object.Equals(propInfo.GetValue(item, null), key))
                         return i;
                 }
             }
@@ -106,6 +108,8 @@ namespace FENVITEC.IP.FormationTesting.Helpers
 
                 // Turn off list changed events.
                 this.RaiseListChangedEvents = false;
+                try
+                {
                 // Remove current filter.
                 if (String.IsNullOrEmpty(value))
                 {
@@ -118,7 +122,7 @@ namespace FENVITEC.IP.FormationTesting.Helpers
                     for (int i = 0; i < filterAdditions.Length; i++)
                     {
                         string filter = filterAdditions[i].ToString();
-                        if ((!string.IsNullOrEmpty(_filterValue)) && (!value.Contains(filter)))
+                        if ((!string.IsNullOrEmpty(_filterValue)) && (i == 0))
                         {
                             // Remove current filter.
                             this.ResetList();
@@ -129,12 +133,22 @@ namespace FENVITEC.IP.FormationTesting.Helpers
                     }
                 }
                 this._filterValue = value;
-
+                }
+                catch
+                {
+                    // Leave the list unfiltered.
+                    this.ResetList();
+                    this._filterValue = null;
+                    throw;
+                }
+                finally
+                {
                 // Turn on list changed events.
                 this.RaiseListChangedEvents = true;
                 // Reset bindings.
                 this.OnListChanged(
                     new ListChangedEventArgs(ListChangedType.Reset, -1));
+                }
             }
         }    
 
@@ -161,11 +175,17 @@ namespace FENVITEC.IP.FormationTesting.Helpers
                     break;
 
                 case ListChangedType.ItemDeleted:
-                    this._originalList.RemoveAt(e.NewIndex);
+                    this._originalList.Remove(this._removedItem);
                     break;
                 
             }
             base.OnListChanged(e);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            this._removedItem = this[index];
+            base.RemoveItem(index);
         }
 
         private static string BuildRegExForFilterFormat()
