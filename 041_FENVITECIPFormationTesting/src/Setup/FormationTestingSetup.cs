@@ -90,6 +90,8 @@ namespace FENVITEC.IP.FormationTesting.Setup
                             // Child editors are unsubscribed too, so shared events cannot reach
                             // controls that have no project bound.
                             UnsubscribeAllEvents();
+                            btnSave.Enabled = false;
+                            btnPrint.Enabled = false;
                         }
                     }
 
@@ -204,6 +206,8 @@ namespace FENVITEC.IP.FormationTesting.Setup
                         // Runs on every call, even for the same project, so editors always bind to
                         // a project in its initialised state.
                         FormationTestingProjectInMemory.Initialize();
+                        btnSave.Enabled = true;
+                        btnPrint.Enabled = true;
 
                         WellSelector.FormationTestingProject = formationTestingProject;
                         WellDataSettingsEditor.FormationTestingProject = formationTestingProject;
@@ -259,8 +263,11 @@ namespace FENVITEC.IP.FormationTesting.Setup
                 /// </summary>
                 private void btnLoad_Click(System.Object sender, EventArgs e)
                 {
-                    openFileDialog.InitialDirectory = FormationTestingProject.BaseFolderPath;
-                    openFileDialog.FileName = FormationTestingProject.Name;
+                    if (FormationTestingProject != null)
+                    {
+                        openFileDialog.InitialDirectory = FormationTestingProject.BaseFolderPath;
+                        openFileDialog.FileName = FormationTestingProject.Name;
+                    }
                     if (openFileDialog.ShowDialog() == DialogResult.OK)
                     {
                         FormationTestingProject project = FormationTestingProject.LoadFromFile(openFileDialog.FileName);
