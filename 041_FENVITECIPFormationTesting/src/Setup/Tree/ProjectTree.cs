@@ -84,11 +84,17 @@ public class ProjectTree : UserControl
 				node.Load();
 			}
 		}
+		if (this._fileWatcher != null)
+		{
+			this._fileWatcher.EnableRaisingEvents = false;
+			this._fileWatcher.Dispose();
+			this._fileWatcher = null;
+		}
 		if (this._project != null)
 		{
 			// The project must be non-null here and BaseFolderPath must be an existing directory,
 			// or the FileSystemWatcher constructor throws. Each project assignment creates a new
-			// watcher. Any watcher from an earlier assignment is left running and is not disposed.
+			// watcher. Any watcher from an earlier assignment has been stopped and disposed above.
 			this._fileWatcher = new FileSystemWatcher(this._project.BaseFolderPath);
 			// Only file-name changes are watched, so Changed rarely fires. Created, Deleted and
 			// Renamed drive the refreshes, and subdirectories are not included.
