@@ -102,7 +102,12 @@ namespace FENVITEC.IP.GraphicalWorkflow
 
     public override void Validate(bool getAllErrors)
     {
-      // Validate calls the form without a null check, so it needs the form to exist.
+      // Without the form the module cannot be validated or run.
+      if (TempGradient == null)
+      {
+        CanRunModule = false;
+        return;
+      }
       LoadParameterSet();
       TempGradient.ValidateForm();
       CanRunModule = ModuleIsValid();
