@@ -366,12 +366,12 @@ namespace Callemex.Projection
             return _projectionService.GetDatumFromProjectCoordinateSystem(this.ExternalCRSGCCode);
         }
         /// <summary>
-        /// Gets the name of the external datum
+        /// Gets the name of the project datum
         /// </summary>
         /// <returns>String representing the datum</returns>
         public string GetProjectDatum()
         {
-            return _projectionService.GetDatumFromProjectCoordinateSystem(this.ExternalCRSGCCode);
+            return _projectionService.GetDatumFromProjectCoordinateSystem(this.ProjectGCCode);
         }
         /// <summary>
         /// Gets the convergence value at the given surface location
