@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using FENVITEC.IP.DatabaseUpgrader.UI;
@@ -102,6 +103,46 @@ namespace FENVITEC.IP.DatabaseUpgrader.Tests
         }
 
         [Fact]
+        public void ForcedSavingOfUpToDateWellsStillHonoursWellSecurity()
+        {
+            string forced = Databases.Make(Path.Combine(root, "forced"), Databases.Current, Databases.Current);
+            string plain = Databases.Make(Path.Combine(root, "plain"), Databases.Current);
+            Databases.MakeReadOnly(forced, 2);
+            Databases.MakeReadOnly(plain, 1);
+            string log = Path.Combine(root, "upgrade.csv");
+
+            Main("-p:" + PackageFile(new PackageDatabase(forced, false, true), new PackageDatabase(plain, false)), "-l:" + log);
+
+            string[] wells = File.ReadAllLines(log).Where(r => r.Contains(",Upgrading well,")).Select(r => r.Substring(r.IndexOf(",Upgrading well,") + 16)).ToArray();
+            Assert.Equal(3, wells.Length);
+            Assert.Equal("1 - W-1,Done,-,-", wells[0]);
+            Assert.StartsWith("2 - W-2,Error loading well,\"Could not upgrade Well 2, it's security denies write permission", wells[1]);
+            // Without forced saving an up-to-date well is only noted, whatever its security.
+            Assert.Equal("1 - W-1,Up to date,-,-", wells[2]);
+        }
+
+        [Fact]
+        public void CancellingAmongTheWellsLeavesTheDatabaseCancelled()
+        {
+            string database = Databases.Make(Path.Combine(root, "db"), 40, 40);
+            string log = Path.Combine(root, "upgrade.csv");
+            var package = new Package();
+            package.Databases.Add(new PackageDatabase(database, false));
+            var actions = new List<DatabaseUpgradeAction>();
+
+            // The user cancels once the first of the two wells is upgraded.
+            using (var upgrader = new Upgrader(p => { actions.Add(p.DatabaseAction); return p.CurrentDatabaseProgress < 0.5; }, log))
+                upgrader.Upgrade(package);
+
+            Assert.Equal(DatabaseUpgradeAction.Cancelled, actions.Last());
+            Assert.DoesNotContain(DatabaseUpgradeAction.Finished, actions);
+            Assert.Equal(40, Databases.Version(database, 2));
+            string[] rows = File.ReadAllLines(log);
+            Assert.DoesNotContain(rows, r => r.EndsWith(",Upgrading database," + database + ",Done,-,-"));
+            Assert.Contains(rows, r => r.EndsWith(",Upgrades cancelled"));
+        }
+
+        [Fact]
         public void BackupCopiesTheDatabaseBeforeTheUpgradeAndIsChecked()
         {
             string database = Databases.Make(Path.Combine(root, "db"), 40);
@@ -117,6 +158,17 @@ namespace FENVITEC.IP.DatabaseUpgrader.Tests
             Assert.Equal(Databases.Current, Databases.Version(database, 1));
             // The backup folder is no database to upgrade.
             Assert.Equal(PackageDatabaseState.IsBackup, new PackageDatabase(backup).Status);
+        }
+
+        [Fact]
+        public void BackupLeavesOutAnEarlierBackupThatHoldsOnlyFolders()
+        {
+            string database = Directory.CreateDirectory(Path.Combine(root, "db")).FullName;
+            File.WriteAllText(Path.Combine(database, "a.dat"), "abc");
+            string earlier = Directory.CreateDirectory(Path.Combine(database, "1.0 Upgrade Backup 5 Mar 2024", "wells")).FullName;
+            File.WriteAllText(Path.Combine(earlier, "b.dat"), "abc");
+
+            Assert.Equal(BackupCompletionStatus.Successful, new Backup(database).BackupFiles());
         }
 
         [Fact]
