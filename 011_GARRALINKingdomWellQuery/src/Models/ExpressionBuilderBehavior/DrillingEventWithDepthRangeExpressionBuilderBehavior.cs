@@ -58,7 +58,16 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                 }
                 else
                 {
-                    yield return $"{category.Operand}.Any(x => (x.StartDepth != null && x.StartDepth <= {values[0]}) || (x.EndDepth != null && x.EndDepth <= {values[0]}))";
+                    double bound;
+                    if (!double.TryParse(values[0].ToString(), out bound) || double.IsNaN(bound) || double.IsInfinity(bound))
+                    {
+                        yield return "false";
+                    }
+                    else
+                    {
+                        var boundText = bound.ToString("R", CultureInfo.InvariantCulture);
+                        yield return $"{category.Operand}.Any(x => (x.StartDepth != null && x.StartDepth <= {boundText}) || (x.EndDepth != null && x.EndDepth <= {boundText}))";
+                    }
                 }
             }
             else if (@operator.Equals(Operator.IsInRange))
