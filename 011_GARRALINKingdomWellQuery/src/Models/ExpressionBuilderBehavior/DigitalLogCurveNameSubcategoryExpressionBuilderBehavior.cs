@@ -15,7 +15,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
         private string _minDepthExpression = "logData.StartDepth";
 
 
-        private string _maxDepthExpression = "(logData.StartDepth + (logData.DepthSampleRate * logData.ValuesCount-1))";
+        private string _maxDepthExpression = "(logData.StartDepth + (logData.DepthSampleRate * (logData.ValuesCount-1)))";
         /// <summary>
         /// No values gives "true", which matches every row. Formation top and zone operators go to
         /// ExpressionHelper; IsInRange goes to the between builder. Every other operator is treated
@@ -108,7 +108,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
         /// </summary>
         private string CreateGreaterThanDepthRangeString(double value)
         {
-            return string.Format(CultureInfo.InvariantCulture, "(logData.StartDepth + (logData.DepthSampleRate * logData.ValuesCount-1))>={0}", value);
+            return string.Format(CultureInfo.InvariantCulture, "(logData.StartDepth + (logData.DepthSampleRate * (logData.ValuesCount-1)))>={0}", value);
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
         private string CreateBetweenDepthRangeString(double lowValue, double highValue)
         {
             return string.Format(CultureInfo.InvariantCulture,
-                "({0}>=logData.StartDepth && {1}<=(logData.StartDepth + (logData.DepthSampleRate * logData.ValuesCount-1)))", highValue, lowValue);
+                "({0}>=logData.StartDepth && {1}<=(logData.StartDepth + (logData.DepthSampleRate * (logData.ValuesCount-1))))", highValue, lowValue);
         }
 
         private string GetExpressionStringForZoneRange(Category.Category category, params object[] values)
