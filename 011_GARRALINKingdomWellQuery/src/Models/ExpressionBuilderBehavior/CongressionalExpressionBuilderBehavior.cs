@@ -85,7 +85,10 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                 }
             }
 
-            expBuilder.Remove(expBuilder.Length - 3, 3);
+            if (expBuilder[expBuilder.Length - 1] != '(')
+                expBuilder.Remove(expBuilder.Length - 3, 3);
+            else
+                expBuilder.Append("true");
             expBuilder.Append("))");
 
             yield return expBuilder.ToString();
