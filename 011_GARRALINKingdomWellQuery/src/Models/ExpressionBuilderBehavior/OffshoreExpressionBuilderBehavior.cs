@@ -35,19 +35,19 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             // and matched literally.
             if (values[0] != null && !string.IsNullOrEmpty(values[0].ToString()))
             {
-                expressionString.Append(string.Format("r.OCSNumber==\"{0}\" &&", values[0]));
+                expressionString.Append(string.Format("r.OCSNumber==\"{0}\" &&", EscapeText(values[0])));
             }
             if (values[1] != null && !string.IsNullOrEmpty(values[1].ToString()))
             {
-                expressionString.Append(string.Format("r.BlockNumber==\"{0}\" &&", values[1]));
+                expressionString.Append(string.Format("r.BlockNumber==\"{0}\" &&", EscapeText(values[1])));
             }
             if (values[2] != null && !string.IsNullOrEmpty(values[2].ToString()))
             {
-                expressionString.Append(string.Format("r.AreaName==\"{0}\" &&", values[2]));
+                expressionString.Append(string.Format("r.AreaName==\"{0}\" &&", EscapeText(values[2])));
             }
             if (values[3] != null && !string.IsNullOrEmpty(values[3].ToString()))
             {
-                expressionString.Append(string.Format("r.UTMQuadrant==\"{0}\" &&", values[3]));
+                expressionString.Append(string.Format("r.UTMQuadrant==\"{0}\" &&", EscapeText(values[3])));
             }
             // Cuts the trailing "&&" of the last clause; with every field empty the condition is
             // simply true instead.
@@ -70,19 +70,19 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
 
             if (values[0] != null && !string.IsNullOrEmpty(values[0].ToString()))
             {
-                expressionString.Append(string.Format("r.OCSNumber==\"{0}\" &&", values[0]));
+                expressionString.Append(string.Format("r.OCSNumber==\"{0}\" &&", EscapeText(values[0])));
             }
             if (values[1] != null && !string.IsNullOrEmpty(values[1].ToString()))
             {
-                expressionString.Append(string.Format("r.BlockNumber==\"{0}\" &&", values[1]));
+                expressionString.Append(string.Format("r.BlockNumber==\"{0}\" &&", EscapeText(values[1])));
             }
             if (values[2] != null && !string.IsNullOrEmpty(values[2].ToString()))
             {
-                expressionString.Append(string.Format("r.AreaName==\"{0}\" &&", values[2]));
+                expressionString.Append(string.Format("r.AreaName==\"{0}\" &&", EscapeText(values[2])));
             }
             if (values[3] != null && !string.IsNullOrEmpty(values[3].ToString()))
             {
-                expressionString.Append(string.Format("r.UTMQuadrant==\"{0}\" &&", values[3]));
+                expressionString.Append(string.Format("r.UTMQuadrant==\"{0}\" &&", EscapeText(values[3])));
             }
             if (expressionString.ToString().EndsWith("&&"))
             {
@@ -94,6 +94,11 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             }
             expressionString.Append("))");
             yield return expressionString.ToString();
+        }
+
+        private static string EscapeText(object value)
+        {
+            return value.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
 
         IEnumerable<string> IExpresssionBuilderBehavior.BuildExpressionStringForAll(Category.Category category, Operator @operator, List<object[]> valuesList)
