@@ -123,8 +123,8 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
         }
 
         /// <summary>
-        /// Doubles embedded quotes ("a\"b" becomes "a\"\"b") for the string literal form used by
-        /// the expression parser; null becomes empty.
+        /// Escapes backslashes and quotes (a"b becomes a\"b) for the C# string literal that the
+        /// query text is compiled as; null becomes empty.
         /// </summary>
         private static string EscapeStringLiteral(object value)
         {
@@ -132,7 +132,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             {
                 return string.Empty;
             }
-            return value.ToString().Replace("\"", "\"\"");
+            return value.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
 
         /// <summary>
