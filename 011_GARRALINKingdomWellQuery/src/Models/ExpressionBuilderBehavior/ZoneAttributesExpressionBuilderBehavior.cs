@@ -103,7 +103,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
 
         private static string ToStringLiteralContent(object value)
         {
-            return value == null ? null : value.ToString().Replace("\"", "\"\"");
+            return value == null ? null : value.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
 
         private string GetDateValueForExpression(object initialValue)
