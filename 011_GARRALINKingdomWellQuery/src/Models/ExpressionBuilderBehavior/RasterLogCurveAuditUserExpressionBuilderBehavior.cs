@@ -29,6 +29,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             if (expressionStrings.Count() == 1 && expressionStrings.FirstOrDefault() == "false")
             {
                 yield return "false";
+                yield break;
             }
 
             foreach (string expressionString in expressionStrings)
