@@ -103,11 +103,11 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                 listOfBoreholeIds = GetBoreholeIdsForFormationTopRange(category, (int)values[2], values[4].ToString(), (int)values[3], values[5].ToString(), values[6].ToString(), boreholeIdsandTotalDepths).ToList();
             }
 
-            // "false" is yielded when no borehole matches; the id expressions are still yielded
-            // after it from the empty list.
+            // "false" alone is yielded when no borehole matches.
             if (!listOfBoreholeIds.Any())
             {
                 yield return "false";
+                yield break;
             }
 
             foreach (var expressionString in ExpressionHelper.BuildExpressionByIds("b.Id", listOfBoreholeIds))
