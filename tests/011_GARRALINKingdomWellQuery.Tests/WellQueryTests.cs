@@ -34,6 +34,30 @@ public class WellQueryTests
     }
 
     [Fact]
+    public void LocationFiltersWithEveryFieldEmptyMatchAnyLocationRow()
+    {
+        var congressional = _factory.Create("Congressional");
+        var offshore = _factory.Create("Offshore");
+        var neAndOhio = _factory.Create("NEandOhio");
+
+        Assert.Equal("b.Well.WellTownshipRange.Any(r=>(true))", congressional.ExpressionBuilderBehavior.BuildExpressionString(congressional, Operator.StringIsEqualTo, null, null, null, null, null).Single());
+        Assert.Equal("b.BoreholeTownshipRange.Any(r=>(true))", congressional.ExpressionBuilderBehavior.BuildExpressionString(congressional, Operator.StringIsEqualTo, null, null, null, null, null, null, null, null).Single());
+        Assert.Equal("b.Well.WellOffshore.Any(r=>(true))", offshore.ExpressionBuilderBehavior.BuildExpressionString(offshore, Operator.StringIsEqualTo, "", "", "", "", "Surface").Single());
+        Assert.Equal("b.BoreholeOffshore.Any(r=>(true))", offshore.ExpressionBuilderBehavior.BuildExpressionString(offshore, Operator.StringIsEqualTo, "", "", "", "", "Bottomhole").Single());
+        Assert.Equal("b.Well.WellNEandOhios.Any(r=>(true))", neAndOhio.ExpressionBuilderBehavior.BuildExpressionString(neAndOhio, Operator.StringIsEqualTo, null, null, "", "", "", null, "Surface").Single());
+    }
+
+    [Fact]
+    public void TypedTextWithAQuoteStaysOneCSharpStringLiteral()
+    {
+        var neAndOhio = _factory.Create("NEandOhio");
+        var offshore = _factory.Create("Offshore");
+
+        Assert.Equal("b.Well.WellNEandOhios.Any(r=>(r.Township==\"12 \\\"N\\\"\"))", neAndOhio.ExpressionBuilderBehavior.BuildExpressionString(neAndOhio, Operator.StringIsEqualTo, null, null, "12 \"N\"", "", "", null, "Surface").Single());
+        Assert.Equal("b.Well.WellOffshore.Any(r=>(r.AreaName==\"Main \\\\ \\\"East\\\"\"))", offshore.ExpressionBuilderBehavior.BuildExpressionString(offshore, Operator.StringIsEqualTo, "", "", "Main \\ \"East\"", "", "Surface").Single());
+    }
+
+    [Fact]
     public void IdListPredicatesAreReadBackWithoutTheDatabase()
     {
         var ids = Enumerable.Range(1, 1500).ToList();

@@ -82,6 +82,50 @@ public class WellSubsetTests : IDisposable
     }
 
     [Fact]
+    public void SubsetsThatNameEachOtherAreEvaluatedOnce()
+    {
+        var factory = new CategoryFactory(null, new EventAggregator());
+        SaveDynamicSubset(10, "Ring A", NamedSubsetQuery(factory, "Ring B"));
+        var deep = new Query { Category = factory.Create("Total Depth"), Operator = Operator.And, IsEnabled = true };
+        deep.QueryExpressions.Add(new QueryExpression(deep.Category, Operator.IsGreaterOrEqualTo, 2500.0));
+        SaveDynamicSubset(11, "Ring B", NamedSubsetQuery(factory, "Ring A"), deep);
+
+        Assert.Equal(new[] { 9 }, _manager.GetBoreholeIds("Ring A").OrderBy(id => id));
+    }
+
+    private static Query NamedSubsetQuery(CategoryFactory factory, string subsetName)
+    {
+        var query = new Query { Category = factory.Create("Named Subset"), Operator = Operator.Or, IsEnabled = true };
+        query.QueryExpressions.Add(new QueryExpression(query.Category, Operator.StringIsEqualTo, subsetName));
+        return query;
+    }
+
+    /// <summary>
+    /// Saves a dynamic subset of Jo whose queries are joined by Or.
+    /// </summary>
+    private void SaveDynamicSubset(int id, string name, params Query[] queries)
+    {
+        var allQueries = new Queries();
+        foreach (var query in queries)
+        {
+            if (allQueries.AllQueries.Any())
+            {
+                allQueries.Operators.Add(Operator.Or);
+            }
+            allQueries.AllQueries.Add(query);
+        }
+        var xml = new XmlSerializer<Queries>().Serialize(allQueries).Replace("'", "''");
+        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(_folder, "kingdom.db")))
+        {
+            connection.Open();
+            var command = connection.CreateCommand();
+            command.CommandText = "INSERT INTO T_WellSubset (Id, Name, OwningAuthorId, IsDynamic, VisibilityMask, Query, QueryVisibleWellsOnly, BoreholeIds) VALUES " +
+                "(" + id + ", '" + name + "', 2, 'Y', 107, '" + xml + "', 0, NULL);";
+            command.ExecuteNonQuery();
+        }
+    }
+
+    [Fact]
     public void TheSpatialSubsetsAreTheLoggedOnAuthors()
     {
         var subset = _manager.SpatialSubsets.Single();
