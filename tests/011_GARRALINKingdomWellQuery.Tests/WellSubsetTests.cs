@@ -6,6 +6,7 @@ using Callemex.Configuration;
 using GARRALIN.Kingdom.WellQuery;
 using GARRALIN.Kingdom.WellQuery.Models;
 using GARRALIN.Kingdom.WellQuery.Models.Category;
+using GARRALIN.Kingdom.WellQuery.Models.DataAccess;
 using GARRALIN.Kingdom.WellQuery.Serialization;
 using GARRALIN.KingdomProjectInfo;
 using Microsoft.Practices.Prism.Events;
@@ -123,6 +124,23 @@ public class WellSubsetTests : IDisposable
                 "(" + id + ", '" + name + "', 2, 'Y', 107, '" + xml + "', 0, NULL);";
             command.ExecuteNonQuery();
         }
+    }
+
+    [Fact]
+    public void ADigitalLogEndsAtItsLastSample()
+    {
+        using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(_folder, "kingdom.db")))
+        {
+            connection.Open();
+            var command = connection.CreateCommand();
+            command.CommandText = "INSERT INTO T_LogData (Id, BoreholeId, LogCurveNameId, StartDepth, DepthSampleRate, ValuesCount) VALUES (21, 8, 3, 1000, 0.5, 4);";
+            command.ExecuteNonQuery();
+        }
+
+        var log = new KingdomItemsSource(_project, null).BoreholesWithDigitalLogDataLookup(new[] { 3 })[8].Single();
+
+        Assert.Equal(1000, log.StartDepth);
+        Assert.Equal(1001.5, log.EndDepth);
     }
 
     [Fact]
