@@ -415,7 +415,7 @@ namespace GARRALIN.Security.Accessor
         private bool RevokeAllPermissionsFromUser(string username)
         {
 
-            if (!this.Scripts.IsProjectAdministrator())
+            if (!this.Scripts.IsProjectAdministrator() && !this.Scripts.IsServerAdministrator())
                 return false;
 
             if (!this.Scripts.IsUserExists(username))
@@ -455,7 +455,7 @@ namespace GARRALIN.Security.Accessor
         private bool RevokeAllRolesFromUser(string username)
         {
 
-            if (!this.Scripts.IsProjectAdministrator())
+            if (!this.Scripts.IsProjectAdministrator() && !this.Scripts.IsServerAdministrator())
                 return false;
 
             if (!this.Scripts.IsUserExists(username))
