@@ -169,11 +169,11 @@ namespace DALDELIO.Common.ExternWmBridge
 
                 default:
                     {
-                        COPYDATASTRUCT myStruct = (COPYDATASTRUCT)(Marshal.PtrToStructure(copyDataMessage.LParam, typeof(COPYDATASTRUCT)));
+                        // The native struct has a pointer-sized dwData, so cbData and lpData
+                        // follow at pointer-sized offsets.
+                        long length = Marshal.ReadInt32(copyDataMessage.LParam, IntPtr.Size);
 
-                        long length = myStruct.cbData;
-
-                        IntPtr myDataPtr = myStruct.lpData;
+                        IntPtr myDataPtr = Marshal.ReadIntPtr(copyDataMessage.LParam, IntPtr.Size * 2);
                         byte[] newPayload = new byte[length];
                         for (int i = 0; i < newPayload.Length; i++)
                             newPayload[i] = Marshal.ReadByte(myDataPtr, i);
