@@ -27,15 +27,17 @@ namespace DALDELIO.Common.ExternWmBridge.Tests
             return port;
         }
 
-        // A WM_COPYDATA from the legacy peer, handed to the bridge as its window does.
+        // A WM_COPYDATA from the legacy peer, handed to the bridge as its window does, in the
+        // native COPYDATASTRUCT layout (dwData and lpData pointer-sized).
         static void FromPeer(WMExternalBridge bridge, int code, int numeric, byte[] data)
         {
             var pinned = GCHandle.Alloc(data, GCHandleType.Pinned);
-            var cds = new WMExternalBridge.COPYDATASTRUCT { dwData = numeric, cbData = data.Length, lpData = pinned.AddrOfPinnedObject() };
-            var lParam = Marshal.AllocHGlobal(Marshal.SizeOf(cds));
+            var lParam = Marshal.AllocHGlobal(IntPtr.Size * 3);
             try
             {
-                Marshal.StructureToPtr(cds, lParam, false);
+                Marshal.WriteIntPtr(lParam, 0, (IntPtr)numeric);
+                Marshal.WriteInt32(lParam, IntPtr.Size, data.Length);
+                Marshal.WriteIntPtr(lParam, IntPtr.Size * 2, pinned.AddrOfPinnedObject());
                 var m = Message.Create(IntPtr.Zero, WMExternalBridge.WM_COPYDATA, (IntPtr)code, lParam);
                 bridge.ReadCopyDataMessage(ref m);
             }
