@@ -47,8 +47,13 @@ namespace DALDELIO.Common.WindowsMessagingChannel.Tests
                 bool connected = false;
                 int type = 0, id = 0;
                 byte[] data = null;
+                string text = null;
                 channel.Connected += (s, e) => connected = true;
-                channel.MessageReceived += (s, e) => { type = e.MessageType; id = e.GetId(); data = e.GetByteArray(); };
+                channel.MessageReceived += (s, e) =>
+                {
+                    type = e.MessageType; id = e.GetId(); data = e.GetByteArray();
+                    if (type == 802) text = ((WindowsMessageEventArgs)e).GetString();
+                };
 
                 // The peer's HELLO carries its window handle; one with no bits in the low 32 must still connect.
                 var peer = new COPYDATASTRUCT { dwData = new IntPtr(0x100000000L) };
@@ -69,6 +74,18 @@ namespace DALDELIO.Common.WindowsMessagingChannel.Tests
                 Assert.Equal(800, type);
                 Assert.Equal(-42, id);
                 Assert.Equal(payload, data);
+
+                // A string is read as the cbData bytes sent, even with no zero byte among them.
+                var chars = Marshal.StringToHGlobalAnsi("wellXYZ");
+                try
+                {
+                    channel.Receive(802, new COPYDATASTRUCT(0, 4, chars));
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(chars);
+                }
+                Assert.Equal("well", text);
 
                 Assert.True(channel.Send(801, 3, new byte[] { 9 }));
                 Assert.Equal(801, channel.Sent[1]);
