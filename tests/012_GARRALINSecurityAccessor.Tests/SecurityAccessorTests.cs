@@ -89,6 +89,21 @@ namespace GARRALIN.Security.Accessor.Tests
         }
 
         [Fact]
+        public void OracleServerWithPortAndServiceBuildsAConnection()
+        {
+            var connection = DatabaseUtils.BuildConnection(new BuildConnectionParameters
+            {
+                ServerName = "dbhost:1521/WELLS",
+                SchemaName = "WELLS",
+                IsOracle = true,
+                ProviderName = "Oracle.ManagedDataAccess.Client",
+                ModelName = "SecurityModel"
+            });
+            Assert.Contains("Data Source = dbhost:1521/WELLS;", connection);
+            Assert.Contains(".msl", connection);
+        }
+
+        [Fact]
         public void OnlyAStoredRoleCanBeAssigned()
         {
             var accessor = CreateAccessor();
