@@ -429,7 +429,6 @@ namespace IxteVio.Unit
                 // Update state
                 this.m_isCheckSum = true;
                 this.m_checksum = check_sum;
-                this.m_isDirty = false;
                 this.m_stringForm = sb.ToString();
             }
 
@@ -448,16 +447,15 @@ namespace IxteVio.Unit
         /// <since>IxteVio 1.3</since>
         public override int GetHashCode()
         {
-            IUnit unit = this.Unit;
             if (m_values == null)
             {
                 return base.GetHashCode();
             }
             else
             {
-                // Length modulo the unit hash gives the same hash to series of equal length and
-                // unit, whatever their values, so the hash stays stable while the values change.
-                return (this.m_values.Length % unit.GetHashCode());
+                // Only the length, since series in convertible units can be equal; the hash stays
+                // stable while the values change.
+                return this.m_values.Length;
             }
         }
 
