@@ -272,7 +272,7 @@ namespace IxteVio.Unit
                     StringBuilder buf = new StringBuilder();
                     buf.Append('(');
                     // An empty series has already returned, so element 0 exists here.
-                    if (m_nullEnabled && m_values[0] == m_nullValue)
+                    if (m_nullEnabled && IsNullValue(m_values[0], m_nullValue))
                         buf.Append("null");
                     else			
                         buf.Append(m_values[0].ToString());
@@ -284,9 +284,7 @@ namespace IxteVio.Unit
 						    for (int i = 1; i < m_values.Length; i++)
 						    {
 				                buf.Append(", ");
-                                // This test uses ==, so when the null value is NaN no element ever
-                                // matches it. NaN values are then printed as numbers.
-                                if (m_values[i] == m_nullValue)
+                                if (IsNullValue(m_values[i], m_nullValue))
                                     buf.Append("null");
                                 else
 						            buf.Append(m_values[i].ToString());
@@ -362,6 +360,11 @@ namespace IxteVio.Unit
         #endregion
 
         #region Private Methods
+
+        private static bool IsNullValue(double value, double nullValue)
+        {
+            return value == nullValue || (Double.IsNaN(nullValue) && Double.IsNaN(value));
+        }
         
         /// <summary> Compare two arrays and return the result.  The first array with
         /// a lower value in the first out-of-sequence element will be determined to
@@ -400,20 +403,19 @@ namespace IxteVio.Unit
                 	{
                 		// A null sorts after a value that is not null, and two nulls in the same
                 		// position count as equal.
-                		if (left[i] == leftNull)
+                		if (IsNullValue(left[i], leftNull))
                 		{
-	                		if (right[i] == rightNull)
+	                		if (IsNullValue(right[i], rightNull))
 	                			continue;
 	                		else
 	                			return 1;
                 		} else {
-	                		if (right[i] == rightNull)
+	                		if (IsNullValue(right[i], rightNull))
 	                			return -1;
                 		}
                 	}
-                	// A NaN value is never equal to anything, so when one side is NaN this returns
-                	// the result of double.CompareTo, which places NaN first.
-                	if (left[i] != right[i])
+                	// double.CompareTo places NaN first and counts two NaN values as equal.
+                	if (left[i].CompareTo(right[i]) != 0)
                 		return left[i].CompareTo(right[i]);
                 }
                 return 0;
