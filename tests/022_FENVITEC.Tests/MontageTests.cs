@@ -124,6 +124,36 @@ namespace FENVITEC.IP.MontageBuilder.Tests
         }
 
         [Fact]
+        public void SaveAllWritesEachDocumentWithItsOwnPicturePaths()
+        {
+            LayOutMontage();
+            TDrawingForm montage = editor.Form.ActiveDrawingForm;
+            string file = Path.Combine(editor.Root, "doc", "montage.svg");
+            montage.Filename = file;
+            editor.NewDocument("ISO A4").Filename = Path.Combine(editor.Root, "other.ipm");
+            montage.IsDirty = false;
+
+            editor.Click(editor.Form.tbbSaveAll);
+            Assert.Contains("xlink:href=\"pictures/green.png\"", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void AChangedDocumentStaysOpenWhenItsSaveIsCancelled()
+        {
+            TDrawingForm document = editor.NewDocument("ISO A4");
+            editor.Draw(editor.Form.tbbRectangle, P(10, 20), P(60, 50));
+            Assert.True(document.IsDirty);
+
+            // Yes to saving the changes, then the file dialog is closed without a name.
+            editor.Answer(dialog => Editor.Press(dialog, "Yes"));
+            document.Close();
+            Editor.Pump();
+            Assert.False(document.IsDisposed);
+            Assert.Contains(document, editor.Form.MdiChildren);
+            Assert.True(document.IsDirty);
+        }
+
+        [Fact]
         public void DraggingMovesAShapeOrItsCornerAndUndoTakesEachBack()
         {
             editor.NewDocument("ISO A4");
