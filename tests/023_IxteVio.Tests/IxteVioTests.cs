@@ -28,6 +28,29 @@ namespace IxteVio.Tests
         }
 
         [Fact]
+        public void SeriesWithNaNNullsOrChangedThroughTheirArrayPrintAndCompareByEveryValue()
+        {
+            var floats = new FloatQuantitySeries(TestUnit.Ft, new float[] { 1, float.NaN, 2 }, float.NaN);
+            var doubles = new DoubleQuantitySeries(TestUnit.Ft, new double[] { 1, double.NaN, 2 }, double.NaN);
+            Assert.Equal("(1, null, 2) 'ft'", floats.ToString());
+            Assert.Equal("(1, null, 2) 'ft'", doubles.ToString());
+            Assert.True(floats.CompareTo(new FloatQuantitySeries(TestUnit.Ft, new float[] { 1, float.NaN, 3 }, float.NaN)) < 0);
+            Assert.True(doubles.CompareTo(new DoubleQuantitySeries(TestUnit.Ft, new double[] { 1, double.NaN, 3 }, double.NaN)) < 0);
+            Assert.NotEqual(new FloatQuantitySeries(TestUnit.Ft, new[] { float.NaN, 1f }), new FloatQuantitySeries(TestUnit.Ft, new[] { float.NaN, 2f }));
+
+            // Swapped elements leave the checksum as it was; the text still follows them.
+            float[] held = floats.Values;
+            floats.ToString();
+            held[0] = 2;
+            held[2] = 1;
+            Assert.Equal("(2, null, 1) 'ft'", floats.ToString());
+            double[] heldDoubles = doubles.Values;
+            doubles.ToString();
+            heldDoubles[0] = 5;
+            Assert.Equal("(5, null, 2) 'ft'", doubles.ToString());
+        }
+
+        [Fact]
         public void SeriesInConvertibleUnitsCompareByConvertedValues()
         {
             var metres = new DoubleQuantitySeries(TestUnit.M, new[] { 0.3048 });
@@ -77,6 +100,25 @@ namespace IxteVio.Tests
 
     public class SearchConstraintTests
     {
+        [Fact]
+        public void EqualParametersAndVectorsHashAlikeAndEqualBothWays()
+        {
+            var names = new System.Collections.Generic.HashSet<Parameter>
+            {
+                new Parameter("Scale", new IntRangeParameterValue(new[] { 16383, 32767 })),
+                new Parameter("SCALE", new IntRangeParameterValue(new[] { 32767, 16383 })),
+            };
+            Assert.Single(names);
+            string[] words = { "alpha", "beta", "gamma", "delta", "epsilon", "zeta" };
+            Assert.Equal(new StringRangeParameterValue(words).GetHashCode(),
+                new StringRangeParameterValue(words.Reverse().ToArray()).GetHashCode());
+
+            var flat = new Vector2d(1, 2, 90);
+            var steep = new Vector3d(1, 2, 3, 90, 10);
+            Assert.Equal(steep.Equals(flat), flat.Equals(steep));
+            Assert.False(new Vector3d(1, 2, double.NaN, 90, 10).Equals(new Vector3d(1, 2, double.NaN, 90, 20)));
+        }
+
         [Fact]
         public void RangeParameterValuesCheckMembership()
         {
