@@ -110,6 +110,17 @@ public class CutoffSensitivityTests : IDisposable
     }
 
     [Fact]
+    public void AnExcelReportOfAStudyNotYetRunEnds()
+    {
+        var study = NewStudy();
+        Assert.Empty(Values(study, "Net Res"));
+
+        var report = System.Threading.Tasks.Task.Run(() =>
+            service.GenerateReport(study, AppConstants.Cutoff.CutoffSensitivityReportFormat.IpClpboardExcel, null));
+        Assert.True(report.Wait(TimeSpan.FromSeconds(20)), "The report never ends.");
+    }
+
+    [Fact]
     public void TheRunPutsTheParameterSetsCutsBack()
     {
         var study = NewStudy();
