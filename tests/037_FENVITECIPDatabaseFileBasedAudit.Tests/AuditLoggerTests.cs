@@ -66,6 +66,26 @@ namespace FENVITEC.IP.Database.FileBased.Auditing.Tests
         }
 
         [Fact]
+        public void ALegacyArchiveWithoutHistoryIsLeftAsItIs()
+        {
+            string archive = Path.Combine(folder, "well.alz");
+            using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(archive)))
+            {
+                zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("Other"));
+                zip.Write(new byte[] { 1, 2, 3 }, 0, 3);
+            }
+
+            using (var logger = NewLogger())
+            {
+                Assert.Empty(logger.GetEvents(null));
+                logger.LogEvent("GR", "Curve", AuditEventType.CurveUpdate, "GR edited");
+                SaveAndWait(logger);
+                Assert.Equal("GR edited", logger.GetEvents(null).Single().Comments);
+            }
+            Assert.True(File.Exists(archive));
+        }
+
+        [Fact]
         public void EventsAreFilteredOverHistoryAndPendingAndHiddenTypesAreNotListed()
         {
             using (var logger = NewLogger())
