@@ -85,6 +85,28 @@ namespace FENVITEC.IP.Database.FileBased.Auditing.Tests
             Assert.True(File.Exists(archive));
         }
 
+        private sealed class Curve : IAuditable
+        {
+            public string UniqueID { get; set; }
+            public string HistoryID { get; set; }
+            public IAuditLogger AuditLogger { get; set; }
+            public void SendEvent(IAuditEventArgs args) { }
+        }
+
+        [Fact]
+        public void ClonedEventsNameTheCopy()
+        {
+            using (var logger = NewLogger())
+            {
+                logger.LogEvent("u-1", "GR", "Curve", AuditEventType.CurveUpdate, "GR edited", "old values");
+                logger.CloneEvents(new Curve { UniqueID = "u-1", HistoryID = "GR" }, new Curve { UniqueID = "u-2", HistoryID = "GR copy" });
+
+                var copy = logger.GetEvents("UniqueId = 'u-2'").Single();
+                Assert.Equal(new[] { "GR copy", "GR edited" }, new[] { copy.ObjectId, copy.Comments });
+                Assert.Equal("GR", logger.GetEvents("UniqueId = 'u-1'").Single().ObjectId);
+            }
+        }
+
         [Fact]
         public void EventsAreFilteredOverHistoryAndPendingAndHiddenTypesAreNotListed()
         {
