@@ -163,7 +163,11 @@ namespace com.ixtevio
         {
           // The pointer comes from the virtual unmanaged(), so an override decides what is
           // destroyed.
-          Module1.galrinia_PolylineFeature_destruct(unmanaged(),1);
+          galrinia_PolylineFeature* p = unmanaged();
+          if(p!=null) {
+            Module1.galrinia_PolylineFeature_destruct(p,1);
+            _unmanaged = null;
+          }
         }
       }
     }
@@ -257,7 +261,11 @@ namespace com.ixtevio
         unsafe
         {
           // Destroys whatever the virtual unmanaged() returns.
-          Module1.galrinia_PolygonalArea2d_destruct(unmanaged(),1);
+          galrinia_PolygonalArea2d* p = unmanaged();
+          if(p!=null) {
+            Module1.galrinia_PolygonalArea2d_destruct(p,1);
+            _unmanaged = null;
+          }
         }
       }
     }
@@ -326,8 +334,12 @@ namespace com.ixtevio
         // call unmanaged destructor
         unsafe
         {
-          // Destroys whatever the virtual unmanaged() returns. It has no null check of its own.
-          Module1.galrinia_PolygonalArea2dFeature_destruct(unmanaged(),1);
+          // Destroys whatever the virtual unmanaged() returns.
+          galrinia_PolygonalArea2dFeature* p = unmanaged();
+          if(p!=null) {
+            Module1.galrinia_PolygonalArea2dFeature_destruct(p,1);
+            _unmanaged = null;
+          }
         }
       }
     }
@@ -464,8 +476,10 @@ namespace com.ixtevio
       void* nothing;
       // Only a non-null pointer reaches the native destructor. A null pointer means there is
       // nothing to release.
-      if(p!=null)
+      if(p!=null) {
         nothing = Module1.galrinia_PolylineLayer_destruct(p,1);
+        _unmanaged = null;
+      }
       else
         nothing=null;
     }
