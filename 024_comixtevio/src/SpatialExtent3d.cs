@@ -26,6 +26,7 @@ namespace com.ixtevio
         {
           galrinia_wrapper.delete((void *)objPtr);
         }
+        _unmanaged = null;
       }
     }
     #endregion
