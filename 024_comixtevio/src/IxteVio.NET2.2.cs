@@ -25,6 +25,7 @@ public partial class PathData : IPathData, System.IDisposable
       // that memory.
       galrinia_WellBore.PathData.delete_PathData(unmanagedDestructorVar0);
       Module1.delete((void*)unmanagedDestructorVar0);
+      _unmanaged = null;
     }
   }
 
@@ -114,6 +115,7 @@ public partial class TraceData : ITraceData, System.IDisposable
       // The native destructor must run before the storage is released.
       galrinia_WellLogTrace.TraceData.delete_TraceData(unmanagedDestructorVar0);
       Module1.delete((void*)unmanagedDestructorVar0);
+      _unmanaged = null;
     }
   }
 
