@@ -53,7 +53,7 @@ namespace com.ixtevio
     /// Destructor
     /// </summary>
     /// <param name="disposing">bool value for C++ code</param>
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
       // The native object is released only when disposing is true. The false path leaves it alone.
       if(disposing) {
         // dispose managed code
