@@ -34,7 +34,7 @@ namespace com.ixtevio
         /// <summary>
         /// Native release happens only when disposing is true.
         /// </summary>
-        protected virtual void Dispose(Boolean isDisposing){
+        protected override void Dispose(Boolean isDisposing){
 if (isDisposing){
  DataStoreChangeEvent_Dtor();
 }
