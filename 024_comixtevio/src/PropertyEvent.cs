@@ -46,7 +46,7 @@ namespace com.ixtevio
     }
 
     /// <summary> Releases the wrapped unmanaged object when 'disposing' is true. </summary>
-    protected virtual void Dispose( [ MarshalAs(UnmanagedType.U1) ] bool disposing )
+    protected override void Dispose( [ MarshalAs(UnmanagedType.U1) ] bool disposing )
     {
       // Only the explicit Dispose path calls finalize(); with disposing false this method does
       // nothing.
