@@ -86,5 +86,20 @@ namespace com.ixtevio.Tests
             Assert.True(dates.fromString("").isNullDate());
             Assert.False(dates.getCurrentDate().isNullDate());
         }
+
+        [Fact]
+        public void DisposingTwiceLeavesLaterPointsIntact()
+        {
+            new Point2d { x = 0 }.Dispose();
+            var disposed = new Point2d();
+            disposed.Dispose();
+            var live = new Point2d { x = 1.5 };
+            disposed.Dispose();
+            var next = new Point2d { x = 7 };
+
+            Assert.Equal(1.5, live.x);
+            live.Dispose();
+            next.Dispose();
+        }
     }
 }
