@@ -333,11 +333,11 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
 		}
 
 		/// <summary>
-		/// Counts the cache without filling it, so this is 0 until Axis has been read once.
+		/// Reading the count fills the axis cache if it does not exist yet.
 		/// </summary>
 		public int AxisCount
 		{
-			get { if (axis == null) return 0; else return axis.Count; }
+			get { return Axis.Count; }
 		}
 
 		public IList<int> ElementLimit
