@@ -197,8 +197,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
                 record.LogicalFile = currentFile;
                 currentFile.ExplicitRecords.Add(record);
 
-                // An unknown set type may carry a name that ComponentSet does not read, so its
-                // objects cannot be found.
+                // The objects of an unknown set type are not read.
                 if (set.Type == ExplicitLogicalRecordSegmentType.NotSet)
                     return proceed;
 
