@@ -2071,7 +2071,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             ICurve depthCurve = well.DefaultCurveSet.DepthCurve;
             string depthReferenceCurve = curve.FileData.DepthReferenceCurve.Trim();
             if (depthReferenceCurve == "")
-                depthReferenceCurve = "DEPTH";
+                depthReferenceCurve = well.IsTODWell ? "DateTime" : "DEPTH";
             ICurve depthCurve1 = ImportSession.findDepthCurve(well, depthReferenceCurve);
             Curve curve1 = depthCurve1 as Curve;
             string name = ImportUtils.CurveName(curve.IPName);
