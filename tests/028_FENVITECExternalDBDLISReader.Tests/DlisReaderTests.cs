@@ -161,6 +161,34 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.Tests
         }
 
         [Fact]
+        public void ChannelValues_AreFoundAfterValidatedSinglesAndEmptyForAFrameWithoutRows()
+        {
+            // A value with one bound takes 8 bytes and a value with two bounds 12, so the
+            // channel after each is found where it starts. Frame F3 has no rows.
+            DlisWriter w = new DlisWriter();
+            w.Explicit(0, new DlisWriter.Set("FILE-HEADER").Attribute("ID", DlisWriter.ASCII).Object("1", "BOUNDS"));
+            w.Explicit(3, new DlisWriter.Set("CHANNEL").Attribute("REPRESENTATION-CODE", DlisWriter.USHORT)
+                .Object("DEPT", DlisWriter.FDOUBL).Object("V1", DlisWriter.FSING1).Object("A", DlisWriter.FSINGL)
+                .Object("V2", DlisWriter.FSING2).Object("B", DlisWriter.FSINGL).Object("C", DlisWriter.FSINGL));
+            w.Explicit(4, new DlisWriter.Set("FRAME").Attribute("CHANNELS", DlisWriter.OBNAME).Attribute("INDEX-TYPE", DlisWriter.IDENT)
+                .Object("F1", new[] { "DEPT", "V1", "A" }, "BOREHOLE-DEPTH")
+                .Object("F2", new[] { "DEPT", "V2", "B" }, "BOREHOLE-DEPTH")
+                .Object("F3", new[] { "DEPT", "C" }, "BOREHOLE-DEPTH"));
+            for (int i = 0; i < 2; i++)
+            {
+                w.FrameData("F1", i + 1, DlisWriter.FDOUBL, 100.0 + i, DlisWriter.FSING1, new[] { 1f, 0.1f }, DlisWriter.FSINGL, 5f + i);
+                w.FrameData("F2", i + 1, DlisWriter.FDOUBL, 100.0 + i, DlisWriter.FSING2, new[] { 2f, 0.1f, 0.2f }, DlisWriter.FSINGL, 7f + i);
+            }
+            using (DlisFile dlis = SampleFile.Parse(w.Save(SampleFile.NewFolder(), "bounds.dlis")))
+            {
+                LogicalFile file = dlis.LogicalFiles[0];
+                Assert.Equal(new object[] { 6f }, file.Frames[0].Channels[1].Values[1]);
+                Assert.Equal(new object[] { 8f }, file.Frames[1].Channels[1].Values[1]);
+                Assert.Empty(file.Frames[2].Channels[0].Values);
+            }
+        }
+
+        [Fact]
         public void Parse_OfAFileWithoutLabel_ReportsTheErrorAndNoFiles()
         {
             string folder = SampleFile.NewFolder();

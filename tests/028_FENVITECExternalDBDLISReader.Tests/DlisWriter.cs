@@ -12,7 +12,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.Tests
     /// </summary>
     public class DlisWriter
     {
-        public const byte FSINGL = 2, FDOUBL = 7, USHORT = 15, UVARI = 18, IDENT = 19, ASCII = 20, DTIME = 21, OBNAME = 23;
+        public const byte FSINGL = 2, FSING1 = 3, FSING2 = 4, FDOUBL = 7, USHORT = 15, UVARI = 18, IDENT = 19, ASCII = 20, DTIME = 21, OBNAME = 23;
 
         private readonly MemoryStream file = new MemoryStream();
         private readonly int segmentSize;
@@ -185,6 +185,12 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.Tests
             {
                 case FSINGL: bigEndian(s, BitConverter.GetBytes(Convert.ToSingle(v))); break;
                 case FDOUBL: bigEndian(s, BitConverter.GetBytes(Convert.ToDouble(v))); break;
+                case FSING1:
+                case FSING2:
+                    // The value and then its bounds (one for FSING1, two for FSING2).
+                    foreach (float f in (float[])v)
+                        bigEndian(s, BitConverter.GetBytes(f));
+                    break;
                 case USHORT: s.WriteByte(Convert.ToByte(v)); break;
                 case UVARI: Uvari(s, Convert.ToInt32(v)); break;
                 case IDENT: Ident(s, (string)v); break;
