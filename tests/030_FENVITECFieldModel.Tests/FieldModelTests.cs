@@ -54,5 +54,16 @@ namespace FENVITEC.FieldModel.Tests
             Assert.Equal(2, diagram.Pipes.Count());
             Assert.DoesNotContain(oldPipe, diagram.Pipes);
         }
+
+        [Fact]
+        public void DisposingAFieldClearsTheWellsItWasGiven()
+        {
+            var field = BuildField();
+            var wells = field.Wells.Cast<TestWell>().ToList();
+
+            field.Dispose();
+
+            Assert.All(wells, w => Assert.Equal(1, w.Cleared));
+        }
     }
 }

@@ -60,7 +60,9 @@ namespace FENVITEC.FieldModel.Tests
                 WellDiagram = new TestDiagram(FieldID, this, _pipes);
         }
 
-        public override void ClearData() { }
+        public int Cleared { get; private set; }
+
+        public override void ClearData() { Cleared++; }
     }
 
     /// <summary>
