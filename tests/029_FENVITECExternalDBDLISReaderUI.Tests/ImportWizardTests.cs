@@ -139,6 +139,26 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI.Tests
             }
         }
 
+        [Fact]
+        public void ChoosingAReferenceDepthCurve_IsKeptForTheFile()
+        {
+            using (var db = new ImportDatabase())
+            using (var host = new WizardHost(db.Database, db.FilePath))
+            {
+                IWell other = db.Database.Wells.Single(w => w.Name == "OTHER");
+                ICurveSet set = other.NewCurveSet("MAIN");
+                set.NewCurve("TVD", "Depth");
+                set.NewCurve("TVDSS", "Depth");
+                host.Find<ComboBox>("cbWell").SelectedItem = other;
+                var references = host.Find<ComboBox>("cbRefDepthCurve");
+                Assert.Equal(new[] { "TVD", "TVDSS" }, references.Items.Cast<string>());
+
+                references.SelectedIndex = 1;
+
+                Assert.Equal("TVDSS", host.FilePanel.Files.Single().DepthReferenceCurve);
+            }
+        }
+
         /// <summary>Modules > DLIS Import on a database with an active well: the wizard's window, as the program opens it.</summary>
         [Fact]
         public void ModulesMenuEntryImportsTheChannelsIntoANewWell()
