@@ -499,7 +499,7 @@ namespace FENVITEC.IP.Charting.SegmentedPlot
                 // Band thickness is the side divided by the value count. With no values the inner
                 // loop does not run and nothing is drawn.
                 double increment = ((double)leftColumnWidth/(double)numberOfValues);
-                int sx = CurrentDrawingWidth/2;
+                int sx = (int)Centre.X;
                 int sy = segmentArea.Bottom;
                 SegmentedPlotDrawingSettings.PlotOrientation orientation = _settings.Orientation;
 
@@ -509,19 +509,19 @@ namespace FENVITEC.IP.Charting.SegmentedPlot
                 {
                     case SegmentedPlotDrawingSettings.PlotOrientation.Up:
                         {
-                            sx = CurrentDrawingWidth / 2;
+                            sx = (int)Centre.X;
                             sy = segmentArea.Bottom;
                             break;
                         }
                     case SegmentedPlotDrawingSettings.PlotOrientation.LeftToRight:
                         {
                             sx = segmentArea.Left;
-                            sy = CurrentDrawingHeight / 2;
+                            sy = (int)Centre.Y;
                             break;
                         }
                     case SegmentedPlotDrawingSettings.PlotOrientation.Down:
                         {
-                            sx = CurrentDrawingWidth / 2;
+                            sx = (int)Centre.X;
                             sy = segmentArea.Top;
                             // A negative step makes Down bands grow from the top edge downward.
                             increment = -increment;
@@ -530,7 +530,7 @@ namespace FENVITEC.IP.Charting.SegmentedPlot
                     case SegmentedPlotDrawingSettings.PlotOrientation.RightToLeft:
                         {
                             sx = segmentArea.Right;
-                            sy = CurrentDrawingHeight / 2;
+                            sy = (int)Centre.Y;
                             increment = -increment;
                             break;
                         }
