@@ -300,6 +300,8 @@ namespace FENVITEC.IP.Charting.SegmentedPlot
                         if (hardCopyDraw && segmentedPlotCacheBitmap != null && e != null)
                             e.Graphics.DrawImageUnscaled(segmentedPlotCacheBitmap, 0, 0);
 
+                        if (segmentedPlotCacheBitmap != null)
+                            segmentedPlotCacheBitmap.Dispose();
                         segmentedPlotCacheBitmap = new Bitmap(CurrentDrawingWidth, CurrentDrawingHeight);
                         canvas = Graphics.FromImage(segmentedPlotCacheBitmap);
                     }
