@@ -402,6 +402,10 @@ namespace FENVITEC.IP.Charting.PolarPlot
                         }
                         // A new cache bitmap is made on each pass at the current drawing size,
                         // which is what IsDrawNeeded compares against.
+                        if (polarPlotCacheBitmap != null)
+                        {
+                            polarPlotCacheBitmap.Dispose();
+                        }
                         polarPlotCacheBitmap = new Bitmap(CurrentDrawingWidth, CurrentDrawingHeight);
                         bmGraphics = Graphics.FromImage(polarPlotCacheBitmap);
                     }
