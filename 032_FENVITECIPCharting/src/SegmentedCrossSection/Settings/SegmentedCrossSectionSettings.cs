@@ -326,12 +326,12 @@ namespace FENVITEC.IP.Charting.SegmentedCrossSection.Settings
             SegmentedCrossSectionSettings settings = null;
             try
             {
-                // Values are de-escaped before parsing. After that, the text is encoded as ASCII,
-                // so any non-ASCII character reaches the serializer as '?'.
+                // Values are de-escaped before parsing. After that, the text is encoded as UTF-8,
+                // so non-ASCII characters reach the serializer intact.
                 xml = PlotFriendlyXmlSerialization.DeEscapeValues(xml);
 
                 XmlSerializer serializer = new XmlSerializer(GetType());
-                using (MemoryStream memoryStream = new MemoryStream(System.Text.Encoding.ASCII.GetBytes(xml)))
+                using (MemoryStream memoryStream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)))
                 {
                     settings = (SegmentedCrossSectionSettings)serializer.Deserialize(memoryStream);
                 }
