@@ -539,7 +539,7 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Settings
                 xml = PlotFriendlyXmlSerialization.DeEscapeValues(xml);
 
                 XmlSerializer serializer = new XmlSerializer(this.GetType());
-                using (MemoryStream ms = new MemoryStream(Encoding.ASCII.GetBytes(xml)))
+                using (MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(xml)))
                 {
                     tempInteractionSettings = (RosePlotCurveInteractionSettings)serializer.Deserialize(ms);
                 }
