@@ -379,7 +379,7 @@ namespace FENVITEC.IP.Charting.HistogramCrossSection.Controls
     {
       // The match is by full name. Clearing the curve and setting Dirty makes the next paint
       // rebuild an empty histogram.
-      if (settings.InteractionSettings.Curve != null && args.FullCurveName == settings.InteractionSettings.Curve.FullName)
+      if (Initialised && settings.InteractionSettings.Curve != null && args.FullCurveName == settings.InteractionSettings.Curve.FullName)
       {
         settings.Dirty = true;
         settings.InteractionSettings.Curve = null;
@@ -396,7 +396,7 @@ namespace FENVITEC.IP.Charting.HistogramCrossSection.Controls
     {
       // The scroll is handled only for the same well, when scroll following is on, and when the
       // sender is the linked log plot identified by PlotUniqueID.
-      return settings.Well == args.Well && settings.InteractionSettings.ShouldRespondToScrollEvent && args.LogPlot.UniqueID == settings.InteractionSettings.PlotUniqueID;
+      return Initialised && settings.Well == args.Well && settings.InteractionSettings.ShouldRespondToScrollEvent && args.LogPlot.UniqueID == settings.InteractionSettings.PlotUniqueID;
     }
 
     /// <summary>
@@ -407,7 +407,7 @@ namespace FENVITEC.IP.Charting.HistogramCrossSection.Controls
     private bool CurveUpdatedEventFilter(CurveEventArgs args)
     {
       // Reference equality: a different ICurve instance for the same data is filtered out.
-      return args.Curve == settings.InteractionSettings.Curve;
+      return Initialised && args.Curve == settings.InteractionSettings.Curve;
     }
 
     private void PublishScrollEventIfNeeded()
