@@ -342,8 +342,8 @@ namespace FENVITEC.IP.Charting.SegmentedCrossSection.Controls
         {
             // Required for Win Form Designer support
         	InitializeComponent();
-        	// Subscriptions are made at construction, before any settings exist. Handlers
-        	// dereference settings, so events arriving before InitialisePlot would throw.
+        	// Subscriptions are made at construction, before any settings exist. The filters
+        	// and the delete handler check Initialised, so events before InitialisePlot are ignored.
         	// UnsubscribeFromEvents must be called to detach them.
         	SubscribeToEvents();
 		}
@@ -498,7 +498,7 @@ namespace FENVITEC.IP.Charting.SegmentedCrossSection.Controls
 		{
 			// Deletion is matched by full name, not by reference, because the event carries only
 			// the name. A null current curve is checked first so the name comparison cannot throw.
-			if (settings.InteractionSettings.Curve != null && args.FullCurveName == settings.InteractionSettings.Curve.FullName)
+			if (Initialised && settings.InteractionSettings.Curve != null && args.FullCurveName == settings.InteractionSettings.Curve.FullName)
 			{
 				settings.Dirty = true;
 				// Clearing the curve makes PopulateData leave the collection empty, so the next
