@@ -255,8 +255,8 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Controls
                 paletteCache = new PaletteCache(Path.GetTempPath());
             }
 
-            // Subscription happens at construction, before any settings exist. Handlers and
-            // filters read settings and assume InitialisePlot or Fixup has run first.
+            // Subscription happens at construction, before any settings exist. The filters and
+            // the delete handler check Initialised, so events before InitialisePlot are ignored.
             SubscribeToEvents();
         }
 
@@ -447,14 +447,14 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Controls
         {
             // Only scroll events from the same well and the log plot this control is bound to,
             // with scroll response enabled, reach the handler.
-            return settings.Well == args.Well && settings.InteractionSettings.ShouldRespondToScrollEvent && args.LogPlot.UniqueID == settings.InteractionSettings.PlotUniqueID;
+            return Initialised && settings.Well == args.Well && settings.InteractionSettings.ShouldRespondToScrollEvent && args.LogPlot.UniqueID == settings.InteractionSettings.PlotUniqueID;
         }
 
         private bool CurveUpdatedEventFilter(CurveEventArgs args)
         {           
             // Reference equality. Only the exact curve instance held in the settings triggers a
             // refresh.
-            return args.Curve == settings.InteractionSettings.Curve;
+            return Initialised && args.Curve == settings.InteractionSettings.Curve;
         }
 
         private void PublishScrollEventIfNeeded()
