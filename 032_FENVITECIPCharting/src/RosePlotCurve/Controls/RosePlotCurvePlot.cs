@@ -743,14 +743,13 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Controls
         /// <returns>A list of values to represent in the footer</returns>
         public List<KeyValuePair<string, string>> GetFooterValues(ICompositablePlot plot)
         {
-            // Requires a well and a curve in the settings. Both names are read without a null
-            // check.
+            // Requires a well in the settings; a deleted curve gives an empty curve name.
             List<KeyValuePair<string, string>> footerParts = new List<KeyValuePair<string, string>>
             {
                 new KeyValuePair<string, string>("Image Generated", DateTime.Now.ToString()),
                 new KeyValuePair<string, string>("Interpreter", Environment.UserName),
                 new KeyValuePair<string, string>("Well", settings.Well.DisplayName),
-                new KeyValuePair<string, string>("Curve", settings.InteractionSettings.Curve.FullName)
+                new KeyValuePair<string, string>("Curve", settings.InteractionSettings.Curve != null ? settings.InteractionSettings.Curve.FullName : "")
             };
 
             //If we're in single modes, add in our middle depth too.
