@@ -82,5 +82,24 @@ namespace FENVITEC.IP.Charting.Tests
                 Assert.Equal(Color.Red.ToArgb(), plot.Picture.GetPixel(cell.X, cell.Y).ToArgb());
             }
         }
+
+        [Fact]
+        public void FrequencyPlotAskedForMoreThan150RowsOrColumnsKeepsTo150()
+        {
+            using (var well = new TestWell())
+            using (var plot = new CrossPlotFull())
+            {
+                plot.ActiveWells.Add(PlotWell(well, 1000, 1009));
+                plot.XAxis.MaxValue = 100;
+                plot.YAxis.MaxValue = 100;
+                plot.FrequencyPlot = new CrossPlotFrequency(plot, new Palette(new[] { 0xFF0000, 0x00FF00, 0x0000FF }), 200, 200);
+
+                plot.ReDrawAll();
+
+                Assert.Equal(150, plot.FrequencyPlot.RowCount);
+                Assert.Equal(150, plot.FrequencyPlot.ColumnCount);
+                Assert.True(plot.TotPts > 0);
+            }
+        }
     }
 }

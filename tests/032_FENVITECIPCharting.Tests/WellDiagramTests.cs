@@ -37,6 +37,16 @@ namespace FENVITEC.IP.Charting.Tests
             }
         }
 
+        [Fact]
+        public void TrackSettingsReadFromATextWithAccentedLettersKeepThem()
+        {
+            string xml = FENVITEC.IP.Utils.PlotFriendlyXmlSerialization.SerializeAsXML(new WellDiagramTrackSettings { WellDiagramName = "NAME" });
+
+            var settings = WellDiagramTrackSettings.ParseFromXml(xml.Replace("NAME", "Bohrung Süd"));
+
+            Assert.Equal("Bohrung Süd", settings.WellDiagramName);
+        }
+
         private static bool Brown(Color c)
         {
             return c.R > c.B + 40;
