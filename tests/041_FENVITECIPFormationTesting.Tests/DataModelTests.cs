@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using FENVITEC.IP.API;
 using FENVITEC.IP.FormationTesting.Analysis.Data;
+using FENVITEC.IP.FormationTesting.Helpers;
 using FENVITEC.IP.FormationTesting.Setup.Preferences;
 using Xunit;
 
@@ -57,6 +58,52 @@ namespace FENVITEC.IP.FormationTesting.Tests
                 Assert.Equal(4000, drawdown.FlowingPressure.DisplayValue, 6);
                 Assert.Same(project.Well, loaded.Wells.Single());
             }
+        }
+
+        [Fact]
+        public void EachDrawdownFlagGoesToItsOwnCurveAndWideningKeepsTheStoredFlags()
+        {
+            using (var project = new TestProject())
+            {
+                project.PickFirstTest();
+                // Bad tests stay on the cross plot but are left out of its regression.
+                foreach (var test in project.Run.Tests)
+                    test.AnalysisStatus = "Bad Test";
+                project.Project.GenerateCurves();
+
+                ICurve plotted = project.Well.FindCurve("FT_XPLOT_FLAG");
+                ICurve regression = project.Well.FindCurve("FT_XPLOT_REG_FLAG");
+                Assert.Equal(1, plotted.Value(plotted.GetIndex(1050), 1, 1, -1));
+                Assert.Equal(0, regression.Value(regression.GetIndex(1050), 1, 1, -1));
+
+                // Tests that gain a second drawdown widen the flag curve; the first slot keeps its flag.
+                ICurve widened = Drawdown.GetArrayCurve(project.Project.OutputCurves["XplotRegressionFlag"], project.Output, 2, true);
+                Assert.Same(regression, widened);
+                Assert.Equal(2, widened.XDimension);
+                Assert.Equal(0, widened.Value(widened.GetIndex(1050), 1, 1, -1));
+                Assert.Equal(1, widened.Value(widened.GetIndex(1050), 2, 1, -1));
+            }
+        }
+
+        [Fact]
+        public void AFilteredListRefiltersFromAllItemsDeletesTheShownItemAndSurvivesABadFilter()
+        {
+            var list = new FilteredBindingList<string>();
+            foreach (string item in new[] { "abc", "de", "fgh", "ij" })
+                list.Add(item);
+
+            list.Filter = "Length = '3'";
+            Assert.Equal(new[] { "abc", "fgh" }, list);
+            list.Filter = "Length = '2'";
+            Assert.Equal(new[] { "de", "ij" }, list);
+
+            list.RemoveAt(1);
+            list.RemoveFilter();
+            Assert.Equal(new[] { "abc", "de", "fgh" }, list);
+
+            Assert.Throws<InvalidOperationException>(() => list.Filter = "Size = '1'");
+            Assert.True(list.RaiseListChangedEvents);
+            Assert.Equal(new[] { "abc", "de", "fgh" }, list);
         }
 
         [Fact]
