@@ -2060,11 +2060,10 @@ namespace FENVITEC.IP.ImageAnalysis.HistogramPlots
             HistogramPlotSettings settings = null;
             try
             {
-                // The string is de-escaped and then read as ASCII, so any non-ASCII characters are
-                // not preserved.
+                // The string is de-escaped and then read as UTF-8, so non-ASCII characters are kept.
                 xml = PlotFriendlyXmlSerialization.DeEscapeValues(xml);
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(HistogramPlotSettings));
-                using (MemoryStream memStream = new MemoryStream(Encoding.ASCII.GetBytes(xml)))
+                using (MemoryStream memStream = new MemoryStream(Encoding.UTF8.GetBytes(xml)))
                 {
                     settings = (HistogramPlotSettings)xmlSerializer.Deserialize(memStream);
                 }
