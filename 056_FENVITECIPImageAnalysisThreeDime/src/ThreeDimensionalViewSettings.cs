@@ -528,9 +528,8 @@ namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView
 
                 XmlSerializer xs = new XmlSerializer(typeof(ThreeDimensionalViewSettings));
 
-                // ASCII encoding replaces any non-ASCII character with '?' before the serializer
-                // sees the text.
-                using (MemoryStream oStream = new MemoryStream(Encoding.ASCII.GetBytes(xml)))
+                // UTF-8 keeps non-ASCII characters for the serializer.
+                using (MemoryStream oStream = new MemoryStream(Encoding.UTF8.GetBytes(xml)))
                 {
                     settings = (ThreeDimensionalViewSettings)xs.Deserialize(oStream);
                 }
