@@ -486,9 +486,8 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
                 xml = PlotFriendlyXmlSerialization.DeEscapeValues(xml);
 
                 XmlSerializer xmlSer = new XmlSerializer(typeof(BoreViewerSettings));
-                // The text is encoded as ASCII, so any non-ASCII character becomes '?' before
-                // parsing.
-                using (MemoryStream ms = new MemoryStream(System.Text.Encoding.ASCII.GetBytes(xml)))
+                // The text is encoded as UTF-8, so non-ASCII characters reach the parser intact.
+                using (MemoryStream ms = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)))
                 {
                     // Convert xml to bore view settings
                     boreViewerSettings = ((BoreViewerSettings)xmlSer.Deserialize(ms));
