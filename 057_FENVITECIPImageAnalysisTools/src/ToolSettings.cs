@@ -284,7 +284,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             xml = PlotFriendlyXmlSerialization.DeEscapeValues(xml);
 
             XmlSerializer cm = new XmlSerializer(settings.GetType());
-            using (System.IO.MemoryStream stream = new System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes(xml)))
+            using (System.IO.MemoryStream stream = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)))
             {
                 settings = (ToolSettings)cm.Deserialize(stream);
                 settings.Fixup();
