@@ -515,7 +515,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models
             return value is DateTime ? (DateTime)value : Convert.ToDateTime(value, CultureInfo.InvariantCulture);
         }
 
-        private static string EscapeStringLiteral(string value)
+        internal static string EscapeStringLiteral(string value)
         {
             return value.Replace("\\", "\\\\").Replace("\"", "\\\"");
         }

@@ -30,7 +30,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
 			}
 			else
 			{
-				var value = values[2].ToString().Replace("\\", "\\\\").Replace("\"", "\\\"");
+				var value = ExpressionHelper.EscapeStringLiteral(values[2].ToString());
 				var expressionString = string.Format("{0}.Id=={1}&&{2}.TextValue{3}(\"{4}\")", category.Operand, noteId, category.CategoryMetadata.SecondExpressionParameter, @operator, value);
 				yield return expressionString;
 			}

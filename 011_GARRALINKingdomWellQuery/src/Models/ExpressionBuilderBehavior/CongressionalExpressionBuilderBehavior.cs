@@ -32,7 +32,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             expBuilder.Append(BuildExpressionStringByType("r.SectionNumber", values[2]));
             if (values[3] != null && !String.IsNullOrEmpty(values[3].ToString()))
             {
-                expBuilder.Append(String.Format(@"r.Spot==""{0}"" &&", values[3].ToString().Replace("\\", "\\\\").Replace("\"", "\\\"")));
+                expBuilder.Append(String.Format(@"r.Spot==""{0}"" &&", ExpressionHelper.EscapeStringLiteral(values[3].ToString())));
             }
             expBuilder.Append(BuildExpressionStringByType("r.Meridian", values[4]));
 
@@ -70,7 +70,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             expBuilder.Append(BuildExpressionStringByType("r.SectionNumber", values[2]));
             if (values[3] != null && !String.IsNullOrEmpty(values[3].ToString()))
             {
-                expBuilder.Append(String.Format(@"r.Spot==""{0}"" &&", values[3].ToString().Replace("\\", "\\\\").Replace("\"", "\\\"")));
+                expBuilder.Append(String.Format(@"r.Spot==""{0}"" &&", ExpressionHelper.EscapeStringLiteral(values[3].ToString())));
             }
             expBuilder.Append(BuildExpressionStringByType("r.Meridian", values[4]));
             if (values[5] != null && values[6] != null)

@@ -126,7 +126,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
         private string GetExpressionStringForStringType(Operator @operator, params object[] values)
         {
             var attributeId = values[2];
-            var text = EscapeStringLiteral(values[5]);
+            var text = ExpressionHelper.EscapeStringLiteral(Convert.ToString(values[5], CultureInfo.InvariantCulture) ?? string.Empty);
             if (@operator.Equals(Operator.StringContains))
             {
                 return string.Format(CultureInfo.InvariantCulture,
@@ -148,12 +148,6 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             return string.Format(CultureInfo.InvariantCulture,
                 "IntervalTextValues.Any(itv => itv.IntervalAttributeId=={0}&&itv.Value!=null&&itv.Value.Equals(\"{1}\"))",
                 attributeId, text);
-        }
-
-        private static string EscapeStringLiteral(object value)
-        {
-            var text = Convert.ToString(value, CultureInfo.InvariantCulture) ?? string.Empty;
-            return text.Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
 
 

@@ -39,15 +39,15 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             // three characters can be cut later.
             if (values[2] != null && !string.IsNullOrWhiteSpace(values[2].ToString()))
             {
-                expressionString.Append(string.Format("r.Township==\"{0}\" &&", EscapeText(values[2])));
+                expressionString.Append(string.Format("r.Township==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[2].ToString())));
             }
             if (values[3] != null && !string.IsNullOrWhiteSpace(values[3].ToString()))
             {
-                expressionString.Append(string.Format("r.LotOrSectionNumber==\"{0}\" &&", EscapeText(values[3])));
+                expressionString.Append(string.Format("r.LotOrSectionNumber==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[3].ToString())));
             }
             if (values[4] != null && !string.IsNullOrWhiteSpace(values[4].ToString()))
             {
-                expressionString.Append(string.Format("r.QuadrangeName==\"{0}\" &&", EscapeText(values[4])));
+                expressionString.Append(string.Format("r.QuadrangeName==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[4].ToString())));
             }
             if (values[5] != null)
             {
@@ -73,15 +73,15 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             expressionString.Append(BuildExpressionStringByType("r.ReferenceLongitude", values[1]));
             if (values[2] != null && !string.IsNullOrWhiteSpace(values[2].ToString()))
             {
-                expressionString.Append(string.Format("r.Township==\"{0}\" &&", EscapeText(values[2])));
+                expressionString.Append(string.Format("r.Township==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[2].ToString())));
             }
             if (values[3] != null && !string.IsNullOrWhiteSpace(values[3].ToString()))
             {
-                expressionString.Append(string.Format("r.LotOrSectionNumber==\"{0}\" &&", EscapeText(values[3])));
+                expressionString.Append(string.Format("r.LotOrSectionNumber==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[3].ToString())));
             }
             if (values[4] != null && !string.IsNullOrWhiteSpace(values[4].ToString()))
             {
-                expressionString.Append(string.Format("r.QuadrangeName==\"{0}\" &&", EscapeText(values[4])));
+                expressionString.Append(string.Format("r.QuadrangeName==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[4].ToString())));
             }
             if (values[5] != null)
             {
@@ -110,11 +110,6 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                 expressionString.Append(string.Format(CultureInfo.InvariantCulture, "{0}=={1} && ", type, parsedValue));
             }
             return expressionString.ToString();
-        }
-
-        private static string EscapeText(object value)
-        {
-            return value.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
 
         IEnumerable<string> IExpresssionBuilderBehavior.BuildExpressionStringForAll(Category.Category category,

@@ -35,19 +35,19 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             // and matched literally.
             if (values[0] != null && !string.IsNullOrEmpty(values[0].ToString()))
             {
-                expressionString.Append(string.Format("r.OCSNumber==\"{0}\" &&", EscapeText(values[0])));
+                expressionString.Append(string.Format("r.OCSNumber==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[0].ToString())));
             }
             if (values[1] != null && !string.IsNullOrEmpty(values[1].ToString()))
             {
-                expressionString.Append(string.Format("r.BlockNumber==\"{0}\" &&", EscapeText(values[1])));
+                expressionString.Append(string.Format("r.BlockNumber==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[1].ToString())));
             }
             if (values[2] != null && !string.IsNullOrEmpty(values[2].ToString()))
             {
-                expressionString.Append(string.Format("r.AreaName==\"{0}\" &&", EscapeText(values[2])));
+                expressionString.Append(string.Format("r.AreaName==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[2].ToString())));
             }
             if (values[3] != null && !string.IsNullOrEmpty(values[3].ToString()))
             {
-                expressionString.Append(string.Format("r.UTMQuadrant==\"{0}\" &&", EscapeText(values[3])));
+                expressionString.Append(string.Format("r.UTMQuadrant==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[3].ToString())));
             }
             // Cuts the trailing "&&" of the last clause; with every field empty the condition is
             // simply true instead.
@@ -70,19 +70,19 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
 
             if (values[0] != null && !string.IsNullOrEmpty(values[0].ToString()))
             {
-                expressionString.Append(string.Format("r.OCSNumber==\"{0}\" &&", EscapeText(values[0])));
+                expressionString.Append(string.Format("r.OCSNumber==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[0].ToString())));
             }
             if (values[1] != null && !string.IsNullOrEmpty(values[1].ToString()))
             {
-                expressionString.Append(string.Format("r.BlockNumber==\"{0}\" &&", EscapeText(values[1])));
+                expressionString.Append(string.Format("r.BlockNumber==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[1].ToString())));
             }
             if (values[2] != null && !string.IsNullOrEmpty(values[2].ToString()))
             {
-                expressionString.Append(string.Format("r.AreaName==\"{0}\" &&", EscapeText(values[2])));
+                expressionString.Append(string.Format("r.AreaName==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[2].ToString())));
             }
             if (values[3] != null && !string.IsNullOrEmpty(values[3].ToString()))
             {
-                expressionString.Append(string.Format("r.UTMQuadrant==\"{0}\" &&", EscapeText(values[3])));
+                expressionString.Append(string.Format("r.UTMQuadrant==\"{0}\" &&", ExpressionHelper.EscapeStringLiteral(values[3].ToString())));
             }
             if (expressionString.ToString().EndsWith("&&"))
             {
@@ -94,11 +94,6 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             }
             expressionString.Append("))");
             yield return expressionString.ToString();
-        }
-
-        private static string EscapeText(object value)
-        {
-            return value.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
 
         IEnumerable<string> IExpresssionBuilderBehavior.BuildExpressionStringForAll(Category.Category category, Operator @operator, List<object[]> valuesList)

@@ -48,7 +48,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             {
                 // The operator's text is placed between the field and the call, so it must render
                 // as a method accessor such as ".Contains".
-                expressionString.Append(string.Format("(b.ProducingFormationSource{0}(\"{1}\"))", @operator, textToCheckFor.Replace("\\", "\\\\").Replace("\"", "\\\"")));
+                expressionString.Append(string.Format("(b.ProducingFormationSource{0}(\"{1}\"))", @operator, ExpressionHelper.EscapeStringLiteral(textToCheckFor)));
             }
             return expressionString.ToString();
         }
