@@ -29,45 +29,29 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             }
             else if (@operator.Equals(Operator.IsGreaterOrEqualTo))
             {
-                // A missing bound yields "false" so the filter matches nothing instead of
-                // producing invalid text.
-                if (values[0] == null)
+                // A missing or unreadable bound yields "false" so the filter matches nothing instead
+                // of producing invalid text.
+                var boundText = FormatBound(values[0]);
+                if (boundText == null)
                 {
                     yield return "false";
                 }
                 else
                 {
                     // An event qualifies when either of its set depths reaches the bound.
-                    double bound;
-                    if (!double.TryParse(values[0].ToString(), out bound) || double.IsNaN(bound) || double.IsInfinity(bound))
-                    {
-                        yield return "false";
-                    }
-                    else
-                    {
-                        var boundText = bound.ToString("R", CultureInfo.InvariantCulture);
-                        yield return $"{category.Operand}.Any(x => (x.StartDepth != null && x.StartDepth >= {boundText}) || (x.EndDepth != null && x.EndDepth >= {boundText}))";
-                    }
+                    yield return $"{category.Operand}.Any(x => (x.StartDepth != null && x.StartDepth >= {boundText}) || (x.EndDepth != null && x.EndDepth >= {boundText}))";
                 }
             }
             else if (@operator.Equals(Operator.IsLessThanOrEqualTo))
             {
-                if (values[0] == null)
+                var boundText = FormatBound(values[0]);
+                if (boundText == null)
                 {
                     yield return "false";
                 }
                 else
                 {
-                    double bound;
-                    if (!double.TryParse(values[0].ToString(), out bound) || double.IsNaN(bound) || double.IsInfinity(bound))
-                    {
-                        yield return "false";
-                    }
-                    else
-                    {
-                        var boundText = bound.ToString("R", CultureInfo.InvariantCulture);
-                        yield return $"{category.Operand}.Any(x => (x.StartDepth != null && x.StartDepth <= {boundText}) || (x.EndDepth != null && x.EndDepth <= {boundText}))";
-                    }
+                    yield return $"{category.Operand}.Any(x => (x.StartDepth != null && x.StartDepth <= {boundText}) || (x.EndDepth != null && x.EndDepth <= {boundText}))";
                 }
             }
             else if (@operator.Equals(Operator.IsInRange))
@@ -109,6 +93,20 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             }
 
 
+        }
+
+        /// <summary>
+        /// The bound as typed in the user's culture, written with a decimal point; null when it is
+        /// missing or not a finite number.
+        /// </summary>
+        private static string FormatBound(object value)
+        {
+            double bound;
+            if (value == null || !double.TryParse(value.ToString(), out bound) || double.IsNaN(bound) || double.IsInfinity(bound))
+            {
+                return null;
+            }
+            return bound.ToString("R", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
