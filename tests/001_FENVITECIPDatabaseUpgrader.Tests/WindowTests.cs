@@ -208,7 +208,7 @@ namespace FENVITEC.IP.DatabaseUpgrader.Tests
 
                 Click("btnViewLogs");
                 var watch = Stopwatch.StartNew();
-                while (!File.Exists(shown) && watch.Elapsed < TimeSpan.FromSeconds(20))
+                while ((!File.Exists(shown) || new FileInfo(shown).Length == 0) && watch.Elapsed < TimeSpan.FromSeconds(20))
                     Thread.Sleep(50);
                 // The log folder is named with Windows separators, which Mono's MONO_IOMAP=all maps.
                 string log = File.ReadAllText(shown).Trim().Replace('\\', '/');
