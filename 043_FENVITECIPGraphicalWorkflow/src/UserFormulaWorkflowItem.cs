@@ -57,6 +57,10 @@ namespace FENVITEC.IP.GraphicalWorkflow
         {
             //use this method to update the module if the rules have changed.  
             //The CanRunModule boolean is set in the UI.
+            if (UserFormula == null)
+            {
+                return;
+            }
             LoadParameterSet();
             // The parameter set is loaded before the fields are validated, so the checks run
             // against the saved layout values and not against whatever the form last held.
