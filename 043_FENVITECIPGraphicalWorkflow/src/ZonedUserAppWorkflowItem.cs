@@ -53,6 +53,7 @@ namespace FENVITEC.IP.GraphicalWorkflow
             get
             {
                 var program = GetUserProgram();
+                if (program != null)
                 {
                     for (var outIndex = 1; outIndex <= program.OutputCurveCount; outIndex++)
                     {
