@@ -234,7 +234,7 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
 				q2 = 4;
 
 			//find starting angle to be used in calculating midpoint.
-			if (q1 == 1 && q2 == 4)
+			if ((q1 == 1 && q2 == 4) || angle2 - angle1 > 180)
 				startAngle = angle2;
 			else if (q1 == 4 && q2 == 1)
 				startAngle = angle1;
