@@ -221,14 +221,14 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
                                 {
                                     if (i < addCorrs.Length)
                                     {
-                                        row.Cells[2].Value = Math.Round(addCorrs[i], 6).ToString();
-                                        row.Cells[4].Value = Math.Round(addCorrs[i], 6).ToString();
+                                        row.Cells[3].Value = Math.Round(addCorrs[i], 6).ToString();
+                                        row.Cells[5].Value = Math.Round(addCorrs[i], 6).ToString();
                                     }
 
                                     if (i < multCorrs.Length)
                                     {
-                                        row.Cells[3].Value = Math.Round(multCorrs[i], 6).ToString();
-                                        row.Cells[5].Value = Math.Round(multCorrs[i], 6).ToString();
+                                        row.Cells[2].Value = Math.Round(multCorrs[i], 6).ToString();
+                                        row.Cells[4].Value = Math.Round(multCorrs[i], 6).ToString();
                                     }
                                 }
 
