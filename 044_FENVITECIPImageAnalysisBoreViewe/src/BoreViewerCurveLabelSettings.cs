@@ -448,7 +448,7 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
                     holeCentreXCurve = rotationalTool.CenterOffsetX;
                 }
 
-                if(holeCentreXCurve != null)
+                if(holeCentreXCurve != null && holeCentreXCurve.Curve != null)
                 {
                     // The hole-shape curves are looked up in the same curve set as the
                     // centre-offset X curve.
