@@ -90,10 +90,10 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
 			}
 			if (this.boreViewer.BoreViewerSettings.Tool != null)
 			{
-				// FindString does a case-insensitive prefix match and returns -1 when nothing
+				// FindStringExact does a case-insensitive whole-name match and returns -1 when nothing
 				// matches, which clears the selection. FindSelectedTool later needs an exact,
 				// case-sensitive name match.
-				this.cmbTools.SelectedIndex = this.cmbTools.FindString(this.boreViewer.BoreViewerSettings.Tool.FullName);
+				this.cmbTools.SelectedIndex = this.cmbTools.FindStringExact(this.boreViewer.BoreViewerSettings.Tool.FullName);
 			}
 			else if (this.cmbTools.Items.Count > 0)
 				this.cmbTools.SelectedIndex = 0;
@@ -274,7 +274,7 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
 			this.nupToolLineWidth.Enabled = this.checkBoxDisplayTool.Checked;
 			this.chkToolOnTop.Enabled = this.checkBoxDisplayTool.Checked;
 
-			this.btnDefineTool.Enabled = ((this.cmbTools.SelectedItem != null)&&(this.cmbTools.SelectedItem is Tool));
+			this.btnDefineTool.Enabled = ((this.cmbTools.SelectedItem != null)&&(FindSelectedTool() != null));
 
 			// In QC mode these options are disabled whatever tool is selected. Outside QC mode
 			// they change only when a tool is selected.
@@ -378,7 +378,7 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
 			{
 				FENVITEC.IP.ImageAnalysis.UI.ToolManagement.BoreViewerToolDrawingSettingsForm toolSettingsForm =
 					new FENVITEC.IP.ImageAnalysis.UI.ToolManagement.BoreViewerToolDrawingSettingsForm(
-					this.boreViewer.BoreViewerSettings.Well, (this.cmbTools.SelectedItem as Tool),
+					this.boreViewer.BoreViewerSettings.Well, FindSelectedTool(),
 					boreViewer.BoreViewerSettings.ToolSettings,
 					FENVITEC.IP.ImageAnalysis.Tools.UI.ToolSettingMode.CachedSettingsSensitive);
 
