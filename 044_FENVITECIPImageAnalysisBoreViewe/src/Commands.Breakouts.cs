@@ -105,7 +105,7 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
 		{
 			breakoutAxis.Axis.Azimuth.Value = previousAzimuthDegrees;
 			breakoutAxis.Axis.Angle.Value = previousAngleDegrees;
-			base.Execute();
+			base.Undo();
 		}
 	}
 
