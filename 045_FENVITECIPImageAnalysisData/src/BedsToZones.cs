@@ -208,6 +208,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data
             int level = 0;
             foreach (IZoneSet zoneSet in zones)
             {
+                if (zoneSet == null) { level++; continue; }
                 foreach (IZone zone in zoneSet.Zones)
                 {
                     if (zone.BedID == Guid.Empty)
@@ -242,18 +243,20 @@ namespace FENVITEC.IP.ImageAnalysis.Data
         static public List<IZoneSet> FindZones(ImagePickSet pickSet)
         {
             List<IZoneSet> zones = new List<IZoneSet>();
+            List<IZoneSet> levels = new List<IZoneSet>();
             BedHierarchy bedHierarchy = pickSet.GetBedHierarchy();
             int level = 1;
             foreach (List<BedBase> beds in bedHierarchy)
             {
                 string zoneSetName = parameterSetName(pickSet, level);
-                IZoneSet z = pickSet.Well.ZoneSetManager.FindZoneSet(zoneSetName);
+                IZoneSet z = pickSet.Well != null ? pickSet.Well.ZoneSetManager.FindZoneSet(zoneSetName) : null;
+                levels.Add(z);
                 if (z != null)
                     zones.Add(z);
                 level++;
             }
 
-            fixupZones(zones, bedHierarchy);
+            fixupZones(levels, bedHierarchy);
             return zones;
 
         }
@@ -272,6 +275,8 @@ namespace FENVITEC.IP.ImageAnalysis.Data
                 IZoneSet z = pickSet.Well.ZoneSetManager.FindZoneSet(zoneSetName);
                 if (z != null)
                     zones.Add(z);
+                else
+                    zones.Add(null);
                 level++;
             }
 
