@@ -33,6 +33,13 @@ namespace FENVITEC.IP.ImageAnalysis.Data
 		public override void OnDeserialization(object sender)
 		{
 			base.OnDeserialization(sender);
+			bedCache.Clear();
+			foreach (KeyValuePair<Guid, PickBase> v in this)
+			{
+				BedBase bed = v.Value as BedBase;
+				if (bed != null)
+					bedCache.Add(v.Key, bed);
+			}
 		}
 
 		public DataTypeDictionary(ImagePickSet pickSet)
@@ -159,6 +166,9 @@ namespace FENVITEC.IP.ImageAnalysis.Data
 			{
 				IEventAggregator eventAggregator = ServiceContainer.Instance.GetService<IEventAggregator>();
 				eventAggregator.GetEvent<PickSetChangedEvent>().Publish(new PickSetEventArgs(this.pickSet, sender));
+				if (bedsUpdated)
+					pickSet.GenerateZones(false);
+				bedsUpdated = false;
 			}
 		}
 
