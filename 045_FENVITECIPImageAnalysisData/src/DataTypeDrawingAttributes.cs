@@ -400,7 +400,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data
 			using (MemoryStream ms = new MemoryStream())
 			{
 				int read = bufferSize;
-				while (read == bufferSize)
+				while (read > 0)
 				{
 					read = zip.Read(buffer, 0, buffer.Length);
 					if (read != 0)
