@@ -50,6 +50,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.DataTypes
         public override void Rotate(FENVITEC.IP.Measurements.Angle offset)
         {
             this.trace.Rotate(offset);
+            this.centroidLocation.Rotate(offset);
         }
 
         /// <summary>
