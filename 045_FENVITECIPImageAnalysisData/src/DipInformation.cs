@@ -146,8 +146,9 @@ namespace FENVITEC.IP.ImageAnalysis.Data
         /// <param name="newRotationOrientation">The new rotation orientation.</param>
         public DipInformation(DipInformation original, double newAzimuth, double newAngle, DipOrientator.Orientation newRotationOrientation) : this(original)
         {
-            // These writes go into the Orientation object shared with the original (see the copy
-            // constructor), so the original dip's azimuth and angle change as well.
+            // The copy constructor shares Orientation with the original, so a clone takes the new
+            // azimuth and angle and the original dip keeps its own.
+            this.Orientation = original.Orientation.Clone();
             this.Orientation.Azimuth.SetValue(newAzimuth, degrees);
             this.Orientation.Angle.SetValue(newAngle, degrees);
 
