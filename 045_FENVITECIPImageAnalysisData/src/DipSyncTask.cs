@@ -498,6 +498,13 @@ namespace FENVITEC.IP.ImageAnalysis.Data
             dipDatatypeCurve = null;
             dipInfoArrayCurve = null;
             dipCenteredDepthCurve = null;
+            p1azCurve = null;
+            rbCurve = null;
+            haziCurve = null;
+            deviCurve = null;
+            ecalCurve = null;
+            doiCurve = null;
+            extraIterator = null;
         }
 
         /// <summary>
@@ -602,6 +609,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data
                 // Reset before any work so the finally block reports only dips written in this
                 // run, even after an early failure.
                 numberExportedDips = 0;
+                extraIterator = null;
 
                 if (dipAngleCurveName != null && dipAzimuthCurveName != null &&
                     dipAngleCurveName != "" && dipAzimuthCurveName != "")
@@ -1137,7 +1145,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data
                     // the tool has no caliper or depth-of-investigation curve.
                     ecalCurve = CreateCurve(outputCurveSetName + ":ECAL",
                                                 "", "Effective Caliper",
-                                                "deg", "", false, null);
+                                                "in", "", false, null);
 
                     doiCurve = CreateCurve(outputCurveSetName + ":DOI",
                                                 "", "Depth of Investigation",
