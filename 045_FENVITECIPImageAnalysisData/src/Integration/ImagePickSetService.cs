@@ -35,7 +35,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Integration
         {
             string basePath = _filePathService.ResolveApplicationFilePath(string.Empty, true);
 
-            return new ImagePickSet(well, "Default", basePath);
+            return new ImagePickSet(well, name, basePath);
         }
 
         public System.Collections.Generic.IList<IImagePickSet> LoadPickSets(IWell well)
