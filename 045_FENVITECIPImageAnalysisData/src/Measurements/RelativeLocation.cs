@@ -80,10 +80,10 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Measurements
 		public Point3D GetRelativePosition()
 		{
             //Calculate the x and y components
-            double x = Math.Cos(Bearing.ValueAsRadians)*Distance.Unit.ToBase(Distance.Value);
+            double x = Math.Cos(Bearing.ValueAsRadians)*Distance.Value;
             // Bearing is measured from the X axis: bearing 0 with distance 10 gives X=10, Y=0, and
             // 90 gives X=0, Y=10.
-            double y = Math.Sin(Bearing.ValueAsRadians)*Distance.Unit.ToBase(Distance.Value);
+            double y = Math.Sin(Bearing.ValueAsRadians)*Distance.Value;
             
             //Calculate the depth. This magic conversion keeps the sign of the measured depth whilst swapping in the distance units
             double z = Distance.Unit.FromBase(MeasuredDepth.Unit.ToBase(MeasuredDepth.Value));
