@@ -395,7 +395,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Palette
 
         /// <summary>
         /// Dropping onto a folder puts the item first in it. Dropping onto an item puts it just
-        /// before that item, in the target's parent. The target's index is read before the item is
+        /// before that item, in the target's parent. The target's index is read after the item is
         /// taken out of its old parent. The moved item's Parent is set here, after the list insert.
         /// </summary>
         public void MoveItem(BaseItem item, BaseItem to)
@@ -413,9 +413,9 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Palette
             else
             {
                 var toParent = to.Parent;
-                var index = toParent.Items.IndexOf(to);
 
                 itemParent.RemoveItem(item);
+                var index = toParent.Items.IndexOf(to);
                 toParent.Items.Insert(index, item);
                 item.Parent = toParent;
             }
@@ -427,6 +427,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Palette
         public void RemoveItem(BaseItem item)
         {
             item.Parent.RemoveItem(item);
+            lastItem = null;
         }
 
         /// <summary>
