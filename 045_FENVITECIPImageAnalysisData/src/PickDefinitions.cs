@@ -102,8 +102,9 @@ namespace FENVITEC.IP.ImageAnalysis.Data
                 }
             }
 
-            // Check if any beds where found otherwise there is no need to search deeper.
-            if(found.Count > 0)
+            // Check if any beds where found otherwise there is no need to search deeper. A level holding the same beds as an
+            // earlier level would repeat endlessly, so the search also stops there.
+            if(found.Count > 0 && !result.Any(level => level.Count == found.Count && level.All(found.Contains)))
             {
                 // Add the newly found layer into the hierarchy.
                 result.Add(found);
