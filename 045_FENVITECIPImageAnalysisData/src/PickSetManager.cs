@@ -17,7 +17,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
         /// Attempts to find an existing pickset by ID then name
         /// </summary>
         public IImagePickSet FindPickSet(string ID, string name) {
-            if (well.Get<IImageAnalysisCollections>().ImagePickSets.Count > 0) {
+            if (well.Get<IImageAnalysisCollections>().ImagePickSets.Count > 0 || well.Get<IImageAnalysisCollections>().TemporaryImagePickSets.Count > 0) {
                 IImagePickSet pickSet = FindPickSetByID(ID);
                 if (pickSet != null) return pickSet;
                 pickSet = FindPickSetByName(name);
