@@ -158,6 +158,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data
 			catch
 			{
 				//Stream was not a valid pick set, lets move on
+				pickSet = null;
 			}
 			return pickSet;
 		}
