@@ -49,7 +49,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data
 							}
 							// When the surface is not the top boundary, the bed's top boundary is
 							// the one that must already be selected.
-							if (bed.TopBoundary != surf.ID)
+							else if (bed.TopBoundary != surf.ID)
 							{
 								PickBase bot = pickSet.FindDataTypeByID(bed.TopBoundary);
 								if (bot != null)
@@ -153,9 +153,11 @@ namespace FENVITEC.IP.ImageAnalysis.Data
 				{
 					foreach (PickBase pb in surfaces)
 					{
-						// Related surfaces are added without a Contains check, so one already
-						// selected can appear twice.
-						base.Add(pb as T);
+						// Related surfaces already selected are skipped, so none appears twice.
+						if (!Contains(pb as T))
+						{
+							base.Add(pb as T);
+						}
 					}
 				}
 				this.PublishSelectedChangedEvent();
