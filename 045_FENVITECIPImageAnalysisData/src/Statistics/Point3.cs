@@ -158,7 +158,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Statistics {
 				}
 			} else if (X >= 0) {
 				azimuth = Math.Atan(X / Y) * FENVITEC.IP.Kernel.Services.BasicGeometry.Constants.DEGREES_PER_RADIANS;
-				if (azimuth < 0) {
+				if (Y < 0) {
 					// Here X is at least 0 and Y is negative. For example, X=1 and Y=-1 give Atan
 					// -45, which becomes 135.
 					azimuth = 180 + azimuth;
