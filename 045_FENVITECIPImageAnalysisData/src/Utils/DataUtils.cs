@@ -1400,8 +1400,8 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Utils
 					}
 
 					double depth = correctedDepth.GetValue(millimeterUnit);
-					// The diameter is returned in inches and is divided by 12 in the correction
-					// below, while the depth it is added to is in millimetres.
+					// The diameter is returned in inches and is converted to millimetres in the
+					// correction below, to match the depth it is added to.
 					double holeDiameter = tool.CalcHoleDiameterInInches(depth);
 
 					double surface_sangle = surface.StartAngle * deg2rad;
@@ -1413,10 +1413,10 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Utils
 					// Corrects the nominal depth of a partial or truncated sinusoid. The
 					// correction is the fraction of the circumference between the start and end
 					// angles, taken through the sine difference over 2*pi, times tan(dip) times
-					// the hole diameter in feet. Example: dip 45, azimuth 0, start 0, end 90
-					// degrees, diameter 12 in gives (1 - 0) / 6.283 * 1 * 1 = about 0.159, added
+					// the hole diameter in millimetres. Example: dip 45, azimuth 0, start 0, end 90
+					// degrees, diameter 12 in gives (1 - 0) / 6.283 * 1 * 304.8 = about 48.5, added
 					// to a depth held in millimetres.
-					adjustedDepth += ((Math.Sin(surface_eangle - planeA_rad) - Math.Sin(surface_sangle - planeA_rad)) / (2.0 * Math.PI)) * Math.Tan(planeD_rad) * (holeDiameter / 12.0);
+					adjustedDepth += ((Math.Sin(surface_eangle - planeA_rad) - Math.Sin(surface_sangle - planeA_rad)) / (2.0 * Math.PI)) * Math.Tan(planeD_rad) * new Scalar(UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Inch), holeDiameter).GetValue(millimeterUnit);
 					correctedDepth.SetValue(adjustedDepth, millimeterUnit);
 				}
 			}
