@@ -103,6 +103,10 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Utils
                     // When the palette has no Bed Boundary item, the existing entry is widened in
                     // place instead. If nothing was found, no Parallel default is left at all.
                     parallelFeature.PickSubType = PickToolSubType.Simple | PickToolSubType.Point;
+                    if (!this.defaultDataTypes.Contains(parallelFeature))
+                    {
+                        defaultDataTypes.Add(parallelFeature);
+                    }
                 }
             }
             // fix surface item 
@@ -115,7 +119,8 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Utils
                 // add the autopick type to any partial type
                 DefaultDataType point = this.FindDefaultDataType(PickToolType.Surface,
                     PickToolSubType.Simple | PickToolSubType.Point | PickToolSubType.Partial);
-                if (point != null)
+                if ((point != null) && ((point.PickSubType & ~(PickToolSubType.Simple | PickToolSubType.Point
+                    | PickToolSubType.AutoPick | PickToolSubType.Partial)) == 0))
                 {
                     // An entry that already has Simple|Point|Partial only needs the AutoPick bit.
                     // This keeps its data type and name.
