@@ -84,10 +84,10 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Utils
                 double relativeBearing = relativeBearingDegrees * degreesToRadians;
 
                 // A zero bearing means pad 1 is on the high side, so the hole azimuth is returned
-                // directly, normalised.
+                // directly (reversed once the hole deviates past horizontal), normalised.
                 if (Math.Abs(relativeBearing) < EPSILON)
                 {
-                    return Angle.NormaliseAngleInDegrees(holeAzimuthDegrees);
+                    return Angle.NormaliseAngleInDegrees(Math.Cos(holeDeviation) < 0 ? holeAzimuthDegrees + 180.0d : holeAzimuthDegrees);
                 }
 
                 Vec3 H, L, A;
