@@ -218,7 +218,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Utils
                         Contain(oldContainer, contained, false);
                     }
                 }
-                containershipSet = Containing.containInBed(container as DataTypes.BedType, contained, contain);
+                containershipSet = Containing.containInBed(container as DataTypes.BedBase, contained, contain);
             }
             if (Containing.bedContainershipModified)
             {
