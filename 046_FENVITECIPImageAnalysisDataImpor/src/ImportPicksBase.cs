@@ -222,14 +222,13 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Importing
 
                 breakoutVector.TopDepth.Unit = depth.Unit;
                 // Top is half the height above the nominal depth, e.g. depth 1000 and height 4
-                // give top 998. Height is taken as a raw value in the depth unit, without
-                // conversion.
-                breakoutVector.TopDepth.Value = depth.Value - breakoutHeight.Value / 2.0;
+                // give top 998. Height is converted to the depth unit first.
+                breakoutVector.TopDepth.Value = depth.Value - breakoutHeight.GetValue( depth.Unit ) / 2.0;
 
                 breakoutVector.BottomDepth.Unit = depth.Unit;
                 // Bottom is top plus the full height, so it comes out at the nominal depth plus
                 // half the height.
-                breakoutVector.BottomDepth.Value = breakout.TopDepth.Value + breakoutHeight.Value;
+                breakoutVector.BottomDepth.Value = breakout.TopDepth.Value + breakoutHeight.GetValue( depth.Unit );
             }
 
             BreakoutAxis breakoutAxis = pick as BreakoutAxis;
