@@ -338,8 +338,8 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Importing
                     if(!mappings.ContainsKey(val))
                     {
                         // A null value marks a curve value with no pick type chosen yet; the
-                        // mappings dialog fills these in.
-                        mappings.Add(val, null);
+                        // mappings dialog fills these in. Previously chosen mappings are kept.
+                        mappings.Add(val, (this.info.DataTypeMappings != null && this.info.DataTypeMappings.ContainsKey(val)) ? this.info.DataTypeMappings[val] : null);
                     }
                 }
 
@@ -485,6 +485,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Importing
         private void btnTemplate_Click(object sender, EventArgs e)
         {
             TemplateManagerForm.Display();
+            this.activeTemplate = TemplateManager.DefaultTemplate();
             this.populatePickTypes();
             this.templateText.Text = Path.GetFileName(TemplateManager.DefaultTemplate().FileName);
         }
