@@ -403,9 +403,8 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
 		double lastValue = 0;
 		for (ListItem current = this.firstItem; current != null; current = current.Right)
 		{
-		    // Skips repeated values. Values at or below zero at the head of the list are skipped
-		    // too, because lastValue starts at 0.
-		    if (current.value > lastValue)
+		    // Skips repeated values.
+		    if (Object.ReferenceEquals(current, this.firstItem) || current.value > lastValue)
 		    {
 			ListItem lookupBin = this.GetCorrespondingItem(current.value);
 			if (lookupBin != null)
