@@ -171,7 +171,8 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
         // Display bin 0 ends at the lower percentile value unless the loop sets it otherwise.
         this.displayBins[colorBin].MaxValue = percent1Value;
         for (int i = firstBin; (colorBin < maxNumberOfBins) && (i < numberOfBins); i++) {
-          while ((bins[i].Cumulative < cumulative) && (i < lastBin)) i++;
+          while ((bins[i].Cumulative < cumulative) && (i < lastBin)) { bins[i].PaletteBin = colorBin; i++; }
+          bins[i].PaletteBin = colorBin;
           this.displayBins[colorBin].MaxValue = i * (maxValue - minValue) / numberOfBins + minValue;
           this.displayBins[colorBin].MaxValue = i / (double)numberOfBins * (maxValue - minValue) + minValue;
 
@@ -213,8 +214,9 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
       if (histogramMethod == FastHistogramMethods.EqualBins) {
         int binNumber = 0;
         // EqualBins ignores the equal-area edges and divides the range linearly; a value equal to
-        // maxValue is caught above as 255.
+        // maxValue is clamped to 255.
         if (this.range > 0) binNumber = Convert.ToInt32(Math.Floor((value - this.minValue) / this.range * 256));
+        if (binNumber > 255) binNumber = 255;
         return binNumber;
       }
 
