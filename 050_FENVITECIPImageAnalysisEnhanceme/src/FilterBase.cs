@@ -41,7 +41,9 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.Filtering
 	XmlInclude(typeof(EmbossFilter2)),
 	XmlInclude(typeof(GaussianBlurFilter)),
 	XmlInclude(typeof(GaussianSharpenFilter)),
-	XmlInclude(typeof(GreyscaleFilter))
+	XmlInclude(typeof(GreyscaleFilter)),
+	XmlInclude(typeof(MedianFilter)),
+	XmlInclude(typeof(SimplePosterizationFilter))
 	]
 	public abstract class FilterBase : ICloneable
 	{
