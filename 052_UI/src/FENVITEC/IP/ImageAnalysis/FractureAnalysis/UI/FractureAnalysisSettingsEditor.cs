@@ -860,7 +860,7 @@ namespace FENVITEC.IP.ImageAnalysis.FractureAnalysis.UI
             {
                 this.curveSetCombo.Items.Add(curveSet.DisplayName);
             }
-            this.curveSetCombo.Text = "Fracs";
+            this.curveSetCombo.Text = string.IsNullOrEmpty(this.settings.OutputCurveSetName) ? DefaultOutputCurveSetName : this.settings.OutputCurveSetName;
             this.chkNullCurves.Checked = this.settings.NullCurves;
             this.UseFractureCenterOnlyCheckBox.Checked = this.settings.UseFractureCenterOnly;
             CurveComboHelper.PopulateCurveBox(this.comboHoleDiameter, this.settings.InputData.Well, null, this.settings.HoleDiameterCurveName, this.errorProvider);
