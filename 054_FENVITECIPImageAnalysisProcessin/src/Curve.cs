@@ -878,6 +878,11 @@ namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection
         return val;
       }
 
+      if (_Converter == null)
+      {
+        return val;
+      }
+
       return _Converter.ToSi(val);
     }
 
