@@ -2785,8 +2785,7 @@ namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection
                     if (_AutoShiftCalibration)
                     {
                         Log("Automatic shift calibration");
-                        // Automatic calibration throws when no peaks are found. That stops the
-                        // whole run, not just this region.
+                        // When no peaks are found, only this region is left uncalibrated.
                         maxima = FindShiftMaxima(startIdx, endIdx);
                         allMaxima.AddRange(maxima);
                         if(GetCalibrationHalfWidths(startIdx, endIdx, maxima))
@@ -3029,8 +3028,8 @@ namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection
             List<ShiftMaxima> data = FindShiftMaxima(autoCalShift_m, startIdx, endIdx);
             if (data.Count == 0)
             {
-                LogFatal("No max peaks found in section {0} data {1}.", currentSection.Index, GetNativeDepthRangeStr(startIdx, endIdx));
-                throw(new ApplicationException(string.Format("No maxima found in shifts {0}", GetNativeDepthRangeStr(startIdx, endIdx))));
+                LogWarning("No max peaks found in section {0} data {1}.", currentSection.Index, GetNativeDepthRangeStr(startIdx, endIdx));
+                return new ShiftMaxima[0];
             }
             ShiftMaxima[] maxima = new ShiftMaxima[data.Count];
             data.CopyTo(maxima);
@@ -3423,9 +3422,8 @@ namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection
                     throw(new Exceptions.DepthCorrectException("Could not move to curve depth {0:G8} {1}", correctionTopDepth_native, shift.DepthUnitSymbol));
                 }
             }
-            // MoveNext is called before the first write, so the sample the iterator was positioned
-            // on is not written.
-            while (curveData.MoveNext() && (correctWholeWell || (curveData.Depth <= correctionBottomDepth_native)))
+            // The sample the iterator is positioned on is written first, then MoveNext advances.
+            for (bool more = true; more && (correctWholeWell || (curveData.Depth <= correctionBottomDepth_native)); more = curveData.MoveNext())
             {
                 if (depthIdx < correctionStartIdx || depthIdx > correctionEndIdx)
                 {
@@ -3497,7 +3495,7 @@ namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection
                     throw (new Exceptions.DepthCorrectException("Could not move to curve depth {0:G8} {1}", correctionTopDepth_native, shift.DepthUnitSymbol));
                 }
             }
-            while (curveData.MoveNext() && (correctWholeWell || (curveData.Depth <= correctionBottomDepth_native)))
+            for (bool more = true; more && (correctWholeWell || (curveData.Depth <= correctionBottomDepth_native)); more = curveData.MoveNext())
             {
                 if (depthIdx < correctionStartIdx || depthIdx > correctionEndIdx)
                 {
