@@ -367,6 +367,10 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering.DataPoints
         /// </summary>
         private int GetPaletteIndex(double value)
         {
+            if (maxValue == minValue)
+            {
+                return 0;
+            }
             return (int)(((value - minValue) / (maxValue - minValue)) * (palette.Length - 1));
         }
 
