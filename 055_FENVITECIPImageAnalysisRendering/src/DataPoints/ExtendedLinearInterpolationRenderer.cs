@@ -191,14 +191,16 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering.DataPoints
                     }
 
                     // A neighbour lying fully above the area moves the top edge to one row below
-                    // that neighbour, without changing the height.
+                    // that neighbour, growing the height to keep the bottom edge in place.
                     if (tempPoint.Area.Bottom < returnRectangle.Y)
+                    {
+                        returnRectangle.Height += returnRectangle.Y - tempPoint.Area.Bottom - 1;
                         returnRectangle.Y = tempPoint.Area.Bottom + 1;
+                    }
 
-                    // A neighbour lying below sets the height to the gap minus one. This replaces
-                    // the height rather than adding to it.
+                    // A neighbour lying below adds the gap minus one to the height.
                     if (tempPoint.Area.Top > returnRectangle.Bottom)
-                        returnRectangle.Height = tempPoint.Area.Top - returnRectangle.Bottom - 1;
+                        returnRectangle.Height += tempPoint.Area.Top - returnRectangle.Bottom - 1;
                 }
             }
 
