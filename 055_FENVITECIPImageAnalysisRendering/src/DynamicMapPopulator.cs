@@ -413,10 +413,10 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 							else if (settings.Direction == RenderDirection.Backwards)
 							{
 								if (bottomRowIndex > originalIndex) { bottomRowIndex = originalIndex; }
-								// Backwards, a single row is taken off the bottom and one added at
-								// the top for each step.
-								RemoveValuesFromDynamicMap(ranges, dynamicBottomIntervalIndex, dynamicBottomIntervalIndex, originalIndex);
-								AddValuesToDynamicMap(ranges, topRowIndex, topRowIndex, originalIndex);
+								// Backwards, the old interval is likewise removed whole before the
+								// new one is added.
+								RemoveValuesFromDynamicMap(ranges, dynamicTopIntervalIndex, dynamicBottomIntervalIndex, originalIndex);
+								AddValuesToDynamicMap(ranges, topRowIndex, bottomRowIndex, originalIndex);
 							}
 							
 							dynamicRollingInterval = true;
