@@ -76,8 +76,8 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 
         public void Dispose()
         {
-            // This throws if DynamicMap was never set.
-            DynamicMap.Dispose();
+            // DynamicMap may never have been set.
+            if (DynamicMap != null) { DynamicMap.Dispose(); }
             if (DynamicMapDictionary != null && DynamicMapDictionary.Count > 0)
             {
                 foreach (var item in DynamicMapDictionary)
