@@ -57,9 +57,9 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 										depthRow - currentRange.OverdrawDetails.OverdrawInRows < drawingSettings.ImageSize.Height);
 						}
 						var curveVal = data[bin];
-						// The azimuth divides by SampleCount, not Bins. With 36 samples, bin 9
+						// The azimuth divides by Bins, not SampleCount. With 36 bins, bin 9
 						// lands at 90 degrees.
-						var azimuth = 360.0 / image360Tool.SampleCount * bin;
+						var azimuth = 360.0 / image360Tool.Bins * bin;
 						if (process)
 						{
 							ProcessSampleNew(pointRow, curveVal, 0, bin, azimuth, bin.ToString());
