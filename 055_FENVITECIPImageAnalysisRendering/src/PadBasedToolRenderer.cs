@@ -237,10 +237,10 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
                     }
 
                     // SourceIndex starts at 1, so 1 is subtracted before indexing the array. The
-                    // value is read before the visibility check.
-                    double sampleValue = curveValues[button.SourceIndex - 1];      // sample index is 1 based
-                    if (sampleVisible && button.Source.Curve != null && this.iterator != null)
+                    // value is read only when the sample is drawn.
+                    if (sampleVisible && curveValues != null && button.Source.Curve != null && this.iterator != null)
                     {
+                      double sampleValue = curveValues[button.SourceIndex - 1];      // sample index is 1 based
                       //Process the sample as it lies in the current bitmap row
                         ProcessSampleNew(row, sampleValue, armIndex, sampleIndex, button.HorizontalOffset, buttonID);
                     }
