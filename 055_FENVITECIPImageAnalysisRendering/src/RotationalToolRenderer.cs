@@ -242,15 +242,15 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
                 }
             }
 
-            // When Bins >= Width only the first Bins entries are copied, which needs Bins <= Width
-            // to stay inside sampleValues; equal counts are the expected case.
+            // When Bins >= Width only as many bins as fit in sampleValues are copied; equal counts
+            // are the expected case.
             if (this.rotationalTool.Bins < settings.ImageSize.Width)// Need to re-sample the data.
             {
                 ReSampleData(this.rotationalTool.Bins, values, settings.ImageSize.Width, this.sampleValues);
             }
             else
             {
-                for (int i = 0; i < this.rotationalTool.Bins; i++)
+                for (int i = 0; i < this.rotationalTool.Bins && i < this.sampleValues.Length; i++)
                 {
                     this.sampleValues[i] = values[i];
                 }
