@@ -59,9 +59,9 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 
                 PointRow pointRow = GetPointRowForY(pointStreams[0], yIndex);
                 double[] samples;
-                // Reads iterator before the null check in the loop, so a null iterator throws here
-                // rather than skipping.
-                samples = iterator.XValuesByCurve[this.scan360Tool.GetSampleSource(0), iterator.ArrayIndex];
+                // A null iterator leaves samples unset; the null check in the loop then skips
+                // every sample.
+                samples = iterator == null ? null : iterator.XValuesByCurve[this.scan360Tool.GetSampleSource(0), iterator.ArrayIndex];
 
                 for (int sampleCount = 0; sampleCount < this.scan360Tool.Bins; sampleCount++)
                 {
