@@ -84,6 +84,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 
                 if (mainWorker == null)
                 {
+                    cancelled = false;
                     mainWorker = new Worker(true, true);
 
                     mainWorker.DoWork += new DoWorkEventHandler(Worker_DoWork);
@@ -122,6 +123,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
             }
 
             this.settings = settings;
+            cancelled = false;
 
             // When the run is cancelled, Result is never set and this returns null.
             DoWorkEventArgs e = new DoWorkEventArgs(null);
@@ -159,6 +161,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
             {
                 lock (bitmapLock)
                 {
+                    if (mainWorker != null)
                     {
                         if (!mainWorker.CancellationPending)
                         {
