@@ -203,9 +203,9 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 			}
 			DepthInformation[] redrawnInformation = new DepthInformation[drawingSettings.ImageSize.Height];
 			// The rendered rows include overdraw above and below the image; skipping
-			// OverdrawInRows + 1 leading entries keeps exactly ImageSize.Height rows for the
+			// OverdrawInRows leading entries keeps exactly ImageSize.Height rows for the
 			// visible part.
-			Array.Copy(depthInformation, currentRange.OverdrawDetails.OverdrawInRows + 1, redrawnInformation, 0, redrawnInformation.Length);
+			Array.Copy(depthInformation, currentRange.OverdrawDetails.OverdrawInRows, redrawnInformation, 0, redrawnInformation.Length);
 			return redrawnInformation;
 		}
 
@@ -575,8 +575,8 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 					maximumOverdrawInRows = range.OverdrawDetails.OverdrawInRows;
 				}
 			}
-			// One extra slot beyond Height + 2*overdraw; GetImageDepthInformation skips it along
-			// with the top overdraw.
+			// One extra slot beyond Height + 2*overdraw; GetImageDepthInformation skips only
+			// the top overdraw.
 			depthInformation = new DepthInformation[GetNumberOfRowsToRender() + 1];
 			processingInformation = new RenderInformation[depthInformation.Length];
 			for(int i=0; i< processingInformation.Length; i++)
