@@ -203,14 +203,14 @@ namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView
         }
 
         /// <summary>
-        /// When an update callback is set, the file is read only if no palette is held yet, and the
+        /// When an update callback is set, the file is read only if no palette from it is held yet, and the
         /// callback then applies the edits. Without a callback, the file is always reloaded.
         /// </summary>
         public void RetrievePalette()
         {
             if (updatePalette != null)
             {
-                if (PaletteHelper.IsPaletteNull(unmodifiedPalette))
+                if (!paletteLoaded || PaletteHelper.IsPaletteNull(unmodifiedPalette))
                 {
                     LoadPaletteFromFile(fileName);
                 }
