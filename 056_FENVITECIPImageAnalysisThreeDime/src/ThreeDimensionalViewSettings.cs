@@ -268,6 +268,7 @@ namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView
                 if (value != tool)
                 {
                     this.dirty = true;
+                    updateToolValidity = true;
                 }
                 tool = value;
             }
@@ -575,6 +576,8 @@ namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView
             this.ChartMode = settings.ChartMode;
             this.Well = settings.Well;
             this.RootPath = settings.RootPath;
+            this.WellDiagram = settings.WellDiagram;
+            this.WellDiagramDisplaySettings = settings.WellDiagramDisplaySettings;
 
             this.interactionSettings.PlotUniqueID = settings.InteractionSettings.PlotUniqueID;
             this.interactionSettings.DisplayPickProperties = settings.InteractionSettings.DisplayPickProperties;
@@ -610,8 +613,8 @@ namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView
 
         /// <summary>
         /// Caches the result of Tool.Check. It is recomputed only when updateToolValidity is true,
-        /// which happens at construction and whenever Dirty is set to true. Changing the tool or
-        /// the well any other way leaves the old result in place.
+        /// which happens at construction, whenever Dirty is set to true and whenever a different
+        /// tool is assigned through Tool. Changing the well any other way leaves the old result in place.
         /// </summary>
         private ToolValidity GetToolValidity()
         {
