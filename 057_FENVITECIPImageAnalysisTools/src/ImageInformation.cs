@@ -41,6 +41,8 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             double tempValue;
             foreach (DepthInformation candidateDepth in Depths)
             {
+                if (candidateDepth == null)
+                    continue;
                 tempValue = 0;
                 // Distance is between absolute depths, so 100 and -100 count as the same depth.
                 if (Math.Abs(candidateDepth.Depth.Value) > Math.Abs(depth))
