@@ -347,16 +347,19 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
                     !newTool.Pad1Azimuth.Curve.DisplayName.Equals(existingTool.Pad1Azimuth.Curve.DisplayName))
                     return false;
 
-                if (newTool.RelativeBearing.Curve.CurveSet != existingTool.RelativeBearing.Curve.CurveSet ||
-                    !newTool.RelativeBearing.Curve.DisplayName.Equals(existingTool.RelativeBearing.Curve.DisplayName))
+                if (newTool.RelativeBearing.Curve != null && existingTool.RelativeBearing.Curve != null &&
+                    (newTool.RelativeBearing.Curve.CurveSet != existingTool.RelativeBearing.Curve.CurveSet ||
+                    !newTool.RelativeBearing.Curve.DisplayName.Equals(existingTool.RelativeBearing.Curve.DisplayName)))
                     return false;
 
-                if (newTool.HoleDeviationAngle.Curve.CurveSet != existingTool.HoleDeviationAngle.Curve.CurveSet ||
-                    !newTool.HoleDeviationAngle.Curve.DisplayName.Equals(existingTool.HoleDeviationAngle.Curve.DisplayName))
+                if (newTool.HoleDeviationAngle.Curve != null && existingTool.HoleDeviationAngle.Curve != null &&
+                    (newTool.HoleDeviationAngle.Curve.CurveSet != existingTool.HoleDeviationAngle.Curve.CurveSet ||
+                    !newTool.HoleDeviationAngle.Curve.DisplayName.Equals(existingTool.HoleDeviationAngle.Curve.DisplayName)))
                     return false;
 
-                if (newTool.HoleDeviationAzimuth.Curve.CurveSet != existingTool.HoleDeviationAzimuth.Curve.CurveSet ||
-                    !newTool.HoleDeviationAzimuth.Curve.DisplayName.Equals(existingTool.HoleDeviationAzimuth.Curve.DisplayName))
+                if (newTool.HoleDeviationAzimuth.Curve != null && existingTool.HoleDeviationAzimuth.Curve != null &&
+                    (newTool.HoleDeviationAzimuth.Curve.CurveSet != existingTool.HoleDeviationAzimuth.Curve.CurveSet ||
+                    !newTool.HoleDeviationAzimuth.Curve.DisplayName.Equals(existingTool.HoleDeviationAzimuth.Curve.DisplayName)))
                     return false;
             }
             return true;
