@@ -136,6 +136,8 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             }
             else
             {
+                profileSettings.ImageToolCurve = null;
+                profileSettings.UsePlotScales = false;
                 var pTool = _tool as RotationalTool;
                 if (pTool != null && pTool.Source.Curve != null)
                 {
