@@ -86,9 +86,10 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
 
                                 // Reads tools until Load returns null. A load that throws is
                                 // reported and the loop tries again from the current stream
-                                // position.
+                                // position, or stops if the stream did not advance.
                                 while (!completed)
                                 {
+                                    long startPosition = ms.Position;
                                     try
                                     {
                                         Tool tool = ToolFactory.Instance.Load(ms);
@@ -104,6 +105,10 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
                                     catch ( Exception ex)
                                     {
                                         FormMessageUnit.Units.FormMessageUnit.DisplayErrorMessage(ex);
+                                        if (ms.Position == startPosition)
+                                        {
+                                            completed = true;
+                                        }
                                     }
                                 }
                             }
