@@ -32,6 +32,9 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
         /// </summary>
         private double maximumTotalButtonVerticalOffset = double.NaN;
 
+        private bool maximumOffsetIncludeStageOffset;
+        private bool maximumOffsetIncludeDynamicOffsets;
+
 		public string Description {
             get
             {
@@ -265,13 +268,15 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
         }
 
         /// <summary>
-        /// The result is cached after the first call, so later calls return it even when the
-        /// include flags differ.
+        /// The result is cached and recomputed when the include flags differ from those used for
+        /// the cached value.
         /// </summary>
         public double GetMaximumTotalButtonVerticalOffset(bool includeStageOffset, bool includeDynamicOffsets)
         {
-            if (double.IsNaN(maximumTotalButtonVerticalOffset))
+            if (double.IsNaN(maximumTotalButtonVerticalOffset) || includeStageOffset != maximumOffsetIncludeStageOffset || includeDynamicOffsets != maximumOffsetIncludeDynamicOffsets)
             {
+                maximumOffsetIncludeStageOffset = includeStageOffset;
+                maximumOffsetIncludeDynamicOffsets = includeDynamicOffsets;
                 // MinValue as a start lets negative offsets win the comparison; if it survives the
                 // loop there were no buttons.
                 maximumTotalButtonVerticalOffset = double.MinValue;
@@ -298,7 +303,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
 
         /// <summary>
         /// The clone's collections come from Clone(), which copies this pad's rows; the new IDs are
-        /// given to this pad's sources, not the clone's.
+        /// given to the clone's sources, not this pad's.
         /// </summary>
         public DefinedPad Clone(bool newSourceIDs)
         {           
@@ -306,7 +311,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
            
             if (newSourceIDs)
             {
-                foreach (ButtonRow buttonRow in this.ButtonCollections)
+                foreach (ButtonRow buttonRow in buttons.ButtonCollections)
                 {
                     buttonRow.Source.NewID();
                 }
