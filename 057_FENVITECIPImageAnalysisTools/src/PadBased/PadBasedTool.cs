@@ -1536,6 +1536,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
             foreach (Arm arm in this.Arms)
             {
                 iterator.Add(arm.Caliper.Curve);
+                iterator.Add(arm.Radius.Curve);
             }
 
             iterator.Reset();
@@ -1550,8 +1551,8 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
                 iterator.SetReferenceCurveSet(referenceCurve);
             }
 
-            // This averages every arm reading over all depths the iterator visits. Only caliper
-            // curves are registered with the iterator, although radius readings are also tried.
+            // This averages every arm reading over all depths the iterator visits. Both caliper
+            // and radius curves are registered with the iterator.
             while (iterator.MoveNext())
             {
                 foreach (Arm arm in this.Arms)
