@@ -17,6 +17,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
         private static List<DefinedPad> systemPads = new List<DefinedPad>();
         private static List<DefinedPad> optionalPads = new List<DefinedPad>();
         private static List<DefinedPad> userPads = new List<DefinedPad>();
+        private static Dictionary<String, DateTime> userPadFileTimes = new Dictionary<String, DateTime>();
 
         public string RootPath
         {
@@ -80,16 +81,29 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
             }
             
             string[] filenames = Directory.GetFiles(path, "*.itp");
-            if (filenames.Length == 0)
+            if (filenames.Length == 0 && !isUserDirectory)
             {
                 return;
             }
 
-            // The user folder is skipped while its file count equals the loaded count, so
-            // replacing a file with another of the same count goes unseen.
-            if (isUserDirectory && filenames.Length == pads.Count)
+            // The user folder is skipped while it holds the same files, with the same write
+            // times, as when it was last loaded; otherwise its pads are cleared and reloaded.
+            if (isUserDirectory)
             {
-                return;
+                if (UserFilesUnchanged(filenames))
+                {
+                    return;
+                }
+                userPadFileTimes.Clear();
+                foreach (string filename in filenames)
+                {
+                    userPadFileTimes[filename] = File.GetLastWriteTime(filename);
+                }
+                foreach (DefinedPad pad in pads)
+                {
+                    padFilenames.Remove(pad);
+                }
+                pads.Clear();
             }
             
             // A list is filled only while it is empty; system and optional pads are therefore
@@ -115,6 +129,23 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
                     }               	
                 }                		    
 		    }            
+        }
+
+        private bool UserFilesUnchanged(string[] filenames)
+        {
+            if (filenames.Length != userPadFileTimes.Count)
+            {
+                return false;
+            }
+            foreach (string filename in filenames)
+            {
+                DateTime loadedTime;
+                if (!userPadFileTimes.TryGetValue(filename, out loadedTime) || loadedTime != File.GetLastWriteTime(filename))
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         private void AddPad(String filename, List<DefinedPad> pads)
