@@ -259,18 +259,17 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
         }
 
         /// <summary>
-        /// A single arm is left unsorted and its own contents are not sorted either, since the arm
-        /// loop sits inside the count check.
+        /// A single arm needs no ordering, but every arm's own contents are always sorted.
         /// </summary>
         internal void SortContents()
         {
             if (Arms.Count > 1)
             {
                 Arms.Sort(Arm.SortByHorizontalOffset);
-                foreach (Arm arm in Arms)
-                {
-                    arm.SortContents();
-                }
+            }
+            foreach (Arm arm in Arms)
+            {
+                arm.SortContents();
             }
         }
 
@@ -479,7 +478,8 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
                 arm.ReplaceCurves(curves);
             }
 
-            // Center offset curves are not passed to ReplaceCurve here.
+            ReplaceCurve(CenterOffsetX, curves);
+            ReplaceCurve(CenterOffsetY, curves);
             ReplaceCurve(StagePad1Azimuth, curves);
             ReplaceCurve(StageRelativeBearing, curves);
         }
