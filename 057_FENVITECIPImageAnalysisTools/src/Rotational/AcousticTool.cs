@@ -37,7 +37,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
         public ScalarDefinition FluidSlownessValue
         {
             get  {return _fluidSlownessValue;} 
-            set  {_fluidSlownessValue = value; }
+            set  {_fluidSlownessValue = value; Reset(); }
         }
 
         [XmlElement("FluidSlownessCurve")]
@@ -178,7 +178,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
 
                 // Only when the checks pass at least at warning level is Diameter refreshed from
                 // the head radius.
-                if (validity >= ToolValidity.Warning)
+                if (validity >= ToolValidity.Warning && _effectiveHeadRadiusValue.SelectedValue != null)
                 {
                     // Copy for use by old style code
                     Diameter = _effectiveHeadRadiusValue.SelectedValue.Scalar.GetValue(Inches) * 2;
@@ -220,7 +220,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
             }
             else
             {
-                padHoleCircumference = base.CalcPadHoleCircumferenceInches(iterator, depthInformation, defaultUnits);
+                padHoleCircumference = base.CalcPadHoleCircumferenceInches(iterator, depthInformation, defaultUnits, useCenterOffsets);
             }
             return padHoleCircumference;
         }
