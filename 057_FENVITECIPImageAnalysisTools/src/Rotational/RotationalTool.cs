@@ -1817,8 +1817,11 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
 
 					{
 						ICurve refCurve = this.GetReferenceCurve();
-						// refCurve is taken as non-null here. The reference curve drives the depth
-						// steps and array indexing.
+						if (refCurve == null)
+						{
+							return diameter;
+						}
+						// The reference curve drives the depth steps and array indexing.
 						if (refCurve.YDimension > 1)
 						{
 							iterator.SetArrayReferenceCurve(refCurve);
@@ -1831,10 +1834,35 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
 
 					iterator.MoveToDepth(wellDepth, false);
 					{
-						// A null depthInformation means only the circumference is computed and no
-						// samples are written. The diameter is the circumference divided by π.
-						Double circumference = this.CalcPadHoleCircumferenceInches(iterator, null, Inches, true);
-						diameter = circumference/Math.PI;
+						Boolean ownsCenterOffsets = false;
+						if (this.HasCenterOffsets)
+						{
+							lock (this.centerOffsetsThreadLock)
+							{
+								if (!this.centerOffsetsPerThread.ContainsKey(this.GetThreadId()))
+								{
+									this.centerOffsetsPerThread[this.GetThreadId()] = new Dictionary<Double, CenterOffset>();
+									ownsCenterOffsets = true;
+								}
+							}
+						}
+						try
+						{
+							// A null depthInformation means only the circumference is computed and no
+							// samples are written. The diameter is the circumference divided by π.
+							Double circumference = this.CalcPadHoleCircumferenceInches(iterator, null, Inches, true);
+							diameter = circumference/Math.PI;
+						}
+						finally
+						{
+							if (ownsCenterOffsets)
+							{
+								lock (this.centerOffsetsThreadLock)
+								{
+									this.centerOffsetsPerThread.Remove(this.GetThreadId());
+								}
+							}
+						}
 					}
 				}
 			}
