@@ -1371,13 +1371,13 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
 
                 if (curve != null)
                 {
-                    // The fallback unit is a duration. When the curve's units string is not a
-                    // length unit, this duration is returned, and the multiplier then converts it
-                    // to Microseconds.
-                    Unit curveUnits = GetLengthUnitFromCurve(curve, UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Duration));
+                    // The fallback unit is inches. When the curve's units string is not a
+                    // length unit, inches are assumed, and the multiplier then converts the
+                    // curve's length unit to Inches.
+                    Unit curveUnits = GetLengthUnitFromCurve(curve, Inches);
                     if (curveUnits != null)
                     {
-                        depthOfInvestigationMultiplier = GetMultiplier(curveUnits, Microseconds);
+                        depthOfInvestigationMultiplier = GetMultiplier(curveUnits, Inches);
                     }
                     else
                     {
@@ -1667,6 +1667,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             _gammaRay.Fixup(well, initialFixup, curveSet, toolCurveFixupHelper);
             _rbOffset.Fixup(well, initialFixup, curveSet, toolCurveFixupHelper);
             _depthOffset.Fixup(well, initialFixup, curveSet, toolCurveFixupHelper);
+            _depthOfInvestigation.Fixup(well, initialFixup, curveSet, toolCurveFixupHelper);
 
             _profileDisplayCurve.Fixup(well, initialFixup, curveSet, toolCurveFixupHelper);
             _profileCaliperCurve.Fixup(well, initialFixup, curveSet, toolCurveFixupHelper);
