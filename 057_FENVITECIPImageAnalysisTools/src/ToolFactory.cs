@@ -1,6 +1,7 @@
 #region Using directives
 
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
@@ -372,7 +373,8 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
                     }
 
                     // remove "DivideTravelTimeByTen" node
-                    XmlNode divideByTenNode = child.SelectSingleNode("DivideTravelTimeByTen");
+                    XmlNode divideByTenNode = child.SelectSingleNode("ip:DivideTravelTimeByTen", namespaceManager) ??
+                                              child.SelectSingleNode("DivideTravelTimeByTen");
                     if (divideByTenNode != null)
                     {
                         child.RemoveChild(divideByTenNode);
@@ -559,13 +561,13 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
                                        double stageVerticalOffset)
         {
             XmlAttribute stageAngleAttr = stageNode.OwnerDocument.CreateAttribute("Angle");
-            // ToString uses the current culture, so on some systems 37.2 is written as "37,2".
+            // Stage values are written with the invariant culture, so 37.2 is always "37.2".
             // Double.Parse below also depends on the culture.
-            stageAngleAttr.Value = stageAngle.ToString();
+            stageAngleAttr.Value = stageAngle.ToString(CultureInfo.InvariantCulture);
             stageNode.Attributes.Append(stageAngleAttr);
 
             XmlAttribute stageVerticalOffsetAttr = stageNode.OwnerDocument.CreateAttribute("VerticalOffset");
-            stageVerticalOffsetAttr.Value = stageVerticalOffset.ToString();
+            stageVerticalOffsetAttr.Value = stageVerticalOffset.ToString(CultureInfo.InvariantCulture);
             stageNode.Attributes.Append(stageVerticalOffsetAttr);
 
             XmlNode newArmsNode = stageNode.OwnerDocument.CreateElement("Arms", stageNode.NamespaceURI);
