@@ -65,7 +65,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
         {
             if (dataElements.Count > 0)
             {
-                int lastIdx = dataElements.Count - 1;
+                int lastIdx = -1;
                 for (int i = dataElements.Count - 1; i >= 0; i--)
                 {
                     if (dataElements[i].depth < depth)
