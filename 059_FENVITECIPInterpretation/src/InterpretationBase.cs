@@ -148,7 +148,7 @@ namespace FENVITEC.IP.Interpretation
             if (wellNumber != -1)
             {
                 // A well number of -1 means no well, which leaves LocalWell null. The curve setup
-                // below then dereferences it.
+                // below then leaves the input curve names empty.
                 LocalWell = FENVITEC.IP.Core.Curves.Globals.Well[wellNumber];
             }
             CurveDependencies = new CurveDependencyCollection<TParamEnum, TCurveInEnum, TCurveOutEnum>();
@@ -411,11 +411,11 @@ namespace FENVITEC.IP.Interpretation
             foreach (var curveType in InputCurveEnumValues)
             {
                 InputCurveTypeDetailsAttribute attributes = GetInCurveAttributes(curveType);
-                ICurve matchingCurve = LocalWell.FindCurve(attributes.DefaultValue);
+                ICurve matchingCurve = LocalWell == null ? null : LocalWell.FindCurve(attributes.DefaultValue);
                 // Use the default provided if we can't find the curve by the name in the Enum
                 // If it is not found than we attempt to locate by curve type use if that fails then
                 // it simply isn't set to anything
-                if (matchingCurve == null)
+                if (matchingCurve == null && LocalWell != null)
                 {
                     matchingCurve = LocalWell.FindCurveByType(attributes.CurveType);
                 }
@@ -2724,7 +2724,10 @@ namespace FENVITEC.IP.Interpretation
         {
             inputCurveUnitConversion.Clear();
             inputParameterCurveCache.Clear();
-            PrepareCurvesAndParams(GetSettingsSubSection(settings), false, null);
+            if (!PrepareCurvesAndParams(GetSettingsSubSection(settings), false, null))
+            {
+                return false;
+            }
             return base.InitializeCalculations();
         }
 
