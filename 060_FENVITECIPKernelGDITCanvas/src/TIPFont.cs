@@ -32,8 +32,8 @@ namespace FENVITEC.IP.Kernel.GDITCanvas
 			{
 				if (this.font == null)
 				{			
-					// Size is passed with Pixel units even though Size is described as points.
-					this.font = new Font(this.name, this.size, this.style, System.Drawing.GraphicsUnit.Pixel, this.charSet);
+					// Size is passed with Point units, matching Size being described as points.
+					this.font = new Font(this.name, this.size, this.style, System.Drawing.GraphicsUnit.Point, this.charSet);
 					
 				}
 				return this.font;
@@ -131,9 +131,8 @@ namespace FENVITEC.IP.Kernel.GDITCanvas
 				// Until a DPI is known the height cannot be turned into a size and the value is
 				// ignored.
 				if (this.dpiY != 0) {
-					// A negative height gives a negative size here, and no Math.Abs is applied,
-					// unlike the Size setter.
-					int lSize = (int)((value * 72) / this.dpiY);
+					// A negative height is taken as its absolute size, like the Size setter.
+					int lSize = Math.Abs((int)((value * 72) / this.dpiY));
 					if (this.size != lSize)
 					{
 						this.size = lSize;
@@ -273,9 +272,13 @@ namespace FENVITEC.IP.Kernel.GDITCanvas
 		{
 			if (control != null)
 			{
-				// Copies the control's font as the starting font, but name, size and style fields
-				// keep their defaults, so the next change rebuilds from those.
+				// Copies the control's font as the starting font, and takes its name, size, style
+				// and charset into the fields, so the next change rebuilds from those.
 				this.font = new Font(control.Font, control.Font.Style);
+				this.name = control.Font.Name;
+				this.size = (int)Math.Round(control.Font.SizeInPoints);
+				this.style = control.Font.Style;
+				this.charSet = control.Font.GdiCharSet;
 				using (Graphics lGraphics = control.CreateGraphics()) {
 					this.SetDpi(lGraphics);
 				}
