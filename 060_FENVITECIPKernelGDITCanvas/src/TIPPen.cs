@@ -215,8 +215,9 @@ namespace FENVITEC.IP.Kernel.GDITCanvas
 			}
 			set
 			{
-				// Does not drop the cached pen; the new alpha shows only once the pen is rebuilt.
+				// Drops the cached pen so the next DotNetPen read uses the new alpha.
 				this.color = System.Drawing.Color.FromArgb(value, this.color);
+				this.Dispose();
 			}
 		}
 		
