@@ -1222,7 +1222,7 @@ namespace FENVITEC.IP.LowPermTools
                     double g = a[7] * Math.Pow(rho, 2);
                     double h = f * Math.Pow(rho, 3);
                     double val = c + rho * (tr + rho * (bb + rho * (cl + h + e * (1 + g) * Math.Exp(-g))));
-                    double diff = tr + (rho * (2 * bb) + rho * (3 * cl + 6 * h + e * ((3 + g * (3 - 2 * g)) * Math.Exp(-g))));
+                    double diff = tr + rho * (2 * bb + rho * (3 * cl + 6 * h + e * ((3 + g * (3 - 2 * g)) * Math.Exp(-g))));
                     double rhon = rho - (val / diff);
                     error = Math.Abs((rhon - rho) / rho);
                     rho = rhon;
