@@ -998,7 +998,7 @@ namespace FENVITEC.IP.LowPermTools
 		else if (DeadOilVisMethod == "AK")
 		{
 			double[] m = { 4.9563, -0.00488 };
-			muOD = Math.Pow(10, math.Calc(m, t) / Math.Pow(-14.29 + this.OGrav + t / 30, 2.709));
+			muOD = Math.Pow(10, math.Calc(m, t)) / Math.Pow(-14.29 + this.OGrav + t / 30, 2.709);
 		}
 		else
 		{
