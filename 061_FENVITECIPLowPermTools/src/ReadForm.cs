@@ -357,7 +357,7 @@ namespace FENVITEC.IP.LowPermTools
          {
             for (int j = 0; j < values.GetLength(1); j++)
             {
-               values[i, j] = Convert.ToDouble(col_row[i, j]);
+               values[i, j] = double.Parse(col_row[i, j]);
             }
          }
 
