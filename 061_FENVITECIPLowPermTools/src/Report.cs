@@ -130,7 +130,11 @@ namespace FENVITEC.IP.LowPermTools
             }
             else
             {
-                dataTable.Rows.Add( name, units, value );
+                DataRow newRow = dataTable.NewRow();
+                newRow[ 0 ] = name;
+                newRow[ 1 ] = units;
+                newRow[ col ] = value;
+                dataTable.Rows.Add( newRow );
             }
         }
 
@@ -167,7 +171,7 @@ namespace FENVITEC.IP.LowPermTools
                 thisUnits = substUnits[ thisUnits ];
             }
 
-            AddValue( name, thisUnits, convertedVal.ToString( formatString ) );
+            AddValue( name, thisUnits, convertedVal.ToString( formatString ), col );
         }
         public void AddValue( string name, string units, string value )
         {
