@@ -33,7 +33,7 @@ namespace FENVITEC.IP.LowPermTools
          * ton          short ton                       907184.74    g
          * tonne        metric ton                      1000000      g
          * slug         slug                            14593.90294  g
-         * stone        stone                           5669.904625  g
+         * stone        stone                           6350.29318   g
          * 
          * LENGTH UNITS
          * 
@@ -220,7 +220,7 @@ namespace FENVITEC.IP.LowPermTools
 
             defIn[i, 0] = "stone";
             defIn[i, 1] = "g";
-            defIn[i, 2] = 5669.904625;
+            defIn[i, 2] = 6350.29318;
             defIn[i, 3] = "uk";
             i = i + 1;
 
@@ -878,8 +878,8 @@ namespace FENVITEC.IP.LowPermTools
             defInST[i, 1] = "degree";
             i = i + 1;
 
-            defInST[i, 0] = "degrees";
-            defInST[i, 1] = "degree";
+            defInST[i, 0] = "deg";
+            defInST[i, 1] = "degrees";
             i = i + 1;
 
             defInST[i, 0] = "rev";
@@ -1348,6 +1348,22 @@ namespace FENVITEC.IP.LowPermTools
                         else
                         {
                             val[i] = val1[i] - 273.15;
+                        }
+                    }
+                    res[1] = val;
+                    return res;
+
+                case "K to F":
+                    res[0] = un2;
+                    for (int i = 0; i < val1.Length; i++)
+                    {
+                        if (MathFns.IsValueNull(val1[i]))
+                        {
+                            val[i] = val1[i];
+                        }
+                        else
+                        {
+                            val[i] = 1.8 * (val1[i] - 273.15) + 32.0;
                         }
                     }
                     res[1] = val;
