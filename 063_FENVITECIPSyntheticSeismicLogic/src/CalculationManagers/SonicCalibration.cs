@@ -123,14 +123,17 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.CalculationManagers
                 DepthTimePair calibrationPair = calibrationPoints.Where(point => LogicHelper.AreRoughlyEqual(sonicPair.DepthInMetres, point.DepthInMetres, halfStep)).DefaultIfEmpty(new DepthTimePair(NullValue, NullValue)).First();
                 double calibrationValue;
 
-                // The shallowest sample always gets a correction, interpolated from the checkshots
-                // when none is close, so gap filling has a top anchor.
+                // The shallowest sample gets a correction, interpolated from the checkshots when
+                // none is close, so gap filling has a top anchor; above every checkshot it stays null.
                 if (firstValue)
                 {
                     if (calibrationPair.DepthInMetres != NullValue)
                         calibrationValue = calibrationPair.OneWayTimeInSeconds - (sonicPair.OneWayTimeInSeconds == NullValue ? 0 : sonicPair.OneWayTimeInSeconds);
                     else
-                        calibrationValue = GetTimeAtTopDepth(calibrationPoints, sonicPair.DepthInMetres) - (sonicPair.OneWayTimeInSeconds == NullValue ? 0 : sonicPair.OneWayTimeInSeconds);
+                    {
+                        double topTime = GetTimeAtTopDepth(calibrationPoints, sonicPair.DepthInMetres);
+                        calibrationValue = topTime == NullValue ? NullValue : topTime - (sonicPair.OneWayTimeInSeconds == NullValue ? 0 : sonicPair.OneWayTimeInSeconds);
+                    }
 
                     firstValue = false;
                 }
