@@ -178,8 +178,8 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.Validation
 							validationErrors.AddError("The specified output set already exists and contains curves with a different depth range or step. Please delete this data or choose a different set", SyntheticSeismogramScenarioErrorElement.OutputSetName);
 						}
 					}
-					ValidateOutputCurveNames(validationErrors);
 				}
+				ValidateOutputCurveNames(validationErrors);
 			}
 		}
 
