@@ -125,6 +125,11 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.Wavelets
 						// Tabs, commas and spaces all separate columns, and empty entries are
 						// dropped, so "0.0,  1.5" gives two values.
 						string[] values = line.Trim().Split(new char[] { '\t', ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+						if(values.Length == 0)
+						{
+							i++;
+							continue;
+						}
 
 						// Any line whose first token is not numeric is treated as header; only the
 						// first header that yields units sets them.
@@ -304,6 +309,8 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.Wavelets
 			double firstTimeValue = Convert.ToDouble(this.parameters.ImportedWaveletRawData[0].Time);
 			double lastTimeValue = Convert.ToDouble(this.parameters.ImportedWaveletRawData.Last().Time);
 			double ratioOfRequiredSampleRateToExisting = (this.parameters.ImportedWaveletSampleRateInMsec / requiredSampleRateInMsec);
+			string fileTimeUnits = this.parameters.ImportedWaveletTimeUnits;
+			double requiredStepInFileUnits = (fileTimeUnits == "sec" || fileTimeUnits == "s") ? requiredSampleRateInMsec / 1000.0 : requiredSampleRateInMsec;
 
 			// Sample count scales with the rate ratio; 11 samples at 4 ms resampled to 2 ms gives
 			// floor(2 × 10) + 1 = 21.
@@ -311,7 +318,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.Wavelets
 
 			var timesToGetAmplitudesFor =
 				Enumerable.Range(0, dataCount)
-				.Select(val => firstTimeValue + (val * requiredSampleRateInMsec))
+				.Select(val => firstTimeValue + (val * requiredStepInFileUnits))
 				.ToArray();
 
 			// Times past the spline's range are left out, so the result can be shorter than
@@ -354,7 +361,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.Wavelets
 
 			// Rounds first time over spacing to the nearest integer; -20 ms at 4 ms gives index
 			// -5.
-			return Convert.ToInt32(timeValues.Min() / sampleRateInMilliseconds);
+			return Convert.ToInt32(timeValues.Min() * (timeUnits == "sec" ? 1000 : 1) / sampleRateInMilliseconds);
 		}
 
 		/// <summary>
