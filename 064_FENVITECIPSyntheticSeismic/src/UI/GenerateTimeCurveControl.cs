@@ -567,16 +567,16 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
         {
             if (IsCurveSetForCurrentWell(e.CurveSet) && !runInProgress)
             {
+                // If the deleted set was the window's default set, the selection is cleared
+                // before repopulating, so the lists no longer filter on a removed set.
+                if ((selectedCurveSet != null) && (e.CurveSet.ID == selectedCurveSet.ID))
+                {
+                    selectedCurveSet = null;
+                    curveSetSelectorButton.HideSelector();
+                    curveSetSelectorButton.Checked = false;
+                }
                 if (parentFormHasFocus)
                 {
-                    // If the deleted set was the window's default set, the selection is cleared
-                    // before repopulating, so the lists no longer filter on a removed set.
-                    if ((selectedCurveSet != null) && (e.CurveSet.ID == selectedCurveSet.ID))
-                    {
-                        selectedCurveSet = null;
-                        curveSetSelectorButton.HideSelector();
-                        curveSetSelectorButton.Checked = false;
-                    }
                     PopulateCurveComboBoxes(this.Controls);
                 }
                 else
@@ -1528,10 +1528,11 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
             parameters.OutputTimeUnits = UIHelper.GetComboBoxUnits(comboBoxOutputTimeUnits);
 
             parameters.ShouldCalibrateWithReplacementVelocity = radioButtonVelocityCalibration.Checked;
+            var replacementErrors = (parameters.ShouldCalibrateWithReplacementVelocity) ? uiValidationErrors : new List<ValidationError<GenerateTimeCurveErrorElement>>();
             // Replacement Velocity Value does not allow empty string, otherwise will fail to parse to double.
             if (!UIHelper.IsValidDoubleValue(textBoxReplacementVelocityValue.Text))
             {
-                ValidationHelper.AddError(uiValidationErrors, "Replacement Velocity Value must be a number.", GenerateTimeCurveErrorElement.ReplacementVelocityValue);
+                ValidationHelper.AddError(replacementErrors, "Replacement Velocity Value must be a number.", GenerateTimeCurveErrorElement.ReplacementVelocityValue);
             }
             parameters.ReplacementVelocityValue = UIHelper.ParseAsNullableDouble(textBoxReplacementVelocityValue.Text);
             parameters.ReplacementVelocityUnits = UIHelper.GetComboBoxUnits(comboBoxReplacementVelocityUnits);
@@ -1539,7 +1540,7 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
             // Replacement Velocity Reference Depth Value does not allow empty string, otherwise will fail to parse to double.
             if (!UIHelper.IsValidDoubleValue(textBoxReplacementDepth.Text))
             {
-                ValidationHelper.AddError(uiValidationErrors, "Replacement Velocity Reference Depth Value must be a number.",
+                ValidationHelper.AddError(replacementErrors, "Replacement Velocity Reference Depth Value must be a number.",
                     GenerateTimeCurveErrorElement.ReplacementDepthValue);
             }
             parameters.ReplacementVelocityDepthReferenceValue = UIHelper.ParseAsNullableDouble(textBoxReplacementDepth.Text);
@@ -1859,6 +1860,7 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
 
                     try
                     {
+                        PopulateCurveComboBoxes(this.Controls);
                         ReValidate();
                         curveSetsDeletedResponseRequired = false;
                     }
