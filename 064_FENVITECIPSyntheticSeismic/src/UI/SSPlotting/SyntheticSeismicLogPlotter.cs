@@ -119,7 +119,7 @@ namespace FENVITEC.IP.SyntheticSeismic.UI.SSPlotting
             // When the primary index is time, or the chosen depth curve is not the well's own
             // depth curve, the plot is re-ranged to the full extent of its curves before the final
             // refresh.
-            if (plotSettings.SelectedPlotPrimaryIndex == PlotIndexType.Time || plotSettings.SelectedDepthCurve.ID != well.Well.DepthCurve.ID)
+            if (plotSettings.SelectedPlotPrimaryIndex == PlotIndexType.Time || plotSettings.SelectedDepthCurve?.ID != well.Well.DepthCurve.ID)
             {
                 AdjustPlotToFullRange(newPlot, false);
             }
