@@ -633,14 +633,14 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
                 // overwrites the name and suffix boxes.
                 textBoxScenarioName.Text = parameters.ScenarioName;
 
-                // The entry is selected by display text, so an entry is chosen only where the enum
-                // name equals its description. The type is set before the curve so the type
-                // handler's filter and units list are in place first.
-                comboBoxPType.Text = parameters.PCurveType.ToString();
+                // The entry is selected by its display text, the type's description. The type is
+                // set before the curve so the type handler's filter and units list are in place
+                // first.
+                comboBoxPType.Text = parameters.PCurveType.GetDescription();
                 UIHelper.SelectCurveComboBoxItem(parameters.PCurveNumber, comboBoxPCurve, WorkingWell);
                 UIHelper.TrySetComboBoxStringValue(comboBoxPUnits, parameters.PCurveUnits);
 
-                comboBoxSType.Text = parameters.SCurveType.ToString();
+                comboBoxSType.Text = parameters.SCurveType.GetDescription();
                 UIHelper.SelectCurveComboBoxItem(parameters.SCurveNumber, comboBoxSCurve, WorkingWell);
                 UIHelper.TrySetComboBoxStringValue(comboBoxSUnits, parameters.SCurveUnits);
 
