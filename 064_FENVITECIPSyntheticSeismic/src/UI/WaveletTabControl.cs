@@ -508,9 +508,9 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
                 return;
             }
 
-            // This writes the field, not the IsValid setter, so a validation run never raises
-            // ValidStateChanged by itself.
-            _isValid = ValidateSelectedWaveletParameters();
+            // This goes through the IsValid setter, so a validation run raises ValidStateChanged
+            // whenever the result differs from the previous one.
+            IsValid = ValidateSelectedWaveletParameters();
 
             UpdateWaveletChart(_isValid);
         }
