@@ -361,9 +361,8 @@ namespace FENVITEC.IP.UI.WPF.UserControls.CoordinateSelection.ViewModel
             // Holds well names, not a number. A non-empty list means at least one conversion
             // succeeded.
             var convertedCount = new List<string>();
-            // Keyed by DisplayName, so selected wells need distinct names. Add throws
-            // ArgumentException on a repeated key.
-            var conversionFaiures = new Dictionary<string, string>();
+            // Pairs of DisplayName and reason. Wells sharing a name are each listed.
+            var conversionFaiures = new List<KeyValuePair<string, string>>();
             var selectedWells = WellsForCorrection.Where(well => well.IsSelected);
             foreach (var well in selectedWells)
             {
@@ -371,7 +370,7 @@ namespace FENVITEC.IP.UI.WPF.UserControls.CoordinateSelection.ViewModel
                 // as failures.
                 if (well.WellPathType != WellPathType.Absolute)
                 {
-                    conversionFaiures.Add(well.DisplayName, "Well path is not Absolute");
+                    conversionFaiures.Add(new KeyValuePair<string, string>(well.DisplayName, "Well path is not Absolute"));
                     continue;
                 }
 
@@ -383,7 +382,7 @@ namespace FENVITEC.IP.UI.WPF.UserControls.CoordinateSelection.ViewModel
                     continue;
                 }
 
-                conversionFaiures.Add(well.DisplayName, errorMsg);
+                conversionFaiures.Add(new KeyValuePair<string, string>(well.DisplayName, errorMsg));
             }
 
             string errorMessages = string.Join(Environment.NewLine, conversionFaiures.Select(kvp => $"{kvp.Key} - {kvp.Value}"));
