@@ -16,6 +16,7 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
         // Internal and private variables
         private Type _topLevelType;
         private ObservableCollection<EntityFrameworkClass> _flattenedClasses;
+        private readonly HashSet<Type> _visitedTypes = new HashSet<Type>();
         
         // Build class in order to build a structure 
         public EntityFrameworkStructure(Type topLevelType)
@@ -47,11 +48,16 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
         }
 
         /// <summary>
-        /// Depth-first walk; no set of visited types is kept, so a type reached twice is added
-        /// twice, and two types holding collections of each other would recurse without end.
+        /// Depth-first walk; a set of visited types is kept, so each type is added once and
+        /// types holding collections of each other do not recurse without end.
         /// </summary>
         private void FindClasses(Type t, ref ObservableCollection<EntityFrameworkClass> classes)
         {
+            if (!_visitedTypes.Add(t))
+            {
+                return;
+            }
+
             // Add the class, which stores the entity type, to the collection of classes
             classes.Add(new EntityFrameworkClass(t));
 
