@@ -189,6 +189,7 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
 
         public void Gather()
         {
+            bool started = false;
             try
             {
                 // Guards against a second start while a gather is already marked as running.
@@ -241,9 +242,18 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
                 // The cleanup continuation runs however the service call ends. The final
                 // continuation runs on the UI context because setting IsGathering raises
                 // CanExecuteChanged on the command.
-                Task.Factory.StartNew<bool>(() => service.GatherData(_mainWindowViewModel.SettingsPanelViewModel.ConnectionSettings, selectedDatabasePaths))
+                Task<bool> gatherTask = Task.Factory.StartNew<bool>(() => service.GatherData(_mainWindowViewModel.SettingsPanelViewModel.ConnectionSettings, selectedDatabasePaths));
+                gatherTask
                     .ContinueWith(antecedent => SyncTaskCleanup(consumerServiceHelper))
-                    .ContinueWith<bool>(antecedent => IsGathering = false, TaskScheduler.FromCurrentSynchronizationContext());
+                    .ContinueWith<bool>(antecedent =>
+                    {
+                        if (gatherTask.IsFaulted)
+                            _mainWindowViewModel.QueryException = gatherTask.Exception.InnerException ?? gatherTask.Exception;
+                        else if (!gatherTask.Result)
+                            _mainWindowViewModel.QueryException = new Exception("The GatherData service did not complete the gather.");
+                        return IsGathering = false;
+                    }, TaskScheduler.FromCurrentSynchronizationContext());
+                started = true;
             }
             catch (Exception exception)
             {
@@ -251,7 +261,7 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
             }
             finally
             {
-                IsGathering = false;
+                if (!started) IsGathering = false;
             }
         }
 
