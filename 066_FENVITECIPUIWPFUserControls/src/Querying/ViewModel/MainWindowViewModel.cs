@@ -439,6 +439,10 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
             // This is a two-level run: one query for the top-level databases, then one well query
             // per database using the same filters. For example, 3 databases give 4 query runs.
             var iPDatabase = RunQuery<IpDatabase, object>(null);
+            if (iPDatabase == null)
+            {
+                return;
+            }
 
             foreach (var database in iPDatabase)
             {
@@ -458,6 +462,10 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
             List<IWellMapData> wellMapDataList = new List<IWellMapData>();
 
             var iPDatabase = RunQuery<IpDatabase, object>(null);
+            if (iPDatabase == null)
+            {
+                return;
+            }
 
             foreach (var database in iPDatabase)
             {
