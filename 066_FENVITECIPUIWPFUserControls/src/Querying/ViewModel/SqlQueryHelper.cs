@@ -50,7 +50,13 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
                         string methodName = MethodBase.GetCurrentMethod().Name;
                         MethodInfo method = typeof(SqlQueryHelper).GetMethod(methodName);
                         MethodInfo generic = method.MakeGenericMethod(childType);
-                        object value = generic.Invoke(this, new object[] { service, t, primaryEntityType, filteredQueryTerms, sqlQueries, recursive, exception });
+                        object[] args = new object[] { service, t, primaryEntityType, filteredQueryTerms, sqlQueries, recursive, exception };
+                        object value = generic.Invoke(this, args);
+                        if (args[6] != null)
+                        {
+                            exception = (Exception)args[6];
+                            return null;
+                        }
                         propertyInfo.SetValue(t, value, null);
                     }
                 }
@@ -125,7 +131,7 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
                 }
                 sb.AppendLine(constraint);
                 string formatResult = queryTerm.SelectedOperator.FormatOperand(queryTerm.Operand);
-                sb.AppendLine(string.Format("and {0}.{1} {2})",
+                sb.AppendLine(string.Format("{0} {1}.{2} {3})", constraint == null ? "where" : "and",
                     FindTableName(queryTerm.SelectedClass.Type), queryTerm.SelectedProperty.Name, formatResult));
             }
             return sb.ToString();
