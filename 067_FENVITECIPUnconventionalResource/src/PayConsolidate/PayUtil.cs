@@ -84,8 +84,8 @@ namespace FENVITEC.IP.UnconventionalResources.PayConsolidate
                             for (int c = 0; c < cols; c++)
                             {
                                 // Quotes every cell and doubles embedded quotes in the CSV way. A
-                                // null cell throws at Trim and the export fails.
-                                file.Write("\"" + (U[r, c]).Trim().Replace("\"", "\"\"") + "\",");
+                                // null cell, such as a row of a well not found, is written empty.
+                                file.Write("\"" + (U[r, c] ?? "").Trim().Replace("\"", "\"\"") + "\",");
                             }
                             // Writes a blank line between rows in addition to the row break.
                             file.Write("\n\n");
@@ -199,9 +199,9 @@ namespace FENVITEC.IP.UnconventionalResources.PayConsolidate
                                 temp[w + 2, p + 4] = "";
                             }
 
-                            // Header cells are filled only from the first well, so they stay null
-                            // if that well is not found.
-                            if (w == 0)
+                            // Header cells are filled from the first well that is found, so they
+                            // stay null only if no selected well is found.
+                            if (temp[0, p + 4] == null)
                             {
                                 temp[0, p + 4] = parm;
                                 temp[1, p + 4] = tempUnit;
@@ -819,11 +819,12 @@ namespace FENVITEC.IP.UnconventionalResources.PayConsolidate
 
         /// <summary>
         /// Collects each parameter once across wells, with the unit from the first well that has
-        /// it. ParmUnitList is not cleared here, so repeated calls append to it again.
+        /// it. Both lists are cleared first, so repeated calls rebuild them aligned.
         /// </summary>
         public void CreateParmList(PayData data)
         {
             data.ParmList.Clear();
+            data.ParmUnitList.Clear();
 
             foreach(object[] wellArray in data.WellObjList)
             {
