@@ -68,7 +68,7 @@ namespace FENVITEC.IP.UnconventionalResources.PayConsolidate
             {
                 for( int i = 0; i < checkedListBox1.CheckedItems.Count; i++ )
                 {
-                    string description = checkedListBox1.CheckedItems[i].ToString().Trim();
+                    string description = checkedListBox1.CheckedItems[i].ToString();
 
                     // The name's position in WellNameList is used to read UwiList, so the two
                     // lists are taken as parallel.
