@@ -53,14 +53,14 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
 			{
 				for(int i=0; i < file.Length; i++) 
 				{
-					string line = file[i].ToString();
-					// The name sits in the first 10 characters and the number starts at character
-					// 10, where a tab counts as one character. A line shorter than 10 characters
-					// throws, which jumps to the catch and stops the load. Lines read before it
-					// stay applied.
-					double val = Convert.ToDouble(line.Remove(0, 10));
+					string line = file[i].ToString().Trim();
+					// The name runs up to the first space or tab and the number follows it. A line
+					// with no space or tab throws, which jumps to the catch and stops the load.
+					// Lines read before it stay applied.
+					int sep = line.IndexOfAny(new char[] {' ', '\t'});
+					double val = Convert.ToDouble(line.Substring(sep));
 
-					line = line.Remove(10, line.Length-10).Trim();
+					line = line.Substring(0, sep);
 						
 					// Matching ignores case and surrounding spaces, so "Rhob" and "rhob" set the
 					// same field.
