@@ -1234,8 +1234,8 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             double[] c = m.LinearRegress(usPs, usco, 1, false, out ssr2);        //u = c[0] + c[1] * p
             // The slope is divided by the mean viscosity and made positive. Example: 1.00 cp at
             // the first point and 1.20 cp 2000 kPa higher gives a slope of 1e-4 cp/kPa and a mean
-            // near 1.10 cp, so uscoe is about 9.09E-5.
-            double uscoe = Math.Abs(c[1] / MathFns.Ave(usco));                    //(ave cp * psi)-1 
+            // near 1.10 cp, so the ratio is about 9.09E-5 per kPa before conversion to per psi.
+            double uscoe = un.UconvertNU(Math.Abs(c[1] / MathFns.Ave(usco)), "1/kpa", "1/psi");                    //(ave cp * psi)-1 
 
             StringBuilder output = new StringBuilder();
             output.AppendLine("");
@@ -3575,6 +3575,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.listBoxGZ.Name = "listBoxGZ";
             this.listBoxGZ.Size = new System.Drawing.Size(121, 21);
             this.listBoxGZ.TabIndex = 17;
+            this.listBoxGZ.SelectedIndexChanged += new System.EventHandler(this.listBoxGZ_SelectedIndexChanged);
             // 
             // listBoxOFvf
             // 
@@ -3602,6 +3603,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.listBoxODVis.Name = "listBoxODVis";
             this.listBoxODVis.Size = new System.Drawing.Size(121, 21);
             this.listBoxODVis.TabIndex = 20;
+            this.listBoxODVis.SelectedIndexChanged += new System.EventHandler(this.listBoxODVis_SelectedIndexChanged);
             // 
             // listBoxOBPVis
             // 
@@ -3611,6 +3613,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.listBoxOBPVis.Name = "listBoxOBPVis";
             this.listBoxOBPVis.Size = new System.Drawing.Size(121, 21);
             this.listBoxOBPVis.TabIndex = 21;
+            this.listBoxOBPVis.SelectedIndexChanged += new System.EventHandler(this.listBoxOBPVis_SelectedIndexChanged);
             // 
             // listBoxOUSVis
             // 
@@ -3620,6 +3623,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.listBoxOUSVis.Name = "listBoxOUSVis";
             this.listBoxOUSVis.Size = new System.Drawing.Size(121, 21);
             this.listBoxOUSVis.TabIndex = 22;
+            this.listBoxOUSVis.SelectedIndexChanged += new System.EventHandler(this.listBoxOUSVis_SelectedIndexChanged);
             // 
             // btSensorBO
             // 
