@@ -109,7 +109,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 lbWgwrU.Text = "scf/stb";
 
                 lbGOU.Text = "stb/acre*ft"; lbDGU.Text = "Mscf/acre*ft"; lbGWU.Text = "stb/acre*ft";
-                lbOipU.Text = "MMstb"; lbGipU.Text = "MMscf"; lbWipU.Text = "MMstb";
+                lbOipU.Text = "MMstb"; lbGipU.Text = "Bscf"; lbWipU.Text = "MMstb";
 
             }
         }
