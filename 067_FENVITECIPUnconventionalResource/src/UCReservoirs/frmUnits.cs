@@ -76,7 +76,7 @@
 
             /// <summary>
             /// InitializeComponent wires this to Leave, not TextChanged, so Value1 updates only
-            /// when focus leaves the box. An unreadable entry keeps the previous Value1.
+            /// when focus leaves the box or a 1 to 2 conversion starts. An unreadable entry keeps the previous Value1.
             /// </summary>
             private void txtVal1_TextChanged(object sender, System.EventArgs e)
             {
@@ -105,6 +105,7 @@
             {
                 // rtn[0] is the unit string and rtn[1] the number. A null unit means the
                 // conversion did not succeed.
+                txtVal1_TextChanged(sender, e);
                 object[] rtn = un.Uconvert(this.Value1,this.Unit1,this.Unit2);
                 if ((string)rtn[0] != null)
                 {
