@@ -920,8 +920,9 @@ namespace FENVITEC.IP.Measurements
             double y = _magnitude.Value*Math.Sin(_deviationRadians)*Math.Sin(_azimuthRadians);
             double z = _magnitude.Value*Math.Cos(_deviationRadians);
 
-            Vector3D theResult = new Vector3D(x, y, z);
+            Vector3D theResult = new Vector3D();
             theResult.Unit = _magnitude.Unit;
+            theResult.Set(x, y, z);
 
             return theResult;
         }
