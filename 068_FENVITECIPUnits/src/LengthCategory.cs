@@ -86,6 +86,10 @@ namespace FENVITEC.IP.Units
                 {
                     outUnit = UnitCatalogue.GetCategory(UnitCategories.Time).GetUnit(UnitTypes.Days);
                 }
+                else if (unitStr == "mi" || unitStr.StartsWith("mile"))
+                {
+                    outUnit = GetUnit(UnitTypes.Miles);
+                }
                 else if (unitStr.StartsWith("m") && !unitStr.StartsWith("milli"))
                 {
                     outUnit = GetUnit(UnitTypes.Metres);
