@@ -55,9 +55,14 @@ namespace FENVITEC.IP.Units
 
                 unitStr = unitStr.Trim().ToLower();
 
-                // Only the first letter is checked after trimming and lowering, so "md" and "mD"
-                // both give millidarcies, and any other word starting with m does too.
-                if (unitStr.StartsWith("m"))
+                // After trimming and lowering, square-metre symbols ("m2", "m²", "m^2") are checked
+                // first; otherwise only the first letter is checked, so "md" and "mD" both give
+                // millidarcies, and any other word starting with m does too.
+                if (unitStr.StartsWith("m2") || unitStr.StartsWith("m²") || unitStr.StartsWith("m^2"))
+                {
+                    outUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.PermSquaredMeters);
+                }
+                else if (unitStr.StartsWith("m"))
                 {
                     outUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Millidarcies);
                 }
@@ -67,8 +72,7 @@ namespace FENVITEC.IP.Units
                 }
                 else if (unitStr.StartsWith("p"))
                 {
-                    // "p" catches forms of the square-metre unit; a string such as "m²" starts
-                    // with m and so resolves to millidarcies instead.
+                    // "p" catches other forms of the square-metre unit.
                     outUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.PermSquaredMeters);
                 }
 
