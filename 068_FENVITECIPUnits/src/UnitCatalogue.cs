@@ -622,7 +622,7 @@ namespace FENVITEC.IP.Units
                 {
                     outUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Seconds);
                 }
-                else if (unitStr.StartsWith("us"))
+                else if (unitStr.StartsWith("us") || unitStr.StartsWith("μ") || unitStr.StartsWith("micro"))
                 {
                     outUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Microseconds);
                 }
