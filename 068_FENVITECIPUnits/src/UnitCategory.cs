@@ -100,7 +100,8 @@ namespace FENVITEC.IP.Units
             // A null unitString throws here rather than returning null.
             foreach (Unit unit in Units)
             {
-                if (unitString.Equals(unit.Symbol, StringComparison.CurrentCultureIgnoreCase))
+                if (unitString.Equals(unit.Symbol, StringComparison.CurrentCultureIgnoreCase)
+                    || unitString.Equals(unit.Name, StringComparison.CurrentCultureIgnoreCase))
                 {
                     return unit;
                 }
