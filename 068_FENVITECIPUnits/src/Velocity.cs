@@ -226,7 +226,7 @@ namespace FENVITEC.IP.Units
             return value * 0.2777777777777778;
         }
 
-        public static List<string> AllowableFormats = new List<string> { "kph", "km/hour", "km/hr",
+        public static List<string> AllowableFormats = new List<string> { "kph", "km/h", "km/hour", "km/hr",
             "km per hour", "km per hr", "kilometres per hour", "kilometres/hour", "kilometers per hour", 
             "kilometers/hour"};
     }
@@ -299,7 +299,7 @@ namespace FENVITEC.IP.Units
             return value * 0.4470400000000804;
         }
 
-        public static List<string> AllowableFormats = new List<string> { "mph", "miles/hour", "miles/hr",  
+        public static List<string> AllowableFormats = new List<string> { "mph", "mi/h", "miles/hour", "miles/hr",  
             "miles per hour", "miles per hr", "mi/hr", "mi/hour"};
     }
 
