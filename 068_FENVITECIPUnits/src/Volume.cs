@@ -74,6 +74,11 @@ namespace FENVITEC.IP.Units
                     outUnit = UnitCatalogue.GetUnit(UnitEnum.CubicMetres);
                 }
                 else
+                if (unitStr.StartsWith("cubic m"))
+                {
+                    outUnit = UnitCatalogue.GetUnit(UnitEnum.CubicMetres);
+                }
+                else
                 if (unitStr.StartsWith("c"))
                 {
                     outUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.CubicCentimetres);
@@ -85,23 +90,23 @@ namespace FENVITEC.IP.Units
                 }
                 else
                 // Perform US Gallons before UK Gallons
-                if (unitStr.StartsWith("us") && unitStr.Contains("g"))
+                if ((unitStr.StartsWith("us") && unitStr.Contains("g")) || (unitStr.StartsWith("g") && unitStr.Contains("us")))
                 {
                     outUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.USGallons);
                 }
                 else
-                if (unitStr.StartsWith("g"))
+                if (unitStr.StartsWith("g") || ((unitStr.StartsWith("i") || unitStr.StartsWith("uk")) && unitStr.Contains("g")))
                 {
                     outUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.ImperialGallons);
                 }
                 else
                     // Perform US Fuild Ounces before UK Fluid Ounces
-                if (unitStr.StartsWith("us") && unitStr.Contains("f"))
+                if ((unitStr.StartsWith("us") && unitStr.Contains("f")) || (unitStr.StartsWith("f") && unitStr.Contains("us")))
                 {
                     outUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.USFluidOunces);
                 }
                 else
-                if (unitStr.StartsWith("f"))
+                if (unitStr.StartsWith("f") || ((unitStr.StartsWith("i") || unitStr.StartsWith("uk")) && unitStr.Contains("f")))
                 {
                     outUnit = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.ImperialFluidOunces);
                 }
