@@ -73,12 +73,14 @@ namespace FENVITEC.IP.UserProgDotNetInterface
             if (_usersPythonObject == null)
                 return;
 
-            _usersPythonObject.Dispose();
-            _usersPythonObject = null;
+            using (Py.GIL())
+            {
+                _usersPythonObject.Dispose();
+                _usersPythonObject = null;
 
-            // Any error inside the Python cleanup is printed rather than thrown, so Dispose does
-            // not fail on a partly loaded module set.
-            PythonEngine.Exec(@"
+                // Any error inside the Python cleanup is printed rather than thrown, so Dispose does
+                // not fail on a partly loaded module set.
+                PythonEngine.Exec(@"
 def CleanUp():
 	try:
 		import sys
@@ -102,6 +104,7 @@ def CleanUp():
 CleanUp()
 del(CleanUp)
 ");
+            }
         }
 
         /// <summary>
