@@ -20,11 +20,10 @@ namespace FENVITEC.IP.UserPrograms.Parser.CombinedUserProgramsParser
             string targetProfilePath = null;
             foreach (string curArg in args)
             {
-                // Uses a substring match, so any argument containing "Install" is taken before
-                // "Profile" is checked.
-                if (curArg.Contains(InstallParameterName))
+                // Only an argument that begins with "Install:" or "Profile:" is taken.
+                if (curArg.StartsWith(InstallParameterName + ":", StringComparison.Ordinal))
                     ExtractPath(InstallParameterName, curArg, out targetInstallationPath);
-                else if (curArg.Contains(ProfileParameterName))
+                else if (curArg.StartsWith(ProfileParameterName + ":", StringComparison.Ordinal))
                     ExtractPath(ProfileParameterName, curArg, out targetProfilePath);
             }
 
