@@ -526,9 +526,10 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
 			}
 			else
 			{
-				// Substring throws if the trimmed remainder is shorter than the opener.
-				string trimmedRemainder = remainder.Trim().Substring(0, argListOpener.Length);
-				if (StringsMatch(trimmedRemainder, argListOpener))
+				// A trimmed remainder shorter than the opener cannot match it.
+				string trimmedRemainder = remainder.Trim();
+				if (trimmedRemainder.Length >= argListOpener.Length &&
+					StringsMatch(trimmedRemainder.Substring(0, argListOpener.Length), argListOpener))
 				{
 					StringComparison stringComp = StringComparison.CurrentCulture;
 					if (!caseSensitive)
@@ -553,9 +554,10 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
 			string paramListOpener = ParameterListOpener;
 			string testString = String.Format("{0}{1}", OriginalLanguageOperator, paramListOpener);
 			
-			// This throws when the trimmed expression is shorter than the operator and opener
-			// together.
-			if (StringsMatch(expressionString.Trim().Substring(0, testString.Length), testString))
+			// A trimmed expression shorter than the operator and opener together cannot match.
+			string trimmedExpression = expressionString.Trim();
+			if (trimmedExpression.Length >= testString.Length &&
+				StringsMatch(trimmedExpression.Substring(0, testString.Length), testString))
 			{
 				return testString;
 			}
