@@ -25,10 +25,10 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
 
 		public ConfigReader(string filePath)
 		{
-			// The file is opened with the default read/write access and no sharing, so it fails if
-			// another process holds the file. The finally block below closes it even when parsing
+			// The file is opened for reading only and shared with other processes that hold it.
+			// The finally block below closes it even when parsing
 			// throws.
-			FileStream fileStream = File.Open(filePath, FileMode.Open);
+			FileStream fileStream = File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 			try
 			{
 				myInfixOperators = new Dictionary<string, string>();
