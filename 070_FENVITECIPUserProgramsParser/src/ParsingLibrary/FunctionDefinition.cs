@@ -68,6 +68,7 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
 			// Empty entries are removed, so "f()" yields zero parameters and "f(a,,b)" yields two.
 			string[] parametersByName = parameters.Split(new string[] { myOriginalParamSeparator },
 				StringSplitOptions.RemoveEmptyEntries);
+			parametersByName = Array.FindAll(parametersByName, delegate(string p) { return p.Trim().Length > 0; });
 
 			string targetLanguageDeclaration = TranslateDefinition(functionName, parametersByName);
 
