@@ -440,7 +440,7 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
                     // consume the rest of the line.
                     Expression termExpression = this.GetExpressionFromString(truncatedString);
                     myExpression = new PrefixExpression(translation, termExpression);
-                    followingWords = GetStringAfterFirstWord(expressionString, firstWord);
+                    followingWords = "";
 					break;
 				}
 			}
