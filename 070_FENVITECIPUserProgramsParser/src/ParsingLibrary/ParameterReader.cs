@@ -58,7 +58,7 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
             bool result = false;
             try
 			{
-                fileStreamThing = File.Open(filename, FileMode.Open);
+                fileStreamThing = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				StreamReader fileReader = new StreamReader(fileStreamThing);
 				result = ReadFromFile(fileReader);
 			}
