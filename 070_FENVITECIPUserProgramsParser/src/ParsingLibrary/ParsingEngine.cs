@@ -153,6 +153,10 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
                 // ReadParamsFromFile opens and closes the file by itself, so the stream below
                 // starts again at the top of the file.
                 error = ! ReadParamsFromFile(codeInputFile);
+                if (error)
+                {
+                    SetParameters(null, null, null);
+                }
             }
 
             // When reading the parameters fails, nothing is written and ParsingErrors stays empty.
