@@ -113,9 +113,9 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
                 throw new ParseException("Parameter count not found in initial line");
             this.myParsingErrors = new List<Exception>();
             this.inputParamsIndex = 0;
-            // The strict '<' skips a final group that ends exactly at the last field, so with a
-            // header and two groups (16 fields) only the first group is read.
-            for (int stringIndex = commentIndex; stringIndex + initialLineChunckLength < brokenFirstLine.Length; stringIndex += initialLineChunckLength)
+            // The '<=' also reads a final group that ends exactly at the last field, so with a
+            // header and two groups (16 fields) both groups are read.
+            for (int stringIndex = commentIndex; stringIndex + initialLineChunckLength <= brokenFirstLine.Length; stringIndex += initialLineChunckLength)
             {
                 StringBuilder lineWithParams = new StringBuilder();
                 for (int reuseIndex = 0; reuseIndex < initialLineChunckLength; ++reuseIndex)
