@@ -173,6 +173,12 @@ namespace FENVITEC.IP.x64Helper
                     MessageBox.Show("Unable to start Ip64Helper.exe.\r\n\r\n" + ex.NativeErrorCode + ": " + ex.Message);
                 }
             }
+            catch (InvalidOperationException)
+            {
+                // The helper exited or has no message loop, so input idle was never reached.
+                ip64HelperProcessId = 0;
+                MessageBox.Show("Ip64Helper.exe is not responding.", FENVITEC.IP.ImageProcessing.IpResources.ApplicationShortName + " 64-bit start up", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
 
             return ret;
         }
