@@ -266,9 +266,9 @@ namespace FENVITEC.IP.x64Helper
         {
             try
             {
-                // PtrToStringUni reads PayloadSize characters, not bytes. A payload size given in
-                // bytes therefore reads twice as much memory as it holds.
-                return Marshal.PtrToStringUni(copyData.PayloadPtr, (Int32)copyData.PayloadSize);
+                // PtrToStringUni takes a count of characters, not bytes, so the payload size in
+                // bytes is halved to give the number of UTF-16 characters.
+                return Marshal.PtrToStringUni(copyData.PayloadPtr, (Int32)(copyData.PayloadSize / 2));
             }
             catch (ArgumentException)
             {
