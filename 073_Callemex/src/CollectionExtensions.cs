@@ -1,6 +1,7 @@
 namespace Callemex
 {
     using System;
+    using System.Collections.Concurrent;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Globalization;
@@ -15,6 +16,16 @@ namespace Callemex
     /// </summary>
     public static class CollectionExtensions
     {
+        private static readonly ConcurrentDictionary<Tuple<Type, Type>, XmlSerializer> Serializers =
+            new ConcurrentDictionary<Tuple<Type, Type>, XmlSerializer>();
+
+        private static XmlSerializer GetSerializer(Type collectionType, Type itemType)
+        {
+            return Serializers.GetOrAdd(
+                Tuple.Create(collectionType, itemType),
+                key => new XmlSerializer(key.Item1, new[] { key.Item2 }));
+        }
+
         /// <summary>
         /// Splits a sequence of T into chunks.
         /// </summary>
@@ -139,7 +150,7 @@ namespace Callemex
 
             try
             {
-                var serializer = new XmlSerializer(collection.GetType(), new[] { typeof(T) });
+                var serializer = GetSerializer(collection.GetType(), typeof(T));
                 // Rewinding and truncating first means the stream ends up holding only this
                 // collection, with no leftover bytes from a longer earlier write. The stream must
                 // therefore support seeking and SetLength.
@@ -198,7 +209,7 @@ namespace Callemex
                 // The collection is cleared before anything is read, so a failed read leaves it
                 // empty rather than unchanged.
                 collection.Clear();
-                var serializer = new XmlSerializer(collection.GetType(), new[] { typeof(T) });
+                var serializer = GetSerializer(collection.GetType(), typeof(T));
                 stream.Seek(0, SeekOrigin.Begin);
                 TextReader reader = new StreamReader(stream);
 
