@@ -92,7 +92,7 @@ namespace Callemex.Geometry
 			{
 				_attemptedMin = value;
 
-				// Equal bounds pass this check but are not IsValid, because IsValid needs Min <
+				// Equal bounds fail this check, matching IsValid, which needs Min <
 				// Max.
 				if (!ValidateAttempted())
 					this.AddError(() => AttemptedMin, new ArgumentException(Resources.MinimumMustBeLessThanMaximum));
@@ -134,7 +134,7 @@ namespace Callemex.Geometry
 
 		private bool ValidateAttempted()
 		{
-			return AttemptedMin <= AttemptedMax;
+			return AttemptedMin < AttemptedMax;
 		}
 		#endregion
 	}
