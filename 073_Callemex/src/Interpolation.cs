@@ -177,6 +177,7 @@ namespace Callemex
                 method = InterpolationMethod.Linear;
             }
 
+            this._target.Clear();
             switch (method)
             {
                 case InterpolationMethod.Linear:
@@ -216,7 +217,7 @@ namespace Callemex
             {
                 // Determine points to interpolate with
                 var end = 0.0;
-                if (inputIndex < this._x.Count - 2)
+                if (inputIndex < this._x.Count - 2 || inputIndex == 1)
                 {
                     interpolated = this.GetFourDataPoints(inputIndex);
                     end = this._interpolatorPoints[2].X;
@@ -430,7 +431,7 @@ namespace Callemex
             {
                 // Determine points to interpolate with
                 var end = 0.0;
-                if (inputIndex < this._x.Count - 2)
+                if (inputIndex < this._x.Count - 2 || inputIndex == 1)
                 {
                     interpolated = this.GetFourDataPoints(inputIndex);
                     end = this._interpolatorPoints[2].X;
@@ -485,6 +486,13 @@ namespace Callemex
             this._interpolatorPoints[1] = new Point2D(this._x[index], value[1]);
             this._interpolatorPoints[2] = new Point2D(this._x[index + 1], value[2]);
             this._interpolatorPoints[3] = new Point2D(this._x[Math.Min(index + 2, this._x.Count - 1)], value[3]);
+            // With three data points the clamped fourth point repeats the third; it is left out so
+            // the window holds each point once.
+            if (this._x.Count == 3)
+            {
+                this._interpolatorPoints.RemoveAt(3);
+            }
+
             // Returns true when the window can be used, the inverse of FixupNullValues.
             return !result;
         }
@@ -544,7 +552,7 @@ namespace Callemex
             var x = this._start + (index * this._increment);
             // Slots up to the end x, plus a small tolerance, are filled, and never past the grid
             // count.
-            while (x < endX + 0.00019999999494757503)
+            while (x < endX + 0.00019999999494757503 && index < this._count)
             {
                 this._target.Insert(index++, (float)LagrangeInterpolation(this._interpolatorPoints, x));
                 x += this._increment;
@@ -625,7 +633,7 @@ namespace Callemex
         internal int NevilleInterpolatePoints(int index, double endX)
         {
             var x = this._start + (index * this._increment);
-            while (x < endX + 0.00019999999494757503)
+            while (x < endX + 0.00019999999494757503 && index < this._count)
             {
                 this._target.Insert(index++, (float)NevilleInterpolation(this._interpolatorPoints, x));
                 x += this._increment;
