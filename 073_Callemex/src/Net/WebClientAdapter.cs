@@ -36,7 +36,10 @@ namespace Callemex.Net
             }
             else
             {
-                args.Result = e.Result.Copy();
+                using (Stream result = e.Result)
+                {
+                    args.Result = result.Copy();
+                }
             }
 
             InvokeOpenReadCompleted(args);
@@ -61,10 +64,11 @@ namespace Callemex.Net
             using (var client = new WebClient())
             {
                 client.Credentials = credentials;
-                Stream inputStream = client.OpenRead(address);
-
-                // Copy runs inside the using block, while the client is still open.
-                return inputStream.Copy();
+                using (Stream inputStream = client.OpenRead(address))
+                {
+                    // Copy runs inside the using block, while the client is still open.
+                    return inputStream.Copy();
+                }
             }
         }
         public void OpenReadAsync(Uri address, object userToken)
