@@ -36,7 +36,7 @@ namespace Callemex.Security
 
             if (string.IsNullOrEmpty(Password) && !string.IsNullOrEmpty(PasswordHash))
             {
-                Password = DecryptPassword(passwordHash, salt);
+                Password = DecryptPassword(passwordHash, Salt);
             }
 
             if (string.IsNullOrEmpty(PasswordHash))
