@@ -86,12 +86,12 @@ namespace Callemex
                 dictionary.Remove(itemToBeRemoved.Key);
             }
 
-            // The collection is rebuilt from the remaining groups, so its order becomes group
-            // order: duplicates end up adjacent, e.g. [a,b,a] minus nothing gives [a,a,b].
+            // The collection is rebuilt from the remaining items, keeping their original order.
+            var originalItems = collection.ToList();
             collection.Clear();
-            foreach (var item in dictionary)
+            foreach (var value in originalItems)
             {
-                foreach (var value in item.Value)
+                if (dictionary.ContainsKey(value))
                 {
                     collection.Add(value);
                 }
