@@ -214,7 +214,7 @@ namespace Callemex.Geometry
 
             if (ReferenceEquals(rectangle1, null))
             {
-                return false;
+                return ReferenceEquals(rectangle2, null);
             }
 
             return rectangle1.Equals(rectangle2);
@@ -235,7 +235,7 @@ namespace Callemex.Geometry
 
             if (ReferenceEquals(rectangle1, null))
             {
-                return true;
+                return !ReferenceEquals(rectangle2, null);
             }
 
             return !rectangle1.Equals(rectangle2);
