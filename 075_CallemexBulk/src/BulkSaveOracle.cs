@@ -228,7 +228,8 @@ namespace Callemex.Bulk
                         else
                             dataRow[tripleItem.Item1] = item.GetPropertyValue(tripleItem.Item2);
                     }
-                    dataRow[_CompositeKeyString_TableColumnName] = item.GetPropertyValue(_DBCompositeKeyString_entityColumnName);
+                    if (dataTable.Columns.Contains(_CompositeKeyString_TableColumnName))
+                        dataRow[_CompositeKeyString_TableColumnName] = item.GetPropertyValue(_DBCompositeKeyString_entityColumnName);
                     dataTable.Rows.Add(dataRow);
                 }
                 int nRowsInserted = SaveTable(dataTable, columns);
