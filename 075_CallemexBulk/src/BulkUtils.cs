@@ -28,10 +28,10 @@ namespace Callemex.Bulk
 
         internal static string CreateRandomString(int length)
         {
-            // The pause gives the new Random a different time-based seed from a call made just
-            // before.
+            // Each new Random takes its seed from a new Guid, so calls made at the same moment
+            // differ.
             Thread.Sleep(20);
-            var random = new Random();
+            var random = new Random(Guid.NewGuid().GetHashCode());
             var randomString = new StringBuilder(length);
 
             for (int i = 0; i < length; i++)
