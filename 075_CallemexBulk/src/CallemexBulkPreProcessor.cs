@@ -416,7 +416,7 @@ namespace Callemex.Bulk {
          var zoneInterval = objectStateEntries.WhereIn(e => e.Id, zoneIntervalIdSet).Select(e => new { e.Id, e.OwningAuthorId });
          var authorId = zoneInterval.ToLookup(e => e.Id, e => e.OwningAuthorId);
          var zoneAttributeDefinitionIdSet = entities.Where(e => e.ZoneAttributeDefinition.IsNull()).Select(e => e.ZoneAttributeDefinitionId).Distinct();
-         var zoneAttributeDefinition = objectStateEntries.WhereIn(e => e.Id, zoneAttributeDefinitionIdSet).Select(e => new { e.Id, e.OwningAuthorId });
+         var zoneAttributeDefinition = context.PocoContext.ZoneAttributeDefinitionSet.WhereIn(e => e.Id, zoneAttributeDefinitionIdSet).Select(e => new { e.Id, e.OwningAuthorId });
          var zoneAttributeDefinitionAuthorId = zoneAttributeDefinition.ToLookup(e => e.Id, e => e.OwningAuthorId);
          foreach (var item in entities) {
             // Zero means no owner found; the interval's owner is tried first, then the attribute
