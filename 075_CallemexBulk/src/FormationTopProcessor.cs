@@ -161,11 +161,11 @@ namespace Callemex.Bulk
             // whatever its depth.
             foreach (var pickContext1 in formationTopPicksInContextList)
             {
-                // Once every stored id is claimed, the method returns early. In that case the
-                // duplicates collected so far are never removed from the context, and nothing is
-                // marked for deletion.
+                // Once every stored id is claimed, the pass stops early. The duplicates collected
+                // so far are still removed from the context below, and nothing is left to mark for
+                // deletion.
                 if (!picksIssFromDbToCheck.Any())
-                    return;
+                    break;
 
                 // Picks that already hold a positive id were matched by depth in the first pass.
                 // Picks without a depth are never given an id, and they are never dropped here.
@@ -242,8 +242,8 @@ namespace Callemex.Bulk
 
             var formationTopPickLookupForCurrentFormationTopPicks = GetFormationTopsFromPocoContext(context, formationTopPicks);
 
-            //group them by... bore name
-            var topGroups = formationTopPicks.GroupBy(x => new { x.BoreholeId, x.FormationTopNameId });
+            //group them by... bore name, author
+            var topGroups = formationTopPicks.GroupBy(x => new { x.BoreholeId, x.FormationTopNameId, x.OwningAuthorId });
 
             foreach (var topGroup in topGroups)
             {
