@@ -395,11 +395,11 @@ namespace Callemex.Data {
 				return;
 
 			// The XML is patched as text, matching only the element content that follows ">". Only
-			// the data source is replaced here. The catalog is updated in the .tksx alone.
+			// the data source and the catalog are replaced here, matching the .tksx.
 			string oldConnectAttribute = ">" + p.DatabaseInfo.DataSource + "</Connect";
 			string newConnectAttribute = ">" + ServerName + "</Connect";
-			string oldDatabaseAttribute = ">" + p.DatabaseInfo.DataSource + "</Database";
-			string newDatabaseAttribute = ">" + ServerName + "</Database";
+			string oldDatabaseAttribute = ">" + p.DatabaseInfo.InitialCatalog + "</Database";
+			string newDatabaseAttribute = ">" + DatabaseName + "</Database";
 			p.DatabaseInfo.DataSource = ServerName;
 			p.DatabaseInfo.InitialCatalog = DatabaseName;
 			ProjectTksx.WriteTksxFile(p, Path.ChangeExtension(_originalProjectFile, ".tksx"));
