@@ -42,8 +42,8 @@ namespace Callemex.Data.Objects
             get
             {
                 // The tracker is created lazily on first access, and HandleObjectStateChanging is
-                // subscribed only at that moment. Since the field is set nowhere else, every
-                // tracker this entity uses carries the subscription exactly once.
+                // subscribed at that moment. The setter moves the subscription to any assigned
+                // tracker, so every tracker this entity uses carries the subscription exactly once.
                 if (this._changeTracker == null)
                 {
                     this._changeTracker = new ObjectChangeTracker();
@@ -52,6 +52,20 @@ namespace Callemex.Data.Objects
                 }
 
                 return this._changeTracker;
+            }
+            set
+            {
+                if (this._changeTracker != null)
+                {
+                    this._changeTracker.ObjectStateChanging -= HandleObjectStateChanging;
+                }
+
+                this._changeTracker = value;
+
+                if (this._changeTracker != null)
+                {
+                    this._changeTracker.ObjectStateChanging += HandleObjectStateChanging;
+                }
             }
         }
 
