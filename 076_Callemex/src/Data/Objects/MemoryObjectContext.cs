@@ -52,6 +52,9 @@ namespace Callemex.Data.Objects {
         }
 
         protected virtual void Dispose(bool disposing) {
+            if (disposing && !IsDisposed && BackingContext != null) {
+                BackingContext.Dispose();
+            }
             IsDisposed = true;
         }
         #endregion
