@@ -359,6 +359,7 @@ namespace Callemex.Entities
                     try 
 					{
 						ICallemexPocoEntity.Id = value;
+						ChangeTracker.ClearAttemptedValue("Id");
 						OnPropertyChanged("Id");
 					}
 					catch (Exception e)
@@ -743,7 +744,7 @@ namespace Callemex.Entities
         {
             if (ChangeTracker.AttemptedValues.ContainsKey(key))
             {
-                return (DateTime)ChangeTracker.AttemptedValues[key];
+                return (DateTime?)ChangeTracker.AttemptedValues[key];
             }
 
             // Stored dates on or before this day are read as no value; for example 1899-12-30 and
