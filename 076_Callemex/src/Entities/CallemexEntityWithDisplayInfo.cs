@@ -148,7 +148,7 @@ namespace Callemex.Entities
             {
                 // A missing POCO color index reads as 0, so Color can call .Value only if
                 // GetPropertyValue never turns this into null.
-                return GetPropertyValue(PropertyName.ColorIndex,
+                return GetPropertyValue(PropertyName.ColorIndexInternal,
                                         DisplayInfo.ColorIndexInternal.HasValue
                                             ? DisplayInfo.ColorIndexInternal
                                             :  0);
@@ -158,8 +158,8 @@ namespace Callemex.Entities
                 // The stored index is normalised by IndexedColor, so the POCO may hold a different
                 // number from the value passed in; null becomes the index of IndexedColor(0).
                 int validcolorIndex = GetValidColorIndex(value);
-                // ColorIndexInternal is the tracked name here, while the getter reads under
-                // ColorIndex, so tracking and reading use different keys.
+                // ColorIndexInternal is the tracked name here, and the getter reads under the
+                // same key.
                 PropertySet(
                     PropertyName.ColorIndexInternal,
                     DisplayInfo.ColorIndexInternal,
