@@ -149,8 +149,8 @@ namespace Callemex
 
         internal static bool IsProjectionSupported(this Type type)
         {
-            return !typeof(Callemex.Entities.LogAlias).IsAssignableFrom(type) || typeof(Callemex.Entities.LogNameAlias).IsAssignableFrom(type) ||
-                !typeof(Callemex.Entities.RasterLogAlias).IsAssignableFrom(type) || typeof(Callemex.Entities.RasterLogNameAlias).IsAssignableFrom(type);
+            return !(typeof(Callemex.Entities.LogAlias).IsAssignableFrom(type) || typeof(Callemex.Entities.LogNameAlias).IsAssignableFrom(type) ||
+                typeof(Callemex.Entities.RasterLogAlias).IsAssignableFrom(type) || typeof(Callemex.Entities.RasterLogNameAlias).IsAssignableFrom(type));
         }
     }
 }
