@@ -327,9 +327,10 @@ namespace Callemex.Entities
             "; } }
         internal override string EntityQueryOracleTableName { get { return @"
               SELECT DISTINCT ID, NAME, TYPE, COMPOSITELOGNAMEID, CREATEBYID, CREATEDATE, LASTMODIFYBYID, LASTMODIFYDATE
-              FROM T_NAMESPACE START WITH ID = 3 CONNECT BY PARENT = PRIOR ID AND ID <> PRIOR ID
+              FROM T_NAMESPACE
               WHERE TYPE = '{70A00036-1D5F-11D1-8BD2-006008A4FABF}' AND SUBTYPE = '{70A00036-1D5F-11D1-8BD2-006008A4FABF}'
               AND PARENT = COMPOSITELOGNAMEID
+              START WITH ID = 3 CONNECT BY PARENT = PRIOR ID AND ID <> PRIOR ID
             "; } }
 
         private static Dictionary<string, string> _dBAttributeColumnPairs = new Dictionary<string, string> { {"Name", "Name"}, {"Type", "Type"}, {"CompositeLogNameId", "CompositeLogNameID"}, {"Id", "Id"}, { "CreateById", "CreateByID" }, { "CreateDate", "CreateDate" }, { "LastModifyById", "LastModifyByID" }, { "LastModifyDate", "LastModifyDate" } };
