@@ -666,6 +666,9 @@ namespace Callemex.Entities {
             if(this.ValidateNaturalKey("CoreAnalysis.CoreRecoveryOperationId", this.CoreRecoveryOperationId) == false) {
                 return false;
             }
+            if(this.ValidateNaturalKey("CoreAnalysis.AnalysisNumber", this.AnalysisNumber) == false) {
+                return false;
+            }
             return true;
         }
 
