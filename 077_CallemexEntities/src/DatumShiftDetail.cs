@@ -517,7 +517,7 @@ namespace Callemex.Entities
 
         public DatumShiftDetail(String gCCodeShift, String ePSGCodeShift, bool isReverse)
         {
-            PocoInstance = new E.DatumShiftDetail();
+            InitializeNewEntity();
             GCCodeShift = gCCodeShift == null ? null : gCCodeShift.Trim();
             EPSGCodeShift = ePSGCodeShift == null ? null : ePSGCodeShift.Trim();
             Reverse = isReverse ? "Y" : "N";
