@@ -328,11 +328,11 @@ namespace Callemex.Entities
         [DataMemberAttribute()]
 		public Nullable<Int32> OrigDYCount
         {
-            internal get
+            get
             {
                 return GetPropertyValue("OrigDYCount", PocoInstance.OrigDYCount);
             }
-            set
+            internal set
             {
                 ValidateIntNonReferenceIdProperty( "OrigDYCount", OrigDYCount, value, PocoInstance.OrigDYCount, SetPocoOrigDYCount, newValue => { }, () => { }
             );
