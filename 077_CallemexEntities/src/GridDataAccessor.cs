@@ -78,8 +78,8 @@ namespace Callemex.Entities
         public IEnumerable<GridNode> GetAllRawNodes()
         {
             // This is an iterator: nothing is read until enumeration starts, and the file stays
-            // open until enumeration ends or is disposed. Unsaved in-memory values are yielded
-            // first, and file nodes still follow them when a file accessor exists.
+            // open until enumeration ends or is disposed. Unsaved in-memory values, when present,
+            // are the only values yielded; otherwise the file nodes are read.
             if (_surface.IsGridDataDirty)
             {
                 var totalIndex = 0;
@@ -92,6 +92,7 @@ namespace Callemex.Entities
                     totalIndex++;
                     yield return node;
                 }
+                yield break;
             }
             // Without a file accessor, only the in-memory values, if any, are returned.
             if (_surface.FileAccessor == null)
