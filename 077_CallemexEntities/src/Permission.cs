@@ -231,8 +231,8 @@ namespace Callemex.Entities
         private string _allow;
         private void OnAllowChanging(string value)
         {
-            // Normalize boolean value
-            _allow = GetAllowValue(value);
+            // Validate boolean value
+            GetAllowValue(value);
         }
         internal const string AllowTrueValue = "1";
         internal const string AllowFalseValue = "0";
