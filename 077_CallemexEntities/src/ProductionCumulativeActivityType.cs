@@ -109,6 +109,10 @@ namespace Callemex.Entities
                 {
                     item.MarkSelfAndAllChildInvalid(this, errorHandler);
                 }
+                foreach (var item in this.ProductionCumulativeTotals)
+                {
+                    item.MarkSelfAndAllChildInvalid(this, errorHandler);
+                }
                 if (IsEntityValid)
                 {
                     var errorMessage = String.Format(CultureInfo.CurrentCulture, Resources.InvalidParent, patentEntity.GetType().Name, GetType().Name);
