@@ -1,6 +1,7 @@
 namespace Callemex.Entities
 {
     using System;
+    using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.ComponentModel;
 
@@ -31,8 +32,8 @@ namespace Callemex.Entities
 
         public Collection<DoubleQueryTemplateData> DoubleQueryTemplateData
         {
-            // Each read returns a fresh copy, so adding to or removing from the result leaves the
-            // template unchanged. Replace the contents through SetDoubleQueryTemplateData.
+            // Each read wraps the template's own list, so adding to or removing from the result
+            // changes the template; XmlSerializer fills a saved template's data this way on reading.
             get { return new Collection<DoubleQueryTemplateData>( _doubleQueryTemplateData); }
         }
 
@@ -40,7 +41,7 @@ namespace Callemex.Entities
         {
             // Copies the caller's collection, so later edits to newValues are not seen. A null
             // argument throws.
-            _doubleQueryTemplateData = new Collection<DoubleQueryTemplateData>(newValues);
+            _doubleQueryTemplateData = new Collection<DoubleQueryTemplateData>(new List<DoubleQueryTemplateData>(newValues));
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
