@@ -775,7 +775,7 @@ namespace Callemex.Entities
    {
        if (!actuaIdList.Contains(newItem.Id))
        {
-           ChangeTracker.State = ObjectState.Added;
+           newItem.ChangeTracker.State = ObjectState.Added;
            return true;
        }
        return false;
