@@ -600,7 +600,7 @@ namespace Callemex.Entities
 
             foreach (RuleTextSetting newEntity in entities)
             {
-                // Entities whose Id is not found in the database are left unchanged.
+                // Entities whose Id is not found in the database are marked Added and not refreshed.
                 if (this.IdDoesNotExistsInDatabase(actualIdList, newEntity))
                 {
                     continue;
@@ -752,14 +752,14 @@ namespace Callemex.Entities
         }
 
         /// <summary>
-        /// Returns true when newItem's Id is not among the loaded ids. In that case this instance's
+        /// Returns true when newItem's Id is not among the loaded ids. In that case newItem's
         /// state is also set to Added.
         /// </summary>
         internal override bool IdDoesNotExistsInDatabase(List<int> actuaIdList, CallemexEntity newItem)
         {
             if (!actuaIdList.Contains(newItem.Id))
             {
-                this.ChangeTracker.State = ObjectState.Added;
+                newItem.ChangeTracker.State = ObjectState.Added;
                 
                 return true;
             }
