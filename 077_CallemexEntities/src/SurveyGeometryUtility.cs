@@ -285,7 +285,9 @@ namespace Callemex.Entities
             float minMax, IList<IrregularShotPoint> inputArray)
         {
             var lastSegmentMax = inputArray[index - 1];
-            var lastSegmentMin = Math.Min(lastSegmentMax.ShotPointEnd, lastSegmentMax.ShotPointStart);
+            var lastSegmentMin = shotPointNumber < minMax ?
+                Math.Max(lastSegmentMax.ShotPointEnd, lastSegmentMax.ShotPointStart) :
+                Math.Min(lastSegmentMax.ShotPointEnd, lastSegmentMax.ShotPointStart);
             // Ties go to the earlier segment.
             if (Math.Abs(shotPointNumber - minMax) < Math.Abs(shotPointNumber - lastSegmentMin))
             {
