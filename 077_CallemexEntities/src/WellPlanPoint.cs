@@ -607,7 +607,7 @@ namespace Callemex.Entities
 
 		public WellPlanPoint(double x, double y, double z, WellPlanPointType pointType) : base()
 		{
-			this.PocoInstance = new GARRALIN.Kingdom.POCO.WellPlanPoint();
+			InitializeNewEntity();
 			this.Id = -1;
 			this.WellPlanId = -1;
 			this.X = x;
@@ -619,7 +619,7 @@ namespace Callemex.Entities
 
 		public WellPlanPoint(double x, double y, WellPlanPointType pointType) : base()
 		{
-			this.PocoInstance = new GARRALIN.Kingdom.POCO.WellPlanPoint();
+			InitializeNewEntity();
 			this.Id = -1;
 			this.WellPlanId = -1;
 			this.X = x;
