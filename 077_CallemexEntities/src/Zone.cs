@@ -482,7 +482,7 @@ namespace Callemex.Entities
             {
                 return new Callemex.Entities.ZoneBoreholeTopSurface();
             }
-            if (String.Compare(LowerSurfaceName, "BottomDepth", StringComparison.OrdinalIgnoreCase) == 0)
+            if (!isUpperSurface && (String.Compare(LowerSurfaceName, "BottomDepth", StringComparison.OrdinalIgnoreCase) == 0))
             {
                 return new Callemex.Entities.ZoneBoreholeBottomSurface();
             }
