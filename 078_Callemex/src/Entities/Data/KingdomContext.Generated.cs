@@ -206,7 +206,8 @@ namespace Callemex.Entities.Data
         {
 	   // A missing namespace is created first so that CreateSharedName, reached through GetName,
 	   // can resolve its NamespaceId. Otherwise the id would be -1.
-	   var ns = NamespaceSet.Where(n => n.Name == namespaceName).FirstOrDefault();
+	   var ns = SdkContext.GetObjectStateEntries(Callemex.Data.Objects.ObjectState.Added).OfType<Namespace>().FirstOrDefault(n => n.Name == namespaceName)
+                ?? NamespaceSet.Where(n => n.Name == namespaceName).FirstOrDefault();
             if (ns == null)
             {
                 CreateNamespace(namespaceName, namespaceType, namespaceSubtype);
