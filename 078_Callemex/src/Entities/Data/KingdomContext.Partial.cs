@@ -66,10 +66,12 @@ namespace Callemex.Entities.Data
             // 2, 3 where 1 is tracked and 2 is in memory but Detached, only 1 is marked in the
             // loop and only 3 goes to ApplyChanges.
             entityIdList = entitiesInMemory.Select(e => e.Id).ToList();
-            // Entities that are not in memory are passed to ApplyChanges, which attaches them
-            // using the state they already carry.
+            // Entities that are not in memory are marked as deleted and then passed to
+            // ApplyChanges, which attaches them in that state.
             foreach (var entity in entitiesToBeDeleted.Where(e => !entityIdList.Contains(e.Id)).ToList())
             {
+                entity.StartTracking();
+                entity.InternalMarkAsDeleted();
                 ApplyChanges(entity);
             }
         }
