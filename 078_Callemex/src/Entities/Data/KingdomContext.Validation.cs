@@ -74,6 +74,7 @@ namespace Callemex.Entities.Data
                     if (formationTopName == null)
                     {
                         ValidationErrorHandler(entity, new ArgumentException(string.Format(Properties.Resources.InvalidParentId, "FormationTopName", "FormationTopPick")));
+                        continue;
                     }
                     formationTopNameOwningAuthorId = formationTopName.OwningAuthorId;
                 }
@@ -570,9 +571,9 @@ namespace Callemex.Entities.Data
                 // If LogType is defined in memory and also new record, LogTypeId is 0, so we assign it to a the one retrieved from database via foreign key
                 if (entity.LogType.ChangeTracker.State == Callemex.Data.Objects.ObjectState.Added)
                 {
-                    // A LogType added in this save has no database Id yet, so its Id is taken here
-                    // rather than its TypeIdValue.
-                    entity.TypeIdValue = entity.LogType.Id;
+                    // A LogType added in this save has no database Id yet, so its TypeIdValue is
+                    // taken here rather than its Id.
+                    entity.TypeIdValue = entity.LogType.TypeIdValue;
                 }
                 else
                 {
