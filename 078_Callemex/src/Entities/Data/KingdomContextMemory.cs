@@ -113,9 +113,9 @@ namespace Callemex.Entities.Data
                 }
                 else
                 {
-                    // A newly created name takes the name itself as its abbreviation, and its
+                    // A newly created name takes the resolved abbreviation, and its
                     // TypeIdValue starts at -1.
-                    sharedName = this.CreateSharedName(namespaceName, name, name);
+                    sharedName = this.CreateSharedName(namespaceName, name, abbreviation);
                 }
                 // The cache is filled whether the name was found or created, so the next call with
                 // this key skips the query.
@@ -242,8 +242,8 @@ namespace Callemex.Entities.Data
         /// <include file='Comments.xml' path='Comments/Method[@name="CreateAuthoredName(int,string,string,string,int)"]/Docs/*'/>
         public AuthoredName CreateAuthoredName(Int32 Id, string namespaceName, string name, string abbrev, int authorId)
         {
-            // The Id argument is not passed on; -1 is always used, so a fresh Id is generated.
-            return this.CreateAuthoredName(-1, namespaceName, name, abbrev, authorId, string.Empty, -1, -1);
+            // The Id argument is passed on; -1 means a fresh Id is generated.
+            return this.CreateAuthoredName(Id, namespaceName, name, abbrev, authorId, string.Empty, -1, -1);
         }
 
         /// <include file='Comments.xml' path='Comments/Method[@name="CreateAuthoredName(int,string,string,string,int,string,int,int)"]/Docs/*'/>
@@ -879,10 +879,9 @@ namespace Callemex.Entities.Data
             // this will force the database to clear the references at the store level.            
             foreach (var entity in entitiesRelatedToDeletedItems.Where(entity => entity.IsTemporaryId == false).ToList())
             {
-                // Only entities that already have a real Id are marked deleted. Related entities
+                // Only entities that already have a real Id are marked modified. Related entities
                 // with a temporary Id are left as they are.
-                entity.StartTracking();
-                entity.InternalMarkAsDeleted();
+                entity.StartTracking().MarkAsModified();
             }
 
             entityIdList = entitiesRelatedToDeletedItems.Select(entity => entity.Id).ToList();
