@@ -370,11 +370,11 @@ namespace Callemex.Entities.Data
 
                 // the legacy behavior is to default ReservoirId, FormationNameId, ProducingFieldId to -1
                 testHeader.LoadFormat = entity.LoadFormat = 0;
-                // ReservoirId is always forced to -1 on insert, whatever the view held.
-                // FormationNameId and ProducingFieldId become -1 only when null, zero or negative,
-                // so a positive id such as 12 is kept. Each value is also written back to the view
-                // entity.
-                testHeader.ReservoirId = entity.ReservoirId = -1;
+                // ReservoirId, FormationNameId and ProducingFieldId become -1 only when null, zero
+                // or negative, so a positive id such as 12 is kept. Each value is also written back
+                // to the view entity.
+                if (entity.ReservoirId == null || entity.ReservoirId <= 0)
+                    testHeader.ReservoirId = entity.ReservoirId = -1;
                 if (entity.FormationNameId == null || entity.FormationNameId <= 0)
                     testHeader.FormationNameId = entity.FormationNameId = -1;
                 if (entity.ProducingFieldId == null || entity.ProducingFieldId <= 0)
