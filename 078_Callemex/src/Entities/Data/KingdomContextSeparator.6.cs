@@ -432,11 +432,12 @@ namespace Callemex.Entities.Data
                 //Set the PathLocator
                 baseEntity.PathLocator = entity.PathLocator;
 
-                // The fallback only reaches the view entity. baseEntity.PathLocator was already
-                // assigned above, before this check.
+                // The fallback is set on the view entity and then copied to
+                // baseEntity.PathLocator as well.
                 if (String.IsNullOrWhiteSpace(entity.PathLocator))
                 {
                     entity.PathLocator = entity.GetPathLocator();
+                    baseEntity.PathLocator = entity.PathLocator;
                 }
 
                 seismicData2.StorageFormat = entity.StorageFormat;
