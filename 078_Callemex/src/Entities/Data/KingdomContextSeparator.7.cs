@@ -86,9 +86,9 @@ namespace Callemex.Entities.Data {
                 if (synthetic != null) {
                     synthetic.InternalMarkAsDeleted();
                     context.InternalApplyChanges(synthetic);
-                    // This lookup matches on name id and owner only, without the parent guid used
+                    // This lookup matches on parent guid, name id and owner, the same keys used
                     // when the settings were created.
-                    var displayInfo = context.DisplayInfoSet.FirstOrDefault(d => d.ParentId == synthetic.NameId && d.OwningAuthorId == synthetic.OwningAuthorId);
+                    var displayInfo = context.DisplayInfoSet.FirstOrDefault(d => d.ParentIid == ParentGuid && d.ParentId == synthetic.NameId && d.OwningAuthorId == synthetic.OwningAuthorId);
                     if (displayInfo != null) {
                         displayInfo.InternalMarkAsDeleted();
                         context.InternalApplyChanges(displayInfo);
@@ -230,12 +230,13 @@ namespace Callemex.Entities.Data {
                 });
         }
         /// <summary>
-        /// Unlike the add path, an edit does not copy the test header id, so changing the header
-        /// through the view has no effect here.
+        /// As on the add path, an edit copies the test header id, so changing the header through
+        /// the view is stored here.
         /// </summary>
         private void SeparateModifiedEntity(KingdomContextWrapped context, IEnumerable<TestFormation> entities) {
             context.SeparateModifiedEntity<TestFormation, TTestFormation>(entities, context.TTestFormationSet,
                 (a, b, c) => {
+                    b.TestHeaderId = a.FormationTestHeaderId;
                     b.InitalShutInPressure = a.InitialShutInPressure;
                 });
         }
