@@ -73,6 +73,7 @@ namespace Callemex.Entities.Data
 				if (tViewEntity.ProductionTestHeader.IsNotNull())
 				{
 					tViewEntity.BoreholeId = tViewEntity.ProductionTestHeader.BoreholeId;
+					tTestProduction.BoreholeId = tViewEntity.BoreholeId;
 				}
 	  			// A null, zero or negative production type becomes -1 on both the view and the
 	  			// base row. This keeps the two in agreement after the save.
