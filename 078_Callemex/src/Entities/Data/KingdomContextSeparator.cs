@@ -494,6 +494,14 @@ namespace Callemex.Entities.Data
             {
                 // Not going to delete this file
             }
+            catch (IOException)
+            {
+                // Not going to delete this file
+            }
+            catch (UnauthorizedAccessException)
+            {
+                // Not going to delete this file
+            }
         }
         #endregion Raster Log Value related
 
