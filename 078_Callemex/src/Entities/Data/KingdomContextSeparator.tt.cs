@@ -249,9 +249,9 @@ namespace Callemex.Entities.Data
         {
             foreach (BoreholeOffshore entity in entities)
             {
-                // The view id is used both for the location and for the offshore row that are
-                // marked for deletion.
-                WellLocation location = new WellLocation() { Id = entity.Id };
+                // The referenced location id and the view id are used for the location and the
+                // offshore row that are marked for deletion.
+                WellLocation location = new WellLocation() { Id = (int)entity.WellLocationId };
                 location.InternalMarkAsDeleted();
                 ExtensionMethods.InternalApplyChanges(context, location);
 
@@ -388,8 +388,9 @@ namespace Callemex.Entities.Data
         {
             foreach (BoreholeTexas entity in entities)
             {
-                // The view id is used for both the location and the Texas row that are deleted.
-                WellLocation location = new WellLocation() { Id = entity.Id };
+                // The referenced location id and the view id are used for the location and the
+                // Texas row that are deleted.
+                WellLocation location = new WellLocation() { Id = (int)entity.WellLocationId };
                 location.InternalMarkAsDeleted();
                 ExtensionMethods.InternalApplyChanges(context, location);
 
