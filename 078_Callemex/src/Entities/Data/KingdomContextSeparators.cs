@@ -227,6 +227,13 @@ namespace Callemex.Entities.Data
                     surveydata2d.InternalMarkAsDeleted();
                     surveydata2d.InternalApplyChanges(context);
                 }
+
+                SurveyDetails details = context.SurveyDetailsSet.Where(s => s.SurveyId == entity.Id).FirstOrDefault();
+                if (details.IsNotNull())
+                {
+                    details.InternalMarkAsDeleted();
+                    details.InternalApplyChanges(context);
+                }
             }
         }
         
