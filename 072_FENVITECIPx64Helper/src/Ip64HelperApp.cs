@@ -199,6 +199,16 @@ namespace FENVITEC.IP.x64Helper
 
             foreach (Process process in allProcesses)
             {
+                string name;
+                try
+                {
+                    name = process.ProcessName;
+                }
+                catch (InvalidOperationException)
+                {
+                    // The process exited after the list was taken, so it has no name left to read.
+                    continue;
+                }
                 // A positive ID limits the stop to the one helper this class started. Otherwise
                 // every process with the name is stopped.
                 if (ip64HelperProcessId > 0)
@@ -208,7 +218,7 @@ namespace FENVITEC.IP.x64Helper
                     {
                         // The name is checked as well, because the stored PID may have been reused
                         // by an unrelated process after the helper exited.
-                        if (process.ProcessName.ToUpper() == "IP64HELPER")
+                        if (name.ToUpper() == "IP64HELPER")
                         {
                             CloseOrKill(process);
                             ret = true;
@@ -220,7 +230,7 @@ namespace FENVITEC.IP.x64Helper
                 else
                 {
                     // Started else where.
-                    if (process.ProcessName.ToUpper() == "IP64HELPER")
+                    if (name.ToUpper() == "IP64HELPER")
                     {
                         CloseOrKill(process);
                         ret = true;
