@@ -273,8 +273,7 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
 		    maxValue = this.maxDataValue;
 		}
 
-		// There are 256 equal-width bins. Values at exactly maxValue would give 256, so that case
-		// relies on the clamp conditions above.
+		// There are 256 equal-width bins. Values at or above maxValue take the last bin.
 		bin_range = (maxValue - minValue) / 256;
 
 		tempItem = this.firstItem;
@@ -285,7 +284,7 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
 		    {
 			binValue = 0;
 		    }
-		    else if (value > maxValue)
+		    else if (value >= maxValue)
 		    {
 			binValue = 255;
 		    }
