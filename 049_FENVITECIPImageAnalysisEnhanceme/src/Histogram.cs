@@ -204,8 +204,10 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
                     // equal-area threshold.
                     while (this.bins[binNumber].Cumulative < displayBinCumulative && binNumber < this.lastBin)
                     {
+                        this.bins[binNumber].PaletteBin = displayBinNumber;
                         binNumber++;
                     }
+                    this.bins[binNumber].PaletteBin = displayBinNumber;
                     // The boundary is the value at the lower edge of source bin binNumber.
                     this.displayBins[displayBinNumber].MaxValue = (double)binNumber/ (double)this.numberOfBins * (this.maxValue - this.minValue) + this.minValue;
                     displayBinNumber++;
