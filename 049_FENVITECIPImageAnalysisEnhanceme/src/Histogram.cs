@@ -272,6 +272,7 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
                 {
                     bin = Convert.ToInt32(Math.Floor((value - this.minValue) / this.range * this.numberDisplayedBins));
                 }
+                if (bin > this.numberDisplayedBins - 1) { bin = this.numberDisplayedBins - 1; }
                 return bin;
             }
             else
