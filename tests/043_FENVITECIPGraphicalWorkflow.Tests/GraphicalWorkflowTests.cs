@@ -162,4 +162,10 @@ public class GraphicalWorkflowTests : IDisposable
         Assert.Equal(new double[] { 1, 0, 1 }, Enumerable.Range(0, 3).Select(i => outputs[0].Value(i)));
         Assert.Equal(new double[] { 1, 1, 2 }, Enumerable.Range(0, 3).Select(i => outputs[2].Value(i)));
     }
+
+    [Fact]
+    public void AZonedUserAppStepWithoutAProgramListsNoOutputCurves()
+    {
+        Assert.Empty(new ZonedUserAppWorkflowItem().OutputCurves);
+    }
 }
