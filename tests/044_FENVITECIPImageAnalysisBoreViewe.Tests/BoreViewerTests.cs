@@ -240,6 +240,101 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer.Tests
                 Assert.Empty(viewer.Picks);
             }
         }
+
+        [Fact]
+        public void TwoAnglePickAcrossNorthSavesTheMidAngleOfTheShortSpan()
+        {
+            using (var db = new ImageAnalysisWell())
+            using (var form = new Form { ClientSize = new Size(400, 400) })
+            {
+                var pickSet = Setup(db.Well);
+                var viewer = NewViewer(db.Well);
+                viewer.Dock = DockStyle.Fill;
+                form.Controls.Add(viewer);
+                form.Show();
+                viewer.LoadData();
+                viewer.Refresh();
+                viewer.CurrentPickToolType = PickToolType.BreakoutVector2;
+
+                // The short span from 200 through 0 to 10 is 170 wide with its middle at 285.
+                viewer.ClickAt(10);
+                viewer.ClickAt(200);
+
+                var breakout = (BreakoutVector)pickSet.DataTypes.Values.Single();
+                Assert.InRange(breakout.Vector.Azimuth.GetValue(BoreViewer.Degrees), 284, 286);
+                Assert.InRange(breakout.Width.GetValue(BoreViewer.Degrees), 168, 172);
+            }
+        }
+
+        [Fact]
+        public void UndoingABreakoutAxisAzimuthEditRestoresItsDiameter()
+        {
+            using (var db = new ImageAnalysisWell())
+            using (var form = new Form { ClientSize = new Size(400, 400) })
+            {
+                var pickSet = Setup(db.Well);
+                var viewer = NewViewer(db.Well);
+                form.Controls.Add(viewer);
+                form.Show();
+                viewer.LoadData();
+                var axis = new BreakoutAxis(FENVITEC.IP.ImageAnalysis.Data.DataTypes.DataTypes.BreakoutAxis, pickSet);
+                pickSet.DataTypes.Add(axis.ID, axis);
+                var inches = FENVITEC.IP.Units.UnitCatalogue.GetUnit(FENVITEC.IP.Units.UnitCatalogue.UnitTypes.Inches);
+                axis.DiameterDerivation.SetValue(8.5, inches);
+
+                // The hole is about 7.5 in across at 90.
+                var edit = new BreakoutAxisEditAzimuthCommand(axis, 90, 0, viewer.LastDepthInformation[0]);
+                edit.Execute();
+                Assert.InRange(axis.DiameterDerivation.GetValue(inches), 7.4, 7.7);
+                edit.Undo();
+
+                Assert.Equal(8.5, axis.DiameterDerivation.GetValue(inches), 3);
+                Assert.Equal(0, axis.Axis.Azimuth.GetValue(BoreViewer.Degrees), 3);
+            }
+        }
+
+        private class RunCalibrations : IImageToolCalibrationHelper
+        {
+            public bool GetCalibrationsForImageTool(IWell well, string sourceToolNames, string runNumber, string tripNumber, ref double[] additiveCorrections, ref double[] multiplicativeCorrections)
+            {
+                if (sourceToolNames != "CAL")
+                    return false;
+                additiveCorrections = new[] { 0.25, 0.5 };
+                multiplicativeCorrections = new[] { 1.5, 2.0 };
+                return true;
+            }
+        }
+
+        [Fact]
+        public void CaliperRepairOffersTheRunsCalibrationForArmsWithoutStoredValues()
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                var well = db.Well;
+                var caliper = new CaliperTool { Name = "Caliper" };
+                var stage = new Stage();
+                caliper.Stages.Add(stage);
+                foreach (string name in new[] { "C1", "C2" })
+                {
+                    var curve = well.DefaultCurveSet.NewCurve(name);
+                    curve.Attribute["SourceToolNames"] = "CAL";
+                    var arm = new Arm { Angle = stage.Arms.Count * 180 };
+                    arm.Radius.Name = name;
+                    stage.Arms.Add(arm);
+                }
+                stage.Fixup(caliper);
+                caliper.Fixup(well);
+                FENVITEC.IP.Services.Services.Instance.AddService<IImageToolCalibrationHelper>(new RunCalibrations());
+
+                using (var form = new BoreViewerCaliperRepairForm())
+                {
+                    form.Initialize(well, caliper);
+                    var row = Find<DataGridView>(form, "dataGrid").Rows[1];
+                    // Orig Mult, Orig Add, New Mult, New Add.
+                    Assert.Equal(new object[] { "2", "0.5", "2", "0.5" }, new[] { 2, 3, 4, 5 }.Select(i => row.Cells[i].Value));
+                }
+            }
+        }
     
         /// <summary>The viewer of the well beside a drawing settings editor that shows and writes back its settings.</summary>
         private static BoreViewer ShowViewerAndEditor(IWell well, Form form, out BoreViewerDrawingSettingsEditor editor)
