@@ -90,6 +90,10 @@ public class ColorMappingTests
         fast.Remove(20.0);
         Assert.Equal(85, fast[20]);
         Assert.Equal(3UL, fast.Count);
+        // A zero as the smallest value takes bin 0 like any other.
+        var zero = Filled(ColorMappingTypes.FastHistogram, FastHistogramMethods.EqualArea, 0, 10, 20);
+        Assert.Equal(85, zero[10]);
+        Assert.Equal(170, zero[20]);
     }
 
     [Fact]
@@ -108,6 +112,7 @@ public class ColorMappingTests
         }
         Assert.Equal(16, bins[256]);
         Assert.Equal(255, bins[5000]);
+        Assert.Equal(255, bins[4095]);
         Assert.InRange(area[511], 124, 132);
         Assert.Equal(0, area[-1]);
     }
