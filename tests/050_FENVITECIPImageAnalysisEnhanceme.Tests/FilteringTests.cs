@@ -90,9 +90,10 @@ public class FilteringTests
         // Filters stored through their base type need the XmlInclude list.
         var filterSerializer = new XmlSerializer(typeof(FilterBase[]));
         text = new StringWriter();
-        filterSerializer.Serialize(text, new FilterBase[] { new HorizontalSobelFilter(), new GreyscaleFilter() });
+        filterSerializer.Serialize(text, new FilterBase[] { new HorizontalSobelFilter(), new GreyscaleFilter(), new MedianFilter(), new SimplePosterizationFilter() });
         var filters = (FilterBase[])filterSerializer.Deserialize(new StringReader(text.ToString()));
         Assert.Equal(FilterType.HorizontalSobel, filters[0].Type);
+        Assert.IsType<SimplePosterizationFilter>(filters[3]);
 
         var clone = new GaussianBlurFilter().Clone();
         Assert.IsType<GaussianBlurFilter>(clone);
