@@ -48,5 +48,22 @@ namespace FENVITEC.IP.ImageAnalysis.FractureAnalysis.UI.Tests
                 Assert.True(plotted.Success);
             }
         }
+
+        [Fact]
+        public void TheEditorShowsTheOutputCurveSetTheSettingsWereSavedWith()
+        {
+            using (var db = new ImageAnalysisWell())
+            using (var form = new Form())
+            {
+                ImagePickSet pickSet = FracturedWell.Make(db, 1002);
+                var settings = new FractureAnalysisSettings(db.Database, db.Well, Guid.Empty, null, pickSet) { OutputCurveSetName = "Mine" };
+                var editor = new FractureAnalysisSettingsEditor { Dock = DockStyle.Fill };
+                form.Controls.Add(editor);
+                form.Show();
+                editor.Initialise(settings, (s, output, tool) => { });
+
+                Assert.Equal("Mine", editor.Controls.Find("curveSetCombo", true).Single().Text);
+            }
+        }
     }
 }
