@@ -133,9 +133,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
                                     }
                                     if (draw == true)
                                     {
-                                        // Angle is spread over SampleCount, not Bins, so the two
-                                        // must agree for the samples to span 360°.
-                                        ProcessSampleNew(pointRow, samples[sampleCount], 0, sampleCount, 360.0d / this.rotationalTool.SampleCount * sampleCount, sampleCount.ToString());
+                                        ProcessSampleNew(pointRow, samples[sampleCount], 0, sampleCount, 360.0d / this.rotationalTool.Bins * sampleCount, sampleCount.ToString());
                                     }
                                 }
                             }
@@ -164,7 +162,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
                             // Bins with no sample source are left undrawn.
                             if (draw == true && this.rotationalTool.GetSampleSource(sampleCount) != null)
                             {
-                                ProcessSample(pointRow, this.rotationalTool.GetSampleSource(sampleCount), this.rotationalTool.GetSampleSourceIndex(sampleCount), 0, sampleCount, 360.0d / this.rotationalTool.SampleCount * sampleCount, sampleCount.ToString());
+                                ProcessSample(pointRow, this.rotationalTool.GetSampleSource(sampleCount), this.rotationalTool.GetSampleSourceIndex(sampleCount), 0, sampleCount, 360.0d / this.rotationalTool.Bins * sampleCount, sampleCount.ToString());
                             }
                         }
                     }
