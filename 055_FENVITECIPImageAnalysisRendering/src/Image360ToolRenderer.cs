@@ -36,7 +36,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 			if (InitialiseProcessRow(yIndex) && image360Tool.GetReferenceCurve() != null)
 			{
 				var pointRow = GetPointRowForY(pointStreams[0], yIndex);
-				var data = iterator.XValuesByCurve[image360Tool.GetSampleSource(0), iterator.ArrayIndex];
+				var data = iterator == null ? null : iterator.XValuesByCurve[image360Tool.GetSampleSource(0), iterator.ArrayIndex];
 
 				for (int bin = 0; bin < image360Tool.Bins; bin++)
 				{

@@ -34,11 +34,11 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 				var pointRow = GetPointRowForY(pointStreams[0], yIndex);
 				
 				var depthInfo = GetDepthInformation(yIndex);
-				var values = iterator.XValuesByCurve[mitTool.Source.Curve, iterator.ArrayIndex];
+				var values = iterator == null ? null : iterator.XValuesByCurve[mitTool.Source.Curve, iterator.ArrayIndex];
 
 				// A row whose value count differs from SampleCount is skipped whole, so
 				// values[bin] cannot index out of range.
-				if (values.Length == mitTool.SampleCount) {
+				if (values != null && values.Length == mitTool.SampleCount) {
 					for (int bin = 0; bin < mitTool.SampleCount; bin++) {
 						if (iterator != null) {
 							bool process = true;
