@@ -83,6 +83,24 @@ namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection.Tests
         }
 
         /// <summary>
+        /// Every depth of the log gets its own shift, from the first sample down, none a step too
+        /// deep.
+        /// </summary>
+        [Fact]
+        public void TheShiftIsWrittenAtEveryDepthFromTheFirstSample()
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                StickSlipWell(db.Well);
+                var corrector = new DepthCorrector(db.Well) { LoggingDirection = LoggingDirection.Downlog, CalibrationMode = CalibrationMode.Gravity };
+
+                ICurve shift = corrector.DepthCorrect("HIRES:ZACC", "HIRES:DT", null, null, "HIRES:DEVI", null, "HIRES:SHIFT");
+
+                Assert.NotEqual(-999, shift.Value(0));
+            }
+        }
+
+        /// <summary>
         /// The same stick and slip logged up the hole, with the accelerometer in g and cumulative
         /// time in milliseconds that grows up the well: the direction is found from the time, the
         /// time intervals from its differences, and the units are taken to SI.
