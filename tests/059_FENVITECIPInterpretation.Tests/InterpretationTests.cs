@@ -165,4 +165,14 @@ public class InterpretationTests : IDisposable
         Assert.False(set.CheckInput(null, (FENVITEC.IP.Services.Interfaces.MessageBox.IMessageBoxWithShowDetails)null));
         Assert.Null(well.FindCurve("GRX"));
     }
+
+    [Fact]
+    public void ACalculationWithAnInputCurveMissingFromTheWellFailsAndWritesNothing()
+    {
+        var set = NewTwoZoneSet();
+        set.set_InCrvName((int)ScaleInput.GammaRay, "NOGR");
+
+        Assert.False(set.CalculateAllZones(null));
+        Assert.Null(well.FindCurve("GRX"));
+    }
 }
