@@ -129,5 +129,23 @@ namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView.Tests
                 }
             }
         }
+
+        [Fact]
+        public void AnotherToolChosenIsCheckedAgainBeforeItIsDrawn()
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                AddTool(db.Well).Sector1Alignment = RotationalTool.SectorAlignmentTypes.Center;
+                using (var editor = NewEditor(db.Well))
+                {
+                    var settings = editor.ThreeDimensionalView.ThreeDimensionalViewSettings;
+                    Assert.True(settings.CanToolBeRendered);
+
+                    settings.Tool = new Image360Tool { Name = "No data" };
+
+                    Assert.False(settings.CanToolBeRendered);
+                }
+            }
+        }
     }
 }
