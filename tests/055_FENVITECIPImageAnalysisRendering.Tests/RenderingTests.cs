@@ -42,7 +42,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering.Tests
             return tool;
         }
 
-        private static Bitmap Render(IWell well, Tool tool, ColorMappingTypes mapping)
+        private static ToolDrawingSettings Settings(IWell well, ColorMappingTypes mapping)
         {
             var settings = new ToolDrawingSettings
             {
@@ -56,8 +56,13 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering.Tests
             settings.PaletteSettings.Normalization = mapping;
             for (int i = 0; i < settings.PaletteSettings.Palette.Length; i++)
                 settings.PaletteSettings.Palette[i] = i | (255 - i) << 16; // red rising, blue falling, as the palette files hold them
+            return settings;
+        }
+
+        private static Bitmap Render(IWell well, Tool tool, ColorMappingTypes mapping)
+        {
             using (var renderer = ToolRendererFactory.Instance.CreateToolRenderer(tool))
-                return renderer.DrawNonThreaded(settings).Bitmap;
+                return renderer.DrawNonThreaded(Settings(well, mapping)).Bitmap;
         }
 
         [Fact]
@@ -78,6 +83,18 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering.Tests
                         Assert.Equal(right, bitmap.GetPixel(x, 3));
                     }
                 }
+            }
+        }
+
+        [Fact]
+        public void ARendererStoppedOnceDrawsTheNextImage()
+        {
+            using (var db = new ImageAnalysisWell())
+            using (var renderer = ToolRendererFactory.Instance.CreateToolRenderer(Scanner(db.Well)))
+            {
+                renderer.Abort(false);
+
+                Assert.NotNull(renderer.DrawNonThreaded(Settings(db.Well, ColorMappingTypes.Static)));
             }
         }
 
