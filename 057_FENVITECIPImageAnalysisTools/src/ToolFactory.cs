@@ -562,7 +562,6 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
         {
             XmlAttribute stageAngleAttr = stageNode.OwnerDocument.CreateAttribute("Angle");
             // Stage values are written with the invariant culture, so 37.2 is always "37.2".
-            // Double.Parse below also depends on the culture.
             stageAngleAttr.Value = stageAngle.ToString(CultureInfo.InvariantCulture);
             stageNode.Attributes.Append(stageAngleAttr);
 
@@ -577,7 +576,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
                 string armAngleString = armNode.Attributes["Angle"].Value;
                 // Throws if an arm has no Angle attribute or a value that cannot be parsed. Arms
                 // whose angle matches none of the given angles exactly are dropped.
-                double armAngle = Double.Parse(armAngleString);
+                double armAngle = Double.Parse(armAngleString, CultureInfo.InvariantCulture);
 
                 bool shouldIncludeArm = false;
                 foreach (double specifiedArmAngle in armAngles)
@@ -593,7 +592,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
                     string armVerticalOffsetString = armNode.Attributes["VerticalOffset"].Value;
                     // The result is discarded. The call only makes a missing or unparsable
                     // VerticalOffset throw.
-                    Double.Parse(armVerticalOffsetString);
+                    Double.Parse(armVerticalOffsetString, CultureInfo.InvariantCulture);
 
                     XmlNode newArmNode = armNode.CloneNode(true);
                     newArmsNode.AppendChild(newArmNode);
