@@ -221,10 +221,10 @@ namespace FENVITEC.IP.Kernel.GDITCanvas
 			}
 			set
 			{
-				// Changes only the alpha byte and does not drop a cached brush; set the alpha
-				// before other settings so it takes effect. Alpha also decides how a later image
-				// is faded.
+				// Drops the cached brush so the next DotNetBrush read uses the new alpha. Alpha
+				// also decides how a later image is faded.
 				this.color = System.Drawing.Color.FromArgb(value, this.color);
+				DisposeBrush();
 			}
 		}
 		
