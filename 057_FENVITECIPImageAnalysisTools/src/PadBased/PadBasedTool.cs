@@ -633,14 +633,14 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
 
         internal override void SortContents()
         {
-            // A single stage is left unsorted, and so are its contents.
+            // A single stage needs no ordering, but every stage's own contents are always sorted.
             if (Stages.Count > 1)
             {
                 Stages.Sort(Stage.SortByHorizontalOffset);
-                foreach (Stage stage in Stages)
-                {
-                    stage.SortContents();
-                }
+            }
+            foreach (Stage stage in Stages)
+            {
+                stage.SortContents();
             }
         }
         public override List<ICurve> GetAllCurves()
