@@ -50,5 +50,41 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Tests
                 Assert.Equal("IMG", loadedScanner.Source.Name);
             }
         }
+
+        private static DipmeterTool SaveAndReadBackOneArmDipmeter(float stageVerticalOffset, params float[] padHorizontalOffsets)
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                var dipmeter = new DipmeterTool { Name = "Dipmeter" };
+                var stage = new Stage { VerticalOffset = stageVerticalOffset };
+                dipmeter.Stages.Add(stage);
+                var arm = new Arm();
+                foreach (float offset in padHorizontalOffsets)
+                {
+                    var pad = new DefinedPad { HorizontalOffset = offset };
+                    pad.ButtonCollections.Add(new ButtonRow { Count = 4, HorizontalStep = 0.2f });
+                    arm.Pads.Add(pad);
+                }
+                stage.Arms.Add(arm);
+                db.Well.Get<IImageAnalysisCollections>().ImageTools.Add(dipmeter);
+                return (DipmeterTool)db.SaveAndReopen().Get<IImageAnalysisCollections>().ImageTools.Single();
+            }
+        }
+
+        [Fact]
+        public void PadsOfASingleArmAreReadBackFromLeftToRight()
+        {
+            var arm = SaveAndReadBackOneArmDipmeter(0, 1.5f, -1.5f).Stages.Single().Arms.Single();
+            Assert.Equal(new[] { -1.5f, 1.5f }, arm.Pads.Select(p => p.HorizontalOffset));
+        }
+
+        [Fact]
+        public void MaximumButtonVerticalOffsetFollowsTheStageOffsetFlag()
+        {
+            var arm = SaveAndReadBackOneArmDipmeter(5, 0).Stages.Single().Arms.Single();
+            var pad = (DefinedPad)arm.Pads.Single();
+            Assert.Equal(5, pad.GetMaximumTotalButtonVerticalOffset(true, false));
+            Assert.Equal(0, pad.GetMaximumTotalButtonVerticalOffset(false, false));
+        }
     }
 }
