@@ -46,6 +46,46 @@ namespace FENVITEC.IP.Kernel.GDITCanvas.Tests
         }
 
         [Fact]
+        public void PenAndBrushTakeANewAlphaAfterTheyHaveDrawn()
+        {
+            using (var bitmap = new Bitmap(40, 40))
+            using (IPCanvas canvas = new TCanvas(bitmap))
+            {
+                canvas.Clear(Color.White);
+                canvas.Pen.Color = Red;
+                canvas.Brush.Color = Blue;
+                canvas.PolyLine(new[] { new TPoint(0, 5), new TPoint(40, 5) });
+                canvas.FillRect(TRect.Create(0, 10, 40, 20));
+                canvas.Pen.Alpha = 0;
+                canvas.Brush.Alpha = 0;
+                canvas.PolyLine(new[] { new TPoint(0, 25), new TPoint(40, 25) });
+                canvas.FillRect(TRect.Create(0, 30, 40, 40));
+                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(20, 25).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(20, 35).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void CanvasTextIsSizedInPointsAndTakesTheNegativeHeightItReports()
+        {
+            using (var bitmap = new Bitmap(200, 60))
+            using (IPCanvas canvas = new TCanvas(bitmap))
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                canvas.Font.Size = 12;
+                canvas.TextOut(0, 0, "Wellbore");
+                using (var font = new Font(canvas.Font.Name, 12, FontStyle.Regular, GraphicsUnit.Point))
+                    Assert.Equal((int)graphics.MeasureString("Wellbore", font).Width, canvas.PenPos.X);
+
+                // A height of -16 pixels at 96 DPI is a 12 point font.
+                canvas.Font.Size = 8;
+                canvas.Font.Height = -16;
+                Assert.Equal(12, canvas.Font.Size);
+                canvas.TextOut(0, 20, "Wellbore");
+            }
+        }
+
+        [Fact]
         public void VclColoursAreReadWithRedInTheLowByteAndSystemColoursByIndex()
         {
             Assert.Equal(Color.FromArgb(0x00, 0x80, 0xFF), ColorConversion.TColorToDotNetColor(0x00FF8000));
