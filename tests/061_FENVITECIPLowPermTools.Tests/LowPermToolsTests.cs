@@ -49,6 +49,34 @@ namespace FENVITEC.IP.LowPermTools.Tests
         }
 
         [Fact]
+        public void ErcbZFactorConvergesToTheHallYarboroughValue()
+        {
+            Gas g = new Gas();
+            // At a reduced temperature of 1.3 and pressure of 5 both correlations give z near 0.72.
+            Near(g.ZR_HY_Calc(1.3, 5), g.ZR_ERCB_Calc(1.3, 5), 0.02);
+        }
+
+        [Fact]
+        public void AlKhafajiDeadOilViscosityAgreesWithBeggsRobinson()
+        {
+            Oil o = new Oil();
+            double rs = o.Rs(80, 10000);
+            double beggsRobinson = o.VO(80, 10000, rs);
+            o.DeadOilVisMethod = "AK";
+            // A 25 API oil at 80 C: about 6 cp dead by Al-Khafaji, 5.6 cp by Beggs-Robinson.
+            Near(beggsRobinson, o.VO(80, 10000, rs), 0.15);
+        }
+
+        [Fact]
+        public void StoneAndKelvinConvertToPoundsAndFahrenheit()
+        {
+            Units u = new Units();
+            Near(14, u.UconvertNU(1, "stone", "lbm"), 1e-6);
+            Near(32, u.UconvertNU(273.15, "K", "F"), 1e-9);
+            Near(212, u.UconvertNU(373.15, "K", "F"), 1e-9);
+        }
+
+        [Fact]
         public void AdsorbedGasFollowsTheExtendedLangmuirIsotherm()
         {
             Gas g = new Gas { YC1 = 0.8, YCO2 = 0.2, Pres = 5000 };
