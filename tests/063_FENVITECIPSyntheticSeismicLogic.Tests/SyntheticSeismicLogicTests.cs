@@ -60,6 +60,33 @@ public class SyntheticSeismicLogicTests : IDisposable
     }
 
     [Fact]
+    public void ASonicStartingAboveEveryCheckshotIsCalibratedOnlyWhereTheCheckshotsReach()
+    {
+        // Time zero is at 1020 m, below the top of the sonic.
+        var sonic = seismicWell.NewCurve("DT", "us/m", depth => 400);
+        var parameters = new GenerateTimeCurveParameters
+        {
+            InputSonicOrVelocityCurveNo = sonic.ID,
+            InputSonicOrVelocityCurveType = InputCurveType.Sonic,
+            InputSonicOrVelocityCurveUnits = "us/m",
+            TvdDepthCurveNo = seismicWell.Main.DepthCurve.ID,
+            OutputTimeUnits = "s",
+            OutputOneWayTimeCurveName = "OWT",
+            OwtOutputCurveSet = "MAIN",
+            CheckshotPairs = new List<UnitlessDepthTimePair> { new UnitlessDepthTimePair(1020, 0), new UnitlessDepthTimePair(1100, 32) },
+            CheckshotTimeUnits = "ms",
+            CheckshotDepthUnits = "m",
+            CheckshotDepthReferenceCurveNo = seismicWell.Main.DepthCurve.ID
+        };
+
+        new TimeCurveGenerationManager(parameters).GenerateTimeCurve(Well);
+
+        var owt = Well.FindCurve("OWT");
+        Assert.Equal(LogicHelper.IPNullValue, owt.Value(10));
+        Assert.Equal(0.012, owt.Value(50), 4);
+    }
+
+    [Fact]
     public void AVelocityLogCalibratedWithAReplacementVelocityGivesTheTimeCurveOfItsSonic()
     {
         // 2500 m/s is the 400 us/m of the sonic: the unit service turns velocities into slownesses.
@@ -142,6 +169,23 @@ public class SyntheticSeismicLogicTests : IDisposable
         Assert.Empty(errors);
         Assert.Equal(-2, fromFile.ConvolvableData.MinIndex);
         Assert.Equal(new[] { 0.1, 0.5, 1, 0.5, 0.1 }, Enumerable.Range(-2, 5).Select(fromFile.ConvolvableData.GetAmplitude));
+    }
+
+    [Fact]
+    public void AWaveletFileInSecondsWithABlankLineIsCentredOnZeroAtItsOwnRateAndAnother()
+    {
+        string file = Path.Combine(seismicWell.Folder, "wavelet.txt");
+        File.WriteAllLines(file, new[] { "Wavelet", "Time (sec) Amplitude", "", "-0.004 0.1", "-0.002 0.5", "0 1", "0.002 0.5", "0.004 0.1" });
+        var imported = new WaveletParameters { WaveletType = WaveletTypeName.Imported };
+        var errors = new List<FENVITEC.IP.SyntheticSeismic.Data.Validation.ValidationError<WaveletErrorElement>>();
+        var generator = new WaveletGenerator(imported);
+        generator.ImportAsciiWaveletData(file, errors);
+
+        Assert.Empty(errors);
+        Assert.Equal(-2, generator.GenerateWavelet().ConvolvableData.MinIndex);
+        var resampled = generator.GenerateWavelet(1).ConvolvableData;
+        Assert.Equal(new[] { -4, 4 }, new[] { resampled.MinIndex, resampled.MaxIndex });
+        Assert.Equal(1, resampled.GetAmplitude(0), 6);
     }
 
     [Fact]
