@@ -175,5 +175,21 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Tests
             window.ConvertWellPathCommand.Execute(null);
             Assert.Contains("C-1 - Well Grid System is the same", messages.Shown.Last());
         }
+
+        [Fact]
+        public void WellsSharingANameAreEachReportedWhenTheirWellPathsCannotBeConverted()
+        {
+            CoordinateConversionService.InstalledSystems().Update(new[] { Utm31, Utm32 });
+            var wells = OpenDatabase("Twins", "T-1", "T-1").Wells.ToArray();
+            var messages = new Messages();
+            var window = new WellCoordinateReferenceSystemCorrectionViewModel(Conversion, new ChosenWells(wells), FENVITEC.IP.Misc.Units.Misc.GetCoordinateHelper(), null, messages);
+            window.Initialise(new CustomCommand(() => { }, () => true));
+            window.SelectWellsCommand.Execute(null);
+            window.SelectedWellPathGrid = window.AvailableGrids.Single(g => g.Id == 32632);
+
+            window.ConvertWellPathCommand.Execute(null);
+
+            Assert.Equal("Error: Conversion failed for all wells:" + System.Environment.NewLine + "T-1 - Well path is not Absolute" + System.Environment.NewLine + "T-1 - Well path is not Absolute", messages.Shown.Last());
+        }
     }
 }

@@ -109,6 +109,30 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Tests
         }
 
         [Fact]
+        public void ATermOnTheDatabasesThemselvesFindsTheMatchingDatabase()
+        {
+            var tool = NewTool();
+            tool.QueryTerms.Clear();
+            tool.QueryTerms.Add(Term(tool, "IpDatabase", "Location", "contains", "North"));
+
+            var databases = tool.RunQuery<IpDatabase, object>(null);
+
+            Assert.Null(tool.QueryException);
+            Assert.Equal("North", Path.GetFileName(Assert.Single(databases).Location));
+        }
+
+        [Fact]
+        public void SavingTheWellListOfAQueryThatFailsReportsTheFailure()
+        {
+            var tool = NewTool();
+            metadata.Location = Folder;
+
+            tool.SaveWellList();
+
+            Assert.NotNull(tool.QueryException);
+        }
+
+        [Fact]
         public void SavedQueryTermsReopenWithTheToolHoldingOnlyTheCompleteOnes()
         {
             var tool = NewTool();
