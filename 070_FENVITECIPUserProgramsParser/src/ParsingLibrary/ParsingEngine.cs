@@ -162,7 +162,7 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
             // When reading the parameters fails, nothing is written and ParsingErrors stays empty.
             if (error == false)
             {
-                StreamReader codeInputStreamReader = new StreamReader(File.Open(codeInputFile, FileMode.Open));
+                StreamReader codeInputStreamReader = new StreamReader(File.Open(codeInputFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
 
                 // Sets the position of the streamreader to the start of the relevant part of the
                 // code
