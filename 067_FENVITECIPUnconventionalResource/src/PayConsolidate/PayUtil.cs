@@ -136,7 +136,7 @@ namespace FENVITEC.IP.UnconventionalResources.PayConsolidate
 
                 for (int w = 0; w < data.WellListSelected.Count; w++)
                 {
-                    string wellName = data.WellListSelected[w].Trim();
+                    string wellName = data.WellListSelected[w];
                     int wellNameIndex = data.WellNameList.IndexOf(wellName);
 
                     if (wellNameIndex != -1)

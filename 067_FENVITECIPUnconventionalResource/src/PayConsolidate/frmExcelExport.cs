@@ -109,7 +109,7 @@ namespace FENVITEC.IP.UnconventionalResources.PayConsolidate
 
                 for( int i = 0; i < checkedListBox1.CheckedItems.Count; i++ )
                 {
-                    data.WellListSelected.Add( checkedListBox1.CheckedItems[i].ToString().Trim() );
+                    data.WellListSelected.Add( checkedListBox1.CheckedItems[i].ToString() );
                 }
             }//End if checkedListBox1.CheckedItems.Count != 0
 
