@@ -84,6 +84,32 @@ namespace FENVITEC.IP.UnconventionalResources.Tests
         }
 
         [Fact]
+        public void AFirstSelectedWellMissingFromTheJobLeavesTheHeadersAndTheExport()
+        {
+            data.WellListSelected.Insert(0, "Well Gone");
+            pu.CreateZoneSummary(data, true);
+            Assert.Equal("Top Measured Depth", data.ZoneSummary[0][0, 4]);
+            Assert.Equal("150.000", data.ZoneSummary[2][3, 5]);
+
+            // A failed export is reported in a message box, which is closed.
+            Timer close = new Timer { Interval = 50 };
+            close.Tick += (s, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().ToList()) open.Close(); };
+            close.Start();
+            pu.ExcelFile = Path.Combine(root, "pay.csv");
+            bool written = pu.WriteZoneSummary(data);
+            close.Stop();
+            Assert.True(written);
+            Assert.Contains("\"\",\"\",\"\",\"\",\"\",\"\",", File.ReadAllText(pu.ExcelFile));
+        }
+
+        [Fact]
+        public void PickingTheParametersAgainKeepsEachUnitBesideItsParameter()
+        {
+            pu.CreateParmList(data);
+            Assert.Equal(data.ParmList.Count, data.ParmUnitList.Count);
+        }
+
+        [Fact]
         public void OnlyStorageCapacityAndShaleLimitsReportsLoad()
         {
             int error;

@@ -144,6 +144,51 @@ namespace FENVITEC.IP.UnconventionalResources.Tests
         }
 
         [Fact]
+        public void FluidFormHandsThePickedCorrelationsToTheGasAndOil()
+        {
+            frmFluid form = new frmFluid(g, o, w);
+            form.Show();
+            Find<ComboBox>(form, "listBoxGZ").SelectedIndex = 1;
+            Find<ComboBox>(form, "listBoxOUSVis").SelectedIndex = 1;
+            Assert.Equal("ERCB", g.ZMethod);
+            Assert.Equal("AM", o.UsOilVisMethod);
+        }
+
+        [Fact]
+        public void UnitsFormConvertsTheNumberTypedBeforeEnter()
+        {
+            frmUnits form = new frmUnits();
+            form.Show();
+            Find<TextBox>(form, "txtUnit1").Text = "m";
+            Find<TextBox>(form, "txtUnit2").Text = "ft";
+            Find<TextBox>(form, "txtVal1").Text = "2";
+            // Enter presses the accept button while the number box keeps the focus.
+            ((Button)form.AcceptButton).PerformClick();
+            Assert.Equal(un.UconvertNU(2, "m", "ft"), double.Parse(Find<TextBox>(form, "txtVal2").Text), 6);
+        }
+
+        [Fact]
+        public void ParameterFileSavedByTheToolLoadsBack()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "067f-" + Guid.NewGuid().ToString("N") + ".txt");
+            r.Gr = 123.25;
+            r.Phi = 0.0625;
+            FileIO.SaveFileContents(g, o, r, w, file);
+            Rock loaded = new Rock();
+
+            // A file that cannot be read is reported in a message box, which is closed.
+            Timer close = new Timer { Interval = 50 };
+            close.Tick += (s, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().ToList()) open.Close(); };
+            close.Start();
+            FileIO.LoadFileContents(new Gas(), new Oil(), loaded, new Water(), File.ReadAllLines(file));
+            close.Stop();
+            File.Delete(file);
+
+            Assert.Equal(123.25, loaded.Gr);
+            Assert.Equal(0.0625, loaded.Phi);
+        }
+
+        [Fact]
         public void ResistivityFormLinksSalinityAndResistivity()
         {
             frmResist form = new frmResist();
