@@ -59,6 +59,18 @@ namespace FENVITEC.IP.UserPrograms.Parser.Tests
         }
 
         [Fact]
+        public void ALineEndingInAFunctionNameIsTranslatedWithoutStoppingTheRun()
+        {
+            string source = Write("ending.lls", "INPUT", "GR REAL", "LOCAL", "OUTPUT", "START:", "X = GR + ABS", "Y = 2");
+            string output = Path.Combine(root, "UsersCode.vb");
+            ParsingEngine engine = Engine(ESourceLanguages.Loglan);
+
+            engine.ParseCode(source, output);
+
+            Assert.Contains("\nX = GR(index) + ABS\nY = 2\n", File.ReadAllText(output).Replace("\r", ""));
+        }
+
+        [Fact]
         public void NestedSingleLineIfIsReportedByThePreprocessor()
         {
             string source = Write("nested.pup", "P~1~x~1~GR~Gamma~~~GAPI~0~",
@@ -100,6 +112,28 @@ namespace FENVITEC.IP.UserPrograms.Parser.Tests
             Assert.Equal(new[] { "GR" }, reader.GenericInputs.Select(p => p.Name));
             ParseException error = (ParseException)Assert.Single(reader.ParsingErrors);
             Assert.Equal("In line \"BAD~Bad~~~~x~\", the column \"Input/Output\" contains the value \"x\", which is not valid.", error.GetErrorLine());
+        }
+
+        [Fact]
+        public void TheLastPowerLogParameterIsReadWhenTheFirstLineEndsWithIt()
+        {
+            PowerLogParametersReader reader = new PowerLogParametersReader(Reader("P~1~x~2~GR~Gamma~~~GAPI~0~VSH~Shale~~~V/V~1"));
+
+            Assert.Equal(new[] { "GR" }, reader.GenericInputs.Select(p => p.Name));
+            Assert.Equal(new[] { "VSH" }, reader.GenericOutputs.Select(p => p.Name));
+        }
+
+        [Fact]
+        public void AScriptAfterOneWhoseParametersFailedGetsItsOwnParameters()
+        {
+            string output = Path.Combine(root, "UsersCode.vb");
+            ParsingEngine engine = Engine(ESourceLanguages.PowerLog);
+            engine.ParseCode(Write("nocount.pup", "PowerLog~1~x", "X = GR"), output);
+
+            engine.ParseCode(Write("good.pup", "P~1~x~1~GR~Gamma~~~GAPI~0~",
+                "'-------------ADD YOUR CODE BELOW THIS LINE-----------------", "X = GR"), output);
+
+            Assert.Contains("      X = GR(index)", File.ReadAllText(output));
         }
 
         [Fact]
