@@ -26,6 +26,21 @@ namespace FENVITEC.IP.Units.Tests
         }
 
         [Fact]
+        public void UnitTextIsReadAsTheUnitItNames()
+        {
+            Func<UnitCatalogue.UnitCategories, string, UnitCatalogue.UnitTypes> read =
+                (category, text) => UnitCatalogue.GetCategory(category).GetUnitFromString(text).Type;
+            Assert.Equal(UnitCatalogue.UnitTypes.Miles, read(UnitCatalogue.UnitCategories.Length, "miles"));
+            Assert.Equal(UnitCatalogue.UnitTypes.PermSquaredMeters, read(UnitCatalogue.UnitCategories.Permeability, "m²"));
+            Assert.Equal(UnitCatalogue.UnitTypes.Microseconds, read(UnitCatalogue.UnitCategories.Time, "microseconds"));
+            Assert.Equal(UnitCatalogue.UnitTypes.CubicMetres, read(UnitCatalogue.UnitCategories.Volume, "cubic metres"));
+            Assert.Equal(UnitCatalogue.UnitTypes.ImperialGallons, read(UnitCatalogue.UnitCategories.Volume, "imperial gallons"));
+            Assert.Equal(UnitCatalogue.UnitTypes.USGallons, read(UnitCatalogue.UnitCategories.Volume, "gal (US)"));
+            Assert.Equal(UnitCatalogue.UnitTypes.USFluidOunces, read(UnitCatalogue.UnitCategories.Volume, "fl oz (US)"));
+            Assert.Equal(UnitCatalogue.UnitTypes.Miles, UnitCatalogue.GetUnit("miles").Type);
+        }
+
+        [Fact]
         public void ConvertsWithinACategoryAndRefusesAcrossCategories()
         {
             Unit metres = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Metres);
@@ -83,6 +98,14 @@ namespace FENVITEC.IP.Units.Tests
             path.Magnitude = new Scalar(2);
             Assert.Equal(2, path.ToCartesian().Y, 9);
             Assert.Equal(Math.PI / 4, path.ValidateAngle(3 * Math.PI / 4), 9);
+        }
+
+        [Fact]
+        public void ATrajectoryInFeetGivesItsCartesianComponentsInFeet()
+        {
+            var path = new Trajectory { DeviationDegrees = 90, AzimuthDegrees = 90 };
+            path.Magnitude = new Scalar(UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet), 2);
+            Assert.Equal(2, path.ToCartesian().Y, 9);
         }
     }
 }
