@@ -272,8 +272,8 @@ namespace Callemex.Bulk
 
             var formationTopPickLookupForCurrentFormationTopPicks = GetFormationTopsFromPocoContext(context, formationTopPicks);
 
-            //group them by bore name
-            var topGroups = formationTopPicks.GroupBy(x => new { x.BoreholeId, x.FormationTopNameId });
+            //group them by bore name, author
+            var topGroups = formationTopPicks.GroupBy(x => new { x.BoreholeId, x.FormationTopNameId, x.OwningAuthorId });
 
             foreach (var topGroup in topGroups)
             {
