@@ -30,6 +30,35 @@ namespace Callemex.Tests
         }
 
         [Fact]
+        public void ASecondCallGivesTheSameGridAgain()
+        {
+            var linear = new Interpolation(new float[] { 10, 12, 14 }, new[] { 2f, 6f, 10f }, 10, 1, 5);
+
+            Assert.Equal(new[] { 2f, 4f, 6f, 8f, 10f }, linear.GetInterpolatedPoints(InterpolationMethod.Linear));
+            Assert.Equal(new[] { 2f, 4f, 6f, 8f, 10f }, linear.GetInterpolatedPoints(InterpolationMethod.Linear));
+        }
+
+        [Fact]
+        public void CubicMethodsPassAParabolaThroughExactlyThreePoints()
+        {
+            foreach (var method in new[] { InterpolationMethod.NevilleCubicPolynomial, InterpolationMethod.LagrangeCubicPolynomial })
+            {
+                Assert.Equal(new[] { 0f, 0.25f, 1f, 2.25f, 4f }, new Interpolation(new float[] { 0, 1, 2 }, new[] { 0f, 1f, 4f }, 0, 0.5, 5).GetInterpolatedPoints(method));
+            }
+        }
+
+        [Fact]
+        public void AGridEndingBeforeTheFirstPointStaysItsSizeAndNull()
+        {
+            var x = new float[] { 10, 11, 12, 13 };
+
+            foreach (var method in new[] { InterpolationMethod.NevilleCubicPolynomial, InterpolationMethod.LagrangeCubicPolynomial })
+            {
+                Assert.Equal(new[] { Null, Null, Null }, new Interpolation(x, x, 0, 1, 3).GetInterpolatedPoints(method));
+            }
+        }
+
+        [Fact]
         public void OnePointLandsInTheNearestSlotAndBadArgumentsAreRefused()
         {
             Assert.Equal(new[] { Null, Null, 7f, Null }, new Interpolation(new[] { 101.2f }, new[] { 7f }, 100, 0.5, 4).GetInterpolatedPoints(InterpolationMethod.NevilleCubicPolynomial));

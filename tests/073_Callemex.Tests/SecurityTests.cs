@@ -1,4 +1,5 @@
 using System.Net;
+using Callemex.Security;
 using Xunit;
 
 namespace Callemex.Tests
@@ -16,6 +17,15 @@ namespace Callemex.Tests
             NetworkCredential credential = uri.Credential;
             Assert.Equal(new[] { "CORP", "jdoe", "s3cret!" }, new[] { credential.Domain, credential.UserName, credential.Password });
             Assert.Equal(string.Empty, new ExtendedUri { SecuredHash = "not a hash" }.Password);
+        }
+
+        [Fact]
+        public void APasswordGivenOnlyAsItsHashIsReadBackWithTheDefaultSalt()
+        {
+            var password = new CustomPassword(null, CustomPassword.EncryptPassword("s3cret!"));
+
+            Assert.Equal("s3cret!", password.Password);
+            Assert.True(password.IsValid());
         }
     }
 }
