@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.IO;
 using Callemex.Configuration;
@@ -38,6 +39,24 @@ namespace Callemex.Tests
 
             var survey = new Survey3DGeometry(200, 100, 5, 50, 1, 2);
             Assert.Equal(new[] { 100.0, 200, 5, 50 }, new[] { survey.FirstLine, survey.LastLine, survey.FirstCrossLine, survey.LastCrossLine });
+        }
+
+        [Fact]
+        public void TwoMissingRectanglesAreEqual()
+        {
+            Rectangle none = null;
+
+            Assert.True(none == null);
+            Assert.False(none != null);
+        }
+
+        [Fact]
+        public void RemoveAllKeepsTheOrderOfTheItemsLeft()
+        {
+            var items = new Collection<string> { "a", "b", "a", "c" };
+
+            Assert.Equal(1, items.RemoveAll(i => i == "c"));
+            Assert.Equal(new[] { "a", "b", "a" }, items);
         }
 
         [Fact]
