@@ -32,6 +32,15 @@ namespace Callemex.Data.Tests
                 set { ValidateStringProperty("Name", Name, value, Poco.Name, false, 10, false, p => Poco.Name = p, p => { }, () => { }); }
             }
 
+            /// <summary>
+            /// A date that may not be emptied: the refusal is kept as the attempted value.
+            /// </summary>
+            public System.DateTime? CreateDate
+            {
+                get { return GetPropertyValue("CreateDate", Poco.CreateDate); }
+                set { ValidateDateTimeProperty("CreateDate", CreateDate, value, Poco.CreateDate, p => Poco.CreateDate = p, p => { if (p == null) throw new System.ArgumentNullException("CreateDate"); }); }
+            }
+
             public override string EntitySetName
             {
                 get { return "CountrySet"; }
@@ -66,6 +75,18 @@ namespace Callemex.Data.Tests
             Assert.True(country.IsEntityValid);
             Assert.Equal("Sweden", country.Name);
             Assert.Equal("Norway", country.ChangeTracker.OriginalValues["Name"]);
+        }
+
+        [Fact]
+        public void ARefusedEmptyDateReadsBackAsEmpty()
+        {
+            var country = new CountryEntity { CreateDate = new System.DateTime(2020, 1, 2) };
+
+            country.CreateDate = null;
+
+            Assert.True(country.HasError("CreateDate"));
+            Assert.Null(country.CreateDate);
+            Assert.Equal(new System.DateTime(2020, 1, 2), country.Poco.CreateDate);
         }
 
         [Fact]
