@@ -269,9 +269,10 @@ namespace Callemex.Entities.Data {
                 var tinitialpotentialorproduction = entity.CreateBaseTableEntityFromViewEntity<TTestOfInitialPotentialOrProduction>(context);
                 tinitialpotentialorproduction.TestHeaderId = entity.ProductionTestHeaderId;
                 // The borehole is taken from the header when the header is loaded, which keeps the
-                // view record consistent with it.
+                // view record and the base row consistent with it.
                 if (entity.ProductionTestHeader.IsNotNull()) {
                     entity.BoreholeId = entity.ProductionTestHeader.BoreholeId;
+                    tinitialpotentialorproduction.BoreholeId = entity.BoreholeId;
                 }
                 // A missing, zero or negative production type is stored as -1 in both records. For
                 // example, a type of 0 or null becomes -1, while a type of 3 is kept.
