@@ -47,6 +47,19 @@ namespace Callemex.Entities.Tests
         }
 
         [Fact]
+        public void ChangingAPermissionsAllowKeepsTheStoredValueAsTheOriginal()
+        {
+            var permission = new Permission();
+            permission.AcceptChanges();
+            permission.StartTracking();
+
+            permission.Allow = "yes";
+
+            Assert.Equal("1", permission.Allow);
+            Assert.Equal("0", permission.ChangeTracker.OriginalValues["Allow"]);
+        }
+
+        [Fact]
         public void WhereInKeepsOnlyTheGivenValues()
         {
             var ids = new[] { 1, 2, 3, 4 }.AsQueryable();
