@@ -3,10 +3,13 @@ using System.Linq;
 using FENVITEC.IP.API;
 using FENVITEC.IP.ImageAnalysis.Data.Coordinates;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
+using FENVITEC.IP.ImageAnalysis.Data.Measurements;
 using FENVITEC.IP.ImageAnalysis.Data.Primitives;
 using FENVITEC.IP.ImageAnalysis.Data.Statistics;
+using FENVITEC.IP.ImageAnalysis.Data.Utils;
 using FENVITEC.IP.Services;
 using FENVITEC.IP.Services.Interfaces.ImageAnalysis;
+using FENVITEC.IP.Units;
 using Xunit;
 
 namespace FENVITEC.IP.ImageAnalysis.Data.Tests
@@ -82,6 +85,44 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Tests
             double cosine = Math.Abs(mean.VectorMean.X * expected.X + mean.VectorMean.Y * expected.Y + mean.VectorMean.Z * expected.Z);
             Assert.True(cosine > 0.999, "The mean is " + cosine + " from the cluster's centre.");
             Assert.Equal(5, mean.NumberOfSamplePoints);
+        }
+
+        [Fact]
+        public void APoleDueSouthLiesAtAzimuth180()
+        {
+            double azimuth, inclination, radius;
+            new Point3(0, -1, 1, 1).ToSphericalGeologicalCoordinatesDegrees(out azimuth, out inclination, out radius);
+            Assert.Equal(180, azimuth, 6);
+        }
+
+        [Fact]
+        public void PadOneOnTheHighSideOfAnOverturnedHoleFacesAwayFromTheHoleAzimuth()
+        {
+            Assert.Equal(210, GeometryFunctions.CalculatePad1Azimuth(30, 120, 0), 6);
+        }
+
+        [Fact]
+        public void TraceLengthAddsUpRelativeStepsAndReadsPointsInTheirOwnUnits()
+        {
+            var relative = new Trace { Relative = true };
+            relative.Points.Add(new RelativeLocation());
+            relative.Points[0].MeasuredDepth.Value = 1000;
+            relative.Points.Add(new RelativeLocation());
+            relative.Points[1].MeasuredDepth.Value = 2;
+            Assert.Equal(2, relative.Length, 6);
+
+            // Two points a foot either side of the axis at one depth lie two feet apart.
+            var feet = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet);
+            var across = new Trace();
+            foreach (double bearing in new[] { 0.0, 180 })
+            {
+                var point = new RelativeLocation();
+                point.Distance.Unit = feet;
+                point.Distance.Value = 1;
+                point.Bearing.Value = bearing;
+                across.Points.Add(point);
+            }
+            Assert.Equal(0.6096, across.Length, 6);
         }
     }
 }

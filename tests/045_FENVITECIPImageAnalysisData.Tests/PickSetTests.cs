@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using FENVITEC.IP.ImageAnalysis.Data.DataTypes;
 using FENVITEC.IP.ImageAnalysis.Interfaces;
@@ -47,6 +49,40 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Tests
                 Assert.Equal(40, loadedFracture.Surface.PlanarOrientation.Angle.Value);
                 Assert.Equal(120, loadedFracture.Surface.PlanarOrientation.Azimuth.Value);
                 Assert.Same(loaded, loadedFracture.PickSet);
+            }
+        }
+
+        [Fact]
+        public void APickSetIsNamedAsAskedAndFoundAmongTheWellsTemporaryPickSets()
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                var pickSet = ServiceContainer.Instance.GetServiceThrowIfMissing<IImagePickSetService>().CreateImagePickSet(db.Well, "Scratch");
+                Assert.Equal("Scratch", pickSet.Name);
+                db.Well.Get<IImageAnalysisCollections>().TemporaryImagePickSets.Add(pickSet);
+
+                Assert.Same(pickSet, new PickSetManager(db.Well).FindPickSet(Guid.NewGuid().ToString(), "Scratch"));
+            }
+        }
+
+        [Fact]
+        public void BedsContainingEachOtherInACycleEndTheBedHierarchy()
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                var pickSet = (ImagePickSet)ServiceContainer.Instance.GetServiceThrowIfMissing<IImagePickSetService>().CreateImagePickSet(db.Well, "Picks");
+                var root = (BedBase)Pick(pickSet, DataTypeFactory.CreateDataType(pickSet, DT.Bed), 1001);
+                var upper = (BedBase)Pick(pickSet, DataTypeFactory.CreateDataType(pickSet, DT.Bed), 1002);
+                var lower = (BedBase)Pick(pickSet, DataTypeFactory.CreateDataType(pickSet, DT.Bed), 1003);
+                root.ContainedItemIDs = new List<Guid> { upper.ID };
+                upper.ContainerIDs = new List<Guid> { root.ID, lower.ID };
+                upper.ContainedItemIDs = new List<Guid> { lower.ID };
+                lower.ContainerIDs = new List<Guid> { upper.ID };
+                lower.ContainedItemIDs = new List<Guid> { upper.ID };
+
+                var levels = pickSet.GetBedHierarchy();
+
+                Assert.Equal(new[] { root, upper, lower }, levels.Select(level => level.Single()));
             }
         }
     }
