@@ -43,11 +43,10 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Measurements
                 //Keep track of the previous point and calculate the length of the line
                 Point3D previous = new Point3D() { X = int.MinValue };
 
-                int index = 0;
-                foreach (RelativeLocation p in Points)
+                for (int index = 0; index < Points.Count; index++)
                 {
                     //Convert the point to a Point3D
-                    Point3D relative = Point(index++).GetRelativePosition();
+                    Point3D relative = Point(index).GetRelativePosition();
 
                     //Have we been asked to close the trace
                     if (Closed)
