@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using System.Threading;
 
 namespace Callemex.Bulk
 {
@@ -30,7 +29,6 @@ namespace Callemex.Bulk
         {
             // Each new Random takes its seed from a new Guid, so calls made at the same moment
             // differ.
-            Thread.Sleep(20);
             var random = new Random(Guid.NewGuid().GetHashCode());
             var randomString = new StringBuilder(length);
 
