@@ -315,9 +315,9 @@ namespace Callemex.Entities.Data
                 return;
 
             //Is either pressure is negative?
-            if ((entity.FinalFlowingPressure != null && entity.FinalShutInPressure < 0) || 
-                (entity.FinalHydrostaticPressure != null && entity.InitialShutInPressure < 0) || 
-                (entity.InitialFlowingPressure != null && entity.InitialHydrostaticPressure < 0))
+            if ((entity.FinalFlowingPressure != null && entity.FinalFlowingPressure < 0) || (entity.FinalShutInPressure != null && entity.FinalShutInPressure < 0) || 
+                (entity.FinalHydrostaticPressure != null && entity.FinalHydrostaticPressure < 0) || (entity.InitialShutInPressure != null && entity.InitialShutInPressure < 0) || 
+                (entity.InitialFlowingPressure != null && entity.InitialFlowingPressure < 0) || (entity.InitialHydrostaticPressure != null && entity.InitialHydrostaticPressure < 0))
 
                 throw new System.IO.InvalidDataException(Callemex.Entities.Data.Properties.Resources.NegativePressure);
             if (entity.StartDepth != null && entity.EndDepth != null &&
