@@ -424,7 +424,7 @@ namespace Callemex.Entities.Data
             pickIdInContext.Join(pickNameIdInThisUserAuthor, p => p.FaultCutNameId, n => n.Id,
                                                       (p1, n1) => p1);
 
-            var tempList = entitiesInContext.Select(p => (double)p.Depth.Value).ToList();
+            var tempList = entitiesInContext.Where(p => p.Depth.HasValue).Select(p => (double)p.Depth.Value).ToList();
 
             foreach (var pick in pickDepthList)
             {
