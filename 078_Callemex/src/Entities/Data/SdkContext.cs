@@ -127,6 +127,7 @@ namespace Callemex.Entities.Data
         internal AuthoredName GetAuthoredName(string name, string abbrev, string namespaceName, int authorId, bool bCreateIfNotExist)
         {
             AuthoredName result = null;
+            authorId = authorId > 0 ? authorId : CurrentAuthorId;
             string key = namespaceName + ":" + name + ":" + authorId.ToString(CultureInfo.InvariantCulture);
 
             if (_authoredName.ContainsKey(key))
@@ -141,7 +142,7 @@ namespace Callemex.Entities.Data
             else
             {
                 // A non-positive author id falls back to CurrentAuthorId for the database lookup
-                // and for creation, but the cache key was already built from the id as passed in.
+                // and for creation, and the cache key is built from that same id.
                 authorId = authorId > 0 ? authorId : CurrentAuthorId;
                 GARRALIN.Kingdom.POCO.AuthoredName kn = PocoContext.AuthoredNameSet.FirstOrDefault(n => n.Name.Equals(name) && n.Namespace.Name.Equals(namespaceName) && n.OwningAuthorId == authorId);
 
@@ -400,7 +401,7 @@ namespace Callemex.Entities.Data
 
                 // Ids below 100 are raised to 100, so a new log type never gets an id below 100;
                 // an empty namespace gives a null maximum, which also ends up as 100.
-                if (result.TypeIdValue < 100)
+                if ((result.TypeIdValue == null) || (result.TypeIdValue < 100))
                 {
                     result.TypeIdValue = 100;
                 }
