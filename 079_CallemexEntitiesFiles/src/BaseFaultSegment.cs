@@ -288,8 +288,8 @@ namespace Callemex.Entities.Files
         }
 
         /// <summary>
-        /// Vertices without world coordinates are skipped, so this column is shorter than
-        /// PointCount when any are missing, shifting every later column on read.
+        /// Writes -1.0 for vertices without world coordinates, so every vertex still takes one slot
+        /// and the column stays PointCount long.
         /// </summary>
         internal void WriteWorldCoordinateX(BinaryWriter writer)
         {
@@ -298,6 +298,10 @@ namespace Callemex.Entities.Files
                 if (vertex.WorldCoordinates != null)
                 {
                     writer.Write(vertex.WorldCoordinates.Value.X);
+                }
+                else
+                {
+                    writer.Write(-1.0);
                 }
             }
         }
@@ -309,6 +313,10 @@ namespace Callemex.Entities.Files
                 if (vertex.WorldCoordinates != null)
                 {
                     writer.Write(vertex.WorldCoordinates.Value.Y);
+                }
+                else
+                {
+                    writer.Write(-1.0);
                 }
             }
         }
