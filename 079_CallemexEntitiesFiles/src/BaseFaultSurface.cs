@@ -429,8 +429,7 @@ namespace Callemex.Entities.Files
         /// </summary>
         internal Box GetBoundingBox(ZDomainType type)
         {
-            // Boxes are grown from their current extent rather than reset, so a box keeps any
-            // extent it already held before the refresh.
+            // Boxes are reset and rebuilt from the current segments on refresh.
             if (_isSegmentDataDirty)
             {
                 RefreshBoundingBox();
@@ -1122,6 +1121,8 @@ namespace Callemex.Entities.Files
         /// </summary>
         internal void RefreshBoundingBox()
         {
+            BoundingBoxTime = new Box();
+            BoundingBoxDepth = new Box();
             foreach (var segment in FaultSegments)
             {
                 UpdateBoundingBox(segment);
@@ -1378,7 +1379,7 @@ namespace Callemex.Entities.Files
             // Points are removed from the input segment's own vertex collection, so the input is
             // left empty.
             inputPoints.Remove(currentPoint);
-            var newSegmentUplink = -1;
+            var newSegmentUplink = inputSegment.Uplink;
             while (inputPoints.Count > 0)
             {
                 var nextPoint = inputPoints.First();
@@ -1415,8 +1416,8 @@ namespace Callemex.Entities.Files
             // add the last points we found to the last segment we were building
             currentSegment.AddPointsToSegment(newSegmentPoints, DepthType.MTW);
             currentSegment.Uplink = newSegmentUplink;
-            // The last piece of a chain has no downlink.
-            currentSegment.Downlink = -1;
+            // The last piece keeps the input segment's downlink.
+            currentSegment.Downlink = inputSegment.Downlink;
             returnSegment.Add(currentSegment);
 
             // return our collection containing the split segments to be used in place of our input segment.
