@@ -24,6 +24,7 @@ namespace Callemex.Entities.Files
             this.Length = blockHeader.Length;
             this.LowOffset = blockHeader.LowOffset;
             this.HighOffset = blockHeader.HighOffset;
+            this.IsAddressFree = blockHeader.IsAddressFree;
         }
 
         internal BlockHeader(ulong offset, uint size)
