@@ -106,7 +106,7 @@ namespace Callemex.Entities.Files
                         // The map is made from a shared-read stream so other writers can keep the
                         // file open; the stream is closed once the map exists.
                         using (FileStream fileStream = new FileStream(FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                            _mappedHorizon = System.IO.MemoryMappedFiles.MemoryMappedFile.CreateFromFile(fileStream, "temp", fileStream.Length, MemoryMappedFileAccess.Read, new MemoryMappedFileSecurity(), HandleInheritability.None, false);
+                            _mappedHorizon = System.IO.MemoryMappedFiles.MemoryMappedFile.CreateFromFile(fileStream, null, fileStream.Length, MemoryMappedFileAccess.Read, new MemoryMappedFileSecurity(), HandleInheritability.None, false);
                     }
                     else
                     {
@@ -668,7 +668,7 @@ namespace Callemex.Entities.Files
             // The map must be closed before the file length can change.
             MappedHorizon.Dispose();
 
-            long filesize = delta;
+            long filesize = (long)this.FileSize;
             if (delta != 0)
             {
                 // The growth is rounded up to the granularity, and the free tail grows by that
