@@ -36,8 +36,8 @@ namespace Callemex.Entities.Files
             }
             set
             {
-                // A write with no header is silently dropped.
-                if (_header != null)
+                // A write with no header or no label data is silently dropped.
+                if (_header != null && _header.LabelParametersExtra != null)
                     _header.LabelParametersExtra.LabelName = value;
             }
         }
@@ -53,7 +53,7 @@ namespace Callemex.Entities.Files
             }
             set
             {
-                if (_header != null)
+                if (_header != null && _header.LabelParametersExtra != null)
                     _header.LabelParametersExtra.FontName = value;
             }
         }
@@ -63,9 +63,9 @@ namespace Callemex.Entities.Files
         {
             get
             {
-                // This and the following numeric properties guard on the header rather than on its
-                // label data, and return 0 only when there is no header.
-                if (_header != null)
+                // This and the following numeric getters return 0 when there is no header or the
+                // header has no label data.
+                if (_header != null && _header.LabelParametersExtra != null)
                     return _header.LabelParametersExtra.FontSize;
                 return 0;
             }
@@ -81,7 +81,7 @@ namespace Callemex.Entities.Files
         {
             get
             {
-                if (_header != null)
+                if (_header != null && _header.LabelParametersExtra != null)
                     return _header.LabelParametersExtra.FontStyle;
                 return 0;
             }
@@ -97,7 +97,7 @@ namespace Callemex.Entities.Files
         {
             get
             {
-                if (_header != null)
+                if (_header != null && _header.LabelParametersExtra != null)
                     return _header.LabelParametersExtra.ColorIndex;
                 return 0;
             }
@@ -112,7 +112,7 @@ namespace Callemex.Entities.Files
         {
             get
             {
-                if (_header != null)
+                if (_header != null && _header.LabelParametersExtra != null)
                     return _header.LabelParametersExtra.LabelType;
                 return 0;
             }
@@ -127,7 +127,7 @@ namespace Callemex.Entities.Files
         {
             get
             {
-                if (_header != null)
+                if (_header != null && _header.LabelParametersExtra != null)
                     return _header.LabelParametersExtra.LabelPosition;
                 return 0;
             }
