@@ -15,6 +15,7 @@ namespace Callemex.Entities.Files
         private int _downlink;
         private int _consistency;
         private Collection<FaultVertex> _vertices;
+        private long _hasXY;
         
         internal FaultSubSegment()
         {
@@ -181,6 +182,7 @@ namespace Callemex.Entities.Files
             var surveyId = reader.ReadInt32();
             this.Consistency = reader.ReadInt32();
             long hasXY = reader.ReadInt32();
+            _hasXY = hasXY;
             is3DVertex = reader.ReadInt32();
             this.ReadCurrentSegmentXYZPoints(reader, is3DVertex, surveyId, hasXY);          
         }     
@@ -271,7 +273,7 @@ namespace Callemex.Entities.Files
          [ExcludeFromCodeCoverage]
         internal void WriteSegmentData(BinaryWriter writer)
         {
-            int has3DVertex = SurveyId > 0 ? 0 : 1;
+            int has3DVertex = SurveyId > 0 && _hasXY == 0 ? 0 : 1;
             writer.Write(Id);
             writer.Write((int)SegmentType);
             writer.Write((int)ZType);
