@@ -90,8 +90,9 @@ namespace Callemex.Entities.Files
             if (Header.SeismicTypeId != 1 || gridDepthType == depthType)
                 return false;
 
-            // Only TVD and TVSS grids can be converted, and every other grid depth type throws.
-            if (gridDepthType == DepthType.TVD || gridDepthType == DepthType.TVSS)
+            // Only Reference (-1) and TVDRefBelow (-2) grids can be converted, and every other grid depth
+            // type throws. DepthType names neither, so the stored values are compared.
+            if ((int)gridDepthType == -1 || (int)gridDepthType == -2)
                 return true;
 
             throw new NotImplementedException(Resources.InvalidDepthConversionToSubseaOrTVDSeismic);
@@ -486,6 +487,7 @@ namespace Callemex.Entities.Files
         {
             // File.Move throws if filePath already exists.
             File.Move(TempFilePath, filePath);
+            SetGridFilePath(filePath);
             // Clearing the path makes later saves take the direct-write branch.
             TempFilePath = "";
         }
