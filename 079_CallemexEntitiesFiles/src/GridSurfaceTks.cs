@@ -163,22 +163,29 @@ namespace Callemex.Entities.Files
         {
             string filePath = FileAccessor.FilePath;
             string backupFile = filePath + ".bak";
+            bool moved = false;
 
             try
             {
                 if (File.Exists(filePath))
                 {
                     // The file is moved rather than copied so the rewrite starts from an empty
-                    // path; the backup stays in place if the save throws.
+                    // path; the original is moved back if the save throws.
                     File.Move(filePath, backupFile);
+                    moved = true;
                 }
 
                 SaveGridToFile(filePath);
             }
-            catch
+            catch (Exception ex)
             {
+                if (moved)
+                {
+                    File.Delete(filePath);
+                    File.Move(backupFile, filePath);
+                }
                 throw new InvalidOperationException(
-                    string.Format(CultureInfo.CurrentCulture, "The data file {0} cannot be renamed.", filePath));
+                    string.Format(CultureInfo.CurrentCulture, "The data file {0} cannot be renamed or written.", filePath), ex);
             }
 
             // Runs only after a successful save. If a backup from an earlier failed save still
