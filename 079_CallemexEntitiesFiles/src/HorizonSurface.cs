@@ -266,7 +266,10 @@ namespace Callemex.Entities.Files
           return this.AddPrimaryTypes();
         }
 
-        this.LoadHeaderAndTypeEntries();
+        if (!this.LoadHeaderAndTypeEntries())
+        {
+          return false;
+        }
 
         // A file without a parameter block makes this return false, so OpenHorizon also reports
         // false for it.
@@ -490,11 +493,9 @@ namespace Callemex.Entities.Files
         this.CommitHorizon();
       }
 
-      using (TileManager zData = HorizonSurface.CreateTileManager(zTileHeaderManager))
-      using (TileManager seismicData = HorizonSurface.CreateTileManager(seismicTileHeaderManager))
-      {
-        return new PickContext(zData, seismicData, this.SurveyConverter);
-      }
+      TileManager zData = HorizonSurface.CreateTileManager(zTileHeaderManager);
+      TileManager seismicData = HorizonSurface.CreateTileManager(seismicTileHeaderManager);
+      return new PickContext(zData, seismicData, this.SurveyConverter);
     }
     /// <summary>
     /// Creates the tile manager from tile header manager
