@@ -108,6 +108,8 @@ namespace Callemex.Entities.Files
         SurveyHeader seismicsurvey = SeismicDataTileManager == null ? null : SeismicDataTileManager.TileHeaderManager.SurveyHeader;
         // When both managers share one survey and both need a tile, one allocation is shared.
         // Otherwise each manager that needs extension gets its own tile.
+        // The tiles' views are released first, since a new tile may grow the file, which cannot
+        // change length while views are mapped; each tile maps its view again on next use.
         if (zsurvey == seismicsurvey && seismicstatus == zStatus)
         {
           this.Dispose();
@@ -130,17 +132,18 @@ namespace Callemex.Entities.Files
         // The pick is written again once the tiles exist.
         if (ZDataTileManager != null && pick != null && pick.ZValue.IsValid())
         {
-          ZDataTileManager.SetPick(lineIndex, traceIndex, pick.ZValue, false);
+          zStatus = ZDataTileManager.SetPick(lineIndex, traceIndex, pick.ZValue, false);
         }
 
         if (SeismicDataTileManager != null && pick != null && pick.Data.IsValid())
         {
-          SeismicDataTileManager.SetPick(lineIndex, traceIndex, pick.Data, false);
+          seismicstatus = SeismicDataTileManager.SetPick(lineIndex, traceIndex, pick.Data, false);
         }
       }
 
-      // Always true, whatever status either manager returned.
-      return true;
+      // False when either manager could not store the pick.
+      return zStatus != SetPickStatus.Fail && zStatus != SetPickStatus.NeedsExtension
+        && seismicstatus != SetPickStatus.Fail && seismicstatus != SetPickStatus.NeedsExtension;
     }
 
     /// <summary>
