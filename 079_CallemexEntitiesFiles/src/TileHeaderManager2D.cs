@@ -63,7 +63,7 @@ namespace Callemex.Entities.Files
 
         internal override int GetSize()
         {
-            return SurveyHeader.SurveyHeaderLength;
+            return SurveyHeader.SurveyHeaderLength + 4;
         }
 
         /// <summary>
