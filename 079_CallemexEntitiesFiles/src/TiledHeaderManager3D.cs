@@ -158,7 +158,7 @@ namespace Callemex.Entities.Files
         }
 
         /// <summary>
-        /// This counts 16 bytes per header, while Commit and Load step 20 bytes per record.
+        /// This counts 20 bytes per header, the same stride that Commit and Load step per record.
         /// </summary>
         internal static int GetSize(TileHeader[] tileHeaders)
         {
@@ -167,10 +167,10 @@ namespace Callemex.Entities.Files
             {
                 if (tileHeader != null)
                 {
-                    size += TileHeader.TileHeaderLength;
+                    size += TileHeader.TileHeaderLength + 4;
                 }
             }
-            size += SurveyHeader.SurveyHeaderLength;
+            size += SurveyHeader.SurveyHeaderLength + 4;
             return size;
         }
 
