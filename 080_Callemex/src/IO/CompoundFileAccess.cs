@@ -1,6 +1,7 @@
 using Callemex.Properties;
 
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.IO.Packaging;
@@ -35,6 +36,11 @@ namespace Callemex.IO
         private StorageInfo _storageRoot;
 
         /// <summary>
+        /// Storage roots replaced by later opens, closed on Dispose.
+        /// </summary>
+        private readonly List<StorageInfo> _replacedRoots = new List<StorageInfo>();
+
+        /// <summary>
         /// Performs application-defined tasks associated with freeing, releasing,
         /// or resetting unmanaged resources.
         /// </summary>
@@ -53,6 +59,16 @@ namespace Callemex.IO
         {
             // Close is only invoked on the explicit Dispose path. The class has no finalizer, so
             // Dispose(false) does nothing here.
+            if (disposing)
+            {
+                foreach (StorageInfo root in this._replacedRoots)
+                {
+                    InvokeStorageRootMethod(root, "Close");
+                }
+
+                this._replacedRoots.Clear();
+            }
+
             if (disposing && (this._storageRoot != null))
             {
                 InvokeStorageRootMethod(this._storageRoot, "Close");
@@ -162,8 +178,8 @@ namespace Callemex.IO
         /// <returns>The compound file stream.</returns>
         internal Stream GetReadOnlyCompoundFileStream(string fileName, string streamName)
         {
-            // Each call replaces _storageRoot without closing the previous root. Dispose closes
-            // only the root held at that time, and any stream returned stays usable only until
+            // Each call replaces _storageRoot and keeps the previous root open. Dispose closes
+            // every root opened so far, and any stream returned stays usable only until
             // then.
             this.SetStorageInfo(fileName, true);
 
@@ -232,6 +248,11 @@ namespace Callemex.IO
         /// <param name="isReadOnly">Read-only flag.</param>
         internal void SetStorageInfo(string fileName, bool isReadOnly)
         {
+            if (this._storageRoot != null)
+            {
+                this._replacedRoots.Add(this._storageRoot);
+            }
+
             if (isReadOnly)
             {
                 this._storageRoot = (StorageInfo)InvokeStorageRootMethod(null, "Open", fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
@@ -354,6 +375,11 @@ namespace Callemex.IO
         {
             // If Open fails, the null root is passed on, and GetSubStorage throws
             // FileFormatException without the captured inner exception.
+            if (this._storageRoot != null)
+            {
+                this._replacedRoots.Add(this._storageRoot);
+            }
+
             this._storageRoot = (StorageInfo)InvokeStorageRootMethod(null, "Open", fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
             return GetSubStorage(this._storageRoot);
         }
