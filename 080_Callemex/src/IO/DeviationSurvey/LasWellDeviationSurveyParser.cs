@@ -49,7 +49,7 @@ namespace Callemex.IO.DeviationSurvey
         }
         /// <summary>
         /// Builds one row per point of the first curve, then fills mapped properties from every
-        /// curve by position. It returns false even after filling rows.
+        /// curve by position. It returns true after filling rows.
         /// </summary>
         public bool Parse(WellDeviationSurvey file)
         {
@@ -97,7 +97,7 @@ namespace Callemex.IO.DeviationSurvey
 
             }
 
-            return false;
+            return true;
         }
     }
 }
