@@ -59,7 +59,7 @@ namespace Callemex.IO.DeviationSurvey
         /// </summary>
         internal static void ParseData(WellDeviationSurvey file, List<ColumnHeaderParseInfo> columns)
         {
-            if (file.DataContent.Count > 0)
+            if (file.DataContent.Count > 0 && columns.Count > 0)
             {
                 string firstDataLine = file.DataContent[0];
 
@@ -70,8 +70,13 @@ namespace Callemex.IO.DeviationSurvey
                     if (column.Name == TokenUtility.HeaderTokens[0] || column.Name == TokenUtility.HeaderTokens[1] || column.Name == TokenUtility.HeaderTokens[2])
                     {
                         // A text column runs to the first double space after its header start in
-                        // the first data line. This assumes such values contain no double spaces.
+                        // the first data line, or to the end of that line if there is none. This
+                        // assumes such values contain no double spaces.
                         column.End = firstDataLine.IndexOf("  ", column.Start, System.StringComparison.OrdinalIgnoreCase);
+                        if (column.End == -1)
+                        {
+                            column.End = firstDataLine.Length;
+                        }
                         leftMinPos = column.End;
                     }
                     else
@@ -84,7 +89,6 @@ namespace Callemex.IO.DeviationSurvey
                         leftMinPos = column.End;
                     }
                 }
-                // Only the last column may run past its header end to the end of the line.
                 columns[columns.Count - 1].IsLastColumn = true;
                 foreach (string content in file.DataContent)
                 {
@@ -93,12 +97,12 @@ namespace Callemex.IO.DeviationSurvey
                     {
                         foreach (ColumnHeaderParseInfo column in columns)
                         {
-                            // Example: last column End 40 on a 35-character line clips to 35;
-                            // other columns keep their End, and a short line makes Substring
-                            // throw.
-                            int end = column.IsLastColumn && column.End >= content.Length ? content.Length : column.End;
+                            // Example: a column End 40 on a 35-character line clips to 35; a
+                            // column starting past the line's end gives an empty value.
+                            int end = column.End >= content.Length ? content.Length : column.End;
+                            int start = column.Start >= end ? end : column.Start;
 
-                            string value = content.Substring(column.Start, end - column.Start).Trim();
+                            string value = content.Substring(start, end - start).Trim();
                             int tokenPropertyIndex = TokenUtility.FindTokenPropertyIndex(column.Name);
 
                             if (!string.IsNullOrEmpty(value) && tokenPropertyIndex != -1)
