@@ -40,10 +40,9 @@ namespace Callemex.IO.DeviationSurvey
                         for (int i = 0; i < file.Headers.Count; i++)
                         {
                             string columnName = file.Headers[i].ColumnName;
-                            // A line with fewer fields than headers throws
-                            // IndexOutOfRangeException, which the FormatException handler below
-                            // does not catch.
-                            string value = contentTokens[i].Trim();
+                            // A line with fewer fields than headers leaves the missing
+                            // trailing fields empty.
+                            string value = i < contentTokens.Length ? contentTokens[i].Trim() : string.Empty;
                             int tokenPropertyIndex = TokenUtility.FindTokenPropertyIndex(columnName);
 
                             if (!string.IsNullOrEmpty(value) && tokenPropertyIndex != -1)
