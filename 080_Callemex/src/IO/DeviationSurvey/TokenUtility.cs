@@ -86,7 +86,8 @@ namespace Callemex.IO.DeviationSurvey
             "Orig DX", "Orig D!",
             "Orig DY", "Orig D?",
             "Measured Depth", "Measured !!!!!",
-            "Inclination", "?!?lination"
+            "Inclination", "?!?lination",
+            "OrigAzimuth", "Orig?!?!?!?"
         };
 
 
