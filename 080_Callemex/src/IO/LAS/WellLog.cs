@@ -285,9 +285,9 @@ namespace Callemex.IO.LAS
             {
                 if (_step.IsNull())
                 {
-                    // STEP is parsed with the current culture. If it is missing, this throws
+                    // STEP is parsed with the invariant culture, like the depths. If it is missing, this throws
                     // FormatException.
-                    _step = Convert.ToDouble(GetFromRegex(Constants.StepKey, Constants.WellSectionMarker), CultureInfo.CurrentCulture);
+                    _step = Convert.ToDouble(GetFromRegex(Constants.StepKey, Constants.WellSectionMarker), CultureInfo.InvariantCulture);
                 }
                 return _step;
             }
