@@ -77,7 +77,8 @@ namespace Callemex.IO.LAS
 				return null;
 			}
 			var stringLength = line.Substring(startLocation + 1, endLocation - startLocation - 1);
-			var spaceLocation = stringLength.IndexOf(line.First(x => x.Equals(' '))) + startLocation;
+			var spaceIndex = stringLength.IndexOf(' ');
+			var spaceLocation = (spaceIndex < 0 ? stringLength.Length : spaceIndex) + startLocation;
 			// The name is everything before the start marker, the unit is the text from the start
 			// marker up to the first space, and the value runs from there to the end marker.
 			var name = line.Substring(0, startLocation).Trim();
