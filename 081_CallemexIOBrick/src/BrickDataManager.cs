@@ -34,8 +34,17 @@ namespace Callemex.IO.Brick
             {
                 return;
             }
-            _brickAccessor = new BrickVolumeAccessor();
-            _brickAccessor.OpenFile(filePath);
+            BrickVolumeAccessor accessor = new BrickVolumeAccessor();
+            try
+            {
+                accessor.OpenFile(filePath);
+            }
+            catch
+            {
+                accessor.Dispose();
+                throw;
+            }
+            _brickAccessor = accessor;
         }
 
         public bool GetSubVolume(Volume volume)
