@@ -46,7 +46,7 @@ namespace Callemex.IO.Brick
             {
                 // The length only grows. Writing a brick before the current end must not shrink
                 // the known extent of data after it.
-                if (value > _filelength)
+                if (value > FileLength)
                 {
                     _filelength = value;
                 }
