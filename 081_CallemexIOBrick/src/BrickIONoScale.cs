@@ -136,9 +136,11 @@ namespace Callemex.IO.Brick
                 return Indexes[columnIndex] + pos;
             }
 
-            // A new column goes after the index table and two trailing ints, or at the end of the
-            // file once data already lies past that point.
+            // A new column goes after the index table, two trailing ints and the trace bitmap, or at
+            // the end of the file once data already lies past that point.
             long offset = _offset + (_header.GetNumIndexes(0)*sizeof (long)) + sizeof (int)*2;
+            int traceCount = _header.Lines*_header.Traces;
+            offset = Math.Max(offset, _offset + (long) traceCount*8 + (long) Math.Ceiling(traceCount/(double) 8));
             if (offset > FileLength)
             {
                 return offset + pos;
