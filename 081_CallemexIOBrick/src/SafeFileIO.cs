@@ -67,6 +67,7 @@ namespace Callemex.IO.Brick
         {
             if (_fileStream != null)
             {
+                FlushOutputBuffer();
                 _fileStream.Close();
                 _fileStream.Dispose();
                 _fileStream = null;
@@ -110,13 +111,13 @@ namespace Callemex.IO.Brick
         {
             // A run holds only consecutive buffer indexes. A gap, or a block that would overflow
             // the buffer, forces a flush first.
-            if ((_outBufferRange.IsValid && bufferIndex != _outBufferRange.Max + 1) || (BufferSize < (length + _currentUse)))
-            {
-                FlushOutputBuffer();
-            }
-
             lock (_lock)
             {
+                if ((_outBufferRange.IsValid && bufferIndex != _outBufferRange.Max + 1) || (BufferSize < (length + _currentUse)))
+                {
+                    FlushOutputBuffer();
+                }
+
                 System.Buffer.BlockCopy(data, 0, GetBuffer(), _currentUse, length);
                 // The file offset is taken only from the first block of a run. Later blocks are
                 // appended straight after it, so consecutive indexes must lie back to back in the
