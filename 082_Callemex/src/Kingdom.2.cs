@@ -111,12 +111,17 @@ namespace Callemex
             using (XmlReader reader = XmlReader.Create(uri))//Read the contents from the XML and fetch the contents for each row and stores in the Custom class object.
             {
                 reader.MoveToContent();//Skip any initial non-element node
-                while (reader.Read())
+                reader.Read();
+                while (!reader.EOF)
                 {
                     if (reader.NodeType == XmlNodeType.Element && reader.Depth == depth && reader.Name == name)
                     {
                         XElement el = (XElement)XElement.ReadFrom(reader);
                         yield return el;
+                    }
+                    else
+                    {
+                        reader.Read();
                     }
                 }
             }
@@ -128,7 +133,7 @@ namespace Callemex
             Row row = new Row();
             row.RowIndex = index;
             uint cellValue = Convert.ToUInt32('A');
-            row.Append(ExportService.AddCell(Convert.ToString(cellValue, CultureInfo.InvariantCulture) + index.ToString(CultureInfo.InvariantCulture), CellValues.String, 5u, fileName));
+            row.Append(ExportService.AddCell(Convert.ToString((char)cellValue, CultureInfo.InvariantCulture) + index.ToString(CultureInfo.InvariantCulture), CellValues.String, 5u, fileName));
             return row;
         }
 
@@ -139,13 +144,14 @@ namespace Callemex
 
             uint i = 0;
             uint cellValue = Convert.ToUInt32('A');
+            DateTimeColumnIndex = -1;
             foreach (EventPointAttributeMetadata value in attributes)
             {
                 if (value.Name.Contains("TIMESTAMP"))
                 {
                     DateTimeColumnIndex = (int)i;
                 }
-                row.Append(ExportService.AddCell(Convert.ToString(cellValue + i, CultureInfo.InvariantCulture) + index.ToString(CultureInfo.InvariantCulture),
+                row.Append(ExportService.AddCell(Convert.ToString((char)(cellValue + i), CultureInfo.InvariantCulture) + index.ToString(CultureInfo.InvariantCulture),
                   CellValues.String, 6u, value.Name));
 
                 i++;
@@ -174,8 +180,8 @@ namespace Callemex
                     }
 
                     double excelDate = ExportService.GetExcelDateTime(DateTime.FromOADate(dateTimeValue));
-                    row.Append(ExportService.AddCell(Convert.ToString(cellValue + i, CultureInfo.InvariantCulture) + excelRowIndex.ToString(CultureInfo.InvariantCulture),
-                        CellValues.Number, 9u, excelDate.ToString(CultureInfo.CurrentCulture)));
+                    row.Append(ExportService.AddCell(Convert.ToString((char)(cellValue + i), CultureInfo.InvariantCulture) + excelRowIndex.ToString(CultureInfo.InvariantCulture),
+                        CellValues.Number, 9u, excelDate.ToString(CultureInfo.InvariantCulture)));
                 }
                 else
                 {
@@ -196,7 +202,7 @@ namespace Callemex
                         cellValueToAdd = "null";
                     }
 
-                    row.Append(ExportService.AddCell(Convert.ToString(cellValue + i, CultureInfo.InvariantCulture) + excelRowIndex.ToString(CultureInfo.CurrentCulture),
+                    row.Append(ExportService.AddCell(Convert.ToString((char)(cellValue + i), CultureInfo.InvariantCulture) + excelRowIndex.ToString(CultureInfo.InvariantCulture),
                     cellType, 0u, cellValueToAdd));
                 }
                 i++;
