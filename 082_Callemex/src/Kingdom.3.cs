@@ -277,12 +277,12 @@ namespace Callemex
         }
 
         /// <summary>
-        /// Returns at once when the list has entries, so the steps below run only for an empty
-        /// list; a non-empty batch leaves the context untouched.
+        /// Returns at once when the list is empty, so the steps below run only for a non-empty
+        /// list; an empty batch leaves the context untouched.
         /// </summary>
         internal void Delete(List<ICallemexEntity> entitiesToDelete)
         {
-            if (entitiesToDelete.Any())
+            if (!entitiesToDelete.Any())
             {
                 return;
             }
