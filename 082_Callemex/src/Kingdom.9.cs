@@ -71,11 +71,12 @@ namespace Callemex
 
             var tNames = this.ObjectSets.OfType<System.Data.Objects.IObjectSet<TLogNameAlias>>().First();
 
-            // Unlike the log-alias query, no Distinct is applied here, so a shared name referenced
-            // by several rows is yielded once per row.
-            var joined = from x in tNames
-                         where x.OwningAuthorId == Context.CurrentAuthorId && ids.Contains(x.LogNameId.Value)
-                         select new { x.LogNameId, x.OwningAuthorId } into la
+            // As in the log-alias query, Distinct collapses rows sharing a LogNameId and author, so
+            // a shared name referenced by several rows is yielded once.
+            var joined = from la in
+                             (from x in tNames
+                              where x.OwningAuthorId == Context.CurrentAuthorId && ids.Contains(x.LogNameId.Value)
+                              select new { x.LogNameId, x.OwningAuthorId }).Distinct()
                          join nm in this.ObjectSets.OfType<System.Data.Objects.IObjectSet<SharedName>>().First() on la.LogNameId equals (int?)nm.Id select new { Name = nm.Name, LogNameId = la.LogNameId, OwningAuthorId = la.OwningAuthorId };
 
             foreach (var j in joined)
