@@ -57,6 +57,10 @@ namespace Callemex
 
       using (var ctx = GetMicroSeismicContext())
       {
+        MicroSeismicPointSet existingPointSet = ctx.MicroSeismicPointSets.Where(p => p.Name == eventPointset.Name)
+          .FirstOrDefault();
+        if (existingPointSet != null)
+          ctx.DeleteObject(existingPointSet);
         MicroSeismicPointSet seisPointSet = ConvertEventPointSetDtoToEntities(eventPointset);
         ctx.ApplyChanges(seisPointSet);
         ctx.SaveChanges();
@@ -183,8 +187,9 @@ namespace Callemex
       {
         MicroSeismicPointSet eventPointSet = ctx.MicroSeismicPointSets.Where(p => p.Name == eventPointsetName)
           .FirstOrDefault();
-        // Nothing here calls SaveChanges before the context is disposed.
+        // The delete is committed before the context is disposed.
         ctx.DeleteObject(eventPointSet);
+        ctx.SaveChanges();
       }
     }
 
@@ -227,6 +232,9 @@ namespace Callemex
     internal MicroSeismicModelEntities GetMicroSeismicContext()
     {
       // Ensures the database file and schema exist before the context opens a connection to it.
+      // When the file is missing, older XML point sets are imported as it is created.
+      if (!File.Exists(GetMiniDatabasePath(ModelType.MicroSeismicContext)))
+        UpgradeMicroSeismicPointSetsFromXmlFiles();
       CreateMicroSeismicDatabase();
 
       return new MicroSeismicModelEntities(ProjectInstance.MicroSeismicContextConnectionString, true);
