@@ -80,7 +80,14 @@ namespace Callemex
         public static IEnumerable<TResult> ToEnumerable<TResult>(this IPostKingdomQuery<TResult> kingdomQueryable, IKingdom kingdom)
         {
             List<IPostKingdomQuery<TResult>> postSelectOperations;
-            return ToEnumerable(GetPostSelectOperations(kingdomQueryable, out postSelectOperations) as ISelectedKingdomQueryable<TResult>, kingdom, postSelectOperations);
+            var selectedKingdomQueryable = GetPostSelectOperations(kingdomQueryable, out postSelectOperations) as ISelectedKingdomQueryable<TResult>;
+
+            if(selectedKingdomQueryable == null)
+            {
+                return (kingdomQueryable as IKingdomQueryable<TResult>).ToList(kingdom, kingdom.Project.CurrentAuthor.Id);
+            }
+
+            return ToEnumerable(selectedKingdomQueryable, kingdom, postSelectOperations);
         }
 
         public static List<TResult> ToList<TResult>(this IPostKingdomQuery<TResult> kingdomQueryable, IKingdom kingdom)
