@@ -228,7 +228,14 @@ namespace Callemex
 
         internal override void RefreshContext()
         {
+            // The previous context stays open: the Kingdom keeps the first one as its PocoContext.
             Context = new KingdomContext(Project.KingdomContextConnectionString);
+
+            if (Project.ProjectInfo.DatabaseInfo.Provider == ProviderType.Oracle)
+            {
+                Context.Database.ExecuteSqlCommand("ALTER SESSION SET NLS_COMP=LINGUISTIC");
+                Context.Database.ExecuteSqlCommand("ALTER SESSION SET NLS_SORT=BINARY_CI");
+            }
         }
 
         internal bool IncludeAuditWithQuery { get; set; }
@@ -1156,10 +1163,10 @@ namespace Callemex
                 return;
             }
 
-            // Any Z domain other than Time resets DepthType to TWT, overriding a TVD or TVDSS
-            // value kept above.
+            // A Time Z domain resets DepthType to TWT, overriding a TVD or TVDSS value kept
+            // above.
             grid.ZDomainType = this.GetZDomainType(grid.SeismicTypeId);
-            if (grid.ZDomainType != ZDomainType.Time)
+            if (grid.ZDomainType == ZDomainType.Time)
             {
                 grid.DepthType = DepthType.TWT;
             }
