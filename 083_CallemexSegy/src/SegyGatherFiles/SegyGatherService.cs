@@ -173,10 +173,10 @@ namespace Callemex.Segy.SegyGatherFiles
                 var updatedBin = new GatherBin(bin.XLocation, bin.YLocation, bin.CDP, bin.Shotpoint);
                 GatherBin innerBin = bin;
                 
-                // Matching uses Epsilon, not the tolerance used to build the unique set. A trace
-                // offset that was merged into a unique offset by a wider tolerance therefore shows
-                // up as a gap.
-                IEnumerable<Offset> matchingOffsets = uniqueOffsets.Select(uniqueOffset => innerBin.Offsets.FirstOrDefault(o => Math.Abs(o.OffsetValue - uniqueOffset) < Epsilon));
+                // A trace offset matches a unique offset when it lies within Epsilon of it or when
+                // that unique offset is the nearest one, so offsets merged by a wider tolerance
+                // still find their slot.
+                IEnumerable<Offset> matchingOffsets = uniqueOffsets.Select(uniqueOffset => innerBin.Offsets.FirstOrDefault(o => Math.Abs(o.OffsetValue - uniqueOffset) < Epsilon || uniqueOffsets.Aggregate((best, u) => Math.Abs(o.OffsetValue - u) < Math.Abs(o.OffsetValue - best) ? u : best).Equals(uniqueOffset)));
 
                 foreach (var offset in matchingOffsets)
                 {
