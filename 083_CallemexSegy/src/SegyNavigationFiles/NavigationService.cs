@@ -463,8 +463,17 @@ namespace Callemex.Segy.SegyNavigationFiles
             // assumed, which makes unsigned values positive.
             if ( latitudeDirectionLength > 0 && longitudeDirectionLength > 0 )
             {
-                latDirection = line.Substring( latitudeDirectionStart, latitudeDirectionLength ).Trim(  );
-                lonDirection = line.Substring( longitudeDirectionStart, longitudeDirectionLength ).Trim(  );
+                int latDirectionLengthLocal = Math.Min( latitudeDirectionLength, line.Length - latitudeDirectionStart );
+                int lonDirectionLengthLocal = Math.Min( longitudeDirectionLength, line.Length - longitudeDirectionStart );
+                if ( latDirectionLengthLocal > 0 )
+                {
+                    latDirection = line.Substring( latitudeDirectionStart, latDirectionLengthLocal ).Trim(  );
+                }
+
+                if ( lonDirectionLengthLocal > 0 )
+                {
+                    lonDirection = line.Substring( longitudeDirectionStart, lonDirectionLengthLocal ).Trim(  );
+                }
             }
 
             char lastLatCharacter = lat.LastOrDefault(  );
