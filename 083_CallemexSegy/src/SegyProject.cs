@@ -1011,9 +1011,8 @@ namespace Callemex.Segy
 
             template.SaveAs(path);
 
-            // This second lookup uses Item4 while the first one used Item1.Name. Both refer to the
-            // same tuple as long as the two names agree.
-            var oldTemplate = templates.FirstOrDefault(t => t.Item4 == template.Name);
+            // The tuple found by the first lookup is the one that is replaced.
+            var oldTemplate = templateData;
 
             // delete the old one and create the new 
             // with the same folder and an id
