@@ -596,7 +596,10 @@ namespace Callemex.Segy
             if (line != null)
             {
                 Add(this, line, LineNames, DeletedLines);
-                Children.Add(line);
+                if (!Children.Contains(line))
+                {
+                    Children.Add(line);
+                }
                 IsModified = true;
             }
         }
@@ -744,7 +747,7 @@ namespace Callemex.Segy
                     Children.Add(innerLine);
                 }
             }
-            IsModified = wasModified;
+            _isModified = wasModified;
             return segyLine;
         }
 
