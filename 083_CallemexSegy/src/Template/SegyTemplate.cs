@@ -363,8 +363,8 @@ namespace Callemex.Segy.Template
             get
             {
                 // Any template that is neither default nor guessed counts as a user template,
-                // including one with a null or empty name once the guess check has run.
-                return (!this.IsGuessTemplate && !this.IsDefaultTemplate);
+                // including one with a null or empty name.
+                return ((this.Name == null || !this.IsGuessTemplate) && !this.IsDefaultTemplate);
             }
         }
 
