@@ -143,9 +143,9 @@ namespace Callemex.Segy.Template
             // in GetBest, this overflows and wraps around.
             if (SegyMath.ContainsInvalidValues(distances)) { return int.MinValue; }
 
-            // A single point gives empty distances, and Max then throws InvalidOperationException.
-            var maxDistance = distances.Max();
-            var avgDistance = distances.Average();
+            // A single point gives empty distances, which count as zero, so it scores as a constant point.
+            var maxDistance = distances.DefaultIfEmpty().Max();
+            var avgDistance = distances.DefaultIfEmpty().Average();
 
             var score = 0;
             // 所有点都相同
