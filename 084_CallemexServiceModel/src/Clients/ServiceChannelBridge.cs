@@ -74,9 +74,10 @@ namespace Callemex.ServiceModel.Clients
                 result = getter();
                 channel.Close();
             }
-            catch (FaultException)
+            catch (Exception)
             {
                 channel.Abort();
+                throw;
             }
             finally
             {
