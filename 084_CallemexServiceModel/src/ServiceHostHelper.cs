@@ -14,6 +14,14 @@ namespace Callemex.ServiceModel
                     ch.Close();
                 }
             }
+            else
+            {
+                IClientChannel ch = channel as IClientChannel;
+                if ((ch != null) && (ch.State == CommunicationState.Faulted))
+                {
+                    ch.Abort();
+                }
+            }
         }
 
         public static bool IsConnected(object channel)
