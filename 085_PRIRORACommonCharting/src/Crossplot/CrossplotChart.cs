@@ -89,7 +89,7 @@ namespace PRIRORA.Common.Charting.Crossplot
 		/// </summary>
 		public override ChartValueTriplet MouseLocationToTernPoint(int x, int y)
 		{
-			return new ChartValueTriplet(x + MarginLeft, -1, BaseLength + MarginTop - y);
+			return new ChartValueTriplet(x - MarginLeft, -1, BaseLength + MarginTop - y);
 		}
 
 		/// <summary>
