@@ -381,6 +381,7 @@ namespace PRIRORA.Common.Charting.General
         /// </summary>
         protected void CreateChartImage()
         {
+            ReleaseChartImage();
             int width = Width;
             int height = Height;
             if (imageFormat.Equals(ImageFormat.Emf))
@@ -457,12 +458,31 @@ namespace PRIRORA.Common.Charting.General
             MarginLeft = leftMargin;
             MarginTop = topMargin;
             MarginBottom = bottomMargin;
+            ReleaseChartImage();
             if (this.chartImage != null)
             {
                 chartImage = null; 
             }
             CreateChartImage();
             InitialiseAxes(); 
+        }
+
+        /// <summary>
+        /// Releases the Graphics, image and EMF stream while they are still held only here. Once
+        /// Draw has run, g is null and the image belongs to the caller of GetChartImage.
+        /// </summary>
+        private void ReleaseChartImage()
+        {
+            if (g == null)
+            {
+                return;
+            }
+            g.Dispose();
+            g = null;
+            chartImage?.Dispose();
+            chartImage = null;
+            chartImageMemoryStream?.Dispose();
+            chartImageMemoryStream = null;
         }
 
         #region Polygon file I/O
@@ -801,10 +821,11 @@ namespace PRIRORA.Common.Charting.General
         /// </summary>
         public void ClearChartArea()
         {
-            if (g != null)
+            if (g == null)
             {
-                g.Clear(BackgroundColor); 
+                return; 
             }
+            g.Clear(BackgroundColor); 
             GraphicsPath clipPath = ChartClipPath;
             if (clipPath != null)
             { 
