@@ -2,6 +2,7 @@ using PRIRORA.Common.Geomechanics.Data;
 using PRIRORA.Common.Utils;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -87,7 +88,7 @@ namespace PRIRORA.Common.Geomechanics.RockProperties
             try
             {
                 // The path is the reference directory plus the filename as it stands when the file
-                // is first parsed.
+                // is parsed.
                 using (var fileReader = new StreamReader(Path.Combine(_referenceFileDirectory, _parameterModelFilename)))
                 {
                     string textLine;
@@ -121,21 +122,23 @@ namespace PRIRORA.Common.Geomechanics.RockProperties
         {
             get
             {
-                // The cache is a static field, so the first instance to parse the file fills it
-                // for every instance. Later changes to the directory or filename are ignored.
-                if (fractureGradientModelItems == null)
+                // The cache belongs to this instance and is refilled when the filename changes.
+                if (fractureGradientModelItems == null || _parsedModelFilename != _parameterModelFilename)
                 {
                     // The parser returns a List, so this cast succeeds. If it ever returned
                     // another type, the cast would give null and the file would be reparsed on
                     // each access.
                     fractureGradientModelItems = ParseModelFileData(ReadModelFile()) as List<ModelFileRow> ;
+                    _parsedModelFilename = _parameterModelFilename;
                 }
 
                 return fractureGradientModelItems;
             }
         }
 
-        private static List<ModelFileRow> fractureGradientModelItems;
+        private List<ModelFileRow> fractureGradientModelItems;
+
+        private string _parsedModelFilename;
 
         /// <summary>
         /// Determines if the row is the expected model type, and the mudlineDepth is within the range that the
@@ -226,8 +229,8 @@ namespace PRIRORA.Common.Geomechanics.RockProperties
             foreach (var textLine in lines)
             {
                 // Runs of spaces are shortened so that Split gives no empty segments for spacing
-                // of up to about four blanks. Wider spacing would leave empty entries, and parsing
-                // them would throw.
+                // of up to about four blanks. Split also drops empty entries, so wider spacing is
+                // tolerated.
                 var cleanedUp = textLine.Replace("   ", " ");
                 cleanedUp = cleanedUp.Replace("  ", " ");
                 // Lines of length 0 or 1 and lines starting with '$' are skipped as comments or
@@ -249,12 +252,12 @@ namespace PRIRORA.Common.Geomechanics.RockProperties
                             break; 
 
                         case ReadingState.ZoneLine:
-                            var dataSegments = cleanedUp.Split(separators);
+                            var dataSegments = cleanedUp.Split(separators, StringSplitOptions.RemoveEmptyEntries);
                             // The zone line starts with its top and bottom, and the zone name
                             // follows the first ':'. Without a colon, IndexOf returns -1 and the
                             // whole line becomes the name.
-                            zoneTop = float.Parse(dataSegments[0]);
-                            zoneBottom = float.Parse(dataSegments[1]);
+                            zoneTop = float.Parse(dataSegments[0], CultureInfo.InvariantCulture);
+                            zoneBottom = float.Parse(dataSegments[1], CultureInfo.InvariantCulture);
 
                             zoneName = cleanedUp.Substring(cleanedUp.IndexOf(':') + 1, cleanedUp.Length - cleanedUp.IndexOf(':') - 1).Trim();
                             state = ReadingState.ParamLine;
@@ -270,14 +273,14 @@ namespace PRIRORA.Common.Geomechanics.RockProperties
                                   ZoneBottom = zoneBottom
                               };
 
-                            var stringDataSetsForRow = cleanedUp.Split(separators);
+                            var stringDataSetsForRow = cleanedUp.Split(separators, StringSplitOptions.RemoveEmptyEntries);
                             // Exactly five coefficients are read from the line; fewer throws an
                             // IndexOutOfRangeException.
-                            row.ParaA = double.Parse(stringDataSetsForRow[0]);
-                            row.ParaB = double.Parse(stringDataSetsForRow[1]);
-                            row.ParaC = double.Parse(stringDataSetsForRow[2]);
-                            row.ParaD = double.Parse(stringDataSetsForRow[3]);
-                            row.ParaE = double.Parse(stringDataSetsForRow[4]);
+                            row.ParaA = double.Parse(stringDataSetsForRow[0], CultureInfo.InvariantCulture);
+                            row.ParaB = double.Parse(stringDataSetsForRow[1], CultureInfo.InvariantCulture);
+                            row.ParaC = double.Parse(stringDataSetsForRow[2], CultureInfo.InvariantCulture);
+                            row.ParaD = double.Parse(stringDataSetsForRow[3], CultureInfo.InvariantCulture);
+                            row.ParaE = double.Parse(stringDataSetsForRow[4], CultureInfo.InvariantCulture);
 
                             rows.Add(row);
 
