@@ -190,13 +190,14 @@ namespace PRIRORA.Common.Geomechanics.RockProperties
 
             string fromUnits = AppConstants.Units.Str_gm_cc;
 
-            // kg/m3 is mapped to the gm/cc string, so it is converted as gm/cc. An unknown unit is
-            // also treated as gm/cc.
+            // An unknown unit is treated as gm/cc.
             switch (fromUnit)
             {
                 case PressureGradientUnits.gm_cc:
-                case PressureGradientUnits.kg_m3:
                     fromUnits = AppConstants.Units.Str_gm_cc;
+                    break;
+                case PressureGradientUnits.kg_m3:
+                    fromUnits = "kg/m3";
                     break;
                 case PressureGradientUnits.psi_ft:
                     fromUnits = AppConstants.Units.Str_psi_ft;
@@ -290,7 +291,7 @@ namespace PRIRORA.Common.Geomechanics.RockProperties
                 else if (data.VertStressDensityModel == VerticalStessDensityModels.UserDefinedGradient)
                 {
                     // user-defined gradient
-                    gradient = UnitConversions.Den_Convert((float)data.VerticalStressUserDefinedDensity, AppConstants.Units.Str_lbs_gal, AppConstants.Units.Str_psi_ft);
+                    gradient = GetGradientValueInPsiPerFt(data.VerticalStressUserDefinedDensity, data.VerticalStressUserDefinedDensityUnits);
                 }
                 else
                 {
