@@ -62,7 +62,7 @@ namespace PRIRORA.Common.WellboreStability.Data
             else if (HasLogicalValidations && !ValidateInputs(ValidationType.CustomLogical))
                 StatusFlag = InputStatus.Status_Invalid_Logical;
             else
-                if (ValidateInputs(ValidationType.OptionalMissing))         // Highly Recommended
+                if (!ValidateInputs(ValidationType.OptionalMissing))         // Highly Recommended
                     StatusFlag = InputStatus.Status_Partial;
                 else if (ValidateInputs(ValidationType.OptionalDefaultValues))  // Good
                     StatusFlag = InputStatus.Status_Recommended;

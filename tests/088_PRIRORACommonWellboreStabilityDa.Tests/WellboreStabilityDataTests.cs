@@ -117,7 +117,7 @@ public class WellboreStabilityDataTests
         Assert.Equal(4500 + 4500 / limit, minimum, 6);
         Assert.Equal(4500 + 4500 * limit, maximum, 6);
 
-        Assert.Equal(PRIRORA.Common.WellboreStability.Validation.InputStatus.Status_Partial, new WellboreTrajectory(0.5, 1.0).InputStatusFlag);
+        Assert.Equal(PRIRORA.Common.WellboreStability.Validation.InputStatus.Status_Recommended, new WellboreTrajectory(0.5, 1.0).InputStatusFlag);
         Assert.False(new WellboreTrajectory(130 * Math.PI / 180, 1.0).Valid);
         Assert.False(new WellboreTrajectory(double.NaN, 1.0).Valid);
     }
