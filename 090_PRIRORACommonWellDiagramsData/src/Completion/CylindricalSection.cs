@@ -74,7 +74,7 @@ namespace PRIRORA.Common.WellDiagrams.Data.Completion
             set { this.perforations = value; }
         }
 
-        public string DisplayDimensions
+        public override string DisplayDimensions
         {
             // Shows type, outside diameter and mass per length to two decimals, e.g. "Casing,
             // 9.63in, 47.00lb/ft".
