@@ -71,11 +71,11 @@ namespace PRIRORA.IP.Kingdom.DataLink.Curves
         public int Count => logReadings.Count;
 
         /// <summary>
-        /// These bounds come straight from the wrapped readings and are not converted.
+        /// These bounds come from the wrapped readings and are converted the same way as Depth.
         /// </summary>
-        public double TopNonNullDepthValue => logReadings.TopNonNullDepthValue;
+        public double TopNonNullDepthValue => fromUnit.ToUnit(toUnit, logReadings.TopNonNullDepthValue);
 
-        public double BottomNonNullDepthValue => logReadings.BottomNonNullDepthValue;
+        public double BottomNonNullDepthValue => fromUnit.ToUnit(toUnit, logReadings.BottomNonNullDepthValue);
 
         public CurveDataType CurveDataType => logReadings.CurveDataType;
 
