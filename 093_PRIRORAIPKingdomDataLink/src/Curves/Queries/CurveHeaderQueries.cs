@@ -58,8 +58,8 @@ namespace PRIRORA.IP.Kingdom.DataLink.Curves.Queries
         {
             using (var context = KingdomProject.GetKingdom())
             {
-                // The query is lazy. Each chunk's query runs only when the result is enumerated,
-                // which happens after this method returns and the context has been disposed.
+                // The query is lazy. Each chunk's query runs when the result is materialised,
+                // which happens before the context is disposed.
                 IEnumerable<LogHeader> result = Enumerable.Empty<LogHeader>();
 
                 // Kingdom is unable to handle a where-in with more the 1085 elements, so
@@ -80,7 +80,7 @@ namespace PRIRORA.IP.Kingdom.DataLink.Curves.Queries
                                           .Select(ex => logHeaderFactory.CreateLogHeader(ex)));
                 }
 
-                return result;
+                return result.ToList();
             }
         }
 
@@ -222,10 +222,11 @@ namespace PRIRORA.IP.Kingdom.DataLink.Curves.Queries
 
             using (IKingdom c = KingdomProject.GetKingdom())
             {
-                // Unit names are not deduplicated here, so two units whose names differ only in
-                // case make ToDictionary throw.
+                // Unit names are grouped case-insensitively before ToDictionary, so names differing
+                // only in case do not throw. When duplicates exist, the first one keeps its id.
                 CurveUnitIdsByName = c.Get(new Unit(), u => u, u => true)
-                                      .ToDictionary(u => u.Name, u => u.Id, StringComparer.CurrentCultureIgnoreCase);
+                                      .GroupBy(u => u.Name, StringComparer.CurrentCultureIgnoreCase)
+                                      .ToDictionary(g => g.Key, g => g.First().Id, StringComparer.CurrentCultureIgnoreCase);
             }
 
             using (IKingdom c = KingdomProject.GetKingdom())
@@ -429,11 +430,11 @@ namespace PRIRORA.IP.Kingdom.DataLink.Curves.Queries
                     catch (Exception ex)
                     {
                         ErrorWriteFromKingdomContext(ex, context, null);
+                        return;
                     }
                 }
 
-                // Ids are read back from the new entities even when SaveChanges threw, so a name
-                // can end up mapped to whatever id the failed entity holds.
+                // Ids are read back from the new entities only when SaveChanges succeeded.
                 foreach (var newObject in newObjectNames)
                 {
                     objectIdsByName[newObject.Item2] = newObject.Item1.Id;
