@@ -167,7 +167,7 @@ namespace PRIRORA.IP.Kingdom.DataLink.Picks
                         var aliasedTopIds = topsAliasProvider.GetAliasedTopIdsFromId(topName.Id);
                         // Aliases are queried one borehole at a time and tried in the order the
                         // provider returns them; the first one with a pick wins.
-                        var aliasedPicks = queries.GetPicksByTopIds(context, boreholeId, aliasedTopIds, false);
+                        var aliasedPicks = queries.GetPicksByTopIds(context, boreholeId, aliasedTopIds, false).Where(p => authorIds.Contains(p.OwningAuthorId) && (!excludePicksWithoutDepths || p.Depth != null)).ToList();
                         foreach (var aliasedTopId in aliasedTopIds)
                         {
                             // SingleOrDefault throws if one alias top has more than one pick in
