@@ -201,7 +201,7 @@ namespace PRIRORA.IP.Kingdom.DataLink.UI
 				// A cancelled chooser, which returns null, keeps the previous IP well name.
 				var newIpWellName = dlg != null ? KingdomWellMatch.FormatIpWellName(dlg) : orgIpWellName;
 
-				if (newIpWellName != wellMatch.KingdomWellName)
+				if (dlg == null || newIpWellName != wellMatch.KingdomWellName)
 				{
 					wellMatch.IpWellName = newIpWellName;
 				}
