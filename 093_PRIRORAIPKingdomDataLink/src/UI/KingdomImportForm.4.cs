@@ -224,13 +224,15 @@ namespace PRIRORA.IP.Kingdom.DataLink.UI
                             foreach (var c in curvesInBorehole)
                             {
                                 var match = new KingdomCurveMatch(c, null) { IpCurveName = curve.IpCurveName, Result = false, ErrorMessage = failMessage };
-                                failedLoadCurves.Add(match);
+                                lock (failedLoadCurves)
+                                    failedLoadCurves.Add(match);
                             }
                             return;
                         }
                     }
 
-                    wellsWithCurves.Add(well);
+                    lock (wellsWithCurves)
+                        wellsWithCurves.Add(well);
 
                     //find curve set
                     ICurveSet dest;
