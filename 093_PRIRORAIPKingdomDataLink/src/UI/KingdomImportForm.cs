@@ -402,9 +402,8 @@ namespace PRIRORA.IP.Kingdom.DataLink.UI
                 }
             }
 
-            // The author is recorded before the log-on attempt. If LogOn throws, the next check
-            // sees the same author and still retries, because the path comparison depends on the
-            // data link, not on this field.
+            // The author is recorded before the log-on attempt. If LogOn throws, the field is
+            // cleared so that the next check does not match and the log-on is retried.
             currentAuthor = authorListBox.Text;
 
             try
@@ -414,6 +413,7 @@ namespace PRIRORA.IP.Kingdom.DataLink.UI
             catch (Exception ex)
             {
                 MessageBox.Show(this, $"Unable to log onto database with author '{currentAuthor}':\n\n{ex.Message}\n\nPlease select a different author and try again.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                currentAuthor = null;
                 return false;
             }
 
