@@ -159,8 +159,8 @@ namespace PRIRORA.IP.Modules.WellSchematic.ViewModels
                 // Bad XML, or an empty string, throws here and leaves items null, so the list is
                 // only cleared.
                 var reader = XDocument.Parse(_completionData);
-                // The query is deferred, so a missing attribute or a bad number throws later,
-                // during the foreach further down, outside this try.
+                // The query is run here, so a missing attribute or a bad number also throws
+                // inside this try.
                 items = reader.Descendants("CompletionItem").Select(c =>
                       (new CompletionItem
                       {
@@ -171,7 +171,7 @@ namespace PRIRORA.IP.Modules.WellSchematic.ViewModels
                           ID = double.Parse(c.Attribute("ID").Value),
                           Name = c.Attribute("Name").Value,
                       })
-                 );
+                 ).ToList();
             }
             catch
             {
