@@ -39,6 +39,7 @@ namespace BigCandl {
             int highY = this.GetVertAxis.CalcYPosValue(highValue);
             // The mark's bottom edge ends VertGap above the high. With Height 14 and VertGap 6,
             // GapY is 20, so highY 100 gives a top of 80 and a bottom of 94.
+            location.APosition.LeftTop.X = LHoriz;
             location.APosition.LeftTop.Y = (highY - GapY);
             BigCandl.TBigCandleSeries.DrawValueMark(ref location, this, this.HighValues.Value[location.ValueIndex]);
             double lowValue = this.LowValues.Value[location.ValueIndex];
