@@ -781,9 +781,12 @@ namespace DBChart
       if (DSX != null)
       {
         Result = (DSX == Self.ADataSet);
-        // Holds the state of the last series checked, not of any one, so the order of the series
-        // changes which load path is taken.
-        Self.HasAnyDataSet = (tmpSeries.DataSource is TDataSet);
+        // Set once any matching series is bound straight to the data set, whatever the order of
+        // the series.
+        if (Result && (tmpSeries.DataSource is TDataSet))
+        {
+          Self.HasAnyDataSet = true;
+        };
       };
       return Result;
     }
