@@ -93,7 +93,8 @@ namespace DBChart.Units
     public static int DateToWeekOld([In] global::Borland.Delphi.TDateTime ADate, ref ushort Year)
     {
       int Result;
-      ushort w, W1, W2, WW;
+      int w, W1, W2;
+      ushort WW;
       
       ushort Y = 0;
       ushort M = 0;
@@ -102,18 +103,18 @@ namespace DBChart.Units
       // Months before March are counted as the end of the previous year, so a leap day falls last.
       // 1461 is the number of days in four years, and 153 the days in the five months from March.
       if (M < 3)
-        w = (ushort)(1461 * (Y - 1) / 4 + ((uint)(153 * (M + 9) + 2) / 5) + D);
+        w = (int)(1461 * (Y - 1) / 4 + ((uint)(153 * (M + 9) + 2) / 5) + D);
       else
-        w = (ushort)((1461 * Y >> 2) + (153 * (M - 3) + 2) / 5 + D);
-      W1 = (ushort)(1461 * (Y - 1) / 4 + 310);
+        w = (int)((1461 * Y >> 2) + (153 * (M - 3) + 2) / 5 + D);
+      W1 = (int)(1461 * (Y - 1) / 4 + 310);
       // Aligns the boundary down to a multiple of 7.
-      W1 = (ushort)(W1 - (W1 - 0) % 7);
+      W1 = (int)(W1 - (W1 - 0) % 7);
       // Dates before this year's boundary belong to the previous year's last week. Dates on or
       // after next year's boundary are week 1 of the following year.
       if (w >= W1)
       {
-        W2 = (ushort)((1461 * Y >> 2) + 310);
-        W2 = (ushort)(W2 - (W2 - 0) % 7);
+        W2 = (int)((1461 * Y >> 2) + 310);
+        W2 = (int)(W2 - (W2 - 0) % 7);
         if (w < W2)
         {
           WW = (ushort)(1 + (w - W1) / 7);
@@ -127,8 +128,8 @@ namespace DBChart.Units
       }
       else
       {
-        W1 = (ushort)(1461 * (Y - 2) / 4 + 310);
-        W1 = (ushort)(W1 - (W1 - 0) % 7);
+        W1 = (int)(1461 * (Y - 2) / 4 + 310);
+        W1 = (int)(W1 - (W1 - 0) % 7);
         WW = (ushort)(1 + (w - W1) / 7);
         Year = (ushort)(Y - 1);
       
