@@ -1244,7 +1244,7 @@ public partial class TCustomSeries : TCustomLineSeries
 				result=base.MinYValue();
 			}
 
-			if (FStacked==TCustomSeriesStack.cssStack)
+			if (YMandatory && FStacked==TCustomSeriesStack.cssStack)
 			{
 				int start=0;
 				int last=Count()-1;
