@@ -25,13 +25,13 @@ namespace Series
             int H;
             H = (APosition.Height / 2);
             ALength = (this.Marks.Callout.Length + this.Marks.Callout.Distance);
-            // Centres the label on the arrow end's Y, using half the label height.
-            APosition.LeftTop.Y = (APosition.ArrowTo.Y - H);
+            // Centres the label on the point's Y, using half the label height.
+            APosition.LeftTop.Y = (APosition.ArrowFrom.Y - H);
             // Shifts right by the callout length plus distance, plus half the label width.
             APosition.LeftTop.X = (APosition.LeftTop.X + (ALength + (APosition.Width / 2)));
             APosition.ArrowTo.X = (APosition.ArrowTo.X + ALength);
             // Levels the callout so it runs horizontally from the point.
-            APosition.ArrowFrom.Y = APosition.ArrowTo.Y;
+            APosition.ArrowTo.Y = APosition.ArrowFrom.Y;
             APosition.ArrowFrom.X = (APosition.ArrowFrom.X + this.Marks.Callout.Distance);
             base.DrawMark(ValueIndex, St, APosition);
         }
