@@ -34,7 +34,7 @@ namespace TeCanvas
       TPoint p3 = Self.Calculate3DPosition(P[3], EndZ);
 
       Temp = TeCanvas.Units.TeCanvas.TeeCull( p1, p2, p3);
-      if ((EndZ > StartZ) && (StartZ > 0) && (State.SliceBounds.Top < State.SliceBounds.Bottom))
+      if ((EndZ > StartZ) && (State.SliceBounds.Top < State.SliceBounds.Bottom))
         Temp = !Temp;
       else
       if ((EndZ < StartZ) && (State.SliceBounds.Top > State.SliceBounds.Bottom))
