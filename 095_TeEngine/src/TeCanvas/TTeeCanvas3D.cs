@@ -1317,8 +1317,10 @@ namespace TeCanvas
         {
           // Unfilled: the shaft and the two barbs are drawn as lines.
           LineWithZ(FromPoint, ToPoint, State.Z);
-          LineTo3D(P2.X, P2.Y, State.Z);
-          LineWithZ(ToPoint, P1, State.Z);
+          LineTo(P2.X, P2.Y);
+          TPoint tmpTo = Calculate3DPosition(ToPoint.X, ToPoint.Y, State.Z);
+          MoveTo(tmpTo.X, tmpTo.Y);
+          LineTo(P1.X, P1.Y);
         }
       }
     }
