@@ -1739,15 +1739,15 @@ namespace TeEngine
 			if (RoundFirstLabel && Increment != 0.0)
 			{
 				// Values beyond the Int64 range are not rounded.
-				if (global::System.Math.Abs(IMinimum) > 9.223372036854776E+18)
+				if (global::System.Math.Abs(IMinimum / Increment) > 9.223372036854776E+18)
 				{
-					FirstValue = Increment * IMinimum;
+					FirstValue = IMinimum;
 				}
 				else
 				{
-					FirstValue = Increment * global::System.Math.Round(IMinimum);
+					FirstValue = Increment * global::System.Math.Round(IMinimum / Increment);
 				}
-				LastValue = Increment * global::Borland.Delphi.Units.System.Int(IMaximum);
+				LastValue = Increment * global::Borland.Delphi.Units.System.Int(IMaximum / Increment);
 			}
 			else
 			{
