@@ -830,7 +830,7 @@ public partial class TSeriesPointer : TTeeCustomShapeBrushPen {
         break;
         case TSeriesPointerStyle.psTriangle:
         case TSeriesPointerStyle.psDownTriangle:
-        if (Self.Draw3D) {
+        if (Self.Draw3D && state.Is3D) {
           // 3D triangles are pyramids with no flat corner points, so they get no gradient.
           return;
         }
