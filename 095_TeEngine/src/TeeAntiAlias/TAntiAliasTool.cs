@@ -214,10 +214,12 @@ namespace TeeAntiAlias
 			}
 		}
 		
+		private bool FAntiAliasOn;
+		
 		internal bool GetAntiAlias()
 		{
 			bool result;
-			if (FCanvas == null || FCanvas.AntiAlias != TAntiAlias.aaYes)
+			if (FCanvas == null || !FAntiAliasOn)
 			{
 				result = false;
 			}
@@ -251,12 +253,14 @@ namespace TeeAntiAlias
 		}
 		
 		/// <summary>
-		/// Activating or deactivating the tool also turns anti-aliasing on or off to match.
+		/// Deactivating the tool turns anti-aliasing off; activating it restores the chosen setting.
 		/// </summary>
 		protected internal override void SetActive(bool Value)
 		{
 			base.SetActive(Value);
-			SetAntiAlias(Active);
+			bool Wanted = FAntiAliasOn;
+			SetAntiAlias(Active && Wanted);
+			FAntiAliasOn = Wanted;
 		}
 		
 		/// <summary>
@@ -265,6 +269,7 @@ namespace TeeAntiAlias
 		/// </summary>
 		internal void SetAntiAlias([In] bool Value)
 		{
+			FAntiAliasOn = Value;
 			if (FCanvas == null)
 			{
 				FCanvas = new TAntiAliasCanvas();
