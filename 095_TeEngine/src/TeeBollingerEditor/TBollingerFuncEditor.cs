@@ -48,7 +48,7 @@ namespace TeeBollingerEditor
 		{
 			base.SetFunction();
 			StatChar.TBollingerFunction tmp = IFunction as StatChar.TBollingerFunction;
-			UpDown1.Position = Convert.ToInt16(Math.Round(tmp.Period));
+			UpDown1.Position = Convert.ToInt16(System.Math.Round(tmp.Period));
 			CheckBox1.Checked = tmp.Exponential;
 			// FloatToStr and StrToFloat both use the current locale's decimal separator, so the
 			// text shown here parses back unchanged on apply.
