@@ -47,7 +47,7 @@ public sealed class TeeChartActions
   /// are private, so nothing outside it can read or assign them, and the null values are never
   /// used.
   /// </summary>
-  static private class ChartActionTypes {
+  private class ChartActionTypes {
     #pragma warning disable 169
     private TCustomChartAction TCustomChartAction = null;
     private TChartAction TChartAction = null;
