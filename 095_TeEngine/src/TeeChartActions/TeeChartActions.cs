@@ -709,14 +709,14 @@ namespace TeeChartActions
 		}
 		public override void ExecuteTarget(object Target)
 		{
-			// Series is assumed non-null here; HandlesTarget can accept a series target while
-			// Series is still unset.
-			TChartSeries tmpWith = this.Series;
+			// When Series is unset, HandlesTarget accepts only a series target, which is used
+			// instead.
+			TChartSeries tmpWith = this.Series ?? (TChartSeries) Target;
 			tmpWith.Active = tmpWith.Active == false;
 		}
 		public override void UpdateTarget(object Target)
 		{
-			this.Checked = this.Series.Active;
+			this.Checked = (this.Series ?? (TChartSeries) Target).Active;
 		}
 		static TSeriesActionActive()
 		{
