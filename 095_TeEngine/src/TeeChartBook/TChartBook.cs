@@ -253,6 +253,8 @@ namespace TeeChartBook
 
         internal void RenameClick(System.Object Sender)
         {
+            if (base.ActivePage == null)
+                return;
             string S = base.ActivePage.Caption;
             if (Borland.Vcl.Units.Dialogs.InputQuery(TeeProCo.Units.TeeProCo.TeeMsg_RenamePage, TeeProCo.Units.TeeProCo.TeeMsg_NewName, ref S))
                 base.ActivePage.Caption = S;
