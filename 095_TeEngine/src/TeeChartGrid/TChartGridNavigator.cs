@@ -26,9 +26,9 @@ public class TChartGridNavigator : TeeNavigator.TCustomTeeNavigator
         Buttons[2].Enabled = Down;
         Buttons[3].Enabled = Down;
 
-        // Operator precedence groups all the && terms together, so a non-null Series enables
-        // Insert on its own, regardless of options or editor mode.
-        Buttons[4] /* nbInsert */.Enabled = ((FGrid.Options & TChartGridOptions.goNavDataSeries) != 0) && (!FGrid.EditorMode) && (FGrid.Chart != null) && (FGrid.Chart.SeriesCount() > 0) || (FGrid.Series != null);
+        // The chart and Series tests are grouped together, so options and editor mode apply
+        // to both of them.
+        Buttons[4] /* nbInsert */.Enabled = ((FGrid.Options & TChartGridOptions.goNavDataSeries) != 0) && (!FGrid.EditorMode) && (((FGrid.Chart != null) && (FGrid.Chart.SeriesCount() > 0)) || (FGrid.Series != null));
 
         // Delete also follows Insert's state, so it is never enabled when Insert is disabled.
         Buttons[5] /* nbDelete */.Enabled = (FGrid.RowCount > 1) && (Buttons[4] /* nbInsert */.Enabled) && (FGrid.HasPoints());
