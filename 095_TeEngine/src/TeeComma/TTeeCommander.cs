@@ -265,7 +265,7 @@ namespace TeeComma
 
 		internal void SetEditor([In] TChartEditor Value)
 		{
-			if (FEditor!=null)
+			if ((FEditor!=null)&&!object.Equals(FEditor, Value))
 			    FEditor.RemoveFreeNotification(this);
 			if (!object.Equals(FEditor, Value))
 			{
@@ -277,7 +277,7 @@ namespace TeeComma
 
 		internal void SetPreviewer([In] TChartPreviewer Value)
 		{
-			if (FPreviewer!=null)
+			if ((FPreviewer!=null)&&!object.Equals(FPreviewer, Value))
 			    FPreviewer.RemoveFreeNotification(this);
 			if (!object.Equals(FPreviewer, Value))
 			{
