@@ -404,7 +404,7 @@ namespace TeeContourEdit
 			// Has is false when the selected index is past the last level, for example when there
 			// are no levels at all.
 			Has = Contour.Levels.Count>UDLevel.Position;
-			TeeProcs.Units.TeeProcs.EnableControls(Has, new TControl[] {ELevel, UDLevel, EValue, BLevelPen, cbDefaultPen, SHColor, SBLevel});
+			TeeProcs.Units.TeeProcs.EnableControls(Has, new TControl[] {ELevel, UDLevel, EValue, BLevelPen, cbDefaultPen, SHColor, SBLevel, CBEmpty});
 			if (Has)
 			{
 				ALevel = Level();
