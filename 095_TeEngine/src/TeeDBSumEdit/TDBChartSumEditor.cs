@@ -108,7 +108,7 @@ namespace TeeDBSumEdit
                     {
                         case 1: 
                             TheSeries.NotMandatoryValueList.Order = TeEngine.TChartListOrder.loNone;
-                            TheSeries.MandatoryValueList.Order = (TeEngine.TChartListOrder) CBSortType.ItemIndex;
+                            TheSeries.MandatoryValueList.Order = (TeEngine.TChartListOrder) (CBSortType.ItemIndex + 1);
                             break;
                         
                         case 0: 
@@ -179,12 +179,12 @@ namespace TeeDBSumEdit
                     if (tmpOrder != TeEngine.TChartListOrder.loNone)
                     {
                         CBSort.ItemIndex = 2;
-                        CBSortType.ItemIndex = (int) tmpOrder;
+                        CBSortType.ItemIndex = (int) tmpOrder - 1;
                     }
                     else if (TheSeries.MandatoryValueList.Order != TeEngine.TChartListOrder.loNone)
                     {
                         CBSort.ItemIndex = 1;
-                        CBSortType.ItemIndex = (int) TheSeries.MandatoryValueList.Order;
+                        CBSortType.ItemIndex = (int) TheSeries.MandatoryValueList.Order - 1;
                     }
                     else
                         CBSort.ItemIndex = 0;
