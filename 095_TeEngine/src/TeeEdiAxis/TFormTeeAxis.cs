@@ -777,7 +777,7 @@ public class TFormTeeAxis : Borland.Vcl.TForm
     }
     
     /// <summary>
-    /// Unchecking picks a separation of 10 rather than restoring any earlier value.
+    /// Unchecking picks a separation of 10 only when it is 0; a nonzero separation is kept.
     /// </summary>
     public void CBShowAllClick(object Sender)
     {
@@ -785,7 +785,7 @@ public class TFormTeeAxis : Borland.Vcl.TForm
         {
             TheAxis.LabelsSeparation = 0;
         }
-        else
+        else if (TheAxis.LabelsSeparation == 0)
         {
             TheAxis.LabelsSeparation = 10;
         }
