@@ -379,6 +379,7 @@ namespace TeeEdiGrad {
     /// </summary>
     public void GalleryClick(object Sender) {
       if (Gallery.ItemIndex != -1) {
+        IModified = true;
         DefaultGradient(Borland.Delphi.Units.System.GetMetaFromObject(this) as GradientEditorHandle, TheGradient, IsRectGradient(), (int)Gallery.Items.get_Objects(Gallery.ItemIndex));
         RefreshControls();
         SetPreview();
@@ -413,10 +414,12 @@ namespace TeeEdiGrad {
     }
     
     public void SBTranspChange(object Sender) {
+      IModified = true;
       TheGradient.SubGradient.Transparency = (TTeeTransparency)SBTransp.Position;
     }
     
     public void CBSubVisibleClick(object Sender) {
+      IModified = true;
       TheGradient.SubGradient.Visible = CBSubVisible.Checked;
     }
     
@@ -426,6 +429,7 @@ namespace TeeEdiGrad {
     /// </summary>
     public void EAngleChange(object Sender) {
       if (Showing) {
+        IModified = true;
         TheGradient.Angle = UDAngle.Position;
       }
     }
