@@ -163,7 +163,7 @@ namespace TeeEdiPage
        TChartTools C = null;
        System.ComponentModel.Component Own = null;
 
-       if ((!object.Equals(this.Chart(), null)))
+       if ((!object.Equals(this.Chart(), null)) && (!object.Equals(global::Chart.Units.Chart.TeePageNumToolClass, null)))
        {
            C = this.Chart().Tools;
            for (I = 0; I <= C.Count - 1; ++I)
