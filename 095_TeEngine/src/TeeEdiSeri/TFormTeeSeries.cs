@@ -1268,6 +1268,7 @@ namespace TeeEdiSeri
 			TForm.FormFactory EditorClass = TeeEdiSeri.Units.TeeEdiSeri.SeriesEditorForm(Self.TheSeries);
 			if (EditorClass != null)
 			{
+				Self.TheTabSheet.TabVisible = true;
 				Self.AddToTab(EditorClass.Create(Self) as TForm, Self.TheTabSheet, Self.TheSeries);
 			}
 			else
