@@ -43,6 +43,10 @@ namespace TeeEdit
 			// The field is set before the editor is updated, so the editor and Chart always refer
 			// to the same chart, including null.
 			FChart = Value;
+			if ( FChart != null)
+			{
+				Borland.Vcl.TComponentHelper.FreeNotification(FChart, this);
+			}
 			if ( FEditor != null)
 			{
 				FEditor.Chart = FChart;
