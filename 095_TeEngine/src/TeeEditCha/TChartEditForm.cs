@@ -106,6 +106,7 @@ namespace TeeEditCha
         internal TPanel TreePanel;
         internal TTreeNode TreeNodeSeries;
         internal TTreeNode TreeNodeTools;
+        private bool FInCloseQuery;
         public TeEngine.TChartAxis TheAxis;
         /// <summary>
         /// -1 means no requested start page. Any other value is cast to TChartEditorTab and handled
@@ -574,9 +575,17 @@ public void FormCloseQuery(System.Object Sender, ref bool CanClose)
 			this.SourceEditor.FormCloseQuery(Sender, ref CanClose);
 		}
 	} 
-	if(CanClose)
+	if(CanClose && !this.FInCloseQuery)
 	{
-		this.Close();
+		this.FInCloseQuery = true;
+		try
+		{
+			this.Close();
+		}
+		finally
+		{
+			this.FInCloseQuery = false;
+		}
 	} 
 }
 
@@ -624,7 +633,7 @@ public void LBSeriesRefreshButtons(System.Object Sender)
 	System.Boolean b = (((this.Chart.SeriesCount() > 0) && this.LBSeries.CanFocus()) && (this.LBSeries.ItemIndex != -1));
 	if(b)
 	{
-		a = this.Chart[this.LBSeries.ItemIndex];
+		a = this.LBSeries[this.LBSeries.ItemIndex];
 	}
 	else
 	{
