@@ -91,6 +91,7 @@ public class TChartImage : TGraphic, IDisposable
     var X = this.Chart;
     TCustomChart tempRef_X = this.FChart;
     TeeStore.Units.TeeStore.LoadChartFromStream(ref tempRef_X, Stream);
+    this.FChart = (TChart)tempRef_X;
     if (this.FChart != null)
     {
       // Buffered display stays off after loading, matching a chart created in GetChart.
@@ -129,7 +130,7 @@ public class TChartImage : TGraphic, IDisposable
     {
       if (this.FCustom)
       {
-        this.FChart.Free();
+        this.FChart?.Free();
       }
       this.Disposed_ = true;
     }
@@ -139,7 +140,8 @@ public class TChartImage : TGraphic, IDisposable
   {
     if (this.FCustom)
     {
-      this.FChart.Free();
+      this.FChart?.Free();
+      this.FChart = null;
     }
   }
 
