@@ -47,10 +47,11 @@ public class TFormTeeTools : TForm
   public void LBToolsClick( object Sender ) {
   if ( CurrentTool() != null ) {
     // If the embedded editor refuses to close, the list selection is put back on the tool that
-    // editor belongs to, found through the form's Tag. The rest of the handler still runs for the
-    // restored selection.
+    // editor belongs to, found through the form's Tag. The rest of the handler is skipped, so the
+    // editor is kept.
     if ( PanelToolEditor.ControlCount > 0 && !( PanelToolEditor.get_Controls(0) as TForm ).CloseQuery() ) {
-      LBTools.ItemIndex = Tools.IndexOf( PanelToolEditor.get_Controls(0).Tag as TTeeCustomTool );
+      LBTools.ItemIndex = LBTools.Items.IndexOfObject( PanelToolEditor.get_Controls(0).Tag as TTeeCustomTool );
+      return;
       }
     
     CBActive.Checked = CurrentTool().Active;
