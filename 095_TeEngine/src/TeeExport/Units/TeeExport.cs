@@ -235,7 +235,15 @@ public sealed class TeeExport {
     message.nRecipCount = 0;
     message.lpRecips = System.IntPtr.Zero;
     message.nFileCount = 1;
-    result = Mapi.MapiSendMail(System.IntPtr.Zero, (uint)Forms.Application.Handle.ToInt32(), message, Mapi.MAPI_DIALOG | Mapi.MAPI_LOGON_UI | Mapi.MAPI_NEW_SESSION, 0);
+    IntPtr filesPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(MapiFileDesc)));
+    try {
+      Marshal.StructureToPtr(fileDesc, filesPtr, false);
+      message.lpFiles = filesPtr;
+      result = Mapi.MapiSendMail(System.IntPtr.Zero, (uint)Forms.Application.Handle.ToInt32(), message, Mapi.MAPI_DIALOG | Mapi.MAPI_LOGON_UI | Mapi.MAPI_NEW_SESSION, 0);
+    }
+    finally {
+      Marshal.FreeHGlobal(filesPtr);
+    }
     switch (result) {
       // MAPI returns 0 on success and 1 when the user cancels, and neither is an error.
       case 0: 
