@@ -8,7 +8,7 @@ public class TFibonacciItem : Borland.Vcl.TCollectionItem {
     internal double FValue;
     
     internal void SetPen([In] TeCanvas.TChartPen Value) {
-        FPen = Value;
+        FPen.Assign(Value);
     }
     
     internal void SetValue([In] double Value) {
@@ -37,13 +37,14 @@ public class TFibonacciItem : Borland.Vcl.TCollectionItem {
     public override void Assign(System.MarshalByRefObject Source) {
         if (Source is TFibonacciItem) {
             TFibonacciItem tickSource = ((TFibonacciItem)(Source));
-            // Pen is copied through the setter, which stores the source's pen object rather than a
-            // copy. Both items then share one pen, and each item's Destroy frees the pen it holds.
+            // Pen is copied through the setter, which copies the source pen's settings into this
+            // item's own pen, so each item's Destroy frees only the pen it created.
             Pen = tickSource.Pen;
             // The field is written directly, so no setter side effects run.
             FValue = tickSource.FValue;
         }
-        // The base Assign runs last, after the Fibonacci fields have been copied.
+        // The base Assign runs only for sources that are not Fibonacci items.
+        else
         base.Assign(Source);
     }
     
