@@ -152,10 +152,10 @@ namespace TeeFilters.Units
             else
                 MinColor = Blue;
             Sum = (ushort)(MaxColor + MinColor);
-            // Luminance is (Max+Min)*240/510, with 255 added so the product rounds rather than
-            // truncates. For grey 128,128,128 the Sum is 256, so (61440+255)/510 = 120.97, which
-            // rounds to 121.
-            Delta = (float)((Sum * 240 + 255) * 0.00196078431372549);
+            // Luminance is (Max+Min)*240/510, with 255 added and the quotient floored so the
+            // result is rounded once. For grey 128,128,128 the Sum is 256, so (61440+255)/510 =
+            // 120.97, which floors to 120.
+            Delta = (float)System.Math.Floor((Sum * 240 + 255) * 0.00196078431372549);
             // Equal extremes mean a grey. Hue is fixed at 160 and saturation at 0, and this branch
             // avoids the divisions by zero below.
             if (MaxColor == MinColor)
