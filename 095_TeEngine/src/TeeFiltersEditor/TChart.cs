@@ -153,7 +153,7 @@ public partial class TFiltersEditor : TForm {
               // A tab is shown only when it has something to edit; if neither the Properties tab
               // nor the Region tab is shown, the whole page control is hidden.
               Properties.TabVisible = (Properties.ControlCount > 0);
-              TabRegion.TabVisible = (Creator.Instance as TFilterAccess).AllowRegion;
+              TabRegion.TabVisible = (Creator.Instance as TeCanvas.TTeeFilter).AllowRegion;
               if (( !Properties.TabVisible ) && ( !TabRegion.TabVisible ))
                 PageProps.Hide();
               else {
