@@ -119,11 +119,11 @@ namespace TeeFrameTool
 	        points = new TPoint[4];
 	        W = ParentChart.Width;
 	        H = ParentChart.Height;
-	        // The shadow is drawn outside the chart body, so the frame shrinks by twice the shadow
-	        // size. For example, Width 400 with HorizSize 5 gives W = 390.
+	        // The shadow is drawn outside the chart body, so the frame shrinks by the shadow
+	        // size. For example, Width 400 with HorizSize 5 gives W = 395.
 	        if (ParentChart.Shadow.Visible) {
-	            W -= 2 * ParentChart.Shadow.HorizSize;
-	            H -= 2 * ParentChart.Shadow.VertSize;
+	            W -= ParentChart.Shadow.HorizSize;
+	            H -= ParentChart.Shadow.VertSize;
 	        }
 	        // The mat is painted only when its brush is not clear. It is a band Paspartou wide
 	        // just inside the frame, drawn as four rectangles and then outlined with Pen at its
@@ -243,7 +243,7 @@ namespace TeeFrameTool
 	        Repaint();
 	    }
 	    /// <summary>
-	    /// Passing null frees the picture and leaves FFrame null.
+	    /// Passing null frees the picture and replaces it with an empty one.
 	    /// </summary>
 	    internal void SetFrame([In] TTeePicture Value) {
 	        if (Value != null) {
@@ -254,6 +254,7 @@ namespace TeeFrameTool
 	            TempObj0 = FFrame;
 	            SysUtils.FreeAndNil(ref TempObj0);
 	            FFrame = TempObj0 as TTeePicture;
+	            FFrame = new TTeePicture();
 	        }
 	        
 	    }
