@@ -94,7 +94,10 @@ namespace TeeFrameTool {
 			Tool.Style = CBStyle.ItemIndex;
 		}
 		public void SBRedChange(Object Sender) {
-			ColorFilter().Red = SBRed.Position;
+			TeeFilters.TColorFilter f = ColorFilter();
+			if (f != null) {
+				f.Red = SBRed.Position;
+			}
 			LRed.Caption = Borland.Vcl.Units.SysUtils.IntToStr(SBRed.Position);
 			Tool.Repaint();
 		}
@@ -116,12 +119,18 @@ namespace TeeFrameTool {
 			}
 		}
 		public void SBGreenChange(Object Sender) {
-			ColorFilter().Green = SBGreen.Position;
+			TeeFilters.TColorFilter f = ColorFilter();
+			if (f != null) {
+				f.Green = SBGreen.Position;
+			}
 			LGreen.Caption = Borland.Vcl.Units.SysUtils.IntToStr(SBGreen.Position);
 			Tool.Repaint();
 		}
 		public void SBBlueChange(Object Sender) {
-			ColorFilter().Blue = SBBlue.Position;
+			TeeFilters.TColorFilter f = ColorFilter();
+			if (f != null) {
+				f.Blue = SBBlue.Position;
+			}
 			LBlue.Caption = Borland.Vcl.Units.SysUtils.IntToStr(SBBlue.Position);
 			Tool.Repaint();
 		}
