@@ -119,7 +119,7 @@ namespace TeeFuncEdit.Units
       internal static void AddSeriesFromMdiChart(ref FunctionItemsState state)
       {
          TForm child = Borland.Vcl.Units.Forms.Application.MainForm.ActiveMDIChild;
-         int count = TComponentHelper.get_ComponentCount(child);
+         int count = (child == null) ? 0 : TComponentHelper.get_ComponentCount(child);
          for (int t = 0; t < count; t++)
          {
             if (TComponentHelper.get_Components(child, t) is TCustomChart)
