@@ -16,15 +16,14 @@ public partial class TMedianTeeFunction : TCustomSortedFunction
   {
     double result;
     int I;
-    // A single value is returned directly, since the general branch would read tmp[1] for a count
-    // of 1.
+    // A single value is returned directly.
     if (this.ICount == 1)
       result = this.tmp[0];
     else
     {
-      I = (this.ICount + 1) / 2;
+      I = this.ICount / 2;
       result = this.tmp[I];
-      if ((this.ICount & 1) != 0)
+      if ((this.ICount & 1) == 0)
         result = (result + this.tmp[I - 1]) * 0.5;
     }
 
