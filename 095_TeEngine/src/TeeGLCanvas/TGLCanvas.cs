@@ -1918,10 +1918,10 @@ TeeArrowRotated_Right
           // font size. It also sits 0.1 behind the text.
           OpenGL2.Units.OpenGL2.glTranslatef((float)(0.03 * Sh.HorizSize), -(float)(0.03 * Sh.VertSize), -0.1f);
           SetColor(Sh.Color);
-          // Bitmap glyphs ignore the modelview matrix and are placed with glRasterPos instead, so
-          // the shadow raster position repeats the offsets in unscaled units.
+          // Bitmap glyphs are placed with glRasterPos, which goes through the modelview matrix, so
+          // the shadow raster position is the origin of the already offset matrix.
           if (FontStyle==TGLFontStyle.fsBitmap)
-            OpenGL2.Units.OpenGL2.glRasterPos3f((float)(X+1+0.03*Sh.HorizSize),(float)(-Y-2-0.03*Sh.VertSize),(float)(-Z+2));
+            OpenGL2.Units.OpenGL2.glRasterPos2i(0,0);
 
           OpenGL2.Units.OpenGL2.glCallLists(Len, OpenGL2.Units.OpenGL2.GL_UNSIGNED_BYTE,Text);
 
