@@ -184,6 +184,9 @@ public partial class TFormTeeGLEditor : Borland.Vcl.TForm
 			GLBackup.@Shininess = tmpGL.@Shininess;
 			GLBackup.@AmbientLight = tmpGL.@AmbientLight;
 			GLBackup.@Active = tmpGL.@Active;
+			StoreLight(tmpGL.@Light0, ref LightBackups[0]);
+			StoreLight(tmpGL.@Light1, ref LightBackups[1]);
+			StoreLight(tmpGL.@Light2, ref LightBackups[2]);
 		}
 
 		// Cleared only after the controls and the snapshot are filled, so later control changes go
@@ -193,8 +196,8 @@ public partial class TFormTeeGLEditor : Borland.Vcl.TForm
 
 	public void BCancelClick(object Sender)
 	{
-		// Writes every snapshot field back. The light fields go to whichever light the current tab
-		// selects, and they hold the values recorded by the last SetLight call.
+		// Writes every snapshot field back. Each light gets the values recorded for it when the
+		// dialog was shown.
 		TeeOpenGL.TTeeOpenGL tmpGL = GL;
 		tmpGL.@ShadeQuality = GLBackup.@ShadeQuality;
 		tmpGL.@FontOutlines = GLBackup.@FontOutlines;
@@ -203,13 +206,9 @@ public partial class TFormTeeGLEditor : Borland.Vcl.TForm
 		tmpGL.@Shininess = GLBackup.@Shininess;
 		tmpGL.@AmbientLight = GLBackup.@AmbientLight;
 		tmpGL.@Active = GLBackup.@Active;
-		TeeOpenGL.TGLLightSource tmpTheLight = TheLight();
-		tmpTheLight.@Visible = GLBackup.@LightVisible;
-		tmpTheLight.@Color = GLBackup.@LightColor;
-		TeeOpenGL.TGLPosition tmpLight = tmpTheLight.@Position;
-		tmpLight.@X = GLBackup.@LightX;
-		tmpLight.@Y = GLBackup.@LightY;
-		tmpLight.@Z = GLBackup.@LightZ;
+		RestoreLight(tmpGL.@Light0, LightBackups[0]);
+		RestoreLight(tmpGL.@Light1, LightBackups[1]);
+		RestoreLight(tmpGL.@Light2, LightBackups[2]);
 		ModalResult = TModalResult.mrCancel;
 	}
 
@@ -229,9 +228,36 @@ public partial class TFormTeeGLEditor : Borland.Vcl.TForm
 
 	public void TabControl1Change(object Sender)
 	{
-		// Loads the newly selected light into the controls and overwrites the light part of
-		// GLBackup with that light's values.
-		SetLight(TheLight());
+		// Loads the newly selected light into the controls. CreatingForm is set meanwhile, so the
+		// change handlers fired by filling the controls do not write back to the light.
+		CreatingForm = true;
+		try
+		{
+			SetLight(TheLight());
+		}
+		finally
+		{
+			CreatingForm = false;
+		}
+	}
+
+	private static void StoreLight(TeeOpenGL.TGLLightSource ALight, ref TTeeOpenGLBackup ABackup)
+	{
+		ABackup.@LightVisible = ALight.@Visible;
+		ABackup.@LightColor = ALight.@Color;
+		ABackup.@LightX = ALight.@Position.@X;
+		ABackup.@LightY = ALight.@Position.@Y;
+		ABackup.@LightZ = ALight.@Position.@Z;
+	}
+
+	private static void RestoreLight(TeeOpenGL.TGLLightSource ALight, TTeeOpenGLBackup ABackup)
+	{
+		ALight.@Visible = ABackup.@LightVisible;
+		ALight.@Color = ABackup.@LightColor;
+		TeeOpenGL.TGLPosition tmpLight = ALight.@Position;
+		tmpLight.@X = ABackup.@LightX;
+		tmpLight.@Y = ABackup.@LightY;
+		tmpLight.@Z = ABackup.@LightZ;
 	}
 
 	public void CBStyleChange(object Sender)
@@ -351,6 +377,7 @@ public partial class TFormTeeGLEditor : Borland.Vcl.TForm
 
 	internal bool CreatingForm;
 	internal TTeeOpenGLBackup GLBackup;
+	internal TTeeOpenGLBackup[] LightBackups = new TTeeOpenGLBackup[3];
 	public TFormTeeGLEditor(System.ComponentModel.Component AOwner) : 
 		base(AOwner)
 	{
