@@ -189,8 +189,8 @@ namespace TeeGaugeEditor
 			if (this.Gauge != null)
 			{
 				TGaugeSeries a = this.Gauge;
-				// Hand style is not read back from the gauge; the combo always starts at item 0.
-				this.ComboBox1.ItemIndex = 0;
+				// Hand style is read back from the gauge: item 0 for line, item 1 for triangle.
+				this.ComboBox1.ItemIndex = (a.HandStyle == THandStyle.hsLine) ? 0 : 1;
 				this.UDAngle.Position = (short) System.Math.Round(a.TotalAngle);
 				// Minimum is set before Maximum, but the cross limits are only updated by the
 				// Change handlers, which fire only once Showing.
