@@ -71,9 +71,9 @@ RuntimeHelpers.RunClassConstructor(typeof(TeeProCo.Units.TeeProCo).TypeHandle);
                 tempI34 = tempI34 + 1;
                 do
                 {
-                    // System.Math.Round sends halves to the even neighbour, so 0.5 gives 0 and 1.5
-                    // gives 2.
-                    index21 = (int)(long)System.Math.Round((Data[index] - Min) * f3_8);
+                    // System.Math.Floor picks the bin that holds the value, so 0.5 gives 0 and 1.5
+                    // gives 1.
+                    index21 = (int)(long)System.Math.Floor((Data[index] - Min) * f3_8);
                     if (index21 >= 0 && index21 < nbins)
                     {
                         Counts[index21] = Counts[index21] + 1;
