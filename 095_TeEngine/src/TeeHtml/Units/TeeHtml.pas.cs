@@ -327,6 +327,19 @@ namespace TeeHtml.Units
 							{
 								Value = UpperCase(Value);
 								// WEIGHT replaces the whole style set rather than adding to it.
+								if (Pos(",", Value) > 0)
+								{
+									TFontStyles Styles = (TFontStyles)(0);
+									Value = Value + ",";
+									while (Value != "")
+									{
+										ApplyFontAttributes(ref a, "<FONT weight=" + Trim(Copy(Value, 1, Pos(",", Value) - 1)) + ">");
+										Styles = Styles | a.ACanvas.Font.Style;
+										Delete(ref Value, 1, Pos(",", Value));
+									}
+									a.ACanvas.Font.Style = Styles;
+								}
+								else
 								if (Value == "BOLD")
 									a.ACanvas.Font.Style = (TFontStyles)(1);
 								else
@@ -427,8 +440,8 @@ namespace TeeHtml.Units
 					a.Result.Width = a.x;
 				if (H > a.MaxSizeY)
 					a.MaxSizeY = H;
-				if (a.MaxSizeY > a.Result.Height)
-					a.Result.Height = a.MaxSizeY;
+				if (a.y + H > a.Result.Height)
+					a.Result.Height = a.y + H;
 			}
 			// After a break, x returns to the left margin and the next run starts a new line
 			// height.
@@ -606,10 +619,10 @@ namespace TeeHtml.Units
 						else
 							if (stmp == "</SUB>")
 							{
-								RestoreFont(ref a);
-								// Moves y back up by the restored font height, undoing the drop
+								// Moves y back up by the subscript font height, undoing the drop
 								// made at "<SUB>".
 								a.y = a.y - a.ACanvas.FontHeight;
+								RestoreFont(ref a);
 							}
 							else
 								if (stmp == "<SUB>")
@@ -622,8 +635,8 @@ namespace TeeHtml.Units
 								else
 									if (stmp == "</SUPER>")
 									{
-										RestoreFont(ref a);
 										a.y = a.y + a.ACanvas.FontHeight / 2;
+										RestoreFont(ref a);
 									}
 									else
 										if (stmp == "<SUPER>")
@@ -703,21 +716,25 @@ namespace TeeHtml.Units
 																								if (stmp == "</B>" || stmp == "</BOLD>" || stmp == "</STRONG>")
 																								{
 																									a.ACanvas.Font.Style = a.ACanvas.Font.Style & (~((TFontStyles)(1)));
+																									PopState();
 																								}
 																								else
 																									if (stmp == "</I>")
 																									{
 																										a.ACanvas.Font.Style = a.ACanvas.Font.Style & (~((TFontStyles)(2)));
+																										PopState();
 																									}
 																									else
 																										if (stmp == "</U>")
 																										{
 																											a.ACanvas.Font.Style = a.ACanvas.Font.Style & (~((TFontStyles)(4)));
+																											PopState();
 																										}
 																										else
 																											if (stmp == "</STRIKE>")
 																											{
 																												a.ACanvas.Font.Style = a.ACanvas.Font.Style & (~((TFontStyles)(8)));
+																												PopState();
 																											}
 																											else
 																												if (Copy(stmp, 1, 6) == "</FONT")
@@ -747,7 +764,7 @@ namespace TeeHtml.Units
 																																	}
 																																	else
 																																	{
-																																		string t = PopState();
+																																		string t = State.Count == 0 ? "" : State.get_Strings(State.Count - 1);
 																																		Delete(ref t, 1, 1);
 																																		ProcessTag(ref a, "</" + t);
 																																	}
