@@ -998,7 +998,7 @@ namespace TeeInspector
 						}
 
 						set_Cells(0, tmpRow, S);
-						set_Objects(1, tmpRow, NewItem);
+						set_Objects(0, tmpRow, NewItem);
 					}
 				}
 			}
