@@ -48,20 +48,20 @@ public sealed class TeeInspector
   static public void InitializeInspector() { }
   /// <summary>
   /// Keeps the inspector item, delegate and grid types referenced from this unit. The fields are
-  /// private to a private nested class, so they are never read, and their null values carry no
+  /// private to a private nested class, so they are never read, and their default values carry no
   /// meaning.
   /// </summary>
   static private class InspectorTypes {
     #pragma warning disable 169
-    private TInspectorItemStyle TInspectorItemStyle = null;
-    private TGetItemProc TGetItemProc = null;
-    private TGetInspectorItems TGetInspectorItems = null;
-    private TGetItemIndex TGetItemIndex = null;
-    private TSetItemIndex TSetItemIndex = null;
-    private TInspectorItem TInspectorItem = null;
-    private TComboFlatGrid TComboFlatGrid = null;
-    private TEditGrid TEditGrid = null;
-    private TTeeInspector TTeeInspector = null;
+    private static TInspectorItemStyle TInspectorItemStyle = default(TInspectorItemStyle);
+    private static TGetItemProc TGetItemProc = null;
+    private static TGetInspectorItems TGetInspectorItems = null;
+    private static TGetItemIndex TGetItemIndex = null;
+    private static TSetItemIndex TSetItemIndex = null;
+    private static TInspectorItem TInspectorItem = null;
+    private static TComboFlatGrid TComboFlatGrid = null;
+    private static TEditGrid TEditGrid = null;
+    private static TTeeInspector TTeeInspector = null;
     #pragma warning restore 169
   }
 
