@@ -30,7 +30,7 @@ namespace TeeJPEG.Units {
             JPEGDefaults.PixelFormat = TPixelFormat.pf24bit;
             JPEGDefaults.ProgressiveDisplay = false;
             JPEGDefaults.Performance = TJPEGPerformance.jpBestQuality;
-            JPEGDefaults.Scale = 1;
+            JPEGDefaults.Scale = 0;
             JPEGDefaults.Smoothing = true;
             RegisterFormats();
         }
