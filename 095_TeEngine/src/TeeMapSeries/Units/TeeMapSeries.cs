@@ -83,6 +83,7 @@ public static _POINTFLOAT PolygonCentroid([In] Borland.Vcl.TPoint[] P)
 int k, n;
 double Area;
 double Det;
+double SignedArea = 0.0;
 _POINTFLOAT Result = new _POINTFLOAT();
 int tv0 = P != null ? P.Length : 0;
 n = tv0;
@@ -99,12 +100,14 @@ k = tv1;
 do
 {
 Det = P[k].X * P[(k + 1) % n].Y - P[(k + 1) % n].X * P[k].Y;
+SignedArea = SignedArea + Det;
 Result.x = (float) (Result.x + (P[k].X + P[(k + 1) % n].X) * Det);
 Result.y = (float) (Result.y + (P[k].Y + P[(k + 1) % n].Y) * Det);
 k++;
 } while (--tv3 > 0) ;
 }
 Area = PolygonArea(P) * 6.0;
+if (SignedArea < 0.0) Area = -Area;
 // Zero area (e.g. collinear points) divides by 6 instead, avoiding division by zero.
 if (Area == 0.0f)
 {
