@@ -13,7 +13,7 @@ public partial class TNumericMarkers : TeEngine.TChartTools {
     }
     
     internal void Put(int Index, [In] TNumericMarker Value) {
-        this[Index] = Value;
+        base.Put(Index, Value);
     }
     
     /// <summary>
