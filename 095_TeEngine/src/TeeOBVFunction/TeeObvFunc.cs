@@ -759,7 +759,7 @@ namespace TeeDownSampling
 					{
 						tmpS.ParentChart.TeeCreateBitmap();
 						Source.CalcFirstLastVisibleIndex();
-						tmp = Source.LastValueIndex - Source.FirstValueIndex;
+						tmp = Source.LastValueIndex - Source.FirstValueIndex + 1;
 						tmpLeft = Source.FirstValueIndex;
 					}
 				}
