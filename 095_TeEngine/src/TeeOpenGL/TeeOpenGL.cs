@@ -53,9 +53,9 @@ namespace TeeOpenGL {
 		public TGLLight(TTeeOpenGL AOwner) {
 			TPersistentHelper.Create(this);
 			IOwner = AOwner;
-			// Starts as gray, which differs from the declared default value of the Color property,
-			// so the colour is always written when streamed.
-			FColor = (TColor)8421504 /*clGray*/;
+			// Starts as silver, matching the declared default value of the Color property,
+			// so the colour is written when streamed only if it differs from silver.
+			FColor = (TColor)12632256 /*clSilver*/;
 		}
 
 		protected internal void SetColor(TColor Value) {
