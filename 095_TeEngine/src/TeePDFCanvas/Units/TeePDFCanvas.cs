@@ -62,7 +62,10 @@ namespace TeePDFCanvas.Units
 		[RTLName("WriteStringToStream", RTLNameAttribute.NameType.UnitProc)]
 		public static void WriteStringToStream(Borland.Vcl.TStream Stream, [In] AnsiString S)
 		{
-			Stream.Write((Borland.Delphi.AnsiChar)S.Data[0], S.Data == null ? 0 : S.Data.Length);
+			if (S.Data != null && S.Data.Length > 0)
+			{
+				Stream.Write((Borland.Delphi.AnsiChar)S.Data[0], S.Data.Length);
+			}
 		}
 
 		/// <summary>
