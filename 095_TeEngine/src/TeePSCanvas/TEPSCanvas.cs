@@ -632,11 +632,11 @@ public class TEPSCanvas : TTeeCanvas3D
 		// Moves the anchor down by half the text height, since PostScript places text on its
 		// baseline.
 		AY += Self.TextHeight(a.Text) / 2;
-		// Font names that contain spaces are given the %% markers, and other names are used
-		// directly as PostScript names.
+		// Font names that contain spaces are written as strings and converted with cvn, and other
+		// names are used directly as PostScript names.
 		if (Borland.Delphi.Units.System.Pos(" ", Self.Font.Name) != 0)
 		{
-			Self.tmpStr = TeePSCanvas.Units.TeePSCanvas.PSColor(Self.Font.Color) + " %%/" + Self.Font.Name + "%% findfont " + FontSizeText(Self) + " scalefont setfont";
+			Self.tmpStr = TeePSCanvas.Units.TeePSCanvas.PSColor(Self.Font.Color) + " (" + Self.TextToPSText(Self.Font.Name) + ") cvn findfont " + FontSizeText(Self) + " scalefont setfont";
 		}
 		else
 		{
