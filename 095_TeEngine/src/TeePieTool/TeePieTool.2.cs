@@ -130,7 +130,7 @@ namespace TeePieTool
 					}
 				}
 				TempCanvas3D.AssignVisiblePenColor(Pen, TempColor);
-				((object)Series as TPieSeriesAccess).DrawPie(ValueIndex);
+				((object)Series as global::Series.TPieSeries).DrawPie(ValueIndex);
 			}
 		}
 	}
