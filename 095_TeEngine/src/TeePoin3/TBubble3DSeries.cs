@@ -91,10 +91,10 @@ namespace TeePoin3
 			}
 			else
 			{
-				StartZ = CalcZPos(ValueIndex);
 				// Clamped to at least 1 so that start, middle and end Z stay distinct when the
 				// radius maps to zero depth.
 				int a = Math.Max(1, GetDepthSize(ValueIndex));
+				StartZ = CalcZPos(ValueIndex) - a;
 				MiddleZ = StartZ + a;
 				EndZ = MiddleZ + a;
 			}
