@@ -501,9 +501,17 @@ namespace TeeExport
 	
 		public void Remove(TTeeExportFormat.ExportFormatClass Item)
 		{
-			// Removal uses a freshly created instance, which is a different object from any
-			// already in the list.
-			base.Remove( Item.CreateInstance() as TTeeExportFormat );
+			// Removal finds the owned instance whose class is Item, deletes and frees it.
+			for (int t = 0; t < Count; t++)
+			{
+				if (Item.Equals(Get(t)))
+				{
+					TTeeExportFormat tmpFormat = base.get_Items(t) as TTeeExportFormat;
+					Delete(t);
+					tmpFormat.Free();
+					break;
+				}
+			}
 		}
 	
 		[System.Runtime.CompilerServices.IndexerName("Format")]
