@@ -55,7 +55,7 @@ public sealed class TeePreviewPanelEditor
   /// </summary>
   static private class PreviewPanelTypes {
     #pragma warning disable 169
-    private TFormPreviewPanelEditor TFormPreviewPanelEditor = null;
+    private static TFormPreviewPanelEditor TFormPreviewPanelEditor = null;
     #pragma warning restore 169
   }
 
