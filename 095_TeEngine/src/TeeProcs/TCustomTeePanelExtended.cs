@@ -329,24 +329,24 @@ namespace TeeProcs
 				if (Shadow.HorizSize > 0) 
 				{
 					ref TRect ref0=ref tmpRect;
-					// Shrinks the panel by twice the shadow size plus one on the side the shadow
-					// falls; size 4 removes 9 pixels.
-					ref0.Right=ref0.Right - (2 * Shadow.HorizSize + 1);
+					// Shrinks the panel by the shadow size plus one on the side the shadow
+					// falls; size 4 removes 5 pixels.
+					ref0.Right=ref0.Right - (Shadow.HorizSize + 1);
 				}
 				else
 				{
 					ref TRect ref1=ref tmpRect;
-					ref1.Left=ref1.Left + (-2 * Shadow.HorizSize + 1);
+					ref1.Left=ref1.Left + (-Shadow.HorizSize + 1);
 				}
 				if (Shadow.VertSize > 0) 
 				{
 					ref TRect ref2=ref tmpRect;
-					ref2.Bottom=ref2.Bottom - (2 * Shadow.VertSize + 1);
+					ref2.Bottom=ref2.Bottom - (Shadow.VertSize + 1);
 				}
 				else
 				{
 					ref TRect ref3=ref tmpRect;
-					ref3.Top=ref3.Top + (-2 * Shadow.VertSize + 1);
+					ref3.Top=ref3.Top + (-Shadow.VertSize + 1);
 				}
 				// A full shadow is drawn only for rounded corners, where the panel does not hide
 				// its inner part.
