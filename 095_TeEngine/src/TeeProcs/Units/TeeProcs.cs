@@ -201,7 +201,7 @@ namespace TeeProcs.Units {
 					return DateTimeStep[Temp+1];
 
     	// Values below the smallest entry fall through and get the last entry, 1.
-    	return DateTimeStep[26];
+    	return DateTimeStep[DateTimeStep.Length-1];
     }
 
     /// <summary>
@@ -715,8 +715,14 @@ public static void TeeDateTimeIncrement(bool IsDateTime, bool Increment,
          switch (tmpWhichDateTime)
          {
            case TDateTimeStep.dtHalfMonth:
-           			// Stepping half months moves 20th to 15th, 15th to 1st, and from the 1st to
-           			// the 15th of the adjacent month.
+           			// Stepping half months backward moves 20th to 15th, 15th to 1st, and from the 1st to
+           			// the 15th of the previous month; forward moves to the next 15th or 1st.
+           			if (t.Increment)
+           			{
+           			 if (t.Day<15) t.Day=15;
+           			 else ApplyMonths(ref t,1);
+           			}
+           			else
            			if (t.Day>15) t.Day=15;
            			else 
 					 if (t.Day>1) t.Day=1;
@@ -1051,9 +1057,9 @@ public static void TeeTranslateControl(TControl AControl)
 
     public static string TeeTranslateString([In] string Text)
 {
-  string result = default(string);
+  string result = Text;
  
-  // Without a hook the result is null, not the original text.
+  // Without a hook the original text is returned.
   if (TeeTranslateStringHook!=null) result = TeeTranslateStringHook(Text);
   return result;
 
