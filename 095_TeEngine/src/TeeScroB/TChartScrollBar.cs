@@ -86,6 +86,14 @@ namespace TeeScroB
         {
             if (!System.Object.Equals(FChart, Value))
             {
+                if (FChart != null)
+                {
+                    FChart.set_OnPageChange(FOldOnPageChange);
+                    FChart.set_OnScroll(FOldOnScroll);
+                    FChart.set_OnZoom(FOldOnZoom);
+                    FChart.set_OnUndoZoom(FOldOnUndoZoom);
+                    FChart.RemoveFreeNotification(this);
+                }
                 FChart = Value;
                 if (FChart != null)
                 {
@@ -130,6 +138,7 @@ namespace TeeScroB
             {
                 FPageSize = Value;
                 Borland.Vcl.tagSCROLLINFO PageInfo = new Borland.Vcl.tagSCROLLINFO();
+                PageInfo.cbSize = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(Borland.Vcl.tagSCROLLINFO));
                 PageInfo.nPage = (uint)FPageSize;
                 // Sets only the page field of the scroll info and redraws the bar.
                 PageInfo.fMask = 2;
@@ -195,7 +204,7 @@ namespace TeeScroB
             FInverted = false;
         } // Create
 
-        public void RecalcPosition(bool ScrollAxes = true)
+        public void RecalcPosition(bool ScrollAxes = false)
         {
             // Runs with axis scrolling off when true is not passed, so setting the bar's position
             // from chart events does not feed back into the axes through Change.
@@ -343,14 +352,14 @@ namespace TeeScroB
                     // Shifts the position by half a page so it refers to the middle of the thumb
                     // rather than its leading edge, matching the half-page subtraction made when
                     // the bar is positioned from the axis.
-                    State.tmpPos += (Self.FPageSize / 2);
+                    double tmpPos = State.tmpPos + (Self.FPageSize / 2);
                     double Min = 0;
                     double Max = 0;
                     Self.CalcTotals(Axis, ref Min, ref Max);
                     // Maps the bar position onto the full data range to find the new centre, then
                     // keeps the current zoom width around it. Example: totals 0..100, bar range
                     // 0..30000, tmpPos 15000 gives centre 50; a visible span of 20 becomes 40..60.
-                    double Center = (Max - Min) * State.tmpPos / (Self.Max - Self.Min);
+                    double Center = Min + (Max - Min) * tmpPos / (Self.Max - Self.Min);
                     double HalfRange = (Axis.Maximum - Axis.Minimum) * 0.5;
                     Axis.SetMinMax(Center - HalfRange, Center + HalfRange);
                 }
