@@ -311,7 +311,10 @@ namespace TeeSeriesTextEd
 		public void RBFileClick( object Sender )
 		{
 			EFile.Enabled = RBFile.Checked;
-			RBManual.Checked = false;
+			if ( ! object.Equals( Sender, RBManual ) )
+			{
+				RBManual.Checked = false;
+			}
 			// Clicking the manual option leaves the web option as RBManualClick set it, instead of
 			// flipping it against the file option.
 			if ( ! object.Equals( Sender, RBManual ) )
