@@ -97,9 +97,9 @@ namespace TeeSpline
 
                     // Existing points survive the resize. Slot 0 of the point list is never used.
                     Array.Resize(ref FPointList, NewCapacity + 1);
-                    Array.Resize(ref FKnuckleList, NewCapacity);
+                    Array.Resize(ref FKnuckleList, NewCapacity + 1);
                     if( NewCapacity > 0 )
-                        for( I = 0, i = NewCapacity - 1; I <= i; I++ )
+                        for( I = FCapacity + 1, i = NewCapacity; I <= i; I++ )
                             FKnuckleList[I] = false;
                 }
                 FCapacity = NewCapacity;
