@@ -178,7 +178,10 @@ namespace TeeStore
 			{
 				if ((Self.IFormat & TeEngine.TeeFormatFlag.tfLabel) != 0)
 				{
-					Result = Result + "<td></td>";
+					if (!Self.FirstSeriesLabels || Context.ASeries.ParentChart.SeriesList.IndexOf(Context.ASeries) == 0)
+					{
+						Result = Result + "<td></td>";
+					}
 				}
 				if ((Self.IFormat & TeEngine.TeeFormatFlag.tfColor) != 0)
 				{
