@@ -304,7 +304,7 @@ namespace TeeSubChart
 		/// </summary>
 		public override void Invalidate()
 		{
-			if (IParent != null)
+			if (IParent != null && IParent.ITool != null)
 				IParent.ITool.Repaint();
 		}
 		public override void SetParentComponent(global::System.ComponentModel.Component AParent)
@@ -312,7 +312,7 @@ namespace TeeSubChart
 			// Rebinds only when the tool or the item's chart differ from this one; the item's
 			// previous chart is freed and this instance takes its place.
 			if ((AParent != null) && (AParent is TSubChartTool))
-				if (IParent == null || !Object.Equals(((TSubChartTool)(IParent.ITool)),((TSubChartTool)(AParent))) || IParent != null && !Object.Equals(((TChart)(IParent.FChart)),((TInnerChart)(this))))
+				if (IParent != null && (!Object.Equals(((TSubChartTool)(IParent.ITool)),((TSubChartTool)(AParent))) || !Object.Equals(((TChart)(IParent.FChart)),((TInnerChart)(this)))))
 				{
 					IParent.ITool = AParent as TSubChartTool;
 					object oldChart = IParent.FChart;
