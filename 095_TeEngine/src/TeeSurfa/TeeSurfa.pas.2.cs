@@ -88,6 +88,7 @@ end;
 			if (SourcePoints != null)
 			{
 				this.FActive = SourcePoints.FActive;
+				this.FInterpolate = SourcePoints.FInterpolate;
 			}
 			else
 			{
