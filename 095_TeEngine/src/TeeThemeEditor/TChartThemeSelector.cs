@@ -217,9 +217,9 @@ namespace TeeThemeEditor
 			TColorPalettes.AddTo(global::Chart.Units.Chart.ColorPalettes as TColorPalettes.ColorPaletteList, CBPalette.Items, true);
 			if (Chart != null)
 			{
-				// Palette index 0 and "no palette chosen" both map to item 0 here, while other
-				// indexes shift by one to skip that item.
-				if (Chart.ColorPaletteIndex == 0)
+				// "No palette chosen" maps to item 0 here, while other indexes shift by one to
+				// skip that item.
+				if (Chart.ColorPaletteIndex < 0)
 				{
 					CBPalette.ItemIndex = 0;
 				}
