@@ -43,7 +43,7 @@ namespace TeeThemes
       TCustomChart chart = this.Chart;
       chart.Color = (TColor)16777215;
       chart.Gradient.Visible = false;
-      TSeriesAccess s = null;
+      TChartSeries s = null;
       TeEngine.TSeriesMarks Marks = null;
       Chart.TChartTitle T = null;
       int I;
@@ -51,8 +51,8 @@ namespace TeeThemes
       var last = chart.SeriesCount() - 1;
       for (I = 0; I <= last; I++)
       {
-        // The cast through TSeriesAccess reads the series' mandatory-pen flags.
-        s = chart[I] as TSeriesAccess;
+        // The series' mandatory-pen flags are read directly.
+        s = chart[I];
         TChartPen Pen0 = s.Pen;
         // The pen shows if the series needs one at all, or needs one in 2D and the chart is not
         // 3D.
@@ -167,7 +167,7 @@ namespace TeeThemes
  }
 
  /// <summary>
- /// Subclass of the series type whose only use here is the cast in Facts Apply.
+ /// Subclass of the series type.
  /// </summary>
  internal class TSeriesAccess : TChartSeries
  {
