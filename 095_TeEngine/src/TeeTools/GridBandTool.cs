@@ -116,9 +116,9 @@ namespace TeeTools
 								DrawBand(this, ref a, Sender.IStartPos + 1, Sender.Tick[0]);
 								SwitchBand(this, ref a);
 							}
-							// With exactly two ticks the loop and the closing band are skipped, so
-							// only the leading band is painted.
-							if(tmpMax > 1)
+							// With two or more ticks the loop fills the bands between ticks and
+							// the closing band completes the axis.
+							if(tmpMax > 0)
 							{
 								tmpI = 1;
 								d = tmpMax;
