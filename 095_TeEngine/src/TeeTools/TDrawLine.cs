@@ -328,9 +328,9 @@ namespace TeeTools
 							break;
 						case TDrawLineStyle.dlRectangle:
 						case TDrawLineStyle.dlEllipse:
-							// Rectangle and ellipse hit anywhere inside the box; this assumes the
-							// start point is above and left of the end point on screen.
-							result = !(P.X < P0.X || P.Y < P0.Y || P.X > P1.X || P.Y > P1.Y);
+							// Rectangle and ellipse hit anywhere inside the box, whichever corner
+							// the start point is on screen.
+							result = !(P.X < System.Math.Min(P0.X, P1.X) || P.Y < System.Math.Min(P0.Y, P1.Y) || P.X > System.Math.Max(P0.X, P1.X) || P.Y > System.Math.Max(P0.Y, P1.Y));
 							break;
 						default:
 							// Remaining style: two vertical lines at the start X and the end X.
