@@ -65,7 +65,7 @@ namespace TeeTranslate
 			LBLangs.ItemIndex = -1;
 			for (I = 0; (I <= (LBLangs.Items.Count - 1)); I++)
 			{
-				if ((int)(LBLangs.Items.get_Objects(I)) == J)
+				if ((LBLangs.Items.get_Objects(I) is int) && ((int)(LBLangs.Items.get_Objects(I)) == J))
 				{
 					LBLangs.ItemIndex = I;
 					break;
@@ -83,9 +83,10 @@ namespace TeeTranslate
 		/// </summary>
 		public void OKBtnClick(object Sender)
 		{
-			// Assumes an item is selected and that it had a ",Number" suffix; otherwise the cast
-			// of its object fails.
-			TeeTranslate.Units.TeeTranslate.TeeLanguageSaveRegistry((int)(LBLangs.Items.get_Objects(LBLangs.ItemIndex)));
+			// Saves only when an item is selected and it had a ",Number" suffix; otherwise
+			// nothing is stored.
+			if ((LBLangs.ItemIndex >= 0) && (LBLangs.Items.get_Objects(LBLangs.ItemIndex) is int))
+				TeeTranslate.Units.TeeTranslate.TeeLanguageSaveRegistry((int)(LBLangs.Items.get_Objects(LBLangs.ItemIndex)));
 		}
 
 		/// <summary>
