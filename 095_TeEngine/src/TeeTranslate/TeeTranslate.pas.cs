@@ -278,7 +278,11 @@ namespace TeeTranslate
 										{
 											s = with_4.Items.get_Strings(tIndex);
 											if (TeeCanTranslate(ref s, ref HotKeyList))
+											{
+												if (with_4.Sorted && SameString(with_4.Items.get_Strings(tIndex), sForList))
+													sForList = s;
 												with_4.Items.set_Strings(tIndex, s);
+											}
 										}
 										while (++tIndex <= stop_1);
 									}
@@ -319,7 +323,11 @@ namespace TeeTranslate
 										{
 											s = with_5.Items.get_Strings(tIndex);
 											if (TeeCanTranslate(ref s, ref HotKeyList))
+											{
+												if (with_5.Sorted && SameString(with_5.Items.get_Strings(tIndex), sForList))
+													sForList = s;
 												with_5.Items.set_Strings(tIndex, s);
+											}
 										}
 										while (++tIndex <= stop_2);
 									}
