@@ -77,8 +77,8 @@ namespace TeeVolumePipeEditor
     {
       if (this.VolumePipe != null) 
       {
-        // This runs on each text change, so ConePercent follows every value typed.
-        this.VolumePipe.ConePercent = SysUtils.StrToInt(this.Edit2.Text);
+        // This runs on each text change, so ConePercent follows every valid value typed.
+        this.VolumePipe.ConePercent = SysUtils.StrToIntDef(this.Edit2.Text, this.VolumePipe.ConePercent);
       }
     }
     
