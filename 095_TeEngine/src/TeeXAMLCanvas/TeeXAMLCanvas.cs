@@ -69,6 +69,10 @@ public class TXAMLExportFormat : TeeExport.TTeeExportFormat
 			// Follows the options checkbox, so a value set in Is3D before this call is
 			// overwritten.
 			Is3D = FProperties.@CB3D.@Checked;
+			var tmpOldCanvas = Panel.@Canvas;
+			// Cleared so that setting the XAML canvas below does not free the saved canvas, which
+			// is put back afterwards; its settings are copied into the XAML canvas here instead.
+			Panel.@InternalCanvas = null;
 			if (Is3D)
 			{
 				Panel.@Canvas = new TXAML3DCanvas(Panel, tmpResult);
@@ -76,6 +80,7 @@ public class TXAMLExportFormat : TeeExport.TTeeExportFormat
 			}
 			else
 				Panel.@Canvas = new TXAMLCanvas(Panel, tmpResult);
+			Panel.@Canvas.Assign(tmpOldCanvas);
 			if (Panel.@Parent == null)
 				Panel.@BufferedDisplay = true;
 			try
@@ -90,6 +95,7 @@ public class TXAMLExportFormat : TeeExport.TTeeExportFormat
 			}
 			finally
 			{
+				Panel.@Canvas = tmpOldCanvas;
 			}
 		}
 		finally
