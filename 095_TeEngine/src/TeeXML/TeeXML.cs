@@ -86,8 +86,15 @@ namespace TeeXML
 		public void BApplyClick( object Sender )
 		{
 			CheckReplaceSource( DataSource );
-			DataSource.FileName = EFile.Text;
-			DataSource.XML = Memo1.Lines;
+			DataSource.FileName = RBFile.Checked ? EFile.Text : "";
+			if ( RBFile.Checked )
+			{
+				DataSource.XML.Clear(  );
+			}
+			else
+			{
+				DataSource.XML = Memo1.Lines;
+			}
 			DataSource.SeriesNode = CBSeries.CurrentItem(  );
 			DataSource.ValueSource = ESource.Text;
 			BApply.Enabled = false;
