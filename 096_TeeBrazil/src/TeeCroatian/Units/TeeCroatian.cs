@@ -74,7 +74,7 @@ namespace TeeCroatian.Units {
             TeeConst.Units.TeeConst.TeeMsg_MaxPointsPerPage = "Maksimalni broj toèaka po strani mora biti veæi ili jednak 0";
             // Two %d are filled with the lower and upper bound of the allowed percentage, in that
             // order.
-            TeeConst.Units.TeeConst.TeeMsg_3dPercent = "Snaga 3D efekta mora biti izmeðu %d i %d %";
+            TeeConst.Units.TeeConst.TeeMsg_3dPercent = "Snaga 3D efekta mora biti izmeðu %d i %d %%";
             TeeConst.Units.TeeConst.TeeMsg_CircularSeries = "Cirkularne ovisnosti izmeðu serija nisu dozvoljene";
             TeeConst.Units.TeeConst.TeeMsg_WarningHiColor = "16-bitna ili veæa paleta boja je neophodna za bolji izgled";
             TeeConst.Units.TeeConst.TeeMsg_DefaultPercentOf = "%s od %s";
