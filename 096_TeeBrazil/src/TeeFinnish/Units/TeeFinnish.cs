@@ -57,7 +57,7 @@ namespace TeeFinnish.Units
 			// Format placeholders must stay in the same number and order as in the other
 			// languages, since callers pass arguments by position. For example, "%s\r%sta" expects
 			// two string arguments.
-			TeeConst.Units.TeeConst.TeeMsg_DefaultPercentOf = "% %sta";
+			TeeConst.Units.TeeConst.TeeMsg_DefaultPercentOf = "%s %sta";
 			TeeConst.Units.TeeConst.TeeMsg_DefaultPercentOf2 = "%s\r%sta";
 			// This line and the next two are number format patterns, not prose. '#' and '0' are
 			// digit placeholders, and the quoted "x10" in the log format is printed as literal
@@ -120,7 +120,7 @@ namespace TeeFinnish.Units
 			TeeConst.Units.TeeConst.TeeMsg_BottomAxis = "Ala-akseli";
 			TeeConst.Units.TeeConst.TeeMsg_LeftAxis = "Vasen akseli";
 			TeeConst.Units.TeeConst.TeeMsg_RightAxis = "Oikea akseli";
-			TeeConst.Units.TeeConst.TeeMsg_SureToDelete = "Poistatko %n?";
+			TeeConst.Units.TeeConst.TeeMsg_SureToDelete = "Poistatko %s?";
 			TeeConst.Units.TeeConst.TeeMsg_DateTimeFormat = "Pvm/aika-for&maatti:";
 			TeeConst.Units.TeeConst.TeeMsg_Default = "Oletus";
 			TeeConst.Units.TeeConst.TeeMsg_ValuesFormat = "Arvojen for&maatti:";
