@@ -1473,8 +1473,8 @@ namespace TeePolish
 						"MARKS PROPERTIES=W³aœciwoœci znacznika\r"+
 						"MINOR GRID=Drobna siatka\r"+
 						"MODERN=Nowoczesny\r"+
-						"MOVE DOWN=Przesuñ w górê\r"+
-						"MOVE UP=Przesuñ w dó³\r"+
+						"MOVE DOWN=Przesuñ w dó³\r"+
+						"MOVE UP=Przesuñ w górê\r"+
 						"NEXT >= Dalej >\r"+
 						"OFF=Wy³¹czony\r"+
 						"ON BALANCE VOLUME=Balans wolumen\r"+
