@@ -979,6 +979,10 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
                             scales.LeftScale = 0;
                             scales.RightScale = 1;
                         }
+                        else {
+                            scales.LeftScale = 0;
+                            scales.RightScale = 50;
+                        }
 
                         if (anisoSlowness != null) {
                             existingAnisoTrack.AddDataCurve(anisoSlowness, scales, DisplayStyleChooser(anisoSlowness.DisplayName));
