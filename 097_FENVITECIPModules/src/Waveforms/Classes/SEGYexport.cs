@@ -135,9 +135,8 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes
         // function to open data file
         public bool OpenFile()
         {
-            // OpenOrCreate does not truncate, so writing a shorter file over an existing longer
-            // one leaves its old tail bytes at the end.
-            datain = new System.IO.FileStream(filename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+            // Create truncates an existing file, so no old tail bytes remain at the end.
+            datain = new System.IO.FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
             if(datain != null)
             {
                 writer = new System.IO.BinaryWriter( datain );
@@ -180,7 +179,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes
 
             // write depth 
             StoreInfo(header, BitConverter.GetBytes( (int)(depth*depthUnits) ), 48 );
-            StoreInfo(header, BitConverter.GetBytes( (int)depthUnits ), 68 );
+            StoreInfo(header, BitConverter.GetBytes( (short)depthUnits ), 68 );
             short sval = 1;
             StoreInfo(header, BitConverter.GetBytes( sval ), 70);
             // trace id written above (no specific trace id given) -- set to 1
