@@ -184,7 +184,15 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
                 {
                     // Only the top changes; the bottom depth and both pick names are passed back
                     // unchanged.
-                    zone.SetTopAndBottomDepths(Convert.ToDouble(cell.Value), zone.TopDepthPickName, zone.BottomDepth, zone.BottomDepthPickName);
+                    double newTop;
+
+                    if (!double.TryParse(Convert.ToString(cell.Value), out newTop))
+                    {
+                        cell.Value = zone.TopDepth.ToString("0.####");
+                        return;
+                    }
+
+                    zone.SetTopAndBottomDepths(newTop, zone.TopDepthPickName, zone.BottomDepth, zone.BottomDepthPickName);
                 });
             }
             else if (args.ColumnIndex == 2)
@@ -193,7 +201,15 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
                 this.BeginInvoke((MethodInvoker)delegate ()
                 {
                     // Only the bottom changes; the top depth and both pick names are kept.
-                    zone.SetTopAndBottomDepths(zone.TopDepth, zone.TopDepthPickName, Convert.ToDouble(cell.Value), zone.BottomDepthPickName);
+                    double newBottom;
+
+                    if (!double.TryParse(Convert.ToString(cell.Value), out newBottom))
+                    {
+                        cell.Value = zone.BottomDepth.ToString("0.####");
+                        return;
+                    }
+
+                    zone.SetTopAndBottomDepths(zone.TopDepth, zone.TopDepthPickName, newBottom, zone.BottomDepthPickName);
                 });
             }
         }
