@@ -461,7 +461,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
                 // path then writes only the values the user changed, so each destination zone
                 // keeps its own other values.
                 zp = _activeSession.ModeParameters.Clone();
-                if (_activeSession.AnisotropyPossible)
+                if (_activeSession.AnisotropyPossible && _activeSession.AnisoModeParameters != null)
                     ap = _activeSession.AnisoModeParameters.Clone();
             }
 
@@ -739,7 +739,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
                         }
                     }
 
-                    if (session != null)
+                    if (session != null && session == this._activeSession)
                     {
                         session.FileName = openFileDialog.FileName;
                         this.ChangeSetSelectors(session.CurveSet, session.DefinedTool.OutputCurveSet);
