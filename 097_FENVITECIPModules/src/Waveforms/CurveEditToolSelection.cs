@@ -1212,11 +1212,10 @@ namespace FENVITEC.IP.Modules.Waveforms
 
                 // now convert depending on whether we have us/m or us/ft curves;
                 // if the curve says /m, convert the us/ft result to us/m
-                if (DeltaT.Units.ToLower().IndexOf("m") > -1)
+                if (DeltaT.Units.ToLower().IndexOf("m") > -1 && outputDT[0] != -999.0)
                 {
                     // The result is divided by 0.3048, so 100 becomes about 328.08 when the units
-                    // contain "m". A -999 null is divided too, giving about -3277.6 rather than
-                    // -999.
+                    // contain "m". A -999 null is left as -999.
                     outputDT[0] = outputDT[0] / 0.3048;
                 }
                 DeltaT.SetValues(indexwithdepthshift, outputDT, 1); // write into the curve with the depth shift setup
@@ -1564,7 +1563,7 @@ namespace FENVITEC.IP.Modules.Waveforms
                     }
                 }
             }
-            ICurve crv = fbCurve1.CurveSet.Well.FindCurve(session.OutputCurveSet + ":" + crvName, true);
+            ICurve crv = fbCurve1.CurveSet.Well.FindCurve(fbCurve1.CurveSet.ShortName + ":" + crvName, true);
             if (crv == null)
             {
                 // create using curveset name
