@@ -129,6 +129,12 @@ namespace FENVITEC.IP.Modules.Waveforms
                     this.errorProvider1.SetError(this.topDepthTxt, "Top Depth is out of range");
                     valid = false;
                 }
+
+                if (valid && _topDepth > _bottomDepth)
+                {
+                    this.errorProvider1.SetError(this.bottomDepthTxt, "Bottom Depth must not be above Top Depth");
+                    valid = false;
+                }
             }
 
             return valid;
@@ -292,7 +298,7 @@ namespace FENVITEC.IP.Modules.Waveforms
             {
                 double depth = iter.Depth;
                 int count = refCurve.XDimension;
-                for (int j = 1; j < count; j++)
+                for (int j = 1; j <= count; j++)
                 {
                     for (int o = 0; o < SegY.NumRecs; o++)
                     {
