@@ -61,6 +61,10 @@ namespace FENVITEC.IP.Modules.Waveforms.Forms
             {
                 cbWriteMatchingAmplitudeCurve.Checked = editingPalette.WriteMatchingAmplitudeCurve;
             }
+            else
+            {
+                cbWriteMatchingAmplitudeCurve.Checked = false;
+            }
 
             // Only true flags are applied. The mode buttons share the form as their container, so
             // checking one unchecks the others and their handlers write false back. If several
@@ -137,7 +141,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Forms
                 }
 
                 // get the index of the selected choice
-                cbWaveformModeSelector.SelectedIndex = editingPalette.WaveformChoices.IndexOf(editingPalette.SelectedWaveforms);
+                cbWaveformModeSelector.SelectedIndex = string.IsNullOrEmpty(editingPalette.SelectedWaveforms) ? -1 : cbWaveformModeSelector.Items.IndexOf(editingPalette.SelectedWaveforms);
             }
 
             // Sync slowness option
@@ -156,7 +160,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Forms
                 }
 
                 // get the index of the selected choice
-                cbSlownessTypeSelector.SelectedIndex = editingPalette.SlownessChoices.IndexOf(editingPalette.SelectedSlownessType);
+                cbSlownessTypeSelector.SelectedIndex = string.IsNullOrEmpty(editingPalette.SelectedSlownessType) ? -1 : cbSlownessTypeSelector.Items.IndexOf(editingPalette.SelectedSlownessType);
             }
 
             // Sync scale values
