@@ -442,6 +442,8 @@ private object executeMCRMethod(string methodName, string[] paramTypes, object[]
     if (!_busy)
     {
         _busy = true;
+        try
+        {
         MLLogging.Log("--> " + methodName);
         // Fix parameter types
         for (int i = 0; i < paramValues.Length; i++)
@@ -485,6 +487,11 @@ private object executeMCRMethod(string methodName, string[] paramTypes, object[]
         else
         {
             MLLogging.Log("    ** Could not find matching method: " + methodName);
+        }
+        }
+        finally
+        {
+            _busy = false;
         }
     }
     else
@@ -569,10 +576,8 @@ private object executeMatlabMethod(string methodName, string[] paramNames, objec
     catch (Exception e)
     {
         MLLogging.Log("    **** " + e.Message);
+        return _matlabError + " " + e.Message;
     }
-
-    // Failure
-    return null;
 }
 
 /// <summary>
