@@ -407,6 +407,19 @@ namespace FENVITEC.IP.Modules.Waveforms.Tools
             newTool.OutputCurveSet = OutputCurveSet;
             newTool.NptsToSmooth = NptsToSmooth;
             newTool.DispersionCorrectionValue = DispersionCorrectionValue;
+            newTool.DispersionCorrection = DispersionCorrection;
+            newTool.FillGaps = FillGaps;
+            newTool.SaveResults = SaveResults;
+            newTool.Diagnostics = Diagnostics;
+            newTool.PreviewLog = PreviewLog;
+            newTool.AnisoDiagnostics = AnisoDiagnostics;
+            newTool.AnisoLog = AnisoLog;
+            newTool.SaveAniso = SaveAniso;
+            newTool.SemblanceDescription = SemblanceDescription;
+            newTool.AnisotropyMethod = AnisotropyMethod;
+            newTool.AnisoRotation = AnisoRotation;
+            newTool.SemblanceMethod = SemblanceMethod;
+            newTool.TemplateParameters = TemplateParameters;
             foreach (ModeSettings mode in Modes)
             {
                 // Receiver count 0 leaves every per-receiver list empty, so the loops below append
@@ -480,8 +493,15 @@ namespace FENVITEC.IP.Modules.Waveforms.Tools
                     // receiver names are moved to the new set, not their shifts.
                     if (settings.ModeName.ToUpper().Contains("SHEARWAVES") == false)
                     {
-                        settings.GainShifts[r] = changeSet(settings.GainShifts[r], newSet);
-                        settings.TimeShifts[r] = changeSet(settings.TimeShifts[r], newSet);
+                        double num;
+                        if (!Double.TryParse(settings.GainShifts[r], out num))
+                        {
+                            settings.GainShifts[r] = changeSet(settings.GainShifts[r], newSet);
+                        }
+                        if (!Double.TryParse(settings.TimeShifts[r], out num))
+                        {
+                            settings.TimeShifts[r] = changeSet(settings.TimeShifts[r], newSet);
+                        }
                     }
                 }
             }
