@@ -47,8 +47,9 @@ namespace FENVITEC.IP.Modules.Waveforms.Tools
         private void loadTemplates(string folder)
         {
             _templates.Clear();
-            // Only the top level of the folder is searched; if the folder is missing, GetFiles
-            // throws.
+            // Only the top level of the folder is searched; a missing folder yields no templates.
+            if (!Directory.Exists(folder))
+                return;
             string[] files = Directory.GetFiles(folder,"*.att");
             for (int i = 0; i < files.Length; i++)
             {
