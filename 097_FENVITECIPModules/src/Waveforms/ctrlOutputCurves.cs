@@ -290,22 +290,24 @@ namespace FENVITEC.IP.Modules.Waveforms
 
 		private void maskedTextBoxSmooth_Leave(object sender, System.EventArgs e)
 		{
-			if (lvItem != null)
+			int npts;
+			if (lvItem != null && int.TryParse(maskedTextBoxSmooth.Text, out npts))
 			{
 				this.lvItem.SubItems[2].Text = maskedTextBoxSmooth.Text;
 				OutputCurve item = this.lvItem.Tag as OutputCurve;
-				item.NptsToSmooth = Convert.ToInt32(maskedTextBoxSmooth.Text); 
+				item.NptsToSmooth = npts; 
 			}
 			this.maskedTextBoxSmooth.Visible = false;
 		}
 
 		private void maskedTextBoxDispersion_Leave(object sender, System.EventArgs e)
 		{
-			if (lvItem != null)
+			double dispersion;
+			if (lvItem != null && double.TryParse(maskedTextBoxDispersion.Text, out dispersion))
 			{
 				this.lvItem.SubItems[3].Text = maskedTextBoxDispersion.Text;
 				OutputCurve item = this.lvItem.Tag as OutputCurve;
-				item.DispersionCorrectionValue = Convert.ToDouble(maskedTextBoxDispersion.Text);
+				item.DispersionCorrectionValue = dispersion;
 			}
 			this.maskedTextBoxDispersion.Visible = false;
 		}
