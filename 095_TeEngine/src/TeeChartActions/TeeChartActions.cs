@@ -510,8 +510,8 @@ namespace TeeChartActions
 		protected internal override void Notification(System.ComponentModel.Component AComponent, TOperation Operation)
 		{
 			base.Notification(AComponent, Operation);
-			// A freed series must be dropped here, since the derived actions dereference Series
-			// without a null check.
+			// A freed series must be dropped here, since the derived actions act on Series
+			// whenever it is set.
 			if (Operation == TOperation.opRemove && object.Equals(AComponent, this.Series))
 			{
 				this.Series = null;
@@ -735,7 +735,7 @@ namespace TeeChartActions
 		}
 		public override void ExecuteTarget(object Target)
 		{
-			EditChar.Units.EditChar.EditSeries(null, this.Series);
+			EditChar.Units.EditChar.EditSeries(null, this.Series ?? (TChartSeries) Target);
 		}
 		static TSeriesActionEdit()
 		{
@@ -753,12 +753,12 @@ namespace TeeChartActions
 		}
 		public override void ExecuteTarget(object Target)
 		{
-			TSeriesMarks tmpWith = this.Series.Marks;
+			TSeriesMarks tmpWith = (this.Series ?? (TChartSeries) Target).Marks;
 			tmpWith.Visible = tmpWith.Visible == false;
 		}
 		public override void UpdateTarget(object Target)
 		{
-			this.Checked = this.Series.Marks.Visible;
+			this.Checked = (this.Series ?? (TChartSeries) Target).Marks.Visible;
 		}
 		static TSeriesActionMarks()
 		{
