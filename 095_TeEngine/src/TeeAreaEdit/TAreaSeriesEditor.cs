@@ -83,7 +83,7 @@ namespace TeeAreaEdit
 				CBUseOrigin.Checked=Area.UseYOrigin;
 				// The up-down holds whole numbers, so the origin is rounded: 2.6 shows as 3, and
 				// 2.5 as 2 because Math.Round rounds halves to even.
-				UDOrigin.Position=(short)((long)Math.Round(Area.YOrigin));
+				UDOrigin.Position=(short)((long)System.Math.Round(Area.YOrigin));
 				BAreaLinesPen.LinkPen(Area.AreaLinesPen);
 				BAreaLinePen.LinkPen(Area.LinePen);
 				UDTransp.Position=(short)((byte)(Area.Transparency));
