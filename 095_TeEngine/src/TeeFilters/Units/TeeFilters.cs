@@ -169,11 +169,12 @@ namespace TeeFilters.Units
                 RGBDiff = MaxColor - MinColor;
 
                 // Max differs from Min here, so Sum lies in 1..509 and neither divisor can be
-                // zero. The added Sum/2 or 255-Sum/2 rounds the quotient.
+                // zero. The added Sum/2 or 255-Sum/2 rounds the quotient, which is then floored so
+                // it is rounded only once.
                 if (Delta <= 120f)
-                    Diff = (float)((RGBDiff * 240 + Sum * 0.5) / Sum);
+                    Diff = (float)System.Math.Floor((RGBDiff * 240 + Sum * 0.5) / Sum);
                 else
-                    Diff = (float)((RGBDiff * 240 + (255d - Sum * 0.5)) / (510 - Sum));
+                    Diff = (float)System.Math.Floor((RGBDiff * 240 + (255d - Sum * 0.5)) / (510 - Sum));
                 float RedDelta, GreenDelta, BlueDelta;
 
                 float Reciprocal = (float)(1d / RGBDiff);
