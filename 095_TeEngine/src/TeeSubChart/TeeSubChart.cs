@@ -149,14 +149,15 @@ namespace TeeSubChart
 			}
 		}
 		/// <summary>
-		/// Copies the inner chart's settings before the base copy, so assigning one item to another
-		/// carries the whole chart.
+		/// Copies the inner chart's settings, so assigning one item to another carries the whole
+		/// chart. Only other sources go to the base copy.
 		/// </summary>
 		public override void Assign(MarshalByRefObject Source)
 		{
 			if (Source is TSubChart)
 				Chart.Assign(((TSubChart)Source).Chart);
-			base.Assign(Source);
+			else
+				base.Assign(Source);
 		}
 		[Browsable(false)]
 		public TRect Bounds { get { return GetBounds(); } }
