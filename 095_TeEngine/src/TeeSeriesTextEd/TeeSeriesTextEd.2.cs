@@ -103,9 +103,9 @@ public sealed class TeeSeriesTextEd
 
   static private class SeriesTextTypes {
     #pragma warning disable 169
-    private TSeriesTextGetValue TSeriesTextGetValue = null;
-    private TSeriesTextField TSeriesTextField = null;
-    private TSeriesTextEditor TSeriesTextEditor = null;
+    private static TSeriesTextGetValue TSeriesTextGetValue = null;
+    private static TSeriesTextField TSeriesTextField = null;
+    private static TSeriesTextEditor TSeriesTextEditor = null;
     #pragma warning restore 169
   }
 

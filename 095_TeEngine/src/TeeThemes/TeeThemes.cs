@@ -119,7 +119,7 @@ public sealed class TeeThemes
   /// </summary>
   static private class ThemeTypes {
     #pragma warning disable 169
-    private TThemesList TThemesList = null;
+    private static TThemesList TThemesList = null;
     #pragma warning restore 169
   }
 

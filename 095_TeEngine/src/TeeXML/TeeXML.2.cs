@@ -101,7 +101,7 @@ public sealed class TeeXML
 
   static private class XmlSourceTypes {
     #pragma warning disable 169
-    private TXMLSourceEditor TXMLSourceEditor = null;
+    private static TXMLSourceEditor TXMLSourceEditor = null;
     #pragma warning restore 169
   }
 
