@@ -249,8 +249,8 @@ namespace TeeText3D {
 				o.Tilt = (int) (P + System.Math.Round(Self.Rotation.Z));
 				
 				if ((object) Self.ParentChart.Canvas is TeCanvas.TTeeCanvas3D) {
-					((object) Self.ParentChart.Canvas as TTeeCanvas3DAccess).CalcTrigValues();
-					((object) Self.ParentChart.Canvas as TTeeCanvas3DAccess).CalcPerspective(Self.ParentChart.ChartRect);
+					((object) Self.ParentChart.Canvas as TeCanvas.TTeeCanvas3D).CalcTrigValues();
+					((object) Self.ParentChart.Canvas as TeCanvas.TTeeCanvas3D).CalcPerspective(Self.ParentChart.ChartRect);
 				}
 				
 				// The original angles are restored right after the projection is computed, so the
@@ -293,8 +293,8 @@ namespace TeeText3D {
 			// the true position.
 			if (FS.Visible && FS.Size != 0) {
 				if ((object) Self.ParentChart.Canvas is TeCanvas.TTeeCanvas3D) {
-					((object) Self.ParentChart.Canvas as TTeeCanvas3DAccess).XCenterOffset += FS.HorizSize;
-					((object) Self.ParentChart.Canvas as TTeeCanvas3DAccess).YCenterOffset += FS.VertSize;
+					((object) Self.ParentChart.Canvas as TeCanvas.TTeeCanvas3D).XCenterOffset += FS.HorizSize;
+					((object) Self.ParentChart.Canvas as TeCanvas.TTeeCanvas3D).YCenterOffset += FS.VertSize;
 				}
 				
 				Self.ParentChart.Canvas.AssignBrush(Self.Brush, FS.Color, FS.Color);
@@ -320,8 +320,8 @@ namespace TeeText3D {
 				TSP.Color);
 				
 				if ((object) Self.ParentChart.Canvas is TeCanvas.TTeeCanvas3D) {
-					((object) Self.ParentChart.Canvas as TTeeCanvas3DAccess).XCenterOffset -= FS.HorizSize;
-					((object) Self.ParentChart.Canvas as TTeeCanvas3DAccess).YCenterOffset -= FS.VertSize;
+					((object) Self.ParentChart.Canvas as TeCanvas.TTeeCanvas3D).XCenterOffset -= FS.HorizSize;
+					((object) Self.ParentChart.Canvas as TeCanvas.TTeeCanvas3D).YCenterOffset -= FS.VertSize;
 				}
 			}
 			
@@ -331,8 +331,8 @@ namespace TeeText3D {
 			// chart drawing does not use the tool's rotated view.
 			if (i != 0) {
 				if ((object) Self.ParentChart.Canvas is TeCanvas.TTeeCanvas3D) {
-					((object) Self.ParentChart.Canvas as TTeeCanvas3DAccess).CalcTrigValues();
-					((object) Self.ParentChart.Canvas as TTeeCanvas3DAccess).CalcPerspective(Self.ParentChart.ChartRect);
+					((object) Self.ParentChart.Canvas as TeCanvas.TTeeCanvas3D).CalcTrigValues();
+					((object) Self.ParentChart.Canvas as TeCanvas.TTeeCanvas3D).CalcPerspective(Self.ParentChart.ChartRect);
 				}
 			}
 		}
