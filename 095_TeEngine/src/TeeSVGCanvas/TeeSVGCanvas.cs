@@ -92,6 +92,9 @@ public class TSVGExportFormat : TTeeExportFormat
 			{
 				OldCanvas = Panel.Canvas;
 				CheckProperties();
+				// Cleared so that setting the SVG canvas below does not free the saved canvas, which
+				// is put back afterwards.
+				Panel.InternalCanvas = null;
 				Panel.Canvas = new TSVGCanvas(L);
 				try
 				{
