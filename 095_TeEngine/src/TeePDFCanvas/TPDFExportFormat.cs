@@ -57,7 +57,8 @@ namespace TeePDFCanvas
 				Result.PageWidth = Width;
 				Result.PageHeight = Height;
 				// Drawing goes to a PDF canvas that writes into the page's chart object; the old
-				// canvas is put back in finally.
+				// canvas is cleared first so the swap does not free it, and is put back in finally.
+				Panel.InternalCanvas = null;
 				Panel.Canvas = new TPDFCanvas(Result.ChartObject);
 				if (Panel.Parent == null)
 				{
