@@ -618,11 +618,11 @@ namespace DBChart
         {
           if (tmpLists[I].IData != null)
           {
-            (tmpLists[I] as TValueListAccess).TempValue = (tmpLists[I].IData as TField).AsFloat;
+            tmpLists[I].TempValue = (tmpLists[I].IData as TField).AsFloat;
           }
           else
           {
-            (tmpLists[I] as TValueListAccess).TempValue = 0;
+            tmpLists[I].TempValue = 0;
           };
         };
         // Without a source for the non-mandatory values, the series fills X or Y on its own.
