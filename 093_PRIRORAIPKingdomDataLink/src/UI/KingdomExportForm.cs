@@ -366,13 +366,14 @@ namespace PRIRORA.IP.Kingdom.DataLink.UI
             // log onto the database with the chosen author
             try
             {
-                // If logon throws, currentAuthor already holds the new name, so the next call will
-                // not take the early exit even if the user keeps the same choice.
+                // If logon throws, currentAuthor is cleared, so the next call does not take the
+                // early exit even if the user keeps the same choice.
                 dataLink.LogOn(this.currentAuthor);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(this, $"Unable to log onto database with author '{this.currentAuthor}':\n\n{ex.Message}\n\nPlease select a different author and try again.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.currentAuthor = null;
                 return false;
             }
 
