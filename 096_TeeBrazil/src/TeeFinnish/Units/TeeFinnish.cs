@@ -51,7 +51,7 @@ namespace TeeFinnish.Units
 			TeeConst.Units.TeeConst.TeeMsg_AxisMaxMin = "Akselin maksimiarvon tulee olla >= minimiarvo";
 			TeeConst.Units.TeeConst.TeeMsg_AxisLogBase = "Logaritmisen akselin kannan tulee olla >= 2";
 			TeeConst.Units.TeeConst.TeeMsg_MaxPointsPerPage = "Maksimipistemäärän sivulla tulee olla >= 0";
-			TeeConst.Units.TeeConst.TeeMsg_3dPercent = "3D:ssä efektin prosenttiosuuden tulee olla välillä % - %";
+			TeeConst.Units.TeeConst.TeeMsg_3dPercent = "3D:ssä efektin prosenttiosuuden tulee olla välillä %d - %d";
 			TeeConst.Units.TeeConst.TeeMsg_CircularSeries = "Sarja ei saa viitata itseensä";
 			TeeConst.Units.TeeConst.TeeMsg_WarningHiColor = "16k tai suurempi värien määrä tarpeen, jotta saataisiin parempi kuva";
 			// Format placeholders must stay in the same number and order as in the other

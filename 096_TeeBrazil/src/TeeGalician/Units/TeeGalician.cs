@@ -90,7 +90,7 @@ namespace TeeGalician.Units {
             TeeConst.Units.TeeConst.TeeMsg_MaxPointsPerPage = "Número de puntos por páxina debe ser >= 0";
 
             // Both %d take the lower and upper limits, in that order.
-            TeeConst.Units.TeeConst.TeeMsg_3dPercent = "% Efecto 3D debe estar entre %d e %d";
+            TeeConst.Units.TeeConst.TeeMsg_3dPercent = "%% Efecto 3D debe estar entre %d e %d";
 
             TeeConst.Units.TeeConst.TeeMsg_CircularSeries = "Non se permiten referencias circulares de Series";
 
