@@ -7,6 +7,7 @@ using Callemex.Configuration;
 using FENVITEC.IP.API;
 using FENVITEC.IP.Database;
 using PRIRORA.IP.Kingdom.DataLink.Curves;
+using PRIRORA.IP.Kingdom.DataLink.Curves.Queries;
 using Xunit;
 
 namespace PRIRORA.IP.Kingdom.DataLink.Tests
@@ -125,6 +126,23 @@ namespace PRIRORA.IP.Kingdom.DataLink.Tests
             Assert.Equal("m", depth.Units);
             Assert.Equal(1000, depth.TopDepth);
             Assert.Equal(11, depth.NumberOfValues);
+        }
+
+        [Fact]
+        public void CurveSaveBatchingStartsWhenTwoUnitsDifferOnlyInCase()
+        {
+            using (var kingdom = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(folder, "kingdom.db")))
+            {
+                kingdom.Open();
+                var command = kingdom.CreateCommand();
+                command.CommandText = "INSERT INTO T_Unit (Id, Name) VALUES (1, 'm'), (2, 'M');";
+                command.ExecuteNonQuery();
+            }
+            var queries = new CurveHeaderQueries(dataLink.KingdomProject);
+
+            queries.BeginLogDataSaveCaching();
+
+            Assert.Equal(1, queries.CurveUnitIdsByName["M"]);
         }
 
         [Fact]
