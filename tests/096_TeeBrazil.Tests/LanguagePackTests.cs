@@ -1,6 +1,9 @@
+using System.Linq;
 using TeeBrazilUnit = TeeBrazil.Units.TeeBrazil;
 using TeeConstUnit = TeeConst.Units.TeeConst;
+using TeeFrenchUnit = TeeFrench.Units.TeeFrench;
 using TeeGermanUnit = TeeGerman.Units.TeeGerman;
+using TeePortugueseUnit = TeePortuguese.Units.TeePortuguese;
 using TeeProCoUnit = TeeProCo.Units.TeeProCo;
 using Xunit;
 
@@ -50,6 +53,30 @@ namespace TeeBrazil.Tests
             TeeBrazilUnit.TeeSetBrazil();
             Assert.NotSame(list, TeeBrazilUnit.TeeBrazilLanguage);
             Assert.Equal(list.Count, TeeBrazilUnit.TeeBrazilLanguage.Count);
+        }
+
+        [Fact]
+        public void PortugueseAndBrazilianLists_NameEachPenStyleFunctionAndToolByItsOwnCaption()
+        {
+            foreach (var setLanguage in new System.Action[] { TeePortugueseUnit.TeeSetPortuguese, TeeBrazilUnit.TeeSetBrazil })
+            {
+                setLanguage();
+                var list = TeeConstUnit.TeeLanguage;
+                var lines = Enumerable.Range(0, list.Count).Select(list.get_Strings).ToList();
+                Assert.Equal("DASH=Traço", lines.First(l => l.StartsWith("DASH=")));
+                Assert.Equal("AVERAGE=Média", lines.First(l => l.StartsWith("AVERAGE=")));
+                Assert.Equal("ROTATE=Gira", lines.First(l => l.StartsWith("ROTATE=")));
+            }
+        }
+
+        [Fact]
+        public void TeeSetFrench_KeepsFrenchExportCaptionsAndLabels()
+        {
+            TeeFrenchUnit.TeeSetFrench();
+
+            Assert.Equal("comme &JPEG", TeeConstUnit.TeeMsg_AsJPEG);
+            Assert.Equal("Fichiers PNG (*.png)|*.png", TeeConstUnit.TeeMsg_PNGFilter);
+            Assert.Equal("Origine", TeeProCoUnit.TeeMsg_Origin);
         }
 
         [Fact]
