@@ -97,5 +97,32 @@ namespace Callemex.IO.Brick.Tests
                 Assert.True(manager.IsTraceValid(3, 12));
             }
         }
+
+        [Fact]
+        public void APartialRewriteOfAStoredVolumeKeepsTheSamplesAroundIt()
+        {
+            WriteVolume();
+
+            // The first brick (0..7 on each axis) is covered whole, the one below it only down to
+            // sample 9.
+            using (var manager = new BrickDataManager())
+            {
+                manager.OpenFile(_path);
+                var top = new Volume(Range3D.GetRange3D(0, 0, 0, 8, 8, 10), DataFormat.Data32Bit, DataOrientation.Inline);
+                manager.SetSubVolume(top);
+            }
+
+            using (var manager = new BrickDataManager())
+            {
+                manager.OpenFile(_path);
+                var all = new Volume(Range3D.GetRange3D(0, 0, 0, Size, Size, Size), DataFormat.Data32Bit, DataOrientation.Inline);
+                manager.GetSubVolume(all);
+                int i = 0;
+                for (int x = 0; x < Size; x++)
+                    for (int y = 0; y < Size; y++)
+                        for (int z = 0; z < Size; z++)
+                            Assert.Equal(x < 8 && y < 8 && z < 10 ? 0f : Sample(x, y, z), At(all, i++));
+            }
+        }
     }
 }
