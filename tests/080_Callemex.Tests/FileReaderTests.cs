@@ -75,6 +75,39 @@ namespace Callemex.Tests
             Assert.Empty(survey.Rows);
         }
 
+        [Fact]
+        public void LasLogReadsItsCurvesOnAMachineWithADecimalComma()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+            try
+            {
+                var log = new WellLog(Write("well.las", Las));
+
+                Assert.Equal(new[] { 1000.0, 1001.0, 1002.0 }, log.Curves[2].Points.Select(p => p.X));
+                Assert.Equal(new[] { 10.5, -1e35f, 11.0 }, log.Curves[1].Points.Select(p => p.Y));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void DeviationSurveyReadsShortLinesAndATextColumnAtTheLineEnd()
+        {
+            var standard = new WellDeviationSurvey(Write("standard.dev",
+                "MD".PadLeft(10) + "Inc".PadLeft(10) + "Azm".PadLeft(10) + "  UWI\n" +
+                "1000.0".PadLeft(10) + "10.5".PadLeft(10) + "120.0".PadLeft(10) + "  42-001\n" +
+                "1100.0".PadLeft(10) + "12.0".PadLeft(10) + "\n"));
+            var tabs = new WellDeviationSurvey(Write("tabs.dev", "MD\tInc\tAzm\tTVD\n1000\t10.5\t120\t990\n1100\t12.0\n"));
+
+            Assert.Equal(new[] { "42-001", null }, standard.Rows.Select(r => r.UWI));
+            Assert.Equal(new[] { 1100.0, 12.0 }, new[] { standard.Rows[1].MD, standard.Rows[1].Inclination });
+            Assert.Equal(new[] { 1000.0, 1100.0 }, tabs.Rows.Select(r => r.MD));
+            Assert.Equal(12.0, tabs.Rows[1].Inclination);
+        }
+
         [WindowsFact]
         public void ColorBarFileSavesAndReadsItsColors()
         {
