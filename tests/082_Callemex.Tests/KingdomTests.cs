@@ -123,6 +123,41 @@ namespace CallemexKingdom.Tests
         }
 
         [Fact]
+        public void TheExportedSheetNamesItsCellsByColumnLetterAndWritesDatesInvariantly()
+        {
+            var pointSet = new EventPointSet { Name = "Stage 2" };
+            pointSet.EventPointAttributeMetadata.Add(new EventPointAttributeMetadata { Name = "X" });
+            pointSet.EventPointAttributeMetadata.Add(new EventPointAttributeMetadata { Name = "TIMESTAMP" });
+            var row = new EventPointRow();
+            row.SetEventPointAttributes(new Collection<double?> { 1.5, 43831.5 });
+            pointSet.EventPointRows.Add(row);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (var project = OpenSQLiteProject())
+                {
+                    var kingdom = project.GetKingdom();
+                    var workbook = Path.Combine(_folder, "stage2.xlsx");
+
+                    Assert.Equal(string.Empty, kingdom.SaveMicroSeismicPointsetData(pointSet));
+                    Assert.Equal(string.Empty, kingdom.ExcelExportEventPointData(workbook, "Stage 2", null));
+                    using (var document = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(workbook, false))
+                    {
+                        var cells = document.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Cell>().ToList();
+
+                        Assert.Equal(new[] { "A1", "A2", "B2", "A3", "B3" }, cells.Select(c => c.CellReference.Value));
+                        Assert.Equal("43831.5", cells[4].CellValue.Text);
+                    }
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void TheWellListHoldsTheWellsWithBoreholes()
         {
             using (var project = OpenSQLiteProject())
