@@ -158,6 +158,19 @@ namespace CallemexKingdom.Tests
         }
 
         [Fact]
+        public void ADeviationLookupStillWorksAfterAQuery()
+        {
+            // Each query refreshes the query context; the Kingdom's own lookups keep the first one.
+            using (var project = OpenSQLiteProject())
+            {
+                var kingdom = project.GetKingdom();
+
+                Assert.NotEmpty(kingdom.Get<County>(c => c.Name.StartsWith("H")));
+                Assert.False(kingdom.IsDeviatedBorehole(7));
+            }
+        }
+
+        [Fact]
         public void TheWellListHoldsTheWellsWithBoreholes()
         {
             using (var project = OpenSQLiteProject())
