@@ -169,7 +169,7 @@ namespace Callemex.IO.LAS
         private static double? GetNullableDoubleFromString(string nullStringRepresentation)
         {
             double result;
-            return double.TryParse(nullStringRepresentation, out result) ? (double?)result : null;
+            return double.TryParse(nullStringRepresentation, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result) ? (double?)result : null;
         }
 
         /// <summary>
