@@ -233,11 +233,11 @@ namespace Callemex.IO.LAS
             {
                 if (_startDepth.IsNull())
                 {
-                    // STRT is parsed with the current culture and cached after the first read. A
+                    // STRT is parsed with the invariant culture and cached after the first read. A
                     // missing or non-numeric STRT throws FormatException.
                     _startDepth =
                         Convert.ToDouble(GetFromRegex(Constants.StartDepthKey, Constants.WellSectionMarker),
-                                         CultureInfo.CurrentCulture);
+                                         CultureInfo.InvariantCulture);
                 }
                 return _startDepth;
             }
@@ -252,7 +252,7 @@ namespace Callemex.IO.LAS
             {
                 if (_endDepth.IsNull())
                 {
-                    _endDepth = Convert.ToDouble(GetFromRegex(Constants.EndDepthKey, Constants.WellSectionMarker), CultureInfo.CurrentCulture);
+                    _endDepth = Convert.ToDouble(GetFromRegex(Constants.EndDepthKey, Constants.WellSectionMarker), CultureInfo.InvariantCulture);
                 }
                 return _endDepth;
             }
