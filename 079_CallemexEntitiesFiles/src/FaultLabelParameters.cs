@@ -71,7 +71,7 @@ namespace Callemex.Entities.Files
             }
             set
             {
-                if (_header != null)
+                if (_header != null && _header.LabelParametersExtra != null)
                     _header.LabelParametersExtra.FontSize = value;
             }
         }
@@ -87,7 +87,7 @@ namespace Callemex.Entities.Files
             }
             set
             {
-                if (_header != null)
+                if (_header != null && _header.LabelParametersExtra != null)
                     _header.LabelParametersExtra.FontStyle = value;
             }
         }
@@ -103,7 +103,7 @@ namespace Callemex.Entities.Files
             }
             set
             {
-                if (_header != null)
+                if (_header != null && _header.LabelParametersExtra != null)
                     _header.LabelParametersExtra.ColorIndex = value;
             }
         }
@@ -118,7 +118,7 @@ namespace Callemex.Entities.Files
             }
             set
             {
-                if (_header != null)
+                if (_header != null && _header.LabelParametersExtra != null)
                     _header.LabelParametersExtra.LabelType = value;
             }
         }
@@ -133,7 +133,7 @@ namespace Callemex.Entities.Files
             }
             set
             {
-                if (_header != null)
+                if (_header != null && _header.LabelParametersExtra != null)
                     _header.LabelParametersExtra.LabelPosition = value;
             }
         }
@@ -142,8 +142,8 @@ namespace Callemex.Entities.Files
         {
             get
             {
-                // Unlike the other numeric settings, this one guards on the label data itself, so
-                // it reads as 0 whenever that data is absent.
+                // Like the other numeric settings, this one reads as 0 whenever the label data is
+                // absent.
                 if (_header.LabelParametersExtra != null)
                     return _header.LabelParametersExtra.BGTransparency;
                 return 0;
