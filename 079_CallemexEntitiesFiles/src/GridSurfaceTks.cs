@@ -198,6 +198,7 @@ namespace Callemex.Entities.Files
         {
             string filePath = FileAccessor.FilePath;
             string backupFile = filePath + ".bak";
+            bool copied = false;
 
             try
             {
@@ -206,15 +207,21 @@ namespace Callemex.Entities.Files
                     // Copy fails if a backup file already exists, and in that case the header is
                     // not written.
                     File.Copy(filePath, backupFile);
+                    copied = true;
                 }
 
                 Header.Write();
             }
-            catch
+            catch (Exception ex)
             {
+                if (copied)
+                {
+                    File.Copy(backupFile, filePath, true);
+                    File.Delete(backupFile);
+                }
                 throw new InvalidOperationException(
                     string.Format(CultureInfo.CurrentCulture,
-                                  "The data file {0} cannot be copied or modified.", filePath));
+                                  "The data file {0} cannot be copied or modified.", filePath), ex);
             }
 
             File.Delete(backupFile);
