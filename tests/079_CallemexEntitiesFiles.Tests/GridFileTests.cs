@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Callemex;
 using Callemex.Entities.Files;
 using Xunit;
 
@@ -34,6 +35,18 @@ namespace Callemex.Entities.Files.Tests
             Assert.Equal(grid.Header.ColumnCount, read.Header.ColumnCount);
             Assert.Equal(100, read.Header.MaxX);
             Assert.Equal(new[] { 1f, 2f, -1e35f, 4f, 5f, 6f }, read.GetChunkData(0, 6).ToArray());
+        }
+
+        [Fact]
+        public void ReferenceGridNeedsConversionToTvdSeismic()
+        {
+            // Grid depth types Reference (-1) and TVDRefBelow (-2) differ from the seismic ones.
+            var grid = new GridSurfaceTks();
+            grid.Header.SeismicTypeId = 1;
+            grid.Header.DepthTypeId = (DepthType)(-1);
+            Assert.True(grid.NeedsDepthConversion(DepthType.TVD));
+            grid.Header.DepthTypeId = (DepthType)(-2);
+            Assert.True(grid.NeedsDepthConversion(DepthType.TVSS));
         }
 
         [Fact]
