@@ -28,6 +28,34 @@ namespace Callemex.Entities.Files.Tests
         }
 
         [Fact]
+        public void FaultSubSegmentOnASurveyWithWorldCoordinatesKeepsThemWhenSaved()
+        {
+            var stream = new MemoryStream();
+            var writer = new BinaryWriter(stream);
+            // Id, inline type, depth, uplink, downlink, survey 5, consistency, XY flag, one point.
+            foreach (var value in new[] { 4, 1, 0, -1, -1, 5, 0, 1, 1 })
+            {
+                writer.Write(value);
+            }
+            foreach (var value in new[] { 2.0, 3.0, 10.0, 20.0, 1.5 })
+            {
+                writer.Write(value);
+            }
+            stream.Position = 0;
+            var segment = new FaultSubSegment();
+            segment.ReadSegmentData(new BinaryReader(stream));
+
+            var saved = new MemoryStream();
+            segment.WriteSegmentData(new BinaryWriter(saved));
+            saved.Position = 0;
+            var read = new FaultSubSegment();
+            read.ReadSegmentData(new BinaryReader(saved));
+
+            Assert.Equal(new Point2D(10, 20), read.Vertices[0].WorldCoordinates);
+            Assert.Equal(5, read.SurveyId);
+        }
+
+        [Fact]
         public void SplittingAnAlreadySplitSegmentKeepsTheChainLinks()
         {
             // Each save splits the segments per survey; the second save must keep the links.
