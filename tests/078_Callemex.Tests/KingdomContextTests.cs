@@ -37,6 +37,19 @@ namespace Callemex.Entities.Data.Tests
         }
 
         [Fact]
+        public void ATestFormationWithANegativeFinalFlowingPressureIsRefused()
+        {
+            // The integrity rule that ValidateSet runs for every added or changed formation test.
+            var verify = typeof(KingdomContextValidator).GetMethod("VerifyDatabaseIntegrity",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static, null,
+                new[] { typeof(KingdomContextWrapped), typeof(TestFormation) }, null);
+            var test = new TestFormation { FinalFlowingPressure = -5 };
+
+            var error = Assert.Throws<System.Reflection.TargetInvocationException>(() => verify.Invoke(null, new object[] { null, test }));
+            Assert.IsType<System.IO.InvalidDataException>(error.InnerException);
+        }
+
+        [Fact]
         public void SavedChangesAreReportedPerStateAndTypeAndUnchangedOnesAreLeftOut()
         {
             // The change set that a save sends to the running Kingdom: one set for each state and
