@@ -47,6 +47,27 @@ namespace Callemex.Entities.Files.Tests
         }
 
         [Fact]
+        public void TwoHorizonsCanBeOpenForReadingAtOnce()
+        {
+            var first = Path.Combine(_folder, "a.hzn");
+            var second = Path.Combine(_folder, "b.hzn");
+            foreach (var path in new[] { first, second })
+            {
+                using (var horizon = new HorizonSurface(path, 1, 1, new Survey(), true))
+                {
+                    Assert.True(horizon.OpenHorizon(false));
+                }
+            }
+
+            using (var a = new HorizonSurface(first, 1, 1, new Survey(), false))
+            using (var b = new HorizonSurface(second, 1, 1, new Survey(), false))
+            {
+                Assert.NotNull(a.BlockManager.MappedHorizon);
+                Assert.NotNull(b.BlockManager.MappedHorizon);
+            }
+        }
+
+        [Fact]
         public void GrowingAHorizonFileByNothingKeepsItsLength()
         {
             var path = Path.Combine(_folder, "h.hzn");
