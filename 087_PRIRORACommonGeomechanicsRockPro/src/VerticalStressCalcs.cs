@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using PRIRORA.Common.Geomechanics.Data;
 using FENVITEC.IP;
@@ -386,7 +387,7 @@ namespace PRIRORA.Common.Geomechanics.RockProperties
                                             _depUnits = dataLst[0];
                                             _units = dataLst[1];
                                         }
-                                        else if (double.TryParse(dataLst[0], out double depth) && float.TryParse(dataLst[1], out float value))
+                                        else if (double.TryParse(dataLst[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double depth) && float.TryParse(dataLst[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float value))
                                         {
                                             OBGData t = new OBGData();
 
