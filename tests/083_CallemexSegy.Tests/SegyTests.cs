@@ -187,4 +187,67 @@ public class SegyTests : IDisposable
         Assert.Equal(210.5, lines[0].NavigationShotpoints[1].YLocation);
         Assert.Equal("7", lines[1].NavigationShotpoints[0].Shotpoint);
     }
+    [Fact]
+    public void AGatherIndexKeepsTracesWhoseOffsetsWereMergedByTheTolerance()
+    {
+        // Two gathers 100 apart; the second has offsets 103 and 200, and 103 falls within the
+        // tolerance 10 of the first gather's unique offset 100.
+        var path = Path.Combine(_folder, "gathers.sgy");
+        var offsets = new[] { 100, 200, 103, 200 };
+        using (var writer = new BinaryWriter(File.Create(path)))
+        {
+            writer.Write(Enumerable.Repeat((byte)0x40, 3200).ToArray());
+            var binary = new byte[400];
+            Put(binary, 16, 2000, 2);
+            Put(binary, 20, 4, 2);
+            Put(binary, 24, 5, 2);
+            writer.Write(binary);
+            for (var t = 0; t < offsets.Length; t++)
+            {
+                var header = new byte[240];
+                Put(header, 0, t + 1, 4);
+                Put(header, 20, 200 + (t / 2), 4);
+                Put(header, 36, offsets[t], 4);
+                Put(header, 114, 4, 2);
+                Put(header, 196, 101 + (t / 2), 4);
+                Put(header, 180, 500000 + (100 * (t / 2)), 4);
+                Put(header, 184, 6000000, 4);
+                writer.Write(header);
+                writer.Write(new byte[16]);
+            }
+        }
+
+        var file = new SegyFile(path) { SegyTemplate = new SegyTemplate(true, true, false) { IsPreStack = true } };
+        var index = new Callemex.Segy.SegyGatherFiles.SegyGatherService(file).Generate2DIndexFile(10).GatherIndexFile;
+
+        Assert.Equal(new[] { 100.0, 200.0 }, index.UniqueOffsets);
+        var second = index.Bins[1].Offsets;
+        Assert.Equal(new[] { 103.0, 200.0 }, second.Select(o => o.OffsetValue));
+        Assert.Equal(3600 + (2 * 256), second[0].DiskOffset);
+    }
+    [Fact]
+    public void LoadingALineKeepsAnotherLinesChangesAndAddingALoadedLineAgainAddsNothing()
+    {
+        var project = new SegyProject();
+        project.Initialize(ProjectRoot);
+        var survey = new SegySurvey2D { Name = "Gulf" };
+        project.Add(survey);
+        survey.Add(new SegyLine { Name = "L1" });
+        survey.Add(new SegyLine { Name = "L2" });
+        project.Save();
+
+        var reopened = new SegyProject();
+        reopened.Initialize(ProjectRoot);
+        reopened.LoadSurveys();
+        var loadedSurvey = (SegySurvey2D)reopened.GetSurvey(survey.SurveyFileNameId);
+        var first = (SegyLine)loadedSurvey.LoadLine("L1");
+        first.Add(new SegyVersion { Name = "Final" });
+        Assert.False(loadedSurvey.IsModified);
+
+        loadedSurvey.LoadLine("L2");
+        Assert.True(first.IsModified);
+
+        loadedSurvey.Add(first);
+        Assert.Equal(2, loadedSurvey.LoadedLines.Count);
+    }
 }
