@@ -22,6 +22,20 @@ namespace Callemex.ServiceModel.Tests
         }
     }
 
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
+    public class RefusingVersionService : IVersionService
+    {
+        public string GetServiceVersion()
+        {
+            throw new FaultException("No version for this client");
+        }
+
+        public bool IsClientVersionSupported(string version)
+        {
+            return false;
+        }
+    }
+
     public class TcpVersionBridge : PersistedServiceChannelBridge<IVersionService>
     {
         public int ChannelsCreated { get; private set; }
@@ -73,6 +87,21 @@ namespace Callemex.ServiceModel.Tests
                 Assert.Equal("1.2", bridge.Invoke(service => service.GetServiceVersion()));
                 Assert.Equal(2, bridge.ChannelsCreated);
                 bridge.Dispose();
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void AFaultReturnedByTheServiceReachesTheCallerOfTheChannelBridge()
+        {
+            using (var host = new TcpServiceHost(new RefusingVersionService(), ProcessId, Port))
+            {
+                host.AddServiceEndpoint(typeof(IVersionService));
+                host.Open();
+
+                var client = TcpServiceHost.GetSingleChannel<IVersionService>(ProcessId, "RefusingVersionService", Port);
+                Assert.Throws<FaultException>(() => ServiceChannelBridge<IVersionService>.CloseChannelAfterUse(() => client.GetServiceVersion(), (IClientChannel)client));
+                Assert.Equal(CommunicationState.Closed, ((IClientChannel)client).State);
                 host.Close();
             }
         }
