@@ -183,6 +183,23 @@ public class RockPropertiesAlongWellTests : IDisposable
     }
 
     [Fact]
+    public void OverburdenFromAUserDefinedDensityInKilogramsPerCubicMetre()
+    {
+        var calcs = new VerticalStressCalcs(null, null, new VerticalWell(well));
+        calcs.InitialiseCalculations();
+        var overburden = AlongWell("SV_USER", data =>
+        {
+            data.VertStressDensityModel = VerticalStessDensityModels.UserDefinedGradient;
+            data.VerticalStressUserDefinedDensity = 2000;
+            data.VerticalStressUserDefinedDensityUnits = PressureGradientUnits.kg_m3;
+            calcs.RunCalculations(data.Depth, data);
+            return data.VerticalStressOBPressure;
+        });
+        // 2000 kg/m3 is 2 g/cc, a gradient of 2 x 0.4335 psi/ft.
+        Assert.Equal(9000 * 2 * 0.4335, overburden[0], 0);
+    }
+
+    [Fact]
     public void HorizontalStressesWithPoissonRatioFromTheDepthTrend()
     {
         var calcs = new HorizontalStressCalcs(referenceFolder);
@@ -235,6 +252,31 @@ public class RockPropertiesAlongWellTests : IDisposable
         Assert.Equal(30000, model.GetModelBottomDepth(ModelType.Eaton));
         Assert.Equal(0.5 + 3e-5 * 1000, model.GetMatthewsKellyKiValueAtDepth(KiTypes.SGC, 1000), 6);
         Assert.Equal(0, model.GetMatthewsKellyKiValueAtDepth(KiTypes.GM, 1000));
+    }
+
+    [Fact]
+    public void EachFractureGradientModelReadsItsOwnFileWithWideColumnsAndDecimalPoints()
+    {
+        var reference = new FractureGradientModel(referenceFolder);
+        Assert.Equal(0.5 + 3e-5 * 1000, reference.GetMatthewsKellyKiValueAtDepth(KiTypes.SGC, 1000), 6);
+
+        string ownFolder = Directory.CreateDirectory(Path.Combine(folder, "reference")).FullName;
+        File.WriteAllLines(Path.Combine(ownFolder, "Fract_Grad_Coeff.par"), new[]
+        {
+            "Matt & Kelly",
+            "0     30000 : LA G Coast",
+            "0.60     2.0E-5     0     0     0"
+        });
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        try
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            Assert.Equal(0.6 + 2e-5 * 1000, new FractureGradientModel(ownFolder).GetMatthewsKellyKiValueAtDepth(KiTypes.SGC, 1000), 6);
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
     }
 
     [Fact]
