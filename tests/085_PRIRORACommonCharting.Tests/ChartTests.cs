@@ -44,6 +44,16 @@ public class ChartTests
     }
 
     [Fact]
+    public void CrossplotReadsTheMouseFromItsLeftEdgeAndClearsAfterDrawing()
+    {
+        var chart = new CrossplotChart(200);
+        Assert.Equal(40, chart.MouseLocationToTernPoint(100, 150).ValueA);
+
+        chart.GetChartImage();
+        chart.ClearChartArea();
+    }
+
+    [Fact]
     public void DataPointsAreValidatedAndDrawnOnTheImage()
     {
         var chart = new TernaryChart(400) { BackgroundColor = Color.Yellow, ShowAxisValues = false };
