@@ -38,5 +38,13 @@ namespace PRIRORA.IP.Modules.WellSchematic.Tests
             Assert.Empty(viewModel.CompletionItems);
             Assert.Equal(1, changed);
         }
+
+        [Fact]
+        public void AnItemWithoutItsDepthsLeavesTheListEmpty()
+        {
+            var viewModel = new WellSchematicViewModel("<Completion><CompletionItem Type=\"Casing\" OD=\"9.625\" ID=\"8.681\" Name=\"Surface\"/></Completion>", 0, 3000, 600, 300);
+
+            Assert.Empty(viewModel.CompletionItems);
+        }
     }
 }
