@@ -152,7 +152,14 @@ namespace FENVITEC.IP.Kernel.LogPlot
         {
             if (curve == null || DataCurves.Any(d => d.Curve == curve))
                 return false;
-            Add("Data", new DataCurve(curve, curveScale ?? new CurveScale(curve, false), curveDisplay ?? new CurveDisplay(curve)), curve);
+            // The scale's and display's values are copied: callers reuse one CurveScale or CurveDisplay,
+            // changing it between curves.
+            var scale = curveScale == null ? new CurveScale(curve, false)
+                : new CurveScale(curveScale.LeftScale, curveScale.RightScale, curveScale.BackupMethod, curveScale.LogCurve, curveScale.Cumulative);
+            var display = curveDisplay == null ? new CurveDisplay(curve)
+                : new CurveDisplay(curveDisplay.Thickness, curveDisplay.Style, curveDisplay.IsBlocked, curveDisplay.CurveColor, curveDisplay.PlotAsPoints,
+                    curveDisplay.PointShape, curveDisplay.NumericPointAppearance, curveDisplay.StyleName) { XIndex = curveDisplay.XIndex, Visible = curveDisplay.Visible };
+            Add("Data", new DataCurve(curve, scale, display), curve);
             return true;
         }
 
