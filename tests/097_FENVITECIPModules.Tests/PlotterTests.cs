@@ -50,4 +50,27 @@ public class PlotterTests : IDisposable
         Assert.Equal(-0.4f, vdl.DataRangeLowValue, 5);
         Assert.Equal(0.6f, vdl.DataRangeHighValue, 5);
     }
+
+    [Fact]
+    public void TheAnisotropyTrackKeepsTheEnergyOutputOnItsOwnScale()
+    {
+        var api = new FenleVexAPI(Path.Combine(folder, "profile"));
+        var connection = api.GetServiceThrowIfMissing<IDatabaseConnectionFactory>().CreateFileBasedDatabaseConnection(Path.Combine(folder, "db"));
+        connection.CreateDatabase(out _);
+        database = api.GetServiceThrowIfMissing<IDatabaseFactory>().CreateDatabase(connection);
+        database.Connect();
+        var well = database.NewWell("W1", true);
+        var set = well.NewCurveSet("MAIN", 1000, 1010, 1);
+        var energy = set.NewCurve("AnisoEnergy");
+        var aniso = set.NewCurve("Aniso");
+
+        // The plotter reuses one scale object: 0..1 for the energy output, then 0..50 for the other.
+        var tool = new DefinedTool { PrimaryOutputCurves = "AnisoEnergy;Aniso" };
+        Plotter.Instance.Plot(new Session(tool, well), Plotter.PlotType.Anisotropy, new MatlabInterface(true));
+
+        // The 2 inch track is 192 pixels wide: its middle is the middle of each curve's scale.
+        var track = (FENVITEC.IP.Kernel.LogPlot.Track)Plotter.Instance.Plots.Keys.Last().Tracks.Single(t => t.TrackTitle == "Anisotropy");
+        Assert.Equal(0.5, track.PixelValueToScale(96, energy), 6);
+        Assert.Equal(25, track.PixelValueToScale(96, aniso), 6);
+    }
 }
