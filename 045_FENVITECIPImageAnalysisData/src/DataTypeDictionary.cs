@@ -151,14 +151,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data
 
 		private void PublishChangedEvent()
 		{
-			if (!this.updateInProgress)
-			{
-				IEventAggregator eventAggregator = ServiceContainer.Instance.GetService<IEventAggregator>();
-				eventAggregator.GetEvent<PickSetChangedEvent>().Publish(new PickSetEventArgs(this.pickSet));
-				if (bedsUpdated)
-					pickSet.GenerateZones(false);
-				bedsUpdated = false;
-			}
+			this.PublishChangedEvent(null);
 		}
 		private void PublishChangedEvent(object sender)
 		{
