@@ -242,7 +242,6 @@ namespace FENVITEC.IP.ImageAnalysis.Data
         /// </summary>
         static public List<IZoneSet> FindZones(ImagePickSet pickSet)
         {
-            List<IZoneSet> zones = new List<IZoneSet>();
             List<IZoneSet> levels = new List<IZoneSet>();
             BedHierarchy bedHierarchy = pickSet.GetBedHierarchy();
             int level = 1;
@@ -251,13 +250,11 @@ namespace FENVITEC.IP.ImageAnalysis.Data
                 string zoneSetName = parameterSetName(pickSet, level);
                 IZoneSet z = pickSet.Well != null ? pickSet.Well.ZoneSetManager.FindZoneSet(zoneSetName) : null;
                 levels.Add(z);
-                if (z != null)
-                    zones.Add(z);
                 level++;
             }
 
             fixupZones(levels, bedHierarchy);
-            return zones;
+            return levels.FindAll(z => z != null);
 
         }
 
@@ -272,11 +269,8 @@ namespace FENVITEC.IP.ImageAnalysis.Data
             foreach (List<BedBase> beds in bedHierarchy)
             {
                 string zoneSetName = parameterSetName(pickSet, level);
-                IZoneSet z = pickSet.Well.ZoneSetManager.FindZoneSet(zoneSetName);
-                if (z != null)
-                    zones.Add(z);
-                else
-                    zones.Add(null);
+                // A level without its zone set keeps its place as null.
+                zones.Add(pickSet.Well.ZoneSetManager.FindZoneSet(zoneSetName));
                 level++;
             }
 
