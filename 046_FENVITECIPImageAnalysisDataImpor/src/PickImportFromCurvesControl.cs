@@ -487,7 +487,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Importing
             TemplateManagerForm.Display();
             this.activeTemplate = TemplateManager.DefaultTemplate();
             this.populatePickTypes();
-            this.templateText.Text = Path.GetFileName(TemplateManager.DefaultTemplate().FileName);
+            this.templateText.Text = Path.GetFileName(this.activeTemplate.FileName);
         }
 
         private void btnAdditional_Click(object sender, EventArgs e)
