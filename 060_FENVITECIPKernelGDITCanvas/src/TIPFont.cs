@@ -131,13 +131,9 @@ namespace FENVITEC.IP.Kernel.GDITCanvas
 				// Until a DPI is known the height cannot be turned into a size and the value is
 				// ignored.
 				if (this.dpiY != 0) {
-					// A negative height is taken as its absolute size, like the Size setter.
-					int lSize = Math.Abs((int)((value * 72) / this.dpiY));
-					if (this.size != lSize)
-					{
-						this.size = lSize;
-						this.Dispose();
-					}
+					// Goes through the Size setter, so a negative height is taken as its absolute
+					// size there.
+					this.Size = (int)((value * 72) / this.dpiY);
 				}
 				
 			}
