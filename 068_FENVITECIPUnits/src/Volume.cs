@@ -69,12 +69,7 @@ namespace FENVITEC.IP.Units
                 }
                 else 
                 // Then, try to get metres
-                if (unitStr.StartsWith("m"))
-                {
-                    outUnit = UnitCatalogue.GetUnit(UnitEnum.CubicMetres);
-                }
-                else
-                if (unitStr.StartsWith("cubic m"))
+                if (unitStr.StartsWith("m") || unitStr.StartsWith("cubic m"))
                 {
                     outUnit = UnitCatalogue.GetUnit(UnitEnum.CubicMetres);
                 }
