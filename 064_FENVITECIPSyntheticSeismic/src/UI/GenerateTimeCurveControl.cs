@@ -1832,7 +1832,7 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
                         Cursor.Current = currentCursor;
                     }
                 }
-                else if (curveSetsRenamedResponseRequired)
+                else if (curveSetsRenamedResponseRequired || curveSetsDeletedResponseRequired)
                 {
                     Cursor currentCursor = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
@@ -1846,22 +1846,6 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
                         ReValidate();
                         
                         curveSetsRenamedResponseRequired = false;
-                        curveSetsDeletedResponseRequired = false;
-                    }
-                    finally
-                    {
-                        Cursor.Current = currentCursor;
-                    }
-                }
-                else if (curveSetsDeletedResponseRequired)
-                {
-                    Cursor currentCursor = Cursor.Current;
-                    Cursor.Current = Cursors.WaitCursor;
-
-                    try
-                    {
-                        PopulateCurveComboBoxes(this.Controls);
-                        ReValidate();
                         curveSetsDeletedResponseRequired = false;
                     }
                     finally
