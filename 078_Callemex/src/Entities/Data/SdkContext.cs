@@ -127,6 +127,8 @@ namespace Callemex.Entities.Data
         internal AuthoredName GetAuthoredName(string name, string abbrev, string namespaceName, int authorId, bool bCreateIfNotExist)
         {
             AuthoredName result = null;
+            // A non-positive author id falls back to CurrentAuthorId for the cache key, the
+            // database lookup and creation alike.
             authorId = authorId > 0 ? authorId : CurrentAuthorId;
             string key = namespaceName + ":" + name + ":" + authorId.ToString(CultureInfo.InvariantCulture);
 
@@ -141,9 +143,6 @@ namespace Callemex.Entities.Data
             }
             else
             {
-                // A non-positive author id falls back to CurrentAuthorId for the database lookup
-                // and for creation, and the cache key is built from that same id.
-                authorId = authorId > 0 ? authorId : CurrentAuthorId;
                 GARRALIN.Kingdom.POCO.AuthoredName kn = PocoContext.AuthoredNameSet.FirstOrDefault(n => n.Name.Equals(name) && n.Namespace.Name.Equals(namespaceName) && n.OwningAuthorId == authorId);
 
                 if (kn.IsNotNull())
