@@ -89,7 +89,6 @@ namespace Callemex.IO.DeviationSurvey
                         leftMinPos = column.End;
                     }
                 }
-                columns[columns.Count - 1].IsLastColumn = true;
                 foreach (string content in file.DataContent)
                 {
                     var row = new WellDeviationSurveyRow();
@@ -162,7 +161,6 @@ namespace Callemex.IO.DeviationSurvey
             public int Start;
             public int End;
             public bool IsDouble;
-            public bool IsLastColumn;
         }
 
     }
