@@ -210,11 +210,7 @@ namespace Callemex
     {
       get
       {
-        // A missing database file is the sign that older XML point sets have not been imported
-        // yet. This check must come before GetMicroSeismicContext, which creates the file.
-        if (!File.Exists(GetMiniDatabasePath(ModelType.MicroSeismicContext)))
-          UpgradeMicroSeismicPointSetsFromXmlFiles();
-
+        // GetMicroSeismicContext imports older XML point sets when the database file is missing.
         var root = new CallemexListItem(CallemexListItemType.MicroseismicList);
         using (MicroSeismicModelEntities ctx = GetMicroSeismicContext())
         {
