@@ -211,16 +211,7 @@ namespace Callemex
                     global::Callemex.Properties.Resources.MustBeLoggedOnToPerformOperation);
             }
 
-            Context = new KingdomContext(project.KingdomContextConnectionString);
-
-            if (project.ProjectInfo.DatabaseInfo.Provider == ProviderType.Oracle)
-            {
-                // NLS_COMP=LINGUISTIC makes Oracle comparisons follow NLS_SORT. BINARY_CI then
-                // makes string matching and sorting in this session case-insensitive. Both
-                // statements are needed for that effect.
-                Context.Database.ExecuteSqlCommand("ALTER SESSION SET NLS_COMP=LINGUISTIC");
-                Context.Database.ExecuteSqlCommand("ALTER SESSION SET NLS_SORT=BINARY_CI");
-            }
+            OpenContext(project);
 
             IncludeAuditWithQuery = project.IncludeAuditWithQuery;
             _project = project;
@@ -229,10 +220,18 @@ namespace Callemex
         internal override void RefreshContext()
         {
             // The previous context stays open: the Kingdom keeps the first one as its PocoContext.
-            Context = new KingdomContext(Project.KingdomContextConnectionString);
+            OpenContext(Project);
+        }
 
-            if (Project.ProjectInfo.DatabaseInfo.Provider == ProviderType.Oracle)
+        private void OpenContext(Project project)
+        {
+            Context = new KingdomContext(project.KingdomContextConnectionString);
+
+            if (project.ProjectInfo.DatabaseInfo.Provider == ProviderType.Oracle)
             {
+                // NLS_COMP=LINGUISTIC makes Oracle comparisons follow NLS_SORT. BINARY_CI then
+                // makes string matching and sorting in this session case-insensitive. Both
+                // statements are needed for that effect.
                 Context.Database.ExecuteSqlCommand("ALTER SESSION SET NLS_COMP=LINGUISTIC");
                 Context.Database.ExecuteSqlCommand("ALTER SESSION SET NLS_SORT=BINARY_CI");
             }
