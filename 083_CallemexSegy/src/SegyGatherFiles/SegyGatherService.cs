@@ -175,8 +175,15 @@ namespace Callemex.Segy.SegyGatherFiles
                 
                 // A trace offset matches a unique offset when it lies within Epsilon of it or when
                 // that unique offset is the nearest one, so offsets merged by a wider tolerance
-                // still find their slot.
-                IEnumerable<Offset> matchingOffsets = uniqueOffsets.Select(uniqueOffset => innerBin.Offsets.FirstOrDefault(o => Math.Abs(o.OffsetValue - uniqueOffset) < Epsilon || uniqueOffsets.Aggregate((best, u) => Math.Abs(o.OffsetValue - u) < Math.Abs(o.OffsetValue - best) ? u : best).Equals(uniqueOffset)));
+                // still find their slot. The nearest unique offset depends only on the trace, so it
+                // is found once per trace, not again for every unique offset. Without unique
+                // offsets there is no slot to fill and nothing to find.
+                var traces = uniqueOffsets.Count == 0 ? null : innerBin.Offsets.Select(o => new
+                {
+                    Offset = o,
+                    Nearest = uniqueOffsets.Aggregate((best, u) => Math.Abs(o.OffsetValue - u) < Math.Abs(o.OffsetValue - best) ? u : best)
+                }).ToList();
+                IEnumerable<Offset> matchingOffsets = uniqueOffsets.Select(uniqueOffset => traces.Where(t => Math.Abs(t.Offset.OffsetValue - uniqueOffset) < Epsilon || t.Nearest.Equals(uniqueOffset)).Select(t => t.Offset).FirstOrDefault());
 
                 foreach (var offset in matchingOffsets)
                 {
