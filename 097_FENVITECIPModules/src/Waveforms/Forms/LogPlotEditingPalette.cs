@@ -57,14 +57,8 @@ namespace FENVITEC.IP.Modules.Waveforms.Forms
             // setting Checked here never writes TopMost back.
             cbThisWindowIsAlwaysOnTop.Checked = TopMost;
 
-            if (editingPalette.WriteMatchingAmplitudeCurve == true)
-            {
-                cbWriteMatchingAmplitudeCurve.Checked = editingPalette.WriteMatchingAmplitudeCurve;
-            }
-            else
-            {
-                cbWriteMatchingAmplitudeCurve.Checked = false;
-            }
+            // A standalone box, so it follows the palette's flag both ways.
+            cbWriteMatchingAmplitudeCurve.Checked = editingPalette.WriteMatchingAmplitudeCurve;
 
             // Only true flags are applied. The mode buttons share the form as their container, so
             // checking one unchecks the others and their handlers write false back. If several
