@@ -479,7 +479,6 @@ private object executeMCRMethod(string methodName, string[] paramTypes, object[]
                     testWorker.RunWorkerAsync(args);
                     args.ResetEvent.WaitOne();
                     result = args.Result;
-                    _busy = false;
                 }
             }
             return result;
