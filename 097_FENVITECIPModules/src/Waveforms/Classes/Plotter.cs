@@ -965,8 +965,6 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
 
                 // Plot DTC curve with smooth
                 CurveScale scales = new CurveScale();
-                scales.LeftScale = 0;
-                scales.RightScale = 50;
 
                 foreach (OutputCurve outputCurve in session.OutputCurves) {
                     // Map and Angle outputs are left to PlotAnisoVDLs and PlotAnisoRosePlot.
@@ -974,7 +972,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
                         ICurve anisoSlowness = session.Well.FindCurve(outputCurve.IPCurveName, true);
                         ICurve smoothAnisoSlowness = session.Well.FindCurve(outputCurve.IPCurveName + "_Smooth", true);
 
-                        // Energy outputs switch the shared scale to 0..1.
+                        // Each output sets the shared scale: 0..1 for energy, 0..50 otherwise.
                         if (outputCurve.Description.ToUpper().IndexOf("ENERGY") >= 0) {
                             scales.LeftScale = 0;
                             scales.RightScale = 1;
