@@ -265,10 +265,10 @@ namespace TeeComma
 
 		internal void SetEditor([In] TChartEditor Value)
 		{
-			if ((FEditor!=null)&&!object.Equals(FEditor, Value))
-			    FEditor.RemoveFreeNotification(this);
 			if (!object.Equals(FEditor, Value))
 			{
+			    if (FEditor!=null)
+			        FEditor.RemoveFreeNotification(this);
 			    FEditor = Value;
 			    if (FEditor!=null)
 			        FEditor.FreeNotification(this);
@@ -277,10 +277,10 @@ namespace TeeComma
 
 		internal void SetPreviewer([In] TChartPreviewer Value)
 		{
-			if ((FPreviewer!=null)&&!object.Equals(FPreviewer, Value))
-			    FPreviewer.RemoveFreeNotification(this);
 			if (!object.Equals(FPreviewer, Value))
 			{
+			    if (FPreviewer!=null)
+			        FPreviewer.RemoveFreeNotification(this);
 			    FPreviewer = Value;
 			    if (FPreviewer!=null)
 			        FPreviewer.FreeNotification(this);
