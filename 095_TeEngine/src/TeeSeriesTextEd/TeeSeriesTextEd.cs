@@ -311,14 +311,11 @@ namespace TeeSeriesTextEd
 		public void RBFileClick( object Sender )
 		{
 			EFile.Enabled = RBFile.Checked;
+			// Clicking the manual option leaves it checked and leaves the web option as
+			// RBManualClick set it, instead of flipping it against the file option.
 			if ( ! object.Equals( Sender, RBManual ) )
 			{
 				RBManual.Checked = false;
-			}
-			// Clicking the manual option leaves the web option as RBManualClick set it, instead of
-			// flipping it against the file option.
-			if ( ! object.Equals( Sender, RBManual ) )
-			{
 				RBWeb.Checked = ! ( RBFile.Checked );
 			}
 			EWeb.Enabled = ! ( EFile.Enabled );
