@@ -175,7 +175,6 @@ public partial class TFormTeeGLEditor : Borland.Vcl.TForm
 			TBAmbient.@Position = tmpGL.@AmbientLight;
 			CBActive.@Checked = tmpGL.@Active;
 			CBAntialias.@Checked = tmpGL.@Antialias;
-			// SetLight also records the light's visibility, colour and position in GLBackup.
 			SetLight(tmpGL.@Light0);
 			GLBackup.@ShadeQuality = tmpGL.@ShadeQuality;
 			GLBackup.@FontOutlines = tmpGL.@FontOutlines;
@@ -344,12 +343,6 @@ public partial class TFormTeeGLEditor : Borland.Vcl.TForm
 		TBYDirection.@Position = (int) System.Math.Round(tmpDirection.@Y);
 		TBZDirection.@Position = (int) System.Math.Round(tmpDirection.@Z);
 		BLightColor.LinkProperty(ALight, "Color");
-		GLBackup.@LightVisible = ALight.@Visible;
-		GLBackup.@LightColor = ALight.@Color;
-		TeeOpenGL.TGLPosition tmpBackupLight = ALight.@Position;
-		GLBackup.@LightX = tmpBackupLight.@X;
-		GLBackup.@LightY = tmpBackupLight.@Y;
-		GLBackup.@LightZ = tmpBackupLight.@Z;
 		// Exactly 180 means the default spot. In that case the spin box shows 0 and is disabled.
 		CBDefaultSpot.@Checked = ALight.@SpotDegrees == (float) 180f;
 		if (CBDefaultSpot.@Checked)
