@@ -253,7 +253,6 @@ namespace TeeFrameTool
 	            object TempObj0;
 	            TempObj0 = FFrame;
 	            SysUtils.FreeAndNil(ref TempObj0);
-	            FFrame = TempObj0 as TTeePicture;
 	            FFrame = new TTeePicture();
 	        }
 	        
