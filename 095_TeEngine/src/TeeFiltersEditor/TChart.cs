@@ -471,11 +471,6 @@ public partial class TFiltersEditor : TForm {
     }
   }
 
-  internal class TFilterAccess : TeCanvas.TTeeFilter {
-    public TFilterAccess (TCollection Collection) : base(Collection) {
-    }
-  }
-
 }
 namespace TeeBackImage {
 

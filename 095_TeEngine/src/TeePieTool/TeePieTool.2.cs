@@ -269,38 +269,4 @@ namespace TeePieTool
 	}
 }
 
-internal class TPieSeriesAccess : Series.TPieSeries
-{
-	static TPieSeriesAccess()
-	{
-		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TeePieTool.Units.TeePieTool).TypeHandle);
-	}
-
-	public TPieSeriesAccess(Component AOwner) : base(AOwner)
-	{
-	}
-
-	[System.Runtime.InteropServices.ComVisible(false)]
-	[CLSCompliant(false)] public class PieSeriesAccessRegistration : global::Series.TPieSeries.PieSeriesClass
-	{
-	static PieSeriesAccessRegistration()
-	{
-		crj = new TPieSeriesAccess.PieSeriesAccessRegistration();
-		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TPieSeriesAccess).TypeHandle);
-	}
-	public PieSeriesAccessRegistration()
-	{
-		FInstanceTypeHandle = typeof(TPieSeriesAccess).TypeHandle;
-		FClassParent = global::Series.TPieSeries.PieSeriesClass.cfk;
-	}
-
-	public override object CreateInstance(Component AOwner)
-	{
-		object Result = default(object);
-		Result = ((object)new TPieSeriesAccess(AOwner));
-		return Result;
-	}
-	}
-}
-
 } // namespace TeePieTool

@@ -12,14 +12,6 @@ namespace TeeText3D {
 	using TeeText3D;
 	using TeePenDlg;
 	using System.Runtime.InteropServices;
-	/// <summary>
-	/// Subclass of TTeeCanvas3D whose only member is the static constructor shown.
-	/// </summary>
-	class TTeeCanvas3DAccess : TTeeCanvas3D {
-		static TTeeCanvas3DAccess() {
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TeeText3D.Units.TeeText3D).TypeHandle);
-		}
-	}
 	[Borland.Delphi.TUnitNameAttribute("TeeText3D")]
 	public partial class TText3DEditor : TForm {
 		public TPageControl PageControl1;

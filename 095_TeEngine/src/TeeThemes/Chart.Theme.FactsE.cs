@@ -165,37 +165,4 @@ namespace TeeThemes
       }
   }
  }
-
- /// <summary>
- /// Subclass of the series type.
- /// </summary>
- internal class TSeriesAccess : TChartSeries
- {
-  public TSeriesAccess(Component AOwner) : base(AOwner)
-  {
-  }
-
-  [CLSCompliant(false)]
-  [ComVisible(false)]
-  public class SeriesAccessFactory : TChartSeries.SeriesClass
-  {
-      public static readonly new SeriesAccessFactory Prototype;
-
-      public SeriesAccessFactory()
-      {
-          FInstanceTypeHandle = typeof( TSeriesAccess ).TypeHandle;
-          FClassParent = TChartSeries.SeriesClass.Prototype;
-      }
-
-      static SeriesAccessFactory()
-      {
-          Prototype = new SeriesAccessFactory();
-      }
-
-      public override object CreateInstance( Component AOwner )
-      {
-          return new TSeriesAccess(AOwner);
-      }
-  }
- }
 }
