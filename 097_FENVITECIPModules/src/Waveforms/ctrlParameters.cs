@@ -456,6 +456,7 @@ namespace FENVITEC.IP.Modules.Waveforms
       ModeParameter diagComponent = _activeSession.ModeParameters.ModeParameterForThisZone(_parameters.ModeName);
       if (diagComponent != null)
       {
+        retrieve();
         _parameters.PerformFiltering = diagComponent.PerformFiltering;
         _parameters.FilterLow = diagComponent.FilterLow;
         _parameters.FilterHigh = diagComponent.FilterHigh;
@@ -473,8 +474,8 @@ namespace FENVITEC.IP.Modules.Waveforms
         _parameters.DCcancellation = diagComponent.DCcancellation;
         _parameters.SondeCancellation = diagComponent.SondeCancellation;
         _parameters.VDLMode = diagComponent.VDLMode;
-        // populate reloads every control from _parameters, so edits in this tab that have not been
-        // retrieved are replaced.
+        // populate reloads every control from _parameters. Edits in this tab were retrieved first,
+        // so only the copied settings are replaced.
         populate();
       }
     }
