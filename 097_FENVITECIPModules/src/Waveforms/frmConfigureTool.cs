@@ -693,9 +693,9 @@ namespace FENVITEC.IP.Modules.Waveforms
                     outCurveComboBox.Visible = true;
                     outCurveComboBox.Tag = _lvOutputItem.Index;
 
-                    // Looks up a curve by the row's first-column text. If none is found, the
+                    // Looks up a curve by the row's stored curve name. If none is found, the
                     // stored name is shown.
-                    ICurve curve = findCurve(_lvOutputItem.Text);
+                    ICurve curve = findCurve(_lvOutputItem.SubItems[1].Text);
                     if (curve != null)
                         outCurveComboBox.SelectedItem = curve;
                     else
@@ -911,7 +911,7 @@ namespace FENVITEC.IP.Modules.Waveforms
             this.lbModes.FormattingEnabled = true;
             this.lbModes.Location = new System.Drawing.Point(16, 60);
             this.lbModes.Name = "lbModes";
-            this.lbModes.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+            this.lbModes.SelectionMode = System.Windows.Forms.SelectionMode.One;
             this.lbModes.Size = new System.Drawing.Size(112, 342);
             this.lbModes.TabIndex = 4;
             this.lbModes.SelectedIndexChanged += new System.EventHandler(this.lbModes_SelectedIndexChanged);
