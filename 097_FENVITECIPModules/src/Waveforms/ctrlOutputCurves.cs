@@ -152,9 +152,9 @@ namespace FENVITEC.IP.Modules.Waveforms
 					this.curveComboBox.Bounds = rc;
 					this.curveComboBox.Visible = true;
 					this.curveComboBox.Tag = this.lvItem.Index;
-					// Looks up the row's description. If that finds no curve, the combo box shows
-					// the name already in column 1.
-					ICurve lvSelectedCurve = FindCurve(this.lvItem.Text);
+					// Looks up the row's curve name in column 1. If that finds no curve, the combo
+					// box shows that name.
+					ICurve lvSelectedCurve = FindCurve(this.lvItem.SubItems[1].Text);
 					if (lvSelectedCurve != null)
 					{
 						this.curveComboBox.SelectedItem = lvSelectedCurve;
