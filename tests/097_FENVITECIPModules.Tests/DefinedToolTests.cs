@@ -1,4 +1,11 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FENVITEC.IP.API;
+using FENVITEC.IP.Modules.Waveforms;
 using FENVITEC.IP.Modules.Waveforms.Tools;
+using FENVITEC.IP.Modules.Waveforms.WaveformSession;
 using Xunit;
 
 public class DefinedToolTests
@@ -19,5 +26,47 @@ public class DefinedToolTests
         Assert.Equal("1.5", mode.TimeShifts[0]);
         Assert.Equal("0", mode.GainShifts[0]);
         Assert.Equal("RUN2:GAIN2", mode.GainShifts[1]);
+    }
+
+    [Fact]
+    public void TheConfigureDialogEditsTheModeSelectedLast()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "configure097-" + Guid.NewGuid().ToString("N"));
+        var api = new FenleVexAPI(Path.Combine(folder, "profile"));
+        var connection = api.GetServiceThrowIfMissing<IDatabaseConnectionFactory>().CreateFileBasedDatabaseConnection(Path.Combine(folder, "db"));
+        connection.CreateDatabase(out _);
+        var database = api.GetServiceThrowIfMissing<IDatabaseFactory>().CreateDatabase(connection);
+        database.Connect();
+        try
+        {
+            var well = database.NewWell("W1", true);
+            well.NewCurveSet("MAIN", 1000, 1010, 1);
+            var tool = new DefinedTool();
+            tool.Modes.Add(new ModeSettings(well, "Monopole", "", 1, "", ""));
+            tool.Modes.Add(new ModeSettings(well, "Dipole", "", 1, "", ""));
+            EventHandler edit = null;
+            edit = (sender, e) =>
+            {
+                var form = Application.OpenForms.OfType<frmConfigureTool>().SingleOrDefault();
+                if (form == null)
+                    return;
+                Application.Idle -= edit;
+                // Selects by index, as adding or deleting a mode does, then edits the shown mode.
+                ((ListBox)form.Controls.Find("lbModes", true)[0]).SelectedIndex = 1;
+                ((NumericUpDown)form.Controls.Find("nudSampleRate", true)[0]).Value = 7;
+                form.DialogResult = DialogResult.OK;
+            };
+            Application.Idle += edit;
+
+            DefinedTool edited = frmConfigureTool.DefineTool(new Session(tool, well), "MAIN", "Monopole");
+
+            Assert.Equal(7, edited.Modes[1].SampleRate);
+            Assert.NotEqual(7, edited.Modes[0].SampleRate);
+        }
+        finally
+        {
+            database.Close(false);
+            Directory.Delete(folder, true);
+        }
     }
 }
