@@ -1811,9 +1811,9 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
 
             if (parentFormHasFocus)
             {
-                // A curve change triggers a full repopulate and revalidation, which also covers
-                // renamed and deleted sets, so all three flags are cleared.
-                if (curvesChangedResponseRequired)
+                // A changed curve, a renamed set and a deleted set all need the same full
+                // repopulate and revalidation, so any of them clears all three flags.
+                if (curvesChangedResponseRequired || curveSetsRenamedResponseRequired || curveSetsDeletedResponseRequired)
                 {
                     Cursor currentCursor = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
@@ -1826,27 +1826,6 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
                         curvesChangedResponseRequired = false;
                         curveSetsDeletedResponseRequired = false;
                         curveSetsRenamedResponseRequired = false;
-                    }
-                    finally
-                    {
-                        Cursor.Current = currentCursor;
-                    }
-                }
-                else if (curveSetsRenamedResponseRequired || curveSetsDeletedResponseRequired)
-                {
-                    Cursor currentCursor = Cursor.Current;
-                    Cursor.Current = Cursors.WaitCursor;
-
-                    try
-                    {
-                        // Need to re-populate the combo boxes so names displayed are current
-                        PopulateCurveComboBoxes(this.Controls);
-                        
-                        // Re-validate so the curve selections are current
-                        ReValidate();
-                        
-                        curveSetsRenamedResponseRequired = false;
-                        curveSetsDeletedResponseRequired = false;
                     }
                     finally
                     {
