@@ -404,20 +404,17 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 						{
 							if (settings.Direction == RenderDirection.Forwards)
 							{
-								// Forwards, the window never starts below the current row. The old
-								// interval is removed whole before the new one is added.
+								// Forwards, the window never starts below the current row.
 								if (topRowIndex > originalIndex) { topRowIndex = originalIndex; }
-								RemoveValuesFromDynamicMap(ranges, dynamicTopIntervalIndex, dynamicBottomIntervalIndex, originalIndex);
-								AddValuesToDynamicMap(ranges, topRowIndex, bottomRowIndex, originalIndex);
 							}
 							else if (settings.Direction == RenderDirection.Backwards)
 							{
 								if (bottomRowIndex > originalIndex) { bottomRowIndex = originalIndex; }
-								// Backwards, the old interval is likewise removed whole before the
-								// new one is added.
-								RemoveValuesFromDynamicMap(ranges, dynamicTopIntervalIndex, dynamicBottomIntervalIndex, originalIndex);
-								AddValuesToDynamicMap(ranges, topRowIndex, bottomRowIndex, originalIndex);
 							}
+							// In either direction the old interval is removed whole before the new
+							// one is added.
+							RemoveValuesFromDynamicMap(ranges, dynamicTopIntervalIndex, dynamicBottomIntervalIndex, originalIndex);
+							AddValuesToDynamicMap(ranges, topRowIndex, bottomRowIndex, originalIndex);
 							
 							dynamicRollingInterval = true;
 						}
