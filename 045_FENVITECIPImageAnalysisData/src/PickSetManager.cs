@@ -17,13 +17,9 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
         /// Attempts to find an existing pickset by ID then name
         /// </summary>
         public IImagePickSet FindPickSet(string ID, string name) {
-            if (well.Get<IImageAnalysisCollections>().ImagePickSets.Count > 0 || well.Get<IImageAnalysisCollections>().TemporaryImagePickSets.Count > 0) {
-                IImagePickSet pickSet = FindPickSetByID(ID);
-                if (pickSet != null) return pickSet;
-                pickSet = FindPickSetByName(name);
-                if (pickSet != null) return pickSet;
-            }
-            return null;
+            IImagePickSet pickSet = FindPickSetByID(ID);
+            if (pickSet != null) return pickSet;
+            return FindPickSetByName(name);
         }
 
         /// <summary>
