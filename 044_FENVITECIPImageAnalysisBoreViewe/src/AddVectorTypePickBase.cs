@@ -195,9 +195,9 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
 
 
 		/// <summary>
-		/// Orders the two angles, then picks the start edge by quadrant. The first and fourth
-		/// quadrant case chooses angle2 so a span across 0 degrees starts from the higher angle; 10
-		/// and 350 start at 350, and half the 20 degree width gives a mid angle of 360.
+		/// Orders the two angles, then picks the start edge. Angles more than 180 degrees apart span
+		/// 0 degrees the short way, so they start from the higher angle; 10 and 350 start at 350, and
+		/// half the 20 degree width gives a mid angle of 360.
 		/// </summary>
 		private double FindStartAngle()
 		{
@@ -213,31 +213,10 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
 				angle2 = pickedAngleDegrees;
 			}
 			double startAngle;
-			int q1;
-			if (angle1 >= 0 && angle1 < 90)
-				q1 = 1;
-			else if (angle1 >= 90 && angle1 < 180)
-				q1 = 2;
-			else if (angle1 >= 180 && angle1 < 270)
-				q1 = 3;
-			else
-				q1 = 4;
-
-			int q2;
-			if (angle2 >= 0 && angle2 < 90)
-				q2 = 1;
-			else if (angle2 >= 90 && angle2 < 180)
-				q2 = 2;
-			else if (angle2 >= 180 && angle2 < 270)
-				q2 = 3;
-			else
-				q2 = 4;
 
 			//find starting angle to be used in calculating midpoint.
-			if ((q1 == 1 && q2 == 4) || angle2 - angle1 > 180)
+			if (angle2 - angle1 > 180)
 				startAngle = angle2;
-			else if (q1 == 4 && q2 == 1)
-				startAngle = angle1;
 			else
 				startAngle = angle1;
 
