@@ -142,8 +142,7 @@ namespace Callemex.Entities.Files
       }
 
       // False when either manager could not store the pick.
-      return zStatus != SetPickStatus.Fail && zStatus != SetPickStatus.NeedsExtension
-        && seismicstatus != SetPickStatus.Fail && seismicstatus != SetPickStatus.NeedsExtension;
+      return zStatus == SetPickStatus.Pass && seismicstatus == SetPickStatus.Pass;
     }
 
     /// <summary>
