@@ -674,7 +674,7 @@ namespace Callemex.Entities.Files
                 // The growth is rounded up to the granularity, and the free tail grows by that
                 // rounded amount.
                 delta = (int)BlockManager.GetSizeInGranularity((ulong)delta);
-                filesize = delta + (long)this.FileSize;
+                filesize += delta;
             }
 
             BlockManager.SetFileLength(this.FilePath, filesize);
