@@ -32,14 +32,9 @@ public class DefinedToolTests
     public void TheConfigureDialogEditsTheModeSelectedLast()
     {
         string folder = Path.Combine(Path.GetTempPath(), "configure097-" + Guid.NewGuid().ToString("N"));
-        var api = new FenleVexAPI(Path.Combine(folder, "profile"));
-        var connection = api.GetServiceThrowIfMissing<IDatabaseConnectionFactory>().CreateFileBasedDatabaseConnection(Path.Combine(folder, "db"));
-        connection.CreateDatabase(out _);
-        var database = api.GetServiceThrowIfMissing<IDatabaseFactory>().CreateDatabase(connection);
-        database.Connect();
+        var well = TestDatabase.NewWell(folder, out IDatabase database);
         try
         {
-            var well = database.NewWell("W1", true);
             well.NewCurveSet("MAIN", 1000, 1010, 1);
             var tool = new DefinedTool();
             tool.Modes.Add(new ModeSettings(well, "Monopole", "", 1, "", ""));

@@ -27,12 +27,7 @@ public class PlotterTests : IDisposable
     [Fact]
     public void TheFirstBreakPlotShadesEachWaveOverTheAmplitudesOfItsMidDepthRow()
     {
-        var api = new FenleVexAPI(Path.Combine(folder, "profile"));
-        var connection = api.GetServiceThrowIfMissing<IDatabaseConnectionFactory>().CreateFileBasedDatabaseConnection(Path.Combine(folder, "db"));
-        connection.CreateDatabase(out _);
-        database = api.GetServiceThrowIfMissing<IDatabaseFactory>().CreateDatabase(connection);
-        database.Connect();
-        var well = database.NewWell("W1", true);
+        var well = TestDatabase.NewWell(folder, out database);
         var set = well.NewCurveSet("MAIN", 1000, 1010, 1);
         var wave = set.NewArrayCurve("WAVE", 4, 1, false);
         // The top and bottom rows are at depth indexes 0 and 10, so the row read is index 5.
@@ -54,12 +49,7 @@ public class PlotterTests : IDisposable
     [Fact]
     public void TheAnisotropyTrackKeepsTheEnergyOutputOnItsOwnScale()
     {
-        var api = new FenleVexAPI(Path.Combine(folder, "profile"));
-        var connection = api.GetServiceThrowIfMissing<IDatabaseConnectionFactory>().CreateFileBasedDatabaseConnection(Path.Combine(folder, "db"));
-        connection.CreateDatabase(out _);
-        database = api.GetServiceThrowIfMissing<IDatabaseFactory>().CreateDatabase(connection);
-        database.Connect();
-        var well = database.NewWell("W1", true);
+        var well = TestDatabase.NewWell(folder, out database);
         var set = well.NewCurveSet("MAIN", 1000, 1010, 1);
         var energy = set.NewCurve("AnisoEnergy");
         var aniso = set.NewCurve("Aniso");

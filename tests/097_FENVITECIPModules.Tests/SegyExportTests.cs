@@ -23,12 +23,7 @@ public class SegyExportTests : IDisposable
     [Fact]
     public void ExportWritesEveryTraceWholeOverAnOlderLongerFileAndRefusesATopBelowTheBottom()
     {
-        var api = new FenleVexAPI(Path.Combine(folder, "profile"));
-        var connection = api.GetServiceThrowIfMissing<IDatabaseConnectionFactory>().CreateFileBasedDatabaseConnection(Path.Combine(folder, "db"));
-        connection.CreateDatabase(out _);
-        database = api.GetServiceThrowIfMissing<IDatabaseFactory>().CreateDatabase(connection);
-        database.Connect();
-        var well = database.NewWell("W1", true);
+        var well = TestDatabase.NewWell(folder, out database);
         var set = well.NewCurveSet("MAIN", 1000, 1010, 1);
         var wave = set.NewArrayCurve("WAVE", 4, 1, false);
         for (int i = 0; i < set.NumberOfDepthSamples; i++)
