@@ -525,6 +525,14 @@ namespace TeeChartActions
 			result = !(this.Series == null && !(Target is TChartSeries));
 			return result;
 		}
+		/// <summary>
+		/// The series the subclasses act on: Series when it is set, otherwise the series target
+		/// that HandlesTarget accepts when Series is unset.
+		/// </summary>
+		internal TChartSeries TargetSeries(object Target)
+		{
+			return this.Series ?? (TChartSeries) Target;
+		}
 		public TCustomSeriesAction(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
 		}
@@ -709,14 +717,12 @@ namespace TeeChartActions
 		}
 		public override void ExecuteTarget(object Target)
 		{
-			// When Series is unset, HandlesTarget accepts only a series target, which is used
-			// instead.
-			TChartSeries tmpWith = this.Series ?? (TChartSeries) Target;
+			TChartSeries tmpWith = this.TargetSeries(Target);
 			tmpWith.Active = tmpWith.Active == false;
 		}
 		public override void UpdateTarget(object Target)
 		{
-			this.Checked = (this.Series ?? (TChartSeries) Target).Active;
+			this.Checked = this.TargetSeries(Target).Active;
 		}
 		static TSeriesActionActive()
 		{
@@ -735,7 +741,7 @@ namespace TeeChartActions
 		}
 		public override void ExecuteTarget(object Target)
 		{
-			EditChar.Units.EditChar.EditSeries(null, this.Series ?? (TChartSeries) Target);
+			EditChar.Units.EditChar.EditSeries(null, this.TargetSeries(Target));
 		}
 		static TSeriesActionEdit()
 		{
@@ -753,12 +759,12 @@ namespace TeeChartActions
 		}
 		public override void ExecuteTarget(object Target)
 		{
-			TSeriesMarks tmpWith = (this.Series ?? (TChartSeries) Target).Marks;
+			TSeriesMarks tmpWith = this.TargetSeries(Target).Marks;
 			tmpWith.Visible = tmpWith.Visible == false;
 		}
 		public override void UpdateTarget(object Target)
 		{
-			this.Checked = (this.Series ?? (TChartSeries) Target).Marks.Visible;
+			this.Checked = this.TargetSeries(Target).Marks.Visible;
 		}
 		static TSeriesActionMarks()
 		{
