@@ -86,13 +86,14 @@ namespace TeeXML
 		public void BApplyClick( object Sender )
 		{
 			CheckReplaceSource( DataSource );
-			DataSource.FileName = RBFile.Checked ? EFile.Text : "";
 			if ( RBFile.Checked )
 			{
+				DataSource.FileName = EFile.Text;
 				DataSource.XML.Clear(  );
 			}
 			else
 			{
+				DataSource.FileName = "";
 				DataSource.XML = Memo1.Lines;
 			}
 			DataSource.SeriesNode = CBSeries.CurrentItem(  );
