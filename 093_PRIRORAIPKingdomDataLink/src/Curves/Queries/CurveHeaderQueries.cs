@@ -58,8 +58,8 @@ namespace PRIRORA.IP.Kingdom.DataLink.Curves.Queries
         {
             using (var context = KingdomProject.GetKingdom())
             {
-                // The query is lazy. Each chunk's query runs when the result is materialised,
-                // which happens before the context is disposed.
+                // Each chunk's query runs in the loop; the log headers are made from the results
+                // by the ToList below, before the context is disposed.
                 IEnumerable<LogHeader> result = Enumerable.Empty<LogHeader>();
 
                 // Kingdom is unable to handle a where-in with more the 1085 elements, so
