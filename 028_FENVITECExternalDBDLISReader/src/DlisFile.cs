@@ -143,14 +143,11 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
                 startTime = DateTime.Now;
                 Thread indexThread = new Thread(storageUnit.Index.Index);
                 indexThread.Priority = ThreadPriority.AboveNormal;
-                indexThread.Start();
-                // Waits until the indexing thread is running before clearing parsing.
                 // GetIndexValues and ReadChannel return nothing while parsing is true, so the flag
-                // stays set until indexing has actually started.
-                do { } while (!indexThread.IsAlive);
-                Thread.Sleep(1);
-
+                // is cleared before indexing starts: a small file is indexed, and busy cleared,
+                // before this thread would run again, and doIndexingComplete reads index values too.
                 parsing = false;
+                indexThread.Start();
             }
             else
             {
@@ -1323,9 +1320,9 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
             thread.Priority = ThreadPriority.AboveNormal;
             thread.Start();
 
-            // Returns only after the parser thread has started, so busy and parsing are already
-            // set when the caller continues.
-            while (!thread.IsAlive) { Thread.Sleep(1); }
+            // Returns only after the parser thread has started. A parse that fails at once, such
+            // as one of a file without a label, may already have ended here.
+            while ((thread.ThreadState & ThreadState.Unstarted) != 0) { Thread.Sleep(1); }
         }
 
         /// <summary>
