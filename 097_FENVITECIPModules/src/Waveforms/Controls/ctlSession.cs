@@ -60,7 +60,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
             // Must be set before init, which reads TemplateManager and ActiveWell from it.
             _matlabInterface = matlabInterface;
 
-            // CR418643 - Enable drag-drop for CSM usage.
+            // Enable drag-drop for CSM usage.
             this.inputCurveSetButton.Well = _matlabInterface.ActiveWell;
             this.outputCurveSetButton.Well = _matlabInterface.ActiveWell;
 
@@ -73,7 +73,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
             // Default Zone Set Name
             this.textBoxParamSet.Text = this._activeSession.DefaultZoneSetName;
 
-            // Control Paper sDt validator Controls - CR414440
+            // Control Paper sDt validator Controls
             //BitSize curves
             this.ccbBitSize.CurveTypeFilter = "BitSize"; //curveType filter
             this.ccbBitSize.FilterCurveList = true;       //Enable Filter;
@@ -133,7 +133,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
                 if (parametersOnly && currentTool != null)
                     _activeSession.SetDefinedTool(currentTool, _matlabInterface.ActiveWell, false);
 
-                // CR418643 - Enable drag-drop for CSM usage.
+                // Enable drag-drop for CSM usage.
                 this.inputCurveSetButton.Well = _matlabInterface.ActiveWell;
                 this.outputCurveSetButton.Well = _matlabInterface.ActiveWell;
 
@@ -293,10 +293,10 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
 				}
 			}
 
-            // CR415663 - Zone editter values missing!
+            // Zone editter values missing!
             this.ctlParametersCommon.Retrieve();
 
-            // CR414440 - Paper SDT log
+            // Paper SDT log
             this._activeSession.MudSlownessValue = String.IsNullOrEmpty(this.ccbMudSlownessCurve.SelectedCurveName) ?
                 this.ccbMudSlownessCurve.SelectedText : this.ccbMudSlownessCurve.SelectedCurveName;
             this._activeSession.BitValue         = String.IsNullOrEmpty(this.ccbBitSize.SelectedCurveName) ?
@@ -550,7 +550,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
             {
                 foreach (ModeSettings ms in tool.Modes)
                 {
-                    if (ms.ReceiverCurves.Count > 0) // as per ticket: 423144
+                    if (ms.ReceiverCurves.Count > 0)
                     {
                         if (ms.ReceiverCurves[0] == "")
                         {
@@ -665,7 +665,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
 
 		private void btnSave_Click(object sender, EventArgs e)
 		{
-			// CR402109 - Need to commit any last minute changes before saving.
+			// Need to commit any last minute changes before saving.
 			UpdateZoneParameters(this.ctlParametersCommon.CurrentlySelectedZones());
 			// UpdateZoneParameters writes the GUI into the zonal dictionaries; retrieve then also
 			// commits the shared curve, zone-editor and Paper sDt fields.
@@ -754,7 +754,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
 		/// </summary>
 		private void btnPrintExport_Click(object sender, EventArgs e)
 		{
-			// CR402109 - Need to commit any last minute changes before saving.
+			// Need to commit any last minute changes before saving.
             UpdateZoneParameters(this.ctlParametersCommon.CurrentlySelectedZones());
 			retrieve();
 
@@ -813,7 +813,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
             DefinedTool tool = frmConfigureTool.DefineTool(_activeSession, _activeSession.CurveSet, tcMain.SelectedTab.Text);
 			if (tool != null)
 			{
-				// CR 343280 - We now maintain the same defined tool file as was loaded and take the rest from the loaded session
+				// We now maintain the same defined tool file as was loaded and take the rest from the loaded session
                 this._activeSession.SetDefinedTool(tool, _matlabInterface.ActiveWell, false);
 				fixupDeleted();
 				populate();
@@ -826,7 +826,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
 
 		private void btnDone_Click(object sender, EventArgs e)
 		{
-            // CR412932 - Adding a confimation dialog box.
+            // Adding a confimation dialog box.
             DialogResult result = System.Windows.Forms.MessageBox.Show("Do you really want to close AWP?", "Close AWP?", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question);
             if (result == DialogResult.Yes)
             {
@@ -950,7 +950,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
                     CurveSmarts(tool, this._matlabInterface.ActiveWell);
 
                     this._activeSession = new Session(tool, this._matlabInterface.ActiveWell);
-                    // CR412668 - Selecting another tool will take the input and output sets from the current well.
+                    // Selecting another tool will take the input and output sets from the current well.
                     this._activeSession.CurveSet = setNameFromString(this.inputCurveSetButton.Text);
                     this._activeSession.OutputCurveSet = setNameFromString(this.outputCurveSetButton.Text);
                     // init rebuilds the tabs first, so the set changes below reach the new
@@ -965,7 +965,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
                 validating(null, null);
                 doNotify();
 
-                // CR413875 - Added functionality to close any opened windows of the previous tool, when a different tool is selected on AWP
+                // Added functionality to close any opened windows of the previous tool, when a different tool is selected on AWP
                 Plotter.Instance.ChangeTool();
             }
             finally
@@ -1154,7 +1154,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
             this.Cursor = Cursors.WaitCursor;
             ModeParameter ap = null;
 
-            // CR402109 - Need to commit any last minute changes before saving.
+            // Need to commit any last minute changes before saving.
             UpdateZoneParameters(this.ctlParametersCommon.CurrentlySelectedZones());
             this.doNotify();
 
@@ -1238,12 +1238,10 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
 		        this.ctlParametersCommon.RefreshZoneTable();
                 this._activeSession.UpdateZonalModeParameters();
 
-		        // New - Ticket 411111
                 Plotting.Units.Plotting.UpDateAllWindows(_activeSession.AcousticZoneSet.DisplayName, _windowsToUpdateAll);
 		    }
 		}
         
-        /// <remarks>Added in order to meet the requirements of ticket 478720</remarks>
         private void btnCopyZoneParms_Click(object sender, EventArgs e)
         {
             // No need to show form if there's only one zone.
@@ -1338,7 +1336,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
         /// <summary>
         /// Handler for output set selector button
         /// </summary>
-        /// <remarks>If CR418643, clicked and returned True, no issue as update chain handle new well hookup</remarks>
+        /// <remarks>If clicked and returned True, no issue as update chain handle new well hookup</remarks>
         private void outputCurveSetButton_CurveSetSelected(object sender, ICurveSet curveSet)
 		{           
 			// A null set is ignored, leaving the current output set in place.
