@@ -1710,17 +1710,17 @@ namespace FENVITEC.IP.Modules.Waveforms
 
         void SubscribeToRectangleEvents()
         {
-            ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>().GetEvent<LogPlotDepthRangeSelected>().Subscribe(CurveEditWithRectangeEvent);
+            ServiceContainer.Instance.GetService<IEventAggregator>().GetEvent<LogPlotDepthRangeSelected>().Subscribe(CurveEditWithRectangeEvent);
         }
 
         void SubscribeToClickEvents()
         {
-            ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>().GetEvent<LogPlotDepthSelected>().Subscribe(CurveEditWithClickEvent);
+            ServiceContainer.Instance.GetService<IEventAggregator>().GetEvent<LogPlotDepthSelected>().Subscribe(CurveEditWithClickEvent);
         }
 
         void SubscribeToMouseMoveEvents()
         {
-            ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>().GetEvent<LogPlotMouseMoveEvent>().Subscribe(CurveEditAsMouseMovesEvent);
+            ServiceContainer.Instance.GetService<IEventAggregator>().GetEvent<LogPlotMouseMoveEvent>().Subscribe(CurveEditAsMouseMovesEvent);
         }
         
         /// <summary>
@@ -1728,9 +1728,9 @@ namespace FENVITEC.IP.Modules.Waveforms
         /// </summary>
         void UnSubScribeToAllEvents()
         {
-            ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>().GetEvent<LogPlotDepthRangeSelected>().Unsubscribe(CurveEditWithRectangeEvent);
-            ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>().GetEvent<LogPlotDepthSelected>().Unsubscribe(CurveEditWithClickEvent);
-            ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).GetService<IEventAggregator>().GetEvent<LogPlotMouseMoveEvent>().Unsubscribe(CurveEditAsMouseMovesEvent);
+            ServiceContainer.Instance.GetService<IEventAggregator>().GetEvent<LogPlotDepthRangeSelected>().Unsubscribe(CurveEditWithRectangeEvent);
+            ServiceContainer.Instance.GetService<IEventAggregator>().GetEvent<LogPlotDepthSelected>().Unsubscribe(CurveEditWithClickEvent);
+            ServiceContainer.Instance.GetService<IEventAggregator>().GetEvent<LogPlotMouseMoveEvent>().Unsubscribe(CurveEditAsMouseMovesEvent);
         }
 
         protected void OnEditPalettePropertiesChangedEvent()

@@ -267,7 +267,7 @@ namespace FENVITEC.IP.Modules.Waveforms
             // Frames per receiver come from the interval and the first curve's spacing, plus one
             // for the top frame, times the receiver count; the int cast truncates. Example: 4
             // receivers, 1000 to 1010 with 0.5 spacing gives 4 * (20 + 1) = 84.
-            int numDepthPoints = (int)((double)SegY.NumRecs * ((endDepth - startDepth) / refCurve.CurveSet.Spacing + (double)1));
+            int numDepthPoints = (int)(SegY.NumRecs * ((endDepth - startDepth) / refCurve.CurveSet.Spacing + 1));
             SegY.NumTracesPerEnsemble = numDepthPoints;
             SegY.OpenFile();
 

@@ -188,7 +188,7 @@ namespace FENVITEC.IP.Modules.Waveforms
 
         public void ShowHelp(int helpId)
         {
-            ((FENVITEC.IP.Services.Services)FENVITEC.IP.Services.ServiceContainer.Instance).GetService<FENVITEC.IP.UI.Services.Interfaces.IShowHelp>().Display(helpId);
+            FENVITEC.IP.Services.ServiceContainer.Instance.GetService<FENVITEC.IP.UI.Services.Interfaces.IShowHelp>().Display(helpId);
         }
 
         /// <summary>
@@ -198,7 +198,7 @@ namespace FENVITEC.IP.Modules.Waveforms
         {
             get
             {
-                var fileSerive = ((FENVITEC.IP.Services.Services)FENVITEC.IP.Services.ServiceContainer.Instance).GetService<FENVITEC.IP.API.Services.IFilePath>();
+                var fileSerive = FENVITEC.IP.Services.ServiceContainer.Instance.GetService<FENVITEC.IP.API.Services.IFilePath>();
                 if(fileSerive != null)
                 {
                     return fileSerive.GetWellSavePath(_well);

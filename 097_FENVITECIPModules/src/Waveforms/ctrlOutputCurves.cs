@@ -282,7 +282,7 @@ namespace FENVITEC.IP.Modules.Waveforms
 		{
 			if (lvItem != null)
 			{
-				this.lvItem.SubItems[1].Text = ((FENVITEC.IP.UI.WinForms.Components.ComboBoxes.ComboBoxBase)curveComboBox).Text;
+				this.lvItem.SubItems[1].Text = curveComboBox.Text;
 			}
 
 			this.curveComboBox.Visible = false;

@@ -62,7 +62,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
         #region Constructor and Destructor and Dispose
         protected Plotter() {
             _logPlots = new Dictionary<IPlot, PlotType>();
-            factory = (IPlotFactory)ServiceContainer.Instance.GetService<IPlotFactory>();
+            factory = ServiceContainer.Instance.GetService<IPlotFactory>();
 
             SubscribeToEvents();
         }
@@ -1042,7 +1042,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
                     // window, so they line up with the shaded start/stop band.
                     castedTrack.AddWVF(session.OutputCurveSet + ":SlowWaveform_1", 0.3f, slowRange[0], slowRange[1],
                         0, 5, 0xFF0000, 0xFF0000, 1, false,
-                        (float)(int)arriveScale.LeftScale, (float)(int)arriveScale.RightScale,
+                        (int)arriveScale.LeftScale, (int)arriveScale.RightScale,
                         1, slowWave1.LogReadings.ArrayLogReadings.MaximumXDimension,
                         true, false, 0, false, false, false, 255,
                         scaleType, false, false, "Solid"
@@ -1050,7 +1050,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
 
                     castedTrack.AddWVF(session.OutputCurveSet + ":FastWaveform_1", 0.3f, slowRange[0], slowRange[1],
                         0, 5, 0xFF, 0xFF, 1, false,
-                        (float)(int)arriveScale.LeftScale, (float)(int)arriveScale.RightScale,
+                        (int)arriveScale.LeftScale, (int)arriveScale.RightScale,
                         1, fastWave1.LogReadings.ArrayLogReadings.MaximumXDimension,
                         true, false, 0, false, false, false, 255,
                         scaleType, false, false, "Solid");
@@ -1219,7 +1219,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
 
                                     castedTrack.AddWVF(modeSetting.ModeOutputCurves[i].IPCurveName, 0.3f, amplRange[0], amplRange[1],
                                             amplRange[0], 5, 0xFF0000, 0xFF0000, 1, false,
-                                            (float)(fStart1), (float)(fStop1),
+                                            fStart1, fStop1,
                                             1, 400,
                                             true, false, 0, false, false, false, 255,
                                         scaleType, false, false, "Solid"
@@ -1227,7 +1227,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
 
                                     castedTrack.AddWVF(modeSetting.ModeOutputCurves[i].IPCurveName.Replace("Fast", "Slow"), 0.3f, amplRange[0], amplRange[1],
                                             amplRange[0], 5, 0xFF, 0xFF, 1, false,
-                                            (float)(fStart1), (float)(fStop1),
+                                            fStart1, fStop1,
                                             1, 400,
                                             true, false, 0, false, false, false, 128,
                                         scaleType, false, false, "Solid");
@@ -1304,7 +1304,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
                     // The wiggle trace and the image below use the same truncated window.
                     castedTrack.AddWVF(aWaveform.FullName, 0.3f, amplRange[0], amplRange[1],
                             0, 5, 0xFF0000, 0xFF0000, 1, false,
-                            (float)((int)scales.LeftScale), (float)((int)scales.RightScale),
+                            (int)scales.LeftScale, (int)scales.RightScale,
                             1, aWaveform.LogReadings.ArrayLogReadings.MaximumXDimension,
                             true, false, 0, false, false, false, 255,
                         scaleType, false, false, "Solid"
@@ -1959,12 +1959,12 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes {
         /// the handler.
         /// </summary>
         void SubscribeToEvents() {
-            IEventAggregator aggregator = (IEventAggregator)ServiceContainer.Instance.GetService<IEventAggregator>();
+            IEventAggregator aggregator = ServiceContainer.Instance.GetService<IEventAggregator>();
             aggregator.GetEvent<LogPlotClosedEvent>().Subscribe(onPlotClosed);
         }
 
         void UnSubScribeToEvents() {
-            IEventAggregator aggregator = (IEventAggregator)ServiceContainer.Instance.GetService<IEventAggregator>();
+            IEventAggregator aggregator = ServiceContainer.Instance.GetService<IEventAggregator>();
             aggregator.GetEvent<LogPlotClosedEvent>().Unsubscribe(onPlotClosed);
         }
         #endregion

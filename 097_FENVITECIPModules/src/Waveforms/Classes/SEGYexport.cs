@@ -289,7 +289,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes
                 if( i < recieverDistance.Count )
                     dval = depth - recieverDistance[ i ];
                 else
-                    dval = depth - 9.0 + ((double) i) * 0.5;
+                    dval = depth - 9.0 + i * 0.5;
                 // Receiver depth uses the same depthUnits scaling and int truncation as the depth
                 // field at 48.
                 StoreInfo(header, BitConverter.GetBytes( (int)( dval * depthUnits) ), 40 ); // receiver depth
@@ -440,7 +440,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes
             byte[] bytes = System.BitConverter.GetBytes( from );
             // Builds the raw IEEE bits from the little-endian byte order that BitConverter gives
             // on this platform; a zero bit pattern (+0.0) maps straight to IBM zero.
-            int fp = (int) ( bytes[ 3 ] << 24 | bytes[ 2 ] << 16 | bytes[ 1 ] << 8 | bytes[ 0 ] );
+            int fp = bytes[ 3 ] << 24 | bytes[ 2 ] << 16 | bytes[ 1 ] << 8 | bytes[ 0 ];
             int fconv, fmant;
 
             if( fp == 0 ) 

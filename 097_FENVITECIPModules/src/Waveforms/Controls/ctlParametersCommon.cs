@@ -164,7 +164,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Controls
             }
 
             var currentRow = zoneDataGrid.Rows[args.RowIndex];
-            var cell = currentRow.Cells[args.ColumnIndex] as DataGridViewCell;
+            var cell = currentRow.Cells[args.ColumnIndex];
             
             if (args.ColumnIndex == 0)
             {

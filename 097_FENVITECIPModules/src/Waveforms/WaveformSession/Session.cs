@@ -549,7 +549,7 @@ namespace FENVITEC.IP.Modules.Waveforms.WaveformSession
         // Not used here, also not used in the service project.
         public static void ShowHelp()
         {
-           ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).GetService<IShowHelp>().Display(7400);
+           ServiceContainer.Instance.GetService<IShowHelp>().Display(7400);
         }
 
         // Used when setting up the initial processes, or updating an exising one.
