@@ -1561,7 +1561,7 @@ namespace TeePolish
 				TeePolishLanguage = tempRefParam as TStringList;
 			}
 			
-			public static void ba()
+			public static void Initialization()
 			{
 			}
 		}

@@ -40,7 +40,7 @@ namespace TeeBrazil.Units
             // Hands Finalization over as a _FinalizeHandler. Finalization is the routine that
             // frees TeeBrazilLanguage, the counterpart to the build in TeeCreateBrazil.
             Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
-            at();
+            Initialization();
         }
         /// <summary>
         /// Overwrites the shared message fields of TeeConst and TeeProCo with this language's
@@ -1441,7 +1441,7 @@ VALUE SOURCE=Valor fonte";
             SysUtils.FreeAndNil(ref language);
             TeeBrazilLanguage = language as TStringList;
         }
-        public static void at()
+        public static void Initialization()
         {
         }
     }

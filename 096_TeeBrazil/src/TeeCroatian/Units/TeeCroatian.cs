@@ -47,7 +47,7 @@ namespace TeeCroatian.Units {
             // library's other units.
             Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Borland.Delphi._FinalizeHandler(TeeCroatian.Finalization));
             // bt has an empty body, so this call currently does nothing.
-            TeeCroatian.bt();
+            TeeCroatian.Initialization();
         }
 
         /// <summary>
@@ -1272,7 +1272,7 @@ namespace TeeCroatian.Units {
         /// <summary>
         /// Empty method, called once from the class constructor.
         /// </summary>
-        public static void bt() {
+        public static void Initialization() {
             
         }
     }

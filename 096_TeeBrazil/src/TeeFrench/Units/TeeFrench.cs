@@ -18,7 +18,7 @@ namespace TeeFrench.Units {
 			TeeFrenchLanguage = null;
 
 			sys.__na72c6c8fc57917a5275fac75(new Borland.Delphi._FinalizeHandler(Finalization));
-			an();
+			Initialization();
 		}
 		/// <summary>
 		/// This is the shared French lookup table, owned by this class. TeeCreateFrench creates it
@@ -724,7 +724,7 @@ namespace TeeFrench.Units {
 			object _temp = TeeFrenchLanguage; SysUtils.FreeAndNil(ref _temp);
 			TeeFrenchLanguage = _temp as Borland.Vcl.TStringList; 
 		}
-		public static void an() {
+		public static void Initialization() {
 		}
 	}
 }

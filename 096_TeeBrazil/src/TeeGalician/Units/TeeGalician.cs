@@ -49,7 +49,7 @@ namespace TeeGalician.Units {
             // Hands Finalization over as a _FinalizeHandler so the table is released at unit
             // shutdown rather than left allocated.
             Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Borland.Delphi._FinalizeHandler(Finalization));
-            bs();
+            Initialization();
         }
 
         /// <summary>
@@ -1218,7 +1218,7 @@ namespace TeeGalician.Units {
             TeeGalicianLanguage = (_ as TStringList);
         }
 
-        public static void bs() {
+        public static void Initialization() {
         }
     }
 }

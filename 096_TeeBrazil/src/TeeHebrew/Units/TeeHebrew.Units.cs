@@ -31,7 +31,7 @@ public sealed class TeeHebrew
 			// without the caller having to free it.
 			Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
 			// bf has an empty body, so this call has no effect.
-			bf();
+			Initialization();
 		}
 		/// <summary>
 		/// Overwrites the component's global message strings with Hebrew text. Only the fields
@@ -1142,7 +1142,7 @@ public sealed class TeeHebrew
 		/// <summary>
 		/// Has an empty body. The class constructor calls it, but the call does nothing.
 		/// </summary>
-		public static void bf() {
+		public static void Initialization() {
 		}
 }
 }

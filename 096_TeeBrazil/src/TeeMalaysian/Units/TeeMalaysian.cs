@@ -38,7 +38,7 @@ namespace TeeMalaysian.Units
 			// Finalization is handed over as a _FinalizeHandler delegate. It must exist as a
 			// public static method with that signature for this registration to compile.
 			Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Borland.Delphi._FinalizeHandler(Finalization));
-			bu();
+			Initialization();
 		}
 		
 		/// <summary>
@@ -1198,7 +1198,7 @@ namespace TeeMalaysian.Units
 			TeeMalaysianLanguage=_as_ as Borland.Vcl.TStringList;
 		}
 		
-		public static void bu()
+		public static void Initialization()
 		{
 		}
 	}

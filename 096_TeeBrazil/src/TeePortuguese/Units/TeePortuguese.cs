@@ -1192,10 +1192,10 @@ COLOR EACH=Col.Tudo
             // in the same way each unit's finalization is passed.
             Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(TeePortuguese.Finalization));
             // av has an empty body, so this call changes no state.
-            av();
+            Initialization();
         }
         
-        public static void av() {
+        public static void Initialization() {
         }
     }
 }

@@ -30,7 +30,7 @@ static TeeSerbian()
 	// however the class is first used.
 	Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
 	// bm has an empty body, so this call has no effect.
-	bm();
+	Initialization();
 }
 	
 /// <summary>
@@ -1252,7 +1252,7 @@ public static void Finalization()// finalization
 /// <summary>
 /// Empty method; calling it does nothing.
 /// </summary>
-public static void bm()
+public static void Initialization()
 {
 }
 }

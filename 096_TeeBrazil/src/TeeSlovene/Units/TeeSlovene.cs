@@ -42,7 +42,7 @@ namespace TeeSlovene.Units {
             // released when the program shuts down. This has to stay in the static constructor, so
             // it is registered exactly once no matter how often the language is switched.
             Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Borland.Delphi._FinalizeHandler(Finalization));
-            ax();
+            Initialization();
         }
         
         /// <summary>
@@ -799,7 +799,7 @@ namespace TeeSlovene.Units {
             TeeSloveneLanguage = ((TStringList)(_object));
         }
         
-        public static void ax()
+        public static void Initialization()
         {
         }
     }
