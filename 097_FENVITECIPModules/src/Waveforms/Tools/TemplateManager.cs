@@ -38,7 +38,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Tools
             {
                 // The file name comes from the template Name, so two templates with the same name
                 // overwrite one another.
-                string f = Path.Combine(folder, template.Name + ".att");
+                string f = Path.Combine(folder, template.Name + WFGlobal.ToolFileExtension);
                 StoreTemplate(f, template);
             }
         }
@@ -50,7 +50,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Tools
             // Only the top level of the folder is searched; a missing folder yields no templates.
             if (!Directory.Exists(folder))
                 return;
-            string[] files = Directory.GetFiles(folder,"*.att");
+            string[] files = Directory.GetFiles(folder,"*" + WFGlobal.ToolFileExtension);
             for (int i = 0; i < files.Length; i++)
             {
                 ToolTemplate template = LoadTemplate(files[i]);
