@@ -436,7 +436,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Forms
         /// </summary>
         private class HookKeyStrokes
         {
-            public const int WM_KEYCURRENTLYPRESSED = 0x312;
+            public const int WM_HOTKEY = 0x312;
             List<Keys> keyList;
             IntPtr hWnd;
             int id;
