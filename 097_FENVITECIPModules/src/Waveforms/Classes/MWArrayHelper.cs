@@ -17,9 +17,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes
         static public bool Is64BitFenleVex()
         {
             // Check whether this process is 32 or 64 bit:
-            int bitSize = System.IntPtr.Size;
-
-            return (bitSize == 8);
+            return (System.IntPtr.Size == 8);
         }
 
         /// <summary>
@@ -45,9 +43,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes
         static public Assembly GetMWArrayAssembly()
         {
             // Loads by full strong name, so only that exact version and key will bind.
-            Assembly MwArrayAssembly = Assembly.Load("mwarray, Version=2.15.0.0, Culture=neutral, PublicKeyToken=e1d84a0da19db86f");
-
-            return MwArrayAssembly;
+            return Assembly.Load("mwarray, Version=2.15.0.0, Culture=neutral, PublicKeyToken=e1d84a0da19db86f");
         }
     }
 }
