@@ -589,7 +589,7 @@ namespace TeePolish
 					// order written and repeated keys such as "DEFAULT" and "EDIT COLOR" are all
 					// kept. Which of them a lookup returns depends on how the list is searched.
 					TeePolishLanguage = new TStringList();
-					(TeePolishLanguage as TStrings).Text = 
+					TeePolishLanguage.Text = 
 						"GRADIENT EDITOR=Edytor gradientu\r"+
 						"GRADIENT=Gradient\r"+
 						"DIRECTION=Kierunek\r"+
@@ -1311,8 +1311,8 @@ namespace TeePolish
 						"OFFSET=Przesuniêcie\r"+
 						"ALTERNATE=Alternatywnie\r"+
 						"ZOOM ON UP LEFT DRAG=Powiêksz przy ci¹gn. w lewy górny róg\r";
-					(TeePolishLanguage as TStrings).Text = 
-						(TeePolishLanguage as TStrings).Text+
+					TeePolishLanguage.Text = 
+						TeePolishLanguage.Text+
 						"LIGHT 0=Œwiat³o 0\r"+
 						"LIGHT 1=Œwiat³o 1\r"+
 						"LIGHT 2=Œwiat³o 2\r"+

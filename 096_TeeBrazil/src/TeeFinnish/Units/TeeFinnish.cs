@@ -660,7 +660,7 @@ namespace TeeFinnish.Units
 		{
 			// FreeAndNil takes its argument by ref as object, so the typed field can't be passed
 			// directly. It is copied into a local, freed there and nilled, then written back.
-			object o = (object) TeeFinnish.TeeFinnishLanguage;
+			object o = TeeFinnish.TeeFinnishLanguage;
 			SysUtils.FreeAndNil(ref o);
 			// After FreeAndNil the local is null, so the "as" cast stores null back into the
 			// field. A later TeeCreateFinnish call then builds a fresh list rather than reusing a

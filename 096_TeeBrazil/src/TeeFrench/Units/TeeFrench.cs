@@ -481,7 +481,7 @@ namespace TeeFrench.Units {
 				// are the upper-case English editor labels, so a new entry needs an upper-case key
 				// and its own "\r" separator.
 				TeeFrenchLanguage = new TStringList();
-				((TStrings)TeeFrenchLanguage).Text = "GRADIENT EDITOR=Editeur de dégradé" + "\r" + "GRADIENT=Dégradé" + "\r" + 
+				TeeFrenchLanguage.Text = "GRADIENT EDITOR=Editeur de dégradé" + "\r" + "GRADIENT=Dégradé" + "\r" + 
 				"DIRECTION=Direction" + "\r" + "VISIBLE=Visible" + "\r" + "TOP BOTTOM=Haut-Bas" + 
 				"\r" + "BOTTOM TOP=Bas-Haut" + "\r" + "LEFT RIGHT=Gauche-Droit" + "\r" + "RIGHT LEFT=Droit-Gauche" + 
 				"\r" + "FROM CENTER=Depuis le centre" + "\r" + "FROM TOP LEFT=Depuis Haut Gauche" + "\r" + 

@@ -958,7 +958,7 @@ namespace TeeGalician.Units {
             if ((TeeGalicianLanguage == null)) {
                 TeeGalicianLanguage = new TStringList();
 
-                ((TStrings)(TeeGalicianLanguage)).Text = "LABELS=Textos\rDATASET=Tabla\rALL RIGHTS RESERVED.=Todos os Dereitos Reservados.\rAPPLY=Aplicar" +
+                TeeGalicianLanguage.Text = "LABELS=Textos\rDATASET=Tabla\rALL RIGHTS RESERVED.=Todos os Dereitos Reservados.\rAPPLY=Aplicar" +
                     "\rCLOSE=Pechar\rOK=Aceptar\rABOUT TEECHART PRO V7.0=Acerca de TeeChart Pro v7.0\rOPTIONS=Op" +
                     "cions\rFORMAT=Formato\rTEXT=Texto\rGRADIENT=Gradiente\rSHADOW=Sombra\rPOSITION=Posición" +
                     "\rLEFT=Esquerda\rTOP=Arriba\rCUSTOM=Person.\rPEN=Lápiz\rPATTERN=Trama\rSIZE=Tamaño" +

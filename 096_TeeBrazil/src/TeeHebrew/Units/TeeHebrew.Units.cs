@@ -1132,7 +1132,7 @@ public sealed class TeeHebrew
 		public static void Finalization() {
 			// FreeAndNil takes its argument by ref as object. The typed field cannot be passed
 			// directly, so it goes through a local variable.
-			object t = (object) (TeeHebrewLanguage);
+			object t = TeeHebrewLanguage;
 			// Frees the table when it is not null and sets t to null.
 			Borland.Vcl.Units.SysUtils.FreeAndNil(ref t);
 			// Copies the null back into the field, so a later TeeCreateHebrew call builds a new

@@ -483,7 +483,7 @@ static internal void TeeSerbianConstants()
 static public void TeeCreateSerbian()
 {
 	// The cast to object makes this a plain reference test that no operator overload can affect.
-	if ((object)TeeSerbianLanguage == null)
+	if (TeeSerbianLanguage == null)
 	{
 	    TeeSerbianLanguage = new TStringList();
 		// TStringList splits Text at line breaks, and \r counts as one. Each line is a Name=Value
