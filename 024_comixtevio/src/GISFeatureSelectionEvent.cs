@@ -39,8 +39,8 @@ namespace com.ixtevio {
         /// The native event is deleted only when disposing is true; a call with false releases
         /// nothing.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing)
             {
                 deleteGISFeatureSelectionEvent();
             }

@@ -62,8 +62,8 @@ namespace com.ixtevio {
         /// <summary>
         /// The native event is deleted only when disposing is true.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing)
             {
                 deleteGridSelectionEvent();
             }

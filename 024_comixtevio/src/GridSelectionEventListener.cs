@@ -71,8 +71,8 @@ namespace com.ixtevio {
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing)
             {
                 // The native listener is released only on the disposing path.
                 deleteGridSelectionEventListener();

@@ -22,8 +22,8 @@ namespace com.ixtevio {
         /// <summary>
         /// destructor() runs only when disposing is true; a call with false releases nothing.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing)
             {
                 destructor();
             }

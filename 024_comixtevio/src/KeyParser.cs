@@ -23,8 +23,8 @@ namespace com.ixtevio {
         /// delete_KeyParser() runs only on the disposing path; a call with false leaves the native
         /// parser alone.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing)
             {
                 delete_KeyParser();
             }

@@ -73,8 +73,8 @@ namespace com.ixtevio {
         /// <summary>
         /// Only the disposing path deletes the native object; a call with false does nothing.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing)
             {
                 deletePolygonalArea2dLayer();
             }
