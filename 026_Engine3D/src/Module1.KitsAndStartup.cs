@@ -341,7 +341,7 @@ internal partial class Module1
 	[PrePrepareMethod]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
-	internal static void eos(object A_0, EventArgs A_1)
+	internal static void eos(object sender, EventArgs e)
 	{
 		// The exchange on das makes the unload work run at most once, even when several unload
 		// events arrive.
