@@ -121,35 +121,35 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
         {
             if (this.OnWellUpdated == null)
                 return;
-            this.OnWellUpdated((object)this, WellAction.WellCreated, e.Well);
+            this.OnWellUpdated(this, WellAction.WellCreated, e.Well);
         }
 
         private void onWellOpened(WellEventArgs e)
         {
             if (this.OnWellUpdated == null)
                 return;
-            this.OnWellUpdated((object)this, WellAction.WellOpened, e.Well);
+            this.OnWellUpdated(this, WellAction.WellOpened, e.Well);
         }
 
         private void onWellClosing(WellEventArgs e)
         {
             if (this.OnWellUpdated == null)
                 return;
-            this.OnWellUpdated((object)this, WellAction.WellClosing, e.Well);
+            this.OnWellUpdated(this, WellAction.WellClosing, e.Well);
         }
 
         private void onCurveSetCreated(CurveSetEventArgs e)
         {
             if (this.OnCurveSetUpdated == null)
                 return;
-            this.OnCurveSetUpdated((object)this, CurveSetAction.CurveSetCreated, e.CurveSet);
+            this.OnCurveSetUpdated(this, CurveSetAction.CurveSetCreated, e.CurveSet);
         }
 
         private void onCurveSetDeleting(CurveSetEventArgs e)
         {
             if (this.OnCurveSetUpdated == null)
                 return;
-            this.OnCurveSetUpdated((object)this, CurveSetAction.CurveSetDeleting, e.CurveSet);
+            this.OnCurveSetUpdated(this, CurveSetAction.CurveSetDeleting, e.CurveSet);
         }
 
         /// <summary>
@@ -1104,7 +1104,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                             }
                             else if (tIPCurve.CurveDataType == CurveDataType.Text)
                             {
-                                string str = (string)null;
+                                string str = null;
                                 // For text, the last non-empty string in the group is kept. If the
                                 // whole group was empty, nothing is written.
                                 if (progressData.SetAsAveragesLastNonNullStringValue.TryGetValue(index1, out str))
@@ -1280,12 +1280,12 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
         {
             return (bool)ViewManager.StartForm("FENVITEC.IP.UI.WinForms.WellManagement.CreateNewWellForm, FENVITEC.IP.UI", "NewWell", new object[6]
             {
-        (object) null,
-        (object) wellName,
-        (object) topDepth,
-        (object) bottomDepth,
-        (object) step,
-        (object) units
+        null,
+        wellName,
+        topDepth,
+        bottomDepth,
+        step,
+        units
             });
         }
 
@@ -1663,7 +1663,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                                 if (loadHeaderParameters == AppConstants.DataLoading.LoadHeaderParameters.UseDefaultOnly)
                                     useDataValue = wellbore.LocationInfo.X == 0.0;
                                 double result1;
-                                if (useDataValue && double.TryParse(attributeValue, NumberStyles.Float, (IFormatProvider)CultureInfo.InvariantCulture, out result1))
+                                if (useDataValue && double.TryParse(attributeValue, NumberStyles.Float, CultureInfo.InvariantCulture, out result1))
                                 {
                                     wellbore.LocationInfo.UpdateXY(result1, wellbore.LocationInfo.Y, wellbore.LocationInfo.GridDatumId);
                                     continue;
@@ -1673,7 +1673,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                                 if (loadHeaderParameters == AppConstants.DataLoading.LoadHeaderParameters.UseDefaultOnly)
                                     useDataValue = wellbore.LocationInfo.Y == 0.0;
                                 double result2;
-                                if (useDataValue && double.TryParse(attributeValue, NumberStyles.Float, (IFormatProvider)CultureInfo.InvariantCulture, out result2))
+                                if (useDataValue && double.TryParse(attributeValue, NumberStyles.Float, CultureInfo.InvariantCulture, out result2))
                                 {
                                     wellbore.LocationInfo.UpdateXY(wellbore.LocationInfo.X, result2, wellbore.LocationInfo.GridDatumId);
                                     continue;
@@ -1827,7 +1827,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                 {
                     this.prepareCurve(curveItem);
                     if (onProgress != null)
-                        onProgress((object)this, 1.0);
+                        onProgress(this, 1.0);
                 }
             }
         }
@@ -2173,13 +2173,13 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             string s = this.loadReport(fileData);
             if (s != "")
             {
-                string description = string.Format("{0} begin run .", (object)AuditEventType.paranoidial_report_created);
+                string description = string.Format("{0} begin run .", AuditEventType.paranoidial_report_created);
                 string strEventAssembly = AuditingDecode.AuditEvent(AuditEventType.paranoidial_report_created);
                 Wellbore well = fileData.Well as Wellbore;
-                well.SendEvent((IAuditEventArgs)new AuditEventArgs((object)well, strEventAssembly, AuditEventType.paranoidbc_begin_run, description));
-                well.SendEvent((IAuditEventArgs)new AuditEventArgs((object)well, well.HistoryID, AuditEventType.paranoidial_report_created, description, s));
+                well.SendEvent((IAuditEventArgs)new AuditEventArgs(well, strEventAssembly, AuditEventType.paranoidbc_begin_run, description));
+                well.SendEvent((IAuditEventArgs)new AuditEventArgs(well, well.HistoryID, AuditEventType.paranoidial_report_created, description, s));
                 List<string> stringList = new List<string>();
-                foreach (CurveData curve in (IEnumerable<CurveData>)fileData.Curves)
+                foreach (CurveData curve in fileData.Curves)
                 {
                     if (!stringList.Contains(curve.Name) && curve.Valid && curve.Curve != null)
                     {
@@ -2187,10 +2187,10 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                         stringList.Add(curve.Name);
                     }
                 }
-                description = string.Format("{0} end run .", (object)AuditEventType.paranoidial_report_created);
-                well.SendEvent((IAuditEventArgs)new AuditEventArgs((object)well, strEventAssembly, AuditEventType.paranoidbc_end_run, description));
-                description = string.Format("{0} Save point .", (object)AuditEventType.paranoidial_report_created);
-                well.SendEvent((IAuditEventArgs)new AuditEventArgs((object)well, strEventAssembly, AuditEventType.paranoidbc_save, description));
+                description = string.Format("{0} end run .", AuditEventType.paranoidial_report_created);
+                well.SendEvent((IAuditEventArgs)new AuditEventArgs(well, strEventAssembly, AuditEventType.paranoidbc_end_run, description));
+                description = string.Format("{0} Save point .", AuditEventType.paranoidial_report_created);
+                well.SendEvent((IAuditEventArgs)new AuditEventArgs(well, strEventAssembly, AuditEventType.paranoidbc_save, description));
                 flag = true;
             }
             return flag;
@@ -2215,14 +2215,14 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             if ((well as Wellbore).Dbase)
                 ViewManager.StartForm("CurveSetMan.TCurveSetManagement, FENVITEC.IP.UI.VclForms", "DisplayGetCurveSet", new object[1]
                 {
-          (object) well
+          well
                 });
             else
             {
                 ViewManager.StartForm("FENVITEC.IP.UI.WinForms.WellManagement.WellSetsEditForm, FENVITEC.IP.UI", "DisplayDialog", new object[2]
                 {
-          (object) well,
-          (object) false
+          well,
+          false
                 });
                 flag = true;
             }
@@ -2378,7 +2378,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                 {
                     this.loadCurveAttributes(curveItem);
                     if (onProgress != null)
-                        onProgress((object)this, 1.0);
+                        onProgress(this, 1.0);
                 }
             }
         }
