@@ -15,7 +15,7 @@ namespace IxteVio.Carto {
         private const int MODULO_PRIME = 29;
         private const int BINARY_SHIFT = 32;
 
-        private const int NULL_HASH = unchecked((int)872164997);
+        private const int NULL_HASH = 872164997;
 
         private double m_x;
         private double m_y;
