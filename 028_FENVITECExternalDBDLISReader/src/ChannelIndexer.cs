@@ -424,7 +424,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
                                             // any further records, and the end callbacks still
                                             // run.
                                             if (onProgress != null && !onProgress(this, 
-                                                ( ((double)5.0) * (progressData[0].CurveFraction * (double)channels.Count ) ) ) )
+                                                ( 5.0 * (progressData[0].CurveFraction * channels.Count ) ) ) )
                                             {
                                                 break;
                                             }
