@@ -29,26 +29,20 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_AliasInfo object.")]
 		public unsafe galrinia_AliasInfo* aliasInfo()
 		{
-			galrinia_AliasInfo* ptr = @unmanaged();
-			galrinia_AliasInfo* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_AliasInfo object.")]
 		public virtual unsafe galrinia_AliasInfo* @unmanaged()
 		{
-			galrinia_AliasInfo* unmanaged = _unmanaged;
-			galrinia_AliasInfo* result = unmanaged;
-			return result;
+			return _unmanaged;
 		}
 
 		[SpecialName]
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_AliasInfo object.")]
 		public unsafe galrinia_AliasInfo* op_Implicit()
 		{
-			galrinia_AliasInfo* ptr = @unmanaged();
-			galrinia_AliasInfo* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		/// <summary>

@@ -29,8 +29,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_BaseShape object.")]
     public unsafe galrinia_BaseShape *baseShape()
     {
-      galrinia_BaseShape *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 
@@ -42,8 +41,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_BaseShape object.")]
     public unsafe virtual galrinia_BaseShape * unmanaged()
     {
-      galrinia_BaseShape *ret = _unmanaged;
-      return ret;
+      return _unmanaged;
     }
     #endregion
 
@@ -52,8 +50,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_BaseShape object.")]
     public unsafe galrinia_BaseShape * op_Implicit()
     {
-      galrinia_BaseShape *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 

@@ -16,8 +16,7 @@ namespace com.ixtevio
     #region Implemented IDataArray3d interface
     new public unsafe galrinia_cppUtil.DataArray3d* dataArray3d()
     {
-      galrinia_cppUtil.DataArray3d* ret = (galrinia_cppUtil.DataArray3d*)_unmanaged;
-      return ret;
+      return (galrinia_cppUtil.DataArray3d*)_unmanaged;
     }
 
     new public unsafe virtual galrinia_cppUtil.DataArray3d* unmanaged()
@@ -32,8 +31,7 @@ namespace com.ixtevio
     [SpecialName]
     public unsafe galrinia_cppUtil.DataArray3d* op_Implicit()
     {
-      galrinia_cppUtil.DataArray3d* ret = (galrinia_cppUtil.DataArray3d*)_unmanaged;
-      return ret;
+      return (galrinia_cppUtil.DataArray3d*)_unmanaged;
     }
     #endregion
 

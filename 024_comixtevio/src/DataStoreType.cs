@@ -18,32 +18,27 @@ namespace com.ixtevio
        [DescriptionAttribute("Helper inline function for the previous implementation.")]public virtual string[] getProjectNamesByDataStoreAndUser(User user, DataStore dataStore) {
                // The DataStore overloads pass only dataStore.name to the string overloads, so
                // dataStore must not be null. Any other state on the DataStore object is ignored.
-               string[] retVal = this.getProjectNamesByDataStoreAndUser(user, dataStore.name);
-               return retVal;
+               return this.getProjectNamesByDataStoreAndUser(user, dataStore.name);
        }
 
 	   /// <summary>Helper inline function for the previous implementation.</summary>
        [DescriptionAttribute("Helper inline function for the previous implementation.")]public virtual string[] getProjectNamesByDataStore(DataStore dataStore) {
-               string[] retVal = this.getProjectNamesByDataStore(dataStore.name);
-               return retVal;
+               return this.getProjectNamesByDataStore(dataStore.name);
        }
 
 	   /// <summary>Helper inline function for the previous implementation.</summary>
        [DescriptionAttribute("Helper inline function for the previous implementation.")]public virtual ProjectIdentifier[] getDependentProjects(DataStore dataStore, string projectName) {
-               ProjectIdentifier[] retVal = this.getDependentProjects(dataStore.name,projectName);
-               return retVal;
+               return this.getDependentProjects(dataStore.name,projectName);
        }
 	   
 	   /// <summary>Helper inline function for the previous implementation.</summary>
        [DescriptionAttribute("Helper inline function for the previous implementation.")]public virtual ProjectIdentifier[] getDependentDataStores(DataStore dataStore) {
-               ProjectIdentifier[] retVal = this.getDependentDataStores(dataStore.name);
-               return retVal;
+               return this.getDependentDataStores(dataStore.name);
        }
 	   
 	   /// <summary>Helper inline function for the previous implementation.</summary>
        [DescriptionAttribute("Helper inline function for the previous implementation.")]public virtual StringPair[] getDataStoreAttributes(DataStore dataStore) {
-               StringPair[] retVal = this.getDataStoreAttributes(dataStore.name);
-               return retVal;
+               return this.getDataStoreAttributes(dataStore.name);
        }
  
        /** Return true or false on project access info validity.

@@ -80,26 +80,20 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_Date object.")]
 		public unsafe galrinia_Date* date()
 		{
-			galrinia_Date* ptr = @unmanaged();
-			galrinia_Date* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_Date object.")]
 		public virtual unsafe galrinia_Date* @unmanaged()
 		{
-			galrinia_Date* unmanaged = _unmanaged;
-			galrinia_Date* result = unmanaged;
-			return result;
+			return _unmanaged;
 		}
 
 		[SpecialName]
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_Date object.")]
 		public unsafe galrinia_Date* op_Implicit()
 		{
-			galrinia_Date* ptr = @unmanaged();
-			galrinia_Date* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool flag)

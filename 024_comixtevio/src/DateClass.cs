@@ -21,9 +21,7 @@ namespace com.ixtevio
             )]
         virtual public Date getCurrentDate()
         {
-            Date result;
-            result = Date.getCurrentDate();
-            return result;
+            return Date.getCurrentDate();
         }
 
         /// <summary>
@@ -35,9 +33,7 @@ namespace com.ixtevio
             )]
         virtual public Date fromString(string str)
         {
-            Date result;
-            result = Date.fromString(str);
-            return result;
+            return Date.fromString(str);
         }
     }
 }

@@ -12,9 +12,7 @@ namespace com.ixtevio
         /// </summary>
         public virtual DoubleDataArray1d narrow(DataArray1d value)
         {
-            DoubleDataArray1d result = null;
-            result = DoubleDataArray1d.narrow(value);
-            return result;
+            return DoubleDataArray1d.narrow(value);
         }
 
     }

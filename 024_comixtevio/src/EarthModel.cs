@@ -11,8 +11,7 @@ namespace com.ixtevio
         public unsafe new galrinia_EarthModel* earthModel()
         {
             // This goes through the virtual unmanaged(), so subclass overrides are honoured.
-            galrinia_EarthModel* result = this.unmanaged();
-            return result;
+            return this.unmanaged();
         }
         
         [Description("Returns the pointer to the (u" +
@@ -21,8 +20,7 @@ namespace com.ixtevio
         {
             // The cast is unchecked. It is valid only while _unmanaged points at an
             // galrinia_EarthModel.
-            galrinia_EarthModel* result = ((galrinia_EarthModel*)(this._unmanaged));
-            return result;
+            return ((galrinia_EarthModel*)(this._unmanaged));
         }
         
         [Description("Returns the pointer to the (u" +
@@ -31,8 +29,7 @@ namespace com.ixtevio
         public unsafe galrinia_EarthModel* op_Implicit()
         {
             // This is identical to unmanaged(). SpecialName exposes it as the implicit conversion.
-            galrinia_EarthModel* result = this.unmanaged();
-            return result;
+            return this.unmanaged();
         }
         
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -16,9 +16,7 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_Entity object.")]
 		public unsafe galrinia_Entity* entity()
 		{
-			galrinia_Entity* ptr = @unmanaged();
-			galrinia_Entity* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		/// <summary>
@@ -28,18 +26,14 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_Entity object.")]
 		public virtual unsafe galrinia_Entity* @unmanaged()
 		{
-			galrinia_Entity* unmanaged = _unmanaged;
-			galrinia_Entity* result = unmanaged;
-			return result;
+			return _unmanaged;
 		}
 
 		[SpecialName]
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_Entity object.")]
 		public unsafe galrinia_Entity* op_Implicit()
 		{
-			galrinia_Entity* ptr = @unmanaged();
-			galrinia_Entity* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		/// <summary>

@@ -18,9 +18,7 @@ namespace com.ixtevio {
         [Description("Returns the Entity's repository id.")]
         public string getRepositoryId()
         {
-            string result;
-            result = Entity.getRepositoryId();
-            return result;
+            return Entity.getRepositoryId();
         }
 
         [Description(
@@ -28,9 +26,7 @@ namespace com.ixtevio {
             )]
         public string getEntityType()
         {
-            string result;
-            result = Entity.getEntityType();
-            return result;
+            return Entity.getEntityType();
         }
 
         /// <summary>
@@ -42,9 +38,7 @@ namespace com.ixtevio {
             )]
         public Entity fromDataKey(string dataKey, Session session)
         {
-            Entity result;
-            result = Entity.fromDataKey(dataKey, session);
-            return result;
+            return Entity.fromDataKey(dataKey, session);
         }
 
         /// <summary>
@@ -56,9 +50,7 @@ namespace com.ixtevio {
             )]
         public Entity[] fromDataKeys(string[] dataKeys, Session session, KeyException[] keyExceptions)
         {
-            Entity[] result;
-            result = Entity.fromDataKeys(dataKeys, session, keyExceptions);
-            return result;
+            return Entity.fromDataKeys(dataKeys, session, keyExceptions);
         }
     }
 }

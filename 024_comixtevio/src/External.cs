@@ -88,9 +88,7 @@ namespace com.ixtevio
             )]
         virtual public Project getProjectByName(string name, Session session)
         {
-            Project result;
-            result = Project.getProjectByName(name, session);
-            return result;
+            return Project.getProjectByName(name, session);
         }
 
         [Description(
@@ -98,9 +96,7 @@ namespace com.ixtevio
             )]
         virtual public Project[] getProjects(Session session)
         {
-            Project[] result;
-            result = Project.getProjects(session);
-            return result;
+            return Project.getProjects(session);
         }
 
         /// <summary>
@@ -112,9 +108,7 @@ namespace com.ixtevio
             )]
         virtual public Project narrowEntity(Entity entity)
         {
-            Project result;
-            result = Project.narrowEntity(entity);
-            return result;
+            return Project.narrowEntity(entity);
         }
 
         [Description(
@@ -122,9 +116,7 @@ namespace com.ixtevio
             )]
         virtual public Project[] narrowEntityArray(Entity[] entities)
         {
-            Project[] result;
-            result = Project.narrowEntityArray(entities);
-            return result;
+            return Project.narrowEntityArray(entities);
         }
 
         /// <summary>
@@ -135,9 +127,7 @@ namespace com.ixtevio
             )]
         virtual public Project getFromString(string stringifiedProject)
         {
-            Project result;
-            result = Project.getFromString(stringifiedProject);
-            return result;
+            return Project.getFromString(stringifiedProject);
         }
 
         /// <summary>
@@ -149,9 +139,7 @@ namespace com.ixtevio
             )]
         virtual public Project[] getProjectsByType(Session session, string entityType)
         {
-            Project[] result;
-            result = Project.getProjectsByType(session, entityType);
-            return result;
+            return Project.getProjectsByType(session, entityType);
         }
     }
 
@@ -215,9 +203,7 @@ namespace com.ixtevio
         {
             // Static and independent of any instance, so it can be called before any User is
             // obtained.
-            bool result;
-            result = Module1.isUserServerRunning();
-            return result;
+            return Module1.isUserServerRunning();
         }
 
         /// <summary>

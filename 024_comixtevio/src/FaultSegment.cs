@@ -37,8 +37,7 @@ namespace com.ixtevio
             get {
                 // The segment pointer is reinterpreted as galrinia_PolylineData*. Every read creates a
                 // new managed wrapper over the same native object.
-                PolylineData retVal = new PolylineData((galrinia_PolylineData*)this.@unmanaged());
-                return retVal;
+                return new PolylineData((galrinia_PolylineData*)this.@unmanaged());
             }
             set {
                 NativeMethods.AssignPolylineData((galrinia_PolylineData*)this.@unmanaged(), value.unmanaged());

@@ -106,8 +106,7 @@ namespace com.ixtevio
     [Description("Returns the number of lines in the polyline.")]
     public virtual unsafe int getNumLines() {
       // The native count is cast to int and returned with no check here.
-      int returnCpp = (int) Module1.galrinia_PolylineFeature_getNumLines(unmanaged());
-      return returnCpp;		
+      return (int) Module1.galrinia_PolylineFeature_getNumLines(unmanaged());
     }
 
     /// <summary>
@@ -206,8 +205,7 @@ namespace com.ixtevio
     [Description("Returns the number of inner boundaries in the polygonal area.")]
     public virtual unsafe int getNumInnerBoundaries() {
       // The native count is cast to int and returned with no check here.
-      int returnCpp = (int) Module1.galrinia_PolygonalArea2d_getNumInnerBoundaries(unmanaged());
-      return returnCpp;		
+      return (int) Module1.galrinia_PolygonalArea2d_getNumInnerBoundaries(unmanaged());
     }
 
     /// <summary>

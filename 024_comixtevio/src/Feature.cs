@@ -23,8 +23,7 @@ namespace com.ixtevio
         {
             // Goes through the virtual unmanaged() so that a subclass override also changes what
             // this accessor returns.
-            galrinia_Feature* result = this.unmanaged();
-            return result;
+            return this.unmanaged();
         }
 
         [Description("Returns the pointer to the (un" +
@@ -33,8 +32,7 @@ namespace com.ixtevio
         {
             // This cast is unchecked. It is only valid while _unmanaged really points at an
             // galrinia_Feature, and the pointer is not owned by the caller.
-            galrinia_Feature* result = ((galrinia_Feature*)(this._unmanaged));
-            return result;
+            return ((galrinia_Feature*)(this._unmanaged));
         }
         
         [Description("Returns the pointer to the (un" +
@@ -44,8 +42,7 @@ namespace com.ixtevio
         {
             // SpecialName on op_Implicit lets the method act as the conversion to a native pointer
             // for languages that honour it. It returns the same pointer as unmanaged().
-            galrinia_Feature* result = this.unmanaged();
-            return result;
+            return this.unmanaged();
         }
         
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -94,8 +91,7 @@ namespace com.ixtevio
         {
             // The instance method exists so COM clients, which cannot call static members, can
             // reach the static narrow.
-            Feature result = Feature.narrowEntity(entity);
-            return result;
+            return Feature.narrowEntity(entity);
         }
         
         [Description("Narrow an galrinia_EntityArray object to an galrinia_FeatureArray object.\n" +
@@ -106,8 +102,7 @@ namespace com.ixtevio
         public virtual Feature[] narrowEntityArray(Entity[] entities)
         {
             // Like narrowEntity, this forwards to the static array narrow for COM clients.
-            Feature[] result = Feature.narrowEntityArray(entities);
-            return result;
+            return Feature.narrowEntityArray(entities);
         }
     }
 }

@@ -14,8 +14,7 @@ namespace com.ixtevio
         public unsafe new galrinia_FeatureRepresentation* featureRepresentation()
         {
             // This goes through the virtual unmanaged(), so subclass overrides take effect.
-            galrinia_FeatureRepresentation* result = this.unmanaged();
-            return result;
+            return this.unmanaged();
         }
         
         [Description("Returns the pointer to the (u" +
@@ -24,8 +23,7 @@ namespace com.ixtevio
         {
             // The cast is unchecked. It relies on _unmanaged holding an galrinia_FeatureRepresentation
             // pointer, which the caller does not own.
-            galrinia_FeatureRepresentation* result = ((galrinia_FeatureRepresentation*)(this._unmanaged));
-            return result;
+            return ((galrinia_FeatureRepresentation*)(this._unmanaged));
         }
         
         [Description("Returns the pointer to the (u" +
@@ -35,8 +33,7 @@ namespace com.ixtevio
         {
             // This returns the same pointer as unmanaged(). SpecialName marks it as the implicit
             // conversion.
-            galrinia_FeatureRepresentation* result = this.unmanaged();
-            return result;
+            return this.unmanaged();
         }
         
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -82,8 +79,7 @@ namespace com.ixtevio
         public virtual FeatureRepresentation narrowEntity(Entity entity)
         {
             // This delegates directly to the static FeatureRepresentation.narrowEntity.
-            FeatureRepresentation result = FeatureRepresentation.narrowEntity(entity);
-            return result;
+            return FeatureRepresentation.narrowEntity(entity);
         }
         
         [Description("Narrow an galrinia_EntityArray object to an galrinia_FeatureRepresentationArray object.\n" +
@@ -95,8 +91,7 @@ namespace com.ixtevio
         {
             // Array narrowing is delegated to the static method, with the same array passed
             // through.
-            FeatureRepresentation[] result = FeatureRepresentation.narrowEntityArray(entities);
-            return result;
+            return FeatureRepresentation.narrowEntityArray(entities);
         }
     }
 }

@@ -12,9 +12,7 @@ namespace com.ixtevio
         /// </summary>
         public virtual FloatDataArray1d narrow(DataArray1d value)
         {
-            FloatDataArray1d result = null;
-            result = FloatDataArray1d.narrow(value);
-            return result;
+            return FloatDataArray1d.narrow(value);
         }
 
     }

@@ -28,8 +28,7 @@ namespace com.ixtevio
     {
       get
       {
-        uint ret = (uint)(*(int *)unmanaged());
-        return ret;
+        return (uint)(*(int *)unmanaged());
       }
       set
       {
@@ -42,8 +41,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_Grid2dNodes object.")]
     public unsafe galrinia_Grid2dNodes *grid2dNodes()
     {
-      galrinia_Grid2dNodes *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 
@@ -51,8 +49,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_Grid2dNodes object.")]
     public unsafe virtual galrinia_Grid2dNodes * unmanaged()
     {
-      galrinia_Grid2dNodes *ret = _unmanaged;
-      return ret;
+      return _unmanaged;
     }
     #endregion
 
@@ -61,8 +58,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_Grid2dNodes object.")]
     public unsafe galrinia_Grid2dNodes * op_Implicit()
     {
-      galrinia_Grid2dNodes *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 

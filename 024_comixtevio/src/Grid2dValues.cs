@@ -110,8 +110,7 @@ namespace com.ixtevio
     {
       get
       {
-        DataArray2d ret = new DataArray2d((galrinia_cppUtil.DataArray2d*)unmanaged());
-        return ret;
+        return new DataArray2d((galrinia_cppUtil.DataArray2d*)unmanaged());
       }
       set
       {
@@ -125,8 +124,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_Grid2dValues object.")]
     public unsafe galrinia_Grid2dValues *grid2dValues()
     {
-      galrinia_Grid2dValues *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 
@@ -134,8 +132,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_Grid2dValues object.")]
     public unsafe virtual galrinia_Grid2dValues * unmanaged()
     {
-      galrinia_Grid2dValues *ret = _unmanaged;
-      return ret;
+      return _unmanaged;
     }
     #endregion
 
@@ -144,8 +141,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_Grid2dValues object.")]
     public unsafe galrinia_Grid2dValues * op_Implicit()
     {
-      galrinia_Grid2dValues *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 

@@ -50,8 +50,7 @@ public partial class PathData : IPathData, System.IDisposable
     [System.ComponentModel.Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellBore::PathData object.")]
     unsafe public galrinia_WellBore.PathData* pathData()
     {
-      galrinia_WellBore.PathData* retVal = unmanaged();
-      return retVal;
+      return unmanaged();
     }
 
     /// <summary>
@@ -60,8 +59,7 @@ public partial class PathData : IPathData, System.IDisposable
     [System.ComponentModel.Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellBore::PathData object.")]
     unsafe public virtual galrinia_WellBore.PathData* unmanaged()
     {
-      var retVal = _unmanaged;
-      return retVal;
+      return _unmanaged;
     }
 
     /// <summary>
@@ -71,8 +69,7 @@ public partial class PathData : IPathData, System.IDisposable
     [System.ComponentModel.Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellBore::PathData object.")]
     unsafe public galrinia_WellBore.PathData* op_Implicit()
     {
-      galrinia_WellBore.PathData* retVal = unmanaged();
-      return retVal;
+      return unmanaged();
     }
 
     public void Dispose()
@@ -139,8 +136,7 @@ public partial class TraceData : ITraceData, System.IDisposable
     [System.ComponentModel.Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellLogTrace::TraceData object.")]
     unsafe public galrinia_WellLogTrace.TraceData* traceData()
     {
-      galrinia_WellLogTrace.TraceData* retVal = unmanaged();
-      return retVal;
+      return unmanaged();
     }
 
     /// <summary>
@@ -149,8 +145,7 @@ public partial class TraceData : ITraceData, System.IDisposable
     [System.ComponentModel.Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellLogTrace::TraceData object.")]
     unsafe public virtual galrinia_WellLogTrace.TraceData* unmanaged()
     {
-      var retVal = _unmanaged;
-      return retVal;
+      return _unmanaged;
     }
 
     /// <summary>
@@ -160,8 +155,7 @@ public partial class TraceData : ITraceData, System.IDisposable
     [System.ComponentModel.Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellLogTrace::TraceData object.")]
     unsafe public galrinia_WellLogTrace.TraceData* op_Implicit()
     {
-      galrinia_WellLogTrace.TraceData* retVal = unmanaged();
-      return retVal;
+      return unmanaged();
     }
 
     public void Dispose()
@@ -244,8 +238,7 @@ public partial class PickValue : IPickValue, System.IDisposable
     [System.ComponentModel.Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellPick::PickValue object.")]
     unsafe public galrinia_WellPick.PickValue* pickValue()
     {
-      galrinia_WellPick.PickValue* retVal = unmanaged();
-      return retVal;
+      return unmanaged();
     }
 
     /// <summary>
@@ -254,8 +247,7 @@ public partial class PickValue : IPickValue, System.IDisposable
     [System.ComponentModel.Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellPick::PickValue object.")]
     unsafe public virtual galrinia_WellPick.PickValue* unmanaged()
     {
-      var retVal = _unmanaged;
-      return retVal;
+      return _unmanaged;
     }
 
     /// <summary>
@@ -265,8 +257,7 @@ public partial class PickValue : IPickValue, System.IDisposable
     [System.ComponentModel.Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellPick::PickValue object.")]
     unsafe public galrinia_WellPick.PickValue* op_Implicit()
     {
-      galrinia_WellPick.PickValue* retVal = unmanaged();
-      return retVal;
+      return unmanaged();
     }
 
     public void Dispose()

@@ -20,8 +20,7 @@ namespace com.ixtevio
             // This forwards to the static method on BrickVolume. The instance exists only so
             // callers can reach the static API through IBrickVolumeClass. The documented result
             // for a project with no volumes is an empty array rather than null.
-            BrickVolume[] result = BrickVolume.getBrickVolumesInProject(aProject);
-            return result;
+            return BrickVolume.getBrickVolumesInProject(aProject);
         }
         
         /// Narrows an Entity object to an BrickVolume object.\n<br/>@param entity the entity to be narrowed to an BrickVolume object.
@@ -31,8 +30,7 @@ namespace com.ixtevio
         {
             // This delegates to the static narrowing method, and the result is returned unchanged.
             // Any handling of an entity that is not a BrickVolume is left to that method.
-            BrickVolume result = BrickVolume.narrowEntity(entity);
-            return result;
+            return BrickVolume.narrowEntity(entity);
         }
         
         /// Narrows an EntityArray object to an array of BrickVolume objects.\n<br/>@param entities the entity array to be narrowed to an array of BrickVolume objects.
@@ -43,8 +41,7 @@ namespace com.ixtevio
         {
             // The array is passed through as given, and the narrowed array comes straight back.
             // Empty or null input is handled only by the static method.
-            BrickVolume[] result = BrickVolume.narrowEntityArray(entities);
-            return result;
+            return BrickVolume.narrowEntityArray(entities);
         }
         
         /// Creates a new BrickVolume seismic data cube.  Some of these input arguments might be ignored due to vendor devkit limitations.\n<br/>@param session owner of the object for lifecycle management @param parent the 3D survey that will contain the new PostStack3d @param name name to be used when creating the new PostStack3d @param sampleKind seismic data description (e.g. \"SeismicAmplitude\") @param sampleUnit seismic data unit-of-measurement (nothing to do with the Z units) @param storageDataType format of the sample data (e.g. byte, short, long, float) @param numBitsPrecision specifies the number of bits to use for the dataType. Refer to the galrinia_SeismicDataset class for more details. @param startInline indicates where volume is located within the 3D survey @param endInline indicates where volume is located within the 3D survey @param deltaInline indicates the trace decimation with respect to the 3D survey grid @param startXline indicates where volume is located within the 3D survey @param endXline indicates where volume is located within the 3D survey @param deltaXline indicates the trace decimation with respect to the 3D survey grid @param firstZ the starting value along the Z-axis, specified in unitsZ @param lastZ the ending value along the Z-axis, specified in unitsZ @param deltaZ the sampling interval along the Z-axis, specified in unitsZ      The total number of samples for each trace along the Z-axis is calculated by the following:      ((lastZ - firstZ) / deltaZ) + 1 @param unitsZ identifies the unit-of-measurement along the Z-axis (e.g. ms, s, ft, m) @param numInlinesPerBrick number of samples for each brick (subcube) along the Inline axis @param numXlinesPerBrick number of samples for each brick (subcube) along the Crossline axis @param numZPerBrick number of samples for each brick (subcube) along the Z axis @param compressionFactor percentage between zero and one; zero indicates no compression, one indicates maximum compression @return the newly created BrickVolume object @throws galrinia_UserException if invalid input arguments or the volume could not be created
@@ -82,8 +79,7 @@ namespace com.ixtevio
             // so no range checks happen in this wrapper. With firstZ 0, lastZ 1000 and deltaZ 4,
             // the documented sample count per trace is ((1000 - 0) / 4) + 1 = 251.
             // compressionFactor is documented as lying between zero and one.
-            BrickVolume result = BrickVolume.createBrickVolume(session, parent, name, sampleKind, sampleUnit, storageDataType, numBitsPrecision, startInline, endInline, deltaInline, startXline, endXline, deltaXline, firstZ, lastZ, deltaZ, unitsZ, numInlinesPerBrick, numXlinesPerBrick, numZPerBrick, compressionFactor);
-            return result;
+            return BrickVolume.createBrickVolume(session, parent, name, sampleKind, sampleUnit, storageDataType, numBitsPrecision, startInline, endInline, deltaInline, startXline, endXline, deltaXline, firstZ, lastZ, deltaZ, unitsZ, numInlinesPerBrick, numXlinesPerBrick, numZPerBrick, compressionFactor);
         }
     }
 }
@@ -118,8 +114,7 @@ namespace com.ixtevio
             // The pointer is passed straight to the native getter with no null guard, so this is
             // only meaningful once _unmanaged is set. A result of zero is a valid return meaning
             // the ID was not set, not a failure, so callers must not treat zero as an error.
-            int result = Module1.galrinia_Event_getUserID(@unmanaged());
-            return result;
+            return Module1.galrinia_Event_getUserID(@unmanaged());
         }
         
         /// Sends the event using the specified event channel.\n<br/>This send method will filter out NULL values and will break up the event\n<br/>to multiple pieces before sending it. Using this sending method is recommended\n<br/>for large grids.
@@ -142,8 +137,7 @@ namespace com.ixtevio
             // This calls the virtual @unmanaged() instead of reading _unmanaged directly. An
             // override in a derived wrapper is therefore honoured here too, and @event(), the
             // implicit conversion and getUserID all see one pointer.
-            galrinia_Event* result = @unmanaged();
-            return result;
+            return @unmanaged();
         }
         
         /// Returns the pointer to the (unmanaged) wrapped galrinia_Event object.
@@ -153,8 +147,7 @@ namespace com.ixtevio
             // This returns the raw field with no null check. Until a derived class or factory
             // assigns _unmanaged, callers get a null pointer, so every native call built on it
             // depends on that assignment having happened first.
-            galrinia_Event* result = _unmanaged;
-            return result;
+            return _unmanaged;
         }
         
         /// Returns the pointer to the (unmanaged) wrapped galrinia_Event object.
@@ -166,8 +159,7 @@ namespace com.ixtevio
             // conversion reads the same pointer as @unmanaged(). Because it goes through the
             // virtual @unmanaged() rather than the field, a subclass that overrides @unmanaged()
             // changes what the conversion yields as well.
-            galrinia_Event* result = this.@unmanaged();
-            return result;
+            return this.@unmanaged();
         }
     }
 }
@@ -188,8 +180,7 @@ namespace com.ixtevio
             // This uses the same pattern as BrickVolumeClass. The instance wrapper exists for the
             // IEventClass interface and forwards to the static narrowing on Event without checking
             // its input.
-            Event[] result = Event.narrowEntityArray(entities);
-            return result;
+            return Event.narrowEntityArray(entities);
         }
     }
 }

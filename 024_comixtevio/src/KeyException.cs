@@ -14,26 +14,20 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_KeyException object.")]
 		public unsafe galrinia_Entity.galrinia_KeyException* keyException()
 		{
-			galrinia_Entity.galrinia_KeyException* ptr = @unmanaged();
-			galrinia_Entity.galrinia_KeyException* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_KeyException object.")]
 		public virtual unsafe galrinia_Entity.galrinia_KeyException* @unmanaged()
 		{
-			galrinia_Entity.galrinia_KeyException* unmanaged = _unmanaged;
-			galrinia_Entity.galrinia_KeyException* result = unmanaged;
-			return result;
+			return _unmanaged;
 		}
 
 		[SpecialName]
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_KeyException object.")]
 		public unsafe galrinia_Entity.galrinia_KeyException* op_Implicit()
 		{
-			galrinia_Entity.galrinia_KeyException* ptr = @unmanaged();
-			galrinia_Entity.galrinia_KeyException* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		/// <summary>

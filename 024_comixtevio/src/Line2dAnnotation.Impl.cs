@@ -7,8 +7,7 @@ namespace com.ixtevio {
       get {
         // Reads the first four bytes of the native record as int and reinterprets them as uint, so
         // a stored -1 reads back as 4294967295; the setter writes the same bits back.
-        uint v = ((uint)(*((int*)(unmanaged()))));
-        return v;
+        return ((uint)(*((int*)(unmanaged()))));
       }
       set {
         *((int*)(unmanaged())) = ((int)(value));
@@ -16,19 +15,16 @@ namespace com.ixtevio {
     }
     [Description(@"Returns the pointer to the (unmanaged) wrapped galrinia_Line2dAnnotation object.")]
     public galrinia_Line2dAnnotation* line2dAnnotation() {
-      galrinia_Line2dAnnotation* v = unmanaged();
-      return v;
+      return unmanaged();
     }
     [Description(@"Returns the pointer to the (unmanaged) wrapped galrinia_Line2dAnnotation object.")]
     public virtual galrinia_Line2dAnnotation* unmanaged() {
-      galrinia_Line2dAnnotation* v = _unmanaged;
-      return v;
+      return _unmanaged;
     }
     [System.Runtime.CompilerServices.SpecialName()]
     [Description(@"Returns the pointer to the (unmanaged) wrapped galrinia_Line2dAnnotation object.")]
     public galrinia_Line2dAnnotation* op_Implicit() {
-      galrinia_Line2dAnnotation* v = unmanaged();
-      return v;
+      return unmanaged();
     }
     protected virtual void Dispose(
                 [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] 

@@ -4,21 +4,18 @@ namespace com.ixtevio {
   public unsafe partial class Line2dAnnotationCoordinates {
     [Description(@"Returns the pointer to the (unmanaged) wrapped galrinia_Line2dAnnotationCoordinates object.")]
     public galrinia_Line2dAnnotationCoordinates* line2dAnnotationCoordinates() {
-      galrinia_Line2dAnnotationCoordinates* v = unmanaged();
-      return v;
+      return unmanaged();
     }
     [Description(@"Returns the pointer to the (unmanaged) wrapped galrinia_Line2dAnnotationCoordinates object.")]
     public virtual galrinia_Line2dAnnotationCoordinates* unmanaged() {
       // Virtual, and the pointer getter and op_Implicit both call through here, so an override
       // changes what all three return.
-      galrinia_Line2dAnnotationCoordinates* v = _unmanaged;
-      return v;
+      return _unmanaged;
     }
     [System.Runtime.CompilerServices.SpecialName()]
     [Description(@"Returns the pointer to the (unmanaged) wrapped galrinia_Line2dAnnotationCoordinates object.")]
     public galrinia_Line2dAnnotationCoordinates* op_Implicit() {
-      galrinia_Line2dAnnotationCoordinates* v = unmanaged();
-      return v;
+      return unmanaged();
     }
     protected virtual void Dispose(
                 [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.U1)] 

@@ -20,8 +20,7 @@ namespace com.ixtevio
 		{
 			// The result is passed straight through. An empty array, not null, is what the
 			// Description promises when the project has no 2D lines.
-			LineGeometry2d[] cbArray = LineGeometry2d.getLineGeometry2dsInProject(aProject);
-			return cbArray;
+			return LineGeometry2d.getLineGeometry2dsInProject(aProject);
 		}
 		
 		/// <summary>
@@ -37,8 +36,7 @@ namespace com.ixtevio
 		{
 			// Per the Description, a non-narrowable entity can come back as a nil object rather
 			// than null, so callers should test isNil() before use.
-			LineGeometry2d cb = LineGeometry2d.narrowEntity(entity);
-			return cb;
+			return LineGeometry2d.narrowEntity(entity);
 		}
 		
 		/// <summary>
@@ -52,8 +50,7 @@ namespace com.ixtevio
 		"onlyAllowLineGeometry2ds = false ==> An exception will not be thrown if there are entity types other than galrinia_LineGeometry2d in the input galrinia_EntityArray. The size of the galrinia_LineGeometry2dArray will be less or equal than the input array.")]
 		public virtual LineGeometry2d[] narrowEntityArray(Entity[] entities)
 		{
-			LineGeometry2d[] cbArray = LineGeometry2d.narrowEntityArray(entities);
-			return cbArray;
+			return LineGeometry2d.narrowEntityArray(entities);
 		}
 		
 		/// <summary>
@@ -69,8 +66,7 @@ namespace com.ixtevio
 		"\n@throws Exception arguments could not be used to create the LineGeometry2d.")]
 		public virtual LineGeometry2d createLineGeometry2d(Session session, LineGeometry2dSet parent, string name, Line2dAnnotationCoordinates navigationData)
 		{
-			LineGeometry2d cb = LineGeometry2d.createLineGeometry2d(session, parent, name, navigationData);
-			return cb;
+			return LineGeometry2d.createLineGeometry2d(session, parent, name, navigationData);
 		}
 				
 	}

@@ -19,8 +19,7 @@ namespace com.ixtevio
 		{
 			// No filtering or copying happens here. Whatever the static call returns reaches the
 			// caller unchanged.
-			LineGeometry2dSet[] cbArray = LineGeometry2dSet.getLineGeometry2dSetsInProject(aProject);
-			return cbArray;
+			return LineGeometry2dSet.getLineGeometry2dSetsInProject(aProject);
 		}
 
 		/// <summary>
@@ -35,8 +34,7 @@ namespace com.ixtevio
 		public virtual LineGeometry2dSet narrowEntity(Entity entity) 
 		{
             // Callers should check isNil() on the result, since a failed narrow may not throw.
-            LineGeometry2dSet cb = LineGeometry2dSet.narrowEntity(entity);
-			return cb;
+			return LineGeometry2dSet.narrowEntity(entity);
 		}
 		
 		/// <summary>
@@ -50,8 +48,7 @@ namespace com.ixtevio
 		"onlyAllowLineGeometry2dSets = false ==> An exception will not be thrown if there are entity types other than LineGeometry2dSet in the input EntityArray. The size of the LineGeometry2dSetArray will be less or equal than the input array.")]
 		public virtual LineGeometry2dSet[] narrowEntityArray(Entity[] entities)
 		{
-			LineGeometry2dSet[] cbArray = LineGeometry2dSet.narrowEntityArray(entities);
-			return cbArray;
+			return LineGeometry2dSet.narrowEntityArray(entities);
 		}
 		
 		
@@ -67,8 +64,7 @@ namespace com.ixtevio
         "\n@throws Exception couldn't create the new lineGeometry2dSet")]
 		public virtual LineGeometry2dSet createNewLineGeometry2dSet(Session session, Project project, string name)
 		{
-            LineGeometry2dSet cb = LineGeometry2dSet.createNewLineGeometry2dSet(session, project, name);
-			return cb;
+			return LineGeometry2dSet.createNewLineGeometry2dSet(session, project, name);
 		}
 		
 	}

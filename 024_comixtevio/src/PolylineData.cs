@@ -20,8 +20,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_PolylineData object.")]
     public unsafe galrinia_PolylineData *polylineData()
     {
-      galrinia_PolylineData *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 
@@ -29,8 +28,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_PolylineData object.")]
     public unsafe virtual galrinia_PolylineData * unmanaged()
     {
-      galrinia_PolylineData *ret = _unmanaged;
-      return ret;
+      return _unmanaged;
     }
     #endregion
 
@@ -42,8 +40,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_PolylineData object.")]
     public unsafe galrinia_PolylineData * op_Implicit()
     {
-      galrinia_PolylineData *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 

@@ -23,8 +23,7 @@ namespace com.ixtevio
         public unsafe new galrinia_PolylineSetShape* polylineSetShape()
         {
             // Goes through the virtual unmanaged(), so overrides in subclasses are honoured.
-            galrinia_PolylineSetShape* result = this.unmanaged();
-            return result;
+            return this.unmanaged();
         }
 
         [Description("Returns the pointer to the (u" +
@@ -33,8 +32,7 @@ namespace com.ixtevio
         {
             // This is an unchecked cast of the stored pointer. It is valid only while _unmanaged
             // points at an galrinia_PolylineSetShape.
-            galrinia_PolylineSetShape* result = ((galrinia_PolylineSetShape*)(this._unmanaged));
-            return result;
+            return ((galrinia_PolylineSetShape*)(this._unmanaged));
         }
         
         [Description("Returns the pointer to the (u" +
@@ -44,8 +42,7 @@ namespace com.ixtevio
         {
             // This has the same result as unmanaged(). SpecialName exposes it as the implicit
             // conversion.
-            galrinia_PolylineSetShape* result = this.unmanaged();
-            return result;
+            return this.unmanaged();
         }
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -87,8 +84,7 @@ namespace com.ixtevio
         {
             // The description's onlyAllow flag is not a parameter here. The call forwards to the
             // static narrow as is.
-            PolylineSetShape result = PolylineSetShape.narrowEntity(entity);
-            return result;
+            return PolylineSetShape.narrowEntity(entity);
         }
     }
 }

@@ -16,8 +16,7 @@ namespace com.ixtevio
 		"\n@param project the provided project.")]
 		public virtual PostStack2d[] getPostStack2dsInProject(Project aProject)
 		{
-			PostStack2d[] cbArray = PostStack2d.getPostStack2dsInProject(aProject);
-			return cbArray;
+			return PostStack2d.getPostStack2dsInProject(aProject);
 		}
 				
 		/// <summary>
@@ -31,8 +30,7 @@ namespace com.ixtevio
 		"onlyAllowPostStack2d = false ==> An exception will not be thrown if the entity can't be narrowed to an PostStack2d object. A non-initialized PostStack2d object (i.e. isNil() = true) will be received.")] 
 		public virtual PostStack2d narrowEntity(Entity entity) 
 		{
-			PostStack2d cb = PostStack2d.narrowEntity(entity);
-			return cb;
+			return PostStack2d.narrowEntity(entity);
 		}
 		
 		/// <summary>
@@ -45,8 +43,7 @@ namespace com.ixtevio
 		"onlyAllowPostStack2ds = false ==> An exception will not be thrown if there are entity types other than PostStack2d in the input EntityArray. The size of the PostStack2dArray will be less or equal than the input array.")]
 		public virtual PostStack2d[] narrowEntityArray(Entity[] entities)
 		{
-			PostStack2d[] cbArray = PostStack2d.narrowEntityArray(entities);
-			return cbArray;
+			return PostStack2d.narrowEntityArray(entities);
 		}
 
 		/// <summary>
@@ -78,8 +75,7 @@ namespace com.ixtevio
 		"\n@throws Exception if invalid input arguments or the PostStack2d cannot be created.")]
 		public virtual PostStack2d createPostStack2d(Session session, LineGeometry2d parent, string name, string sampleKind, Unit sampleUnit, DataType storageDataType, ushort numBitsPrecision, uint startPosition, uint endPosition, float firstZ, float lastZ, float deltaZ, Unit unitsZ, float compressionFactor)
 		{
-			PostStack2d cb = PostStack2d.createPostStack2d(session, parent, name, sampleKind, sampleUnit, storageDataType, numBitsPrecision, startPosition, endPosition, firstZ, lastZ, deltaZ, unitsZ, compressionFactor);
-			return cb;
+			return PostStack2d.createPostStack2d(session, parent, name, sampleKind, sampleUnit, storageDataType, numBitsPrecision, startPosition, endPosition, firstZ, lastZ, deltaZ, unitsZ, compressionFactor);
 		}
 
 	}

@@ -22,8 +22,7 @@ namespace com.ixtevio
     {
       // Goes through the virtual unmanaged(), so an override in a subclass also changes what this
       // returns.
-      galrinia_PostStack3dPointSetAccessor* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Returns the pointer to the (unmanaged) wrapped
@@ -34,8 +33,7 @@ namespace com.ixtevio
     {
       // _unmanaged is declared outside this file. The cast is unchecked and assumes the field
       // points at an galrinia_PostStack3dPointSetAccessor.
-      galrinia_PostStack3dPointSetAccessor* retVal = ((galrinia_PostStack3dPointSetAccessor*)_unmanaged);
-      return retVal;
+      return ((galrinia_PostStack3dPointSetAccessor*)_unmanaged);
     }
 
     /// <summary> Returns the pointer to the (unmanaged) wrapped
@@ -47,8 +45,7 @@ namespace com.ixtevio
     {
       // Returns exactly what unmanaged() returns, so both stay in step if unmanaged() is
       // overridden.
-      galrinia_PostStack3dPointSetAccessor* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Releases the wrapped unmanaged object when 'disposing' is true. </summary>

@@ -31,26 +31,20 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_ProjectIdentifier object.")]
 		public unsafe galrinia_ProjectIdentifier* projectIdentifier()
 		{
-			galrinia_ProjectIdentifier* ptr = @unmanaged();
-			galrinia_ProjectIdentifier* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_ProjectIdentifier object.")]
 		public virtual unsafe galrinia_ProjectIdentifier* @unmanaged()
 		{
-			galrinia_ProjectIdentifier* unmanaged = _unmanaged;
-			galrinia_ProjectIdentifier* result = unmanaged;
-			return result;
+			return _unmanaged;
 		}
 
 		[SpecialName]
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_ProjectIdentifier object.")]
 		public unsafe galrinia_ProjectIdentifier* op_Implicit()
 		{
-			galrinia_ProjectIdentifier* ptr = @unmanaged();
-			galrinia_ProjectIdentifier* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool flag)

@@ -30,17 +30,13 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_ProjectSetInfo object.")]
 		public unsafe galrinia_ProjectSetInfo* projectSetInfo()
 		{
-			galrinia_ProjectSetInfo* ptr = @unmanaged();
-			galrinia_ProjectSetInfo* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_ProjectSetInfo object.")]
 		public virtual unsafe galrinia_ProjectSetInfo* @unmanaged()
 		{
-			galrinia_ProjectSetInfo* unmanaged = _unmanaged;
-			galrinia_ProjectSetInfo* result = unmanaged;
-			return result;
+			return _unmanaged;
 		}
 
 		/// <summary>
@@ -50,9 +46,7 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_ProjectSetInfo object.")]
 		public unsafe galrinia_ProjectSetInfo* op_Implicit()
 		{
-			galrinia_ProjectSetInfo* ptr = @unmanaged();
-			galrinia_ProjectSetInfo* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool flag)

@@ -17,8 +17,7 @@ namespace com.ixtevio
     public unsafe galrinia_PropertyEvent* propertyEvent()
     {
       // Routed through the virtual unmanaged(), so a subclass override applies here too.
-      galrinia_PropertyEvent* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Returns the pointer to the (unmanaged) wrapped galrinia_PropertyEvent
@@ -29,8 +28,7 @@ namespace com.ixtevio
     {
       // _unmanaged is declared outside this file. The unchecked cast assumes it points at an
       // galrinia_PropertyEvent.
-      galrinia_PropertyEvent* retVal = ((galrinia_PropertyEvent*)_unmanaged);
-      return retVal;
+      return ((galrinia_PropertyEvent*)_unmanaged);
     }
 
     /// <summary> Returns the pointer to the (unmanaged) wrapped galrinia_PropertyEvent
@@ -41,8 +39,7 @@ namespace com.ixtevio
     public unsafe galrinia_PropertyEvent* op_Implicit()
     {
       // Returns exactly what unmanaged() returns.
-      galrinia_PropertyEvent* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Releases the wrapped unmanaged object when 'disposing' is true. </summary>

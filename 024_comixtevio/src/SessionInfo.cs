@@ -30,26 +30,20 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_SessionInfo object.")]
 		public unsafe galrinia_SessionInfo* sessionInfo()
 		{
-			galrinia_SessionInfo* ptr = @unmanaged();
-			galrinia_SessionInfo* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_SessionInfo object.")]
 		public virtual unsafe galrinia_SessionInfo* @unmanaged()
 		{
-			galrinia_SessionInfo* unmanaged = _unmanaged;
-			galrinia_SessionInfo* result = unmanaged;
-			return result;
+			return _unmanaged;
 		}
 
 		[SpecialName]
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_SessionInfo object.")]
 		public unsafe galrinia_SessionInfo* op_Implicit()
 		{
-			galrinia_SessionInfo* ptr = @unmanaged();
-			galrinia_SessionInfo* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool flag)

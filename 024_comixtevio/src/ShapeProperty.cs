@@ -38,8 +38,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_ShapeProperty object.")]
     public unsafe galrinia_ShapeProperty *shapeProperty()
     {
-      galrinia_ShapeProperty *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 
@@ -47,8 +46,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_ShapeProperty object.")]
     public unsafe virtual galrinia_ShapeProperty * unmanaged()
     {
-      galrinia_ShapeProperty *ret = _unmanaged;
-      return ret;
+      return _unmanaged;
     }
     #endregion
 
@@ -57,8 +55,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_ShapeProperty object.")]
     public unsafe galrinia_ShapeProperty * op_Implicit()
     {
-      galrinia_ShapeProperty *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 

@@ -20,8 +20,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_ShapePropertyStatistics object.")]
     public unsafe galrinia_ShapePropertyStatistics *shapePropertyStatistics()
     {
-      galrinia_ShapePropertyStatistics *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 
@@ -29,8 +28,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_ShapePropertyStatistics object.")]
     public unsafe virtual galrinia_ShapePropertyStatistics * unmanaged()
     {
-      galrinia_ShapePropertyStatistics *ret = _unmanaged;
-      return ret;
+      return _unmanaged;
     }
     #endregion
 
@@ -42,8 +40,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_ShapePropertyStatistics object.")]
     public unsafe galrinia_ShapePropertyStatistics * op_Implicit()
     {
-      galrinia_ShapePropertyStatistics *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 

@@ -37,8 +37,7 @@ namespace com.ixtevio
     {
       get
       {
-        CoordSystem ret = new CoordSystem((galrinia_CoordSystem*)unmanaged());
-        return ret;
+        return new CoordSystem((galrinia_CoordSystem*)unmanaged());
       }
       set
       {
@@ -52,8 +51,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_SpatialExtent3d object.")]
     public unsafe galrinia_SpatialExtent3d *spatialExtent3d()
     {
-      galrinia_SpatialExtent3d *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 
@@ -61,8 +59,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_SpatialExtent3d object.")]
     public unsafe virtual galrinia_SpatialExtent3d * unmanaged()
     {
-      galrinia_SpatialExtent3d *ret = _unmanaged;
-      return ret;
+      return _unmanaged;
     }
     #endregion
 
@@ -71,8 +68,7 @@ namespace com.ixtevio
     [Description("Returns the pointer to the (unmanaged) wrapped galrinia_SpatialExtent3d object.")]
     public unsafe galrinia_SpatialExtent3d * op_Implicit()
     {
-      galrinia_SpatialExtent3d *ret = unmanaged();
-      return ret;
+      return unmanaged();
     }
     #endregion
 

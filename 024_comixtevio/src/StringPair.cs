@@ -14,26 +14,20 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_StringPair object.")]
 		public unsafe galrinia_StringPair* stringPair()
 		{
-			galrinia_StringPair* ptr = @unmanaged();
-			galrinia_StringPair* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_StringPair object.")]
 		public virtual unsafe galrinia_StringPair* @unmanaged()
 		{
-			galrinia_StringPair* unmanaged = _unmanaged;
-			galrinia_StringPair* result = unmanaged;
-			return result;
+			return _unmanaged;
 		}
 
 		[SpecialName]
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_StringPair object.")]
 		public unsafe galrinia_StringPair* op_Implicit()
 		{
-			galrinia_StringPair* ptr = @unmanaged();
-			galrinia_StringPair* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		/// <summary>

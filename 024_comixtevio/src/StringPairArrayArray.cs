@@ -38,8 +38,7 @@ namespace com.ixtevio
 		public virtual unsafe StringPair get(int i, int j)
 		{
 			br* ptr = Module1.erj(@unmanaged(), (uint)i);
-			StringPair result = new StringPair(Module1.ere(ptr, (uint)j));
-			return result;
+			return new StringPair(Module1.ere(ptr, (uint)j));
 		}
 
 		/// <summary>
@@ -55,26 +54,20 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_StringPairArrayArray object.")]
 		public unsafe bn* stringPairArrayArray()
 		{
-			bn* ptr = @unmanaged();
-			bn* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_StringPairArrayArray object.")]
 		public virtual unsafe bn* @unmanaged()
 		{
-			bn* unmanaged = _unmanaged;
-			bn* result = unmanaged;
-			return result;
+			return _unmanaged;
 		}
 
 		[SpecialName]
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_StringPairArrayArray object.")]
 		public unsafe bn* op_Implicit()
 		{
-			bn* ptr = @unmanaged();
-			bn* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool flag)

@@ -14,17 +14,13 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_SystemCollection object.")]
 		public unsafe galrinia_SystemCollection* systemCollection()
 		{
-			galrinia_SystemCollection* ptr = @unmanaged();
-			galrinia_SystemCollection* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_SystemCollection object.")]
 		public virtual unsafe galrinia_SystemCollection* @unmanaged()
 		{
-			galrinia_SystemCollection* unmanaged = _unmanaged;
-			galrinia_SystemCollection* result = unmanaged;
-			return result;
+			return _unmanaged;
 		}
 
 		/// <summary>
@@ -35,9 +31,7 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_SystemCollection object.")]
 		public unsafe galrinia_SystemCollection* op_Implicit()
 		{
-			galrinia_SystemCollection* ptr = @unmanaged();
-			galrinia_SystemCollection* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		/// <summary>

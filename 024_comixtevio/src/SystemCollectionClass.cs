@@ -21,9 +21,7 @@ namespace com.ixtevio
             "Return a SystemCollection with the given initial context.@param context parameters for the search@return a collection of systems with parameters equal to those in the context.")]
         virtual public SystemCollection getSystemCollection(CoordSystemParameter[] collectionContext)
         {
-            SystemCollection result;
-            result = SystemCollection.getSystemCollection(collectionContext);
-            return result;
+            return SystemCollection.getSystemCollection(collectionContext);
         }
     }
 }

@@ -36,9 +36,7 @@ namespace com.ixtevio
       {
         // The TimeDepthPairs pointer is reinterpreted as a Times pointer, so the times part must
         // sit at offset zero of the native object.
-        com.ixtevio.WellTypes.Times retVal =
-          new com.ixtevio.WellTypes.Times((galrinia_WellTypes.Times *)this.unmanaged());
-		    return retVal;
+        return new com.ixtevio.WellTypes.Times((galrinia_WellTypes.Times *)this.unmanaged());
       }
       set
       {
@@ -53,8 +51,7 @@ namespace com.ixtevio
     public unsafe galrinia_WellVelocity.TimeDepthPairs* timeDepthPairs()
     {
       // Goes through the virtual unmanaged(), so a subclass override is used.
-      galrinia_WellVelocity.TimeDepthPairs* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Returns the pointer to the (unmanaged) wrapped
@@ -63,8 +60,7 @@ namespace com.ixtevio
       "galrinia_WellVelocity::TimeDepthPairs object.") ]
 	  public virtual unsafe galrinia_WellVelocity.TimeDepthPairs* unmanaged()
     {
-      galrinia_WellVelocity.TimeDepthPairs* retVal = _unmanaged;
-      return retVal;
+      return _unmanaged;
     }
     
     /// <summary> Returns the pointer to the (unmanaged) wrapped
@@ -74,8 +70,7 @@ namespace com.ixtevio
       SpecialName ]
     public unsafe galrinia_WellVelocity.TimeDepthPairs* op_Implicit()
     {
-      galrinia_WellVelocity.TimeDepthPairs* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Releases the wrapped unmanaged object when 'disposing' is true. </summary>

@@ -36,9 +36,7 @@ namespace com.ixtevio
       {
         // The TimeVelocityPairs pointer is reinterpreted as a Times pointer, which requires the
         // times part to lie at offset zero of the native object.
-        com.ixtevio.WellTypes.Times retVal =
-          new com.ixtevio.WellTypes.Times((galrinia_WellTypes.Times *)this.unmanaged());
-		    return retVal;
+        return new com.ixtevio.WellTypes.Times((galrinia_WellTypes.Times *)this.unmanaged());
       }
       set
       {
@@ -53,8 +51,7 @@ namespace com.ixtevio
     public unsafe galrinia_WellVelocity.TimeVelocityPairs* timeVelocityPairs()
     {
       // Routed through the virtual unmanaged(), so a subclass override applies.
-      galrinia_WellVelocity.TimeVelocityPairs* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Returns the pointer to the (unmanaged) wrapped
@@ -63,8 +60,7 @@ namespace com.ixtevio
       "galrinia_WellVelocity::TimeVelocityPairs object.") ]
 	  public virtual unsafe galrinia_WellVelocity.TimeVelocityPairs* unmanaged()
     {
-      galrinia_WellVelocity.TimeVelocityPairs* retVal = _unmanaged;
-      return retVal;
+      return _unmanaged;
     }
     
     /// <summary> Returns the pointer to the (unmanaged) wrapped
@@ -74,8 +70,7 @@ namespace com.ixtevio
       SpecialName ]
     public unsafe galrinia_WellVelocity.TimeVelocityPairs* op_Implicit()
     {
-      galrinia_WellVelocity.TimeVelocityPairs* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Releases the wrapped unmanaged object when 'disposing' is true. </summary>

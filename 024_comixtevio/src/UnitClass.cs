@@ -16,18 +16,14 @@ namespace com.ixtevio
 		{
 			// Forwards to the static Unit.getUnit unchanged; any exception it raises reaches the
 			// caller.
-			Unit result = Unit.getUnit(acronym);
-			
-			return result;
+			return Unit.getUnit(acronym);
 		}
 		
 		[Description("Return true if the unit exists in IxteVio.\n @returns true if the unit exists in IxteVio.\n")]
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool unitExist(string acronym)
 		{
-			bool result = Unit.unitExist(acronym);
-			
-			return result;
+			return Unit.unitExist(acronym);
 		}
 		
 		[Description("Creates in IxteVio a new Unit with the given name, acronym, and description.\n @param acronym The acronym of the unit.\n @param name The name of the unit.\n @param description The description of the unit.\n @param unitFactor The unit factors for the unit.\n @param reference the reference unit to be used to declare new Unit.\n @returns The declared Unit.\n @throws Exception Can not declare a new Unit from the provided data.")]
@@ -35,9 +31,7 @@ namespace com.ixtevio
 		{
 			// All arguments pass straight to Unit.declareUnit with no checks here, so null or
 			// duplicate acronyms are handled, or rejected, there.
-			Unit result = Unit.declareUnit(acronym, name, description, unitFactor, reference);
-			
-			return result;
+			return Unit.declareUnit(acronym, name, description, unitFactor, reference);
 		}
 	}
 }

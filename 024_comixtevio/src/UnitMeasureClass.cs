@@ -15,10 +15,9 @@ namespace com.ixtevio {
 			// COM clients cannot call static members, so each instance method here forwards to the
 			// matching static factory on UnitMeasure. This class adds no state or caching of its
 			// own.
-			UnitMeasure ret = UnitMeasure.getAngle();
 			// The result is passed back exactly as the static factory produced it. Whether callers
 			// share one object or get a new one each time depends on UnitMeasure alone.
-			return ret;
+			return UnitMeasure.getAngle();
 		} //end-method: getAngle
 
 		/// <summary>
@@ -29,8 +28,7 @@ namespace com.ixtevio {
 		public virtual UnitMeasure getHorizontalDistance() {
 			// Horizontal and vertical distance are separate categories with separate factories.
 			// Keep them apart when adding or renaming members.
-			UnitMeasure ret = UnitMeasure.getHorizontalDistance();
-			return ret;
+			return UnitMeasure.getHorizontalDistance();
 		} //end-method: getHorizontalDistance
 
 		/// <summary>
@@ -42,8 +40,7 @@ namespace com.ixtevio {
 			// Since the class uses ClassInterfaceType.None, COM sees only what IUnitMeasureClass
 			// declares. A getter added here without a matching interface member stays invisible to
 			// COM callers.
-			UnitMeasure ret = UnitMeasure.getDensity();
-			return ret;
+			return UnitMeasure.getDensity();
 		} //end-method: getDensity
 
 		/// <summary>
@@ -52,8 +49,7 @@ namespace com.ixtevio {
 		/// </summary>
 		[Description("Returns a UnitMeasure object representing Mass measures.\n@returns The UnitMeasure object representing Mass measures.")]
 		public virtual UnitMeasure getMass() {
-			UnitMeasure ret = UnitMeasure.getMass();
-			return ret;
+			return UnitMeasure.getMass();
 		} //end-method: getMass
 
 		/// <summary>
@@ -62,8 +58,7 @@ namespace com.ixtevio {
 		/// </summary>
 		[Description("Returns a UnitMeasure object representing Porosity measures.\n@returns The UnitMeasure object representing Porosity measures.")]
 		public virtual UnitMeasure getPorosity() {
-			UnitMeasure ret = UnitMeasure.getPorosity();
-			return ret;
+			return UnitMeasure.getPorosity();
 		} //end-method: getPorosity
 
 		/// <summary>
@@ -74,8 +69,7 @@ namespace com.ixtevio {
 		public virtual UnitMeasure getTime() {
 			// Every getter is virtual, so a subclass can replace one category and leave the others
 			// forwarding to UnitMeasure.
-			UnitMeasure ret = UnitMeasure.getTime();
-			return ret;
+			return UnitMeasure.getTime();
 		} //end-method: getTime
 
 		/// <summary>
@@ -84,8 +78,7 @@ namespace com.ixtevio {
 		/// </summary>
 		[Description("Returns a UnitMeasure object representing Volume measures.\n@returns The UnitMeasure object representing Volume measures.")]
 		public virtual UnitMeasure getVolume() {
-			UnitMeasure ret = UnitMeasure.getVolume();
-			return ret;
+			return UnitMeasure.getVolume();
 		} //end-method: getVolume
 
 		/// <summary>
@@ -94,8 +87,7 @@ namespace com.ixtevio {
 		/// </summary>
 		[Description("Returns a UnitMeasure object representing Area measures.\n@returns The UnitMeasure object representing Area measures.")]
 		public virtual UnitMeasure getArea() {
-			UnitMeasure ret = UnitMeasure.getArea();
-			return ret;
+			return UnitMeasure.getArea();
 		} //end-method: getArea
 
 		/// <summary>
@@ -107,8 +99,7 @@ namespace com.ixtevio {
 			// Vertical distance sits after Area rather than beside horizontal distance. The order
 			// here is not a COM contract, because that contract comes from the interface
 			// declaration.
-			UnitMeasure ret = UnitMeasure.getVerticalDistance();
-			return ret;
+			return UnitMeasure.getVerticalDistance();
 		} //end-method: getVerticalDistance
 
 		/// <summary>
@@ -117,8 +108,7 @@ namespace com.ixtevio {
 		/// </summary>
 		[Description("Returns a UnitMeasure object representing Frequency measures.\n@returns The UnitMeasure object representing Frequency measures.")]
 		public virtual UnitMeasure getFrequency() {
-			UnitMeasure ret = UnitMeasure.getFrequency();
-			return ret;
+			return UnitMeasure.getFrequency();
 		} //end-method: getFrequency
 
 		/// <summary>
@@ -127,8 +117,7 @@ namespace com.ixtevio {
 		/// </summary>
 		[Description("Returns a UnitMeasure object representing Pressure measures.\n@returns The UnitMeasure object representing Pressure measures.")]
 		public virtual UnitMeasure getPressure() {
-			UnitMeasure ret = UnitMeasure.getPressure();
-			return ret;
+			return UnitMeasure.getPressure();
 		} //end-method: getPressure
 
 		/// <summary>
@@ -137,8 +126,7 @@ namespace com.ixtevio {
 		/// </summary>
 		[Description("Returns a UnitMeasure object representing Temperature measures.\n@returns The UnitMeasure object representing Temperature measures.")]
 		public virtual UnitMeasure getTemperature() {
-			UnitMeasure ret = UnitMeasure.getTemperature();
-			return ret;
+			return UnitMeasure.getTemperature();
 		} //end-method: getTemperature
 
 		/// <summary>
@@ -150,8 +138,7 @@ namespace com.ixtevio {
 			// Any change to a getter's summary text should also be made in its Description
 			// attribute. The attribute is a separate copy read through component metadata, and
 			// nothing keeps the two in step.
-			UnitMeasure ret = UnitMeasure.getVelocity();
-			return ret;
+			return UnitMeasure.getVelocity();
 		} //end-method: getVelocity
 	} //end-class: UnitMeasureClass
 }

@@ -36,8 +36,7 @@ namespace com.ixtevio
 		{
 			get
 			{
-				int result = *(int*)@unmanaged();
-				return result;
+				return *(int*)@unmanaged();
 			}
 			set
 			{
@@ -48,26 +47,20 @@ namespace com.ixtevio
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_UserInfo object.")]
 		public unsafe galrinia_UserInfo* userInfo()
 		{
-			galrinia_UserInfo* ptr = @unmanaged();
-			galrinia_UserInfo* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_UserInfo object.")]
 		public virtual unsafe galrinia_UserInfo* @unmanaged()
 		{
-			galrinia_UserInfo* unmanaged = _unmanaged;
-			galrinia_UserInfo* result = unmanaged;
-			return result;
+			return _unmanaged;
 		}
 
 		[SpecialName]
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_UserInfo object.")]
 		public unsafe galrinia_UserInfo* op_Implicit()
 		{
-			galrinia_UserInfo* ptr = @unmanaged();
-			galrinia_UserInfo* result = ptr;
-			return result;
+			return @unmanaged();
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool flag)

@@ -51,8 +51,7 @@ namespace com.ixtevio
       {
         // Each read makes a new FloatQuantities around this object's pointer, taken as its leading
         // galrinia_FloatQuantities.
-        FloatQuantities retVal = new FloatQuantities((galrinia_FloatQuantities *)this.unmanaged());
-		    return retVal;
+		    return new FloatQuantities((galrinia_FloatQuantities *)this.unmanaged());
       }
       set
       {
@@ -67,8 +66,7 @@ namespace com.ixtevio
     public unsafe galrinia_WellVelocity.Velocities* umVelocities()
     {
       // Goes through the virtual unmanaged(), so a subclass override is respected.
-      galrinia_WellVelocity.Velocities* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Returns the pointer to the (unmanaged) wrapped
@@ -77,8 +75,7 @@ namespace com.ixtevio
       "galrinia_WellVelocity::Velocities object.") ]
 	  public virtual unsafe galrinia_WellVelocity.Velocities* unmanaged()
     {
-      galrinia_WellVelocity.Velocities* retVal = _unmanaged;
-      return retVal;
+      return _unmanaged;
     }
     
     /// <summary> Returns the pointer to the (unmanaged) wrapped
@@ -88,8 +85,7 @@ namespace com.ixtevio
       SpecialName ]
     public unsafe galrinia_WellVelocity.Velocities* op_Implicit()
     {
-      galrinia_WellVelocity.Velocities* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Releases the wrapped unmanaged object when 'disposing' is true. </summary>

@@ -39,8 +39,7 @@ namespace com.ixtevio
         // The whole VelocityDataPairs pointer is cast to galrinia_FloatQuantities, so the time values
         // must be the leading part of the native object. Each read builds a new wrapper around
         // that pointer.
-        FloatQuantities retVal = new FloatQuantities((galrinia_FloatQuantities *)this.unmanaged());
-		    return retVal;
+		    return new FloatQuantities((galrinia_FloatQuantities *)this.unmanaged());
       }
       set
       {
@@ -55,8 +54,7 @@ namespace com.ixtevio
     public unsafe galrinia_WellVelocity.VelocityDataPairs* velocityDataPairs()
     {
       // Routed through the virtual unmanaged(), so overrides take effect.
-      galrinia_WellVelocity.VelocityDataPairs* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Returns the pointer to the (unmanaged) wrapped
@@ -65,8 +63,7 @@ namespace com.ixtevio
       "galrinia_WellVelocity::VelocityDataPairs object.") ]
 	  public virtual unsafe galrinia_WellVelocity.VelocityDataPairs* unmanaged()
     {
-      galrinia_WellVelocity.VelocityDataPairs* retVal = _unmanaged;
-      return retVal;
+      return _unmanaged;
     }
     
     /// <summary> Returns the pointer to the (unmanaged) wrapped
@@ -76,8 +73,7 @@ namespace com.ixtevio
       SpecialName ]
     public unsafe galrinia_WellVelocity.VelocityDataPairs* op_Implicit()
     {
-      galrinia_WellVelocity.VelocityDataPairs* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Releases the wrapped unmanaged object when 'disposing' is true. </summary>

@@ -38,8 +38,7 @@ namespace com.ixtevio
       {
         // The WellVelocityData pointer is cast directly to galrinia_FloatQuantities, so the two-way
         // times must be the leading part of the native object. Each read wraps that pointer anew.
-        FloatQuantities retVal = new FloatQuantities((galrinia_FloatQuantities *)this.unmanaged());
-		    return retVal;
+		    return new FloatQuantities((galrinia_FloatQuantities *)this.unmanaged());
       }
       set
       {
@@ -54,8 +53,7 @@ namespace com.ixtevio
     public unsafe galrinia_WellVelocity.WellVelocityData* wellVelocityData()
     {
       // Goes through the virtual unmanaged(), so an override changes this result too.
-      galrinia_WellVelocity.WellVelocityData* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Returns the pointer to the (unmanaged) wrapped
@@ -64,8 +62,7 @@ namespace com.ixtevio
       "galrinia_WellVelocity::WellVelocityData object.") ]
 	  public virtual unsafe galrinia_WellVelocity.WellVelocityData* unmanaged()
     {
-      galrinia_WellVelocity.WellVelocityData* retVal = _unmanaged;
-      return retVal;
+      return _unmanaged;
     }
     
     /// <summary> Returns the pointer to the (unmanaged) wrapped
@@ -75,8 +72,7 @@ namespace com.ixtevio
       SpecialName ]
     public unsafe galrinia_WellVelocity.WellVelocityData* op_Implicit()
     {
-      galrinia_WellVelocity.WellVelocityData* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Releases the wrapped unmanaged object when 'disposing' is true. </summary>

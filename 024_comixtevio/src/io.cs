@@ -408,8 +408,7 @@ namespace com.ixtevio {
         public unsafe galrinia_Horizon* horizon()
         {
             // This goes through the virtual unmanaged(), so an override in a subclass is honoured.
-            galrinia_Horizon* rc = unmanaged();
-            return rc;
+            return unmanaged();
         }
 
         /// <summary>
@@ -420,8 +419,7 @@ namespace com.ixtevio {
         {
             // The pointer cast is unchecked. _unmanaged must point at an galrinia_Horizon while this
             // wrapper is in use.
-            galrinia_Horizon* rc = (galrinia_Horizon*)_unmanaged;
-            return rc;
+            return (galrinia_Horizon*)_unmanaged;
         }
 
         /// <summary>
@@ -432,8 +430,7 @@ namespace com.ixtevio {
         {
             // This is an instance method and not a conversion operator, so it is only ever called
             // by name.
-            galrinia_Horizon* rc = unmanaged();
-            return rc;
+            return unmanaged();
         }
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -492,8 +489,7 @@ namespace com.ixtevio {
         public unsafe galrinia_Grid2dShape* grid2dShape()
         {
             // This goes through the virtual unmanaged(), so an override in a subclass is honoured.
-            galrinia_Grid2dShape* rc = unmanaged();
-            return rc;
+            return unmanaged();
         }
 
         /// <summary>
@@ -504,8 +500,7 @@ namespace com.ixtevio {
         {
             // The pointer cast is unchecked. _unmanaged must point at an galrinia_Grid2dShape while
             // this wrapper is in use.
-            galrinia_Grid2dShape* rc = (galrinia_Grid2dShape*)_unmanaged;
-            return rc;
+            return (galrinia_Grid2dShape*)_unmanaged;
         }
 
         /// <summary>
@@ -516,8 +511,7 @@ namespace com.ixtevio {
         {
             // This is an instance method and not a conversion operator, so it is only ever called
             // by name.
-            galrinia_Grid2dShape* rc = unmanaged();
-            return rc;
+            return unmanaged();
         }
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -52,8 +52,7 @@ namespace com.ixtevio.WellTypes
       {
         // Every read wraps this object's pointer, reinterpreted as its leading galrinia_FloatQuantity,
         // in a fresh FloatQuantity.
-        FloatQuantity retVal = new FloatQuantity((galrinia_FloatQuantity *)this.unmanaged());
-		    return retVal;
+		    return new FloatQuantity((galrinia_FloatQuantity *)this.unmanaged());
       }
       set
       {
@@ -68,8 +67,7 @@ namespace com.ixtevio.WellTypes
     public unsafe galrinia_WellTypes.Depth* depth()
     {
       // Routed through the virtual unmanaged(), so a subclass override is honoured.
-      galrinia_WellTypes.Depth* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Returns the pointer to the (unmanaged) wrapped galrinia_WellTypes::Depth
@@ -78,8 +76,7 @@ namespace com.ixtevio.WellTypes
       "galrinia_WellTypes::Depth object.") ]
 	  public virtual unsafe galrinia_WellTypes.Depth* unmanaged()
     {
-      galrinia_WellTypes.Depth* retVal = _unmanaged;
-      return retVal;
+      return _unmanaged;
     }
     
     /// <summary> Returns the pointer to the (unmanaged) wrapped galrinia_WellTypes::Depth
@@ -89,8 +86,7 @@ namespace com.ixtevio.WellTypes
       SpecialName ]
     public unsafe galrinia_WellTypes.Depth* op_Implicit()
     {
-      galrinia_WellTypes.Depth* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Releases the wrapped unmanaged object when 'disposing' is true. </summary>

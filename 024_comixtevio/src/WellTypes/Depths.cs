@@ -53,8 +53,7 @@ namespace com.ixtevio.WellTypes
       {
         // Each read builds a new FloatQuantities around this object's own pointer, cast to its
         // leading galrinia_FloatQuantities part.
-        FloatQuantities retVal = new FloatQuantities((galrinia_FloatQuantities *)this.unmanaged());
-		    return retVal;
+		    return new FloatQuantities((galrinia_FloatQuantities *)this.unmanaged());
       }
       set
       {
@@ -69,8 +68,7 @@ namespace com.ixtevio.WellTypes
     public unsafe galrinia_WellTypes.Depths* depths()
     {
       // Goes through the virtual unmanaged(), so overrides apply.
-      galrinia_WellTypes.Depths* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Returns the pointer to the (unmanaged) wrapped galrinia_WellTypes::Depths
@@ -79,8 +77,7 @@ namespace com.ixtevio.WellTypes
       "galrinia_WellTypes::Depths object.") ]
 	  public virtual unsafe galrinia_WellTypes.Depths* unmanaged()
     {
-      galrinia_WellTypes.Depths* retVal = _unmanaged;
-      return retVal;
+      return _unmanaged;
     }
     
     /// <summary> Returns the pointer to the (unmanaged) wrapped galrinia_WellTypes::Depths
@@ -90,8 +87,7 @@ namespace com.ixtevio.WellTypes
       SpecialName ]
     public unsafe galrinia_WellTypes.Depths* op_Implicit()
     {
-      galrinia_WellTypes.Depths* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Releases the wrapped unmanaged object when 'disposing' is true. </summary>

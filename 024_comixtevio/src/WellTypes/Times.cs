@@ -52,8 +52,7 @@ namespace com.ixtevio.WellTypes
       {
         // Each read creates a new FloatQuantities around this object's pointer, viewed as its
         // leading galrinia_FloatQuantities.
-        FloatQuantities retVal = new FloatQuantities((galrinia_FloatQuantities *)this.unmanaged());
-		    return retVal;
+		    return new FloatQuantities((galrinia_FloatQuantities *)this.unmanaged());
       }
       set
       {
@@ -68,8 +67,7 @@ namespace com.ixtevio.WellTypes
     public unsafe galrinia_WellTypes.Times* times()
     {
       // Uses the virtual unmanaged(), so overrides apply here too.
-      galrinia_WellTypes.Times* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Returns the pointer to the (unmanaged) wrapped galrinia_WellTypes::Times
@@ -78,8 +76,7 @@ namespace com.ixtevio.WellTypes
       "galrinia_WellTypes::Times object.") ]
 	  public virtual unsafe galrinia_WellTypes.Times* unmanaged()
     {
-      galrinia_WellTypes.Times* retVal = _unmanaged;
-      return retVal;
+      return _unmanaged;
     }
     
     /// <summary> Returns the pointer to the (unmanaged) wrapped galrinia_WellTypes::Times
@@ -89,8 +86,7 @@ namespace com.ixtevio.WellTypes
       SpecialName ]
     public unsafe galrinia_WellTypes.Times* op_Implicit()
     {
-      galrinia_WellTypes.Times* retVal = this.unmanaged();
-      return retVal;
+      return this.unmanaged();
     }
 
     /// <summary> Releases the wrapped unmanaged object when 'disposing' is true. </summary>
