@@ -51,8 +51,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.Boolean IArrayLogReadings_MoveToDepth(ref Int64 instance, ref System.Double depth)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Boolean result = iarraylogreadings.MoveToDepth(depth);
-            return result;
+            return iarraylogreadings.MoveToDepth(depth);
         }
 
         /// <summary>
@@ -62,36 +61,31 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.Boolean IArrayLogReadings_MoveNext(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Boolean result = iarraylogreadings.MoveNext();
-            return result;
+            return iarraylogreadings.MoveNext();
         }
 
         public static System.Int32 IArrayLogReadings_get_MaximumXDimension(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Int32 result = iarraylogreadings.MaximumXDimension;
-            return result;
+            return iarraylogreadings.MaximumXDimension;
         }
 
         public static System.Int32 IArrayLogReadings_get_MaximumYDimension(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Int32 result = iarraylogreadings.MaximumYDimension;
-            return result;
+            return iarraylogreadings.MaximumYDimension;
         }
 
         public static System.Boolean IArrayLogReadings_get_IsPackedArray(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Boolean result = iarraylogreadings.IsPackedArray;
-            return result;
+            return iarraylogreadings.IsPackedArray;
         }
 
         public static System.Int32 IArrayLogReadings_get_XDimension(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Int32 result = iarraylogreadings.XDimension;
-            return result;
+            return iarraylogreadings.XDimension;
         }
 
         /// <summary>
@@ -101,22 +95,19 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.Int32 IArrayLogReadings_get_MaximumXDimensionForCurrentDepth(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Int32 result = iarraylogreadings.MaximumXDimensionForCurrentDepth;
-            return result;
+            return iarraylogreadings.MaximumXDimensionForCurrentDepth;
         }
 
         public static System.Int32 IArrayLogReadings_get_YDimension(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Int32 result = iarraylogreadings.YDimension;
-            return result;
+            return iarraylogreadings.YDimension;
         }
 
         public static System.Double IArrayLogReadings_get_Depth(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Double result = iarraylogreadings.Depth;
-            return result;
+            return iarraylogreadings.Depth;
         }
 
         /// <summary>
@@ -125,8 +116,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.Double IArrayLogReadings_get_Value(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Double result = iarraylogreadings.Value;
-            return result;
+            return iarraylogreadings.Value;
         }
 
         /// <summary>
@@ -142,8 +132,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.String IArrayLogReadings_get_ValueAsString(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.String result = iarraylogreadings.ValueAsString;
-            return result;
+            return iarraylogreadings.ValueAsString;
         }
 
         public static void IArrayLogReadings_set_ValueAsString(ref Int64 instance, ref System.String value)
@@ -155,29 +144,25 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.Int32 IArrayLogReadings_get_Index(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Int32 result = iarraylogreadings.Index;
-            return result;
+            return iarraylogreadings.Index;
         }
 
         public static System.Int32 IArrayLogReadings_get_Count(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Int32 result = iarraylogreadings.Count;
-            return result;
+            return iarraylogreadings.Count;
         }
 
         public static System.Double IArrayLogReadings_get_TopNonNullDepthValue(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Double result = iarraylogreadings.TopNonNullDepthValue;
-            return result;
+            return iarraylogreadings.TopNonNullDepthValue;
         }
 
         public static System.Double IArrayLogReadings_get_BottomNonNullDepthValue(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Double result = iarraylogreadings.BottomNonNullDepthValue;
-            return result;
+            return iarraylogreadings.BottomNonNullDepthValue;
         }
 
         /// <summary>
@@ -205,15 +190,13 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.Double IArrayLogReadings_get_DepthStep(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Double result = iarraylogreadings.DepthStep;
-            return result;
+            return iarraylogreadings.DepthStep;
         }
 
         public static System.Boolean IArrayLogReadings_get_IsIrregularlySampled(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IArrayLogReadings iarraylogreadings = InternalGetInstance(instance);
-            System.Boolean result = iarraylogreadings.IsIrregularlySampled;
-            return result;
+            return iarraylogreadings.IsIrregularlySampled;
         }
     }
 }

@@ -45,8 +45,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.String IConversionBase_get_Name(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IConversionBase iconversionbase = InternalGetInstance(instance);
-            System.String result = iconversionbase.Name;
-            return result;
+            return iconversionbase.Name;
         }
     }
 }

@@ -50,16 +50,14 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
             global::FENVITEC.IP.API.IWell well2 = (global::FENVITEC.IP.API.IWell)InternalGetObjectFromHandle(well);
-            System.String result = ifilepath.GetWellSavePath(well2);
-            return result;
+            return ifilepath.GetWellSavePath(well2);
         }
 
         public static System.String IFilePath_GetWellLoadPath(ref Int64 instance, ref Int64 well)
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
             global::FENVITEC.IP.API.IWell well2 = (global::FENVITEC.IP.API.IWell)InternalGetObjectFromHandle(well);
-            System.String result = ifilepath.GetWellLoadPath(well2);
-            return result;
+            return ifilepath.GetWellLoadPath(well2);
         }
 
         /// <summary>
@@ -71,24 +69,21 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
             System.String filename2 = filename;
             System.Boolean ignoreMissingProfileFolder2 = ignoreMissingProfileFolder;
-            System.String result = ifilepath.ResolveApplicationFilePath(filename2, ignoreMissingProfileFolder2);
-            return result;
+            return ifilepath.ResolveApplicationFilePath(filename2, ignoreMissingProfileFolder2);
         }
 
         public static System.String IFilePath_ResolveProtectionFilePath(ref Int64 instance, ref System.String filename)
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
             System.String filename2 = filename;
-            System.String result = ifilepath.ResolveProtectionFilePath(filename2);
-            return result;
+            return ifilepath.ResolveProtectionFilePath(filename2);
         }
 
         public static System.String IFilePath_ResolvePlotFilePath(ref Int64 instance, ref System.String filename)
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
             System.String filename2 = filename;
-            System.String result = ifilepath.ResolvePlotFilePath(filename2);
-            return result;
+            return ifilepath.ResolvePlotFilePath(filename2);
         }
 
         /// <summary>
@@ -100,8 +95,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
             System.String filename2 = filename;
             global::FENVITEC.IP.API.Services.IMissingDefaultPlotFolderResolver missingFolderResolver2 = (global::FENVITEC.IP.API.Services.IMissingDefaultPlotFolderResolver)InternalGetObjectFromHandle(missingFolderResolver);
-            System.String result = ifilepath.ResolvePlotFilePath(filename2, missingFolderResolver2);
-            return result;
+            return ifilepath.ResolvePlotFilePath(filename2, missingFolderResolver2);
         }
 
         /// <summary>
@@ -113,8 +107,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
             System.String name2 = name;
             System.Int32 wellIndex2 = wellIndex;
-            System.String result = ifilepath.ResolveFormulaFilePath(name2, wellIndex2);
-            return result;
+            return ifilepath.ResolveFormulaFilePath(name2, wellIndex2);
         }
 
         /// <summary>
@@ -125,8 +118,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
             System.String name2 = name;
-            System.String result = ifilepath.ResolveProjectFilePath(name2, ref ok);
-            return result;
+            return ifilepath.ResolveProjectFilePath(name2, ref ok);
         }
 
         public static System.String IFilePath_ResolveWellLoadFilePath(ref Int64 instance, ref System.String filename, ref System.Int32 wellIndex)
@@ -134,8 +126,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
             System.String filename2 = filename;
             System.Int32 wellIndex2 = wellIndex;
-            System.String result = ifilepath.ResolveWellLoadFilePath(filename2, wellIndex2);
-            return result;
+            return ifilepath.ResolveWellLoadFilePath(filename2, wellIndex2);
         }
 
         /// <summary>
@@ -147,8 +138,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
             System.String filename2 = filename;
             System.Int32 wellDatabaseNumber2 = wellDatabaseNumber;
-            System.String result = ifilepath.ResolveWellLoadFilePathWithDBNumber(filename2, wellDatabaseNumber2);
-            return result;
+            return ifilepath.ResolveWellLoadFilePathWithDBNumber(filename2, wellDatabaseNumber2);
         }
 
         public static System.String IFilePath_ResolveWellSaveFilePath(ref Int64 instance, ref System.String filename, ref System.Int32 wellNumber)
@@ -156,8 +146,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
             System.String filename2 = filename;
             System.Int32 wellNumber2 = wellNumber;
-            System.String result = ifilepath.ResolveWellSaveFilePath(filename2, wellNumber2);
-            return result;
+            return ifilepath.ResolveWellSaveFilePath(filename2, wellNumber2);
         }
 
         public static System.String IFilePath_ResolveWellSaveFilePathWithDBNumber(ref Int64 instance, ref System.String filename, ref System.Int32 wellDatabaseNumber)
@@ -165,29 +154,25 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
             System.String filename2 = filename;
             System.Int32 wellDatabaseNumber2 = wellDatabaseNumber;
-            System.String result = ifilepath.ResolveWellSaveFilePathWithDBNumber(filename2, wellDatabaseNumber2);
-            return result;
+            return ifilepath.ResolveWellSaveFilePathWithDBNumber(filename2, wellDatabaseNumber2);
         }
 
         public static System.String IFilePath_get_ApplicationInstallationPath(ref Int64 instance)
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
-            System.String result = ifilepath.ApplicationInstallationPath;
-            return result;
+            return ifilepath.ApplicationInstallationPath;
         }
 
         public static System.String IFilePath_get_ApplicationProfilePath(ref Int64 instance)
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
-            System.String result = ifilepath.ApplicationProfilePath;
-            return result;
+            return ifilepath.ApplicationProfilePath;
         }
 
         public static System.String IFilePath_get_DefaultPlotFormatsPath(ref Int64 instance)
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
-            System.String result = ifilepath.DefaultPlotFormatsPath;
-            return result;
+            return ifilepath.DefaultPlotFormatsPath;
         }
 
         /// <summary>
@@ -203,22 +188,19 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.String IFilePath_get_DatabasePath(ref Int64 instance)
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
-            System.String result = ifilepath.DatabasePath;
-            return result;
+            return ifilepath.DatabasePath;
         }
 
         public static System.String IFilePath_get_DatabaseUserPath(ref Int64 instance)
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
-            System.String result = ifilepath.DatabaseUserPath;
-            return result;
+            return ifilepath.DatabaseUserPath;
         }
 
         public static System.String IFilePath_get_SavePath(ref Int64 instance)
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
-            System.String result = ifilepath.SavePath;
-            return result;
+            return ifilepath.SavePath;
         }
 
         public static void IFilePath_set_SavePath(ref Int64 instance, ref System.String value)
@@ -230,8 +212,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.String IFilePath_get_LoadPath(ref Int64 instance)
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
-            System.String result = ifilepath.LoadPath;
-            return result;
+            return ifilepath.LoadPath;
         }
 
         public static void IFilePath_set_LoadPath(ref Int64 instance, ref System.String value)
@@ -243,8 +224,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.String IFilePath_get_FormulaPath(ref Int64 instance)
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
-            System.String result = ifilepath.FormulaPath;
-            return result;
+            return ifilepath.FormulaPath;
         }
 
         public static void IFilePath_set_FormulaPath(ref Int64 instance, ref System.String value)
@@ -256,8 +236,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.String IFilePath_get_SessionName(ref Int64 instance)
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
-            System.String result = ifilepath.SessionName;
-            return result;
+            return ifilepath.SessionName;
         }
 
         /// <summary>
@@ -273,8 +252,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.String IFilePath_get_LastLoadedSessionName(ref Int64 instance)
         {
             global::FENVITEC.IP.API.Services.IFilePath ifilepath = InternalGetInstance(instance);
-            System.String result = ifilepath.LastLoadedSessionName;
-            return result;
+            return ifilepath.LastLoadedSessionName;
         }
 
         public static void IFilePath_set_LastLoadedSessionName(ref Int64 instance, ref System.String value)

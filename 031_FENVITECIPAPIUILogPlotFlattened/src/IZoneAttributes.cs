@@ -58,16 +58,14 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         {
             global::FENVITEC.IP.API.IZoneAttributes izoneattributes = InternalGetInstance(instance);
             System.String name2 = name;
-            System.Boolean result = izoneattributes.Contains(name2);
-            return result;
+            return izoneattributes.Contains(name2);
         }
 
         public static System.Boolean IZoneAttributes_Remove(ref Int64 instance, ref System.String name)
         {
             global::FENVITEC.IP.API.IZoneAttributes izoneattributes = InternalGetInstance(instance);
             System.String name2 = name;
-            System.Boolean result = izoneattributes.Remove(name2);
-            return result;
+            return izoneattributes.Remove(name2);
         }
 
         public static void IZoneAttributes_Clear(ref Int64 instance)
@@ -91,8 +89,7 @@ namespace FENVITEC.IP.API.UI.LogPlot.Flattened
         public static System.Int32 IZoneAttributes_get_Count(ref Int64 instance)
         {
             global::FENVITEC.IP.API.IZoneAttributes izoneattributes = InternalGetInstance(instance);
-            System.Int32 result = izoneattributes.Count;
-            return result;
+            return izoneattributes.Count;
         }
 
         /// <summary>
