@@ -96,7 +96,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
         private static Unit getUnits(string units)
         {
             if (units == "DateTime")
-                return (Unit)null;
+                return null;
             return UnitCatalogue.GetCategory(UnitCatalogue.UnitCategories.Length).GetUnitFromString(units, (Unit)UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Feet));
         }
 
@@ -263,10 +263,10 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
         {
             get
             {
-                IWell iwell = (IWell)null;
+                IWell iwell = null;
                 if (this.Database != null)
                 {
-                    foreach (IWell well in (IEnumerable<IWell>)this.Database.Wells)
+                    foreach (IWell well in this.Database.Wells)
                     {
                         if (well.IndexNumber == Globals.FocusWn.Value)
                         {
@@ -289,7 +289,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                 List<IWell> iwellList = new List<IWell>();
                 if (this.Database != null)
                 {
-                    foreach (IWell well in (IEnumerable<IWell>)this.Database.Wells)
+                    foreach (IWell well in this.Database.Wells)
                         iwellList.Add(well);
                 }
                 return iwellList;
@@ -308,7 +308,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
 
         private static ICurve findDepthCurve(IWell well, string curveName)
         {
-            ICurve iCurve = (ICurve)null;
+            ICurve iCurve = null;
             string str1 = "Default";
             string str2;
             // A name of the form Set:Curve looks in that set. A bare name looks in the Default
@@ -611,7 +611,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                     }
                 }
             }
-            ICurve iCurve = (ICurve)null;
+            ICurve iCurve = null;
             foreach (ICurve candidate in curveSet.Curves)
             {
                 if (string.Compare(candidate.DisplayName, name, true) == 0)
@@ -1234,7 +1234,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                 if (well != null)
                     return (IWell)well;
             }
-            return (IWell)null;
+            return null;
         }
 
         /// <summary>
@@ -1369,7 +1369,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
         /// <returns></returns>
         public static IWell CreateWell(string wellName, string company, string field, double topDepth, double bottomDepth, double step, string units, ref string reasonInvalid)
         {
-            IWell iwell = (IWell)null;
+            IWell iwell = null;
             bool isDateTimeOrDaysUnit = DLISUtils.IsDateTimeOrDaysUnit(units);
             if (ImportSession.ValidateDepthCurve(topDepth, bottomDepth, step, units, isDateTimeOrDaysUnit ? WellType.TimeLog : WellType.Directional, ref reasonInvalid))
             {
@@ -1478,7 +1478,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
         /// <returns></returns>
         public static ICurveSet CreateSet(IWell well, string shortName, double topDepth, double bottomDepth, double step, string units)
         {
-            ICurveSet iCurveSet = (ICurveSet)null;
+            ICurveSet iCurveSet = null;
             Wellbore wellbore = well as Wellbore;
             if (string.Compare(shortName, "Default", StringComparison.OrdinalIgnoreCase) == 0)
             {
@@ -1508,7 +1508,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
         /// <returns></returns>
         public static ICurveSet OpenSet(IWell well, string shortName)
         {
-            ICurveSet iCurveSet = (ICurveSet)null;
+            ICurveSet iCurveSet = null;
             Wellbore wellbore = well as Wellbore;
             if (string.Compare(shortName, "Default", StringComparison.OrdinalIgnoreCase) == 0)
             {
@@ -1539,7 +1539,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
         /// <returns></returns>
         public static ICurveSet ExtendSet(IWell well, string shortName, double topDepth, double bottomDepth, double step)
         {
-            ICurveSet iCurveSet = (ICurveSet)null;
+            ICurveSet iCurveSet = null;
             Wellbore wellbore = well as Wellbore;
             if (string.Compare(shortName, "Default", StringComparison.OrdinalIgnoreCase) == 0)
             {
@@ -2076,7 +2076,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
             Curve curve1 = depthCurve1 as Curve;
             string name = ImportUtils.CurveName(curve.IPName);
             ICurveSet curveSet = curve.CurveSet;
-            ICurve iCurve1 = (ICurve)null;
+            ICurve iCurve1 = null;
             foreach (ICurve candidate in curveSet.Curves)
             {
                 if (string.Compare(candidate.DisplayName, name, true) == 0)
@@ -2438,7 +2438,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
 
         private void ImportAxisAttributeMapping(ILogicalCurve logicalCurve, CurveAttributeMapping mapping, Curve curve)
         {
-            IAxis iaxis = (IAxis)null;
+            IAxis iaxis = null;
             foreach (IAxis iaxis1 in logicalCurve.Axis)
             {
                 // The last axis whose ID matches, ignoring case, is the one used.
@@ -2480,7 +2480,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
                 if (string.Compare(curve.DisplayName, name, true) == 0)
                     return curve;
             }
-            return (ICurve)null;
+            return null;
         }
     }
 }
