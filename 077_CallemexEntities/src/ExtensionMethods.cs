@@ -518,7 +518,6 @@ namespace Callemex.Entities
 			int entityAuthorId = entityWithOwningAuthor.OwningAuthorId;
 
 			// a special check to restrict below entities staying in public Context
-			// This rule is discussed in bug 4197.
 			if (!entity.AllowedPublicAuthor && entityAuthorId == publicAuthorId)
 			{
 				throw new InvalidOperationException(
