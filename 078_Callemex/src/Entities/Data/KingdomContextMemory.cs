@@ -349,7 +349,7 @@ namespace Callemex.Entities.Data
             }
 
             // If we are the transaction object we need to save our 
-            // reserved id increment to the database. Also only on updated or new items - bug# 49532
+            // reserved id increment to the database. Also only on updated or new items.
             if (sn.ChangeTracker.State == Callemex.Data.Objects.ObjectState.Modified ||
                 sn.ChangeTracker.State == Callemex.Data.Objects.ObjectState.Added)
             {
