@@ -302,7 +302,7 @@ namespace Callemex
         ///     Gets an instance of <see cref="IQueryable{IListItem}" /> containing a list of the authors in the database.
         /// </summary>
         /// <remarks>
-        ///     This does not apply the defect for MD47056.  The PINFO versions of the database are not accommodated.
+        ///     The PINFO versions of the database are not accommodated.
         /// </remarks>
         IQueryable<CallemexListItem> AuthorList { get; }
 
