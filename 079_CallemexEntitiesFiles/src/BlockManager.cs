@@ -173,7 +173,7 @@ namespace Callemex.Entities.Files
         {
             //the file cannot hold more block headers than fit in its length
             long maxHeaderCount = (long)(FileSize / (ulong)BlockHeader.BlockHeaderLength);
-            long headerCapacity = Math.Min((long)Math.Max(SuperBlock.BlockHeaderCount, 0), maxHeaderCount);
+            long headerCapacity = Math.Min(Math.Max(SuperBlock.BlockHeaderCount, 0), maxHeaderCount);
             // Twice the count plus 10 leaves room for a free gap between each pair of used blocks
             // and some growth.
             BlockHeaderArray = new BlockHeader[(headerCapacity * 2) + 10];
@@ -700,7 +700,7 @@ namespace Callemex.Entities.Files
             {
                 // FreeBlockHeaderCount is raised after the index is taken, so the new entry goes
                 // just past the current last one.
-                int iTmp = (int)this.BlockHeaderCount + this.FreeBlockHeaderCount++;
+                int iTmp = this.BlockHeaderCount + this.FreeBlockHeaderCount++;
                 AddToBlockHeaderArray(iTmp, new BlockHeader(BlockManager.GetAddress(blockHeader.HighOffset, blockHeader.LowOffset) + blockHeader.Length, (uint)delta));
             }
             return true;

@@ -243,7 +243,7 @@ namespace Callemex.Entities.Files
             }
 
             // This assumes column-major order: with 10 rows, index 23 is column 2.
-            return totalIndex / (int)Header.RowCount;
+            return totalIndex / Header.RowCount;
         }
         
         /// <summary>
@@ -259,7 +259,7 @@ namespace Callemex.Entities.Files
             }
 
             // With 10 rows, index 23 is row 3.
-            return totalIndex % (int)Header.RowCount;
+            return totalIndex % Header.RowCount;
         }
 
         /// <summary>
