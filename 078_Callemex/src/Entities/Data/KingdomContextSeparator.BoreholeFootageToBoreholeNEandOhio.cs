@@ -140,7 +140,7 @@ namespace Callemex.Entities.Data
                     }
                     // The Id is copied back after any new location gets its Id from SetNextID
                     // above.
-                    entity.WellLocationId = cbmBorehole.WellLocationId = (int?)map_object.Id;
+                    entity.WellLocationId = cbmBorehole.WellLocationId = map_object.Id;
                 }
                 context.InternalApplyChanges(cbmBorehole);
             }
@@ -271,7 +271,7 @@ namespace Callemex.Entities.Data
                     // The borehole Id is assigned again after ApplyChanges; at this point both
                     // branches have already set it, so the value stays the same.
                     map_object.BoreholeId = entity.BoreholeId;
-                    entity.WellLocationId = cbmBorehole.WellLocationId = (int?)map_object.Id;
+                    entity.WellLocationId = cbmBorehole.WellLocationId = map_object.Id;
                 }
                 context.InternalApplyChanges(cbmBorehole);
             }
@@ -436,7 +436,7 @@ namespace Callemex.Entities.Data
                 // The trace value is the reciprocal of the annotation increment, for example an
                 // increment of 4 gives 0.25. A null increment gives null, and an increment of 0
                 // gives infinity from the double division.
-                temp1.RegularTracePoint1 = entity.TraceAnnotInc == null ? (double?)null : 1 / (double)entity.TraceAnnotInc;
+                temp1.RegularTracePoint1 = entity.TraceAnnotInc == null ? null : 1 / (double)entity.TraceAnnotInc;
             }
             else
             {

@@ -80,7 +80,7 @@ namespace Callemex.Entities.Data
                     // The state entries are filtered to AbsObjHeader, and the rest drop out as
                     // null. Grouping by (ParentId, AuthorId) lets the matching group be picked by
                     // key.
-                    var lookup = ((IObjectContext)context.Context).GetObjectStateEntries(System.Data.EntityState.Added | System.Data.EntityState.Modified)
+                    var lookup = context.Context.GetObjectStateEntries(System.Data.EntityState.Added | System.Data.EntityState.Modified)
                         .Select(b => b as AbsObjHeader)
                         .Where(b => b.IsNotNull())
                         .ToLookup(b => new Tuple<int, int>(b.ParentId, b.AuthorId));

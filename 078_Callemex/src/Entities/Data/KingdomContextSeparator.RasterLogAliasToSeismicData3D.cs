@@ -239,7 +239,7 @@ namespace Callemex.Entities.Data
                 entity.SaveSeismicToDisk();
 
                 //Finish Updating new Entities
-                baseEntity.VolumeTypeInt = (int) entity.VolumeType;
+                baseEntity.VolumeTypeInt = entity.VolumeType;
                 baseEntity.PathLocator = entity.PathLocator;
                 seismicData2.StorageFormat = entity.StorageFormat;
                 seismicData2.NumOfSamplesLoaded = entity.NumOfSamplesLoaded;

@@ -96,7 +96,7 @@ namespace Callemex.Entities.Data
             // Only records whose change tracker holds an original StateId are checked. A null or
             // zero StateId is never looked up, and records that already carry a State object are
             // trusted as given.
-            var entitiesWithReferenceData = entities.Where(e => e.IsEntityValid).Where(e => e.State == null && e.StateId.IsNotNull() && e.StateId > 0 && ((Dictionary<string, object>)e.ChangeTracker.OriginalValues).ContainsKey("StateId"));
+            var entitiesWithReferenceData = entities.Where(e => e.IsEntityValid).Where(e => e.State == null && e.StateId.IsNotNull() && e.StateId > 0 && e.ChangeTracker.OriginalValues.ContainsKey("StateId"));
 
             // In unit test mode the filter is built but never enumerated, so no database query
             // runs.
@@ -131,7 +131,7 @@ namespace Callemex.Entities.Data
         {
             // The same rule as for StateId applies to CountyId. It needs a positive id, no County
             // object and an original value recorded by the tracker.
-            var entitiesWithReferenceData = entities.Where(e => e.IsEntityValid).Where(e => e.County == null && e.CountyId.IsNotNull() && e.CountyId > 0 && ((Dictionary<string, object>)e.ChangeTracker.OriginalValues).ContainsKey("CountyId"));
+            var entitiesWithReferenceData = entities.Where(e => e.IsEntityValid).Where(e => e.County == null && e.CountyId.IsNotNull() && e.CountyId > 0 && e.ChangeTracker.OriginalValues.ContainsKey("CountyId"));
 
             if (context.Context.UnitTestMode == false)
             {

@@ -46,7 +46,7 @@ namespace Callemex.Entities.Data
                 catch (Exception ex)
                 {
                     // Send it to the error event. Client is responsible for throwing if they need to (or not).
-                    ValidationErrorHandler((CallemexEntity)entity, ex);
+                    ValidationErrorHandler(entity, ex);
                 }
 
             }
@@ -117,7 +117,7 @@ namespace Callemex.Entities.Data
                     {
                         // The message names the entity type and the property. It is formatted with
                         // CurrentCulture.
-                        ValidationErrorHandler((CallemexEntity)entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompletionSqueeze).Name, "FormationNameId")));
+                        ValidationErrorHandler(entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompletionSqueeze).Name, "FormationNameId")));
                     }
                 }
             }
@@ -159,7 +159,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!databaseOids.Contains(entity.SqueezeTypeId.Value))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompletionSqueeze).Name, "SqueezeTypeId")));
+                        ValidationErrorHandler(entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompletionSqueeze).Name, "SqueezeTypeId")));
                     }
                 }
             }
@@ -192,7 +192,7 @@ namespace Callemex.Entities.Data
             {
                 // This message uses CurrentUICulture, while the reference-Id messages use
                 // CurrentCulture.
-                ValidationErrorHandler((CallemexEntity)entity, new Callemex.Exceptions.MissingParentException(string.Format(System.Globalization.CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, typeof(Borehole).Name, typeof(CompletionSqueeze).Name)));
+                ValidationErrorHandler(entity, new Callemex.Exceptions.MissingParentException(string.Format(System.Globalization.CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, typeof(Borehole).Name, typeof(CompletionSqueeze).Name)));
             }
 
 
@@ -229,7 +229,7 @@ namespace Callemex.Entities.Data
                     // missing its parent.
                     if (!databaseOids.Contains(entity.BoreholeId))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity, new Callemex.Exceptions.MissingParentException(string.Format(System.Globalization.CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, typeof(Borehole).Name, typeof(CompletionSqueeze).Name)));
+                        ValidationErrorHandler(entity, new Callemex.Exceptions.MissingParentException(string.Format(System.Globalization.CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, typeof(Borehole).Name, typeof(CompletionSqueeze).Name)));
                     }
                 }
             }
@@ -266,7 +266,7 @@ namespace Callemex.Entities.Data
                 catch (Exception ex)
                 {
                     // Send it to the error event. Client is responsible for throwing if they need to (or not).
-                    ValidationErrorHandler((CallemexEntity)entity, ex);
+                    ValidationErrorHandler(entity, ex);
                 }
 
             }
@@ -330,7 +330,7 @@ namespace Callemex.Entities.Data
                     // Every record with an unknown Id is reported on its own.
                     if (!databaseOids.Contains(entity.TreatmentTypeId.Value))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompletionTreatment).Name, "TreatmentTypeId")));
+                        ValidationErrorHandler(entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompletionTreatment).Name, "TreatmentTypeId")));
                     }
                 }
             }
@@ -365,7 +365,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!databaseOids.Contains(entity.TreatmentFluidTypeId.Value))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompletionTreatment).Name, "TreatmentFluidTypeId")));
+                        ValidationErrorHandler(entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompletionTreatment).Name, "TreatmentFluidTypeId")));
                     }
                 }
             }
@@ -400,7 +400,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!databaseOids.Contains(entity.TreatmentStatusId.Value))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompletionTreatment).Name, "TreatmentStatusId")));
+                        ValidationErrorHandler(entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompletionTreatment).Name, "TreatmentStatusId")));
                     }
                 }
             }
@@ -435,7 +435,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!databaseOids.Contains(entity.ProppantTypeId.Value))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompletionTreatment).Name, "ProppantTypeId")));
+                        ValidationErrorHandler(entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompletionTreatment).Name, "ProppantTypeId")));
                     }
                 }
             }
@@ -461,7 +461,7 @@ namespace Callemex.Entities.Data
 
             foreach (var entity in entitiesWithoutParent)
             {
-                ValidationErrorHandler((CallemexEntity)entity, new Callemex.Exceptions.MissingParentException(string.Format(System.Globalization.CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, typeof(CompletionHeader).Name, typeof(CompletionTreatment).Name)));
+                ValidationErrorHandler(entity, new Callemex.Exceptions.MissingParentException(string.Format(System.Globalization.CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, typeof(CompletionHeader).Name, typeof(CompletionTreatment).Name)));
             }
 
 
@@ -489,7 +489,7 @@ namespace Callemex.Entities.Data
                     // Reports any CompletionHeaderId that has no row in CompletionHeaderSet.
                     if (!databaseOids.Contains(entity.CompletionHeaderId))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity, new Callemex.Exceptions.MissingParentException(string.Format(System.Globalization.CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, typeof(CompletionHeader).Name, typeof(CompletionTreatment).Name)));
+                        ValidationErrorHandler(entity, new Callemex.Exceptions.MissingParentException(string.Format(System.Globalization.CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, typeof(CompletionHeader).Name, typeof(CompletionTreatment).Name)));
                     }
                 }
             }
@@ -521,7 +521,7 @@ namespace Callemex.Entities.Data
                 catch (Exception ex)
                 {
                     // Send it to the error event. Client is responsible for throwing if they need to (or not).
-                    ValidationErrorHandler((CallemexEntity)entity, ex);
+                    ValidationErrorHandler(entity, ex);
                 }
 
             }
@@ -545,7 +545,7 @@ namespace Callemex.Entities.Data
 
             foreach (var entity in entitiesWithoutParent)
             {
-                ValidationErrorHandler((CallemexEntity)entity, new Callemex.Exceptions.MissingParentException(string.Format(System.Globalization.CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, typeof(Borehole).Name, typeof(CompletionTubing).Name)));
+                ValidationErrorHandler(entity, new Callemex.Exceptions.MissingParentException(string.Format(System.Globalization.CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, typeof(Borehole).Name, typeof(CompletionTubing).Name)));
             }
 
 
@@ -573,7 +573,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!databaseOids.Contains(entity.BoreholeId))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity, new Callemex.Exceptions.MissingParentException(string.Format(System.Globalization.CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, typeof(Borehole).Name, typeof(CompletionTubing).Name)));
+                        ValidationErrorHandler(entity, new Callemex.Exceptions.MissingParentException(string.Format(System.Globalization.CultureInfo.CurrentUICulture, Properties.Resources.MissingParentEntity, typeof(Borehole).Name, typeof(CompletionTubing).Name)));
                     }
                 }
             }
@@ -610,7 +610,7 @@ namespace Callemex.Entities.Data
                 catch (Exception ex)
                 {
                     // Send it to the error event. Client is responsible for throwing if they need to (or not).
-                    ValidationErrorHandler((CallemexEntity)entity, ex);
+                    ValidationErrorHandler(entity, ex);
                 }
 
             }
@@ -664,7 +664,7 @@ namespace Callemex.Entities.Data
                     // Each record whose SymbolId is absent is reported separately.
                     if (!databaseOids.Contains(entity.SymbolId.Value))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompositeLogAttribute).Name, "SymbolId")));
+                        ValidationErrorHandler(entity, new System.IO.InvalidDataException(string.Format(System.Globalization.CultureInfo.CurrentCulture, Properties.Resources.ReferenceIdInvalid, typeof(CompositeLogAttribute).Name, "SymbolId")));
                     }
                 }
             }

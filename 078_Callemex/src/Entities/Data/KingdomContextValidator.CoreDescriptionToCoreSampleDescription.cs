@@ -144,7 +144,7 @@ namespace Callemex.Entities.Data
                 // the set is still checked.
                 try
                 {
-                    VerifyDatabaseIntegrityAuto(context, (SharedNameBase)entity);
+                    VerifyDatabaseIntegrityAuto(context, entity);
                 }
                 catch (Exception ex)
                 {

@@ -162,7 +162,7 @@ namespace Callemex.Entities.Data
             {
                 // ToList takes the distinct parent ids once, so the query receives a fixed list.
                 // The report loop below still enumerates the deferred filter again.
-                var parentIds = entitiesWithParents.Select(e => (int)e.CoreSampleAnalysisId).Distinct().ToList();
+                var parentIds = entitiesWithParents.Select(e => e.CoreSampleAnalysisId).Distinct().ToList();
                 var foundDbIds = context.CoreSampleAnalysisSet.LoadDatabaseIdsFromGivenIds(parentIds);
                 foreach (var entity in entitiesWithParents)
                 {
@@ -170,7 +170,7 @@ namespace Callemex.Entities.Data
                     // MissingParentException, not the InvalidDataException used for lookup
                     // references. Callers can tell a broken parent from a broken reference by the
                     // exception type.
-                    if (!foundDbIds.Contains((int)entity.CoreSampleAnalysisId))
+                    if (!foundDbIds.Contains(entity.CoreSampleAnalysisId))
                             ValidationErrorHandler(entity,
                                 new Callemex.Exceptions.MissingParentException(
                                     String.Format(CultureInfo.CurrentUICulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "CoreSampleAnalysis",
@@ -417,13 +417,13 @@ namespace Callemex.Entities.Data
             if (entitiesWithParents.Any())
             {
                 // Each distinct DatumShiftId is sent once, taken into a list before the query.
-                var parentIds = entitiesWithParents.Select(e => (int)e.DatumShiftId).Distinct().ToList();
+                var parentIds = entitiesWithParents.Select(e => e.DatumShiftId).Distinct().ToList();
                 var foundDbIds = context.DatumShiftSet.LoadDatabaseIdsFromGivenIds(parentIds);
                 foreach (var entity in entitiesWithParents)
                 {
                     // Each detail whose DatumShiftId is absent from the result is reported as a
                     // missing parent.
-                    if (!foundDbIds.Contains((int)entity.DatumShiftId))
+                    if (!foundDbIds.Contains(entity.DatumShiftId))
                             ValidationErrorHandler(entity,
                                 new Callemex.Exceptions.MissingParentException(
                                     String.Format(CultureInfo.CurrentUICulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "DatumShift",
@@ -512,13 +512,13 @@ namespace Callemex.Entities.Data
             if (entitiesWithParents.Any())
             {
                 // Distinct BoreholeIds are taken into a list before the lookup in the BoreholeSet.
-                var parentIds = entitiesWithParents.Select(e => (int)e.BoreholeId).Distinct().ToList();
+                var parentIds = entitiesWithParents.Select(e => e.BoreholeId).Distinct().ToList();
                 var foundDbIds = context.BoreholeSet.LoadDatabaseIdsFromGivenIds(parentIds);
                 foreach (var entity in entitiesWithParents)
                 {
                     // A survey whose BoreholeId was not found is reported as having a missing
                     // parent.
-                    if (!foundDbIds.Contains((int)entity.BoreholeId))
+                    if (!foundDbIds.Contains(entity.BoreholeId))
                             ValidationErrorHandler(entity,
                                 new Callemex.Exceptions.MissingParentException(
                                     String.Format(CultureInfo.CurrentUICulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "Borehole",
@@ -628,13 +628,13 @@ namespace Callemex.Entities.Data
             if (entitiesWithParents.Any())
             {
                 // Distinct IntervalRuleGroupIds go to the IntervalRuleGroupSet once each.
-                var parentIds = entitiesWithParents.Select(e => (int)e.IntervalRuleGroupId).Distinct().ToList();
+                var parentIds = entitiesWithParents.Select(e => e.IntervalRuleGroupId).Distinct().ToList();
                 var foundDbIds = context.IntervalRuleGroupSet.LoadDatabaseIdsFromGivenIds(parentIds);
                 foreach (var entity in entitiesWithParents)
                 {
                     // A display attribute whose IntervalRuleGroupId is not in the database gets a
                     // MissingParentException.
-                    if (!foundDbIds.Contains((int)entity.IntervalRuleGroupId))
+                    if (!foundDbIds.Contains(entity.IntervalRuleGroupId))
                             ValidationErrorHandler(entity,
                                 new Callemex.Exceptions.MissingParentException(
                                     String.Format(CultureInfo.CurrentUICulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "IntervalRuleGroup",
@@ -704,12 +704,12 @@ namespace Callemex.Entities.Data
             {
                 // Distinct IntervalAttributeIds are looked up once each in the
                 // IntervalAttributeSet.
-                var parentIds = entitiesWithParents.Select(e => (int)e.IntervalAttributeId).Distinct().ToList();
+                var parentIds = entitiesWithParents.Select(e => e.IntervalAttributeId).Distinct().ToList();
                 var foundDbIds = context.IntervalAttributeSet.LoadDatabaseIdsFromGivenIds(parentIds);
                 foreach (var entity in entitiesWithParents)
                 {
                     // Each display attribute with an unmatched IntervalAttributeId is reported.
-                    if (!foundDbIds.Contains((int)entity.IntervalAttributeId))
+                    if (!foundDbIds.Contains(entity.IntervalAttributeId))
                             ValidationErrorHandler(entity,
                                 new Callemex.Exceptions.MissingParentException(
                                     String.Format(CultureInfo.CurrentUICulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "IntervalAttribute",

@@ -16,7 +16,7 @@ namespace Callemex.Entities.Data
                 SeismicType sameNameType = context.SeismicTypeSet.Where(s => s.Name == entity.Name).FirstOrDefault();
                 
                 if (sameNameType.IsNotNull() && entity.ZType != sameNameType.ZType)
-                    throw new System.ArgumentException(string.Format(Callemex.Properties.Resources.SeismicTypeAlreadyDefined, (object)entity.Name, (object)((ZDomainType)sameNameType.ZType).ToString()));
+                    throw new System.ArgumentException(string.Format(Callemex.Properties.Resources.SeismicTypeAlreadyDefined, entity.Name, ((ZDomainType)sameNameType.ZType).ToString()));
             }
         }
 

@@ -34,7 +34,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!existingIds.Contains(entity.BoreholeId))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity,
+                        ValidationErrorHandler(entity,
                             new MissingParentException(string.Format(
                                 System.Globalization.CultureInfo.CurrentUICulture,
                                 Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "Borehole", "PickedInterval")));
@@ -49,11 +49,11 @@ namespace Callemex.Entities.Data
             // PickedIntervalName object nor a positive id. Both an id of zero and a negative id
             // count as having no parent.
             foreach (PickedInterval entity in entities
-                .Where(e => ((CallemexObjectWithChangeTracker)e).IsEntityValid)
-                .Where(e => e.PickedIntervalName == null && ((CallemexObjectWithChangeTracker)e).ChangeTracker.State != ObjectState.Deleted
+                .Where(e => e.IsEntityValid)
+                .Where(e => e.PickedIntervalName == null && e.ChangeTracker.State != ObjectState.Deleted
                          && !(e.PickedIntervalNameId > 0)))
             {
-                ValidationErrorHandler((CallemexEntity)entity,
+                ValidationErrorHandler(entity,
                     new MissingParentException(string.Format(
                         System.Globalization.CultureInfo.CurrentUICulture,
                         Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "PickedIntervalName", "PickedInterval")));
@@ -66,8 +66,8 @@ namespace Callemex.Entities.Data
                 // without a PickedIntervalName object is checked against the database by its id,
                 // including those already reported above.
                 IEnumerable<PickedInterval> entitiesWithParents = entities
-                .Where(e => ((CallemexObjectWithChangeTracker)e).IsEntityValid)
-                .Where(e => e.PickedIntervalName == null && !(((CallemexObjectWithChangeTracker)e).ChangeTracker.State == ObjectState.Deleted));
+                .Where(e => e.IsEntityValid)
+                .Where(e => e.PickedIntervalName == null && !(e.ChangeTracker.State == ObjectState.Deleted));
                 ValidatePickedIntervalNameExistence(context, entitiesWithParents);
             }
         }
@@ -83,7 +83,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!existingIds.Contains(entity.PickedIntervalNameId))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity,
+                        ValidationErrorHandler(entity,
                             new MissingParentException(string.Format(
                                 System.Globalization.CultureInfo.CurrentUICulture,
                                 Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "PickedIntervalName", "PickedInterval")));
@@ -110,7 +110,7 @@ namespace Callemex.Entities.Data
                 }
                 catch (Exception ex)
                 {
-                    ValidationErrorHandler((CallemexEntity)entity, ex);
+                    ValidationErrorHandler(entity, ex);
                 }
             }
         }
@@ -129,7 +129,7 @@ namespace Callemex.Entities.Data
                 }
                 catch (Exception ex)
                 {
-                    ValidationErrorHandler((CallemexEntity)entity, ex);
+                    ValidationErrorHandler(entity, ex);
                 }
             }
         }
@@ -149,11 +149,11 @@ namespace Callemex.Entities.Data
         internal static void ValidateParentControlPointSet3D(KingdomContextWrapped context, IEnumerable<PointSetAttributes> entities)
         {
             foreach (PointSetAttributes entity in entities
-                .Where(e => ((CallemexObjectWithChangeTracker)e).IsEntityValid)
-                .Where(e => e.ControlPointSet3D == null && ((CallemexObjectWithChangeTracker)e).ChangeTracker.State != ObjectState.Deleted
+                .Where(e => e.IsEntityValid)
+                .Where(e => e.ControlPointSet3D == null && e.ChangeTracker.State != ObjectState.Deleted
                          && !(e.ControlPointSet3DId > 0)))
             {
-                ValidationErrorHandler((CallemexEntity)entity,
+                ValidationErrorHandler(entity,
                     new MissingParentException(string.Format(
                         System.Globalization.CultureInfo.CurrentUICulture,
                         Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "ControlPointSet3D", "PointSetAttributes")));
@@ -161,8 +161,8 @@ namespace Callemex.Entities.Data
             if (!context.Context.UnitTestMode)
             {
                 IEnumerable<PointSetAttributes> entitiesWithParents = entities
-                .Where(e => ((CallemexObjectWithChangeTracker)e).IsEntityValid)
-                .Where(e => e.ControlPointSet3D == null && !(((CallemexObjectWithChangeTracker)e).ChangeTracker.State == ObjectState.Deleted));
+                .Where(e => e.IsEntityValid)
+                .Where(e => e.ControlPointSet3D == null && !(e.ChangeTracker.State == ObjectState.Deleted));
                 ValidateControlPointSet3DExistence(context, entitiesWithParents);
             }
         }
@@ -179,7 +179,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!existingIds.Contains(entity.ControlPointSet3DId))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity,
+                        ValidationErrorHandler(entity,
                             new MissingParentException(string.Format(
                                 System.Globalization.CultureInfo.CurrentUICulture,
                                 Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "ControlPointSet3D", "PointSetAttributes")));
@@ -199,7 +199,7 @@ namespace Callemex.Entities.Data
                 }
                 catch (Exception ex)
                 {
-                    ValidationErrorHandler((CallemexEntity)entity, ex);
+                    ValidationErrorHandler(entity, ex);
                 }
             }
         }
@@ -217,7 +217,7 @@ namespace Callemex.Entities.Data
                 }
                 catch (Exception ex)
                 {
-                    ValidationErrorHandler((CallemexEntity)entity, ex);
+                    ValidationErrorHandler(entity, ex);
                 }
             }
         }
@@ -237,10 +237,10 @@ namespace Callemex.Entities.Data
             // An entity with a loaded OperatorName object or a null or zero id is never checked
             // here.
             IEnumerable<ProducingField> entitiesWithExistingParentEntity = entities
-                .Where(e => ((CallemexObjectWithChangeTracker)e).IsEntityValid)
+                .Where(e => e.IsEntityValid)
                 .Where(e => e.OperatorName.IsNull() && e.OperatorNameId.IsNotNull() &&
                     e.OperatorNameId > 0 &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.OriginalValues.ContainsKey("OperatorNameId"));
+                    e.ChangeTracker.OriginalValues.ContainsKey("OperatorNameId"));
 
             // The OperatorName lookup is skipped in unit-test mode, so no reference error is
             // raised there.
@@ -268,7 +268,7 @@ namespace Callemex.Entities.Data
                     {
                         // Invalid reference ids are formatted with CurrentCulture, while missing
                         // parents use CurrentUICulture.
-                        ValidationErrorHandler((CallemexEntity)entity,
+                        ValidationErrorHandler(entity,
                             new InvalidDataException(string.Format(
                                 System.Globalization.CultureInfo.CurrentCulture,
                                 Callemex.Entities.Data.Properties.Resources.ReferenceIdInvalid, "ProducingField", "OperatorNameId")));
@@ -282,10 +282,10 @@ namespace Callemex.Entities.Data
             // BasinNameId is checked only when BasinName is absent, the id is positive, and an
             // original value for BasinNameId is tracked.
             IEnumerable<ProducingField> entitiesWithExistingParentEntity = entities
-                .Where(e => ((CallemexObjectWithChangeTracker)e).IsEntityValid)
+                .Where(e => e.IsEntityValid)
                 .Where(e => e.BasinName.IsNull() && e.BasinNameId.IsNotNull() &&
                     e.BasinNameId > 0 &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.OriginalValues.ContainsKey("BasinNameId"));
+                    e.ChangeTracker.OriginalValues.ContainsKey("BasinNameId"));
 
             if (!context.Context.UnitTestMode)
             {
@@ -305,7 +305,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!existingIds.Contains(entity.BasinNameId.Value))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity,
+                        ValidationErrorHandler(entity,
                             new InvalidDataException(string.Format(
                                 System.Globalization.CultureInfo.CurrentCulture,
                                 Callemex.Entities.Data.Properties.Resources.ReferenceIdInvalid, "ProducingField", "BasinNameId")));
@@ -319,10 +319,10 @@ namespace Callemex.Entities.Data
             // GeopoliticalNameId is checked only when GeopoliticalName is absent, the id is
             // positive, and an original value for GeopoliticalNameId is tracked.
             IEnumerable<ProducingField> entitiesWithExistingParentEntity = entities
-                .Where(e => ((CallemexObjectWithChangeTracker)e).IsEntityValid)
+                .Where(e => e.IsEntityValid)
                 .Where(e => e.GeopoliticalName.IsNull() && e.GeopoliticalNameId.IsNotNull() &&
                     e.GeopoliticalNameId > 0 &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.OriginalValues.ContainsKey("GeopoliticalNameId"));
+                    e.ChangeTracker.OriginalValues.ContainsKey("GeopoliticalNameId"));
 
             if (!context.Context.UnitTestMode)
             {
@@ -341,7 +341,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!existingIds.Contains(entity.GeopoliticalNameId.Value))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity,
+                        ValidationErrorHandler(entity,
                             new InvalidDataException(string.Format(
                                 System.Globalization.CultureInfo.CurrentCulture,
                                 Callemex.Entities.Data.Properties.Resources.ReferenceIdInvalid, "ProducingField", "GeopoliticalNameId")));
@@ -362,7 +362,7 @@ namespace Callemex.Entities.Data
                 }
                 catch (Exception ex)
                 {
-                    ValidationErrorHandler((CallemexEntity)entity, ex);
+                    ValidationErrorHandler(entity, ex);
                 }
             }
         }
@@ -376,11 +376,11 @@ namespace Callemex.Entities.Data
                 {
                     // The cast to SharedNameBase picks the integrity-check overload for that base
                     // type.
-                    VerifyDatabaseIntegrityAuto(context, (SharedNameBase)entity);
+                    VerifyDatabaseIntegrityAuto(context, entity);
                 }
                 catch (Exception ex)
                 {
-                    ValidationErrorHandler((CallemexEntity)entity, ex);
+                    ValidationErrorHandler(entity, ex);
                 }
             }
         }
@@ -403,7 +403,7 @@ namespace Callemex.Entities.Data
                 }
                 catch (Exception ex)
                 {
-                    ValidationErrorHandler((CallemexEntity)entity, ex);
+                    ValidationErrorHandler(entity, ex);
                 }
             }
         }
@@ -421,10 +421,10 @@ namespace Callemex.Entities.Data
             // SourceId is checked only when Source is absent, the id is positive, and an original
             // value for SourceId is tracked.
             IEnumerable<ProductionCumulativeCustomized> entitiesWithExistingParentEntity = entities
-                .Where(e => ((CallemexObjectWithChangeTracker)e).IsEntityValid)
+                .Where(e => e.IsEntityValid)
                 .Where(e => e.Source.IsNull() && e.SourceId.IsNotNull() &&
                     e.SourceId > 0 &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.OriginalValues.ContainsKey("SourceId"));
+                    e.ChangeTracker.OriginalValues.ContainsKey("SourceId"));
 
             if (!context.Context.UnitTestMode)
             {
@@ -444,7 +444,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!existingIds.Contains(entity.SourceId.Value))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity,
+                        ValidationErrorHandler(entity,
                             new InvalidDataException(string.Format(
                                 System.Globalization.CultureInfo.CurrentCulture,
                                 Callemex.Entities.Data.Properties.Resources.ReferenceIdInvalid, "ProductionCumulativeCustomized", "SourceId")));
@@ -458,10 +458,10 @@ namespace Callemex.Entities.Data
             // ProducingReservoirId is checked only when ProducingReservoir is absent, the id is
             // positive, and an original value for ProducingReservoirId is tracked.
             IEnumerable<ProductionCumulativeCustomized> entitiesWithExistingParentEntity = entities
-                .Where(e => ((CallemexObjectWithChangeTracker)e).IsEntityValid)
+                .Where(e => e.IsEntityValid)
                 .Where(e => e.ProducingReservoir.IsNull() && e.ProducingReservoirId.IsNotNull() &&
                     e.ProducingReservoirId > 0 &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.OriginalValues.ContainsKey("ProducingReservoirId"));
+                    e.ChangeTracker.OriginalValues.ContainsKey("ProducingReservoirId"));
 
             if (!context.Context.UnitTestMode)
             {
@@ -480,7 +480,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!existingIds.Contains(entity.ProducingReservoirId.Value))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity,
+                        ValidationErrorHandler(entity,
                             new InvalidDataException(string.Format(
                                 System.Globalization.CultureInfo.CurrentCulture,
                                 Callemex.Entities.Data.Properties.Resources.ReferenceIdInvalid, "ProductionCumulativeCustomized", "ProducingReservoirId")));
@@ -494,10 +494,10 @@ namespace Callemex.Entities.Data
             // FormationNameId is checked only when FormationName is absent, the id is positive,
             // and an original value for FormationNameId is tracked.
             IEnumerable<ProductionCumulativeCustomized> entitiesWithExistingParentEntity = entities
-                .Where(e => ((CallemexObjectWithChangeTracker)e).IsEntityValid)
+                .Where(e => e.IsEntityValid)
                 .Where(e => e.FormationName.IsNull() && e.FormationNameId.IsNotNull() &&
                     e.FormationNameId > 0 &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.OriginalValues.ContainsKey("FormationNameId"));
+                    e.ChangeTracker.OriginalValues.ContainsKey("FormationNameId"));
 
             if (!context.Context.UnitTestMode)
             {
@@ -515,7 +515,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!existingIds.Contains(entity.FormationNameId.Value))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity,
+                        ValidationErrorHandler(entity,
                             new InvalidDataException(string.Format(
                                 System.Globalization.CultureInfo.CurrentCulture,
                                 Callemex.Entities.Data.Properties.Resources.ReferenceIdInvalid, "ProductionCumulativeCustomized", "FormationNameId")));
@@ -539,11 +539,11 @@ namespace Callemex.Entities.Data
             // Reports each valid, non-deleted entity with no Borehole object and no positive
             // BoreholeId.
             foreach (ProductionCumulativeCustomized entity in entities
-                .Where(e => ((CallemexObjectWithChangeTracker)e).IsEntityValid)
-                .Where(e => e.Borehole == null && ((CallemexObjectWithChangeTracker)e).ChangeTracker.State != ObjectState.Deleted
+                .Where(e => e.IsEntityValid)
+                .Where(e => e.Borehole == null && e.ChangeTracker.State != ObjectState.Deleted
                          && !(e.BoreholeId > 0)))
             {
-                ValidationErrorHandler((CallemexEntity)entity,
+                ValidationErrorHandler(entity,
                     new MissingParentException(string.Format(
                         System.Globalization.CultureInfo.CurrentUICulture,
                         Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "Borehole", "ProductionCumulativeCustomized")));
@@ -553,8 +553,8 @@ namespace Callemex.Entities.Data
                 // All valid, non-deleted entities without a Borehole object are checked against
                 // the database by BoreholeId, whatever its value.
                 IEnumerable<ProductionCumulativeCustomized> entitiesWithParents = entities
-                .Where(e => ((CallemexObjectWithChangeTracker)e).IsEntityValid)
-                .Where(e => e.Borehole == null && !(((CallemexObjectWithChangeTracker)e).ChangeTracker.State == ObjectState.Deleted));
+                .Where(e => e.IsEntityValid)
+                .Where(e => e.Borehole == null && !(e.ChangeTracker.State == ObjectState.Deleted));
                 ValidateBoreholeExistence(context, entitiesWithParents);
             }
         }
@@ -571,7 +571,7 @@ namespace Callemex.Entities.Data
                 {
                     if (!existingIds.Contains(entity.BoreholeId))
                     {
-                        ValidationErrorHandler((CallemexEntity)entity,
+                        ValidationErrorHandler(entity,
                             new MissingParentException(string.Format(
                                 System.Globalization.CultureInfo.CurrentUICulture,
                                 Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "Borehole", "ProductionCumulativeCustomized")));

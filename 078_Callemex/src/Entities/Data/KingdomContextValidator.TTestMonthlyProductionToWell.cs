@@ -332,7 +332,7 @@ namespace Callemex.Entities.Data
             IEnumerable<TubingEquipment> items = entities
                 .Where(e => e.IsEntityValid)
                 .Where(e => e.Borehole == null &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.State != ObjectState.Deleted &&
+                    e.ChangeTracker.State != ObjectState.Deleted &&
                     e.BoreholeId <= 0);
 
             foreach (TubingEquipment entity in items)
@@ -355,7 +355,7 @@ namespace Callemex.Entities.Data
             IEnumerable<TubingEquipment> entitiesToCheckDB = entities
                 .Where(e => e.IsEntityValid)
                 .Where(e => e.Borehole == null &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.State != ObjectState.Deleted);
+                    e.ChangeTracker.State != ObjectState.Deleted);
 
             #endregion
 
@@ -865,7 +865,7 @@ namespace Callemex.Entities.Data
             IEnumerable<VolumeLayer> items = entities
                 .Where(e => e.IsEntityValid)
                 .Where(e => e.Volume == null &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.State != ObjectState.Deleted &&
+                    e.ChangeTracker.State != ObjectState.Deleted &&
                     e.VolumeId <= 0);
 
             foreach (VolumeLayer entity in items)
@@ -886,7 +886,7 @@ namespace Callemex.Entities.Data
             IEnumerable<VolumeLayer> entitiesToCheckDB = entities
                 .Where(e => e.IsEntityValid)
                 .Where(e => e.Volume == null &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.State != ObjectState.Deleted);
+                    e.ChangeTracker.State != ObjectState.Deleted);
 
             #endregion
 
@@ -996,7 +996,7 @@ namespace Callemex.Entities.Data
             IEnumerable<VolumeLayerProperty> items = entities
                 .Where(e => e.IsEntityValid)
                 .Where(e => e.Layer == null &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.State != ObjectState.Deleted &&
+                    e.ChangeTracker.State != ObjectState.Deleted &&
                     e.LayerId <= 0);
 
             foreach (VolumeLayerProperty entity in items)
@@ -1017,7 +1017,7 @@ namespace Callemex.Entities.Data
             IEnumerable<VolumeLayerProperty> entitiesToCheckDB = entities
                 .Where(e => e.IsEntityValid)
                 .Where(e => e.Layer == null &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.State != ObjectState.Deleted);
+                    e.ChangeTracker.State != ObjectState.Deleted);
 
             #endregion
 
@@ -1124,7 +1124,7 @@ namespace Callemex.Entities.Data
             IEnumerable<VolumeLayerResult> items = entities
                 .Where(e => e.IsEntityValid)
                 .Where(e => e.Layer == null &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.State != ObjectState.Deleted &&
+                    e.ChangeTracker.State != ObjectState.Deleted &&
                     e.LayerId <= 0);
 
             foreach (VolumeLayerResult entity in items)
@@ -1145,7 +1145,7 @@ namespace Callemex.Entities.Data
             IEnumerable<VolumeLayerResult> entitiesToCheckDB = entities
                 .Where(e => e.IsEntityValid)
                 .Where(e => e.Layer == null &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.State != ObjectState.Deleted);
+                    e.ChangeTracker.State != ObjectState.Deleted);
 
             #endregion
 
@@ -1251,7 +1251,7 @@ namespace Callemex.Entities.Data
             IEnumerable<VolumePolygon> items = entities
                 .Where(e => e.IsEntityValid)
                 .Where(e => e.Volume == null &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.State != ObjectState.Deleted &&
+                    e.ChangeTracker.State != ObjectState.Deleted &&
                     e.VolumeId <= 0);
 
             foreach (VolumePolygon entity in items)
@@ -1272,7 +1272,7 @@ namespace Callemex.Entities.Data
             IEnumerable<VolumePolygon> entitiesToCheckDB = entities
                 .Where(e => e.IsEntityValid)
                 .Where(e => e.Volume == null &&
-                    ((CallemexObjectWithChangeTracker)e).ChangeTracker.State != ObjectState.Deleted);
+                    e.ChangeTracker.State != ObjectState.Deleted);
 
             #endregion
 

@@ -276,7 +276,7 @@ namespace Callemex.Entities.Data {
             {
                 try
                 {
-                    VerifyDatabaseIntegrityAuto(context, (SharedNameBase)entity);
+                    VerifyDatabaseIntegrityAuto(context, entity);
                 }
                 catch (Exception ex)
                 {
