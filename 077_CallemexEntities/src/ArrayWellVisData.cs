@@ -62,7 +62,7 @@ namespace Callemex.Entities
             }
             else
             {
-                return (VisibilityTemplates)0;
+                return VisibilityTemplates.None;
             }
         }
         internal Int32[] Base

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<BoreholeFootage, GARRALIN.Kingdom.POCO.BoreholeFootage, TEntity>(kingdomQueryable as IKingdomQueryable<BoreholeFootage>, (Expression<Func<BoreholeFootage, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<BoreholeFootage, GARRALIN.Kingdom.POCO.BoreholeFootage, TEntity>(kingdomQueryable as IKingdomQueryable<BoreholeFootage>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<BoreholeNEandOhio, GARRALIN.Kingdom.POCO.BoreholeNEandOhio, TEntity>(kingdomQueryable as IKingdomQueryable<BoreholeNEandOhio>, (Expression<Func<BoreholeNEandOhio, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<BoreholeNEandOhio, GARRALIN.Kingdom.POCO.BoreholeNEandOhio, TEntity>(kingdomQueryable as IKingdomQueryable<BoreholeNEandOhio>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<BoreholeOffshore, GARRALIN.Kingdom.POCO.BoreholeOffshore, TEntity>(kingdomQueryable as IKingdomQueryable<BoreholeOffshore>, (Expression<Func<BoreholeOffshore, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<BoreholeOffshore, GARRALIN.Kingdom.POCO.BoreholeOffshore, TEntity>(kingdomQueryable as IKingdomQueryable<BoreholeOffshore>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

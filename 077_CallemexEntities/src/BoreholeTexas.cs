@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<BoreholeTexas, GARRALIN.Kingdom.POCO.BoreholeTexas, TEntity>(kingdomQueryable as IKingdomQueryable<BoreholeTexas>, (Expression<Func<BoreholeTexas, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<BoreholeTexas, GARRALIN.Kingdom.POCO.BoreholeTexas, TEntity>(kingdomQueryable as IKingdomQueryable<BoreholeTexas>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

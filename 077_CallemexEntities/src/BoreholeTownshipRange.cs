@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<BoreholeTownshipRange, GARRALIN.Kingdom.POCO.BoreholeTownshipRange, TEntity>(kingdomQueryable as IKingdomQueryable<BoreholeTownshipRange>, (Expression<Func<BoreholeTownshipRange, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<BoreholeTownshipRange, GARRALIN.Kingdom.POCO.BoreholeTownshipRange, TEntity>(kingdomQueryable as IKingdomQueryable<BoreholeTownshipRange>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<CompletionHeader, GARRALIN.Kingdom.POCO.CompletionHeader, TEntity>(kingdomQueryable as IKingdomQueryable<CompletionHeader>, (Expression<Func<CompletionHeader, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<CompletionHeader, GARRALIN.Kingdom.POCO.CompletionHeader, TEntity>(kingdomQueryable as IKingdomQueryable<CompletionHeader>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<CompletionPerf, GARRALIN.Kingdom.POCO.CompletionPerf, TEntity>(kingdomQueryable as IKingdomQueryable<CompletionPerf>, (Expression<Func<CompletionPerf, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<CompletionPerf, GARRALIN.Kingdom.POCO.CompletionPerf, TEntity>(kingdomQueryable as IKingdomQueryable<CompletionPerf>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

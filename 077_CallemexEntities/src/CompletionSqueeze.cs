@@ -571,7 +571,7 @@ namespace Callemex.Entities
         {
             if (this.IsEntityValid == true)
             {
-                string message = String.Format(System.Globalization.CultureInfo.CurrentCulture, Resources.InvalidParent, ((CallemexEntity)patentEntity).GetType().Name, this.GetType().Name);
+                string message = String.Format(System.Globalization.CultureInfo.CurrentCulture, Resources.InvalidParent, patentEntity.GetType().Name, this.GetType().Name);
                 errorHandler(this, new ConstraintException(message));
             }
         }		

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<CompletionTreatment, GARRALIN.Kingdom.POCO.CompletionTreatment, TEntity>(kingdomQueryable as IKingdomQueryable<CompletionTreatment>, (Expression<Func<CompletionTreatment, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<CompletionTreatment, GARRALIN.Kingdom.POCO.CompletionTreatment, TEntity>(kingdomQueryable as IKingdomQueryable<CompletionTreatment>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<CompositeLogInterval, GARRALIN.Kingdom.POCO.CompositeLogInterval, TEntity>(kingdomQueryable as IKingdomQueryable<CompositeLogInterval>, (Expression<Func<CompositeLogInterval, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<CompositeLogInterval, GARRALIN.Kingdom.POCO.CompositeLogInterval, TEntity>(kingdomQueryable as IKingdomQueryable<CompositeLogInterval>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

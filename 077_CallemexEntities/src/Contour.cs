@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Contour, GARRALIN.Kingdom.POCO.Contour, TEntity>(kingdomQueryable as IKingdomQueryable<Contour>, (Expression<Func<Contour, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Contour, GARRALIN.Kingdom.POCO.Contour, TEntity>(kingdomQueryable as IKingdomQueryable<Contour>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoDisplayInfo DisplayInfo

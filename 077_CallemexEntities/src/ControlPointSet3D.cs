@@ -39,7 +39,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ControlPointSet3D, GARRALIN.Kingdom.POCO.ControlPointSet3D, TEntity>(kingdomQueryable as IKingdomQueryable<ControlPointSet3D>, (Expression<Func<ControlPointSet3D, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ControlPointSet3D, GARRALIN.Kingdom.POCO.ControlPointSet3D, TEntity>(kingdomQueryable as IKingdomQueryable<ControlPointSet3D>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoDisplayInfo DisplayInfo

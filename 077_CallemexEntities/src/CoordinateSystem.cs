@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<CoordinateSystem, GARRALIN.Kingdom.POCO.CoordinateSystem, TEntity>(kingdomQueryable as IKingdomQueryable<CoordinateSystem>, (Expression<Func<CoordinateSystem, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<CoordinateSystem, GARRALIN.Kingdom.POCO.CoordinateSystem, TEntity>(kingdomQueryable as IKingdomQueryable<CoordinateSystem>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -41,7 +41,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<CoreDescription, GARRALIN.Kingdom.POCO.CoreDescription, TEntity>(kingdomQueryable as IKingdomQueryable<CoreDescription>, (Expression<Func<CoreDescription, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<CoreDescription, GARRALIN.Kingdom.POCO.CoreDescription, TEntity>(kingdomQueryable as IKingdomQueryable<CoreDescription>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

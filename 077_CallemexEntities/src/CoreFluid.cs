@@ -47,7 +47,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<CoreFluid, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<CoreFluid>, (Expression<Func<CoreFluid, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<CoreFluid, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<CoreFluid>, null, currentAuthorId);
         }
     }
 }

@@ -41,7 +41,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<CoreRecoveryOperation, GARRALIN.Kingdom.POCO.CoreRecoveryOperation, TEntity>(kingdomQueryable as IKingdomQueryable<CoreRecoveryOperation>, (Expression<Func<CoreRecoveryOperation, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<CoreRecoveryOperation, GARRALIN.Kingdom.POCO.CoreRecoveryOperation, TEntity>(kingdomQueryable as IKingdomQueryable<CoreRecoveryOperation>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

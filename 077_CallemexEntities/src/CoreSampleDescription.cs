@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<CoreSampleDescription, GARRALIN.Kingdom.POCO.CoreSampleDescription, TEntity>(kingdomQueryable as IKingdomQueryable<CoreSampleDescription>, (Expression<Func<CoreSampleDescription, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<CoreSampleDescription, GARRALIN.Kingdom.POCO.CoreSampleDescription, TEntity>(kingdomQueryable as IKingdomQueryable<CoreSampleDescription>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

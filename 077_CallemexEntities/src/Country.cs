@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Country, GARRALIN.Kingdom.POCO.Country, TEntity>(kingdomQueryable as IKingdomQueryable<Country>, (Expression<Func<Country, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Country, GARRALIN.Kingdom.POCO.Country, TEntity>(kingdomQueryable as IKingdomQueryable<Country>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

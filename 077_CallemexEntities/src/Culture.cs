@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Culture, GARRALIN.Kingdom.POCO.Culture, TEntity>(kingdomQueryable as IKingdomQueryable<Culture>, (Expression<Func<Culture, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Culture, GARRALIN.Kingdom.POCO.Culture, TEntity>(kingdomQueryable as IKingdomQueryable<Culture>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -48,7 +48,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<CutFluidName, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<CutFluidName>, (Expression<Func<CutFluidName, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<CutFluidName, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<CutFluidName>, null, currentAuthorId);
         }
 
         private TrackableCollection<CoreAnalysis> _coreAnalysis;

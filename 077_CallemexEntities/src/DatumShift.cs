@@ -39,7 +39,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<DatumShift, GARRALIN.Kingdom.POCO.DatumShift, TEntity>(kingdomQueryable as IKingdomQueryable<DatumShift>, (Expression<Func<DatumShift, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<DatumShift, GARRALIN.Kingdom.POCO.DatumShift, TEntity>(kingdomQueryable as IKingdomQueryable<DatumShift>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<DisplayInfo, GARRALIN.Kingdom.POCO.DisplayInfo, TEntity>(kingdomQueryable as IKingdomQueryable<DisplayInfo>, (Expression<Func<DisplayInfo, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<DisplayInfo, GARRALIN.Kingdom.POCO.DisplayInfo, TEntity>(kingdomQueryable as IKingdomQueryable<DisplayInfo>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

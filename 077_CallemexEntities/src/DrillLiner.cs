@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<DrillLiner, GARRALIN.Kingdom.POCO.DrillLiner, TEntity>(kingdomQueryable as IKingdomQueryable<DrillLiner>, (Expression<Func<DrillLiner, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<DrillLiner, GARRALIN.Kingdom.POCO.DrillLiner, TEntity>(kingdomQueryable as IKingdomQueryable<DrillLiner>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<DrillLog, GARRALIN.Kingdom.POCO.DrillLog, TEntity>(kingdomQueryable as IKingdomQueryable<DrillLog>, (Expression<Func<DrillLog, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<DrillLog, GARRALIN.Kingdom.POCO.DrillLog, TEntity>(kingdomQueryable as IKingdomQueryable<DrillLog>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<DrillShow, GARRALIN.Kingdom.POCO.DrillShow, TEntity>(kingdomQueryable as IKingdomQueryable<DrillShow>, (Expression<Func<DrillShow, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<DrillShow, GARRALIN.Kingdom.POCO.DrillShow, TEntity>(kingdomQueryable as IKingdomQueryable<DrillShow>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

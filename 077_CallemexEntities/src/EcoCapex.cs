@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<EcoCapex, GARRALIN.Kingdom.POCO.EcoCapex, TEntity>(kingdomQueryable as IKingdomQueryable<EcoCapex>, (Expression<Func<EcoCapex, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<EcoCapex, GARRALIN.Kingdom.POCO.EcoCapex, TEntity>(kingdomQueryable as IKingdomQueryable<EcoCapex>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<EcoCapexAmortize, GARRALIN.Kingdom.POCO.EcoCapexAmortize, TEntity>(kingdomQueryable as IKingdomQueryable<EcoCapexAmortize>, (Expression<Func<EcoCapexAmortize, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<EcoCapexAmortize, GARRALIN.Kingdom.POCO.EcoCapexAmortize, TEntity>(kingdomQueryable as IKingdomQueryable<EcoCapexAmortize>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<EcoCapexDepreciate, GARRALIN.Kingdom.POCO.EcoCapexDepreciate, TEntity>(kingdomQueryable as IKingdomQueryable<EcoCapexDepreciate>, (Expression<Func<EcoCapexDepreciate, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<EcoCapexDepreciate, GARRALIN.Kingdom.POCO.EcoCapexDepreciate, TEntity>(kingdomQueryable as IKingdomQueryable<EcoCapexDepreciate>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -39,7 +39,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<EcoCase, GARRALIN.Kingdom.POCO.EcoCase, TEntity>(kingdomQueryable as IKingdomQueryable<EcoCase>, (Expression<Func<EcoCase, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<EcoCase, GARRALIN.Kingdom.POCO.EcoCase, TEntity>(kingdomQueryable as IKingdomQueryable<EcoCase>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

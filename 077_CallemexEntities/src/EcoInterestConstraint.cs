@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<EcoInterestConstraint, GARRALIN.Kingdom.POCO.EcoInterestConstraint, TEntity>(kingdomQueryable as IKingdomQueryable<EcoInterestConstraint>, (Expression<Func<EcoInterestConstraint, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<EcoInterestConstraint, GARRALIN.Kingdom.POCO.EcoInterestConstraint, TEntity>(kingdomQueryable as IKingdomQueryable<EcoInterestConstraint>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

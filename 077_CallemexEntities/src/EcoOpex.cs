@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<EcoOpex, GARRALIN.Kingdom.POCO.EcoOpex, TEntity>(kingdomQueryable as IKingdomQueryable<EcoOpex>, (Expression<Func<EcoOpex, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<EcoOpex, GARRALIN.Kingdom.POCO.EcoOpex, TEntity>(kingdomQueryable as IKingdomQueryable<EcoOpex>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

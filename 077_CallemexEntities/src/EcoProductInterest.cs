@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<EcoProductInterest, GARRALIN.Kingdom.POCO.EcoProductInterest, TEntity>(kingdomQueryable as IKingdomQueryable<EcoProductInterest>, (Expression<Func<EcoProductInterest, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<EcoProductInterest, GARRALIN.Kingdom.POCO.EcoProductInterest, TEntity>(kingdomQueryable as IKingdomQueryable<EcoProductInterest>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

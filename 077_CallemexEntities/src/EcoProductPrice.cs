@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<EcoProductPrice, GARRALIN.Kingdom.POCO.EcoProductPrice, TEntity>(kingdomQueryable as IKingdomQueryable<EcoProductPrice>, (Expression<Func<EcoProductPrice, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<EcoProductPrice, GARRALIN.Kingdom.POCO.EcoProductPrice, TEntity>(kingdomQueryable as IKingdomQueryable<EcoProductPrice>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

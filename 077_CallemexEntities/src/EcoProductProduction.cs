@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<EcoProductProduction, GARRALIN.Kingdom.POCO.EcoProductProduction, TEntity>(kingdomQueryable as IKingdomQueryable<EcoProductProduction>, (Expression<Func<EcoProductProduction, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<EcoProductProduction, GARRALIN.Kingdom.POCO.EcoProductProduction, TEntity>(kingdomQueryable as IKingdomQueryable<EcoProductProduction>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

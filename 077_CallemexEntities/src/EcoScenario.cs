@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<EcoScenario, GARRALIN.Kingdom.POCO.EcoScenario, TEntity>(kingdomQueryable as IKingdomQueryable<EcoScenario>, (Expression<Func<EcoScenario, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<EcoScenario, GARRALIN.Kingdom.POCO.EcoScenario, TEntity>(kingdomQueryable as IKingdomQueryable<EcoScenario>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<EcoScenarioResult, GARRALIN.Kingdom.POCO.EcoScenarioResult, TEntity>(kingdomQueryable as IKingdomQueryable<EcoScenarioResult>, (Expression<Func<EcoScenarioResult, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<EcoScenarioResult, GARRALIN.Kingdom.POCO.EcoScenarioResult, TEntity>(kingdomQueryable as IKingdomQueryable<EcoScenarioResult>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

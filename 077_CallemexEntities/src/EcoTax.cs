@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<EcoTax, GARRALIN.Kingdom.POCO.EcoTax, TEntity>(kingdomQueryable as IKingdomQueryable<EcoTax>, (Expression<Func<EcoTax, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<EcoTax, GARRALIN.Kingdom.POCO.EcoTax, TEntity>(kingdomQueryable as IKingdomQueryable<EcoTax>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<EcoTaxConstraint, GARRALIN.Kingdom.POCO.EcoTaxConstraint, TEntity>(kingdomQueryable as IKingdomQueryable<EcoTaxConstraint>, (Expression<Func<EcoTaxConstraint, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<EcoTaxConstraint, GARRALIN.Kingdom.POCO.EcoTaxConstraint, TEntity>(kingdomQueryable as IKingdomQueryable<EcoTaxConstraint>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -674,9 +674,9 @@ namespace Callemex.Entities
 			foreach (TEntity obj in predicateOverDb)
 			{
 				// If the wanted object has been modified in the context, then use the copy in the context.
-				var objUpdated = context.GetObjectStateEntries(System.Data.EntityState.Modified).Where(e => e is CallemexEntity && ((CallemexEntity)e).IsEntityValid && ((CallemexEntity)e).Id == obj.Id).Select(e => e as TEntity);
+				var objUpdated = context.GetObjectStateEntries(System.Data.EntityState.Modified).Where(e => e is CallemexEntity && e.IsEntityValid && e.Id == obj.Id).Select(e => e as TEntity);
 				// If the wanted object has been deleted in the context, then use the copy in the context.
-				var objDeleted = context.GetObjectStateEntries(System.Data.EntityState.Deleted).Where(e => e is CallemexEntity && ((CallemexEntity)e).IsEntityValid && ((CallemexEntity)e).Id == obj.Id).Select(e => e as TEntity);
+				var objDeleted = context.GetObjectStateEntries(System.Data.EntityState.Deleted).Where(e => e is CallemexEntity && e.IsEntityValid && e.Id == obj.Id).Select(e => e as TEntity);
 				if ((!objUpdated.Any() && !objDeleted.Any()) || objUpdated.FirstOrDefault(prediction.Compile()).IsNotNull())
 				{
 					// Only Added and Modified entities raise the conflict; an Unchanged entity
@@ -1111,7 +1111,7 @@ namespace Callemex.Entities
 					// The entity itself stands in for the found object when its Id is in the
 					// database, and null when it is not; GetOnSavingChangesValue only tests for
 					// null.
-					entity.GetOnSavingChangesValue(idsInDb.Contains(((IEntityWithCallemexId)entity).Id) ? entity : null);
+					entity.GetOnSavingChangesValue(idsInDb.Contains(entity.Id) ? entity : null);
 				}
 				catch (Exception ex)
 				{
@@ -1170,7 +1170,7 @@ namespace Callemex.Entities
 			// up in EntityToPocoMap and its non-public constructor taking the poco's runtime type
 			// is invoked. First throws InvalidOperationException if TType is not a key of the map.
 			if (poco.IsEntitySet())
-				return (TType)(object)(poco.EntityInstance);
+				return (TType)poco.EntityInstance;
 
 			return (TType)((from b in ProjectionConstants.EntityToPocoMap
 							where b.Key == typeof(TType)

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Fault, GARRALIN.Kingdom.POCO.Fault, TEntity>(kingdomQueryable as IKingdomQueryable<Fault>, (Expression<Func<Fault, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Fault, GARRALIN.Kingdom.POCO.Fault, TEntity>(kingdomQueryable as IKingdomQueryable<Fault>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoDisplayInfo DisplayInfo

@@ -39,7 +39,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<FaultCutName, GARRALIN.Kingdom.POCO.FaultCutName, TEntity>(kingdomQueryable as IKingdomQueryable<FaultCutName>, (Expression<Func<FaultCutName, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<FaultCutName, GARRALIN.Kingdom.POCO.FaultCutName, TEntity>(kingdomQueryable as IKingdomQueryable<FaultCutName>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoDisplayInfo DisplayInfo

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<FaultPolygon, GARRALIN.Kingdom.POCO.FaultPolygon, TEntity>(kingdomQueryable as IKingdomQueryable<FaultPolygon>, (Expression<Func<FaultPolygon, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<FaultPolygon, GARRALIN.Kingdom.POCO.FaultPolygon, TEntity>(kingdomQueryable as IKingdomQueryable<FaultPolygon>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoDisplayInfo DisplayInfo

@@ -41,7 +41,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<FaultPolyline, GARRALIN.Kingdom.POCO.FaultPolyline, TEntity>(kingdomQueryable as IKingdomQueryable<FaultPolyline>, (Expression<Func<FaultPolyline, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<FaultPolyline, GARRALIN.Kingdom.POCO.FaultPolyline, TEntity>(kingdomQueryable as IKingdomQueryable<FaultPolyline>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<FaultPolylineName, GARRALIN.Kingdom.POCO.FaultPolylineName, TEntity>(kingdomQueryable as IKingdomQueryable<FaultPolylineName>, (Expression<Func<FaultPolylineName, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<FaultPolylineName, GARRALIN.Kingdom.POCO.FaultPolylineName, TEntity>(kingdomQueryable as IKingdomQueryable<FaultPolylineName>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

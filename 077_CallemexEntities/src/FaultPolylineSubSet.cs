@@ -39,7 +39,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<FaultPolylineSubSet, GARRALIN.Kingdom.POCO.FaultPolylineSubSet, TEntity>(kingdomQueryable as IKingdomQueryable<FaultPolylineSubSet>, (Expression<Func<FaultPolylineSubSet, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<FaultPolylineSubSet, GARRALIN.Kingdom.POCO.FaultPolylineSubSet, TEntity>(kingdomQueryable as IKingdomQueryable<FaultPolylineSubSet>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -48,7 +48,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<FluidLostType, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<FluidLostType>, (Expression<Func<FluidLostType, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<FluidLostType, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<FluidLostType>, null, currentAuthorId);
         }
 
         private TrackableCollection<DrillLostCirculation> _drillLostCirculations;

@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Folder, GARRALIN.Kingdom.POCO.Folder, TEntity>(kingdomQueryable as IKingdomQueryable<Folder>, (Expression<Func<Folder, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Folder, GARRALIN.Kingdom.POCO.Folder, TEntity>(kingdomQueryable as IKingdomQueryable<Folder>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -39,7 +39,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Forecast, GARRALIN.Kingdom.POCO.Forecast, TEntity>(kingdomQueryable as IKingdomQueryable<Forecast>, (Expression<Func<Forecast, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Forecast, GARRALIN.Kingdom.POCO.Forecast, TEntity>(kingdomQueryable as IKingdomQueryable<Forecast>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

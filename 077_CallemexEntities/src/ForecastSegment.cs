@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ForecastSegment, GARRALIN.Kingdom.POCO.ForecastSegment, TEntity>(kingdomQueryable as IKingdomQueryable<ForecastSegment>, (Expression<Func<ForecastSegment, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ForecastSegment, GARRALIN.Kingdom.POCO.ForecastSegment, TEntity>(kingdomQueryable as IKingdomQueryable<ForecastSegment>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

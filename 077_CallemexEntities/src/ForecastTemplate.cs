@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ForecastTemplate, GARRALIN.Kingdom.POCO.ForecastTemplate, TEntity>(kingdomQueryable as IKingdomQueryable<ForecastTemplate>, (Expression<Func<ForecastTemplate, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ForecastTemplate, GARRALIN.Kingdom.POCO.ForecastTemplate, TEntity>(kingdomQueryable as IKingdomQueryable<ForecastTemplate>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<FormationTestHeader, GARRALIN.Kingdom.POCO.FormationTestHeader, TEntity>(kingdomQueryable as IKingdomQueryable<FormationTestHeader>, (Expression<Func<FormationTestHeader, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<FormationTestHeader, GARRALIN.Kingdom.POCO.FormationTestHeader, TEntity>(kingdomQueryable as IKingdomQueryable<FormationTestHeader>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -39,7 +39,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<FormationTopName, GARRALIN.Kingdom.POCO.FormationTopName, TEntity>(kingdomQueryable as IKingdomQueryable<FormationTopName>, (Expression<Func<FormationTopName, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<FormationTopName, GARRALIN.Kingdom.POCO.FormationTopName, TEntity>(kingdomQueryable as IKingdomQueryable<FormationTopName>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoDisplayInfo DisplayInfo

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<FormationTopPick, GARRALIN.Kingdom.POCO.FormationTopPick, TEntity>(kingdomQueryable as IKingdomQueryable<FormationTopPick>, (Expression<Func<FormationTopPick, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<FormationTopPick, GARRALIN.Kingdom.POCO.FormationTopPick, TEntity>(kingdomQueryable as IKingdomQueryable<FormationTopPick>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

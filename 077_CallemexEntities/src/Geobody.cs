@@ -39,7 +39,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Geobody, GARRALIN.Kingdom.POCO.Geobody, TEntity>(kingdomQueryable as IKingdomQueryable<Geobody>, (Expression<Func<Geobody, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Geobody, GARRALIN.Kingdom.POCO.Geobody, TEntity>(kingdomQueryable as IKingdomQueryable<Geobody>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Geophone, GARRALIN.Kingdom.POCO.Geophone, TEntity>(kingdomQueryable as IKingdomQueryable<Geophone>, (Expression<Func<Geophone, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Geophone, GARRALIN.Kingdom.POCO.Geophone, TEntity>(kingdomQueryable as IKingdomQueryable<Geophone>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -47,7 +47,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<GeopoliticalName, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<GeopoliticalName>, (Expression<Func<GeopoliticalName, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<GeopoliticalName, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<GeopoliticalName>, null, currentAuthorId);
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Grid, GARRALIN.Kingdom.POCO.Grid, TEntity>(kingdomQueryable as IKingdomQueryable<Grid>, (Expression<Func<Grid, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Grid, GARRALIN.Kingdom.POCO.Grid, TEntity>(kingdomQueryable as IKingdomQueryable<Grid>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoDisplayInfo DisplayInfo

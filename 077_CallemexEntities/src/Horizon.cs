@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Horizon, GARRALIN.Kingdom.POCO.Horizon, TEntity>(kingdomQueryable as IKingdomQueryable<Horizon>, (Expression<Func<Horizon, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Horizon, GARRALIN.Kingdom.POCO.Horizon, TEntity>(kingdomQueryable as IKingdomQueryable<Horizon>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoDisplayInfo DisplayInfo

@@ -41,7 +41,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<IntervalAttribute, GARRALIN.Kingdom.POCO.IntervalAttribute, TEntity>(kingdomQueryable as IKingdomQueryable<IntervalAttribute>, (Expression<Func<IntervalAttribute, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<IntervalAttribute, GARRALIN.Kingdom.POCO.IntervalAttribute, TEntity>(kingdomQueryable as IKingdomQueryable<IntervalAttribute>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

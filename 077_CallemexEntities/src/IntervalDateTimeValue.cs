@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<IntervalDateTimeValue, GARRALIN.Kingdom.POCO.IntervalDateTimeValue, TEntity>(kingdomQueryable as IKingdomQueryable<IntervalDateTimeValue>, (Expression<Func<IntervalDateTimeValue, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<IntervalDateTimeValue, GARRALIN.Kingdom.POCO.IntervalDateTimeValue, TEntity>(kingdomQueryable as IKingdomQueryable<IntervalDateTimeValue>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

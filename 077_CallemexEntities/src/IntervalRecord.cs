@@ -41,7 +41,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<IntervalRecord, GARRALIN.Kingdom.POCO.IntervalRecord, TEntity>(kingdomQueryable as IKingdomQueryable<IntervalRecord>, (Expression<Func<IntervalRecord, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<IntervalRecord, GARRALIN.Kingdom.POCO.IntervalRecord, TEntity>(kingdomQueryable as IKingdomQueryable<IntervalRecord>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -48,7 +48,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<LeaseName, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<LeaseName>, (Expression<Func<LeaseName, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<LeaseName, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<LeaseName>, null, currentAuthorId);
         }
 
         private TrackableCollection<Borehole> _boreholes;

@@ -47,7 +47,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<LinerGrade, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<LinerGrade>, (Expression<Func<LinerGrade, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<LinerGrade, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<LinerGrade>, null, currentAuthorId);
         }
     }
 }

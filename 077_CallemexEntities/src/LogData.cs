@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<LogData, GARRALIN.Kingdom.POCO.LogData, TEntity>(kingdomQueryable as IKingdomQueryable<LogData>, (Expression<Func<LogData, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<LogData, GARRALIN.Kingdom.POCO.LogData, TEntity>(kingdomQueryable as IKingdomQueryable<LogData>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

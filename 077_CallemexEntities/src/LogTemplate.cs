@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<LogTemplate, GARRALIN.Kingdom.POCO.LogTemplate, TEntity>(kingdomQueryable as IKingdomQueryable<LogTemplate>, (Expression<Func<LogTemplate, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<LogTemplate, GARRALIN.Kingdom.POCO.LogTemplate, TEntity>(kingdomQueryable as IKingdomQueryable<LogTemplate>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -39,7 +39,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<LogType, GARRALIN.Kingdom.POCO.LogType, TEntity>(kingdomQueryable as IKingdomQueryable<LogType>, (Expression<Func<LogType, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<LogType, GARRALIN.Kingdom.POCO.LogType, TEntity>(kingdomQueryable as IKingdomQueryable<LogType>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

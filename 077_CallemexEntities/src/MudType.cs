@@ -48,7 +48,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<MudType, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<MudType>, (Expression<Func<MudType, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<MudType, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<MudType>, null, currentAuthorId);
         }
 
         private TrackableCollection<DrillMudReport> _drillMudReports;

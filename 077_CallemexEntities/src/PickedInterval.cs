@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<PickedInterval, GARRALIN.Kingdom.POCO.PickedInterval, TEntity>(kingdomQueryable as IKingdomQueryable<PickedInterval>, (Expression<Func<PickedInterval, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<PickedInterval, GARRALIN.Kingdom.POCO.PickedInterval, TEntity>(kingdomQueryable as IKingdomQueryable<PickedInterval>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

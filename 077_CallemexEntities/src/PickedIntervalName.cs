@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<PickedIntervalName, GARRALIN.Kingdom.POCO.PickedIntervalName, TEntity>(kingdomQueryable as IKingdomQueryable<PickedIntervalName>, (Expression<Func<PickedIntervalName, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<PickedIntervalName, GARRALIN.Kingdom.POCO.PickedIntervalName, TEntity>(kingdomQueryable as IKingdomQueryable<PickedIntervalName>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<PointSetAttributes, GARRALIN.Kingdom.POCO.PointSetAttributes, TEntity>(kingdomQueryable as IKingdomQueryable<PointSetAttributes>, (Expression<Func<PointSetAttributes, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<PointSetAttributes, GARRALIN.Kingdom.POCO.PointSetAttributes, TEntity>(kingdomQueryable as IKingdomQueryable<PointSetAttributes>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

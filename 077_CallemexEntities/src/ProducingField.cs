@@ -39,7 +39,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ProducingField, GARRALIN.Kingdom.POCO.ProducingField, TEntity>(kingdomQueryable as IKingdomQueryable<ProducingField>, (Expression<Func<ProducingField, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ProducingField, GARRALIN.Kingdom.POCO.ProducingField, TEntity>(kingdomQueryable as IKingdomQueryable<ProducingField>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

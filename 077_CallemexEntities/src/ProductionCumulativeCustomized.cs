@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ProductionCumulativeCustomized, GARRALIN.Kingdom.POCO.ProductionCumulativeCustomized, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionCumulativeCustomized>, (Expression<Func<ProductionCumulativeCustomized, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ProductionCumulativeCustomized, GARRALIN.Kingdom.POCO.ProductionCumulativeCustomized, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionCumulativeCustomized>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

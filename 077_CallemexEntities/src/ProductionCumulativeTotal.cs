@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ProductionCumulativeTotal, GARRALIN.Kingdom.POCO.ProductionCumulativeTotal, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionCumulativeTotal>, (Expression<Func<ProductionCumulativeTotal, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ProductionCumulativeTotal, GARRALIN.Kingdom.POCO.ProductionCumulativeTotal, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionCumulativeTotal>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

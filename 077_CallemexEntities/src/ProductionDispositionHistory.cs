@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ProductionDispositionHistory, GARRALIN.Kingdom.POCO.ProductionDispositionHistory, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionDispositionHistory>, (Expression<Func<ProductionDispositionHistory, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ProductionDispositionHistory, GARRALIN.Kingdom.POCO.ProductionDispositionHistory, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionDispositionHistory>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ProductionImportedCumulative, GARRALIN.Kingdom.POCO.ProductionImportedCumulative, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionImportedCumulative>, (Expression<Func<ProductionImportedCumulative, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ProductionImportedCumulative, GARRALIN.Kingdom.POCO.ProductionImportedCumulative, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionImportedCumulative>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

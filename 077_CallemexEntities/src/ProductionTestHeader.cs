@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ProductionTestHeader, GARRALIN.Kingdom.POCO.ProductionTestHeader, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionTestHeader>, (Expression<Func<ProductionTestHeader, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ProductionTestHeader, GARRALIN.Kingdom.POCO.ProductionTestHeader, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionTestHeader>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

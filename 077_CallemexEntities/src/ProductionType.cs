@@ -47,7 +47,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ProductionType, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionType>, (Expression<Func<ProductionType, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ProductionType, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionType>, null, currentAuthorId);
         }
     }
 }

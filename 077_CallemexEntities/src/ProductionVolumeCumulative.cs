@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ProductionVolumeCumulative, GARRALIN.Kingdom.POCO.ProductionVolumeCumulative, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionVolumeCumulative>, (Expression<Func<ProductionVolumeCumulative, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ProductionVolumeCumulative, GARRALIN.Kingdom.POCO.ProductionVolumeCumulative, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionVolumeCumulative>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ProductionVolumeHistory, GARRALIN.Kingdom.POCO.ProductionVolumeHistory, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionVolumeHistory>, (Expression<Func<ProductionVolumeHistory, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ProductionVolumeHistory, GARRALIN.Kingdom.POCO.ProductionVolumeHistory, TEntity>(kingdomQueryable as IKingdomQueryable<ProductionVolumeHistory>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -48,7 +48,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ProppantType, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<ProppantType>, (Expression<Func<ProppantType, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ProppantType, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<ProppantType>, null, currentAuthorId);
         }
 
         internal GARRALIN.Kingdom.POCO.ProppantType PocoInstanceProppantType

@@ -47,7 +47,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Quality, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<Quality>, (Expression<Func<Quality, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Quality, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<Quality>, null, currentAuthorId);
         }
     }
 }

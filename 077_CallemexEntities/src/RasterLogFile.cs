@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<RasterLogFile, GARRALIN.Kingdom.POCO.RasterLogFile, TEntity>(kingdomQueryable as IKingdomQueryable<RasterLogFile>, (Expression<Func<RasterLogFile, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<RasterLogFile, GARRALIN.Kingdom.POCO.RasterLogFile, TEntity>(kingdomQueryable as IKingdomQueryable<RasterLogFile>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

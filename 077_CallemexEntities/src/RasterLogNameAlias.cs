@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<RasterLogNameAlias, GARRALIN.Kingdom.POCO.RasterLogNameAlias, TEntity>(kingdomQueryable as IKingdomQueryable<RasterLogNameAlias>, (Expression<Func<RasterLogNameAlias, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<RasterLogNameAlias, GARRALIN.Kingdom.POCO.RasterLogNameAlias, TEntity>(kingdomQueryable as IKingdomQueryable<RasterLogNameAlias>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

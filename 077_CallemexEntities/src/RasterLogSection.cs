@@ -41,7 +41,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<RasterLogSection, GARRALIN.Kingdom.POCO.RasterLogSection, TEntity>(kingdomQueryable as IKingdomQueryable<RasterLogSection>, (Expression<Func<RasterLogSection, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<RasterLogSection, GARRALIN.Kingdom.POCO.RasterLogSection, TEntity>(kingdomQueryable as IKingdomQueryable<RasterLogSection>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

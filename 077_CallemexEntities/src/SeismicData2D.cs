@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<SeismicData2D, GARRALIN.Kingdom.POCO.SeismicData2D, TEntity>(kingdomQueryable as IKingdomQueryable<SeismicData2D>, (Expression<Func<SeismicData2D, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<SeismicData2D, GARRALIN.Kingdom.POCO.SeismicData2D, TEntity>(kingdomQueryable as IKingdomQueryable<SeismicData2D>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

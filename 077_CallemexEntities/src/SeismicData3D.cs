@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<SeismicData3D, GARRALIN.Kingdom.POCO.SeismicData3D, TEntity>(kingdomQueryable as IKingdomQueryable<SeismicData3D>, (Expression<Func<SeismicData3D, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<SeismicData3D, GARRALIN.Kingdom.POCO.SeismicData3D, TEntity>(kingdomQueryable as IKingdomQueryable<SeismicData3D>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

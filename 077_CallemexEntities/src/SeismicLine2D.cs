@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<SeismicLine2D, GARRALIN.Kingdom.POCO.SeismicLine2D, TEntity>(kingdomQueryable as IKingdomQueryable<SeismicLine2D>, (Expression<Func<SeismicLine2D, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<SeismicLine2D, GARRALIN.Kingdom.POCO.SeismicLine2D, TEntity>(kingdomQueryable as IKingdomQueryable<SeismicLine2D>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<SeismicSurvey3D, GARRALIN.Kingdom.POCO.SeismicSurvey3D, TEntity>(kingdomQueryable as IKingdomQueryable<SeismicSurvey3D>, (Expression<Func<SeismicSurvey3D, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<SeismicSurvey3D, GARRALIN.Kingdom.POCO.SeismicSurvey3D, TEntity>(kingdomQueryable as IKingdomQueryable<SeismicSurvey3D>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Surface, GARRALIN.Kingdom.POCO.Surface, TEntity>(kingdomQueryable as IKingdomQueryable<Surface>, (Expression<Func<Surface, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Surface, GARRALIN.Kingdom.POCO.Surface, TEntity>(kingdomQueryable as IKingdomQueryable<Surface>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

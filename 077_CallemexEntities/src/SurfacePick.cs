@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<SurfacePick, GARRALIN.Kingdom.POCO.SurfacePick, TEntity>(kingdomQueryable as IKingdomQueryable<SurfacePick>, (Expression<Func<SurfacePick, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<SurfacePick, GARRALIN.Kingdom.POCO.SurfacePick, TEntity>(kingdomQueryable as IKingdomQueryable<SurfacePick>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

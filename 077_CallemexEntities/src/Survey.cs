@@ -39,7 +39,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Survey, GARRALIN.Kingdom.POCO.Survey, TEntity>(kingdomQueryable as IKingdomQueryable<Survey>, (Expression<Func<Survey, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Survey, GARRALIN.Kingdom.POCO.Survey, TEntity>(kingdomQueryable as IKingdomQueryable<Survey>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

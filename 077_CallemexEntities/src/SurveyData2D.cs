@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<SurveyData2D, GARRALIN.Kingdom.POCO.SurveyData2D, TEntity>(kingdomQueryable as IKingdomQueryable<SurveyData2D>, (Expression<Func<SurveyData2D, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<SurveyData2D, GARRALIN.Kingdom.POCO.SurveyData2D, TEntity>(kingdomQueryable as IKingdomQueryable<SurveyData2D>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<SurveyData3D, GARRALIN.Kingdom.POCO.SurveyData3D, TEntity>(kingdomQueryable as IKingdomQueryable<SurveyData3D>, (Expression<Func<SurveyData3D, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<SurveyData3D, GARRALIN.Kingdom.POCO.SurveyData3D, TEntity>(kingdomQueryable as IKingdomQueryable<SurveyData3D>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<SurveyDetails, GARRALIN.Kingdom.POCO.SurveyDetails, TEntity>(kingdomQueryable as IKingdomQueryable<SurveyDetails>, (Expression<Func<SurveyDetails, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<SurveyDetails, GARRALIN.Kingdom.POCO.SurveyDetails, TEntity>(kingdomQueryable as IKingdomQueryable<SurveyDetails>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Synthetic, GARRALIN.Kingdom.POCO.Synthetic, TEntity>(kingdomQueryable as IKingdomQueryable<Synthetic>, (Expression<Func<Synthetic, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Synthetic, GARRALIN.Kingdom.POCO.Synthetic, TEntity>(kingdomQueryable as IKingdomQueryable<Synthetic>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

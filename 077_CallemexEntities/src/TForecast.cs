@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TForecast, GARRALIN.Kingdom.POCO.TForecast, TEntity>(kingdomQueryable as IKingdomQueryable<TForecast>, (Expression<Func<TForecast, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TForecast, GARRALIN.Kingdom.POCO.TForecast, TEntity>(kingdomQueryable as IKingdomQueryable<TForecast>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TVolume, GARRALIN.Kingdom.POCO.TVolume, TEntity>(kingdomQueryable as IKingdomQueryable<TVolume>, (Expression<Func<TVolume, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TVolume, GARRALIN.Kingdom.POCO.TVolume, TEntity>(kingdomQueryable as IKingdomQueryable<TVolume>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TWellNEandOhio, GARRALIN.Kingdom.POCO.TWellNEandOhio, TEntity>(kingdomQueryable as IKingdomQueryable<TWellNEandOhio>, (Expression<Func<TWellNEandOhio, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TWellNEandOhio, GARRALIN.Kingdom.POCO.TWellNEandOhio, TEntity>(kingdomQueryable as IKingdomQueryable<TWellNEandOhio>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

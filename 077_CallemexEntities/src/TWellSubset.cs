@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TWellSubset, GARRALIN.Kingdom.POCO.TWellSubset, TEntity>(kingdomQueryable as IKingdomQueryable<TWellSubset>, (Expression<Func<TWellSubset, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TWellSubset, GARRALIN.Kingdom.POCO.TWellSubset, TEntity>(kingdomQueryable as IKingdomQueryable<TWellSubset>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

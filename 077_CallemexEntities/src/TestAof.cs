@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TestAof, GARRALIN.Kingdom.POCO.TestAof, TEntity>(kingdomQueryable as IKingdomQueryable<TestAof>, (Expression<Func<TestAof, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TestAof, GARRALIN.Kingdom.POCO.TestAof, TEntity>(kingdomQueryable as IKingdomQueryable<TestAof>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

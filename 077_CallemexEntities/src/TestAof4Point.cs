@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TestAof4Point, GARRALIN.Kingdom.POCO.TestAof4Point, TEntity>(kingdomQueryable as IKingdomQueryable<TestAof4Point>, (Expression<Func<TestAof4Point, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TestAof4Point, GARRALIN.Kingdom.POCO.TestAof4Point, TEntity>(kingdomQueryable as IKingdomQueryable<TestAof4Point>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TestBottomHolePressure, GARRALIN.Kingdom.POCO.TestBottomHolePressure, TEntity>(kingdomQueryable as IKingdomQueryable<TestBottomHolePressure>, (Expression<Func<TestBottomHolePressure, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TestBottomHolePressure, GARRALIN.Kingdom.POCO.TestBottomHolePressure, TEntity>(kingdomQueryable as IKingdomQueryable<TestBottomHolePressure>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -41,7 +41,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TestFormation, GARRALIN.Kingdom.POCO.TestFormation, TEntity>(kingdomQueryable as IKingdomQueryable<TestFormation>, (Expression<Func<TestFormation, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TestFormation, GARRALIN.Kingdom.POCO.TestFormation, TEntity>(kingdomQueryable as IKingdomQueryable<TestFormation>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

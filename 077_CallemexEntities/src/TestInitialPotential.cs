@@ -41,7 +41,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TestInitialPotential, GARRALIN.Kingdom.POCO.TestInitialPotential, TEntity>(kingdomQueryable as IKingdomQueryable<TestInitialPotential>, (Expression<Func<TestInitialPotential, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TestInitialPotential, GARRALIN.Kingdom.POCO.TestInitialPotential, TEntity>(kingdomQueryable as IKingdomQueryable<TestInitialPotential>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

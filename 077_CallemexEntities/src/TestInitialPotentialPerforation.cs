@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TestInitialPotentialPerforation, GARRALIN.Kingdom.POCO.TestInitialPotentialPerforation, TEntity>(kingdomQueryable as IKingdomQueryable<TestInitialPotentialPerforation>, (Expression<Func<TestInitialPotentialPerforation, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TestInitialPotentialPerforation, GARRALIN.Kingdom.POCO.TestInitialPotentialPerforation, TEntity>(kingdomQueryable as IKingdomQueryable<TestInitialPotentialPerforation>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

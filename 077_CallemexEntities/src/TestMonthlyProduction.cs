@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TestMonthlyProduction, GARRALIN.Kingdom.POCO.TestMonthlyProduction, TEntity>(kingdomQueryable as IKingdomQueryable<TestMonthlyProduction>, (Expression<Func<TestMonthlyProduction, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TestMonthlyProduction, GARRALIN.Kingdom.POCO.TestMonthlyProduction, TEntity>(kingdomQueryable as IKingdomQueryable<TestMonthlyProduction>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

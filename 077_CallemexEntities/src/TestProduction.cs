@@ -41,7 +41,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TestProduction, GARRALIN.Kingdom.POCO.TestProduction, TEntity>(kingdomQueryable as IKingdomQueryable<TestProduction>, (Expression<Func<TestProduction, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TestProduction, GARRALIN.Kingdom.POCO.TestProduction, TEntity>(kingdomQueryable as IKingdomQueryable<TestProduction>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TestSurfacePressure, GARRALIN.Kingdom.POCO.TestSurfacePressure, TEntity>(kingdomQueryable as IKingdomQueryable<TestSurfacePressure>, (Expression<Func<TestSurfacePressure, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TestSurfacePressure, GARRALIN.Kingdom.POCO.TestSurfacePressure, TEntity>(kingdomQueryable as IKingdomQueryable<TestSurfacePressure>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

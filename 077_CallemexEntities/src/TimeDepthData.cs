@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TimeDepthData, GARRALIN.Kingdom.POCO.TimeDepthData, TEntity>(kingdomQueryable as IKingdomQueryable<TimeDepthData>, (Expression<Func<TimeDepthData, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TimeDepthData, GARRALIN.Kingdom.POCO.TimeDepthData, TEntity>(kingdomQueryable as IKingdomQueryable<TimeDepthData>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

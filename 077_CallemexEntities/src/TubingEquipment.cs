@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TubingEquipment, GARRALIN.Kingdom.POCO.TubingEquipment, TEntity>(kingdomQueryable as IKingdomQueryable<TubingEquipment>, (Expression<Func<TubingEquipment, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TubingEquipment, GARRALIN.Kingdom.POCO.TubingEquipment, TEntity>(kingdomQueryable as IKingdomQueryable<TubingEquipment>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

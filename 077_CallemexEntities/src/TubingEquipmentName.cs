@@ -47,7 +47,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<TubingEquipmentName, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<TubingEquipmentName>, (Expression<Func<TubingEquipmentName, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<TubingEquipmentName, GARRALIN.Kingdom.POCO.SharedNameBase, TEntity>(kingdomQueryable as IKingdomQueryable<TubingEquipmentName>, null, currentAuthorId);
         }
     }
 }

@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<VendorKey, GARRALIN.Kingdom.POCO.VendorKey, TEntity>(kingdomQueryable as IKingdomQueryable<VendorKey>, (Expression<Func<VendorKey, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<VendorKey, GARRALIN.Kingdom.POCO.VendorKey, TEntity>(kingdomQueryable as IKingdomQueryable<VendorKey>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

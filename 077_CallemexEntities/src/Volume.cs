@@ -39,7 +39,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Volume, GARRALIN.Kingdom.POCO.Volume, TEntity>(kingdomQueryable as IKingdomQueryable<Volume>, (Expression<Func<Volume, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Volume, GARRALIN.Kingdom.POCO.Volume, TEntity>(kingdomQueryable as IKingdomQueryable<Volume>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

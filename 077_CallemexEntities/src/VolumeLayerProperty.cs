@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<VolumeLayerProperty, GARRALIN.Kingdom.POCO.VolumeLayerProperty, TEntity>(kingdomQueryable as IKingdomQueryable<VolumeLayerProperty>, (Expression<Func<VolumeLayerProperty, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<VolumeLayerProperty, GARRALIN.Kingdom.POCO.VolumeLayerProperty, TEntity>(kingdomQueryable as IKingdomQueryable<VolumeLayerProperty>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

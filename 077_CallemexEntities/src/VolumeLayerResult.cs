@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<VolumeLayerResult, GARRALIN.Kingdom.POCO.VolumeLayerResult, TEntity>(kingdomQueryable as IKingdomQueryable<VolumeLayerResult>, (Expression<Func<VolumeLayerResult, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<VolumeLayerResult, GARRALIN.Kingdom.POCO.VolumeLayerResult, TEntity>(kingdomQueryable as IKingdomQueryable<VolumeLayerResult>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -39,7 +39,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<Well, GARRALIN.Kingdom.POCO.Well, TEntity>(kingdomQueryable as IKingdomQueryable<Well>, (Expression<Func<Well, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<Well, GARRALIN.Kingdom.POCO.Well, TEntity>(kingdomQueryable as IKingdomQueryable<Well>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<WellFootage, GARRALIN.Kingdom.POCO.WellFootage, TEntity>(kingdomQueryable as IKingdomQueryable<WellFootage>, (Expression<Func<WellFootage, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<WellFootage, GARRALIN.Kingdom.POCO.WellFootage, TEntity>(kingdomQueryable as IKingdomQueryable<WellFootage>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

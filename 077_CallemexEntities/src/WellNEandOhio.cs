@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<WellNEandOhio, GARRALIN.Kingdom.POCO.WellNEandOhio, TEntity>(kingdomQueryable as IKingdomQueryable<WellNEandOhio>, (Expression<Func<WellNEandOhio, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<WellNEandOhio, GARRALIN.Kingdom.POCO.WellNEandOhio, TEntity>(kingdomQueryable as IKingdomQueryable<WellNEandOhio>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<WellOffshore, GARRALIN.Kingdom.POCO.WellOffshore, TEntity>(kingdomQueryable as IKingdomQueryable<WellOffshore>, (Expression<Func<WellOffshore, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<WellOffshore, GARRALIN.Kingdom.POCO.WellOffshore, TEntity>(kingdomQueryable as IKingdomQueryable<WellOffshore>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

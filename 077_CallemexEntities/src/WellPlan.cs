@@ -41,7 +41,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<WellPlan, GARRALIN.Kingdom.POCO.WellPlan, TEntity>(kingdomQueryable as IKingdomQueryable<WellPlan>, (Expression<Func<WellPlan, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<WellPlan, GARRALIN.Kingdom.POCO.WellPlan, TEntity>(kingdomQueryable as IKingdomQueryable<WellPlan>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<WellSubset, GARRALIN.Kingdom.POCO.WellSubset, TEntity>(kingdomQueryable as IKingdomQueryable<WellSubset>, (Expression<Func<WellSubset, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<WellSubset, GARRALIN.Kingdom.POCO.WellSubset, TEntity>(kingdomQueryable as IKingdomQueryable<WellSubset>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<WellSubsetSpatial, GARRALIN.Kingdom.POCO.WellSubsetSpatial, TEntity>(kingdomQueryable as IKingdomQueryable<WellSubsetSpatial>, (Expression<Func<WellSubsetSpatial, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<WellSubsetSpatial, GARRALIN.Kingdom.POCO.WellSubsetSpatial, TEntity>(kingdomQueryable as IKingdomQueryable<WellSubsetSpatial>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

@@ -40,7 +40,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<WellTownshipRange, GARRALIN.Kingdom.POCO.WellTownshipRange, TEntity>(kingdomQueryable as IKingdomQueryable<WellTownshipRange>, (Expression<Func<WellTownshipRange, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<WellTownshipRange, GARRALIN.Kingdom.POCO.WellTownshipRange, TEntity>(kingdomQueryable as IKingdomQueryable<WellTownshipRange>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

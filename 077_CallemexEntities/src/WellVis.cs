@@ -38,7 +38,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<WellVis, GARRALIN.Kingdom.POCO.WellVis, TEntity>(kingdomQueryable as IKingdomQueryable<WellVis>, (Expression<Func<WellVis, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<WellVis, GARRALIN.Kingdom.POCO.WellVis, TEntity>(kingdomQueryable as IKingdomQueryable<WellVis>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity

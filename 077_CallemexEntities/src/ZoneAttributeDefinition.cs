@@ -41,7 +41,7 @@ namespace Callemex.Entities
 
         public override ISelectedKingdomQueryable<TEntity> GetInstance<TEntity>(IKingdomQueryable<TEntity> kingdomQueryable, int currentAuthorId)
         {
-            return new SelectedKingdomQueryable<ZoneAttributeDefinition, GARRALIN.Kingdom.POCO.ZoneAttributeDefinition, TEntity>(kingdomQueryable as IKingdomQueryable<ZoneAttributeDefinition>, (Expression<Func<ZoneAttributeDefinition, TEntity>>)null, currentAuthorId);
+            return new SelectedKingdomQueryable<ZoneAttributeDefinition, GARRALIN.Kingdom.POCO.ZoneAttributeDefinition, TEntity>(kingdomQueryable as IKingdomQueryable<ZoneAttributeDefinition>, null, currentAuthorId);
         }
 
         internal override IKingdomPocoEntity ICallemexPocoEntity
