@@ -436,7 +436,7 @@ namespace Callemex.Entities.Data
                 // The trace value is the reciprocal of the annotation increment, for example an
                 // increment of 4 gives 0.25. A null increment gives null, and an increment of 0
                 // gives infinity from the double division.
-                temp1.RegularTracePoint1 = entity.TraceAnnotInc == null ? null : 1 / (double)entity.TraceAnnotInc;
+                temp1.RegularTracePoint1 = entity.TraceAnnotInc == null ? (double?)null : 1 / (double)entity.TraceAnnotInc;
             }
             else
             {
