@@ -71,7 +71,6 @@ namespace Callemex.Segy.SegyNavigationFiles
                     // caller can see the line that failed.
                     navigationParsingErrorInformation.ErrorLine = rawLine;
 
-                    // For bug 25493
                     navigationParsingErrorInformation.ErrorLineNumber++;
                     if ( string.IsNullOrWhiteSpace( rawLine ) )
                     {

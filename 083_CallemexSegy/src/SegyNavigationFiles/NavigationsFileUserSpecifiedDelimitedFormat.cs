@@ -138,7 +138,6 @@ namespace Callemex.Segy.SegyNavigationFiles
             // gives its type name.
             NavigationParsingErrorInformation.ErrorLine = row.ToString();
 
-            // For bug 25493
             NavigationParsingErrorInformation.ErrorLineNumber++;
 
             // Break this up into old school parsing
