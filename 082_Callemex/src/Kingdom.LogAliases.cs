@@ -1,7 +1,6 @@
 using Callemex.Entities;
 using Callemex.Properties;
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data.Objects;
 using System.Linq;
@@ -25,8 +24,8 @@ namespace Callemex
                 throw new ArgumentNullException(Resources.IdsError);
 
             // First throws if ObjectSets holds no set of this type.
-            var aliases = ((IEnumerable)ObjectSets).OfType<IObjectSet<TLogNameAlias>>().First();
-            var names = ((IEnumerable)ObjectSets).OfType<IObjectSet<SharedName>>().First();
+            var aliases = ObjectSets.OfType<IObjectSet<TLogNameAlias>>().First();
+            var names = ObjectSets.OfType<IObjectSet<SharedName>>().First();
 
             // Distinct keeps one row per log name and author pair, so duplicate alias rows give
             // one result. The key is cast to int? so it matches the nullable LogNameId.
