@@ -1051,7 +1051,7 @@ namespace PRIRORA.Common.Charting.General
             {
                 return; 
             }
-            PointF fp = TernValueToScreen((ChartValueTriplet)pointTriplet).AsPointF;
+            PointF fp = TernValueToScreen(pointTriplet).AsPointF;
             int shapeSize = Math.Max(1, pointTriplet.Size);
 
             if (pointTriplet.Highlight)

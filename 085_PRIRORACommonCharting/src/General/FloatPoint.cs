@@ -30,8 +30,8 @@ namespace PRIRORA.Common.Charting.General
         /// Halves round away from zero, so 2.5 gives 3 and -2.5 gives -3, where the default
         /// rounding would give 2 and -2.
         /// </summary>
-        public int XasInt { get { return (int)System.Math.Round((double)this.X, System.MidpointRounding.AwayFromZero); } }
-        public int YasInt { get { return (int)System.Math.Round((double)this.Y, System.MidpointRounding.AwayFromZero); } }
+        public int XasInt { get { return (int)System.Math.Round(this.X, System.MidpointRounding.AwayFromZero); } }
+        public int YasInt { get { return (int)System.Math.Round(this.Y, System.MidpointRounding.AwayFromZero); } }
         public System.Drawing.Point AsPoint { get { return new System.Drawing.Point(this.XasInt, this.YasInt); } }
         public System.Drawing.PointF AsPointF { get { return new System.Drawing.PointF(this.X, this.Y); } }
 
