@@ -47,7 +47,6 @@ namespace PRIRORA.Common.WellboreStability.Data
                     double cohesionCalculated = ucs * ucsReductionFactor;
                     cohesion = cohesionCalculated / (2 * Math.Tan(((45 + (PoWFrictionAngle / 2)) * DEGREES_TO_RADIANS)));
                 }
-                var tanOfPhi = Math.Tan(PoWFrictionAngle * DEGREES_TO_RADIANS);
                 double OutPut = cohesion + (normalEffectiveStress * (Math.Tan(PoWFrictionAngle * DEGREES_TO_RADIANS)));
                 // When the plane strength exceeds the shear, the intact UCS is reported. Otherwise
                 // a reduced strength is derived from the plane.
