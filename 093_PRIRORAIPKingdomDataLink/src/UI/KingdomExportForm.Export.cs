@@ -395,7 +395,6 @@ namespace PRIRORA.IP.Kingdom.DataLink.UI
 
         private void PicksSetGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            var grid = sender as DataGridView;
             if (e.ColumnIndex == PicksSetSelectedColumn.Index)
             {
                 PrepareFormationTopsPage();
