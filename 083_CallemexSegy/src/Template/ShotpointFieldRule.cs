@@ -22,12 +22,12 @@ namespace Callemex.Segy.Template
         {
             // Rev1 places the shotpoint at byte 196 as a 4-byte integer, with its scalar at byte
             // 200.
-            Rev1TraceHeaderFieldPostionVal = 196;
+            Rev1TraceHeaderFieldPostionVal = Rev1TraceHeaderFieldPostion.Shotpoint;
             Rev1TraceHeaderDataFormatVal = SegyDataFormat.Integer4Byte;
             HasFieldScalar = true;
             HeaderFieldNameVal = HeaderFieldName.Shotpoint;
             ScalarFieldNameVal = HeaderFieldName.ShotpointScalar;
-            ScalarFieldPosition = 200;
+            ScalarFieldPosition = Rev1TraceHeaderFieldPostion.ShotpointScalar;
 
             // The position guesses must be added before LoadCandidateFieldDefinitions, which
             // builds the candidates from them.

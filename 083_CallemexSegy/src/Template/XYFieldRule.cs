@@ -19,12 +19,12 @@ namespace Callemex.Segy.Template
         internal XYFieldRule(bool IsBigEndian) :
             base(IsBigEndian)
         {
-            Rev1TraceHeaderFieldPostionVal = 180;
+            Rev1TraceHeaderFieldPostionVal = Rev1TraceHeaderFieldPostion.XLocation;
             Rev1TraceHeaderDataFormatVal = SegyDataFormat.Integer4Byte;
             HasFieldScalar = true;
             HeaderFieldNameVal = HeaderFieldName.XLocation;
             ScalarFieldNameVal = HeaderFieldName.CoordinateScalar;
-            ScalarFieldPosition = 70;
+            ScalarFieldPosition = Rev1TraceHeaderFieldPostion.CoordinateScalar;
             
             InitXYFieldPositionGuesses();
             LoadCandidateFieldDefinitions();
