@@ -11,7 +11,7 @@ namespace Callemex.ServiceModel
         int _seconds;
 
         public KeepAliveHeartbeat(T implementedClient)
-            :this(implementedClient, 60)
+            :this(implementedClient, Constants.DefaultKeepAliveIntervalSeconds)
         { 
         
         }
@@ -59,7 +59,7 @@ namespace Callemex.ServiceModel
         {
             // Zero or negative seconds fall back to 60, so Seconds can still hold the raw value
             // while Milliseconds uses 60000.
-            int result = seconds < 1 ? 60 : seconds;
+            int result = seconds < 1 ? Constants.DefaultKeepAliveIntervalSeconds : seconds;
             // 2147483 seconds is the largest count whose product with 1000 fits in an int;
             // anything above returns Int32.MaxValue instead of overflowing.
             const int maxSeconds = Int32.MaxValue / 1000;
