@@ -238,7 +238,7 @@ namespace PRIRORA.IP.Kingdom.DataLink.UI
                     ICurveSet dest;
                     // Matches the "Default" name the input box offers. Any casing selects the
                     // well's default curve set instead of a named set.
-                    if (curve.IpCurveSetName.Equals("Default", StringComparison.OrdinalIgnoreCase))
+                    if (curve.IpCurveSetName.Equals(CurveImportItem.DefaultCurveSetName, StringComparison.OrdinalIgnoreCase))
                     {
                         dest = well.IpWell.DefaultCurveSet;
                     }
@@ -402,7 +402,7 @@ namespace PRIRORA.IP.Kingdom.DataLink.UI
 
         private void selectDestinationSetBtn_Click(object sender, EventArgs e)
         {
-            var result = InputBox.Show("Please enter the new curve set name:", "Select Destination Set", "Default", ValidateCurveSetName, this);
+            var result = InputBox.Show("Please enter the new curve set name:", "Select Destination Set", CurveImportItem.DefaultCurveSetName, ValidateCurveSetName, this);
             if (!result.OK)
                 return;
 

@@ -299,7 +299,7 @@ namespace PRIRORA.IP.Kingdom.DataLink.UI
                 item.IpCurveName = GetIpNameForKingdomCurve(dataLink, item.IpCurveName);
                 // A blank curve set name becomes "Default". The 32-character cut from
                 // GetIpCurveSetForKingdomCurve is not applied again here.
-                item.IpCurveSetName = string.IsNullOrWhiteSpace(item.IpCurveSetName) ? "Default" : KingdomCurveNameConverter.GetIpName(item.IpCurveSetName);
+                item.IpCurveSetName = string.IsNullOrWhiteSpace(item.IpCurveSetName) ? CurveImportItem.DefaultCurveSetName : KingdomCurveNameConverter.GetIpName(item.IpCurveSetName);
 
                 // Ensure the user has actually entered a name.
                 if (string.IsNullOrWhiteSpace(item.IpCurveName))
