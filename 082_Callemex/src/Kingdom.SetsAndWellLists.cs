@@ -40,9 +40,9 @@ namespace Callemex
 
         internal IEnumerable<TResult> GetEntities<TOuter, TInner, TKey, TResult>(IQueryable<TOuter> outerSet, IQueryable<TInner> innerSet, Expression<Func<TOuter, TKey>> outerKeySelector, Expression<Func<TInner, TKey>> innerKeySelector, Expression<Func<TOuter, TInner, TResult>> projection) where TOuter: class, ICallemexEntity where TInner: class, ICallemexEntity
         {
-            foreach (TResult iteratorVariable0 in outerSet.Join(innerSet, outerKeySelector, innerKeySelector, projection))
+            foreach (TResult item in outerSet.Join(innerSet, outerKeySelector, innerKeySelector, projection))
             {
-                yield return this.ProcessQuery.FixupItemForGenericGet<TResult>(iteratorVariable0);
+                yield return this.ProcessQuery.FixupItemForGenericGet<TResult>(item);
             }
         }
 
@@ -74,17 +74,17 @@ namespace Callemex
 
         internal IEnumerable<TType> GetSpecificType<TType>(IQueryable<TType> set) where TType : class, ICallemexEntity
         {
-            foreach (TType iteratorVariable0 in set)
+            foreach (TType item in set)
             {
-                yield return this.ProcessQuery.FixupItemForGenericGet<TType>(iteratorVariable0);
+                yield return this.ProcessQuery.FixupItemForGenericGet<TType>(item);
             }
         }
 
         internal IEnumerable<TResult> GetSpecificType<TType, TResult>(IQueryable<TType> set, Expression<Func<TType, TResult>> projection) where TType : class, ICallemexEntity
         {
-            foreach (TResult iteratorVariable0 in set.Select(projection))
+            foreach (TResult item in set.Select(projection))
             {
-                yield return this.ProcessQuery.FixupItemForGenericGet<TResult>(iteratorVariable0);
+                yield return this.ProcessQuery.FixupItemForGenericGet<TResult>(item);
             }
         }
 
@@ -104,9 +104,9 @@ namespace Callemex
                 // The invoked method may replace the id list through the argument array, so the
                 // list is read back from there after each call.
                 lastIds = (List<int>)pars[1];
-                foreach (TResult iteratorVariable0 in subset.Select(projection))
+                foreach (TResult item in subset.Select(projection))
                 {
-                    yield return this.ProcessQuery.FixupItemForGenericGet<TResult>(iteratorVariable0);
+                    yield return this.ProcessQuery.FixupItemForGenericGet<TResult>(item);
                 }
                 start += __defaultMaxListSize;
                 // Invoke reads the start offset from the array, not from the local, so the array
@@ -125,9 +125,9 @@ namespace Callemex
             int start = 0;
             while ((subset = GetPartialSet(set, keySelector, ids, start, __defaultMaxListSize)) != null)
             {
-                foreach (TType iteratorVariable0 in subset)
+                foreach (TType item in subset)
                 {
-                    yield return this.ProcessQuery.FixupItemForGenericGet<TType>(iteratorVariable0);
+                    yield return this.ProcessQuery.FixupItemForGenericGet<TType>(item);
                 }
                 start += __defaultMaxListSize;
             }
