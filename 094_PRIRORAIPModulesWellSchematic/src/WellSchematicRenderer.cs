@@ -37,9 +37,9 @@ namespace PRIRORA.IP.Modules.WellSchematic
         static Canvas DrawWPF(ref RectangleF rect, string message)
         {
             var xamlCanvas = new Canvas();
-            var xamlTextBlock = new WellSchematic() { Width = rect.Width, Height = rect.Height, DataContext = new { message = message } };
-            xamlTextBlock.Margin = new Thickness(rect.Left, rect.Top, 0, 0);
-            xamlCanvas.Children.Add(xamlTextBlock);
+            var xamlSchematic = new WellSchematic() { Width = rect.Width, Height = rect.Height, DataContext = new { message = message } };
+            xamlSchematic.Margin = new Thickness(rect.Left, rect.Top, 0, 0);
+            xamlCanvas.Children.Add(xamlSchematic);
 
             return xamlCanvas;
         }
@@ -50,9 +50,9 @@ namespace PRIRORA.IP.Modules.WellSchematic
             var xamlCanvas = new Canvas();
             // The width and height are cut to whole pixels, and the depths are reduced to float
             // precision before they reach the view model.
-            var xamlTextBlock = new WellSchematicView() { Width = rect.Width, Height = rect.Height, DataContext = new WellSchematicViewModel(message, float.Parse(top), float.Parse(bottom), (int)rect.Width, (int)rect.Height) };
-            xamlTextBlock.Margin = new Thickness(rect.Left, rect.Top, 0, 0);
-            xamlCanvas.Children.Add(xamlTextBlock);
+            var xamlSchematicView = new WellSchematicView() { Width = rect.Width, Height = rect.Height, DataContext = new WellSchematicViewModel(message, float.Parse(top), float.Parse(bottom), (int)rect.Width, (int)rect.Height) };
+            xamlSchematicView.Margin = new Thickness(rect.Left, rect.Top, 0, 0);
+            xamlCanvas.Children.Add(xamlSchematicView);
 
             return xamlCanvas;
         }
