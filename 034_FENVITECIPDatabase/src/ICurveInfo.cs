@@ -78,7 +78,7 @@ namespace FENVITEC.IP.Database
         /// which to show range limits on curve details etc).
         /// </summary>
         /// <remarks>
-        /// There are potential future issues with the calculation of the min and max statistics - <see cref="ICurveInfo.MaxVal"/>, <see cref="ICurveInfo.MinVal"/>, LSO# 12618
+        /// There are potential future issues with the calculation of the min and max statistics - <see cref="ICurveInfo.MaxVal"/>, <see cref="ICurveInfo.MinVal"/>
         /// 1. Currently the derivation reads the curve data from the database rather than loading the curve into memory. Arrays tend to be small, so this is performant.
         /// However, a future streaming concept would mean that some alternative derivation would be required.
         /// 2. The derivation uses the Java Array.Min and Array.Max utilities - which return *absolute* values for double outputs. So we do not have to alter these functions to return absolute values from the LCS code.
