@@ -109,7 +109,7 @@ namespace FENVITEC.IP.DBFieldModel
 
         /// <summary>
         /// Gets or sets the X array index.
-        /// WMSP-11994 To support 3d Array index values
+        /// To support 3d Array index values
         /// </summary>
         public int XArrayIndex{ get; set; }
 
