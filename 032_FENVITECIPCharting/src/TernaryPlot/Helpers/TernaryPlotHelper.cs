@@ -250,7 +250,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
                             // entries, Z=0.55 gives index 4, and only Z=1.0 reaches index 9. If
                             // the index falls out of range, the point keeps its constructor
                             // colour.
-                            int num = (int)(normalisedValue4 * (double)(settings.Palette.Length - 1));
+                            int num = (int)(normalisedValue4 * (settings.Palette.Length - 1));
                             if (num >= 0 && num < settings.Palette.Length)
                             {
                                 ternaryPlotPoint.PointColor = PaletteHelper.GetColourFromPaletteValue(settings.Palette[num]);
@@ -357,11 +357,10 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
                 return null;
             }
             double num = 0.0;
-            double[] array = values;
             int i = 0;
-            while (i < array.Length)
+            while (i < values.Length)
             {
-                double num2 = array[i];
+                double num2 = values[i];
                 if (num2 < 0.0 || num2 > 1.0)
                 {
                     return null;
@@ -370,11 +369,10 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
                 i++;
             }
             System.Collections.Generic.List<double> list = new System.Collections.Generic.List<double>();
-            double[] array2 = values;
-            for (int j = 0; j < array2.Length; j++)
+            for (int j = 0; j < values.Length; j++)
             {
-                double num3 = array2[j];
-                list.Add((num == 0.0) ? (k / (double)values.Length) : (k * num3 / num));
+                double num3 = values[j];
+                list.Add((num == 0.0) ? (k / values.Length) : (k * num3 / num));
             }
             return list;
         }
