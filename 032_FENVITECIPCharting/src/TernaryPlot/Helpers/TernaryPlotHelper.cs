@@ -191,8 +191,8 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
             double arrayValueByCurveIndex2 = dataIterator.ArrayValueByCurve[settings.BCurve.Curve, 1, dataIterator.ArrayIndex];
             double arrayValueByCurveIndex3 = dataIterator.ArrayValueByCurve[settings.CCurve.Curve, 1, dataIterator.ArrayIndex];
             bool flag = settings.IsValid(true);
-            double valueToUseForNull = flag ? dataIterator.ArrayValueByCurve[settings.ZCurve.Curve, 1, dataIterator.ArrayIndex] : -999.0;
-            return FENVITEC.IP.Charting.TernaryPlot.Helpers.TernaryPlotHelper.DefineDataPoint(settings, dataIterator.Depth, arrayValueByCurveIndex, arrayValueByCurveIndex2, arrayValueByCurveIndex3, valueToUseForNull, flag, clipZ, ignoreTransparency, zone, out pointInfoType);
+            double z = flag ? dataIterator.ArrayValueByCurve[settings.ZCurve.Curve, 1, dataIterator.ArrayIndex] : -999.0;
+            return FENVITEC.IP.Charting.TernaryPlot.Helpers.TernaryPlotHelper.DefineDataPoint(settings, dataIterator.Depth, arrayValueByCurveIndex, arrayValueByCurveIndex2, arrayValueByCurveIndex3, z, flag, clipZ, ignoreTransparency, zone, out pointInfoType);
         }
 
         /// <summary>
