@@ -268,7 +268,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
                         ternaryPlotPoint.PointColor = ((zone != null) ? zone.Color : settings.PointColor);
                         // Size grows linearly from 1 at Z=0 to PointSize at Z=1. For example,
                         // PointSize 9 and Z=0.5 give size 5.
-                        ternaryPlotPoint.Size = 1 + (int)(normalisedValue4 * (double)(settings.PointSize - 1));
+                        ternaryPlotPoint.Size = 1 + (int)(normalisedValue4 * (settings.PointSize - 1));
                         break;
                     }
                     case FENVITEC.IP.Charting.TernaryPlot.Settings.ZCurvePointFormatEnum.Transparency:
@@ -278,14 +278,14 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
                         // blending is unwanted.
                         if (ignoreTransparency)
                         {
-                            ternaryPlotPoint.PointColor = System.Drawing.Color.FromArgb((int)color.R, (int)color.G, (int)color.B);
+                            ternaryPlotPoint.PointColor = System.Drawing.Color.FromArgb(color.R, color.G, color.B);
                         }
                         else
                         {
                             // Alpha runs from 25 at Z=0 to 128 at Z=1, using the same bounds as
                             // ZCurveMinimumAlpha and ZCurveMaximumAlpha. Z=0.5 gives 25+51=76.
                             int alpha = 25 + (int)(normalisedValue4 * 103.0);
-                            ternaryPlotPoint.PointColor = System.Drawing.Color.FromArgb(alpha, (int)color.R, (int)color.G, (int)color.B);
+                            ternaryPlotPoint.PointColor = System.Drawing.Color.FromArgb(alpha, color.R, color.G, color.B);
                         }
                         ternaryPlotPoint.Size = settings.PointSize;
                         break;

@@ -151,12 +151,12 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
         /// </summary>
         public static int GetHeightInPixels(System.Drawing.Graphics g, double heightInches)
         {
-            return System.Convert.ToInt32(System.Math.Ceiling(heightInches * (double)g.DpiY));
+            return System.Convert.ToInt32(System.Math.Ceiling(heightInches * g.DpiY));
         }
 
         public static int GetWidthInPixels(System.Drawing.Graphics g, double widthInches)
         {
-            return System.Convert.ToInt32(System.Math.Ceiling(widthInches * (double)g.DpiX));
+            return System.Convert.ToInt32(System.Math.Ceiling(widthInches * g.DpiX));
         }
     }
 }
