@@ -284,7 +284,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
                         {
                             // Alpha runs from 25 at Z=0 to 128 at Z=1, using the same bounds as
                             // ZCurveMinimumAlpha and ZCurveMaximumAlpha. Z=0.5 gives 25+51=76.
-                            int alpha = 25 + (int)(normalisedValue4 * 103.0);
+                            int alpha = ZCurveMinimumAlpha + (int)(normalisedValue4 * (ZCurveMaximumAlpha - ZCurveMinimumAlpha));
                             ternaryPlotPoint.PointColor = System.Drawing.Color.FromArgb(alpha, color.R, color.G, color.B);
                         }
                         ternaryPlotPoint.Size = settings.PointSize;
