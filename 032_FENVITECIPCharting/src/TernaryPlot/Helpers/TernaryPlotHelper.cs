@@ -171,7 +171,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
             }
             if (curveSettings.Curve != null && !string.IsNullOrEmpty(curveSettings.Curve.FullName))
             {
-                return curveSettings.Curve.FullName.Trim() + " (%)";
+                return curveSettings.Curve.FullName.Trim() + " " + AxisUnits;
             }
             return null;
         }
@@ -225,7 +225,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
             }
             // Rescales to sum to 1. For example, normalised 0.2, 0.3 and 0.5 stay as they are,
             // while 0.5, 0.5 and 0.5 become one third each.
-            System.Collections.Generic.List<double> proportions = FENVITEC.IP.Charting.TernaryPlot.Helpers.TernaryPlotHelper.CalculateProportions(1.0, new double[]
+            System.Collections.Generic.List<double> proportions = FENVITEC.IP.Charting.TernaryPlot.Helpers.TernaryPlotHelper.CalculateProportions(TotalProportion, new double[]
             {
                 normalisedValue,
                 normalisedValue2,
@@ -268,7 +268,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
                         ternaryPlotPoint.PointColor = ((zone != null) ? zone.Color : settings.PointColor);
                         // Size grows linearly from 1 at Z=0 to PointSize at Z=1. For example,
                         // PointSize 9 and Z=0.5 give size 5.
-                        ternaryPlotPoint.Size = 1 + (int)(normalisedValue4 * (settings.PointSize - 1));
+                        ternaryPlotPoint.Size = ZCurveMinimumSize + (int)(normalisedValue4 * (settings.PointSize - ZCurveMinimumSize));
                         break;
                     }
                     case FENVITEC.IP.Charting.TernaryPlot.Settings.ZCurvePointFormatEnum.Transparency:
@@ -550,7 +550,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
             }
             if (string.IsNullOrEmpty(wellSettings.OutputCurves.OverlayAreaOutputCurve.Name))
             {
-                wellSettings.OutputCurves.OverlayAreaOutputCurve.Name = "TernaryAreas";
+                wellSettings.OutputCurves.OverlayAreaOutputCurve.Name = DefaultOutputCurveName;
             }
             wellSettings.OutputCurves.OverlayAreaOutputCurve.FindCurve(wellSettings.Well);
             if (wellSettings.OutputCurves.OverlayAreaOutputCurve.Curve != null)
@@ -640,7 +640,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Helpers
 
         public static void ShowHelp()
         {
-            FENVITEC.IP.Services.Services.Instance.GetService<FENVITEC.IP.UI.Services.Interfaces.IShowHelp>().Display(2920);
+            FENVITEC.IP.Services.Services.Instance.GetService<FENVITEC.IP.UI.Services.Interfaces.IShowHelp>().Display(HelpId);
         }
 
         /// <summary>
