@@ -373,8 +373,8 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI
 
             // Floor for the minimum and Ceiling for the maximum only ever move the bounds outward,
             // so the data stays inside the axis.
-            roundedMin = (double)(Math.Floor(min * roundingFactor)) / roundingFactor;
-            roundedMax = (double)(Math.Ceiling(max * roundingFactor)) / roundingFactor;
+            roundedMin = Math.Floor(min * roundingFactor) / roundingFactor;
+            roundedMax = Math.Ceiling(max * roundingFactor) / roundingFactor;
         }
         #endregion public static methods
     }
