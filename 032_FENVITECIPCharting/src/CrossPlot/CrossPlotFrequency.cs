@@ -188,7 +188,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
         public CrossPlotFrequency(CrossPlotBase OwnerXplot, Palette pal, int RowCount, int ColumnCount)
         {
-            if (OwnerXplot == null || (object)pal == null)
+            if (OwnerXplot == null || pal == null)
             {
                 throw new ArgumentNullException("", "Can't create Frequency plot");
             }
@@ -340,7 +340,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
             set
             {
-                if ((object)this._palette != (object)value)
+                if (this._palette != value)
                 {
                     this._palette = value;
                     this.OwnerCrossPlot.ReDrawAll();

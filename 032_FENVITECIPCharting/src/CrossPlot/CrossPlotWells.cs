@@ -49,7 +49,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
         /// </summary>
         /// <param name="value">The value.</param>
         /// <returns></returns>
-        public int Add(CrossPlotWell value) { return base.Add((object)value); }
+        public int Add(CrossPlotWell value) { return base.Add(value); }
 
         /// <summary>
         /// Determines whether [contains] [the specified value].
@@ -58,7 +58,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
         /// <returns>
         /// 	<c>true</c> if [contains] [the specified value]; otherwise, <c>false</c>.
         /// </returns>
-        public bool Contains(CrossPlotWell value) { return base.Contains((object)value); }
+        public bool Contains(CrossPlotWell value) { return base.Contains(value); }
 
         /// <summary>
         /// Indexes the of.
@@ -67,14 +67,14 @@ namespace FENVITEC.IP.Charting.CrossPlot
         /// <param name="startIndex">The start index.</param>
         /// <param name="count">The count.</param>
         /// <returns></returns>
-        public int IndexOf(CrossPlotWell value, int startIndex, int count) { return base.IndexOf((object)value, startIndex, count); }
+        public int IndexOf(CrossPlotWell value, int startIndex, int count) { return base.IndexOf(value, startIndex, count); }
 
         /// <summary>
         /// Indexes the of.
         /// </summary>
         /// <param name="value">The value.</param>
         /// <returns></returns>
-        public int IndexOf(CrossPlotWell value) { return base.IndexOf((object)value); }
+        public int IndexOf(CrossPlotWell value) { return base.IndexOf(value); }
 
         /// <summary>
         /// Indexes the of.
@@ -82,7 +82,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
         /// <param name="value">The value.</param>
         /// <param name="startIndex">The start index.</param>
         /// <returns></returns>
-        public int IndexOf(CrossPlotWell value, int startIndex) { return base.IndexOf((object)value, startIndex); }
+        public int IndexOf(CrossPlotWell value, int startIndex) { return base.IndexOf(value, startIndex); }
 
         /// <summary>
         /// Binaries the search.
@@ -90,14 +90,14 @@ namespace FENVITEC.IP.Charting.CrossPlot
         /// <param name="value">The value.</param>
         /// <param name="comparer">The comparer.</param>
         /// <returns></returns>
-        public int BinarySearch(CrossPlotWell value, System.Collections.IComparer comparer) { return base.BinarySearch((object)value, comparer); }
+        public int BinarySearch(CrossPlotWell value, System.Collections.IComparer comparer) { return base.BinarySearch(value, comparer); }
 
         /// <summary>
         /// Binaries the search.
         /// </summary>
         /// <param name="value">The value.</param>
         /// <returns></returns>
-        public int BinarySearch(CrossPlotWell value) { return base.BinarySearch((object)value); }
+        public int BinarySearch(CrossPlotWell value) { return base.BinarySearch(value); }
 
         /// <summary>
         /// Binaries the search.
@@ -107,14 +107,14 @@ namespace FENVITEC.IP.Charting.CrossPlot
         /// <param name="value">The value.</param>
         /// <param name="comparer">The comparer.</param>
         /// <returns></returns>
-        public int BinarySearch(int index, int count, CrossPlotWell value, System.Collections.IComparer comparer) { return base.BinarySearch(index, count, (object)value, comparer); }
+        public int BinarySearch(int index, int count, CrossPlotWell value, System.Collections.IComparer comparer) { return base.BinarySearch(index, count, value, comparer); }
 
         /// <summary>
         /// Inserts the specified index.
         /// </summary>
         /// <param name="index">The index.</param>
         /// <param name="value">The value.</param>
-        public void Insert(int index, CrossPlotWell value) { base.Insert(index, (object)value); }
+        public void Insert(int index, CrossPlotWell value) { base.Insert(index, value); }
 
         /// <summary>
         /// Lasts the index of.
@@ -122,14 +122,14 @@ namespace FENVITEC.IP.Charting.CrossPlot
         /// <param name="value">The value.</param>
         /// <param name="startIndex">The start index.</param>
         /// <returns></returns>
-        public int LastIndexOf(CrossPlotWell value, int startIndex) { return base.LastIndexOf((object)value, startIndex); }
+        public int LastIndexOf(CrossPlotWell value, int startIndex) { return base.LastIndexOf(value, startIndex); }
 
         /// <summary>
         /// Lasts the index of.
         /// </summary>
         /// <param name="value">The value.</param>
         /// <returns></returns>
-        public int LastIndexOf(CrossPlotWell value) { return base.LastIndexOf((object)value); }
+        public int LastIndexOf(CrossPlotWell value) { return base.LastIndexOf(value); }
 
         /// <summary>
         /// Lasts the index of.
@@ -138,13 +138,13 @@ namespace FENVITEC.IP.Charting.CrossPlot
         /// <param name="startIndex">The start index.</param>
         /// <param name="count">The count.</param>
         /// <returns></returns>
-        public int LastIndexOf(CrossPlotWell value, int startIndex, int count) { return base.LastIndexOf((object)value, startIndex, count); }
+        public int LastIndexOf(CrossPlotWell value, int startIndex, int count) { return base.LastIndexOf(value, startIndex, count); }
 
         /// <summary>
         /// Removes the specified value.
         /// </summary>
         /// <param name="value">The value.</param>
-        public void Remove(CrossPlotWell value) { base.Remove((object)value); }
+        public void Remove(CrossPlotWell value) { base.Remove(value); }
 
         /// <summary>
         /// Gets or sets the <see cref="FENVITEC.IP.Charting.CrossPlot.CrossPlotWell"/> at the specified index.
@@ -157,7 +157,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
             // The typed indexer casts each stored object, so a non-CrossPlotWell element throws
             // InvalidCastException when read.
             get { return (CrossPlotWell)base[index]; }
-            set { base[index] = (object)value; }
+            set { base[index] = value; }
         }
     }
 }
