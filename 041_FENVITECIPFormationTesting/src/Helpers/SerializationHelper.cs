@@ -96,7 +96,7 @@ namespace FENVITEC.IP.FormationTesting.Helpers
 
                 // Deserialize the object from the file and 
                 // assign the reference to the local variable.
-                deserialized = (object)binFormatter.Deserialize(someFile);
+                deserialized = binFormatter.Deserialize(someFile);
             }
             catch (SerializationException ex)
             {
