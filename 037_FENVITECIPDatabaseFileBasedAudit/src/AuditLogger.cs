@@ -847,28 +847,28 @@ namespace FENVITEC.IP.Database.FileBased.Auditing
             objectType = "";
             objectID = "";
 
-            if ((auditable as object).GetType() == null)
+            if (auditable.GetType() == null)
             {
                 return false;
             }
 
-            if ((auditable as object).GetType().GetProperty("UniqueID") != null)
+            if (auditable.GetType().GetProperty("UniqueID") != null)
             {
-                uniqueID = (auditable as object).GetType().GetProperty("UniqueID").GetValue((auditable as object), null).ToString();
+                uniqueID = auditable.GetType().GetProperty("UniqueID").GetValue(auditable, null).ToString();
             }
 
-            if ((auditable as object).GetType().GetProperty("HistoryType") != null)
+            if (auditable.GetType().GetProperty("HistoryType") != null)
             {
-                objectType = (auditable as object).GetType().GetProperty("HistoryType").GetValue((auditable as object), null).ToString();
+                objectType = auditable.GetType().GetProperty("HistoryType").GetValue(auditable, null).ToString();
             }
             else
             {
-                objectType = (auditable as object).GetType().Name;
+                objectType = auditable.GetType().Name;
             }
 
-            if ((auditable as object).GetType().GetProperty("HistoryID") != null)
+            if (auditable.GetType().GetProperty("HistoryID") != null)
             {
-                objectID = (auditable as object).GetType().GetProperty("HistoryID").GetValue((auditable as object), null).ToString();
+                objectID = auditable.GetType().GetProperty("HistoryID").GetValue(auditable, null).ToString();
             }
 
             return true;
@@ -883,7 +883,7 @@ namespace FENVITEC.IP.Database.FileBased.Auditing
 
         public void CloneEvents(IAuditable sourceItem, IAuditable destinationItem)
         {
-            CloneEvents(sourceItem, destinationItem, this as IAuditLogger);
+            CloneEvents(sourceItem, destinationItem, this);
         }
 
 
