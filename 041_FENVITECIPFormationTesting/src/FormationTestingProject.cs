@@ -79,7 +79,7 @@ namespace FENVITEC.IP.FormationTesting
 		public FilterCollection FilterSettings
 		{
 			get { return _filterSettings; }
-			set { _filterSettings = value as FilterCollection; }
+			set { _filterSettings = value; }
 		}
 		public string Name
 		{
@@ -89,7 +89,7 @@ namespace FENVITEC.IP.FormationTesting
         public ProjectPreferences Preferences
         {
             get { return _preferences; }
-            set { _preferences = value as ProjectPreferences; }
+            set { _preferences = value; }
         }
         public string CrossplotXAxis
         {

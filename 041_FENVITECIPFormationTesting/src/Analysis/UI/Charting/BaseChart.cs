@@ -724,7 +724,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
             // the factor falls back to the ratio of zoom percentages.
             if (this._originalAxisSizes.ContainsKey("ChartArea1"))
             {
-                originalAxisXYSizes = this._originalAxisSizes["ChartArea1"] as Dictionary<AxisName, double>;
+                originalAxisXYSizes = this._originalAxisSizes["ChartArea1"];
             }
 
             double origianlAxisSize = axis.ScaleView.ViewMaximum - axis.ScaleView.ViewMinimum;
@@ -831,13 +831,13 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
 
             if (this._originalAxisSizes.ContainsKey(e.ChartArea.Name))
             {
-                originalAxisXYSizes = this._originalAxisSizes[e.ChartArea.Name] as Dictionary<AxisName, double>;
+                originalAxisXYSizes = this._originalAxisSizes[e.ChartArea.Name];
             }
             else
             {
                 originalAxisXYSizes = new Dictionary<AxisName, double>();
                 this._originalAxisSizes.Add(e.ChartArea.Name, originalAxisXYSizes);
-                originalAxisXYSizes = this._originalAxisSizes[e.ChartArea.Name] as Dictionary<AxisName, double>;
+                originalAxisXYSizes = this._originalAxisSizes[e.ChartArea.Name];
             }
 
             double originalAxisXYSize = e.Axis.ScaleView.ViewMaximum - e.Axis.ScaleView.ViewMinimum;
@@ -890,13 +890,13 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
 
             if (this._originalAxisSizes.ContainsKey(e.ChartArea.Name))
             {
-                originalAxisXYSizes = this._originalAxisSizes[e.ChartArea.Name] as Dictionary<AxisName, double>;
+                originalAxisXYSizes = this._originalAxisSizes[e.ChartArea.Name];
             }
             else
             {
                 originalAxisXYSizes = new Dictionary<AxisName, double>();
                 this._originalAxisSizes.Add(e.ChartArea.Name, originalAxisXYSizes);
-                originalAxisXYSizes = this._originalAxisSizes[e.ChartArea.Name] as Dictionary<AxisName, double>;
+                originalAxisXYSizes = this._originalAxisSizes[e.ChartArea.Name];
             }
             if (originalAxisXYSizes.ContainsKey(e.Axis.AxisName))
             {

@@ -403,18 +403,18 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
                         // The offsets place the image relative to the point. For a 16×16 image
                         // with MiddleLeft, it moves up 8 and left 16, so its right edge is centred
                         // on the point.
-                        imageRect.Y -= (int)(image.Height / 2);
+                        imageRect.Y -= image.Height / 2;
                         imageRect.X -= image.Width;
                         break;
                     case ContentAlignment.TopCenter:
                         imageRect.Y -= image.Height;
-                        imageRect.X -= (int)(image.Width / 2);
+                        imageRect.X -= image.Width / 2;
                         break;
                     case ContentAlignment.BottomCenter:
-                        imageRect.X -= (int)(image.Width / 2);
+                        imageRect.X -= image.Width / 2;
                         break;
                     case ContentAlignment.MiddleRight:
-                        imageRect.Y -= (int)(image.Height / 2);
+                        imageRect.Y -= image.Height / 2;
                         break;
                 }
                 g.SmoothingMode = SmoothingMode.AntiAlias;

@@ -126,7 +126,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting {
             graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
 
             Pen linePen = new Pen(color);
-            linePen.Width = (float)_lineWidth;
+            linePen.Width = _lineWidth;
             linePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
             Brush blobBrush = new SolidBrush(color);
 
