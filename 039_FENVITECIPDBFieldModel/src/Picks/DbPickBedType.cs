@@ -74,7 +74,7 @@ namespace FENVITEC.IP.DBFieldModel.Picks
         byte alpha = ((DbPickSpec)PickSpec).IpPick.ItemStyle.FillTransparency;
 				// Stored alpha is inverted into a 0–1 transparency: 0 gives 1.0, 255 gives 0.0,
 				// and 51 gives 0.8.
-				return 1.0f - ((float)alpha / 255f);
+				return 1.0f - (alpha / 255f);
 			}
 		}
 
