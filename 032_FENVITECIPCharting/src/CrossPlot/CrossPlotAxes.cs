@@ -184,7 +184,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                         return plottedScaleLabelRects;
                     }
 
-                    float intervalWidth = (float)((double)AxisWidth / (double)Intervals);
+                    float intervalWidth = (float)((double)AxisWidth / Intervals);
                     float axisIncrement;
                     if (IsLog)
                     {
@@ -457,7 +457,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                 LeftPart = TargetRect.Left + left;
                 Right = TargetRect.Right - left;
                 AxisWidth = Right - LeftPart;
-                intervalWidth = (float)((double)AxisWidth / (double)Intervals);
+                intervalWidth = (float)((double)AxisWidth / Intervals);
 
                 LastRightPos = LeftPart;
                 Width = TargetRect.Right - TargetRect.Left;
@@ -617,7 +617,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                                 TargetCanvas.Pen.Color = Xplot.ActiveWells[0].PointColor;
                                 // Opacity rises with the cell index, 0 for the first cell and near
                                 // 255 for the last; e.g. 4 intervals give 0, 64, 128, 191.
-                                int Trans = ((int)Math.Round((double)i / (double)Intervals * 255));
+                                int Trans = ((int)Math.Round((double)i / Intervals * 255));
                                 TargetCanvas.Brush.Alpha = Trans;
                                 TargetCanvas.Pen.Alpha = Trans;
                                 int PointStyle = 0;

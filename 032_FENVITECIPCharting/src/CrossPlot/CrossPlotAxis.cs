@@ -477,7 +477,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
             const double rounding = 0.001;
             // delta is pixels per interval. For example, 500 pixels with 5 intervals gives delta =
             // 100.
-            double delta = (double)(maxPixel - minPixel) / (double)Intervals;
+            double delta = (double)(maxPixel - minPixel) / Intervals;
 
             double minCV = MinValue;
             double maxCV = MaxValue;
@@ -727,7 +727,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                                        out labelHeight, out labelWidth);
 
                         // number of ticks between where labels appear
-                        double delta = (double)(TargetRect.Bottom - TargetRect.Top) / (double)Intervals;
+                        double delta = (double)(TargetRect.Bottom - TargetRect.Top) / Intervals;
                         // LabelsWidth is how many intervals one label height covers. For example,
                         // a 20-pixel label with delta 12 gives 2, so every second gridline gets a
                         // label.

@@ -42,7 +42,7 @@ namespace FENVITEC.IP.Charting.CrossPlot {
             int yStart = ownerCrossPlot.YAxis.GetPixelValueAt(FPlotValues[0].Y, true);
             // A hit within two PixcelSent of the centre, on both the x and y axes, counts as
             // grabbing the circle to move it. This test runs before the rim test.
-            if ((Math.Abs((int)(X - xStart)) <= MiscGraphics.Units.MiscGraphics.PixcelSent * 2) && (Math.Abs((int)(Y - yStart)) <= MiscGraphics.Units.MiscGraphics.PixcelSent * 2))
+            if ((Math.Abs(X - xStart) <= MiscGraphics.Units.MiscGraphics.PixcelSent * 2) && (Math.Abs(Y - yStart) <= MiscGraphics.Units.MiscGraphics.PixcelSent * 2))
             {
                 LinePos = "start";
                 return true;
@@ -52,8 +52,8 @@ namespace FENVITEC.IP.Charting.CrossPlot {
             int y0 = ownerCrossPlot.YAxis.GetPixelValueAt(FPlotValues[0].Y);
             int x1 = ownerCrossPlot.XAxis.GetPixelValueAt(FPlotValues[1].X);
             int y1 = ownerCrossPlot.YAxis.GetPixelValueAt(FPlotValues[1].Y);
-            float lineDist = (float)Math.Sqrt((Math.Pow((int)(x0 - x1), 2d) + Math.Pow((int)(y0 - y1), 2d)));
-            double randomPtDistance = Math.Sqrt((Math.Pow((int)(x0 - X), 2d) + Math.Pow((int)(y0 - Y), 2d)));
+            float lineDist = (float)Math.Sqrt((Math.Pow(x0 - x1, 2d) + Math.Pow(y0 - y1, 2d)));
+            double randomPtDistance = Math.Sqrt((Math.Pow(x0 - X, 2d) + Math.Pow(y0 - Y, 2d)));
             // A point counts as on the rim when its pixel distance from the centre is within
             // PixcelSent of the radius. For a radius of 50 and a PixcelSent of 3, distances from
             // 47 to 53 match.
@@ -74,7 +74,7 @@ namespace FENVITEC.IP.Charting.CrossPlot {
             var center = new PointF(x0, y0);
             // The radius is measured in pixels, so a circle on unequal axis scales looks round on
             // screen but is not round in chart units.
-            float radius = (float)Math.Sqrt(Math.Pow((int)(x0 - x1), 2d) + Math.Pow((int)(y0 - y1), 2d));
+            float radius = (float)Math.Sqrt(Math.Pow(x0 - x1, 2d) + Math.Pow(y0 - y1, 2d));
 
             // Writing starts at slot 1, so the angle-0 point replaces the radius handle that was
             // set before. Slot 0, the centre, is not changed.

@@ -70,7 +70,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
             TargetCanvas.Brush.Style = AppConstants.Gdi.BrushStyle.Clear;
 
-            float textPos = axislen / (float)Xplot.FrequencyPlot.MaxFrequency;
+            float textPos = axislen / Xplot.FrequencyPlot.MaxFrequency;
             string textString;
 
             for (int i = 1; i <= Xplot.FrequencyPlot.MaxFrequency; i++)

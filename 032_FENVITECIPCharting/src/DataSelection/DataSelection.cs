@@ -183,7 +183,7 @@ namespace FENVITEC.IP.Charting.DataSelection
 					// Example: pixels (0,10) and (10,20) give a gradient of (10-20)/(0-10) = 1 and
 					// a Constant of 10.
 					this.Gradient = (float)(this.PixelValue.Y - nextPoint.PixelValue.Y) /
-									(float)(this.PixelValue.X - nextPoint.PixelValue.X);
+									(this.PixelValue.X - nextPoint.PixelValue.X);
 				}
 				this.Constant = this.PixelValue.Y - (this.Gradient * this.PixelValue.X);
 			}

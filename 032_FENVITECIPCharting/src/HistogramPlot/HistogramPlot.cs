@@ -740,7 +740,7 @@ namespace FENVITEC.IP.Charting.HistogramPlot
                             ////show scale maximum
                             s = Misc.Units.Misc.RealToStr(_settings.ScaleMaximum, 2, true, false, true);
                             // Bottom - Height equals Top, the position of the maximum.
-                            yaxisSideY = (int)(innerRectangle.Bottom - innerRectangle.Height);
+                            yaxisSideY = innerRectangle.Bottom - innerRectangle.Height;
 
                             labelLoc = new PointF(innerRectangle.Left - canvas.MeasureString(s, scaleFont).Width - _settings.TickWidth - _settings.GapBetweenTickAndFont, yaxisSideY - canvas.MeasureString(s, scaleFont).Height / 2);
                             canvas.DrawString(s, scaleFont, fontBrush, labelLoc);

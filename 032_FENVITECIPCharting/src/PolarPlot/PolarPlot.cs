@@ -529,7 +529,7 @@ namespace FENVITEC.IP.Charting.PolarPlot
             // the control, so the label margin is shared on both sides.
             if (hardCopyDraw)
             {
-                centre = new PointF((int)(settings.Padding) + radius, (int)(settings.Padding) + radius);
+                centre = new PointF(settings.Padding + radius, settings.Padding + radius);
             }
             else
             {
@@ -1093,7 +1093,7 @@ namespace FENVITEC.IP.Charting.PolarPlot
                 using (var fillBrush = new SolidBrush(Color.White))
                 {
                     pen.Color = GetSafeDrawingColor(circle.Color);
-                    pen.Width = (float)(circle.LineWidth);
+                    pen.Width = circle.LineWidth;
 
                     var rectangle = GetRectangleForCircle(dataSet, circle, offsetX, offsetY);
 
@@ -1188,7 +1188,7 @@ namespace FENVITEC.IP.Charting.PolarPlot
                         {
                             var labelledLine = singleLine as PolarPlotLabelledLine;
 
-                            pen.Width = (float)(singleLine.LineWidth);
+                            pen.Width = singleLine.LineWidth;
                             pen.Color = GetSafeDrawingColor(singleLine.Color);
 
                             if (LineWillBeVisibleWhenRendered(singleLine))
@@ -1344,7 +1344,7 @@ namespace FENVITEC.IP.Charting.PolarPlot
                     data.Lines.Sort(PolarPlotLine.SortByAngle);
                     foreach (PolarPlotLine singleLine in data.Lines)
                     {
-                        pen.Width = (float)(singleLine.LineWidth);
+                        pen.Width = singleLine.LineWidth;
                         pen.Color = GetSafeDrawingColor(singleLine.Color);
 
                         if (LineWillBeVisibleWhenRendered(singleLine))
@@ -1431,7 +1431,7 @@ namespace FENVITEC.IP.Charting.PolarPlot
                         if (closedLine.Values.Count > 0)
                         {
                             blackPen.Color = closedLine.Color;
-                            blackPen.Width = (float)(closedLine.Width);
+                            blackPen.Width = closedLine.Width;
 
                             var drawingPoints = new List<PointF>();
 
@@ -1732,7 +1732,7 @@ namespace FENVITEC.IP.Charting.PolarPlot
                     returnVal = Math.Abs(returnVal / scaleSize);
                     break;
             }
-            double returnValInPixels = ((double)radius) * returnVal;
+            double returnValInPixels = radius * returnVal;
 
             // Scaled by the radius and rounded to whole pixels, halves away from zero. On 0 to 90
             // with a 180-pixel radius, 45 gives 90 px, and 11.25 gives 22.5, rounded to 23.

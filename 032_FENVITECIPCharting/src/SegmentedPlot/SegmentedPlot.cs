@@ -500,7 +500,7 @@ namespace FENVITEC.IP.Charting.SegmentedPlot
                 int numberOfValues = segment.Values.Count;
                 // Band thickness is the side divided by the value count. With no values the inner
                 // loop does not run and nothing is drawn.
-                double increment = ((double)leftColumnWidth/(double)numberOfValues);
+                double increment = ((double)leftColumnWidth/numberOfValues);
                 int sx = (int)Centre.X;
                 int sy = segmentArea.Bottom;
                 SegmentedPlotDrawingSettings.PlotOrientation orientation = _settings.Orientation;

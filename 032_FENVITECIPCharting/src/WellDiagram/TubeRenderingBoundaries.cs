@@ -22,7 +22,7 @@ namespace FENVITEC.IP.Charting.WellDiagram
             tubeWidth *= tubeScalingFactor;
             tubeThickness *= tubeScalingFactor;
 
-            int interiorLeft = (int)(tubeLeft + tubeGapWidth);
+            int interiorLeft = tubeLeft + tubeGapWidth;
             // Pixel values are truncated toward zero, so a thickness of 0.4 * scale 2 gives 0
             // pixels.
             int casingThickness = (int)(tubeThickness * proportionalScale);

@@ -71,9 +71,9 @@ namespace FENVITEC.IP.Charting.WellDiagramControls
 					settings.MinimumScaleValue, settings.MaximumScaleValue);
 				using (SolidBrush brush = new SolidBrush(GetTextColour(elementState, cellStyle)))
 				{
-					graphics.DrawString(information.LeftScaleText, information.Font, brush, (float)information.ScaleRectangle.Left, (float)information.TextTop);
+					graphics.DrawString(information.LeftScaleText, information.Font, brush, information.ScaleRectangle.Left, information.TextTop);
 					graphics.DrawString(information.RightScaleText, information.Font, brush, (float)information.ScaleRectangle.Right - information.RightScaleWidth,
-						(float)information.TextTop);
+						information.TextTop);
 				}
 				DrawPalette(graphics, information.PaletteRectangle, settings.PaletteFileName);
 				if (editable)

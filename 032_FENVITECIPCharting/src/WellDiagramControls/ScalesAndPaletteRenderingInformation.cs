@@ -38,7 +38,7 @@ namespace FENVITEC.IP.Charting.WellDiagramControls
 			TextTop = ScaleRectangle.Top + verticalDistance;
 
 			// Render the palette horizontally with the appropriate ratio and distance left and right.
-			int paletteWidth = (int)Math.Floor((double)ScaleRectangle.Width * paletteWidthFactor);
+			int paletteWidth = (int)Math.Floor(ScaleRectangle.Width * paletteWidthFactor);
 			int paletteLeft = ScaleRectangle.Left + (ScaleRectangle.Width - paletteWidth) / 2;
 			int paletteRight = ScaleRectangle.Right - (ScaleRectangle.Width - paletteWidth) / 2;
 

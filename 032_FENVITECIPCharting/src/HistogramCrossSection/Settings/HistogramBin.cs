@@ -97,7 +97,7 @@ namespace FENVITEC.IP.Charting.HistogramCrossSection.Settings
             {
                 // values is always empty here, so each bin starts with Value 0, Count 0 and an
                 // empty Values list.
-                var hb = new HistogramBin((int)values.Count);
+                var hb = new HistogramBin(values.Count);
                 hb.Values.AddRange(values);
                 Add(hb);
             }

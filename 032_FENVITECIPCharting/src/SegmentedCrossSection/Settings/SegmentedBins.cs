@@ -71,7 +71,7 @@ namespace FENVITEC.IP.Charting.SegmentedCrossSection.Settings
                 { 
                     // The array index is offset by one from the bin index, so bin 0 reads column
                     // 1.
-                    Double value = iterator.ArrayValue[0, (Int32)idx+1, 1];
+                    Double value = iterator.ArrayValue[0, idx+1, 1];
                     // Do not add in nulls
                     if (Math.Abs(value - ipNullValue) > 0.00001)
                     {
