@@ -43,7 +43,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.Data.Parameters
                 // The depth is resolved to a curve index once here; the setter recomputes it
                 // whenever a different curve is assigned.
                 ILogReadings tip = curve.LogReadings;
-                tip.MoveToDepth(((NumericMeasurement)depth).Value);
+                tip.MoveToDepth(depth.Value);
                 _depthIndex = tip.Index;
             }
         }
@@ -73,7 +73,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.Data.Parameters
                     _curveName = _curve.FullName;
 
                     ILogReadings tip = _curve.LogReadings;
-                    tip.MoveToDepth(((NumericMeasurement)_depth).Value);
+                    tip.MoveToDepth(_depth.Value);
                     _depthIndex = tip.Index;
                     // Base unit follows the new curve's unit string when it names a unit in the
                     // same category; otherwise the earlier base unit is kept.

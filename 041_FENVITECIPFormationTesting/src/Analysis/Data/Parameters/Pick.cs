@@ -134,7 +134,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.Data.Parameters
         private readonly TimeDrawdown _drawdown;
 
         public DrawdownPick(TimeDrawdown drawdown, string name, bool isDiscrete, Image normalImage, Image editImage, Image selectedImage)
-            : base((TimeFormationTest)drawdown.Test, name, isDiscrete, normalImage, editImage, selectedImage)
+            : base(drawdown.Test, name, isDiscrete, normalImage, editImage, selectedImage)
         {
             _drawdown = drawdown;
         }

@@ -96,7 +96,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.Data.Time
         private int GetDepthIndex(ICurve crv, Scalar depth)
         {
             ILogReadings tip = crv.LogReadings;
-            tip.MoveToDepth(((NumericMeasurement)depth).Value);
+            tip.MoveToDepth(depth.Value);
             return tip.Index;
         }
 
