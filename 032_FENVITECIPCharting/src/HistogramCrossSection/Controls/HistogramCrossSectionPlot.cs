@@ -416,7 +416,7 @@ namespace FENVITEC.IP.Charting.HistogramCrossSection.Controls
       // double.MinValue, so the first call always records the depths; _lastDrawnBottomDepth starts
       // at double.MaxValue, so its MinValue test alone never passes. After that a change of more
       // than 0.05 depth units at either end re-records, e.g. 1000.00 to 1000.06.
-      if (_lastDrawnBottomDepth == double.MinValue || _lastDrawnTopDepth == double.MinValue || Math.Abs(settings.InteractionSettings.TopDepth - _lastDrawnTopDepth) > 0.05 || Math.Abs(settings.InteractionSettings.BottomDepth - _lastDrawnBottomDepth) > 0.05)
+      if (_lastDrawnBottomDepth == double.MinValue || _lastDrawnTopDepth == double.MinValue || Math.Abs(settings.InteractionSettings.TopDepth - _lastDrawnTopDepth) > HistogramCrossSectionInteractionSettings.ConsiderDirtyIfDepthsDifferByAmount || Math.Abs(settings.InteractionSettings.BottomDepth - _lastDrawnBottomDepth) > HistogramCrossSectionInteractionSettings.ConsiderDirtyIfDepthsDifferByAmount)
       {
         PublishScrollEvent();
       }

@@ -462,8 +462,8 @@ namespace FENVITEC.IP.Charting.RosePlotCurve.Controls
             // A redraw only records the window again once the top or bottom has moved by more than
             // 0.05 depth units, or while the stored top is still at its initial value.
             if (lastDrawnBottomDepth == double.MinValue || lastDrawnTopDepth == double.MinValue ||
-               (Math.Abs(settings.InteractionSettings.TopDepth - lastDrawnTopDepth) > 0.05 ||
-                Math.Abs(settings.InteractionSettings.BottomDepth - lastDrawnBottomDepth) > 0.05))
+               (Math.Abs(settings.InteractionSettings.TopDepth - lastDrawnTopDepth) > RosePlotCurveInteractionSettings.ConsiderDirtyIfDepthsDifferByAmount ||
+                Math.Abs(settings.InteractionSettings.BottomDepth - lastDrawnBottomDepth) > RosePlotCurveInteractionSettings.ConsiderDirtyIfDepthsDifferByAmount))
             {
                 PublishScrollEvent();
             }

@@ -534,8 +534,8 @@ namespace FENVITEC.IP.Charting.SegmentedCrossSection.Controls
 			// last top 1000.00 and new top 1000.04 gives no call; a new top of 1000.06 does.
 			if (_lastDrawnBottomDepth == double.MinValue ||
 				_lastDrawnTopDepth == double.MinValue ||
-				Math.Abs(settings.InteractionSettings.TopDepth - _lastDrawnTopDepth) > 0.05 ||
-				Math.Abs(settings.InteractionSettings.BottomDepth - _lastDrawnBottomDepth) > 0.05
+				Math.Abs(settings.InteractionSettings.TopDepth - _lastDrawnTopDepth) > SegmentedCrossSectionInteractionSettings.ConsiderDirtyIfDepthsDifferByAmount ||
+				Math.Abs(settings.InteractionSettings.BottomDepth - _lastDrawnBottomDepth) > SegmentedCrossSectionInteractionSettings.ConsiderDirtyIfDepthsDifferByAmount
 				)
 			{
 				PublishScrollEvent();
