@@ -161,7 +161,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                     // The title goes under the scale labels, about one font height below the bar.
                     int YPos = bottom + TargetCanvas.Font.Size + 4;
 
-                    MiscGraphics.Units.MiscGraphics.PlotTextWithAlignment(TargetCanvas, Convert.ToInt32(Right + LeftPart) / 2, YPos, "Center", "Top", displayedAxisTitle);
+                    MiscGraphics.Units.MiscGraphics.PlotTextWithAlignment(TargetCanvas, (Right + LeftPart) / 2, YPos, "Center", "Top", displayedAxisTitle);
                 }
 
                 left = LeftPart;
@@ -377,7 +377,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                                 string myValStr = Xplot.ZAxisColors[z].Label;
                                 // Class labels centre on the clipped cell and are not checked for
                                 // overlap, nor returned to the caller.
-                                int center = Convert.ToInt32(distance + LowX) / 2;
+                                int center = (distance + LowX) / 2;
 
                                 MiscGraphics.Units.MiscGraphics.PlotTextWithAlignment(TargetCanvas, center, bottom + 3, "Center", "Top", myValStr);
                             }
@@ -547,7 +547,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
                     int YPos = bottom + TargetCanvas.Font.Size + 4;
 
-                    MiscGraphics.Units.MiscGraphics.PlotTextWithAlignment(TargetCanvas, Convert.ToInt32(Right + LeftPart) / 2, YPos, "Center", "Top", displayedAxisTitle);
+                    MiscGraphics.Units.MiscGraphics.PlotTextWithAlignment(TargetCanvas, (Right + LeftPart) / 2, YPos, "Center", "Top", displayedAxisTitle);
                 }
 
                 TargetCanvas.Font.Color = TColor.clBlack;
@@ -601,15 +601,15 @@ namespace FENVITEC.IP.Charting.CrossPlot
                                 }
                                 TargetCanvas.Font.Name = "Courier New";
                                 TargetCanvas.Brush.Style = BrushStyle.Clear;
-                                TargetCanvas.TextOut(Convert.ToInt32(distance + LowX) / 2 + lettershiftX,
-                                    Convert.ToInt32(top + bottom) / 2 + lettershiftY, myValStr.ToString());
+                                TargetCanvas.TextOut((distance + LowX) / 2 + lettershiftX,
+                                    (top + bottom) / 2 + lettershiftY, myValStr.ToString());
                                 break;
                             case XplotZ2IntervalDisplayStyles.NumbersOnTop:
                                 myValStr = (i + 1).ToString();
                                 TargetCanvas.Brush.Style = BrushStyle.Clear;
                                 TargetCanvas.Font.Name = "Courier New";
-                                TargetCanvas.TextOut(Convert.ToInt32(distance + LowX) / 2 + lettershiftX,
-                                    Convert.ToInt32(top + bottom) / 2 + lettershiftY, myValStr);
+                                TargetCanvas.TextOut((distance + LowX) / 2 + lettershiftX,
+                                    (top + bottom) / 2 + lettershiftY, myValStr);
                                 break;
                             case XplotZ2IntervalDisplayStyles.ColorBlobs:
                                 TargetCanvas.Brush.Style = BrushStyle.Solid;
@@ -624,7 +624,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                                 Xplot.SetupPointStyle(Xplot.ActiveWells[0].PointStyle, ref PointStyle, TargetCanvas.Brush);
                                 // The blob is drawn at the cell's left edge, not its centre, at
                                 // mid-height of the bar.
-                                MiscGraphics.Units.MiscGraphics.PlotAPoint(TargetCanvas, distance, Convert.ToInt32(top + bottom) / 2, IntervalSize,
+                                MiscGraphics.Units.MiscGraphics.PlotAPoint(TargetCanvas, distance, (top + bottom) / 2, IntervalSize,
                                     PointStyle, Xplot.HardCopy);
                                 TargetCanvas.Brush.Style = BrushStyle.Clear;
                                 break;

@@ -782,7 +782,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                     // Text rotated 90 degrees runs upward from its anchor. Starting half the text
                     // width below the middle centres it vertically.
                     TargetCanvas.DrawRotatedText(90, T, 4,
-                        TargetRect.Top + Convert.ToInt32(TargetRect.Bottom - TargetRect.Top) / 2 +
+                        TargetRect.Top + (TargetRect.Bottom - TargetRect.Top) / 2 +
                         Convert.ToInt32(TargetCanvas.TextWidth(T)) / 2);
                 }
             }
@@ -895,7 +895,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                     // The title sits below the tick labels, offset by the font size plus 5 pixels.
                     int VertPos = TargetRect.Bottom + Xplot.DefaultFontSize +5;
                     MiscGraphics.Units.MiscGraphics.PlotTextWithAlignment(TargetCanvas,
-                        Convert.ToInt32(TargetRect.Left + TargetRect.Right) / 2,
+                        (TargetRect.Left + TargetRect.Right) / 2,
                         VertPos, "Center", "Top", T);
                 }
             }

@@ -95,7 +95,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
             axisTextPosBot = axisTextPosBot + Xplot.DefaultFontSize + 6;
 
-            MiscGraphics.Units.MiscGraphics.PlotTextWithAlignment(TargetCanvas, Convert.ToInt32((endPos + startPos)) / 2, axisTextPosBot, "Center", "Top", textString);
+            MiscGraphics.Units.MiscGraphics.PlotTextWithAlignment(TargetCanvas, (endPos + startPos) / 2, axisTextPosBot, "Center", "Top", textString);
             return;
         }
     }
