@@ -203,7 +203,7 @@ namespace FENVITEC.IP.CutoffSensitivity
         
         public IEnumerable<string> GetAllUniqueZoneNames()
         {
-            List<string> zoneNames = new List<string>() { "All Zones" };
+            List<string> zoneNames = new List<string>() { CutoffSensitivityConstants.AllZones };
             ICutoff cutoffInterp;
             foreach (IWell well in _wells)
             {
@@ -371,7 +371,7 @@ namespace FENVITEC.IP.CutoffSensitivity
                         cachedAllZonesFlag = cutoffInterp.SingleCutValueForAllZones;
                         foreach (CutoffOutputParameter outputParameter in _cutoffOutputParameters)
                         {
-                            bool allZonesParameter = outputParameter.ZoneName.Equals("All Zones");
+                            bool allZonesParameter = outputParameter.ZoneName.Equals(CutoffSensitivityConstants.AllZones);
                             IZone outputParameterZone = null;
                             if (!allZonesParameter)
                             {
@@ -660,7 +660,7 @@ namespace FENVITEC.IP.CutoffSensitivity
 
         public ICutoffOutputParameter CreateOutputParameter(ICutoffOutputParameter sourceParameter)
         {
-            return CreateOutputParameter(sourceParameter, "All Zones");
+            return CreateOutputParameter(sourceParameter, CutoffSensitivityConstants.AllZones);
         }
 
         public ICutoffOutputParameter CreateOutputParameter(ICutoffOutputParameter sourceParameter, string zoneName)
@@ -697,27 +697,27 @@ namespace FENVITEC.IP.CutoffSensitivity
             List<string> messages = new List<string>();
             if(((ICollection<IWell>)Wells).Count == 0)
             {
-                messages.Add("Please select a well.");
+                messages.Add(CutoffSensitivityConstants.ErrorMessages.MissingWell);
             }
             if (CutoffParameter == null)
             {
-                messages.Add("Please select a cutoff parameter.");
+                messages.Add(CutoffSensitivityConstants.ErrorMessages.MissingParameter);
             }
             if (CutoffStartValue == -999)
             {
-                messages.Add("Please select a cutoff start value.");
+                messages.Add(CutoffSensitivityConstants.ErrorMessages.MissingStart);
             }
             if (CutoffStopValue == -999)
             {
-                messages.Add("Please select a cutoff stop value.");
+                messages.Add(CutoffSensitivityConstants.ErrorMessages.MissingStop);
             }
             if (CutoffStep == -999)
             {
-                messages.Add("Please select a cutoff step.");
+                messages.Add(CutoffSensitivityConstants.ErrorMessages.MissingStep);
             }
             if (CutoffStopValue < CutoffStartValue)
             {
-                messages.Add("Please change the cutoff stop value to be more than the start value.");
+                messages.Add(CutoffSensitivityConstants.ErrorMessages.StopLessThanStart);
             }
 
             errorMessages = messages;
