@@ -21,7 +21,7 @@ namespace FENVITEC.IP.Database.FileBased.Auditing
             {
                 // Without a History schema row the version is 0, so a pending-history file is
                 // tried next.
-                long version = helper.ExecuteScalar<long>(string.Format("select Version from Schema where Type = '{0}'", "History"));
+                long version = helper.ExecuteScalar<long>(string.Format("select Version from Schema where Type = '{0}'", HistoryDatabase.SchemaType));
                 if (version != 0)
                 {
                     // real history database, original ArchiveDb
@@ -31,7 +31,7 @@ namespace FENVITEC.IP.Database.FileBased.Auditing
                 else
                 {
                     // new PendingHistoryDatabase
-                    version = helper.ExecuteScalar<long>(string.Format("select Version from Schema where Type = '{0}'", "PendingHistory"));
+                    version = helper.ExecuteScalar<long>(string.Format("select Version from Schema where Type = '{0}'", PendingHistoryDatabase.SchemaType));
                     if (version != 0)
                     {
                         this.database = new PendingHistoryDatabase(fileName);
