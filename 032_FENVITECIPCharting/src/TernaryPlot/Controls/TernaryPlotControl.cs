@@ -257,7 +257,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Controls
         {
             var open = new OpenFileDialog
             {
-                Filter = @"Ternary Plot Files (*.tpt)|*.tpt",
+                Filter = TernaryPlotIOHelper.XmlFilter,
                 CheckFileExists = true,
                 Title = @"Open Ternary Plot",
                 InitialDirectory = ServiceContainer.Instance.GetService<IFilePath>().DatabasePath,
@@ -278,7 +278,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Controls
             }
             var save = new SaveFileDialog
                            {
-                               Filter = @"Ternary Plot Files (*.tpt)|*.tpt",
+                               Filter = TernaryPlotIOHelper.XmlFilter,
                                CheckFileExists = false,
                                OverwritePrompt = true,
                                Title = @"Save Ternary Plot",
@@ -306,7 +306,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Controls
         {
             var save = new SaveFileDialog
             {
-                Filter = @"BMP|*.bmp|EMF|*.emf|GIF|*.gif|JPEG|*.jpg|PNG|*.png|TIF|*.tif",
+                Filter = TernaryPlotIOHelper.SaveImageFilter,
                 CheckFileExists = false,
                 OverwritePrompt = true,
                 Title = "Save Ternary Plot Image",
@@ -851,7 +851,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Controls
         {
             OpenFileDialog open = new OpenFileDialog
                                         {
-                                            Filter = @"Ternary Overlays (*.tovl)|*.tovl;*.TernaryOverlay|All files (*.*)|*.*",
+                                            Filter = TernaryPlotIOHelper.OverlayFileFilter,
                                             CheckFileExists = false,
                                             Title = @"Import Ternary Plot Overlay File",
                                             InitialDirectory = ServiceContainer.Instance.GetService<IFilePath>().DatabasePath
@@ -869,7 +869,7 @@ namespace FENVITEC.IP.Charting.TernaryPlot.Controls
         {
             SaveFileDialog save = new SaveFileDialog
                                         {
-                                            Filter = @"Ternary Overlays (*.tovl)|*.tovl;*.TernaryOverlay|All files (*.*)|*.*",
+                                            Filter = TernaryPlotIOHelper.OverlayFileFilter,
                                             CheckFileExists = false,
                                             OverwritePrompt = true,
                                             Title = @"Export Ternary Plot Overlay File",
