@@ -321,7 +321,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
          // This colour value means "no background" and is checked when the label is drawn.
          Size = 10;
          BackgroundColor = UndefinedColour;
-         Font = "Tahoma";
+         Font = CrossPlotBase.DefaultFont;
          Rotation = 0;
       }
 
@@ -396,7 +396,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
          ((ICanvas)Xplot.MetaCanvas).RotateFont(0);
 
          Xplot.MetaCanvas.Brush.Style = AppConstants.Gdi.BrushStyle.Transparent;
-         Xplot.MetaCanvas.Font.Name = "Tahoma";
+         Xplot.MetaCanvas.Font.Name = CrossPlotBase.DefaultFont;
       }
 
       /// <summary>

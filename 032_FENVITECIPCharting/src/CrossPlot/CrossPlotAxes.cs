@@ -166,7 +166,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
                 left = LeftPart;
                 TargetCanvas.Font.Color = TColor.clBlack;
-                TargetCanvas.Font.Name = "Tahoma";
+                TargetCanvas.Font.Name = CrossPlotBase.DefaultFont;
                 TargetCanvas.Font.Size = Xplot.DefaultFontSize - 2;
 
                 // Without Z-axis colour classes the bar is split into Intervals equal cells
@@ -521,7 +521,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                 }
                 else
                 {
-                    TargetCanvas.Font.Name = "Tahoma";
+                    TargetCanvas.Font.Name = CrossPlotBase.DefaultFont;
                     TargetCanvas.Brush.Style = BrushStyle.Clear;
                     TargetCanvas.Font.Color = TColor.clNavy;
 
@@ -551,7 +551,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                 }
 
                 TargetCanvas.Font.Color = TColor.clBlack;
-                TargetCanvas.Font.Name = "Courier New";
+                TargetCanvas.Font.Name = CrossPlotBase.FixedWidthFont;
                 TargetCanvas.Font.Size = Xplot.DefaultFontSize - 2;
 
                 // Half a character's width and height, for a monospaced letter; used to centre
@@ -599,7 +599,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                                 {
                                     myValStr = Convert.ToChar(65 + i).ToString();
                                 }
-                                TargetCanvas.Font.Name = "Courier New";
+                                TargetCanvas.Font.Name = CrossPlotBase.FixedWidthFont;
                                 TargetCanvas.Brush.Style = BrushStyle.Clear;
                                 TargetCanvas.TextOut((distance + LowX) / 2 + lettershiftX,
                                     (top + bottom) / 2 + lettershiftY, myValStr.ToString());
@@ -607,7 +607,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                             case XplotZ2IntervalDisplayStyles.NumbersOnTop:
                                 myValStr = (i + 1).ToString();
                                 TargetCanvas.Brush.Style = BrushStyle.Clear;
-                                TargetCanvas.Font.Name = "Courier New";
+                                TargetCanvas.Font.Name = CrossPlotBase.FixedWidthFont;
                                 TargetCanvas.TextOut((distance + LowX) / 2 + lettershiftX,
                                     (top + bottom) / 2 + lettershiftY, myValStr);
                                 break;
@@ -669,7 +669,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                         //    of where we ended drawing our charting area.
                         // 3) Text that would overlay existing text should not overlay it
                         //    (i.e. text consolidation).
-                        TargetCanvas.Font.Name = "Tahoma";
+                        TargetCanvas.Font.Name = CrossPlotBase.DefaultFont;
                         int ValLength = TargetCanvas.TextWidth(myValStr);
                         int TextHeight = TargetCanvas.TextHeight(myValStr);
                         int AdjValLength = Convert.ToInt32(Math.Ceiling(((double)ValLength) / 2));

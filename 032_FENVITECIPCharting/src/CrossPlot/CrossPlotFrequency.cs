@@ -514,7 +514,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                         else
                         {
                             this.OwnerCrossPlot.MetaCanvas.Brush.Style = AppConstants.Gdi.BrushStyle.Clear;
-                            this.OwnerCrossPlot.MetaCanvas.Font.Name = "Courier New";
+                            this.OwnerCrossPlot.MetaCanvas.Font.Name = CrossPlotBase.FixedWidthFont;
                             // Font height follows the cell height so the character fills the cell.
                             this.OwnerCrossPlot.MetaCanvas.Font.Height = Convert.ToInt32(cellHeight + 4);
 

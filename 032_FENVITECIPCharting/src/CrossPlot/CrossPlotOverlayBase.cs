@@ -175,7 +175,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                 canvas.Brush.Style = AppConstants.Gdi.BrushStyle.Clear;
                 canvas.Pen.Width = 1;
                 canvas.Font.Size = Xplot.DefaultFontSize - 1;
-                canvas.Font.Name = "Tahoma";
+                canvas.Font.Name = CrossPlotBase.DefaultFont;
 
                 for (i = 0; i <= LineCount - 1; ++i)
                 {
