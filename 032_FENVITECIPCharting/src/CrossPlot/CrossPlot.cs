@@ -91,7 +91,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
          // find unit distance from point to label [in pixels]
          float unitPtDistX, unitPtDistY;
 
-         //Xplot: a zero scale crashed with regression parameters on a log axis
+         //Xplot: Crash with regression parameters when using log axis
          if((scaleX == 0) || (scaleY == 0))
             return false;
 
