@@ -565,7 +565,7 @@ namespace FENVITEC.IP.FormationTesting.Analysis.UI.Charting
                     // applied as well.
                     if (_uiData.ScaleChartAxes != null)
                     {
-                        // Avoids a crash when some drawdowns are not processed in a test.  The 
+                        // Crash when some drawdowns not processed in a test.  The 
                         // ScaleChartAxes will always be not null in the case where we have methods in an 
                         // inherited chart and is handled by that method.  If the choice of plot is one of the inherited 
                         // charts (eg. Falloff, drawdown, etc) then the test has been processed and there 
