@@ -468,7 +468,7 @@ namespace FENVITEC.IP.Charting.MiniPlots
             {
                 // With fullWidth set, one line crosses the whole track. Otherwise short ticks are
                 // drawn inward from both the left and the right edges.
-                float width = 10;
+                float width = tickWidth;
                 if (fullWidth)
                 {
                     width = this.boundaries.Width;
