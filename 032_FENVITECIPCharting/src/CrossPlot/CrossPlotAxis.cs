@@ -399,7 +399,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
                     // Labels go only on decades, on every 1-2-5 tick, or on the 2 and 5 ticks of a
                     // full decade. For example, 1, 2, 5, 10 with nine lines per decade.
-                    if ((i1 == 1) || (LogsInDecade == 3) || ((LogsInDecade == 9) && ((i1 == 2) || (i1 == 5))))
+                    if ((i1 == 1) || (LogsInDecade == 3) || ((LogsInDecade == maxLogIntervals) && ((i1 == 2) || (i1 == 5))))
                     {
                         if (!xplot.XAxisAppearsOnHorizontalHistogram())
                         {
@@ -441,7 +441,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                     TheMetaCanvas.MoveTo(xplot.Coord.Left, Height);
                     TheMetaCanvas.LineTo(xplot.Coord.Right, Height);
 
-                    if ((i1 == 1) || (LogsInDecade == 3) || ((LogsInDecade == 9) && ((i1 == 2) || (i1 == 5))))
+                    if ((i1 == 1) || (LogsInDecade == 3) || ((LogsInDecade == maxLogIntervals) && ((i1 == 2) || (i1 == 5))))
                     {
                         if (!xplot.YAxisAppearsOnVerticalHistogram())
                         {
