@@ -9,7 +9,7 @@ using Callemex.Properties;
 namespace Callemex.IO
 {
 /// <summary>
-/// This component is to address SPR Issue 64451: Master-Doc Access by Multiple Users at the same time
+/// This component is to address Master-Doc Access by Multiple Users at the same time
 ///
 /// The lock file has to be open with FileShare.ReadWrite for another process to ALSO be able to read it.
 /// As opposed to FileShare.Read, where it locks the file the same way FileShare.None does and is designed
