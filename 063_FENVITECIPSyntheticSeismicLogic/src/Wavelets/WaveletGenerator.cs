@@ -290,9 +290,8 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.Wavelets
 
 			ArrayBasedConvolvable convolveable = new ArrayBasedConvolvable(amplitudes.ToArray(), minIndex);
 
-			// Despite its name this value is milliseconds until divided by 1000 below.
-			double sampleRateInSeconds = requiredSampleRateInMsec.HasValue ? requiredSampleRateInMsec.Value : this.parameters.ImportedWaveletSampleRateInMsec;
-			return new Wavelet(convolveable, (sampleRateInSeconds) / 1000.0);
+			double sampleRateInMsec = requiredSampleRateInMsec.HasValue ? requiredSampleRateInMsec.Value : this.parameters.ImportedWaveletSampleRateInMsec;
+			return new Wavelet(convolveable, sampleRateInMsec / 1000.0);
 		}
 
 		private XYPair[] GetTimeAmplitudePairsAtRequiredSampleRate(double requiredSampleRateInMsec, List<double> timeVals, List<double> amplitudeVals)
