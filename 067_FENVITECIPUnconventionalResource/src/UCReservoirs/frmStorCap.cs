@@ -792,8 +792,8 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 { iPBP++; }
             }
             double[] rsk = new double[pos.Length];
-            double[] bok = new double[pos.Length];
             double[] bgk = new double[pos.Length];
+            double[] visgk = new double[pos.Length];
             // deno is written as the BO column (1.0) and visk as VISO. These are the same
             // dummy-oil settings the IMEX deck uses.
             double deno = 1.0;
@@ -813,14 +813,13 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                     // stored kPa values. Each pressure is converted before use.
                     pp = un.UconvertNU(pos[i], "psia", "kpaa");
                     rsk[i] = (r.GsLo * r.Toc * r.Rhob * pp) / (r.Phi * r.Sg * (pp + r.PL));
-                    // Despite the names, bok holds the gas formation volume factor and bgk the gas
-                    // viscosity. They are written under the BG and VISG columns.
-                    bok[i] = g.BG(g.Tres, pp);
-                    bgk[i] = g.VG(g.Tres, pp);
+                    // The gas formation volume factor and gas viscosity, written under the BG and VISG columns.
+                    bgk[i] = g.BG(g.Tres, pp);
+                    visgk[i] = g.VG(g.Tres, pp);
                     // Converts m3/m3 to ft3/bbl so the RS column matches its scf/STB heading.
                     rsk[i] = un.UconvertNU(rsk[i], "m3/m3", "ft3/bbl");
                     // ft3/ft3 to bbl/ft3 matches the "r bbl/s ft3" heading of the BG column.
-                    bok[i] = un.UconvertNU(bok[i], "ft3/ft3", "bbl/ft3");
+                    bgk[i] = un.UconvertNU(bgk[i], "ft3/ft3", "bbl/ft3");
                 }
                 sb.AppendLine("");
                 sb.AppendLine("!" + "------------------------ Fluid Properties -----------------------");
@@ -879,7 +878,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 for (i = 0; i < iPBP; i++)
                 {
                     sb.AppendLine(pos[i].ToString("F2").PadLeft(15) + rsk[i].ToString("F1").PadLeft(15) + deno.ToString("F4").PadLeft(15)
-                        + visk.ToString("F3").PadLeft(15) + bok[i].ToString("F7").PadLeft(16) + bgk[i].ToString("F4").PadLeft(15));
+                        + visk.ToString("F3").PadLeft(15) + bgk[i].ToString("F7").PadLeft(16) + visgk[i].ToString("F4").PadLeft(15));
                 }
                 sb.AppendLine("");
                 sb.AppendLine("\t\t  P\t\t\t   BG\t\t\tVISG");
@@ -888,7 +887,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 // Rows above reservoir pressure carry only the gas columns.
                 for (i = iPBP; i < iPBPPres; i++)
                 {
-                    sb.AppendLine(pos[i].ToString("F2").PadLeft(16) + bok[i].ToString("F7").PadLeft(15) + bgk[i].ToString("F4").PadLeft(15));
+                    sb.AppendLine(pos[i].ToString("F2").PadLeft(16) + bgk[i].ToString("F7").PadLeft(15) + visgk[i].ToString("F4").PadLeft(15));
                 }
                 sb.AppendLine("");
             }
