@@ -53,7 +53,7 @@ namespace FENVITEC.IP.UnconventionalResources.Tests
             frmStorCap form = new frmStorCap(g, o, w, r, rf);
             form.Show();
             Find<RadioButton>(form, "rbOFUnit").Checked = true;
-            Enter(form, "txtP", "2000", "txtP_Enter");
+            Enter(form, "txtP", "2000", "txtP_Leave");
             Assert.Equal(un.UconvertNU(2000, "psia", "kpaa"), g.Pres, 6);
 
             Find<Button>(form, "btUpdate").PerformClick();
@@ -73,13 +73,13 @@ namespace FENVITEC.IP.UnconventionalResources.Tests
                 Form form = Application.OpenForms.OfType<frmStorCap>().Single();
                 Find<Button>(form, "btUpdate").PerformClick();
                 double atStart = double.Parse(Find<TextBox>(form, "txtTG").Text);
-                Enter(form, "txtP", "30000", "txtP_Enter");
+                Enter(form, "txtP", "30000", "txtP_Leave");
                 Find<Button>(form, "btUpdate").PerformClick();
                 Assert.True(double.Parse(Find<TextBox>(form, "txtTG").Text) > atStart);
 
                 // An empty field is refused with a message, and the box shows the pressure kept.
                 menu.Answer(new[] { "Improper Conversion", null, "OK" });
-                Enter(form, "txtP", "", "txtP_Enter");
+                Enter(form, "txtP", "", "txtP_Leave");
                 Assert.Equal("30000.0", Find<TextBox>(form, "txtP").Text);
             }
             Directory.Delete(folder, true);

@@ -1064,12 +1064,12 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
         {
         }
         /// <summary>
-        /// Wired to the Leave event despite its name. Only text the user edited (Modified) is
+        /// Only text the user edited (Modified) is
         /// parsed. An unparsable or out-of-range entry puts the stored value back, converted to the
         /// shown unit. An accepted one is stored in the model's unit and reloads the form, which
         /// clears the results.
         /// </summary>
-        private void txtC1LS_Enter(object sender, System.EventArgs e)
+        private void txtC1LS_Leave(object sender, System.EventArgs e)
         {
             if (txtC1LS.Modified)
             {
@@ -1098,7 +1098,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtC2LS_Enter(object sender, System.EventArgs e)
+        private void txtC2LS_Leave(object sender, System.EventArgs e)
         {
             if (txtC2LS.Modified)
             {
@@ -1121,7 +1121,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtC3LS_Enter(object sender, System.EventArgs e)
+        private void txtC3LS_Leave(object sender, System.EventArgs e)
         {
             if (txtC3LS.Modified)
             {
@@ -1142,7 +1142,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtN2LS_Enter(object sender, System.EventArgs e)
+        private void txtN2LS_Leave(object sender, System.EventArgs e)
         {
             if (txtN2LS.Modified)
             {
@@ -1167,7 +1167,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtCO2LS_Enter(object sender, System.EventArgs e)
+        private void txtCO2LS_Leave(object sender, System.EventArgs e)
         {
             if (txtCO2LS.Modified)
             {
@@ -1192,7 +1192,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtC1LP_Enter(object sender, System.EventArgs e)
+        private void txtC1LP_Leave(object sender, System.EventArgs e)
         {
             if (txtC1LP.Modified)
             {
@@ -1217,7 +1217,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtC2LP_Enter(object sender, System.EventArgs e)
+        private void txtC2LP_Leave(object sender, System.EventArgs e)
         {
             if (txtC2LP.Modified)
             {
@@ -1242,7 +1242,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtC3LP_Enter(object sender, System.EventArgs e)
+        private void txtC3LP_Leave(object sender, System.EventArgs e)
         {
             if (txtC3LP.Modified)
             {
@@ -1267,7 +1267,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtN2LP_Enter(object sender, System.EventArgs e)
+        private void txtN2LP_Leave(object sender, System.EventArgs e)
         {
             if (txtN2LP.Modified)
             {
@@ -1292,7 +1292,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtCO2LP_Enter(object sender, System.EventArgs e)
+        private void txtCO2LP_Leave(object sender, System.EventArgs e)
         {
             if (txtCO2LP.Modified)
             {
@@ -1313,7 +1313,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtC1f_Enter(object sender, System.EventArgs e)
+        private void txtC1f_Leave(object sender, System.EventArgs e)
         {
             if (txtC1f.Modified)
             {
@@ -1337,7 +1337,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtC2f_Enter(object sender, System.EventArgs e)
+        private void txtC2f_Leave(object sender, System.EventArgs e)
         {
             if (txtC2f.Modified)
             {
@@ -1357,7 +1357,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtC3f_Enter(object sender, System.EventArgs e)
+        private void txtC3f_Leave(object sender, System.EventArgs e)
         {
             if (txtC3f.Modified)
             {
@@ -1377,7 +1377,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtN2f_Enter(object sender, System.EventArgs e)
+        private void txtN2f_Leave(object sender, System.EventArgs e)
         {
             if (txtN2f.Modified)
             {
@@ -1397,7 +1397,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtCO2f_Enter(object sender, System.EventArgs e)
+        private void txtCO2f_Leave(object sender, System.EventArgs e)
         {
             if (txtCO2f.Modified)
             {
@@ -1417,7 +1417,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtP_Enter(object sender, System.EventArgs e)
+        private void txtP_Leave(object sender, System.EventArgs e)
         {
             if (txtP.Modified)
             {
@@ -1444,7 +1444,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtT_Enter(object sender, System.EventArgs e)
+        private void txtT_Leave(object sender, System.EventArgs e)
         {
             if (txtT.Modified)
             {
@@ -1465,7 +1465,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtD_Enter(object sender, System.EventArgs e)
+        private void txtD_Leave(object sender, System.EventArgs e)
         {
             if (txtD.Modified)
             {
@@ -1490,7 +1490,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtTOC_Enter(object sender, System.EventArgs e)
+        private void txtTOC_Leave(object sender, System.EventArgs e)
         {
             if (txtTOC.Modified)
             {
@@ -1515,7 +1515,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtPhi_Enter(object sender, System.EventArgs e)
+        private void txtPhi_Leave(object sender, System.EventArgs e)
         {
             if (txtPhi.Modified)
             {
@@ -1536,7 +1536,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtSg_Enter(object sender, System.EventArgs e)
+        private void txtSg_Leave(object sender, System.EventArgs e)
         {
             if (txtSg.Modified)
             {
@@ -1564,7 +1564,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtSw_Enter(object sender, System.EventArgs e)
+        private void txtSw_Leave(object sender, System.EventArgs e)
         {
             if (txtSw.Modified)
             {
@@ -1595,7 +1595,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
         private void txtSo_Enter(object sender, System.EventArgs e)
         {
         }
-        private void txtWSal_Enter(object sender, System.EventArgs e)
+        private void txtWSal_Leave(object sender, System.EventArgs e)
         {
             if (txtWSal.Modified)
             {
@@ -1667,7 +1667,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 UpdateGSC(g, w, r);
             }
         }
-        private void txtArea_Enter(object sender, System.EventArgs e)
+        private void txtArea_Leave(object sender, System.EventArgs e)
         {
             if (txtArea.Modified)
             {
@@ -1692,7 +1692,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtThick_Enter(object sender, System.EventArgs e)
+        private void txtThick_Leave(object sender, System.EventArgs e)
         {
             if (txtThick.Modified)
             {
@@ -1831,7 +1831,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 ImexSG(g, o, w, r, 0);
             }
         }
-        private void txtGG_Enter(object sender, EventArgs e)
+        private void txtGG_Leave(object sender, EventArgs e)
         {
             if (txtOvGG.Modified)
             {
@@ -1858,7 +1858,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtOvN2_Enter(object sender, EventArgs e)
+        private void txtOvN2_Leave(object sender, EventArgs e)
         {
             if (txtOvN2.Modified)
             {
@@ -1883,7 +1883,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtOvCO2_Enter(object sender, EventArgs e)
+        private void txtOvCO2_Leave(object sender, EventArgs e)
         {
             if (txtOvCO2.Modified)
             {
@@ -1908,7 +1908,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtOvH2S_Enter(object sender, EventArgs e)
+        private void txtOvH2S_Leave(object sender, EventArgs e)
         {
             if (txtOvH2S.Modified)
             {
@@ -1933,7 +1933,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtOvLL_Enter(object sender, EventArgs e)
+        private void txtOvLL_Leave(object sender, EventArgs e)
         {
             if (txtOvLL.Modified)
             {
@@ -1959,7 +1959,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 }
             }
         }
-        private void txtOvLG_Enter(object sender, EventArgs e)
+        private void txtOvLG_Leave(object sender, EventArgs e)
         {
             if (txtOvLG.Modified)
             {
@@ -2316,7 +2316,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtC1LS.Name = "txtC1LS";
             this.txtC1LS.Size = new System.Drawing.Size(62, 20);
             this.txtC1LS.TabIndex = 5;
-            this.txtC1LS.Leave += new System.EventHandler(this.txtC1LS_Enter);
+            this.txtC1LS.Leave += new System.EventHandler(this.txtC1LS_Leave);
             // 
             // txtC2LS
             // 
@@ -2324,7 +2324,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtC2LS.Name = "txtC2LS";
             this.txtC2LS.Size = new System.Drawing.Size(62, 20);
             this.txtC2LS.TabIndex = 6;
-            this.txtC2LS.Leave += new System.EventHandler(this.txtC2LS_Enter);
+            this.txtC2LS.Leave += new System.EventHandler(this.txtC2LS_Leave);
             // 
             // txtC3LS
             // 
@@ -2332,7 +2332,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtC3LS.Name = "txtC3LS";
             this.txtC3LS.Size = new System.Drawing.Size(62, 20);
             this.txtC3LS.TabIndex = 7;
-            this.txtC3LS.Leave += new System.EventHandler(this.txtC3LS_Enter);
+            this.txtC3LS.Leave += new System.EventHandler(this.txtC3LS_Leave);
             // 
             // txtCO2LS
             // 
@@ -2340,7 +2340,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtCO2LS.Name = "txtCO2LS";
             this.txtCO2LS.Size = new System.Drawing.Size(62, 20);
             this.txtCO2LS.TabIndex = 9;
-            this.txtCO2LS.Leave += new System.EventHandler(this.txtCO2LS_Enter);
+            this.txtCO2LS.Leave += new System.EventHandler(this.txtCO2LS_Leave);
             // 
             // txtTotLS
             // 
@@ -2357,7 +2357,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtC1LP.Name = "txtC1LP";
             this.txtC1LP.Size = new System.Drawing.Size(62, 20);
             this.txtC1LP.TabIndex = 10;
-            this.txtC1LP.Leave += new System.EventHandler(this.txtC1LP_Enter);
+            this.txtC1LP.Leave += new System.EventHandler(this.txtC1LP_Leave);
             // 
             // txtC2LP
             // 
@@ -2365,7 +2365,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtC2LP.Name = "txtC2LP";
             this.txtC2LP.Size = new System.Drawing.Size(62, 20);
             this.txtC2LP.TabIndex = 11;
-            this.txtC2LP.Leave += new System.EventHandler(this.txtC2LP_Enter);
+            this.txtC2LP.Leave += new System.EventHandler(this.txtC2LP_Leave);
             // 
             // txtC3LP
             // 
@@ -2373,7 +2373,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtC3LP.Name = "txtC3LP";
             this.txtC3LP.Size = new System.Drawing.Size(62, 20);
             this.txtC3LP.TabIndex = 12;
-            this.txtC3LP.Leave += new System.EventHandler(this.txtC3LP_Enter);
+            this.txtC3LP.Leave += new System.EventHandler(this.txtC3LP_Leave);
             // 
             // txtN2LP
             // 
@@ -2381,7 +2381,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtN2LP.Name = "txtN2LP";
             this.txtN2LP.Size = new System.Drawing.Size(62, 20);
             this.txtN2LP.TabIndex = 13;
-            this.txtN2LP.Leave += new System.EventHandler(this.txtN2LP_Enter);
+            this.txtN2LP.Leave += new System.EventHandler(this.txtN2LP_Leave);
             // 
             // txtCO2LP
             // 
@@ -2389,7 +2389,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtCO2LP.Name = "txtCO2LP";
             this.txtCO2LP.Size = new System.Drawing.Size(62, 20);
             this.txtCO2LP.TabIndex = 14;
-            this.txtCO2LP.Leave += new System.EventHandler(this.txtCO2LP_Enter);
+            this.txtCO2LP.Leave += new System.EventHandler(this.txtCO2LP_Leave);
             // 
             // txtTotLP
             // 
@@ -2438,7 +2438,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtC1f.Name = "txtC1f";
             this.txtC1f.Size = new System.Drawing.Size(62, 20);
             this.txtC1f.TabIndex = 15;
-            this.txtC1f.Leave += new System.EventHandler(this.txtC1f_Enter);
+            this.txtC1f.Leave += new System.EventHandler(this.txtC1f_Leave);
             // 
             // txtC2f
             // 
@@ -2446,7 +2446,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtC2f.Name = "txtC2f";
             this.txtC2f.Size = new System.Drawing.Size(62, 20);
             this.txtC2f.TabIndex = 16;
-            this.txtC2f.Leave += new System.EventHandler(this.txtC2f_Enter);
+            this.txtC2f.Leave += new System.EventHandler(this.txtC2f_Leave);
             // 
             // txtC3f
             // 
@@ -2454,7 +2454,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtC3f.Name = "txtC3f";
             this.txtC3f.Size = new System.Drawing.Size(62, 20);
             this.txtC3f.TabIndex = 17;
-            this.txtC3f.Leave += new System.EventHandler(this.txtC3f_Enter);
+            this.txtC3f.Leave += new System.EventHandler(this.txtC3f_Leave);
             // 
             // txtN2f
             // 
@@ -2462,7 +2462,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtN2f.Name = "txtN2f";
             this.txtN2f.Size = new System.Drawing.Size(62, 20);
             this.txtN2f.TabIndex = 18;
-            this.txtN2f.Leave += new System.EventHandler(this.txtN2f_Enter);
+            this.txtN2f.Leave += new System.EventHandler(this.txtN2f_Leave);
             // 
             // txtCO2f
             // 
@@ -2470,7 +2470,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtCO2f.Name = "txtCO2f";
             this.txtCO2f.Size = new System.Drawing.Size(62, 20);
             this.txtCO2f.TabIndex = 19;
-            this.txtCO2f.Leave += new System.EventHandler(this.txtCO2f_Enter);
+            this.txtCO2f.Leave += new System.EventHandler(this.txtCO2f_Leave);
             // 
             // txtTotf
             // 
@@ -2661,7 +2661,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtP.Name = "txtP";
             this.txtP.Size = new System.Drawing.Size(62, 20);
             this.txtP.TabIndex = 27;
-            this.txtP.Leave += new System.EventHandler(this.txtP_Enter);
+            this.txtP.Leave += new System.EventHandler(this.txtP_Leave);
             // 
             // txtT
             // 
@@ -2669,7 +2669,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtT.Name = "txtT";
             this.txtT.Size = new System.Drawing.Size(62, 20);
             this.txtT.TabIndex = 28;
-            this.txtT.Leave += new System.EventHandler(this.txtT_Enter);
+            this.txtT.Leave += new System.EventHandler(this.txtT_Leave);
             // 
             // txtD
             // 
@@ -2677,7 +2677,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtD.Name = "txtD";
             this.txtD.Size = new System.Drawing.Size(62, 20);
             this.txtD.TabIndex = 29;
-            this.txtD.Leave += new System.EventHandler(this.txtD_Enter);
+            this.txtD.Leave += new System.EventHandler(this.txtD_Leave);
             // 
             // txtTOC
             // 
@@ -2685,7 +2685,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtTOC.Name = "txtTOC";
             this.txtTOC.Size = new System.Drawing.Size(62, 20);
             this.txtTOC.TabIndex = 31;
-            this.txtTOC.Leave += new System.EventHandler(this.txtTOC_Enter);
+            this.txtTOC.Leave += new System.EventHandler(this.txtTOC_Leave);
             // 
             // txtPhi
             // 
@@ -2693,7 +2693,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtPhi.Name = "txtPhi";
             this.txtPhi.Size = new System.Drawing.Size(62, 20);
             this.txtPhi.TabIndex = 30;
-            this.txtPhi.Leave += new System.EventHandler(this.txtPhi_Enter);
+            this.txtPhi.Leave += new System.EventHandler(this.txtPhi_Leave);
             // 
             // label27
             // 
@@ -2757,7 +2757,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtSg.Name = "txtSg";
             this.txtSg.Size = new System.Drawing.Size(62, 20);
             this.txtSg.TabIndex = 32;
-            this.txtSg.Leave += new System.EventHandler(this.txtSg_Enter);
+            this.txtSg.Leave += new System.EventHandler(this.txtSg_Leave);
             // 
             // txtSga
             // 
@@ -2774,7 +2774,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtSw.Name = "txtSw";
             this.txtSw.Size = new System.Drawing.Size(62, 20);
             this.txtSw.TabIndex = 33;
-            this.txtSw.Leave += new System.EventHandler(this.txtSw_Enter);
+            this.txtSw.Leave += new System.EventHandler(this.txtSw_Leave);
             // 
             // txtWSal
             // 
@@ -2782,7 +2782,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtWSal.Name = "txtWSal";
             this.txtWSal.Size = new System.Drawing.Size(62, 20);
             this.txtWSal.TabIndex = 34;
-            this.txtWSal.Leave += new System.EventHandler(this.txtWSal_Enter);
+            this.txtWSal.Leave += new System.EventHandler(this.txtWSal_Leave);
             // 
             // label35
             // 
@@ -3047,7 +3047,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtArea.Name = "txtArea";
             this.txtArea.Size = new System.Drawing.Size(62, 20);
             this.txtArea.TabIndex = 35;
-            this.txtArea.Leave += new System.EventHandler(this.txtArea_Enter);
+            this.txtArea.Leave += new System.EventHandler(this.txtArea_Leave);
             // 
             // label18
             // 
@@ -3073,7 +3073,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtThick.Name = "txtThick";
             this.txtThick.Size = new System.Drawing.Size(62, 20);
             this.txtThick.TabIndex = 36;
-            this.txtThick.Leave += new System.EventHandler(this.txtThick_Enter);
+            this.txtThick.Leave += new System.EventHandler(this.txtThick_Leave);
             // 
             // label26
             // 
@@ -3459,7 +3459,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtN2LS.Name = "txtN2LS";
             this.txtN2LS.Size = new System.Drawing.Size(62, 20);
             this.txtN2LS.TabIndex = 8;
-            this.txtN2LS.Leave += new System.EventHandler(this.txtN2LS_Enter);
+            this.txtN2LS.Leave += new System.EventHandler(this.txtN2LS_Leave);
             // 
             // btStGraph
             // 
@@ -3517,7 +3517,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtOvGG.Name = "txtOvGG";
             this.txtOvGG.Size = new System.Drawing.Size(62, 20);
             this.txtOvGG.TabIndex = 21;
-            this.txtOvGG.Leave += new System.EventHandler(this.txtGG_Enter);
+            this.txtOvGG.Leave += new System.EventHandler(this.txtGG_Leave);
             // 
             // txtOvN2
             // 
@@ -3525,7 +3525,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtOvN2.Name = "txtOvN2";
             this.txtOvN2.Size = new System.Drawing.Size(62, 20);
             this.txtOvN2.TabIndex = 22;
-            this.txtOvN2.Leave += new System.EventHandler(this.txtOvN2_Enter);
+            this.txtOvN2.Leave += new System.EventHandler(this.txtOvN2_Leave);
             // 
             // txtOvCO2
             // 
@@ -3533,7 +3533,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtOvCO2.Name = "txtOvCO2";
             this.txtOvCO2.Size = new System.Drawing.Size(62, 20);
             this.txtOvCO2.TabIndex = 23;
-            this.txtOvCO2.Leave += new System.EventHandler(this.txtOvCO2_Enter);
+            this.txtOvCO2.Leave += new System.EventHandler(this.txtOvCO2_Leave);
             // 
             // txtOvH2S
             // 
@@ -3541,7 +3541,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtOvH2S.Name = "txtOvH2S";
             this.txtOvH2S.Size = new System.Drawing.Size(62, 20);
             this.txtOvH2S.TabIndex = 24;
-            this.txtOvH2S.Leave += new System.EventHandler(this.txtOvH2S_Enter);
+            this.txtOvH2S.Leave += new System.EventHandler(this.txtOvH2S_Leave);
             // 
             // label44
             // 
@@ -3617,7 +3617,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtOvLL.Name = "txtOvLL";
             this.txtOvLL.Size = new System.Drawing.Size(62, 20);
             this.txtOvLL.TabIndex = 25;
-            this.txtOvLL.Leave += new System.EventHandler(this.txtOvLL_Enter);
+            this.txtOvLL.Leave += new System.EventHandler(this.txtOvLL_Leave);
             // 
             // txtOvLG
             // 
@@ -3625,7 +3625,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtOvLG.Name = "txtOvLG";
             this.txtOvLG.Size = new System.Drawing.Size(62, 20);
             this.txtOvLG.TabIndex = 26;
-            this.txtOvLG.Leave += new System.EventHandler(this.txtOvLG_Enter);
+            this.txtOvLG.Leave += new System.EventHandler(this.txtOvLG_Leave);
             // 
             // label48
             // 
