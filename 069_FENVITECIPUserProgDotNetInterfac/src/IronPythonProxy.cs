@@ -326,8 +326,7 @@ namespace FENVITEC.IP.UserProgDotNetInterface {
       public object InvokeMember(object obj, string memberName, params object[] parameters) {
         // Run passes null, which makes parameters itself null, so it is replaced with an empty
         // array and UserCode is called with no arguments.
-        var test = _invokeMemberMethodInfo.Invoke(_instance, new[] { obj, memberName, parameters ?? new object[] { } });
-        return test;
+        return _invokeMemberMethodInfo.Invoke(_instance, new[] { obj, memberName, parameters ?? new object[] { } });
       }
 
       private static void InitializeReflectionTypes() {
