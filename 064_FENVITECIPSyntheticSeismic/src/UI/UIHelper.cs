@@ -105,8 +105,7 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
 
         internal static Icon GetApplicationIcon()
         {
-            var extractAssociatedIcon = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
-            return extractAssociatedIcon;
+            return Icon.ExtractAssociatedIcon(Application.ExecutablePath);
         }
 
         public static void PopulateComboBoxFromString(this ComboBox comboBox, string acceptedValues)
