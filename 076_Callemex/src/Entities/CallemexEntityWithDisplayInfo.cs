@@ -180,8 +180,7 @@ namespace Callemex.Entities
 
         private static int GetValidColorIndex(int? colorValue)
         {
-            var value = new IndexedColor(colorValue.HasValue ? colorValue.Value : 0).Index;
-            return value;
+            return new IndexedColor(colorValue.HasValue ? colorValue.Value : 0).Index;
         }
 
         /// <summary>
