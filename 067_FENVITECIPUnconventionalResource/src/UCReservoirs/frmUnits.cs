@@ -75,10 +75,10 @@
             }
 
             /// <summary>
-            /// InitializeComponent wires this to Leave, not TextChanged, so Value1 updates only
+            /// Value1 updates only
             /// when focus leaves the box or a 1 to 2 conversion starts. An unreadable entry keeps the previous Value1.
             /// </summary>
-            private void txtVal1_TextChanged(object sender, System.EventArgs e)
+            private void txtVal1_Leave(object sender, System.EventArgs e)
             {
                 double val = FileIO.ReadVal(txtVal1.Text);
                 if (!MathFns.IsValueNull(val))
@@ -92,7 +92,7 @@
                 this.Unit2 = this.txtUnit2.Text.ToString().Trim();
             }
 
-            private void txtVal2_TextChanged(object sender, System.EventArgs e)
+            private void txtVal2_Leave(object sender, System.EventArgs e)
             {
                 double val = FileIO.ReadVal(txtVal2.Text);
                 if (!MathFns.IsValueNull(val))
@@ -105,7 +105,7 @@
             {
                 // rtn[0] is the unit string and rtn[1] the number. A null unit means the
                 // conversion did not succeed.
-                txtVal1_TextChanged(sender, e);
+                txtVal1_Leave(sender, e);
                 object[] rtn = un.Uconvert(this.Value1,this.Unit1,this.Unit2);
                 if ((string)rtn[0] != null)
                 {
@@ -238,7 +238,7 @@
                 this.txtVal1.Size = new System.Drawing.Size(138, 20);
                 this.txtVal1.TabIndex = 2;
                 this.txtVal1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-                this.txtVal1.Leave += new System.EventHandler(this.txtVal1_TextChanged);
+                this.txtVal1.Leave += new System.EventHandler(this.txtVal1_Leave);
                 // 
                 // lbVal2
                 // 
@@ -255,7 +255,7 @@
                 this.txtVal2.Size = new System.Drawing.Size(138, 20);
                 this.txtVal2.TabIndex = 4;
                 this.txtVal2.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-                this.txtVal2.Leave += new System.EventHandler(this.txtVal2_TextChanged);
+                this.txtVal2.Leave += new System.EventHandler(this.txtVal2_Leave);
                 // 
                 // bt1to2
                 // 
