@@ -1146,7 +1146,7 @@ namespace Callemex.Entities
             {
                 // A cancel that carries the SkipNullIdForMultipleParent message is swallowed
                 // without recording an error; any other cancel is recorded like a normal failure.
-                if ((exception as OperationCanceledException).Message != Properties.Resources.SkipNullIdForMultipleParent)
+                if (exception.Message != Properties.Resources.SkipNullIdForMultipleParent)
                     HandlePropertyChangeException(propertyName, newValue, exception);
             }
             catch (Exception exception)
