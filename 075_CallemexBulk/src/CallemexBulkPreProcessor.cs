@@ -286,7 +286,7 @@ namespace Callemex.Bulk {
          // Deleted entities are stamped too, so the delete is carried out with author ids filled
          // in.
          var deletedEntities = context.GetObjectStateEntries(EntityState.Deleted).Where(e =>
-           ((CallemexObjectWithChangeTracker)e).IsEntityValid);
+           e.IsEntityValid);
          SetOwningAuthorIdAndAuthorId(context, deletedEntities);
       }
 
@@ -298,7 +298,7 @@ namespace Callemex.Bulk {
          var AddedEntities = context.GetObjectStateEntries(EntityState.Added).Where(e => e.IsEntityValid).ToList();
          // Only entities whose natural key is valid are processed. Type order keeps processing
          // consistent with ID assignment.
-         var entityGroupedByTypes = AddedEntities.Where(e => e.IsEntityValid && e.IsNaturalKeyValid()).GroupBy(e => e.GetType(), e => e).OrderBy(e => ((CallemexEntity)e.First()).GetType(), new TypeOrderComparer()).ToList();
+         var entityGroupedByTypes = AddedEntities.Where(e => e.IsEntityValid && e.IsNaturalKeyValid()).GroupBy(e => e.GetType(), e => e).OrderBy(e => e.First().GetType(), new TypeOrderComparer()).ToList();
 
          foreach (var typeGroup in entityGroupedByTypes) {
             PreProcessGroup(context, typeGroup);
@@ -473,7 +473,7 @@ namespace Callemex.Bulk {
             // With no parent owner, PickedInterval records an error only when the operation is not
             // Create, and it never checks for a mismatched owner.
             if (temp == 0) {
-               CallemexEntity entity = item as CallemexEntity;
+               CallemexEntity entity = item;
                if (entity.EntityCRUDOption != CRUDOption.Create)
                   entity.AddEntityError("PickedIntervalNameId", new MissingParentException(string.Format(CultureInfo.CurrentCulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "PickedIntervalName", "PickedInterval")));
             }
@@ -511,13 +511,13 @@ namespace Callemex.Bulk {
             else if (authorId.Contains(item.FaultCutNameId))
                temp = authorId[item.FaultCutNameId].First();
             if (temp == 0) {
-               CallemexEntity entity = item as CallemexEntity;
+               CallemexEntity entity = item;
                if (entity.EntityCRUDOption != CRUDOption.Create) {
                   entity.AddEntityError("FaultCutNameId", new MissingParentException(string.Format(CultureInfo.CurrentCulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "FaultCutName", "FaultCutPick")));
                }
             }
             else if (item.OwningAuthorId > 0 && item.OwningAuthorId != temp) {
-               ((CallemexEntity)item).AddEntityError("", new InvalidOperationException(string.Format(CultureInfo.CurrentCulture,
+               item.AddEntityError("", new InvalidOperationException(string.Format(CultureInfo.CurrentCulture,
                 Callemex.Entities.Properties.Resources.ChildMustMatchParentOwningAuthor, item.GetType().Name)));
             }
             else {
@@ -538,13 +538,13 @@ namespace Callemex.Bulk {
             else if (authorId.Contains(item.FormationTopNameId))
                temp = authorId[item.FormationTopNameId].First();
             if (temp == 0) {
-               CallemexEntity entity = item as CallemexEntity;
+               CallemexEntity entity = item;
                if (entity.EntityCRUDOption != CRUDOption.Create) {
                   entity.AddEntityError("FormationTopNameId", new MissingParentException(string.Format(CultureInfo.CurrentCulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "FormationTopName", "FormationTopPick")));
                }
             }
             else if (item.OwningAuthorId > 0 && item.OwningAuthorId != temp) {
-               ((CallemexEntity)item).AddEntityError("", new InvalidOperationException(string.Format(CultureInfo.CurrentCulture,
+               item.AddEntityError("", new InvalidOperationException(string.Format(CultureInfo.CurrentCulture,
                 Callemex.Entities.Properties.Resources.ChildMustMatchParentOwningAuthor, item.GetType().Name)));
             }
             else {
