@@ -50,24 +50,24 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
             // Extract Curve Data from Lls file (cast from type)
             foreach (Parameter curve in infoFileReader.IpInputCurves)
             {
-                myInputCurves.Add(curve as GenericParameter);
+                myInputCurves.Add(curve);
             }
             foreach (Parameter param in infoFileReader.IpNumericParameters)
             {
-                myNumericParameters.Add(param as GenericParameter);
+                myNumericParameters.Add(param);
             }
             foreach (Parameter param in infoFileReader.IpTextParameters)
             {
-                myTextParameters.Add(param as GenericParameter);
+                myTextParameters.Add(param);
             }
             foreach (Parameter param in infoFileReader.IpBooleanParameters)
             {
-                myBooleanParameters.Add(param as GenericParameter);
+                myBooleanParameters.Add(param);
             }
 
             foreach (Parameter curve in infoFileReader.IpOutputCurves)
             {
-                myOutputCurves.Add(curve as GenericParameter);
+                myOutputCurves.Add(curve);
             }
             // Locals are taken as the reader's own list object, not copied, so the renaming done
             // later applies to that same list.
