@@ -143,11 +143,11 @@ namespace FENVITEC.IP.Units
             {
                 // Whole inches are printed with the default ToString, ignoring the requested
                 // format, for example 5' 9 ½".
-                return NumericFormatter.Format((double)feet, frm) + "' " + Math.Floor(inches).ToString() + " " + sixteenths + "\"";
+                return NumericFormatter.Format(feet, frm) + "' " + Math.Floor(inches).ToString() + " " + sixteenths + "\"";
             }
             else
             {
-                return NumericFormatter.Format((double)feet, frm) + "' " + NumericFormatter.Format(inches, frmInchs) + "\"";
+                return NumericFormatter.Format(feet, frm) + "' " + NumericFormatter.Format(inches, frmInchs) + "\"";
             }
 
 
