@@ -70,8 +70,7 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
             {
                 return null;
             }
-            var result = terms.Where(q => q.IsValid() && q.IsChecked).ToList();
-            return result;
+            return terms.Where(q => q.IsValid() && q.IsChecked).ToList();
         }
 
         public string BuildSql(Type entityType, dynamic parentEntity, Type primaryEntityType, ICollection<QueryTerm> queryTerms)
