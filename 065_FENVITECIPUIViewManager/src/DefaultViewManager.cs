@@ -198,8 +198,7 @@ namespace FENVITEC.IP.UI.ViewManager
 		/// <returns>A control instance.</returns>
 		public Control CreateControl(string typeName, params object[] args)
 		{
-			Control ctrl = GetFormTypeInstance<Control>(typeName, args);
-			return ctrl;
+			return GetFormTypeInstance<Control>(typeName, args);
 		}
 		
 		/// <summary>
