@@ -887,8 +887,7 @@ namespace FENVITEC.IP.Measurements
             {
                 // A new Angle is built on each read, so editing the returned object does not
                 // change the trajectory.
-                Angle theResult = new Angle(_azimuthRadians, UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Radians));
-                return theResult;
+                return new Angle(_azimuthRadians, UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Radians));
             }
             set { _azimuthRadians = value.ValueAsRadians; }
         }
