@@ -316,8 +316,7 @@ namespace FENVITEC.IP.UserProgDotNetInterface {
       public object Invoke(object obj, params object[] parameters) {
         // The arguments are passed as one object[] to match the Invoke(object, object[]) signature
         // found by reflection.
-        var result = _invokeMethodInfo.Invoke(_instance, new[] { obj, parameters });
-        return result;
+        return _invokeMethodInfo.Invoke(_instance, new[] { obj, parameters });
       }
 
       /// <summary>
