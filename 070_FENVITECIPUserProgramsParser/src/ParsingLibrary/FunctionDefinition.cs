@@ -120,8 +120,7 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
 			declarationBuilder.Append(myTranslatedParamTerminator);
 
 			// That's the end!
-			string result = declarationBuilder.ToString();
-			return result;
+			return declarationBuilder.ToString();
 		}
 
 		/// <summary>
@@ -158,8 +157,7 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
 			// Foreign-language parameter List Terminator
 			formatBuilder.Append(myTranslatedParamTerminator);
 
-			string result = formatBuilder.ToString();
-			return result;
+			return formatBuilder.ToString();
 		}
 
 		private BoundedOperator BuildOperatorObject(string functionName, string[] parameters)
