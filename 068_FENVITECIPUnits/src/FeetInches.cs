@@ -125,11 +125,10 @@ namespace FENVITEC.IP.Units
             int j = 0;
             foreach (double i in this.sixteenthsDecimals)
             {
-                double d = (double)i;
                 // The 0.001 tolerance absorbs floating-point error from the metre-to-feet
                 // multiplication; a fraction more than 0.001 from any sixteenth falls back to
                 // decimal inches.
-                if (Math.Abs(d - decPart) < 0.001)
+                if (Math.Abs(i - decPart) < 0.001)
                 {
                     sixteenths = this.sixteenthsStrings[j];
                     break;
