@@ -109,14 +109,14 @@ namespace Callemex.Entities
                 return GetPropertyValue(PropertyName.Visibility,
                                         DisplayInfo.Visibility.HasValue
                                             ? DisplayInfo.Visibility
-                                            : 107);
+                                            : DefaultValueForKingdom.DefaultVisibility);
             }
             set
             {
                 // Null and out-of-range input are both stored as 107, while the raw value is what
                 // is passed to PropertySet; for example 300 is stored as 107 and -5 as 107, but -1
                 // and 255 are kept.
-                int validVisibility = value.HasValue ? GetValidVisibility(value.Value) : 107;
+                int validVisibility = value.HasValue ? GetValidVisibility(value.Value) : DefaultValueForKingdom.DefaultVisibility;
                 PropertySet(
                     PropertyName.Visibility,
                     DisplayInfo.Visibility,
@@ -134,7 +134,7 @@ namespace Callemex.Entities
         {
             if (visibility > TotalVisibilityTemplatesMask || visibility < -1)
             {
-                return 107;
+                return DefaultValueForKingdom.DefaultVisibility;
             }
             return visibility;
         }
