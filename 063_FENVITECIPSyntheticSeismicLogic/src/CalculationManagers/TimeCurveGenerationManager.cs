@@ -212,7 +212,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.CalculationManagers
             var convertToOutputDepthUnits = LogicHelper.GetLengthConverterFromMetres(outputDepthCurve.Units);
             // -999 marks "no data" and is passed through unconverted so it still compares equal to
             // -999 in the loop below.
-            var oneWayQueryPoints = oneWayCurveDepthTimePairs.Select(depthTime => new XYPair(convertToOutputDepthUnits(depthTime.DepthInMetres), depthTime.OneWayTimeInSeconds == -999 ? depthTime.OneWayTimeInSeconds : seconds.ToUnit(outputTimeUnits, depthTime.OneWayTimeInSeconds))).ToArray();
+            var oneWayQueryPoints = oneWayCurveDepthTimePairs.Select(depthTime => new XYPair(convertToOutputDepthUnits(depthTime.DepthInMetres), depthTime.OneWayTimeInSeconds == LogicHelper.IPNullValue ? depthTime.OneWayTimeInSeconds : seconds.ToUnit(outputTimeUnits, depthTime.OneWayTimeInSeconds))).ToArray();
             outputWithTimeCurveData.SetReferenceCurveSet(outputCurveSet);
             outputWithTimeCurveData.Add(outputCurve);
             float outputCurveValue;
@@ -220,7 +220,7 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.CalculationManagers
             {
                 // No-data points are skipped, leaving the output curve's existing value at that
                 // depth untouched.
-                if (oneWayQueryPoint.Y != -999)
+                if (oneWayQueryPoint.Y != LogicHelper.IPNullValue)
                 {
                     // Two-way time is twice the one-way time; e.g. 0.75 s one-way is written as
                     // 1.5 s.
@@ -481,11 +481,11 @@ namespace FENVITEC.IP.SyntheticSeismic.Logic.CalculationManagers
                         pair => pair.DepthInMetres == tvdValue.Value)
                         .DefaultIfEmpty(
                             // standing for 'no data'
-                            new DepthTimePair(-999, -999)), // get the one-way time value for the TVD value
+                            new DepthTimePair(LogicHelper.IPNullValue, LogicHelper.IPNullValue)), // get the one-way time value for the TVD value
                 (tvdValue, pair) =>
                 new DepthTimePair(
                     tvdValue.Key,
-                    pair.DepthInMetres == -999 ? -999 : pair.OneWayTimeInSeconds)).ToArray();
+                    pair.DepthInMetres == LogicHelper.IPNullValue ? LogicHelper.IPNullValue : pair.OneWayTimeInSeconds)).ToArray();
 
             return intergratedSonicDataByMeasuredDepth;
         }
