@@ -1215,27 +1215,27 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             // 50 evenly spaced pressures from psat to p, converted to kPaa. They are used only to
             // average the undersaturated oil coefficients.
             double[] usPs = un.UconvertNU(m.GenLin(psat, p, 50),  "psia", "kpaa");      //kPaa lineal pressure spread used to find average coefficients
-            double[] usBo = new double[usPs.Length];
-            double[] usco = new double[usPs.Length];
+            double[] usCo = new double[usPs.Length];
+            double[] usVo = new double[usPs.Length];
 
             for (int i = 0; i < usPs.Length; i++)
             {
-                // usBo holds oil compressibility per psi, not Bo, evaluated at the total GOR. usco
-                // holds oil viscosity at the same pressures.
-                usBo[i] = un.UconvertNU(o.Co(o.Tres, usPs[i], o.RsTot),"1/kpa", "1/psi");                  //1/psi avg oil compressibility
-                usco[i] = o.VO(o.Tres, usPs[i], o.RsTot);                         //cp avg oil viscosity
+                // usCo holds oil compressibility per psi, evaluated at the total GOR, and usVo
+                // oil viscosity at the same pressures.
+                usCo[i] = un.UconvertNU(o.Co(o.Tres, usPs[i], o.RsTot),"1/kpa", "1/psi");                  //1/psi avg oil compressibility
+                usVo[i] = o.VO(o.Tres, usPs[i], o.RsTot);                         //cp avg oil viscosity
             }
 
             // Cave is the plain mean of the 50 compressibilities.
-            double Cave = MathFns.Ave(usBo);                                     //ave{1/psi}
+            double Cave = MathFns.Ave(usCo);                                     //ave{1/psi}
             double ssr2 = 0;
             // Straight-line fit of viscosity against pressure. usPs is in kPaa, so c[1] is in cp
             // per kPa.
-            double[] c = m.LinearRegress(usPs, usco, 1, false, out ssr2);        //u = c[0] + c[1] * p
+            double[] c = m.LinearRegress(usPs, usVo, 1, false, out ssr2);        //u = c[0] + c[1] * p
             // The slope is divided by the mean viscosity and made positive. Example: 1.00 cp at
             // the first point and 1.20 cp 2000 kPa higher gives a slope of 1e-4 cp/kPa and a mean
             // near 1.10 cp, so the ratio is about 9.09E-5 per kPa before conversion to per psi.
-            double uscoe = un.UconvertNU(Math.Abs(c[1] / MathFns.Ave(usco)), "1/kpa", "1/psi");                    //(ave cp * psi)-1 
+            double uscoe = un.UconvertNU(Math.Abs(c[1] / MathFns.Ave(usVo)), "1/kpa", "1/psi");                    //(ave cp * psi)-1 
 
             StringBuilder output = new StringBuilder();
             output.AppendLine("");
