@@ -287,8 +287,8 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
         /// </summary>
         public static ReOrientedDip ConvertDipToTrueNew(ITool tool, double depth, IWell well, RotationDirection direction, ICurveDataIterator iterator, double dipAngleDegrees, double dipAzimuthDegrees)
         {
-            const double RADIANS_TO_DEGREES = 180 / Math.PI;
-            const double DEGREES_TO_RADIANS = Math.PI / 180.0;
+            const double RADIANS_TO_DEGREES = semiCircleDegrees / Math.PI;
+            const double DEGREES_TO_RADIANS = Math.PI / semiCircleDegrees;
 
             //  Add quick short-cut for vertical
             if (dipAngleDegrees == 0)
@@ -477,11 +477,11 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
                 // signs, giving an azimuth in [0, 360).
                 if (vResult[COMP1] < 0.0)
                 {
-                    rotatedAzimuthDegrees = 180.0 + rotatedAzimuthDegrees;
+                    rotatedAzimuthDegrees = semiCircleDegrees + rotatedAzimuthDegrees;
                 }
                 else if (vResult[COMP2] < 0.0)
                 {
-                    rotatedAzimuthDegrees = 360.0 + rotatedAzimuthDegrees;
+                    rotatedAzimuthDegrees = circleDegrees + rotatedAzimuthDegrees;
                 }
             }
 
@@ -506,7 +506,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
             }
             if (vResult[COMP3] >= 0.0)
             {
-                rotatedAngleDegrees = 180.0 - rotatedAngleDegrees;
+                rotatedAngleDegrees = semiCircleDegrees - rotatedAngleDegrees;
             }
             else if (vResult[COMP1] >= 0.0)
             {
@@ -514,7 +514,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
             }
             else
             {
-                rotatedAngleDegrees = 360.0 - rotatedAngleDegrees;
+                rotatedAngleDegrees = circleDegrees - rotatedAngleDegrees;
             }
 
             ReOrientedDip dip = new ReOrientedDip();
@@ -532,8 +532,8 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
         /// </summary>
         public static ReOrientedDip ConvertDipToApparentNew(ITool tool, double depth, IWell well, RotationDirection direction, ICurveDataIterator iterator, double dipAngleDegrees, double dipAzimuthDegrees)
         {
-            const double radToDegreesFactor = 180 / Math.PI;
-            const double degreesToRadFactor = Math.PI / 180.0;
+            const double radToDegreesFactor = semiCircleDegrees / Math.PI;
+            const double degreesToRadFactor = Math.PI / semiCircleDegrees;
             double dip = 0;
             double diff = 0;
             double clockwiseRB = 0, P1AZ = 0, parallelCurrentY = 0;
@@ -618,7 +618,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
             double Cdip = 0.0;
             double Caz = 0.0;
 
-            dipAzimuthDegrees = dipAzimuthDegrees + 180;
+            dipAzimuthDegrees = dipAzimuthDegrees + semiCircleDegrees;
 
 
             double sinDipFactor = Math.Sin(dipAngleDegrees * degreesToRadFactor);
@@ -697,7 +697,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
             {
                 Caz -= parallelCurrentY - P1AZ;
             }
-            Caz = Angle.Normalise(Caz, 0.0, 360.0);
+            Caz = Angle.Normalise(Caz, 0.0, circleDegrees);
 
             ReOrientedDip outDip = new ReOrientedDip();
             outDip.Angle = Cdip;
@@ -769,7 +769,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
 
             northSideAzimuth = dipAzimuthDegrees - (clockwiseRB - pad1Azimuth);
 
-            northSideAzimuth = Angle.Normalise(northSideAzimuth, 0.0, 360.0);
+            northSideAzimuth = Angle.Normalise(northSideAzimuth, 0.0, circleDegrees);
 
             return northSideAzimuth;
         }
@@ -833,7 +833,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
 
             northSideAzimuth = dipAzimuthDegrees + (clockwiseRB - pad1Azimuth);
 
-            northSideAzimuth = Angle.Normalise(northSideAzimuth, 0.0, 360.0);
+            northSideAzimuth = Angle.Normalise(northSideAzimuth, 0.0, circleDegrees);
 
             return northSideAzimuth;
         }
@@ -948,7 +948,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
         /// <param name="angle">Angle in radians</param>
         private static double ConvertRadianToDegrees(double angle)
         {
-            double output = angle * (180.0 / Math.PI);
+            double output = angle * (semiCircleDegrees / Math.PI);
             return output;
         }
 
@@ -1013,15 +1013,15 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
                     }
                     if (greaterThanZero)
                     {
-                        rotatedAzimuthDegrees = ConvertRadianToDegrees(derotationAzimuthRadians) + 180.0 - azimuthOffset;
+                        rotatedAzimuthDegrees = ConvertRadianToDegrees(derotationAzimuthRadians) + semiCircleDegrees - azimuthOffset;
                     }
                     else
                     {
-                        rotatedAzimuthDegrees = ConvertRadianToDegrees(derotationAzimuthRadians) - 180.0 + azimuthOffset;
+                        rotatedAzimuthDegrees = ConvertRadianToDegrees(derotationAzimuthRadians) - semiCircleDegrees + azimuthOffset;
                     }
                     if (direction == RotationDirection.TrueToApparent)
                     {
-                        rotatedAzimuthDegrees = rotatedAzimuthDegrees + 180.0;
+                        rotatedAzimuthDegrees = rotatedAzimuthDegrees + semiCircleDegrees;
                     }
                 }
                 else
@@ -1037,11 +1037,11 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
             // example, 120 degrees at azimuth 30 becomes 60 degrees at azimuth 210.
             if (rotatedAngleDegrees > 90.0)
             {
-                rotatedAngleDegrees = 180.0 - rotatedAngleDegrees;
-                rotatedAzimuthDegrees -= 180.0;
+                rotatedAngleDegrees = semiCircleDegrees - rotatedAngleDegrees;
+                rotatedAzimuthDegrees -= semiCircleDegrees;
             }
             rotatedAngleDegrees = Angle.Normalise(rotatedAngleDegrees, 0.0, 90.0);
-            rotatedAzimuthDegrees = Angle.Normalise(rotatedAzimuthDegrees, 0.0, 360.0);
+            rotatedAzimuthDegrees = Angle.Normalise(rotatedAzimuthDegrees, 0.0, circleDegrees);
         }
 
         /// <summary>
@@ -1103,7 +1103,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
                 {
                     calculatedDerotationAngle = 0.0;
                 }
-                if ((calculatedDerotationAzimuth < 0.0) || (calculatedDerotationAzimuth > 360.0))
+                if ((calculatedDerotationAzimuth < 0.0) || (calculatedDerotationAzimuth > circleDegrees))
                 {
                     calculatedDerotationAzimuth = Angle.NormaliseAngleInDegrees(calculatedDerotationAzimuth);
                 }
@@ -1373,17 +1373,17 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
             double startAngle = LimitAngleDegrees(startAngleDegrees);
             double endAngle = LimitAngleDegrees(endAngleDegrees);
             double difference = endAngle - startAngle;
-            if (difference > 180.0)
+            if (difference > semiCircleDegrees)
             {
-                difference -= 360.0;
+                difference -= circleDegrees;
             }
-            else if (difference < -180.0)
+            else if (difference < -semiCircleDegrees)
             {
-                difference += 360.0;
+                difference += circleDegrees;
             }
-            else if (Math.Abs((double)(Math.Abs(difference) - 180.0)) < 0.000001)
+            else if (Math.Abs(Math.Abs(difference) - semiCircleDegrees) < 0.000001)
             {
-                if ((Math.Abs(startAngleDegrees) >= 360.0) || (Math.Abs(endAngleDegrees) >= 360.0))
+                if ((Math.Abs(startAngleDegrees) >= circleDegrees) || (Math.Abs(endAngleDegrees) >= circleDegrees))
                 {
                     difference = -difference;
                 }
@@ -1398,14 +1398,14 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
         /// </summary>
         private static double LimitAngleDegrees(double angleDegrees)
         {
-            angleDegrees %= 360.0;
+            angleDegrees %= circleDegrees;
             if (angleDegrees < 0.0)
             {
-                angleDegrees += 360.0;
+                angleDegrees += circleDegrees;
             }
             // The second modulo is needed for tiny negatives. For example, -1e-20 plus 360 rounds
             // to exactly 360, and this step turns it back into 0.
-            angleDegrees %= 360.0;
+            angleDegrees %= circleDegrees;
             return angleDegrees;
         }
     }
