@@ -274,7 +274,7 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
 		}
 
 		// There are 256 equal-width bins. Values at or above maxValue take the last bin.
-		bin_range = (maxValue - minValue) / 256;
+		bin_range = (maxValue - minValue) / ColormapCount;
 
 		tempItem = this.firstItem;
 		for (; tempItem != null; tempItem = tempItem.Right)
@@ -309,7 +309,7 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
 		double prevValue = 0;
 		// Aims for itemCount/256 samples per bin. A bin closes only when the value changes, so
 		// equal values never straddle two bins.
-		ulong binWidth = this.itemCount / 256;
+		ulong binWidth = this.itemCount / ColormapCount;
 		ulong startBinWidth = binWidth;
 		for (; tempItem != null; tempItem = tempItem.Right)
 		{

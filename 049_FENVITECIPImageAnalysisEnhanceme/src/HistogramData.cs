@@ -90,7 +90,7 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
     private bool CreateDisplayBins() {
       this.displayBins.Clear();
       try {
-        for (int i = 0; i < 256; i++) this.displayBins.Add(new Bin());
+        for (int i = 0; i < maxNumberOfBins; i++) this.displayBins.Add(new Bin());
         this.lastDisplayedBin = -1;
         return true;
       } catch {
@@ -215,7 +215,7 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
         int binNumber = 0;
         // EqualBins ignores the equal-area edges and divides the range linearly; a value equal to
         // maxValue is clamped to 255.
-        if (this.range > 0) binNumber = Convert.ToInt32(Math.Floor((value - this.minValue) / this.range * 256));
+        if (this.range > 0) binNumber = Convert.ToInt32(Math.Floor((value - this.minValue) / this.range * maxNumberOfBins));
         if (binNumber > 255) binNumber = 255;
         return binNumber;
       }
@@ -228,7 +228,7 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
         if (displayBins[lastDisplayedBin].MaxValue < value) displayBin = lastDisplayedBin;
       }
 
-      for (int bin = displayBin; bin < 256; bin++) {
+      for (int bin = displayBin; bin < maxNumberOfBins; bin++) {
         if (displayBins[bin].MaxValue >= value) {
           this.lastDisplayedBin = bin;
           return bin;
