@@ -2222,7 +2222,7 @@ namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection
                 }
             }
             System.Diagnostics.Trace.Unindent();
-            badPercent = 100.0 * totalBadTime / currentSection.PointCount;
+            badPercent = OneHundredPercent * totalBadTime / currentSection.PointCount;
             if (!currentSection.CalculateDeltaT)
             {
                 LogInfo("Logging section {0} {1} has {2} ({3:F4}%) null and invalid time values.", currentSection.Index, GetNativeDepthRangeStr(currentSection), totalBadTime, badPercent);
@@ -2271,7 +2271,7 @@ namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection
                 // Calculations and consistency check...
                 //      
                 cd = orient - m;
-                double errorRatio = 100.0 * Math.Abs(cd / orient);
+                double errorRatio = OneHundredPercent * Math.Abs(cd / orient);
                 if (errorRatio > MaxDepthDiscrepancy_pct)
                 {
                     LogInfo("Difference ({0:F2}%) between logged depth {1:f2}m and depth from surface velocity and time {2:F2}m is above limit ({3}%)", errorRatio, orient, m, MaxDepthDiscrepancy_pct);
