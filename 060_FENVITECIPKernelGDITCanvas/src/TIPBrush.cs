@@ -94,7 +94,7 @@ namespace FENVITEC.IP.Kernel.GDITCanvas
 			brush.Color = this.Color;
 			// Only styles 0 to 7 are passed to the VCL brush; higher hatch styles are sent as
 			// solid.
-			if ((int)this.Style <= 7 ) {			//HatchStyle
+			if (this.Style <= BrushStyle.bsDiagCross ) {			//HatchStyle
 				brush.Style = (TBrushStyle)this.Style;
 			} else {
 				brush.Style = TBrushStyle.bsSolid;
