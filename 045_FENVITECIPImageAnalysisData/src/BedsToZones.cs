@@ -135,7 +135,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data
         static private IZoneSet generateZoneAndPicks(ImagePickSet pickSet, List<BedBase> beds, int level)
 		{
             string zoneSetName = parameterSetName(pickSet, level);
-            IZoneSet zoneSet = pickSet.Well.ZoneSetManager.CreateZoneSet(zoneSetName, (FENVITEC.IP.API.ZoneSet)((int)FENVITEC.IP.API.ZoneSet.DepthZone | (int)FENVITEC.IP.API.ZoneSet.CoreZone | (int)FENVITEC.IP.API.ZoneSet.PotentialZone));
+            IZoneSet zoneSet = pickSet.Well.ZoneSetManager.CreateZoneSet(zoneSetName, FENVITEC.IP.API.ZoneSet.DepthZone | FENVITEC.IP.API.ZoneSet.CoreZone | FENVITEC.IP.API.ZoneSet.PotentialZone);
 
             if (zoneSet != null)
             {

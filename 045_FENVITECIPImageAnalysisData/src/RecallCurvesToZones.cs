@@ -144,7 +144,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data
                 else if (string.Equals(zoneCurve.DisplayName, "FSIZE"))
                     isFSizeCurve = true;
 
-                IZoneSet zoneSet = well.ZoneSetManager.CreateZoneSet(zoneSetName, (FENVITEC.IP.API.ZoneSet)((int)FENVITEC.IP.API.ZoneSet.DepthZone | (int)FENVITEC.IP.API.ZoneSet.CoreZone | (int)FENVITEC.IP.API.ZoneSet.PotentialZone));
+                IZoneSet zoneSet = well.ZoneSetManager.CreateZoneSet(zoneSetName, FENVITEC.IP.API.ZoneSet.DepthZone | FENVITEC.IP.API.ZoneSet.CoreZone | FENVITEC.IP.API.ZoneSet.PotentialZone);
 
                 if (zoneSet != null)
                 {
