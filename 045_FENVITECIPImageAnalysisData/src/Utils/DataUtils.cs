@@ -1222,7 +1222,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Utils
             {
                 // Picks that do not belong to an image pick set have no bed cache, and for them
                 // the list stays empty.
-                ImagePickSet imageDataset = dataType.PickSet as ImagePickSet;
+                ImagePickSet imageDataset = dataType.PickSet;
                 if (imageDataset != null)
                 {
                     foreach (PickBase bed in imageDataset.DataTypes.BedCache.Values)
@@ -1252,7 +1252,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Utils
             List<Guid> relBeds = new List<Guid>();
             // Unlike FindRelatedBeds, there is no null check on the pick here, so a null argument
             // throws.
-            ImagePickSet imageDataset = dataType.PickSet as ImagePickSet;
+            ImagePickSet imageDataset = dataType.PickSet;
             if (imageDataset != null)
             {
                 foreach (PickBase bed in imageDataset.DataTypes.BedCache.Values)
