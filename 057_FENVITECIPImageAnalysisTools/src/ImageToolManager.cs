@@ -245,7 +245,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             {
                 if (template.Name.Equals(templateName, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    Tool tool = template.Clone(well, false) as Tool;
+                    Tool tool = template.Clone(well, false);
                     tool.TemplateName = template.Name;
                     tool.Fixup(well, true);
                     return tool;
@@ -272,7 +272,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             {
                 if (template.Name.Equals(templateName, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    Tool tool = template.Clone(well, false, curveSet, toolCurveFixupHelper) as Tool;
+                    Tool tool = template.Clone(well, false, curveSet, toolCurveFixupHelper);
 
                     // The prefix is applied before the name clash check, so uniqueness is judged
                     // on the prefixed name.
