@@ -81,7 +81,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 			{
 				// There is one stream with Bins points and SampleCount samples. The lock guards
 				// the shared stream list.
-				var pointStream = new DataPoints.PointStream(image360Tool.Bins, (int)image360Tool.SampleCount, true);
+				var pointStream = new DataPoints.PointStream(image360Tool.Bins, image360Tool.SampleCount, true);
 				pointStreams.Add(pointStream);
 			}
 		}

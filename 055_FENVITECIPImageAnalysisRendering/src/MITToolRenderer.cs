@@ -73,7 +73,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 		{
 			lock (pointStreamLock)
 			{
-				var pointStream = new DataPoints.PointStream(mitTool.Bins, (int)mitTool.SampleCount, true);
+				var pointStream = new DataPoints.PointStream(mitTool.Bins, mitTool.SampleCount, true);
 				pointStreams.Add(pointStream);
 			}
 		}

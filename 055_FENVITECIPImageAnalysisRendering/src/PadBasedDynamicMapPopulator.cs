@@ -286,7 +286,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
             {
                 // The threshold is always checked against the shared DynamicMap count, even when
                 // values go to per-pad or per-button maps.
-                if (minimumValues <= 0 || settings.DynamicMap.Count > (ulong)minimumValues)
+                if (minimumValues <= 0 || settings.DynamicMap.Count > minimumValues)
                 {
                     // The log is applied after the -999 check, so the sentinel is tested on the
                     // raw value.
@@ -373,7 +373,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 
                     if (value != -999)
                     {
-                        if (minimumValues <= 0 || settings.DynamicMap.Count > (ulong)minimumValues)
+                        if (minimumValues <= 0 || settings.DynamicMap.Count > minimumValues)
                         {
                             if (settings.histogramScale == HistogramScaleMethods.Logarithmic)
                             {

@@ -251,7 +251,7 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 
                 if (value != -999)
                 {
-                    if (minimumValues <= 0 || settings.DynamicMap.Count > (ulong)minimumValues)
+                    if (minimumValues <= 0 || settings.DynamicMap.Count > minimumValues)
                     {
                         if (settings.histogramScale == HistogramScaleMethods.Logarithmic)
                         {
