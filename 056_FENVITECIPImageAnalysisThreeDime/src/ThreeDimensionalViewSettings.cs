@@ -596,7 +596,7 @@ namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView
             // The tool is found by the ID, name and template name read from the XML. On an
             // instance that was never deserialized these are empty strings. The tool is assigned
             // to the field directly, so this line does not set the dirty flag.
-            this.tool = itm.FindTool(this.toolID, this.toolName, this.toolTemplateName) as FENVITEC.IP.ImageAnalysis.Tools.Tool;
+            this.tool = itm.FindTool(this.toolID, this.toolName, this.toolTemplateName);
 
 
             // The sub-settings are fixed up last because they receive this object and may read the
