@@ -1515,7 +1515,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
         /// </summary>
         private static bool IsNullValue(double value)
         {
-            if (value != -999)
+            if (value != ToolBase.NA)
                 return false;
 
             return true;
@@ -1810,8 +1810,8 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
                     // -999 marks a level where no orientation could be computed. NaN results from
                     // the geometry functions are mapped to -999 so that later readers see the
                     // usual null marker.
-                    newAzimuth = -999;
-                    newRelativeBearing = -999;
+                    newAzimuth = ToolBase.NA;
+                    newRelativeBearing = ToolBase.NA;
 
                     //only need special processing if high/low orientation selected 
                     if (dataOrientation == ToolOrientation.HighSide)
@@ -1822,7 +1822,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
 
                         if (double.IsNaN(newAzimuth))
                         {
-                            newAzimuth = -999;
+                            newAzimuth = ToolBase.NA;
                         }
                     }
                     else
@@ -1836,7 +1836,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
 
                             if (double.IsNaN(newAzimuth))
                             {
-                                newAzimuth = -999;
+                                newAzimuth = ToolBase.NA;
                             }
                         }
                         else
@@ -1848,7 +1848,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
 
                             if (double.IsNaN(newRelativeBearing))
                             {
-                                newRelativeBearing = -999;
+                                newRelativeBearing = ToolBase.NA;
                             }
                         }
                     }
@@ -2145,14 +2145,14 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             if (HoleDeviationAngle.Curve != null)
             {
                 canPickAtThisDepth = canPickAtThisDepth &&
-                                    (iterator.ValueByCurve[HoleDeviationAngle.Curve] != -999);
+                                    (iterator.ValueByCurve[HoleDeviationAngle.Curve] != ToolBase.NA);
             }
 
 
             if (HoleDeviationAzimuth.Curve != null)
             {
                 canPickAtThisDepth = canPickAtThisDepth &&
-                                    (iterator.ValueByCurve[HoleDeviationAzimuth.Curve] != -999);
+                                    (iterator.ValueByCurve[HoleDeviationAzimuth.Curve] != ToolBase.NA);
             }
 
             return canPickAtThisDepth;
@@ -2350,7 +2350,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
                 //get value
                 double result = iterator.ValueByCurve[curve];
 
-                if (result != -999)
+                if (result != ToolBase.NA)
                     return result;
 
                 //return default value if -999 returned
@@ -2413,7 +2413,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
                 //get value
                 double result = iterator.ValueByCurveAsAngle[curve];
 
-                if (result != -999)
+                if (result != ToolBase.NA)
                     return result;
 
                 //return default value if -999 returned
@@ -3034,7 +3034,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             {
                 double value = iterator.Current;
 
-                if (value == -999)
+                if (value == ToolBase.NA)
                 {
                     //the curve contains a null value
                     if (!inNullSection)

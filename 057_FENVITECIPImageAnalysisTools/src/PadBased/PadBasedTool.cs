@@ -288,7 +288,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
                     {
                         // -999 is skipped as the null sample marker, so it never affects the
                         // percentiles.
-                        if (sample != -999)
+                        if (sample != ToolBase.NA)
                         {
                             values.Add(sample);
                         }
@@ -830,7 +830,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
                             int index = curve.CurveSet.DepthCurve.GetIndex(iter.Depth);
                             foreach (double sample in curve.GetXValues(index, iter.ArrayIndex, curve.CurveSet))
                             {
-                                if (sample != -999)
+                                if (sample != ToolBase.NA)
                                 {
                                     values.Add(sample);
                                 }

@@ -423,8 +423,8 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
         public double CalculateRadiusInchesFromTravelTimeValue(ICurveDataIterator iterator, double tt)
         {
             // -999 is the null marker; a null travel time passes straight through as -999.
-            double result = -999;
-            if (tt != -999)
+            double result = ToolBase.NA;
+            if (tt != ToolBase.NA)
             {
                 CheckTTMultiplier(iterator);
                 tt = tt * travelTimeMultiplier;
@@ -455,7 +455,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
             // Null, zero, negative or out-of-limit times fall back to half the bit size, so a
             // sample always gets a radius. TravelTimeWithinLimits may also replace tt with the
             // limit value.
-            if ((tt != -999.0) && (tt > 0.0) && TravelTimeWithinLimits(ref tt))
+            if ((tt != ToolBase.NA) && (tt > 0.0) && TravelTimeWithinLimits(ref tt))
             {
                 // Relies on CheckTTMultiplier having run first; otherwise the multiplier is still
                 // double.MinValue.
@@ -490,7 +490,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
             if (_fluidSlownessCurve.Curve != null)
             {
                 double value = iterator.ValueByCurve[_fluidSlownessCurve.Curve];
-                if (value != -999.0 && value != 0)
+                if (value != ToolBase.NA && value != 0)
                 {
                     result = 1.0 / value;
                 }

@@ -388,7 +388,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
 							// -999.0 is the absent-value marker and is left out so it cannot skew
 							// the percentiles.
 							foreach (Double value in xValues)
-								if (value != -999.0)
+								if (value != ToolBase.NA)
 								{
 									values.Add(value);
 								}
@@ -507,7 +507,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
 							xValues = referenceCurve.GetXValues ( curveDataIndex, iterator.ArrayIndex, referenceCurve.CurveSet );
 
 							foreach (Double value in xValues)
-								if (value != -999.0)
+								if (value != ToolBase.NA)
 								{
 									values.Add(value);
 								}
@@ -891,7 +891,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
 
 							foreach ( Double value in xValues )
 							{
-								if ( value != -999.0 )
+								if ( value != ToolBase.NA )
 								{
 									values.Add ( value );
 								}
@@ -1389,7 +1389,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
                 if (iterator.Contains(this.SectorOffsetCurve.Curve))
                 {
                     value = iterator.ValueByCurve[this.SectorOffsetCurve.Curve];
-                    if (value != -999.0)
+                    if (value != ToolBase.NA)
                     {
                         this.SectorOffset.Value = value;
                     }
@@ -1599,7 +1599,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
 					radius = new Scalar ( this.CaliperValue.Scalar.Unit, this.CaliperValue.Scalar.Value );
 				}
 
-				if (radius.Value != -999.0)
+				if (radius.Value != ToolBase.NA)
 				{
 					radius.Value = radius.Value / 2;
 				}
@@ -1749,7 +1749,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
 					radiusInInches = this.GetRadiusInches ( iterator, buttonIndex, defaultUnits );
 
 					// A missing (-999.0) or non-positive radius falls back to half the bit size.
-					if ( ( radiusInInches == -999.0 ) || ( radiusInInches <= 0.0 ) )
+					if ( ( radiusInInches == ToolBase.NA ) || ( radiusInInches <= 0.0 ) )
 					{
 						radiusInInches = this.GetBitSizeInches ( iterator, defaultUnits ) / 2;
                     }
