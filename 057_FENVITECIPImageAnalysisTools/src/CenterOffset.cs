@@ -35,8 +35,8 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             XOffset = iterator.ArrayValueByCurve[xOffsetCurve, 1, 1];
             YOffset = iterator.ArrayValueByCurve[yOffsetCurve, 1, 1];
 
-            if (XOffset == -999) XOffset = 0;
-            if (YOffset == -999) YOffset = 0;
+            if (XOffset == ToolBase.NA) XOffset = 0;
+            if (YOffset == ToolBase.NA) YOffset = 0;
 
             Initialise(angle, radius);
         }

@@ -19,7 +19,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
         /// <summary>
         /// -999 marks a raw reading that was never set.
         /// </summary>
-        public double RawValue = -999d;
+        public double RawValue = ToolBase.NA;
         public byte[] Value;
 
 		//internal

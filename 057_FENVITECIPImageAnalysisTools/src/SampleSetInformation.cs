@@ -81,10 +81,10 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
                 double yOffsetValue = iterator.ArrayValueByCurve[yOffsetCurve, 1, 1];
 
                 // -999 marks a missing value, so the centre is left unshifted on that axis.
-                if (xOffsetValue == -999d)
+                if (xOffsetValue == ToolBase.NA)
                     xOffsetValue = 0;
 
-                if (yOffsetValue == -999d)
+                if (yOffsetValue == ToolBase.NA)
                     yOffsetValue = 0;
 
                 this.CenterOffset = new PointF((float)xOffsetValue, (float)yOffsetValue);

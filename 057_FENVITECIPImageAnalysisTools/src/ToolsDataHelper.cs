@@ -90,7 +90,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
         /// </summary>
         private double InterpAngular(double depthA, double valueA, double depthB, double valueB, double depthX)
         {
-            double result = -999;
+            double result = ToolBase.NA;
             //if both values are null exit with value from lower depth
             if (NumericMeasurement.IsNullValueDouble(valueA) && NumericMeasurement.IsNullValueDouble(valueB))
             {
