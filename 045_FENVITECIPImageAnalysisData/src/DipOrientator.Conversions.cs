@@ -948,8 +948,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data {
         /// <param name="angle">Angle in radians</param>
         private static double ConvertRadianToDegrees(double angle)
         {
-            double output = angle * (semiCircleDegrees / Math.PI);
-            return output;
+            return angle * (semiCircleDegrees / Math.PI);
         }
 
         /// <summary>

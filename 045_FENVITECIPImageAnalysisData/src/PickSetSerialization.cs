@@ -220,8 +220,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data
 		{
 			try
 			{
-				var id = new Guid(name.Replace(PickSetSerialization.objectNamePrefix, string.Empty));
-				return id;
+				return new Guid(name.Replace(PickSetSerialization.objectNamePrefix, string.Empty));
 			}
 			catch (ArgumentException)
 			{
