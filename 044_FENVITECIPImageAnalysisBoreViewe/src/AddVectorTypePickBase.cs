@@ -62,8 +62,7 @@ namespace FENVITEC.IP.ImageAnalysis.BoreViewer
 			// The centre entry of the loaded depth list stands for the pick depth; five entries
 			// give index 2. An empty list makes the indexer fail.
 			int midIndex = boreViewer.LastDepthInformation.Count / 2;
-			DepthInformation rtn = boreViewer.LastDepthInformation[midIndex];
-			return rtn;
+			return boreViewer.LastDepthInformation[midIndex];
 		}
 
 		#region Methods
