@@ -878,8 +878,7 @@ namespace FENVITEC.IP.LowPermTools
         {
             double[] ts = new double[] { t };
             double[] ps = new double[] { p };
-            double ret = CH4Ka(ts, ps)[0, 0];
-            return ret;
+            return CH4Ka(ts, ps)[0, 0];
         }
 
         public double[,] CH4CpCv(double[] t, double[] p)
