@@ -112,8 +112,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools
             {
                 // Positive when the to depth is below the from depth. For example from 100 to
                 // 102.5 gives 2.5.
-                double val = depthTo - depthFrom;
-                return val;
+                return depthTo - depthFrom;
             }
         }
     }

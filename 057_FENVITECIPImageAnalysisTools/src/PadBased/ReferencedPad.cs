@@ -92,8 +92,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.PadBased
         public override ToolValidity Check(IWell well, ref string error)
         {
             // Just return the result - ignore any errors raised on internal ButtonCollections
-            ToolValidity result = base.Check(well, ref error);
-            return result;
+            return base.Check(well, ref error);
         }
 
         public override List<ICurve> GetAllCurves()

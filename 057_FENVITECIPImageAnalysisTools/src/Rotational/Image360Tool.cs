@@ -113,8 +113,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
 
         protected internal override double CalcReferenceAzimuthDegrees(ICurveDataIterator iterator, RenderSettings settings)
         {
-            double result = base.CalcReferenceAzimuthDegrees(iterator, settings);
-            return result;
+            return base.CalcReferenceAzimuthDegrees(iterator, settings);
         }
         
         /// <summary>

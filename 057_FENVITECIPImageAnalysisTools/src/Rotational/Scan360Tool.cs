@@ -178,8 +178,7 @@ namespace FENVITEC.IP.ImageAnalysis.Tools.Rotational
         /// <returns></returns>
         internal override double CalcHoleCircumferenceInches(ICurveDataIterator iterator, RenderSettings settings, DepthInformation depthInformation)
         {
-            double dHoleDiameter = CalcPadHoleCircumferenceInches(iterator, depthInformation, settings.DefaultCaliperUnit, true);
-            return dHoleDiameter;
+            return CalcPadHoleCircumferenceInches(iterator, depthInformation, settings.DefaultCaliperUnit, true);
         }
 
         /// <summary>
