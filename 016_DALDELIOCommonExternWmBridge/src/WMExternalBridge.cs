@@ -130,7 +130,7 @@ namespace DALDELIO.Common.ExternWmBridge
             int  myMessageCode = (int)copyDataMessage.WParam;
             switch (myMessageCode)
             {
-                case 100://HELLO:
+                case FormCommunicator.HELLO:
                 case 200://WellBore:
                 case 250://Folder:
                 case 275://Log:
