@@ -258,7 +258,7 @@ namespace DALDELIO.Common.ExternWmBridge
             long debug = GetId();
             if (myCommunicator != null)
             {
-                ((IDisposable)myCommunicator).Dispose();
+                myCommunicator.Dispose();
             }
             lock (lockObj)
             {
