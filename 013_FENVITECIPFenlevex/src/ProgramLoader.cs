@@ -112,7 +112,7 @@ namespace FENVITEC.IP.Fenlevex
 
                 Application.OleRequired();
 
-                ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).AddService<IParsedCommandLineArguments>(CommandLineParseResult);
+                ServiceContainer.Instance.AddService<IParsedCommandLineArguments>(CommandLineParseResult);
 
                 TraceWriteLine("Initializing API.");
 
@@ -176,7 +176,7 @@ namespace FENVITEC.IP.Fenlevex
                     {
                         packageManager.UIReady();
 
-                        InitialiseMainForm(mainForm as ILogsInternal);
+                        InitialiseMainForm(mainForm);
                     };
                     Application.Run(mainForm);
                 }
@@ -317,7 +317,7 @@ namespace FENVITEC.IP.Fenlevex
 
         private static void RegisterExtensions()
         {
-            var headerExtensions = ((FENVITEC.IP.Services.Services)ServiceContainer.Instance).GetService<IWellHeaderExtensions>();
+            var headerExtensions = ServiceContainer.Instance.GetService<IWellHeaderExtensions>();
             headerExtensions.Extensions.Add(new DrillingDataExtension());
         }
 
