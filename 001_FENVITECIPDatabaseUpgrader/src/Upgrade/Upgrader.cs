@@ -25,7 +25,7 @@ namespace FENVITEC.IP.DatabaseUpgrader.Upgrade
 		public static extern uint SetThreadExecutionState(uint esFlags);
 
 		public Upgrader()
-			: this((Func<Progress, bool>)null, null)
+			: this(null, null)
 		{
 		}
 
