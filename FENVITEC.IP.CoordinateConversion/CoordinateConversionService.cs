@@ -87,7 +87,7 @@ namespace FENVITEC.IP.CoordinateConversion
 
         private static CoordinateSystem Parse(CoordinateReferenceSystemDefinition definition)
         {
-            return (CoordinateSystem)new CoordinateSystemFactory().CreateFromWkt(definition.Definition);
+            return new CoordinateSystemFactory().CreateFromWkt(definition.Definition);
         }
 
         private static ICoordinateReferenceSystemDisplayObject Display(CoordinateReferenceSystemDefinition definition)
