@@ -83,7 +83,7 @@ namespace FENVITEC.IP.MontageBuilder
 			if (line != null)
 			{
 				// get start point of line in client coordinates
-				Point startPoint = DrawingWorkSpace().SurfaceToClient(((TShape)line).Points[0]);
+				Point startPoint = DrawingWorkSpace().SurfaceToClient(line.Points[0]);
 				// erase last line
 				if (lastMousePos != Point.Empty)
 					DrawUtils.DrawReversibleLine(DrawingWorkSpace().Handle, startPoint, lastMousePos, Color.Gray);
@@ -100,11 +100,11 @@ namespace FENVITEC.IP.MontageBuilder
 			// get end point of line in surface coordinates
 			PointF pt = DrawingWorkSpace().ClientToSurface(e.X, e.Y);
 			// if starting point and end point of line isn't identical
-			if (pt != ((TShape)line).Points[0])
+			if (pt != line.Points[0])
 			{
 				// set end point of line
-				((TShape)line).AddPoint(pt);
-				((TShape)line).IsSelected = true;
+				line.AddPoint(pt);
+				line.IsSelected = true;
 				// redraw
 				DrawingWorkSpace().Invalidate();
 
@@ -134,7 +134,7 @@ namespace FENVITEC.IP.MontageBuilder
 
 			// Get point on surface coordinates
 			PointF pt = DrawingWorkSpace().ClientToSurface(e.X, e.Y);
-			((TShape)line).AddPoint(pt);
+			line.AddPoint(pt);
 			// add sape to document
 			TCommandBase command = new TAddShapesCommand(line, DrawingWorkSpace().DrawingSurface);
 			Environment.CommandManager.ExecuteCommand(command);
@@ -162,7 +162,7 @@ namespace FENVITEC.IP.MontageBuilder
 			if (rectangle != null)
 			{
 				// get point in client coordinates 
-				Point pt = DrawingWorkSpace().SurfaceToClient(((TShape)rectangle).Points[0]);
+				Point pt = DrawingWorkSpace().SurfaceToClient(rectangle.Points[0]);
 				// erase last rectangle
 				if (lastMousePos != Point.Empty)
 				{
@@ -182,7 +182,7 @@ namespace FENVITEC.IP.MontageBuilder
 			// get point in surface coordinates 
 			PointF pt = DrawingWorkSpace().ClientToSurface(e.X, e.Y);
 			// if not zero rectangle
-			if (pt != ((TShape)rectangle).Points[0])
+			if (pt != rectangle.Points[0])
 			{
 				// get rectangle form shape
 				RectangleF rect = rectangle.GetRectangle();
@@ -192,7 +192,7 @@ namespace FENVITEC.IP.MontageBuilder
 				// set positive rectangle (optional) and set it to shape
 				rect = TRectangleUtils.PositiveRectangle(rect);
 				rectangle.SetRectangle(rect);
-				((TShape)rectangle).IsSelected = true;
+				rectangle.IsSelected = true;
 				// redraw
 				DrawingWorkSpace().Invalidate();
 
@@ -252,7 +252,7 @@ namespace FENVITEC.IP.MontageBuilder
 			if (rectangle != null)
 			{
 				// get point in client coordinates 
-				Point pt = DrawingWorkSpace().SurfaceToClient(((TShape)rectangle).Points[0]);
+				Point pt = DrawingWorkSpace().SurfaceToClient(rectangle.Points[0]);
 				// erase last rectangle
 				if (lastMousePos != Point.Empty)
 				{
@@ -272,7 +272,7 @@ namespace FENVITEC.IP.MontageBuilder
 			// get point in surface coordinates 
 			PointF pt = DrawingWorkSpace().ClientToSurface(e.X, e.Y);
 			// if not zero rectangle
-			if (pt != ((TShape)rectangle).Points[0])
+			if (pt != rectangle.Points[0])
 			{
 				// get rectangle form shape
 				RectangleF rect = rectangle.GetRectangle();
@@ -282,7 +282,7 @@ namespace FENVITEC.IP.MontageBuilder
 				// set positive rectangle (optional) and set it to shape
 				rect = TRectangleUtils.PositiveRectangle(rect);
 				rectangle.SetRectangle(rect);
-				((TShape)rectangle).IsSelected = true;
+				rectangle.IsSelected = true;
 				// redraw
 				DrawingWorkSpace().Invalidate();
 
@@ -310,7 +310,7 @@ namespace FENVITEC.IP.MontageBuilder
 			rectangle = new TRectangle();
 			// set rectangle by settings from settings window
 			Environment.MainForm.settingsFrm.SetShapeFromControls(rectangle);
-			((TShape)rectangle).AspectRatioLocked = true;
+			rectangle.AspectRatioLocked = true;
 
 			// Get point on surface coordinates
 			PointF pt = DrawingWorkSpace().ClientToSurface(e.X, e.Y);
@@ -343,7 +343,7 @@ namespace FENVITEC.IP.MontageBuilder
 			if (ellipse != null)
 			{
 				// get point in client coordinates 
-				Point pt = DrawingWorkSpace().SurfaceToClient(((TShape)ellipse).Points[0]);
+				Point pt = DrawingWorkSpace().SurfaceToClient(ellipse.Points[0]);
 				// erase last rectangle
 				if (lastMousePos != Point.Empty)
 				{
@@ -363,17 +363,17 @@ namespace FENVITEC.IP.MontageBuilder
 			// get point in surface coordinates 
 			PointF pt = DrawingWorkSpace().ClientToSurface(e.X, e.Y);
 			// if not zero rectangle
-			if (pt != ((TShape)ellipse).Points[0])
+			if (pt != ellipse.Points[0])
 			{
 				// get rectangle form shape
-				RectangleF rect = ((TRectangle)ellipse).GetRectangle();
+				RectangleF rect = ellipse.GetRectangle();
 				// resize rectangle to mouse up coordinates
 				rect.Width = pt.X - rect.X;
 				rect.Height = rect.Width;
 				// set positive rectangle (optional) and set it to shape
 				rect = TRectangleUtils.PositiveRectangle(rect);
-				((TRectangle)ellipse).SetRectangle(rect);
-				((TShape)ellipse).IsSelected = true;
+				ellipse.SetRectangle(rect);
+				ellipse.IsSelected = true;
 				// redraw
 				DrawingWorkSpace().Invalidate();
 
@@ -401,12 +401,12 @@ namespace FENVITEC.IP.MontageBuilder
 			ellipse = new TEllipse();
 			// set rectangle by settings from settings window
 			Environment.MainForm.settingsFrm.SetShapeFromControls(ellipse);
-			((TShape)ellipse).AspectRatioLocked = true;
+			ellipse.AspectRatioLocked = true;
 
 			// Get point on surface coordinates
 			PointF pt = DrawingWorkSpace().ClientToSurface(e.X, e.Y);
 			// set rectangle resizing according to mouse move
-			((TRectangle)ellipse).SetRectangle(new RectangleF(pt, new SizeF(0f, 0f)));
+			ellipse.SetRectangle(new RectangleF(pt, new SizeF(0f, 0f)));
 			// add sape to document
 			TCommandBase command = new TAddShapesCommand(ellipse, DrawingWorkSpace().DrawingSurface);
 			Environment.CommandManager.ExecuteCommand(command);
@@ -434,7 +434,7 @@ namespace FENVITEC.IP.MontageBuilder
 			if (ellipse != null)
 			{
 				// get point in client coordinates 
-				Point pt = DrawingWorkSpace().SurfaceToClient(((TShape)ellipse).Points[0]);
+				Point pt = DrawingWorkSpace().SurfaceToClient(ellipse.Points[0]);
 				// erase last rectangle
 				if (lastMousePos != Point.Empty)
 				{
@@ -454,17 +454,17 @@ namespace FENVITEC.IP.MontageBuilder
 			// get point in surface coordinates 
 			PointF pt = DrawingWorkSpace().ClientToSurface(e.X, e.Y);
 			// if not zero rectangle
-			if (pt != ((TShape)ellipse).Points[0])
+			if (pt != ellipse.Points[0])
 			{
 				// get rectangle form shape
-				RectangleF rect = ((TRectangle)ellipse).GetRectangle();
+				RectangleF rect = ellipse.GetRectangle();
 				// resize rectangle to mouse up coordinates
 				rect.Width = pt.X - rect.X;
 				rect.Height = pt.Y - rect.Y;
 				// set positive rectangle (optional) and set it to shape
 				rect = TRectangleUtils.PositiveRectangle(rect);
-				((TRectangle)ellipse).SetRectangle(rect);
-				((TShape)ellipse).IsSelected = true;
+				ellipse.SetRectangle(rect);
+				ellipse.IsSelected = true;
 				// redraw
 				DrawingWorkSpace().Invalidate();
 
@@ -496,7 +496,7 @@ namespace FENVITEC.IP.MontageBuilder
 			// Get point on surface coordinates
 			PointF pt = DrawingWorkSpace().ClientToSurface(e.X, e.Y);
 			// set rectangle resizing according to mouse move
-			((TRectangle)ellipse).SetRectangle(new RectangleF(pt, new SizeF(0f, 0f)));
+			ellipse.SetRectangle(new RectangleF(pt, new SizeF(0f, 0f)));
 			// add sape to document
 			TCommandBase command = new TAddShapesCommand(ellipse, DrawingWorkSpace().DrawingSurface);
 			Environment.CommandManager.ExecuteCommand(command);
@@ -524,7 +524,7 @@ namespace FENVITEC.IP.MontageBuilder
 			if (textbox != null)
 			{
 				// get point in client coordinates 
-				Point pt = DrawingWorkSpace().SurfaceToClient(((TShape)textbox).Points[0]);
+				Point pt = DrawingWorkSpace().SurfaceToClient(textbox.Points[0]);
 				// erase last rectangle
 				if (lastMousePos != Point.Empty)
 				{
@@ -544,17 +544,17 @@ namespace FENVITEC.IP.MontageBuilder
 			// get point in surface coordinates 
 			PointF pt = DrawingWorkSpace().ClientToSurface(e.X, e.Y);
 			// if not zero rectangle
-			if (pt != ((TShape)textbox).Points[0])
+			if (pt != textbox.Points[0])
 			{
 				// get rectangle form shape
-				RectangleF rect = ((TRectangle)textbox).GetRectangle();
+				RectangleF rect = textbox.GetRectangle();
 				// resize rectangle to mouse up coordinates
 				rect.Width = pt.X - rect.X;
 				rect.Height = pt.Y - rect.Y;
 				// set positive rectangle (optional) and set it to shape
 				rect = TRectangleUtils.PositiveRectangle(rect);
-				((TRectangle)textbox).SetRectangle(rect);
-				((TShape)textbox).IsSelected = true;
+				textbox.SetRectangle(rect);
+				textbox.IsSelected = true;
 				// redraw
 				DrawingWorkSpace().Invalidate();
 				// change tool to selection tool
@@ -588,7 +588,7 @@ namespace FENVITEC.IP.MontageBuilder
 			// Get point on surface coordinates
 			PointF pt = DrawingWorkSpace().ClientToSurface(e.X, e.Y);
 			// set rectangle resizing according to mouse move
-			((TRectangle)textbox).SetRectangle(new RectangleF(pt, new SizeF(0f, 0f)));
+			textbox.SetRectangle(new RectangleF(pt, new SizeF(0f, 0f)));
 			// add sape to document
 			TCommandBase command = new TAddShapesCommand(textbox, DrawingWorkSpace().DrawingSurface);
 			Environment.CommandManager.ExecuteCommand(command);

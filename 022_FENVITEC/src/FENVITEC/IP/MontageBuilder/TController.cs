@@ -246,7 +246,7 @@ public class TController
                         // The metafile is read straight from the clipboard by window handle, so a
                         // dragged metafile that is not also on the clipboard cannot be read this
                         // way.
-                        img.Img = (Image)MetafileHelper.Units.MetafileHelper.GetEnhMetafileFromClipboard(MainForm.Handle);
+                        img.Img = MetafileHelper.Units.MetafileHelper.GetEnhMetafileFromClipboard(MainForm.Handle);
                         if (newShapeLocation != PointF.Empty){
                             dx = newShapeLocation.X + 5;
                             dy = newShapeLocation.Y + 5;
@@ -262,7 +262,7 @@ public class TController
                         TImage img = new TImage();
                         img.DrawingSurface = dw.DrawingSurface;
                         img.IsSelected = true;
-                        img.Img = (Image)(data.GetData(DataFormats.Bitmap, false) as Bitmap);
+                        img.Img = data.GetData(DataFormats.Bitmap, false) as Bitmap;
                         if (newShapeLocation != PointF.Empty){
                             dx = newShapeLocation.X + 5;
                             dy = newShapeLocation.Y + 5;
@@ -279,7 +279,7 @@ public class TController
                         // and pasting it back restores the shape.
                         TShape shape = TDataReaderWriter.ParseModelType(txtAsXml) as TShape;
                         if (shape != null)
-                            dw.DrawingSurface.Shapes.Add(shape as TShape);
+                            dw.DrawingSurface.Shapes.Add(shape);
                         else {
                             TTextBox text = new TTextBox();
                             text.IsSelected = true;
@@ -394,7 +394,7 @@ public class TController
         // must stay held until recording ends.
         IntPtr hdc = g.GetHdc();
         MemoryStream ms = new MemoryStream();
-        Metafile img = new Metafile((Stream)ms, hdc, imageDim, MetafileFrameUnit.Pixel, EmfType.EmfPlusDual, "IP MontageBuilder Shape");
+        Metafile img = new Metafile(ms, hdc, imageDim, MetafileFrameUnit.Pixel, EmfType.EmfPlusDual, "IP MontageBuilder Shape");
         Graphics lGraph = Graphics.FromImage(img);
         lGraph.SmoothingMode = SmoothingMode.AntiAlias;
         IPCanvas ipCanvas = new TCanvas(lGraph, null);
@@ -434,7 +434,7 @@ public class TController
         Rectangle imageDim = Rectangle.FromLTRB(upperLeft.X, upperLeft.Y, lowerRight.X, lowerRight.Y);
         IntPtr hdc = g.GetHdc();
         MemoryStream ms = new MemoryStream();
-        Metafile img = new Metafile((Stream)ms, hdc, imageDim, MetafileFrameUnit.Pixel, EmfType.EmfPlusDual, "IP MontageBuilder Document");
+        Metafile img = new Metafile(ms, hdc, imageDim, MetafileFrameUnit.Pixel, EmfType.EmfPlusDual, "IP MontageBuilder Document");
         Graphics lGraph = Graphics.FromImage(img);
         lGraph.SmoothingMode = SmoothingMode.AntiAlias;
         IPCanvas ipCanvas = new TCanvas(lGraph, null);

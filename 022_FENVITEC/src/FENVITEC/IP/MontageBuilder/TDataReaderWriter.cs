@@ -38,7 +38,7 @@ namespace FENVITEC.IP.MontageBuilder
 				try
 				{
 					stm.Position = 0;
-					result = ((object)(TDrawingSurface.Load(stm)));
+					result = TDrawingSurface.Load(stm);
 				}
 				catch(Exception E)
 				{
@@ -49,7 +49,7 @@ namespace FENVITEC.IP.MontageBuilder
 					global::Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 				}
 			}
-			if ((result != null) && (Array.IndexOf(types, result.GetType()) < (int)(0)))
+			if ((result != null) && (Array.IndexOf(types, result.GetType()) < 0))
 				result = null;
 			stm.Close();
 			return result;

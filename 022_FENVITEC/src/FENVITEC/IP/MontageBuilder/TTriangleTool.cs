@@ -16,7 +16,7 @@ namespace FENVITEC.IP.MontageBuilder {
     // Draws the triangle's bounding box while the mouse is dragged, like the rectangle tool.
     public override void MouseMove(MouseEventArgs e) {
       if (triangle != null) {
-        Point pt = DrawingWorkSpace().SurfaceToClient(((TShape)triangle).Points[0]);
+        Point pt = DrawingWorkSpace().SurfaceToClient(triangle.Points[0]);
         if (lastMousePos != Point.Empty) {
           Rectangle lastRect = new Rectangle(pt.X, pt.Y, lastMousePos.X - pt.X, lastMousePos.Y - pt.Y);
           DrawUtils.DrawReversibleRect(DrawingWorkSpace().Handle, lastRect, Color.Gray);
@@ -29,13 +29,13 @@ namespace FENVITEC.IP.MontageBuilder {
 
     public override void MouseUp(MouseEventArgs e) {
       PointF pt = DrawingWorkSpace().ClientToSurface(e.X, e.Y);
-      if (pt != ((TShape)triangle).Points[0]) {
-        RectangleF rect = ((TRectangle)triangle).GetRectangle();
+      if (pt != triangle.Points[0]) {
+        RectangleF rect = triangle.GetRectangle();
         rect.Width = pt.X - rect.X;
         rect.Height = pt.Y - rect.Y;
         rect = TRectangleUtils.PositiveRectangle(rect);
-        ((TRectangle)triangle).SetRectangle(rect);
-        ((TShape)triangle).IsSelected = true;
+        triangle.SetRectangle(rect);
+        triangle.IsSelected = true;
         DrawingWorkSpace().Invalidate();
         Environment.SelectSelectionTool();
         Environment.MainForm.settingsFrm.Shape = triangle;
@@ -54,7 +54,7 @@ namespace FENVITEC.IP.MontageBuilder {
       triangle = new TTriangle();
       Environment.MainForm.settingsFrm.SetShapeFromControls(triangle);
       PointF pt = DrawingWorkSpace().ClientToSurface(e.X, e.Y);
-      ((TRectangle)triangle).SetRectangle(new RectangleF(pt, new SizeF(0f, 0f)));
+      triangle.SetRectangle(new RectangleF(pt, new SizeF(0f, 0f)));
       TCommandBase command = new TAddShapesCommand(triangle, DrawingWorkSpace().DrawingSurface);
       Environment.CommandManager.ExecuteCommand(command);
       Environment.ClearSelectedShapes();

@@ -1276,7 +1276,7 @@ namespace FENVITEC.IP.MontageBuilder.UI {
 			TDrawingForm drwForm = sender as TDrawingForm;
 			if (drwForm != null && drwForm.IsDirty) {
 				DialogResult DResult =
-					MessageBox.Show((IWin32Window) this, "Do you want to save changes to \"" + drwForm.Text + "\"",
+					MessageBox.Show(this, "Do you want to save changes to \"" + drwForm.Text + "\"",
 						"Unsaved document", MessageBoxButtons.YesNoCancel);
 				// Yes asks for a save through the same path as the Save button. Only Cancel keeps
 				// the form open.
@@ -1331,7 +1331,7 @@ namespace FENVITEC.IP.MontageBuilder.UI {
 			Image image;
 
 			Size size= MdiClientCtrl.Size;
-			image= (Image)ImageList2.Images[0];
+			image= ImageList2.Images[0];
 			// The logo's position is inset by the scroll bar sizes so the bars never cover it.
 			e.Graphics.DrawImage(image, size.Width - image.Width - SystemInformation.VerticalScrollBarWidth, size.Height - image.Height - SystemInformation.HorizontalScrollBarHeight);
 		}
@@ -1515,7 +1515,7 @@ namespace FENVITEC.IP.MontageBuilder.UI {
 		/// </summary>
 		public void ScaledChanged(object sender, EventArgs e) {
 			if (ActiveDrawingForm != null)
-				cbZoomScale.Text= ( (float) 100 * ActiveDrawingForm.DrawingWorkSpace.SurfaceScale ).ToString("0.00");
+				cbZoomScale.Text= (100 * ActiveDrawingForm.DrawingWorkSpace.SurfaceScale ).ToString("0.00");
 		}
 
 		public void ShowEditLink(ref string link) {

@@ -306,7 +306,7 @@ namespace FENVITEC.IP.MontageBuilder.UI
             // Reverses the point conversion and picks the list index, clamped to 0..9: a width of
             // 1.05834 gives 3 pt and index 2. Widths under 1.5 pt land on 1 pt and widths over 10
             // pt land on 10 pt. Convert.ToInt32 rounds halves to even.
-            cbThickness.SelectedIndex = (int)Math.Min(Math.Max(Convert.ToInt32((double)(Shape.StrokeWidth / 0.35278)) - 1, 0), 9);
+            cbThickness.SelectedIndex = Math.Min(Math.Max(Convert.ToInt32((double)(Shape.StrokeWidth / 0.35278)) - 1, 0), 9);
             cbAspectLocked.Checked = Shape.AspectRatioLocked;
 
             if (Shape is TLine)
@@ -396,24 +396,24 @@ namespace FENVITEC.IP.MontageBuilder.UI
                     // Picking a colour makes it fully opaque. If the value was not already 0, this
                     // raises ValueChanged, which re-enters UpdateShape, applies every control and
                     // may raise ShapeChanged before this call goes on.
-                    udFillTrany.Value = (decimal)0;
+                    udFillTrany.Value = 0;
                 }
                 else
                 {
                     // Transparency becomes alpha: 0% gives 255, 100% gives 0, and 50% gives 127.5,
                     // which rounds to 128.
                     Shape.FillColor = System.Drawing.Color.FromArgb(
-                        Convert.ToInt32((decimal)255 - ((udFillTrany.Value / 100) * (decimal)255)), cbFillColor.Color);
+                        Convert.ToInt32(255 - ((udFillTrany.Value / 100) * 255)), cbFillColor.Color);
                 }
 
                 if (object.Equals(sender, cbLineColor))
                 {
                     Shape.StrokeColor = cbLineColor.Color;
-                    udLineTrany.Value = (decimal)0;
+                    udLineTrany.Value = 0;
                 }
                 else
                 {
-                    Shape.StrokeColor = System.Drawing.Color.FromArgb(Convert.ToInt32((decimal)255 - ((udLineTrany.Value / 100) * (decimal)255)), cbLineColor.Color);
+                    Shape.StrokeColor = System.Drawing.Color.FromArgb(Convert.ToInt32(255 - ((udLineTrany.Value / 100) * 255)), cbLineColor.Color);
                 }
 
                 Shape.StrokeWidth = (float)(Convert.ToSingle(cbThickness.Text) * 0.35278);

@@ -71,8 +71,8 @@ namespace FENVITEC.IP.MontageBuilder.Units
       // SelectObject returns the object it replaced, so hNewBrush holds the DC's previous brush.
       hNewBrush = SelectObject(new HandleRef(null, DC), new HandleRef(null, GetStockObject(5)));
       hPrevPen = SelectObject(new HandleRef(null, DC), new HandleRef(null, hNewPen));
-      MoveToEx( new HandleRef(null, DC), (int)StartPoint.X, (int)StartPoint.Y, (IntPtr)0);
-      LineTo( new HandleRef(null, DC), (int)EndPoint.X, (int)EndPoint.Y);
+      MoveToEx( new HandleRef(null, DC), StartPoint.X, StartPoint.Y, (IntPtr)0);
+      LineTo( new HandleRef(null, DC), EndPoint.X, EndPoint.Y);
       // The mix mode, brush and pen are all put back before the pen is deleted, since a pen still
       // selected into a DC must not be deleted.
       SetROP2(new HandleRef(null, DC), oldROP);

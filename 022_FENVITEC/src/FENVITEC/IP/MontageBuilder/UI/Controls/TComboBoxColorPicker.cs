@@ -164,7 +164,7 @@ namespace FENVITEC.IP.MontageBuilder.UI.Controls
 		public static int HIWORD(int n)
 		{
 			// Takes the upper 16 bits, e.g. 0x00070111 gives 7 (CBN_DROPDOWN).
-			return (int)((n >> 16) & 0xffff);
+			return (n >> 16) & 0xffff;
 		}
 
 		#endregion

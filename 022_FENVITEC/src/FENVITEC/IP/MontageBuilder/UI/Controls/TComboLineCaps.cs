@@ -11,7 +11,7 @@ public class TComboLineCaps : System.Windows.Forms.ComboBox
       Pen pen = new Pen(Color.Black);
       pen.Width = (float) 2.0;
       // Every preview starts with the same 2-pixel line, inset 10 pixels from each side.
-      g.DrawLine(pen, (int) (rect.X + 10), (int) (rect.Y + rect.Height / 2), (int) (rect.Right - 10), (int) (rect.Y + rect.Height / 2));
+      g.DrawLine(pen, rect.X + 10, rect.Y + rect.Height / 2, rect.Right - 10, rect.Y + rect.Height / 2);
       bool draw = true;
       if (cap is LineCap)
       {
@@ -20,9 +20,9 @@ public class TComboLineCaps : System.Windows.Forms.ComboBox
         pen.Width = (float) 6.0;
       }
       else
-        pen.CustomEndCap = (CustomLineCap) (cap as AdjustableArrowCap);
+        pen.CustomEndCap = cap as AdjustableArrowCap;
       if (draw)
-        g.DrawLine(pen, (int) (rect.Right - 11), (int) (rect.Y + rect.Height / 2), (int) (rect.Right - 10), (int) (rect.Y + rect.Height / 2));
+        g.DrawLine(pen, rect.Right - 11, rect.Y + rect.Height / 2, rect.Right - 10, rect.Y + rect.Height / 2);
       pen.Dispose();
     }
 
