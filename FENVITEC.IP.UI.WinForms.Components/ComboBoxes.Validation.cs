@@ -29,7 +29,7 @@ namespace FENVITEC.IP.UI.WinForms.Components.ComboBoxes
         /// <summary>Lists all the well's curves and selects the given curve, or the curve of that name.</summary>
         public static void PopulateCurveBox(CurveComboBox comboBox, IWell well, ICurve selectedCurve, string selectedCurveName)
         {
-            PopulateCurveBox(comboBox, well, selectedCurve, selectedCurveName, (System.Collections.Generic.List<string>)null);
+            PopulateCurveBox(comboBox, well, selectedCurve, selectedCurveName, null);
         }
 
         /// <summary>

@@ -134,7 +134,7 @@ namespace FENVITEC.IP.UI.WinForms.Components.ComboBoxes
         public static void PopulateCurveBox<TErrorProvider>(CurveComboBox comboBox, IWell well, ICurve selectedCurve, string selectedCurveName, TErrorProvider errorProvider)
             where TErrorProvider : ErrorProvider
         {
-            PopulateCurveBox(comboBox, well, selectedCurve, selectedCurveName, (List<string>)null);
+            PopulateCurveBox(comboBox, well, selectedCurve, selectedCurveName, null);
             bool missing = selectedCurve == null && !string.IsNullOrEmpty(selectedCurveName) && comboBox.SelectedItem == null;
             errorProvider.SetError(comboBox, missing ? "The well has no curve " + selectedCurveName : "");
         }
