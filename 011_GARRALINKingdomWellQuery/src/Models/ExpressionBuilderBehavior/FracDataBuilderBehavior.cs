@@ -76,8 +76,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                 if (idList == null || !idList.Any())
                 {
                     // No matching ids gives the literal "false" so the filter selects nothing.
-                    IEnumerable<string> emptyString = new List<string> { "false" };
-                    return emptyString;
+                    return new List<string> { "false" };
                 }
 
                 return ExpressionHelper.BuildExpressionByIds(category.Operand, idList);
