@@ -19,7 +19,7 @@ namespace Core
 
         public AvailableDataModel Parent { get; set; }
 
-        public MeasureKind Type { get; set; }
+        public WellObjectType Type { get; set; }
 
         public string WellId { get; set; }
 
@@ -36,9 +36,9 @@ namespace Core
         public ObservableCollectionEx<AvailableDataModel> Children { get; set; }
 
         /// <summary>
-        /// Unordered once the children have been loaded from the server.
+        /// Populated once the children have been loaded from the server.
         /// </summary>
-        public SortOrder ChildPopulationStatus { get; set; }
+        public PopulationStatus ChildPopulationStatus { get; set; }
 
         public int MappingCount
         {

@@ -3,21 +3,21 @@ using System;
 namespace Core
 {
     /// <summary>
-    /// Carries the channel status that triggered a step change request.
+    /// Carries the kind of step change requested (previous, next, finish or cancel).
     /// </summary>
     internal class StepChangeEventArgs : EventArgs
     {
-        private ChannelStatus _stepChangeRequestType;
+        private StepChangeRequestType _stepChangeRequestType;
 
-        public StepChangeEventArgs(ChannelStatus stepChangeRequestType)
+        public StepChangeEventArgs(StepChangeRequestType stepChangeRequestType)
         {
             StepChangeRequestType = stepChangeRequestType;
         }
 
         /// <summary>
-        /// Settable after construction, so handlers can change the status other handlers see.
+        /// Settable after construction, so handlers can change the request other handlers see.
         /// </summary>
-        public ChannelStatus StepChangeRequestType
+        public StepChangeRequestType StepChangeRequestType
         {
             get { return _stepChangeRequestType; }
             set { _stepChangeRequestType = value; }

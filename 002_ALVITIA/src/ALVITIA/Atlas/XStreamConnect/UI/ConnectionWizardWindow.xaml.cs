@@ -36,7 +36,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
         #region Fields
 
         private ConnectionWizardModel _dataContext;
-        private List<IVisibilityAware> _ctrlSteps;
+        private List<IWizardStep> _ctrlSteps;
         private List<Task> _tasks;
         private CancellationTokenSource _tokenSource;
         private CancellationToken _token;
@@ -76,7 +76,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
             MappingStep.WellObjectExpanded += new EventHandler<WellExpandedEventArgs>(ctrlStep2_WellObjectExpanded);
 
             //Set UserControls for Step X
-            _ctrlSteps = new List<IVisibilityAware>() { AdapterSelectionStep, MappingStep, SanitisationStep };
+            _ctrlSteps = new List<IWizardStep>() { AdapterSelectionStep, MappingStep, SanitisationStep };
 
             //Initializing tasks to allow unhandled exceptions to be thrown and surfaced.
             _tasks = new List<Task>();
@@ -230,14 +230,14 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
 
             switch (e.StepChangeRequestType)
             {
-                // Unknown asks for the previous step. No validation is done when going back.
-                case ChannelStatus.Unknown:
+                // Previous asks for the previous step. No validation is done when going back.
+                case StepChangeRequestType.Previous:
                     StepNavigation.CurrentStep -= 1;
                     break;
-                // Active asks for the next step. The current step must first accept its input
-                // through TryGetCaption.
-                case ChannelStatus.Active:
-                    result = ctrl.TryGetCaption(out message);
+                // Next asks for the next step. The current step must first accept its input
+                // through TryValidate.
+                case StepChangeRequestType.Next:
+                    result = ctrl.TryValidate(out message);
                     if (result)
                     {
                         if (StepNavigation.CurrentStep == 1)
@@ -255,11 +255,11 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
                         StepNavigation.CurrentStep += 1;
                     }
                     break;
-                // Closed finishes the wizard. It closes with DialogResult true only when the
+                // Finish ends the wizard. It closes with DialogResult true only when the
                 // current step passes validation. Otherwise it falls through to the error status
                 // below.
-                case ChannelStatus.Closed:
-                    result = ctrl.TryGetCaption(out message);
+                case StepChangeRequestType.Finish:
+                    result = ctrl.TryValidate(out message);
                     if (result)
                     {
                         DialogResult = true;
@@ -267,8 +267,8 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
                         return;
                     }
                     break;
-                // Pending closes without setting DialogResult, so the wizard ends as cancelled.
-                case ChannelStatus.Pending:
+                // Cancel closes without setting DialogResult, so the wizard ends as cancelled.
+                case StepChangeRequestType.Cancel:
                     Close();
                     break;
             }
@@ -291,9 +291,9 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
         void ctrlStep2_WellObjectExpanded(object sender, WellExpandedEventArgs e)
         {
 
-            // Only wellbore nodes (Depth) load children on expand. Wells, folders and leaves
+            // Only wellbore nodes (Wellbore) load children on expand. Wells, folders and leaves
             // already hold their children.
-            if (e.WellObject.Type != MeasureKind.Depth)
+            if (e.WellObject.Type != WellObjectType.Wellbore)
             {
                 return;
             }
@@ -386,7 +386,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
                                     var LogFolder = new AvailableDataModel()
                                     {
                                         Parent = wellboreInfo,
-                                        Type = MeasureKind.Length,
+                                        Type = WellObjectType.LogFolder,
                                         WellId = wellInfo.WellId,
                                         WellboreId = wellboreInfo.WellboreId,
                                         Name = Captions.DataChannels
@@ -401,7 +401,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
                                         var logInfo = new AvailableDataModel()
                                         {
                                             Parent = LogFolder,
-                                            Type = MeasureKind.Pressure,
+                                            Type = WellObjectType.Log,
                                             WellId = wellInfo.WellId,
                                             WellboreId = wellboreInfo.WellboreId,
                                             Uid = log.Uid,
@@ -418,7 +418,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
                                             var dataChannel = new AvailableDataModel()
                                                 {
                                                     Parent = logInfo,
-                                                    Type = MeasureKind.Temperature,
+                                                    Type = WellObjectType.Curve,
                                                     WellId = wellInfo.WellId,
                                                     WellboreId = wellboreInfo.WellboreId,
                                                     Uid = log.Uid,
@@ -445,7 +445,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
                                     var SurveyFolder = new AvailableDataModel()
                                     {
                                         Parent = wellboreInfo,
-                                        Type = MeasureKind.Velocity,
+                                        Type = WellObjectType.SurveyFolder,
                                         WellId = wellInfo.WellId,
                                         WellboreId = wellboreInfo.WellboreId,
                                         Name = Captions.Course
@@ -458,7 +458,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
                                         var surveyInfo = new AvailableDataModel()
                                         {
                                             Parent = SurveyFolder,
-                                            Type = MeasureKind.Mass,
+                                            Type = WellObjectType.Survey,
                                             WellId = wellInfo.WellId,
                                             WellboreId = wellboreInfo.WellboreId,
                                             Uid = survey.Uid,
@@ -483,7 +483,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
                             // TryConnection.
                             wellboreInfo.Children.Clear();
                             wellboreInfo.Children.AddRange(children);
-                            wellboreInfo.ChildPopulationStatus = SortOrder.Unordered;
+                            wellboreInfo.ChildPopulationStatus = PopulationStatus.Populated;
                         }));
                     }
                 }
@@ -605,8 +605,8 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
                 {
                     _token.ThrowIfCancellationRequested();
 
-                    // A well node has Type None, and IsMapped matches it by well uid alone.
-                    var wellObject = new AvailableDataModel() { Type = MeasureKind.None, WellId = well.UidWell, Name = well.Name };
+                    // A well node has Type Well, and IsMapped matches it by well uid alone.
+                    var wellObject = new AvailableDataModel() { Type = WellObjectType.Well, WellId = well.UidWell, Name = well.Name };
                     wellObject.MappingCount = IsMapped(wellObject);
                     foreach (var wellbore in well.WellboreInfoList)
                     {
@@ -615,11 +615,11 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
                         var wellboreObject = new AvailableDataModel()
                         {
                             Parent = wellObject,
-                            Type = MeasureKind.Depth,
+                            Type = WellObjectType.Wellbore,
                             WellId = wellbore.UidWell,
                             WellboreId = wellbore.UidWellbore,
                             Name = wellbore.Name,
-                            Children = new ObservableCollectionEx<AvailableDataModel>() { new AvailableDataModel() { Type = MeasureKind.Time, Name = Captions.Loading } }
+                            Children = new ObservableCollectionEx<AvailableDataModel>() { new AvailableDataModel() { Type = WellObjectType.Loading, Name = Captions.Loading } }
                         };
                         wellboreObject.MappingCount = IsMapped(wellboreObject);
                         wellObject.Children.Add(wellboreObject);
@@ -721,13 +721,13 @@ namespace ALVITIA.Atlas.XStreamConnect.UI
                     // survey need Real data, with matching well and wellbore, then also the survey
                     // uid. For example, one String curve mapped in a log counts 1 on its well,
                     // wellbore, folder, log and curve.
-                    if ((wellObject.Type == MeasureKind.None && data.UidWell == wellObject.WellId ||
-                        (wellObject.Type == MeasureKind.Depth && data.UidWellbore == wellObject.WellboreId) ||
-                        (wellObject.Type == MeasureKind.Length && data.Type == ValueType.EDataType.String && data.UidWell == wellObject.WellId && data.UidWellbore == wellObject.WellboreId) ||
-                        (wellObject.Type == MeasureKind.Pressure && data.Type == ValueType.EDataType.String && data.UidWell == wellObject.WellId && data.UidWellbore == wellObject.WellboreId && data.Uid == wellObject.Uid) ||
-                        (wellObject.Type == MeasureKind.Temperature && data.Type == ValueType.EDataType.String && data.UidWell == wellObject.WellId && data.UidWellbore == wellObject.WellboreId && data.Uid == wellObject.Uid && data.Code == wellObject.Name) ||
-                        (wellObject.Type == MeasureKind.Velocity && data.Type == ValueType.EDataType.Real && data.UidWell == wellObject.WellId && data.UidWellbore == wellObject.WellboreId) ||
-                        (wellObject.Type == MeasureKind.Mass && data.Type == ValueType.EDataType.Real && data.UidWell == wellObject.WellId && data.UidWellbore == wellObject.WellboreId && data.Uid == wellObject.Uid)))
+                    if ((wellObject.Type == WellObjectType.Well && data.UidWell == wellObject.WellId ||
+                        (wellObject.Type == WellObjectType.Wellbore && data.UidWellbore == wellObject.WellboreId) ||
+                        (wellObject.Type == WellObjectType.LogFolder && data.Type == ValueType.EDataType.String && data.UidWell == wellObject.WellId && data.UidWellbore == wellObject.WellboreId) ||
+                        (wellObject.Type == WellObjectType.Log && data.Type == ValueType.EDataType.String && data.UidWell == wellObject.WellId && data.UidWellbore == wellObject.WellboreId && data.Uid == wellObject.Uid) ||
+                        (wellObject.Type == WellObjectType.Curve && data.Type == ValueType.EDataType.String && data.UidWell == wellObject.WellId && data.UidWellbore == wellObject.WellboreId && data.Uid == wellObject.Uid && data.Code == wellObject.Name) ||
+                        (wellObject.Type == WellObjectType.SurveyFolder && data.Type == ValueType.EDataType.Real && data.UidWell == wellObject.WellId && data.UidWellbore == wellObject.WellboreId) ||
+                        (wellObject.Type == WellObjectType.Survey && data.Type == ValueType.EDataType.Real && data.UidWell == wellObject.WellId && data.UidWellbore == wellObject.WellboreId && data.Uid == wellObject.Uid)))
                     {
                         mapped++;
                         // Only nodes called with forceUpdate are flagged. A count above zero does

@@ -7,7 +7,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI.Controls
 {
     /// <summary>
     /// Back, Next, Finish and Cancel of the wizard's three steps. Each button asks for a step
-    /// change (Unknown, Active, Closed, Pending); the window decides and sets CurrentStep.
+    /// change (Previous, Next, Finish, Cancel); the window decides and sets CurrentStep.
     /// </summary>
     internal partial class Navigation : UserControl
     {
@@ -42,29 +42,29 @@ namespace ALVITIA.Atlas.XStreamConnect.UI.Controls
             FinishButton.IsEnabled = _currentStep == StepCount;
         }
 
-        private void Request(ChannelStatus status)
+        private void Request(StepChangeRequestType status)
         {
             StepChangeRequested?.Invoke(this, new StepChangeEventArgs(status));
         }
 
         private void BackButton_Click(object sender, RoutedEventArgs e)
         {
-            Request(ChannelStatus.Unknown);
+            Request(StepChangeRequestType.Previous);
         }
 
         private void NextButton_Click(object sender, RoutedEventArgs e)
         {
-            Request(ChannelStatus.Active);
+            Request(StepChangeRequestType.Next);
         }
 
         private void FinishButton_Click(object sender, RoutedEventArgs e)
         {
-            Request(ChannelStatus.Closed);
+            Request(StepChangeRequestType.Finish);
         }
 
         private void CancelButton_Click(object sender, RoutedEventArgs e)
         {
-            Request(ChannelStatus.Pending);
+            Request(StepChangeRequestType.Cancel);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI.Controls
     /// <summary>
     /// Step 1: the data source and the server, account and name of the connection.
     /// </summary>
-    internal partial class WizardStep1AdapterSelection : UserControl, IVisibilityAware
+    internal partial class WizardStep1AdapterSelection : UserControl, IWizardStep
     {
         public WizardStep1AdapterSelection()
         {
@@ -28,7 +28,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI.Controls
         /// Needs a data source, a name and a server address; a typed password is kept encrypted.
         /// An empty password box keeps the saved password of an edited connection.
         /// </summary>
-        public bool TryGetCaption(out string caption)
+        public bool TryValidate(out string caption)
         {
             caption = null;
             ConnectionWizardModel model = DataContext as ConnectionWizardModel;
@@ -61,7 +61,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI.Controls
         {
             if (AdapterList.SelectedItem != null)
             {
-                StepChangeRequested?.Invoke(this, new StepChangeEventArgs(ChannelStatus.Active));
+                StepChangeRequested?.Invoke(this, new StepChangeEventArgs(StepChangeRequestType.Next));
             }
         }
     }

@@ -13,7 +13,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI.Controls
     /// Step 2: the server's wells as a tree beside the requested data; a curve or trajectory
     /// selected in the tree is mapped onto a requested item with its Map button.
     /// </summary>
-    internal partial class WizardStep2Mapping : UserControl, IVisibilityAware
+    internal partial class WizardStep2Mapping : UserControl, IWizardStep
     {
         public WizardStep2Mapping()
         {
@@ -28,7 +28,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI.Controls
         /// <summary>
         /// Needs at least one mapping when the host requested any data.
         /// </summary>
-        public bool TryGetCaption(out string caption)
+        public bool TryValidate(out string caption)
         {
             caption = null;
             ConnectionWizardModel model = DataContext as ConnectionWizardModel;
@@ -42,7 +42,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI.Controls
         {
             TreeViewItem item = e.OriginalSource as TreeViewItem;
             AvailableDataModel wellObject = item == null ? null : item.DataContext as AvailableDataModel;
-            if (wellObject != null && wellObject.ChildPopulationStatus != SortOrder.Unordered)
+            if (wellObject != null && wellObject.ChildPopulationStatus != PopulationStatus.Populated)
             {
                 WellObjectExpanded?.Invoke(this, new WellExpandedEventArgs(wellObject));
             }

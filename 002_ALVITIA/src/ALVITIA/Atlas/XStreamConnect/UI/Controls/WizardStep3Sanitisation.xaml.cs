@@ -9,7 +9,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI.Controls
     /// <summary>
     /// Interaction logic for WizardStep3Sanitisation.xaml
     /// </summary>
-    internal partial class WizardStep3Sanitisation : UserControl, IVisibilityAware
+    internal partial class WizardStep3Sanitisation : UserControl, IWizardStep
     {
         public WizardStep3Sanitisation()
         {
@@ -31,7 +31,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI.Controls
         /// <summary>
         /// Returns true when the step may be left; otherwise error holds the resource text.
         /// </summary>
-        public bool TryGetCaption(out string error)
+        public bool TryValidate(out string error)
         {
             error = null;
             ConnectionWizardModel viewModel = this.DataContext as ConnectionWizardModel;
@@ -61,7 +61,7 @@ namespace ALVITIA.Atlas.XStreamConnect.UI.Controls
             if (viewModel == null)
                 return;
 
-            // New rules start with empty From and To, so TryGetCaption blocks the step until both
+            // New rules start with empty From and To, so TryValidate blocks the step until both
             // are filled in.
             viewModel.DataSanitisationRules.Add(new Common.Entities.DataSanitisationDescription()
             {

@@ -17,31 +17,31 @@ namespace ALVITIA.Atlas.XStreamConnect.UI.Converters
 
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Null, non-MeasureKind values and unlisted kinds all give null, leaving the icon
+            // Null, non-WellObjectType values and unlisted kinds all give null, leaving the icon
             // without a style.
             if (value != null)
             {
-                if (value is MeasureKind)
+                if (value is WellObjectType)
                 {
                     // A new control is built on every conversion only to reach its resources;
                     // FindResource throws if a key is missing.
                     var sampleControl = new WizardStep2Mapping();
-                    var enumValue = (MeasureKind) value;
+                    var enumValue = (WellObjectType) value;
                     switch (enumValue)
                     {
-                        case MeasureKind.None:
+                        case WellObjectType.Well:
                             return sampleControl.FindResource("ObjectTrajectoryIconStyle") as Style;
-                        case MeasureKind.Depth:
+                        case WellObjectType.Wellbore:
                             return sampleControl.FindResource("ObjectLogIconStyle") as Style;
-                        case MeasureKind.Length:
-                        case MeasureKind.Pressure:
-                            // Length and Pressure share one icon style, as do Velocity and Mass
+                        case WellObjectType.LogFolder:
+                        case WellObjectType.Log:
+                            // LogFolder and Log share one icon style, as do SurveyFolder and Survey
                             // below.
                             return sampleControl.FindResource("ObjectWellboreIconStyle") as Style;
-                        case MeasureKind.Temperature:
+                        case WellObjectType.Curve:
                             return sampleControl.FindResource("ObjectRealTimeIconStyle") as Style;
-                        case MeasureKind.Velocity:
-                        case MeasureKind.Mass:
+                        case WellObjectType.SurveyFolder:
+                        case WellObjectType.Survey:
                             return sampleControl.FindResource("ObjectDocumentIconStyle") as Style;
                     }
                 }

@@ -2,22 +2,22 @@ namespace Core
 {
     #region Constants and Enums
 
-    internal enum SortOrder
+    internal enum PopulationStatus
     {
-        Ascending,
+        NotPopulated,
         Descending,
-        Unordered
+        Populated
     }
     #endregion
 
     #region Helper and Nested Classes
-    internal interface IVisibilityAware
+    internal interface IWizardStep
     {
         /// <summary>
-        /// Returns false when the view has no caption to offer, so callers must check the result
+        /// Returns false when the step does not accept its input, with the message in caption, so callers must check the result
         /// before using caption.
         /// </summary>
-        bool TryGetCaption(out string caption);
+        bool TryValidate(out string caption);
 
         System.Windows.Visibility Visibility { get; set; }
         bool IsVisible { get; }
