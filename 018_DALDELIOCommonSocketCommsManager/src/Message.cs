@@ -28,23 +28,23 @@ namespace DALDELIO.Common.SocketCommsManager
 
         public static Message Receive(ITransportObj commsChannelInterface)
         {
-            var messageType = new Message();
+            var message = new Message();
             const int intSize = 4;
 
             var converterArray = commsChannelInterface.Receive(3*intSize);
-            messageType.MessageType = converterArray[0] + converterArray[1]*256 + converterArray[2]*256*256 +
+            message.MessageType = converterArray[0] + converterArray[1]*256 + converterArray[2]*256*256 +
                                       converterArray[3]*256*256*256;
             var payloadByteCount = converterArray[intSize + 0] + converterArray[intSize + 1]*256 +
                                    converterArray[intSize + 2]*256*256 + converterArray[intSize + 3]*256*256*256;
-            messageType.objectId = converterArray[intSize*2] + converterArray[intSize*2 + 1]*256 +
+            message.objectId = converterArray[intSize*2] + converterArray[intSize*2 + 1]*256 +
                                    converterArray[intSize*2 + 2]*256*256 + converterArray[intSize*2 + 3]*256*256*256;
 
             if (payloadByteCount > 0)
-                messageType.payload = commsChannelInterface.Receive(payloadByteCount);
+                message.payload = commsChannelInterface.Receive(payloadByteCount);
             else
-                messageType.payload = new byte[0];
+                message.payload = new byte[0];
 
-            return messageType;
+            return message;
         }
 
         public bool Transmit(ITransportObj commsInterface)
