@@ -87,13 +87,13 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                     var type = idgroup.First().Type;
                     // Ids are sliced into chunks of 1000, one expression per chunk per clause, to
                     // keep each inline list bounded; e.g. 2500 ids give three expressions.
-                    foreach (var groups100 in idgroup.Slice(1000).ToList())
+                    foreach (var idChunk in idgroup.Slice(1000).ToList())
                     {
                         var oneExpression = new StringBuilder();
                         if (type == (int)TypeOfFormation.ProducingFormationId || type == (int)TypeOfFormation.Both)
                         {
                             oneExpression.Append("(b.ProducingFormationId!=null&&new List<int?>(){");
-                            oneExpression.Append(String.Join(",", groups100.Select(x => x.Id)));
+                            oneExpression.Append(String.Join(",", idChunk.Select(x => x.Id)));
                             oneExpression.Append("}.Contains(b.ProducingFormationId))");
 
 
@@ -104,7 +104,7 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
                         {
                             oneExpression = new StringBuilder();
                             oneExpression.Append("(b.ProductionVolumeHistories.Any(p=>(p.FormationNameId!=null&&new List<int?>(){");
-                            oneExpression.Append(String.Join(",", groups100.Select(x => x.Id)));
+                            oneExpression.Append(String.Join(",", idChunk.Select(x => x.Id)));
                             oneExpression.Append("}.Contains(p.FormationNameId))))");
 
 
