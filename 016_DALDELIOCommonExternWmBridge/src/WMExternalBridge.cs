@@ -131,12 +131,12 @@ namespace DALDELIO.Common.ExternWmBridge
             switch (myMessageCode)
             {
                 case FormCommunicator.HELLO:
-                case 200://WellBore:
-                case 250://Folder:
-                case 275://Log:
-                case 300://Wells:
-                case 500://SURFACE:
-                case 700://SEND_WELLPATH_DATA:
+                case (System.Int32)(IncomingType.SEND_PROJECT_DETAILS)://WellBore
+                case (System.Int32)(IncomingType.SEND_PICK_FOLDER_LIST):
+                case (System.Int32)(IncomingType.SEND_LOG_LIST):
+                case (System.Int32)(IncomingType.SEND_WELL_LIST):
+                case (System.Int32)(IncomingType.SEND_SURFACE_LIST):
+                case (System.Int32)(IncomingType.SEND_WELLPATH_DATA):
                     {
                         int numericPayload = Marshal.ReadInt32(copyDataMessage.LParam);
 
