@@ -979,10 +979,10 @@ namespace FENVITEC.IP.DatabaseUpgrader.UI
 
          if (screenRect_levelUpButton.Contains(mousePos)) // check if your mouse pointer in your button bound
          {
-            // 0x18 is MOUSEEVENTF_RIGHTDOWN | MOUSEEVENTF_RIGHTUP, a synthetic right click at the
+            // Right button down and up: a synthetic right click at the
             // current pointer position. It is sent only while the pointer lies over btnUpgrade,
             // which the status change has just disabled, so its hover highlight is cleared.
-            MainForm.mouse_event(0x18,
+            MainForm.mouse_event(MOUSEEVENTF_RIGHTDOWN | MOUSEEVENTF_RIGHTUP,
                                    0,
                                    0,
                                    0,
