@@ -974,10 +974,10 @@ namespace FENVITEC.IP.DatabaseUpgrader.UI
 
       private void DeHighlightUpgradeButton()
       {
-         Rectangle screenRect_levelUpButton = toolBar.RectangleToScreen(btnUpgrade.Bounds);
+         Rectangle screenRect_upgradeButton = toolBar.RectangleToScreen(btnUpgrade.Bounds);
          Point mousePos = Control.MousePosition; // relative to current screen
 
-         if (screenRect_levelUpButton.Contains(mousePos)) // check if your mouse pointer in your button bound
+         if (screenRect_upgradeButton.Contains(mousePos)) // check if your mouse pointer in your button bound
          {
             // Right button down and up: a synthetic right click at the
             // current pointer position. It is sent only while the pointer lies over btnUpgrade,
