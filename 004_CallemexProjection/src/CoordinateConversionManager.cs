@@ -17,7 +17,7 @@ namespace Callemex.Projection
         /// Set once by the constructors; ProjectGCCode, ProjectEPSGCode and the project map unit
         /// are read through this manager on every call, so it must not be null.
         /// </summary>
-        internal IProjectionManager _projectManager;
+        internal IProjectionManager _projectionManager;
         private IProjectionService _projectionService;
         /// <summary>
         /// Creates a new instance of CoordinateConversionManager
@@ -25,10 +25,10 @@ namespace Callemex.Projection
         /// <param name="projectionManager">IProjectionManager</param>
         public CoordinateConversionManager(IProjectionManager projectionManager)
         {
-            _projectManager = projectionManager;
+            _projectionManager = projectionManager;
             // This constructor reads the service from the manager, so a null projectionManager
             // throws here rather than later.
-            _projectionService = _projectManager.ProjectionService;
+            _projectionService = _projectionManager.ProjectionService;
             // Only this constructor defaults the external unit to feet; the two-argument
             // constructor leaves ExternalMapUnit at the enum's default value.
             this.ExternalMapUnit = DistanceUnit.Foot;
@@ -40,7 +40,7 @@ namespace Callemex.Projection
         /// <param name="projectionService">Projection Service</param>
         public CoordinateConversionManager(IProjectionManager projectionManager, IProjectionService projectionService)
         {
-            _projectManager = projectionManager;
+            _projectionManager = projectionManager;
             // The service passed here may differ from projectionManager.ProjectionService;
             // conversions in this class use this one, while the EPSG and GCCode getters still go
             // through the manager.
@@ -62,7 +62,7 @@ namespace Callemex.Projection
         {
             get
             {
-                return _projectManager;
+                return _projectionManager;
             }
         }
         /// <summary>
@@ -72,7 +72,7 @@ namespace Callemex.Projection
         {
             get
             {
-                return _projectManager.ProjectGCCode;
+                return _projectionManager.ProjectGCCode;
             }
         }
         /// <summary>
@@ -82,7 +82,7 @@ namespace Callemex.Projection
         {
             get
             {
-                return _projectManager.GetProjectEPSGCode();
+                return _projectionManager.GetProjectEPSGCode();
             }
         }
         /// <summary>
@@ -92,7 +92,7 @@ namespace Callemex.Projection
         {
             get
             {
-                return _projectManager.GetGeodeticEPSGCode();
+                return _projectionManager.GetGeodeticEPSGCode();
             }
         }
 
@@ -138,7 +138,7 @@ namespace Callemex.Projection
                     externalPointStyle,
                     projectPointStyle,
                     ExternalMapUnit,
-                    _projectManager.ProjectMapUnit)
+                    _projectionManager.ProjectMapUnit)
                     );
             }
             return new Collection<Point2D>(list);
@@ -174,7 +174,7 @@ namespace Callemex.Projection
                     this.ExternalCRSGCCode,
                     this.ProjectGCCode,
                     this.ExternalMapUnit,
-                    _projectManager.ProjectMapUnit)
+                    _projectionManager.ProjectMapUnit)
                     );
             }
             return new Collection<Point2D>(list);
@@ -205,7 +205,7 @@ namespace Callemex.Projection
                     externalPointStyle,
                     this.ProjectGCCode,
                     this.ExternalCRSGCCode,
-                    _projectManager.ProjectMapUnit,
+                    _projectionManager.ProjectMapUnit,
                     this.ExternalMapUnit));
             }
             return new Collection<Point2D>(list);
