@@ -482,7 +482,6 @@ static internal void TeeSerbianConstants()
 /// </summary>
 static public void TeeCreateSerbian()
 {
-	// The cast to object makes this a plain reference test that no operator overload can affect.
 	if (TeeSerbianLanguage == null)
 	{
 	    TeeSerbianLanguage = new TStringList();
