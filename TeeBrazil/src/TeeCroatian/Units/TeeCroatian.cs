@@ -32,8 +32,8 @@ namespace TeeCroatian.Units {
             // Start with no table so that the first TeeCreateCroatian call builds it.
             TeeCroatianLanguage = null;
             // Dependency units run in this fixed order. Keep them ahead of the handler
-            // registration and the bt call, because both of those may touch state the units set
-            // up.
+            // registration and the Initialization call, because both of those may touch state the
+            // units set up.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Classes).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
@@ -46,7 +46,7 @@ namespace TeeCroatian.Units {
             // be released when the module unloads. The same delegate type is used for the
             // library's other units.
             Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Borland.Delphi._FinalizeHandler(TeeCroatian.Finalization));
-            // bt has an empty body, so this call currently does nothing.
+            // Initialization has an empty body, so this call currently does nothing.
             TeeCroatian.Initialization();
         }
 

@@ -30,7 +30,7 @@ public sealed class TeeHebrew
 			// Passes Finalization as a _FinalizeHandler, so the table can be released at shutdown
 			// without the caller having to free it.
 			Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
-			// bf has an empty body, so this call has no effect.
+			// Initialization has an empty body, so this call has no effect.
 			Initialization();
 		}
 		/// <summary>

@@ -1191,7 +1191,7 @@ COLOR EACH=Col.Tudo
             // Hands the Finalization method to __na72c6c8fc57917a5275fac75 as a _FinalizeHandler,
             // in the same way each unit's finalization is passed.
             Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(TeePortuguese.Finalization));
-            // av has an empty body, so this call changes no state.
+            // Initialization has an empty body, so this call changes no state.
             Initialization();
         }
         

@@ -29,7 +29,7 @@ static TeeSerbian()
 	// be freed at shutdown. It is registered before anything is built, so the handler exists
 	// however the class is first used.
 	Borland.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
-	// bm has an empty body, so this call has no effect.
+	// Initialization has an empty body, so this call has no effect.
 	Initialization();
 }
 	
