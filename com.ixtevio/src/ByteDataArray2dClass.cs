@@ -12,9 +12,7 @@ namespace com.ixtevio
         /// </summary>
         public virtual ByteDataArray2d narrow(DataArray2d value)
         {
-            ByteDataArray2d rtn = null;
-            rtn = ByteDataArray2d.narrow(value);
-            return rtn;
+            return ByteDataArray2d.narrow(value);
         }
 
     }

@@ -12,9 +12,7 @@ namespace com.ixtevio
         /// </summary>
         public virtual IntDataArray1d narrow(DataArray1d value)
         {
-            IntDataArray1d rtn = null;
-            rtn = IntDataArray1d.narrow(value);
-            return rtn;
+            return IntDataArray1d.narrow(value);
         }
 
     }

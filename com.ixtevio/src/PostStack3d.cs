@@ -24,9 +24,7 @@ public partial class PostStack3d : SeismicDataset, IPostStack3d
 	public unsafe galrinia_PostStack3d* postStack3d()
 	{
 		// Goes through the virtual unmanaged(), so BrickVolume's override applies.
-		galrinia_PostStack3d* ref_out1 = unmanaged();
-
-		return ref_out1;
+		return unmanaged();
 
 	}
 
@@ -37,9 +35,7 @@ public partial class PostStack3d : SeismicDataset, IPostStack3d
 	public virtual unsafe galrinia_PostStack3d* unmanaged()
 	{
 		// Reinterprets the stored pointer as galrinia_PostStack3d*, with no runtime type check.
-		galrinia_PostStack3d* ref_out1 = (galrinia_PostStack3d*) this._unmanaged;
-
-		return ref_out1;
+		return (galrinia_PostStack3d*) this._unmanaged;
 
 	}
 
@@ -51,9 +47,7 @@ public partial class PostStack3d : SeismicDataset, IPostStack3d
 	public unsafe galrinia_PostStack3d* op_Implicit()
 	{
 		// A SpecialName instance method that forwards to unmanaged().
-		galrinia_PostStack3d* ref_out1 = unmanaged();
-
-		return ref_out1;
+		return unmanaged();
 
 	}
 
@@ -105,9 +99,7 @@ public partial class PostStack3dClass : IPostStack3dClass
 	)
 	{
 		// Forwards to the static PostStack3d.getPostStack3dsInProject.
-		PostStack3d[] ref_out1 = PostStack3d.getPostStack3dsInProject(aProject);
-
-		return ref_out1;
+		return PostStack3d.getPostStack3dsInProject(aProject);
 
 	}
 
@@ -122,9 +114,7 @@ public partial class PostStack3dClass : IPostStack3dClass
 	)
 	{
 		// Failure handling is left to the static PostStack3d.narrowEntity.
-		PostStack3d ref_out1 = PostStack3d.narrowEntity(entity);
-
-		return ref_out1;
+		return PostStack3d.narrowEntity(entity);
 
 	}
 
@@ -139,9 +129,7 @@ public partial class PostStack3dClass : IPostStack3dClass
 	)
 	{
 		// Empty or mixed input is handled by the static PostStack3d.narrowEntityArray.
-		PostStack3d[] ref_out1 = PostStack3d.narrowEntityArray(entities);
-
-		return ref_out1;
+		return PostStack3d.narrowEntityArray(entities);
 
 	}
 
@@ -208,9 +196,7 @@ public partial class PostStack3dClass : IPostStack3dClass
 		// The inline, xline and Z ranges are all float triples that sit next to each other, so a
 		// swapped argument still compiles. As a worked example, firstZ=0, lastZ=4000 and deltaZ=4
 		// give (4000-0)/4+1 = 1001 samples per trace.
-		PostStack3d ref_out1 = PostStack3d.createTraceVolume(session, parent, name, sampleKind, sampleUnit, inlineOptimized, storageDataType, numBitsPrecision, startInline, endInline, deltaInline, startXline, endXline, deltaXline, firstZ, lastZ, deltaZ, unitsZ, compressionFactor);
-
-		return ref_out1;
+		return PostStack3d.createTraceVolume(session, parent, name, sampleKind, sampleUnit, inlineOptimized, storageDataType, numBitsPrecision, startInline, endInline, deltaInline, startXline, endXline, deltaXline, firstZ, lastZ, deltaZ, unitsZ, compressionFactor);
 
 	}
 
@@ -277,9 +263,7 @@ public partial class PostStack3dClass : IPostStack3dClass
 		// The same argument order as createTraceVolume, except that the flag is
 		// inlineOptimizedPerSlice. For example, inline 100 to 200 with delta 2 covers 51 inline
 		// positions if both ends are counted.
-		PostStack3d ref_out1 = PostStack3d.createSliceVolume(session, parent, name, sampleKind, sampleUnit, inlineOptimizedPerSlice, storageDataType, numBitsPrecision, startInline, endInline, deltaInline, startXline, endXline, deltaXline, firstZ, lastZ, deltaZ, unitsZ, compressionFactor);
-
-		return ref_out1;
+		return PostStack3d.createSliceVolume(session, parent, name, sampleKind, sampleUnit, inlineOptimizedPerSlice, storageDataType, numBitsPrecision, startInline, endInline, deltaInline, startXline, endXline, deltaXline, firstZ, lastZ, deltaZ, unitsZ, compressionFactor);
 
 	}
 
@@ -301,9 +285,7 @@ public partial class BrickVolume : PostStack3d, IBrickVolume
 	public unsafe galrinia_BrickVolume* brickVolume()
 	{
 		// Goes through the virtual unmanaged(), so a further override would also apply here.
-		galrinia_BrickVolume* ref_out1 = unmanaged();
-
-		return ref_out1;
+		return unmanaged();
 
 	}
 
@@ -315,9 +297,7 @@ public partial class BrickVolume : PostStack3d, IBrickVolume
 	{
 		// Reinterprets the stored pointer as galrinia_BrickVolume*; it hides PostStack3d.unmanaged()
 		// with a new virtual slot.
-		galrinia_BrickVolume* ref_out1 = (galrinia_BrickVolume*) this._unmanaged;
-
-		return ref_out1;
+		return (galrinia_BrickVolume*) this._unmanaged;
 
 	}
 
@@ -329,9 +309,7 @@ public partial class BrickVolume : PostStack3d, IBrickVolume
 	public unsafe galrinia_BrickVolume* op_Implicit()
 	{
 		// A SpecialName instance method that forwards to this class's unmanaged().
-		galrinia_BrickVolume* ref_out1 = unmanaged();
-
-		return ref_out1;
+		return unmanaged();
 
 	}
 

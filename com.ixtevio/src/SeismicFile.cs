@@ -19,33 +19,27 @@ namespace com.ixtevio {
 		/// </summary>
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellBoreList object.")]
 		public unsafe galrinia_WellBoreList* wellBoreList() {
-			galrinia_WellBoreList* temp_result;
 			// The cast goes through the virtual @unmanaged(), so a subclass that overrides
 			// @unmanaged() changes what this accessor returns as well.
-			temp_result = (galrinia_WellBoreList*)(this.@unmanaged());
-			return temp_result;
+			return (galrinia_WellBoreList*)(this.@unmanaged());
 		}
 		/// <summary>
 		/// Returns the pointer to the (unmanaged) wrapped galrinia_WellBoreList object.
 		/// </summary>
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellBoreList object.")]
 		public virtual new unsafe galrinia_WellBoreList* @unmanaged() {
-			galrinia_WellBoreList* temp_result;
 			// _unmanaged is reinterpreted as an galrinia_WellBoreList pointer with no type check; the
 			// cast is only meaningful while the stored pointer really refers to that native type.
-			temp_result = (galrinia_WellBoreList*)(this._unmanaged);
-			return temp_result;
+			return (galrinia_WellBoreList*)(this._unmanaged);
 		}
 		/// <summary>
 		/// Returns the pointer to the (unmanaged) wrapped galrinia_WellBoreList object.
 		/// </summary>
 		[SpecialName, Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellBoreList object.")]
 		public unsafe galrinia_WellBoreList* op_Implicit() {
-			galrinia_WellBoreList* temp_result;
 			// Delegates to @unmanaged() rather than reading _unmanaged directly, so all three
 			// accessors agree on the pointer returned.
-			temp_result = @unmanaged();
-			return temp_result;
+			return @unmanaged();
 		}
 		#region Various Destructors
 		/// <summary>
@@ -81,11 +75,9 @@ namespace com.ixtevio {
 		[Description("Returns a list of all the WellBoreList objects associated with the given Project object. An empty array (size = 0) " +
 			" will be returned if there are no well bore lists associated with the given Project.\n   @param aProject: the provided project.")]
 		public virtual WellBoreList[] getWellBoreListsInProject(Project aProject) {
-			WellBoreList[] temp_result;
 			// Instance forwarder to the static WellBoreList method; per the contract above, a
 			// project with no lists yields a zero-length array rather than null.
-			temp_result = WellBoreList.getWellBoreListsInProject(aProject);
-			return temp_result;
+			return WellBoreList.getWellBoreListsInProject(aProject);
 		}
 		/// <summary>
 		/// Narrows an Entity object to a WellBoreList object.
@@ -93,11 +85,9 @@ namespace com.ixtevio {
 		/// </summary>
 		[Description("Narrows an Entity object to a WellBoreList object.\n   @param entity: the entity to be narrowed to a WellBoreList object.")]
 		public virtual WellBoreList narrowEntity(Entity entity) {
-			WellBoreList temp_result;
 			// Forwards to the static WellBoreList.narrowEntity; this class adds no checks of its
 			// own.
-			temp_result = WellBoreList.narrowEntity(entity);
-			return temp_result;
+			return WellBoreList.narrowEntity(entity);
 		}
 		/// <summary>
 		/// Narrows an Entity array to a WellBoreList array.
@@ -105,11 +95,9 @@ namespace com.ixtevio {
 		/// </summary>
 		[Description("Narrows an Entity array to a WellBoreList array.\n   @param entities: the entity array to be narrowed to a WellBoreList array.")]
 		public virtual WellBoreList[] narrowEntityArray(Entity[] entities) {
-			WellBoreList[] temp_result;
 			// Forwards the whole array to the static narrowing method; no per-element handling
 			// happens here.
-			temp_result = WellBoreList.narrowEntityArray(entities);
-			return temp_result;
+			return WellBoreList.narrowEntityArray(entities);
 		}
 		/// <summary>
 		/// Creates a WellBoreList object from given stringified wellbore list.
@@ -121,11 +109,9 @@ namespace com.ixtevio {
 			"st a stringified wellbore list.\n   @throws Exception: couldn't create a WellBoreList objec" +
 			"t\nfrom given stringified wellbore list.")]
 		public virtual WellBoreList getFromString(string stringifiedWellBoreList) {
-			WellBoreList temp_result;
 			// Parse failures surface from the static method as an exception, per the documented
 			// contract; nothing is caught here.
-			temp_result = WellBoreList.getFromString(stringifiedWellBoreList);
-			return temp_result;
+			return WellBoreList.getFromString(stringifiedWellBoreList);
 		}
 		/// <summary>
 		/// Creates a new wellbore list in the data store.
@@ -142,11 +128,9 @@ namespace com.ixtevio {
 			"e new wellbore list.\n   @param session: the session that owns the created object." +
 			"\n   @throws Exception: couldn\'t create the wellbore list.")]
 		public virtual WellBoreList createNewWellBoreList(Project project, string name, string dataSource, WellBore[] bores, Session session) {
-			WellBoreList temp_result;
 			// The list is written to the data store and owned by the given session; creation
 			// failures propagate unchanged to the caller.
-			temp_result = WellBoreList.createNewWellBoreList(project, name, dataSource, bores, session);
-			return temp_result;
+			return WellBoreList.createNewWellBoreList(project, name, dataSource, bores, session);
 		}
 		/// <summary>
 		/// Creates a new ('storeless') wellbore list in memory.
@@ -163,11 +147,9 @@ namespace com.ixtevio {
 			" list.\n   @param session: the session that owns the created object.\n   @throws Exc" +
 			"eption: couldn\'t create the wellbore list.")]
 		public virtual WellBoreList createStorelessWellBoreList(Project project, string name, string dataSource, WellBore[] bores, Session session) {
-			WellBoreList temp_result;
 			// Unlike createNewWellBoreList, this list lives only in memory ('storeless'); it is
 			// still owned by the given session, and failures propagate unchanged.
-			temp_result = WellBoreList.createStorelessWellBoreList(project, name, dataSource, bores, session);
-			return temp_result;
+			return WellBoreList.createStorelessWellBoreList(project, name, dataSource, bores, session);
 		}
 	}
 
@@ -183,32 +165,26 @@ namespace com.ixtevio {
 		/// </summary>
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellBoreListDataChangedEvent object.")]
 		public unsafe galrinia_WellBoreListDataChangedEvent* wellBoreListDataChangedEvent() {
-			galrinia_WellBoreListDataChangedEvent* temp_result;
 			// Routed through the virtual @unmanaged(), so an override there also changes this
 			// accessor's result.
-			temp_result = (galrinia_WellBoreListDataChangedEvent*)(this.@unmanaged());
-			return temp_result;
+			return (galrinia_WellBoreListDataChangedEvent*)(this.@unmanaged());
 		}
 		/// <summary>
 		/// Returns the pointer to the (unmanaged) wrapped galrinia_WellBoreListDataChangedEvent object.
 		/// </summary>
 		[Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellBoreListDataChangedEvent object.")]
 		public virtual new unsafe galrinia_WellBoreListDataChangedEvent* @unmanaged() {
-			galrinia_WellBoreListDataChangedEvent* temp_result;
 			// _unmanaged is reinterpreted as an galrinia_WellBoreListDataChangedEvent pointer with no
 			// type check; the stored pointer must actually be of that native type.
-			temp_result = (galrinia_WellBoreListDataChangedEvent*)(this._unmanaged);
-			return temp_result;
+			return (galrinia_WellBoreListDataChangedEvent*)(this._unmanaged);
 		}
 		/// <summary>
 		/// Returns the pointer to the (unmanaged) wrapped galrinia_WellBoreListDataChangedEvent object.
 		/// </summary>
 		[SpecialName, Description("Returns the pointer to the (unmanaged) wrapped galrinia_WellBoreListDataChangedEvent object.")]
 		public unsafe galrinia_WellBoreListDataChangedEvent* op_Implicit() {
-			galrinia_WellBoreListDataChangedEvent* temp_result;
 			// Delegates to @unmanaged() so this accessor and the others return the same pointer.
-			temp_result = @unmanaged();
-			return temp_result;
+			return @unmanaged();
 		}
 		#region Various Destructors
 		/// <summary>

@@ -25,9 +25,7 @@ public partial class SeismicGeometry : Entity, ISeismicGeometry
 	{
 		// Goes through the virtual unmanaged() rather than reading _unmanaged directly, so a
 		// subclass override of unmanaged() also decides what this accessor returns.
-		galrinia_SeismicGeometry* ref_out1 = unmanaged();
-
-		return ref_out1;
+		return unmanaged();
 
 	}
 
@@ -39,9 +37,7 @@ public partial class SeismicGeometry : Entity, ISeismicGeometry
 	{
 		// The cast only reinterprets the stored base pointer as galrinia_SeismicGeometry*; no type
 		// check is made here, so the value is only as valid as what was stored in _unmanaged.
-		galrinia_SeismicGeometry* ref_out1 = (galrinia_SeismicGeometry*) this._unmanaged;
-
-		return ref_out1;
+		return (galrinia_SeismicGeometry*) this._unmanaged;
 
 	}
 
@@ -54,9 +50,7 @@ public partial class SeismicGeometry : Entity, ISeismicGeometry
 	{
 		// Marked SpecialName under the op_Implicit name, but it is an instance method with no
 		// parameters, so it still behaves as an ordinary call that forwards to unmanaged().
-		galrinia_SeismicGeometry* ref_out1 = unmanaged();
-
-		return ref_out1;
+		return unmanaged();
 
 	}
 
@@ -116,9 +110,7 @@ public partial class SeismicGeometryClass : ISeismicGeometryClass
 	{
 		// Forwards to the static SeismicGeometry.getSeismicGeometrysInProject; the instance method
 		// exists so that callers can use this class through the ISeismicGeometryClass interface.
-		SeismicGeometry[] ref_out1 = SeismicGeometry.getSeismicGeometrysInProject(aProject);
-
-		return ref_out1;
+		return SeismicGeometry.getSeismicGeometrysInProject(aProject);
 
 	}
 
@@ -134,9 +126,7 @@ public partial class SeismicGeometryClass : ISeismicGeometryClass
 	{
 		// Failure handling comes from the static SeismicGeometry.narrowEntity; nothing extra is
 		// checked here.
-		SeismicGeometry ref_out1 = SeismicGeometry.narrowEntity(entity);
-
-		return ref_out1;
+		return SeismicGeometry.narrowEntity(entity);
 
 	}
 
@@ -152,9 +142,7 @@ public partial class SeismicGeometryClass : ISeismicGeometryClass
 	{
 		// Passes the managed Entity[] straight on; empty or mixed arrays behave however the static
 		// narrowEntityArray handles them.
-		SeismicGeometry[] ref_out1 = SeismicGeometry.narrowEntityArray(entities);
-
-		return ref_out1;
+		return SeismicGeometry.narrowEntityArray(entities);
 
 	}
 
@@ -181,9 +169,7 @@ public partial class SeismicBinGridSystem : CoordSystem, ISeismicBinGridSystem
 	{
 		// Goes through the virtual unmanaged(), so an override in a subclass also changes what
 		// this accessor returns.
-		galrinia_SeismicBinGridSystem* ref_out1 = unmanaged();
-
-		return ref_out1;
+		return unmanaged();
 
 	}
 
@@ -195,9 +181,7 @@ public partial class SeismicBinGridSystem : CoordSystem, ISeismicBinGridSystem
 	{
 		// A plain reinterpretation of the stored pointer as galrinia_SeismicBinGridSystem*, with no
 		// runtime type check.
-		galrinia_SeismicBinGridSystem* ref_out1 = (galrinia_SeismicBinGridSystem*) this._unmanaged;
-
-		return ref_out1;
+		return (galrinia_SeismicBinGridSystem*) this._unmanaged;
 
 	}
 
@@ -210,9 +194,7 @@ public partial class SeismicBinGridSystem : CoordSystem, ISeismicBinGridSystem
 	{
 		// SpecialName is set, but this is a parameterless instance method and not a C# conversion
 		// operator; it just forwards to unmanaged().
-		galrinia_SeismicBinGridSystem* ref_out1 = unmanaged();
-
-		return ref_out1;
+		return unmanaged();
 
 	}
 
@@ -265,9 +247,7 @@ public class SeismicBinGridSystemClass : ISeismicBinGridSystemClass
 	{
 		// Forwards to the static SeismicBinGridSystem.getFromKey; a key that cannot be resolved is
 		// handled there.
-		SeismicBinGridSystem ref_out1 = SeismicBinGridSystem.getFromKey(key);
-
-		return ref_out1;
+		return SeismicBinGridSystem.getFromKey(key);
 
 	}
 
@@ -355,9 +335,7 @@ public class SeismicBinGridSystemClass : ISeismicBinGridSystemClass
 		// The arguments go through in the declared order. Several of them are doubles that sit
 		// next to each other (deltaX/deltaY, firstX/firstY, incX/incY, est0/nrt0), so swapping two
 		// of them still compiles but gives a different grid.
-		SeismicBinGridSystem ref_out1 = SeismicBinGridSystem.newSeismicBinGridSystem(deltaX, deltaY, firstX, firstY, incX, incY, est0, nrt0, azimuth, hgt0, verticalUnit, zPositiveUp, reference, systemName);
-
-		return ref_out1;
+		return SeismicBinGridSystem.newSeismicBinGridSystem(deltaX, deltaY, firstX, firstY, incX, incY, est0, nrt0, azimuth, hgt0, verticalUnit, zPositiveUp, reference, systemName);
 
 	}
 
@@ -446,9 +424,7 @@ public class SeismicBinGridSystemClass : ISeismicBinGridSystemClass
 	{
 		// The three sbg/world point pairs are passed in matching order (sbgPoint1 with
 		// worldXYPoint1, and so on); a pair that is swapped or out of step still compiles.
-		SeismicBinGridSystem ref_out1 = SeismicBinGridSystem.newSeismicBinGridSystemUsing3Points(sbgPoint1, worldXYPoint1, sbgPoint2, worldXYPoint2, sbgPoint3, worldXYPoint3, numInlines, numXlines, hgt0, verticalUnit, zPositiveUp, reference, systemName);
-
-		return ref_out1;
+		return SeismicBinGridSystem.newSeismicBinGridSystemUsing3Points(sbgPoint1, worldXYPoint1, sbgPoint2, worldXYPoint2, sbgPoint3, worldXYPoint3, numInlines, numXlines, hgt0, verticalUnit, zPositiveUp, reference, systemName);
 
 	}
 
@@ -475,9 +451,7 @@ public partial class SeismicGeometry3d : SeismicGeometry, ISeismicGeometry3d
 	{
 		// Goes through the virtual unmanaged(), so a subclass override also sets what this
 		// accessor returns.
-		galrinia_SeismicGeometry3d* ref_out1 = unmanaged();
-
-		return ref_out1;
+		return unmanaged();
 
 	}
 
@@ -489,9 +463,7 @@ public partial class SeismicGeometry3d : SeismicGeometry, ISeismicGeometry3d
 	{
 		// Hides SeismicGeometry.unmanaged() with a new virtual slot; which version runs depends on
 		// the static type of the reference it is called through.
-		galrinia_SeismicGeometry3d* ref_out1 = (galrinia_SeismicGeometry3d*) this._unmanaged;
-
-		return ref_out1;
+		return (galrinia_SeismicGeometry3d*) this._unmanaged;
 
 	}
 
@@ -503,9 +475,7 @@ public partial class SeismicGeometry3d : SeismicGeometry, ISeismicGeometry3d
 	public unsafe galrinia_SeismicGeometry3d* op_Implicit()
 	{
 		// A SpecialName instance method that forwards to this class's unmanaged().
-		galrinia_SeismicGeometry3d* ref_out1 = unmanaged();
-
-		return ref_out1;
+		return unmanaged();
 
 	}
 
@@ -565,9 +535,7 @@ public partial class SeismicGeometry3dClass : ISeismicGeometry3dClass
 	)
 	{
 		// Forwards to the static SeismicGeometry3d.getSeismicGeometry3dsInProject.
-		SeismicGeometry3d[] ref_out1 = SeismicGeometry3d.getSeismicGeometry3dsInProject(aProject);
-
-		return ref_out1;
+		return SeismicGeometry3d.getSeismicGeometry3dsInProject(aProject);
 
 	}
 
@@ -590,9 +558,7 @@ public partial class SeismicGeometry3dClass : ISeismicGeometry3dClass
 	{
 		// Takes no onlyAllowSeismicGeometry3d flag; whether a failed narrow throws is decided only
 		// by the static SeismicGeometry3d.narrowEntity.
-		SeismicGeometry3d ref_out1 = SeismicGeometry3d.narrowEntity(entity);
-
-		return ref_out1;
+		return SeismicGeometry3d.narrowEntity(entity);
 
 	}
 
@@ -616,9 +582,7 @@ public partial class SeismicGeometry3dClass : ISeismicGeometry3dClass
 	{
 		// Takes no onlyAllowSeismicGeometry3ds flag; how an entity of another type is handled is
 		// decided by the static narrowEntityArray.
-		SeismicGeometry3d[] ref_out1 = SeismicGeometry3d.narrowEntityArray(entities);
-
-		return ref_out1;
+		return SeismicGeometry3d.narrowEntityArray(entities);
 
 	}
 
@@ -653,9 +617,7 @@ public partial class SeismicGeometry3dClass : ISeismicGeometry3dClass
 	{
 		// numInlines and numCrosslines are uint, so a negative count cannot be passed at all; zero
 		// can still be passed.
-		SeismicGeometry3d ref_out1 = SeismicGeometry3d.createNewSeismicGeometry3d(session, project, name, numInlines, numCrosslines, cs);
-
-		return ref_out1;
+		return SeismicGeometry3d.createNewSeismicGeometry3d(session, project, name, numInlines, numCrosslines, cs);
 
 	}
 

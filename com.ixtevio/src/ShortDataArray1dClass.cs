@@ -12,9 +12,7 @@ namespace com.ixtevio
         /// </summary>
         public virtual ShortDataArray1d narrow(DataArray1d value)
         {
-            ShortDataArray1d rtn = null;
-            rtn = ShortDataArray1d.narrow(value);
-            return rtn;
+            return ShortDataArray1d.narrow(value);
         }
 
     }

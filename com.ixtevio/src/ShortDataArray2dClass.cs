@@ -12,9 +12,7 @@ namespace com.ixtevio
         /// </summary>
         public virtual ShortDataArray2d narrow(DataArray2d value)
         {
-            ShortDataArray2d rtn = null;
-            rtn = ShortDataArray2d.narrow(value);
-            return rtn;
+            return ShortDataArray2d.narrow(value);
         }
 
     }

@@ -12,9 +12,7 @@ namespace com.ixtevio
         /// </summary>
         public virtual UByteDataArray1d narrow(DataArray1d value)
         {
-            UByteDataArray1d rtn = null;
-            rtn = UByteDataArray1d.narrow(value);
-            return rtn;
+            return UByteDataArray1d.narrow(value);
         }
 
     }

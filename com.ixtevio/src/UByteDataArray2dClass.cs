@@ -12,9 +12,7 @@ namespace com.ixtevio
         /// </summary>
         public virtual UByteDataArray2d narrow(DataArray2d value)
         {
-            UByteDataArray2d rtn = null;
-            rtn = UByteDataArray2d.narrow(value);
-            return rtn;
+            return UByteDataArray2d.narrow(value);
         }
 
     }

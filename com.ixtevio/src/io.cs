@@ -99,9 +99,7 @@ namespace com.ixtevio {
         public unsafe galrinia_HorizonGrid2d * horizonGrid2d ()
         {
             // This goes through the virtual unmanaged(), so an override in a subclass is honoured.
-            galrinia_HorizonGrid2d * rc = unmanaged ();
-
-            return rc;
+            return unmanaged ();
         }
 
 
@@ -114,9 +112,7 @@ namespace com.ixtevio {
             // A C# pointer cast does no type or null check. The result is only as valid as
             // _unmanaged, which must point at an galrinia_HorizonGrid2d for as long as this wrapper is
             // used.
-            galrinia_HorizonGrid2d * rc = (galrinia_HorizonGrid2d*) _unmanaged;
-
-            return rc;
+            return (galrinia_HorizonGrid2d*) _unmanaged;
         }
 
 
@@ -128,9 +124,7 @@ namespace com.ixtevio {
         {
             // This is an instance method, so it is not a C# conversion operator. The compiler
             // never applies it implicitly, and callers must call it by name.
-            galrinia_HorizonGrid2d * rc = unmanaged ();
-
-            return rc;
+            return unmanaged ();
         }
 
 
@@ -255,9 +249,7 @@ namespace com.ixtevio {
         public unsafe galrinia_LineGeometry2d * lineGeometry2d ()
         {
             // This goes through the virtual unmanaged(), so an override in a subclass is honoured.
-            galrinia_LineGeometry2d * rc = unmanaged ();
-
-            return rc;
+            return unmanaged ();
         }
 
 
@@ -269,9 +261,7 @@ namespace com.ixtevio {
         {
             // The pointer cast is unchecked. _unmanaged must point at an galrinia_LineGeometry2d while
             // this wrapper is in use.
-            galrinia_LineGeometry2d * rc = (galrinia_LineGeometry2d*) _unmanaged;
-
-            return rc;
+            return (galrinia_LineGeometry2d*) _unmanaged;
         }
 
 
@@ -283,9 +273,7 @@ namespace com.ixtevio {
         {
             // This is an instance method and not a conversion operator, so it is only ever called
             // by name.
-            galrinia_LineGeometry2d * rc = unmanaged ();
-
-            return rc;
+            return unmanaged ();
         }
 
 
