@@ -2281,7 +2281,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.UI
         /// </summary>
         public void ClearReferences()
         {
-            this.currentWell = (Wellbore)null;
+            this.currentWell = null;
         }
 
         /// <summary>
