@@ -42,9 +42,9 @@ namespace ALVITIA.Atlas.XStreamConnect.UI.Controls
             FinishButton.IsEnabled = _currentStep == StepCount;
         }
 
-        private void Request(StepChangeRequestType status)
+        private void Request(StepChangeRequestType request)
         {
-            StepChangeRequested?.Invoke(this, new StepChangeEventArgs(status));
+            StepChangeRequested?.Invoke(this, new StepChangeEventArgs(request));
         }
 
         private void BackButton_Click(object sender, RoutedEventArgs e)
