@@ -84,11 +84,11 @@ partial class KingdomContextEntityDeleter
             // here keeps this order: the deepest records are marked first and the owner comes
             // last.
             MarkChildrenOfEcoCapexAmortizeAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<EcoCapexAmortize>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<EcoCapexAmortize>(ownerIds);		
 
             ownerIds = context.EcoCapexDepreciateSet.WhereIn(t => t.CapexId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfEcoCapexDepreciateAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<EcoCapexDepreciate>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<EcoCapexDepreciate>(ownerIds);		
         }
     }
 
@@ -136,7 +136,7 @@ partial class KingdomContextEntityDeleter
             // queried in bounded slices.
             ownerIds = context.EcoScenarioSet.WhereIn(t => t.CaseId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfEcoScenarioAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<EcoScenario>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<EcoScenario>(ownerIds);		
         }
     }
 
@@ -200,31 +200,31 @@ partial class KingdomContextEntityDeleter
             // child.
             ownerIds = context.EcoCapexSet.WhereIn(t => t.ScenarioId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfEcoCapexAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<EcoCapex>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<EcoCapex>(ownerIds);		
 
             ownerIds = context.EcoOpexSet.WhereIn(t => t.ScenarioId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfEcoOpexAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<EcoOpex>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<EcoOpex>(ownerIds);		
 
             ownerIds = context.EcoProductInterestSet.WhereIn(t => t.ScenarioId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfEcoProductInterestAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<EcoProductInterest>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<EcoProductInterest>(ownerIds);		
 
             ownerIds = context.EcoProductPriceSet.WhereIn(t => t.ScenarioId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfEcoProductPriceAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<EcoProductPrice>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<EcoProductPrice>(ownerIds);		
 
             ownerIds = context.EcoProductProductionSet.WhereIn(t => t.ScenarioId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfEcoProductProductionAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<EcoProductProduction>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<EcoProductProduction>(ownerIds);		
 
             ownerIds = context.EcoScenarioResultSet.WhereIn(t => t.ScenarioId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfEcoScenarioResultAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<EcoScenarioResult>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<EcoScenarioResult>(ownerIds);		
 
             ownerIds = context.EcoTaxSet.WhereIn(t => t.ScenarioId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfEcoTaxAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<EcoTax>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<EcoTax>(ownerIds);		
         }
     }
 
@@ -261,7 +261,7 @@ partial class KingdomContextEntityDeleter
             // uniform.
             ownerIds = context.EcoTaxConstraintSet.WhereIn(t => t.TaxId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfEcoTaxConstraintAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<EcoTaxConstraint>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<EcoTaxConstraint>(ownerIds);		
         }
     }
 
@@ -299,7 +299,7 @@ partial class KingdomContextEntityDeleter
         {
             ownerIds = context.FaultCutPickSet.WhereIn(t => t.FaultCutNameId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfFaultCutPickAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<FaultCutPick>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<FaultCutPick>(ownerIds);		
         }
     }
 
@@ -338,7 +338,7 @@ partial class KingdomContextEntityDeleter
         {
             ownerIds = context.FaultPolylineSet.WhereIn(t => t.FaultPolylineNameId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfFaultPolylineAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<FaultPolyline>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<FaultPolyline>(ownerIds);		
         }
     }
 
@@ -352,7 +352,7 @@ partial class KingdomContextEntityDeleter
         {
             ownerIds = context.FaultPolylineSubSetSettingSet.WhereIn(t => t.SubSetId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfFaultPolylineSubSetSettingAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<FaultPolylineSubSetSetting>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<FaultPolylineSubSetSetting>(ownerIds);		
         }
     }
 
@@ -384,7 +384,7 @@ partial class KingdomContextEntityDeleter
         {
             ownerIds = context.ForecastSegmentSet.WhereIn(t => t.ForecastId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfForecastSegmentAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<ForecastSegment>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<ForecastSegment>(ownerIds);		
         }
     }
 
@@ -418,15 +418,15 @@ partial class KingdomContextEntityDeleter
             // The children of this child type are marked first, then its ids are added as deleted.
             ownerIds = context.TestBottomHolePressureSet.WhereIn(t => t.FormationTestHeaderId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfTestBottomHolePressureAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<TestBottomHolePressure>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<TestBottomHolePressure>(ownerIds);		
 
             ownerIds = context.TestFormationSet.WhereIn(t => t.FormationTestHeaderId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfTestFormationAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<TestFormation>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<TestFormation>(ownerIds);		
 
             ownerIds = context.TestSurfacePressureSet.WhereIn(t => t.FormationTestHeaderId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfTestSurfacePressureAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<TestSurfacePressure>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<TestSurfacePressure>(ownerIds);		
         }
     }
 
@@ -454,7 +454,7 @@ partial class KingdomContextEntityDeleter
         {
             ownerIds = context.FormationTopPickSet.WhereIn(t => t.FormationTopNameId, Ids).Select(t => t.Id).ToList();		
             MarkChildrenOfFormationTopPickAsDeleted(context, ownerIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<FormationTopPick>(ownerIds);		
+            context.SdkContext.AddDeletedEntitiesToContextById<FormationTopPick>(ownerIds);		
         }
     }
 

@@ -32,7 +32,7 @@ namespace Callemex.Entities.Data
 			    // relation, because parents queued ahead of their dependents would come before
 			    // them in the deletion set.
 			    MarkChildrenOfRasterLogSectionAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<RasterLogSection>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<RasterLogSection>(ChildIds);
 			}
 		
 		}
@@ -72,12 +72,12 @@ namespace Callemex.Entities.Data
 			    // and then queued for deletion.
 			    ChildIds = context.RasterLogDepthCalibrationSet.WhereIn(t => t.RasterLogSectionId, IdsOfRasterLogSection2).Select(t => t.Id).ToList();
 			    MarkChildrenOfRasterLogDepthCalibrationAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<RasterLogDepthCalibration>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<RasterLogDepthCalibration>(ChildIds);
 			    // Reassigning the shared variable is safe here because the depth-calibration ids
 			    // were already queued in the line before.
 			    ChildIds = context.RasterLogTrackSet.WhereIn(t => t.RasterLogSectionId, IdsOfRasterLogSection2).Select(t => t.Id).ToList();
 			    MarkChildrenOfRasterLogTrackAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<RasterLogTrack>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<RasterLogTrack>(ChildIds);
 			}
 		
 		}
@@ -123,22 +123,22 @@ namespace Callemex.Entities.Data
 			{
 			    ChildIds = context.RuleElementSet.WhereIn(t => t.RuleFeatureId, IdsOfRuleFeature2).Select(t => t.Id).ToList();
 			    MarkChildrenOfRuleElementAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<RuleElement>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<RuleElement>(ChildIds);
 			    // RuleLineSetting rows are matched on their own Id against the RuleFeature ids, so
 			    // a setting is found only when it shares its key with a RuleFeature. The same
 			    // one-to-one key match applies to the pattern, symbol and text settings below.
 			    ChildIds = context.RuleLineSettingSet.WhereIn(t => t.Id, IdsOfRuleFeature2).Select(t => t.Id).ToList();
 			    MarkChildrenOfRuleLineSettingAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<RuleLineSetting>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<RuleLineSetting>(ChildIds);
 			    ChildIds = context.RulePatternSettingSet.WhereIn(t => t.Id, IdsOfRuleFeature2).Select(t => t.Id).ToList();
 			    MarkChildrenOfRulePatternSettingAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<RulePatternSetting>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<RulePatternSetting>(ChildIds);
 			    ChildIds = context.RuleSymbolSettingSet.WhereIn(t => t.Id, IdsOfRuleFeature2).Select(t => t.Id).ToList();
 			    MarkChildrenOfRuleSymbolSettingAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<RuleSymbolSetting>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<RuleSymbolSetting>(ChildIds);
 			    ChildIds = context.RuleTextSettingSet.WhereIn(t => t.Id, IdsOfRuleFeature2).Select(t => t.Id).ToList();
 			    MarkChildrenOfRuleTextSettingAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<RuleTextSetting>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<RuleTextSetting>(ChildIds);
 			}
 		
 		}
@@ -212,13 +212,13 @@ namespace Callemex.Entities.Data
 			    // foreign key within a batch.
 			    ChildIds = context.SeismicData2Set.WhereIn(t => t.SeismicData1Id, IdsOfSeismicData12).Select(t => t.Id).ToList();
 			    MarkChildrenOfSeismicData2AsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<SeismicData2>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<SeismicData2>(ChildIds);
 			    ChildIds = context.SeismicData3Set.WhereIn(t => t.SeismicData1Id, IdsOfSeismicData12).Select(t => t.Id).ToList();
 			    MarkChildrenOfSeismicData3AsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<SeismicData3>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<SeismicData3>(ChildIds);
 			    ChildIds = context.SeismicData4Set.WhereIn(t => t.SeismicData1Id, IdsOfSeismicData12).Select(t => t.Id).ToList();
 			    MarkChildrenOfSeismicData4AsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<SeismicData4>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<SeismicData4>(ChildIds);
 			}
 		
 		}
@@ -297,7 +297,7 @@ namespace Callemex.Entities.Data
 			    // SeismicLine2DId. The lookup uses that column.
 			    ChildIds = context.SeismicData2DSet.WhereIn(t => t.SurveyId, IdsOfSeismicLine2D2).Select(t => t.Id).ToList();
 			    MarkChildrenOfSeismicData2DAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<SeismicData2D>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<SeismicData2D>(ChildIds);
 			}
 		
 		}
@@ -312,7 +312,7 @@ namespace Callemex.Entities.Data
 			    // SeismicSurvey3D ids.
 			    ChildIds = context.SeismicData3DSet.WhereIn(t => t.SurveyId, IdsOfSeismicSurvey3D2).Select(t => t.Id).ToList();
 			    MarkChildrenOfSeismicData3DAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<SeismicData3D>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<SeismicData3D>(ChildIds);
 			}
 		
 		}
@@ -401,21 +401,21 @@ namespace Callemex.Entities.Data
 			    // the SeismicData1 rows and before the other Survey children.
 			    ChildIds = context.SeismicData1Set.WhereIn(t => t.SurveyId, IdsOfSurvey2).Select(t => t.Id).ToList();
 			    MarkChildrenOfSeismicData1AsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<SeismicData1>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<SeismicData1>(ChildIds);
 			    ChildIds = context.SurveyData2DSet.WhereIn(t => t.SurveyId, IdsOfSurvey2).Select(t => t.Id).ToList();
 			    MarkChildrenOfSurveyData2DAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<SurveyData2D>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<SurveyData2D>(ChildIds);
 			    ChildIds = context.SurveyData3DSet.WhereIn(t => t.SurveyId, IdsOfSurvey2).Select(t => t.Id).ToList();
 			    MarkChildrenOfSurveyData3DAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<SurveyData3D>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<SurveyData3D>(ChildIds);
 			    // SurveyDetails and SurveyDetails2 are separate sets, and each is matched on
 			    // SurveyId and queued on its own.
 			    ChildIds = context.SurveyDetailsSet.WhereIn(t => t.SurveyId, IdsOfSurvey2).Select(t => t.Id).ToList();
 			    MarkChildrenOfSurveyDetailsAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<SurveyDetails>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<SurveyDetails>(ChildIds);
 			    ChildIds = context.SurveyDetails2Set.WhereIn(t => t.SurveyId, IdsOfSurvey2).Select(t => t.Id).ToList();
 			    MarkChildrenOfSurveyDetails2AsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<SurveyDetails2>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<SurveyDetails2>(ChildIds);
 			}
 		
 		}
@@ -545,7 +545,7 @@ namespace Callemex.Entities.Data
 			    // Because TestAof4Point has no children of its own, this call recurses no further.
 			    ChildIds = context.TestAof4PointSet.WhereIn(t => t.TestAofId, IdsOfTestAof2).Select(t => t.Id).ToList();
 			    MarkChildrenOfTestAof4PointAsDeleted(context, ChildIds);
-                context.SdkContext.AddDeletedEntitiesToContextById<TestAof4Point>(ChildIds);
+			    context.SdkContext.AddDeletedEntitiesToContextById<TestAof4Point>(ChildIds);
 			}
 		
 		}

@@ -41,7 +41,7 @@ namespace Callemex.Entities.Data
 			    // cascade walks the tree depth first; WellPlanPoint has no children of its own, so
 			    // this call does nothing today.
 			    MarkChildrenOfWellPlanPointAsDeleted(context, childrenToDelete);
-                context.SdkContext.AddDeletedEntitiesToContextById<WellPlanPoint>( childrenToDelete );
+			    context.SdkContext.AddDeletedEntitiesToContextById<WellPlanPoint>( childrenToDelete );
 			}
 		}
 		internal static void MarkWellPlanAsDeleted(IKingdomContext context, List<int> Ids)
@@ -93,12 +93,12 @@ namespace Callemex.Entities.Data
 			    // either path.
 			    var childrenToDelete = context.ZoneAttributeDefinitionSet.WhereIn( t => t.ZoneId, sliced ).Select( t => t.Id ).ToList();
 			    MarkChildrenOfZoneAttributeDefinitionAsDeleted(context, childrenToDelete);
-                context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeDefinition>( childrenToDelete );
+			    context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeDefinition>( childrenToDelete );
 			    // The same variable is reused for the second child set; the list from the first
 			    // query has already been handed off by this point.
 			    childrenToDelete = context.ZoneIntervalSet.WhereIn( t => t.ZoneId, sliced ).Select( t => t.Id ).ToList();
 			    MarkChildrenOfZoneIntervalAsDeleted(context, childrenToDelete);
-                context.SdkContext.AddDeletedEntitiesToContextById<ZoneInterval>( childrenToDelete );
+			    context.SdkContext.AddDeletedEntitiesToContextById<ZoneInterval>( childrenToDelete );
 			}
 		}
 		internal static void MarkChildrenOfZoneAttributeDateAsDeleted(IKingdomContext context, List<int> IdsOfZoneAttributeDate)
@@ -117,13 +117,13 @@ namespace Callemex.Entities.Data
 			{
 			    var childrenToDelete = context.ZoneAttributeDateSet.WhereIn( t => t.ZoneAttributeDefinitionId, sliced ).Select( t => t.Id ).ToList();
 			    MarkChildrenOfZoneAttributeDateAsDeleted(context, childrenToDelete);
-                context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeDate>( childrenToDelete );
+			    context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeDate>( childrenToDelete );
 			    childrenToDelete = context.ZoneAttributeFloatSet.WhereIn( t => t.ZoneAttributeDefinitionId, sliced ).Select( t => t.Id ).ToList();
 			    MarkChildrenOfZoneAttributeFloatAsDeleted(context, childrenToDelete);
-                context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeFloat>( childrenToDelete );
+			    context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeFloat>( childrenToDelete );
 			    childrenToDelete = context.ZoneAttributeTextSet.WhereIn( t => t.ZoneAttributeDefinitionId, sliced ).Select( t => t.Id ).ToList();
 			    MarkChildrenOfZoneAttributeTextAsDeleted(context, childrenToDelete);
-                context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeText>( childrenToDelete );
+			    context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeText>( childrenToDelete );
 			}
 		}
 		internal static void MarkZoneAttributeDefinitionAsDeleted(IKingdomContext context, List<int> Ids)
@@ -155,13 +155,13 @@ namespace Callemex.Entities.Data
 			{
 			    var childrenToDelete = context.ZoneAttributeDateSet.WhereIn( t => t.ZoneIntervalId, sliced ).Select( t => t.Id ).ToList();
 			    MarkChildrenOfZoneAttributeDateAsDeleted(context, childrenToDelete);
-                context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeDate>( childrenToDelete );
+			    context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeDate>( childrenToDelete );
 			    childrenToDelete = context.ZoneAttributeFloatSet.WhereIn( t => t.ZoneIntervalId, sliced ).Select( t => t.Id ).ToList();
 			    MarkChildrenOfZoneAttributeFloatAsDeleted(context, childrenToDelete);
-                context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeFloat>( childrenToDelete );
+			    context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeFloat>( childrenToDelete );
 			    childrenToDelete = context.ZoneAttributeTextSet.WhereIn( t => t.ZoneIntervalId, sliced ).Select( t => t.Id ).ToList();
 			    MarkChildrenOfZoneAttributeTextAsDeleted(context, childrenToDelete);
-                context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeText>( childrenToDelete );
+			    context.SdkContext.AddDeletedEntitiesToContextById<ZoneAttributeText>( childrenToDelete );
 			}
 		}
 		internal static void MarkZoneIntervalAsDeleted(IKingdomContext context, List<int> Ids)
