@@ -1831,7 +1831,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
                 ImexSG(g, o, w, r, 0);
             }
         }
-        private void txtGG_Leave(object sender, EventArgs e)
+        private void txtOvGG_Leave(object sender, EventArgs e)
         {
             if (txtOvGG.Modified)
             {
@@ -3517,7 +3517,7 @@ namespace FENVITEC.IP.UnconventionalResources.UCReservoirs
             this.txtOvGG.Name = "txtOvGG";
             this.txtOvGG.Size = new System.Drawing.Size(62, 20);
             this.txtOvGG.TabIndex = 21;
-            this.txtOvGG.Leave += new System.EventHandler(this.txtGG_Leave);
+            this.txtOvGG.Leave += new System.EventHandler(this.txtOvGG_Leave);
             // 
             // txtOvN2
             // 
