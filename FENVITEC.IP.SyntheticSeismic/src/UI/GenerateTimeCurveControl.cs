@@ -53,8 +53,6 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
         private bool runInProgress;
         private ICurveSet selectedCurveSet;
         private bool curvesChangedResponseRequired;
-        private bool curveSetsDeletedResponseRequired;
-        private bool curveSetsRenamedResponseRequired;
         private ICurve selectedSonicOrVelocityCurve;
 
         #region Control Event Interface Implementation
@@ -581,7 +579,7 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
                 }
                 else
                 {
-                    curveSetsDeletedResponseRequired = true;
+                    curvesChangedResponseRequired = true;
                 }
             }
         }
@@ -1811,9 +1809,9 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
 
             if (parentFormHasFocus)
             {
-                // A changed curve, a renamed set and a deleted set all need the same full
-                // repopulate and revalidation, so any of them clears all three flags.
-                if (curvesChangedResponseRequired || curveSetsRenamedResponseRequired || curveSetsDeletedResponseRequired)
+                // A changed curve and a deleted set both need the same full repopulate and
+                // revalidation, so both set this one flag.
+                if (curvesChangedResponseRequired)
                 {
                     Cursor currentCursor = Cursor.Current;
                     Cursor.Current = Cursors.WaitCursor;
@@ -1824,8 +1822,6 @@ namespace FENVITEC.IP.SyntheticSeismic.UI
 
                         ReValidate();
                         curvesChangedResponseRequired = false;
-                        curveSetsDeletedResponseRequired = false;
-                        curveSetsRenamedResponseRequired = false;
                     }
                     finally
                     {
