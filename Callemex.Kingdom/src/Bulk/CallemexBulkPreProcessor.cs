@@ -473,9 +473,8 @@ namespace Callemex.Bulk {
             // With no parent owner, PickedInterval records an error only when the operation is not
             // Create, and it never checks for a mismatched owner.
             if (temp == 0) {
-               CallemexEntity entity = item;
-               if (entity.EntityCRUDOption != CRUDOption.Create)
-                  entity.AddEntityError("PickedIntervalNameId", new MissingParentException(string.Format(CultureInfo.CurrentCulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "PickedIntervalName", "PickedInterval")));
+               if (item.EntityCRUDOption != CRUDOption.Create)
+                  item.AddEntityError("PickedIntervalNameId", new MissingParentException(string.Format(CultureInfo.CurrentCulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "PickedIntervalName", "PickedInterval")));
             }
             else {
                item.SetPropertyValue("OwningAuthorId", temp);
@@ -511,9 +510,8 @@ namespace Callemex.Bulk {
             else if (authorId.Contains(item.FaultCutNameId))
                temp = authorId[item.FaultCutNameId].First();
             if (temp == 0) {
-               CallemexEntity entity = item;
-               if (entity.EntityCRUDOption != CRUDOption.Create) {
-                  entity.AddEntityError("FaultCutNameId", new MissingParentException(string.Format(CultureInfo.CurrentCulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "FaultCutName", "FaultCutPick")));
+               if (item.EntityCRUDOption != CRUDOption.Create) {
+                  item.AddEntityError("FaultCutNameId", new MissingParentException(string.Format(CultureInfo.CurrentCulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "FaultCutName", "FaultCutPick")));
                }
             }
             else if (item.OwningAuthorId > 0 && item.OwningAuthorId != temp) {
@@ -538,9 +536,8 @@ namespace Callemex.Bulk {
             else if (authorId.Contains(item.FormationTopNameId))
                temp = authorId[item.FormationTopNameId].First();
             if (temp == 0) {
-               CallemexEntity entity = item;
-               if (entity.EntityCRUDOption != CRUDOption.Create) {
-                  entity.AddEntityError("FormationTopNameId", new MissingParentException(string.Format(CultureInfo.CurrentCulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "FormationTopName", "FormationTopPick")));
+               if (item.EntityCRUDOption != CRUDOption.Create) {
+                  item.AddEntityError("FormationTopNameId", new MissingParentException(string.Format(CultureInfo.CurrentCulture, Callemex.Entities.Data.Properties.Resources.MissingParentEntity, "FormationTopName", "FormationTopPick")));
                }
             }
             else if (item.OwningAuthorId > 0 && item.OwningAuthorId != temp) {
