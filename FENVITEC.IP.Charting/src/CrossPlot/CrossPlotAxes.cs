@@ -556,8 +556,8 @@ namespace FENVITEC.IP.Charting.CrossPlot
 
                 // Half a character's width and height, for a monospaced letter; used to centre
                 // single letters and digits in each cell.
-                int lettershiftX = Convert.ToInt32(-TargetCanvas.TextWidth("T")) / 2;
-                int lettershiftY = Convert.ToInt32(-TargetCanvas.TextHeight("T")) / 2 + 1;
+                int lettershiftX = -TargetCanvas.TextWidth("T") / 2;
+                int lettershiftY = -TargetCanvas.TextHeight("T") / 2 + 1;
 
                 // Runs Intervals + 1 times; the last pass draws only the end label.
                 for (int i = 0; i <= Intervals; i++)

@@ -783,7 +783,7 @@ namespace FENVITEC.IP.Charting.CrossPlot
                     // width below the middle centres it vertically.
                     TargetCanvas.DrawRotatedText(90, T, 4,
                         TargetRect.Top + (TargetRect.Bottom - TargetRect.Top) / 2 +
-                        Convert.ToInt32(TargetCanvas.TextWidth(T)) / 2);
+                        TargetCanvas.TextWidth(T) / 2);
                 }
             }
             else if (AxisType == CrossPlotAxisType.X_Axis)

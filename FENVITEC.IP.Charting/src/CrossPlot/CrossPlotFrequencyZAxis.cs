@@ -77,14 +77,14 @@ namespace FENVITEC.IP.Charting.CrossPlot
             {
                 int tempPos = startPos + (int)Math.Round((i - 0.5) * textPos);
                 textString = i.ToString();
-                int tempPos2 = tempPos - Convert.ToInt32(((ICanvas)TargetCanvas).TextWidth(textString)) / 2;
+                int tempPos2 = tempPos - ((ICanvas)TargetCanvas).TextWidth(textString) / 2;
 
                 // A label is skipped if it would overlap the previous one; the first label is
                 // always drawn.
                 if (i == 1 || tempPos2 > labelMax + 1)
                 {
                     MiscGraphics.Units.MiscGraphics.PlotTextWithAlignment(TargetCanvas, tempPos, axisTextPosBot + 3, "Center", "Top", textString);
-                    labelMax = tempPos + Convert.ToInt32(((ICanvas)TargetCanvas).TextWidth(textString)) / 2;
+                    labelMax = tempPos + ((ICanvas)TargetCanvas).TextWidth(textString) / 2;
                 }
             }
 
