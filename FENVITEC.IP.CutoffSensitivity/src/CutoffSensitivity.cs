@@ -567,7 +567,7 @@ namespace FENVITEC.IP.CutoffSensitivity
                     //new format using the UseSimpleAssemblyNameStyle
                     BinaryFormatter bf = new BinaryFormatter(null, new StreamingContext(StreamingContextStates.Persistence))
                     {
-                        Binder = new VersionIndependentBinder(),
+                        Binder = new StudyBinder(),
                         AssemblyFormat = FormatterAssemblyStyle.Simple
                     };
                     try
@@ -598,7 +598,7 @@ namespace FENVITEC.IP.CutoffSensitivity
                 //new format using the UseSimpleAssemblyNameStyle
                 BinaryFormatter bf = new BinaryFormatter(null, new StreamingContext(StreamingContextStates.File))
                 {
-                    Binder = new VersionIndependentBinder(),
+                    Binder = new StudyBinder(),
                     AssemblyFormat = FormatterAssemblyStyle.Simple
                 };
                 cs = (CutoffSensitivity)bf.Deserialize(fs);
@@ -615,6 +615,32 @@ namespace FENVITEC.IP.CutoffSensitivity
             }
 
             return cs;
+        }
+
+        /// <summary>
+        /// Reads only the types that a saved study holds - those of this part, of the cutoff
+        /// service interfaces and of the cutoff constants, and lists of them - so a file or
+        /// stored object that names any other type is refused before its objects are made.
+        /// </summary>
+        private class StudyBinder : VersionIndependentBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = base.BindToType(assemblyName, typeName);
+                if (type == null || !Admits(type))
+                    throw new SerializationException("A cutoff sensitivity study holds no " + typeName);
+                return type;
+            }
+
+            private static bool Admits(Type type)
+            {
+                if (type.IsArray)
+                    return Admits(type.GetElementType());
+                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+                    return Admits(type.GetGenericArguments()[0]);
+                return type.Assembly == typeof(CutoffSensitivity).Assembly || type.Assembly == typeof(ICutoffOutputParameter).Assembly
+                    || type.Assembly == typeof(AppConstants.Cutoff.CutoffParameterType).Assembly;
+            }
         }
         
         #endregion Implementation of ICutoffSensitivity

@@ -150,6 +150,17 @@ public class CutoffSensitivityTests : IDisposable
         Assert.Same(loaded, service.LoadOrCreate());
     }
 
+    /// <summary>A file that holds something other than a study: a table of values.</summary>
+    [Fact]
+    public void AFileThatHoldsNoStudyIsRefusedAsItIsRead()
+    {
+        string file = Path.Combine(folder, "table.csv");
+        using (var stream = File.Create(file))
+            new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new System.Collections.Hashtable { { "CutoffStartValue", 0.1f } });
+
+        Assert.Throws<System.Runtime.Serialization.SerializationException>(() => service.LoadFromFile(file));
+    }
+
     [Fact]
     public void AStudyKeptInTheDatabaseIsDroppedFromTheServiceWhenTheDatabaseCloses()
     {
