@@ -313,7 +313,7 @@ namespace FENVITEC.IP.FormationTesting
                 using (MemoryStream memoryStream = new MemoryStream(bytes))
                 {
                     BinaryFormatter formatter = new BinaryFormatter(null, new StreamingContext(StreamingContextStates.Persistence)); //reflection object stream
-                    formatter.Binder = new VersionIndependentBinder();
+                    formatter.Binder = new SerializationHelper.FileTypesBinder();
                     formatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
 
                     SurrogateSelector surrogateSelector = new SurrogateSelector();

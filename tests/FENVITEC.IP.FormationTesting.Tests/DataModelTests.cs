@@ -60,6 +60,24 @@ namespace FENVITEC.IP.FormationTesting.Tests
             }
         }
 
+        /// <summary>A file that holds none of the module's data: a table of values.</summary>
+        [Fact]
+        public void AFileThatHoldsNoneOfTheModulesDataIsRefusedAsItIsRead()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "041-" + Guid.NewGuid().ToString("N") + ".fta");
+            try
+            {
+                using (var stream = File.Create(file))
+                    new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new System.Collections.Hashtable { { "PickMode", 1 } });
+
+                Assert.Throws<System.Runtime.Serialization.SerializationException>(() => SerializationHelper.LoadFromFile(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
         [Fact]
         public void EachDrawdownFlagGoesToItsOwnCurveAndWideningKeepsTheStoredFlags()
         {

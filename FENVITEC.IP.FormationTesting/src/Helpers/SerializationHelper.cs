@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization;
@@ -70,7 +72,7 @@ namespace FENVITEC.IP.FormationTesting.Helpers
                 //  incompatibilities
                 BinaryFormatter binFormatter = new BinaryFormatter(null,
                   new StreamingContext(StreamingContextStates.File));
-                binFormatter.Binder = new VersionIndependentBinder();
+                binFormatter.Binder = new FileTypesBinder();
                 binFormatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
 
                 //Create a surrogate selector which will assist with the deserialization of classes which have
@@ -134,6 +136,42 @@ namespace FENVITEC.IP.FormationTesting.Helpers
             }
             // ensures that the null value is captured during the RaiseEvent and assigned.
             return MyAssembly;
+        }
+
+        /// <summary>
+        /// Reads only the types that the module's files and stored projects hold: those of this
+        /// part, of the units and of the API interfaces, the framework lists, dictionaries and
+        /// comparers that keep them, the holders of their delegates and the pick bitmaps. A file
+        /// that names any other type is refused before its objects are made.
+        /// </summary>
+        internal class FileTypesBinder : VersionIndependentBinder
+        {
+            private static readonly Type[] FrameworkTypes =
+            {
+                typeof(List<>), typeof(Dictionary<,>), typeof(KeyValuePair<,>),
+                EqualityComparer<string>.Default.GetType().GetGenericTypeDefinition(),
+                EqualityComparer<object>.Default.GetType().GetGenericTypeDefinition(),
+                Type.GetType("System.DelegateSerializationHolder"), Type.GetType("System.DelegateSerializationHolder+DelegateEntry"),
+                Type.GetType("System.Reflection.MemberInfoSerializationHolder"), typeof(System.Drawing.Bitmap)
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = base.BindToType(assemblyName, typeName);
+                if (type == null || !Admits(type))
+                    throw new SerializationException("A formation testing file holds no " + typeName);
+                return type;
+            }
+
+            private static bool Admits(Type type)
+            {
+                if (type.IsArray)
+                    return Admits(type.GetElementType());
+                if (type.IsPrimitive || type == typeof(string) || type.Assembly == typeof(SerializationHelper).Assembly
+                    || type.Assembly == typeof(NumericFormat).Assembly || type.Assembly == typeof(FENVITEC.IP.API.IDiscriminator).Assembly)
+                    return true;
+                return FrameworkTypes.Contains(type.IsGenericType ? type.GetGenericTypeDefinition() : type) && type.GetGenericArguments().All(Admits);
+            }
         }
 
     }
