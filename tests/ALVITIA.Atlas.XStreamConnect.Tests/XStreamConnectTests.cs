@@ -130,6 +130,16 @@ public class XStreamConnectTests
     }
 
     [Fact]
+    public void ALaterPlainGetInstanceKeepsTheIndexDefaults()
+    {
+        XStreamConnect.GetInstance(ELogIndexDirection.Increasing, EIndexType.MeasuredDepth);
+        var xsc = XStreamConnect.GetInstance();
+        xsc.Load(Json(new[] { Saved(WellSource, "North", Guid.NewGuid()) }));
+
+        Assert.Equal((ELogIndexDirection.Increasing, EIndexType.MeasuredDepth), (xsc.Connections[0].IndexDirection, xsc.Connections[0].IndexType));
+    }
+
+    [Fact]
     public void StartTransfersTheMappedCurvesSanitisedUntilStopped()
     {
         using (var store = new Store())

@@ -98,17 +98,16 @@ namespace ALVITIA.Atlas.XStreamConnect
     /// <returns></returns>
     public static XStreamConnect GetInstance()
     {
-      // Every overload of GetInstance comes through here, so each call first resets prefill, theme
-      // and log index defaults, even when the instance already exists. Calling the parameterless
-      // overload later therefore reverts settings made by an earlier overload.
-      _prefillPasswordOnEdit = false;
-      _theme = ALVITIA.XStreamConnect.Public.Enums.ThemeType.Default;
-      _defaultLogIndexDirection = ELogIndexDirection.Decreasing;
-      _defaultLogIndexType = EIndexType.DateTime;
       // The single instance is created lazily and kept for the life of the process; the static
-      // settings above are shared by all callers.
+      // settings are shared by all callers. Every overload of GetInstance comes through here, but
+      // prefill, theme and log index defaults are reset only when the instance is created, so a
+      // later parameterless call keeps settings made by an earlier overload.
       if (_xStreamConnect == null)
       {
+        _prefillPasswordOnEdit = false;
+        _theme = ALVITIA.XStreamConnect.Public.Enums.ThemeType.Default;
+        _defaultLogIndexDirection = ELogIndexDirection.Decreasing;
+        _defaultLogIndexType = EIndexType.DateTime;
         _xStreamConnect = new XStreamConnect();
       }
       return _xStreamConnect;
@@ -124,8 +123,8 @@ namespace ALVITIA.Atlas.XStreamConnect
     /// <returns></returns>
     public static XStreamConnect GetInstance(ALVITIA.XStreamConnect.Public.Enums.ThemeType theme, bool prefillPasswordOnEdit = false)
     {
-      // The base GetInstance must run first because it resets the static settings; setting them
-      // after it is what makes these arguments take effect.
+      // The base GetInstance must run first because it resets the static settings when it creates
+      // the instance; setting them after it is what makes these arguments take effect.
       XStreamConnect xStreamConnect = GetInstance();
       _prefillPasswordOnEdit = prefillPasswordOnEdit;
       _theme = theme;
@@ -143,7 +142,7 @@ namespace ALVITIA.Atlas.XStreamConnect
     public static XStreamConnect GetInstance(ELogIndexDirection defaultLogIndexDirection, EIndexType defaultLogIndexType)
     {
       // Must follow the base GetInstance call, which would otherwise overwrite these index
-      // defaults with Decreasing and DateTime.
+      // defaults with Decreasing and DateTime when it creates the instance.
       XStreamConnect xStreamConnect = GetInstance();
       _defaultLogIndexDirection = defaultLogIndexDirection;
       _defaultLogIndexType = defaultLogIndexType;
@@ -163,7 +162,7 @@ namespace ALVITIA.Atlas.XStreamConnect
       , ELogIndexDirection defaultLogIndexDirection
       , EIndexType defaultLogIndexType)
     {
-      // Resets to the defaults, then applies all four settings, so none of the earlier values
+      // Applies all four settings after the base GetInstance, so none of the earlier values
       // survive this call.
       XStreamConnect xStreamConnect = GetInstance();
       _prefillPasswordOnEdit = prefillPasswordOnEdit;
