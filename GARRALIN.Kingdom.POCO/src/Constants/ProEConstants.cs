@@ -63,9 +63,9 @@ namespace GARRALIN.Kingdom.POCO.Constants
         }
 
         /// <summary>
-        /// Oil in place factors, named by the thickness unit, then the area unit, then stock tank
-        /// barrels. Example: 7758 times 10 ft times 1 acre gives 77,580 barrels before porosity and
-        /// saturation.
+        /// Oil in place factors, named by the area unit (feet: acres, meter: square metres), then the
+        /// thickness unit, then stock tank barrels. Example: 7758 times 10 ft times 1 acre gives
+        /// 77,580 barrels before porosity and saturation.
         /// </summary>
         public static double OipFeetFeet2Stb
         {
@@ -79,7 +79,8 @@ namespace GARRALIN.Kingdom.POCO.Constants
 
         /// <summary>
         /// The mixed unit pairs differ from the same unit pairs by the area conversion, so pick the
-        /// one that matches both input units.
+        /// one that matches both input units: 1 acre by 1 m is 25447 barrels, 1 square metre by
+        /// 1 ft is 1.9176.
         /// </summary>
         public static double OipFeetMeter2Stb
         {
