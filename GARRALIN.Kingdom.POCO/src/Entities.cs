@@ -457,7 +457,7 @@ namespace GARRALIN.Kingdom.POCO
         /// </summary>
         [Column("Borehole", Order = 0, TypeName = "int")] public int BoreholeId { get; set; }
         [Column(Order = 1, TypeName = "int")] public int OwningAuthorId { get; set; }
-        [Column("Name", Order = 2, TypeName = "int")] public int NameId { get; set; }
+        [Column(Order = 2, TypeName = "int")] public int NameId { get; set; }
         /// <summary>
         /// Only the Context reference is optional here, being nullable unlike the other reference
         /// columns in this class.
