@@ -19,21 +19,22 @@ namespace GARRALIN.Kingdom.WellQuery.Models.ExpressionBuilderBehavior
             // Same last-sample depth as the deviation survey builder. Start 1000, rate 0.5 and 201
             // values give 1100.
             var end = "(log.StartDepth + log.DepthSampleRate * (log.ValuesCount - 1))";
-            // Without a band, type 2 uses exact ==, so floating point end depths rarely equal
-            // BottomDepth.
+            // Without a band, an end depth within 1e-10 of BottomDepth (the deviation survey
+            // builder's tolerance) counts as equal and not as shallower or deeper, as the computed
+            // end depth seldom equals it exactly.
             if (values.Length <= 1)
             {
                 // This is the total depth case
                 switch (type)
                 {
                     case 0:
-                        yield return string.Format(CultureInfo.InvariantCulture, "(b.LogDatas.Any(log => {0} && {1} < b.BottomDepth))", nullCheck, end);
+                        yield return string.Format(CultureInfo.InvariantCulture, "(b.LogDatas.Any(log => {0} && {1} < (b.BottomDepth-1e-10)))", nullCheck, end);
                         break;
                     case 1:
-                        yield return string.Format(CultureInfo.InvariantCulture, "(b.LogDatas.Any(log => {0} && {1} > b.BottomDepth))", nullCheck, end);
+                        yield return string.Format(CultureInfo.InvariantCulture, "(b.LogDatas.Any(log => {0} && {1} > (b.BottomDepth+1e-10)))", nullCheck, end);
                         break;
                     case 2:
-                        yield return string.Format(CultureInfo.InvariantCulture, "(b.LogDatas.Any(log => {0} && {1} == b.BottomDepth))", nullCheck, end);
+                        yield return string.Format(CultureInfo.InvariantCulture, "(b.LogDatas.Any(log => {0} && {1} >= (b.BottomDepth-1e-10) && {1} <= (b.BottomDepth+1e-10)))", nullCheck, end);
                         break;
                 }
                 yield break;
