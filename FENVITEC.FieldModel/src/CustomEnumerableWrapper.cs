@@ -5,8 +5,8 @@ using System.Collections;
 namespace FENVITEC.FieldModel
 {
     /// <summary>
-    /// Count is taken once at construction; enumeration always goes through the single shared _enum
-    /// instance.
+    /// Count is taken once at construction; each enumeration gets a new _enum made by SetEnumerator
+    /// over the source given at construction.
     /// </summary>
     public abstract class CustomEnumerableWrapper<T> : IEnumerable<T> where T : CustomEnumerableWrappedItem, new()
     {
@@ -16,6 +16,7 @@ namespace FENVITEC.FieldModel
         /// int.MinValue marks "not counted yet", so Count reports int.MinValue until GetCount runs.
         /// </summary>
         private int _count = int.MinValue;
+        private IEnumerable _enumerable;
         public  CustomEnumerableWrapper()
         {
         }
@@ -23,6 +24,7 @@ namespace FENVITEC.FieldModel
         {
             // Counts with an enumerator of its own before SetEnumerator runs.
             _count = GetCount(enumerable);
+            _enumerable = enumerable;
             SetEnumerator(enumerable);
         }
 
@@ -55,14 +57,16 @@ namespace FENVITEC.FieldModel
         }
         public IEnumerator<T> GetEnumerator()
         {
-            // Every call resets and returns the same enumerator, so two loops over one wrapper
-            // share one position.
+            // Every call makes a new enumerator, so two loops over one wrapper (nested ones too)
+            // each keep their own position and their own wrapper item.
+            SetEnumerator(_enumerable);
             _enum.Reset();
             return _enum;
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
+            SetEnumerator(_enumerable);
             _enum.Reset();
             return _enum;
         }
@@ -119,8 +123,8 @@ namespace FENVITEC.FieldModel
         #region IDisposable Members
 
         /// <summary>
-        /// foreach calls Dispose, so this only resets, leaving the shared enumerator usable for the
-        /// next loop.
+        /// foreach calls Dispose, so this only resets, leaving the enumerator usable for another
+        /// loop.
         /// </summary>
         public void Dispose()
         {

@@ -23,8 +23,8 @@ namespace FENVITEC.IP.DBFieldModel
         /// <param name="enumerable">Source enumerable containing the types of elements found in 
         /// the Dipsheet.</param>
         /// <remarks>
-        /// Never call directly, called by constructor to initialize the enumerator 
-        /// in conjunction with the <paramref name="enumerable"/> passed into it.
+        /// Never call directly, called by constructor and by each GetEnumerator to initialize
+        /// the enumerator in conjunction with the <paramref name="enumerable"/> passed into it.
         /// </remarks>
         protected override void SetEnumerator(IEnumerable enumerable)
         {

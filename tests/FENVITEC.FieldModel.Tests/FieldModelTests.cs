@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using FENVITEC.FieldModel.Image;
 using FENVITEC.FieldModel.Settings;
 using Xunit;
 
@@ -53,6 +55,23 @@ namespace FENVITEC.FieldModel.Tests
             Assert.Equal(2, removed);
             Assert.Equal(2, diagram.Pipes.Count());
             Assert.DoesNotContain(oldPipe, diagram.Pipes);
+        }
+
+        [Fact]
+        public void NestedLoopsOverOneDepthListEachWalkItOnce()
+        {
+            var depths = new DepthInformationBaseEnumerable(new[] { "a", "b" });
+            var pairs = new List<string>();
+            foreach (var outer in depths)
+            {
+                object o = outer.IntObject;
+                foreach (var inner in depths)
+                    pairs.Add("" + o + inner.IntObject);
+                if (pairs.Count > 8)
+                    break;
+            }
+
+            Assert.Equal(new[] { "aa", "ab", "ba", "bb" }, pairs);
         }
 
         [Fact]
