@@ -75,6 +75,12 @@ namespace FENVITEC.FieldModel.Tests
         }
 
         [Fact]
+        public void ABreakoutPickBelongsToTheFieldItIsMadeFor()
+        {
+            Assert.Equal(7, new TestBreakoutPick(7).FieldID);
+        }
+
+        [Fact]
         public void DisposingAFieldClearsTheWellsItWasGiven()
         {
             var field = BuildField();

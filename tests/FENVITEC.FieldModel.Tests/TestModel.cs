@@ -117,6 +117,11 @@ namespace FENVITEC.FieldModel.Tests
         public TestSurfacePick(int fieldID, IPickSpec spec) : base(fieldID, spec) { }
     }
 
+    public class TestBreakoutPick : PickBreakoutVectorBase
+    {
+        public TestBreakoutPick(int fieldID) : base(fieldID) { }
+    }
+
     public class TestPickFactory : PickFactoryBase
     {
         protected override PickSurfaceTypeBase NewPickSurfaceType(int fieldID, IPickSpec spec) { return new TestSurfacePick(fieldID, spec); }
