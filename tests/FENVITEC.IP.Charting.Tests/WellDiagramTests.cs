@@ -38,6 +38,27 @@ namespace FENVITEC.IP.Charting.Tests
         }
 
         [Fact]
+        public void DrawingADiagramInATrackAwayFromTheLeftEdgeLeavesTheCanvasUnshifted()
+        {
+            using (var well = new TestWell())
+            using (var picture = new Bitmap(190, 450))
+            {
+                var diagram = new PRIRORA.Common.WellDiagrams.Data.WellDiagram { Name = "W-1", DepthUnitSymbol = "m" };
+                diagram.Pipes.Add(new Pipe(diagram, 990, 1005, 9.625, 8.681, CylindricalType.Casing, "lb/ft", 47, "Casing", "N80"));
+                var track = WellDiagramRenderer.CreateTrackElementPlotterSettings(450, 1000, 1009, picture, well.Well);
+                track.Boundaries = new Rectangle(40, 0, 150, 450);
+                var canvas = (FENVITEC.IP.Kernel.GDITCanvas.TCanvas)track.Canvas;
+                using (var plotter = new WellDiagramTrackElementPlotter(diagram, new WellDiagramDisplayExportSettings(well.Well).WellDiagramDisplaySettings,
+                    track, new PaletteCache(well.Profile), WellDiagramRenderingPreferencesFactory.GetRenderingPreferencesForDiagram(diagram)))
+                {
+                    plotter.Draw();
+
+                    Assert.True(canvas.Graphics.Transform.IsIdentity);
+                }
+            }
+        }
+
+        [Fact]
         public void TrackSettingsReadFromATextWithAccentedLettersKeepThem()
         {
             string xml = FENVITEC.IP.Utils.PlotFriendlyXmlSerialization.SerializeAsXML(new WellDiagramTrackSettings { WellDiagramName = "NAME" });

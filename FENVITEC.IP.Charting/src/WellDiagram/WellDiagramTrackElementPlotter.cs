@@ -198,12 +198,12 @@ namespace FENVITEC.IP.Charting.WellDiagram
         /// </summary>
         private void Initialise()
         {
+            // The state is saved before the translate, so Restore in Finalise gives back the
+            // canvas as it was before this Draw.
+            state = canvas.Save();
+
             // Shifts x by the track's left edge. From here on, x = 0 is the track's left edge.
             InitialiseTransform();
-
-            // The state is saved after the translate. Finalise removes the translate explicitly
-            // before Restore.
-            state = canvas.Save();
 
             ResetClipRegion();
 
