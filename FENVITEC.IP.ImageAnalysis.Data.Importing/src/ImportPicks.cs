@@ -46,7 +46,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Importing
 
 
         /// <summary>
-        /// Returns the number of picks added. When the angle or azimuth curve is missing, it throws
+        /// Returns the number of picks added. When the depth, angle or azimuth curve is missing, it throws
         /// if displayErrorMessage is true and otherwise returns 0 with the pick set untouched.
         /// </summary>
         public static int Import(IWell well, ImportPicksFromCurvesInfo importInfo, bool displayErrorMessage = true)
@@ -85,9 +85,9 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Importing
 
             int importedPicks = 0;
 
-            // Angle and azimuth are the only curves that must exist; every other curve is optional
-            // and is read only when it was found.
-            if (angleCurve != null && azimuthCurve != null)
+            // Depth, angle and azimuth are the only curves that must exist; every other curve is
+            // optional and is read only when it was found.
+            if (depthCurve != null && angleCurve != null && azimuthCurve != null)
             {
                 ICurveDataIterator it = well.GetCurveDataIterator();
                 it.Add(depthCurve);
@@ -533,7 +533,7 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Importing
 
             if (displayErrorMessage)
             {
-                throw new Exception("Angle and Azimuth curves must both exist.");
+                throw new Exception("Depth, Angle and Azimuth curves must all exist.");
             }
 
             return importedPicks;

@@ -167,6 +167,22 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Importing.Tests
         }
 
         [Fact]
+        public void CurveImportWhoseDepthCurveIsNotInTheWellAddsNoPicksInsteadOfCrashing()
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                var pickSet = NewPickSet(db);
+                var curveSet = db.Well.DefaultCurveSet;
+                curveSet.NewCurve("DIP").Units = "deg";
+                curveSet.NewCurve("AZIM").Units = "deg";
+                var info = new ImportPicksFromCurvesInfo { DepthCurve = "NOSUCH", AngleCurve = "DIP", AzimuthCurve = "AZIM", DefaultDataType = DT.Point, TargetPickSet = pickSet };
+
+                Assert.Equal(0, ImportPicksFromCurves.Import(db.Well, info, false));
+                Assert.Empty(pickSet.DataTypes);
+            }
+        }
+
+        [Fact]
         public void GridImportMakesAPickOfEachRowTypedInItsDialog()
         {
             using (var db = new ImageAnalysisWell())
