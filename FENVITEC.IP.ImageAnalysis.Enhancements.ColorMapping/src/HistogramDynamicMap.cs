@@ -107,6 +107,10 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
         }
       }
 
+      // An empty map, before any add or after every value was removed, has no scale and maps every
+      // value to 0, the bottom of the frequency range.
+      if (this.values.Count == 0) return 0;
+
       Bin bin = GetBin(value);
       if (bin != null) return bin.CumulativeFrequency;
 
@@ -124,6 +128,7 @@ namespace FENVITEC.IP.ImageAnalysis.Enhancements.ColorMapping
       // Removals are applied and the list sorted first, because the percentile scale reads values
       // by index.
       BuildValueList();
+      if (this.values.Count == 0) return;
 
       this.minValue = CalculateMinimumScale();
       this.maxValue = CalculateMaximumScale();

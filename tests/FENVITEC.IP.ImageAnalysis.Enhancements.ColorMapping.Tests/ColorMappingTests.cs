@@ -64,6 +64,18 @@ public class ColorMappingTests
     }
 
     [Fact]
+    public void PercentileHistogramMapGivesZeroWhileItHoldsNoValues()
+    {
+        var map = Create(ColorMappingTypes.Histogram);
+        Assert.Equal(0, map[5]);
+        map.Add(5.0);
+        map.Remove(5.0);
+        Assert.Equal(0, map[5]);
+        map.Add(7.0);
+        Assert.Equal(1.0, map[7]);
+    }
+
+    [Fact]
     public void EqualColorMapReturnsRankFractionAndIgnoresUserRange()
     {
         var map = Filled(ColorMappingTypes.FastHistogram, FastHistogramMethods.EqualColorMap, 1, 2, 3, 4);
