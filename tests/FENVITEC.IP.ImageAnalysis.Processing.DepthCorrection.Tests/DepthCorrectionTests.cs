@@ -155,5 +155,18 @@ namespace FENVITEC.IP.ImageAnalysis.Processing.DepthCorrection.Tests
                 Assert.Null(db.Well.FindCurve("HIRES:SHIFT"));
             }
         }
+
+        /// <summary>
+        /// "F/MN" is the velocity unit written back as F/MN; the other feet-per-minute names,
+        /// "feet/minute" among them, are plain ft/min, at the same factor.
+        /// </summary>
+        [Fact]
+        public void FeetPerMinuteNamesTakeTheirOwnStandardUnit()
+        {
+            Assert.Equal(StandardUnit.FeetPerMinute2, DataConverter.GetUnits(UnitType.Velocity, "F/MN"));
+            Assert.Equal(StandardUnit.FeetPerMinute, DataConverter.GetUnits(UnitType.Velocity, "feet/minute"));
+            Assert.Equal(StandardUnit.FeetPerMinute, DataConverter.GetUnits(UnitType.Velocity, "ft/min"));
+            Assert.Equal(0.00508, new DataConverter(UnitType.Velocity, "F/MN").ToSi(1), 12);
+        }
     }
 }
