@@ -148,10 +148,10 @@ namespace FENVITEC.IP.ImageAnalysis.HistogramPlots
 
         private void ChangeOutputCurveSet(ICurveSet curveSet)
         {
-            // With no controls, this leaves settings.OutputCurveSet unchanged.
+            // The set is stored even with no controls, as the extra curve pair is still written to it.
+            settings.OutputCurveSet = curveSet;
             foreach (HistogramPlotOutputCurve control in controls)
             {
-                settings.OutputCurveSet = curveSet;
                 control.ChangeOutputCurveSet(curveSet);
             }
         }
