@@ -60,6 +60,13 @@ namespace FENVITEC.IP.Units.Tests
         }
 
         [Fact]
+        public void PoundsPerGallonDensitiesConvertWithTheirOwnGallon()
+        {
+            Unit kilogramsPerCubicMetre = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.KilogramsPerCubicMetre);
+            Assert.Equal(119.83, UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.PoundsPerUSGallon).ToUnit(kilogramsPerCubicMetre, 1), 2);
+        }
+
+        [Fact]
         public void FormatsNumbersAndPreferredAliases()
         {
             Assert.Equal("+00005.21", NumericFormatter.Format(5.2149, new NumericFormat(2, 5, true)));
