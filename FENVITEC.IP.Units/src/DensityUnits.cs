@@ -339,16 +339,16 @@ namespace FENVITEC.IP.Units
 		
 	#region Instance Methods
 		/// <summary>
-		/// 1 lb/imp gal ≈ 119.83 kg/m³, so 1000 kg/m³ gives about 8.345.
+		/// 1 lb/imp gal ≈ 99.776 kg/m³, so 1000 kg/m³ gives about 10.02.
 		/// </summary>
 		public override double FromBase(double value)
 		{
-			return value * 0.008345406;
+			return value * 0.01002241;
 		}
 		
 		public override double ToBase(double value)
 		{
-			return value * 119.8264050904174;
+			return value * 99.77640108516815;
 		}
 		
 	#endregion // Instance Methods

@@ -64,6 +64,7 @@ namespace FENVITEC.IP.Units.Tests
         {
             Unit kilogramsPerCubicMetre = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.KilogramsPerCubicMetre);
             Assert.Equal(119.83, UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.PoundsPerUSGallon).ToUnit(kilogramsPerCubicMetre, 1), 2);
+            Assert.Equal(99.78, UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.PoundsPerImperialGallon).ToUnit(kilogramsPerCubicMetre, 1), 2);
         }
 
         [Fact]
