@@ -49,11 +49,12 @@ namespace FENVITEC.IP.Units
         public override bool TryUnitFromString(string unitStr, out Unit outUnit)
         {
             outUnit = null;
-            // Null input gives false; input is trimmed and lower-cased before the prefix checks.
+            // Null input gives false; input is trimmed and lower-cased, and " per " read as "/",
+            // before the prefix checks.
             if (unitStr != null)
             {
                 // Clean input string
-                unitStr = unitStr.Trim().ToLower();
+                unitStr = unitStr.Trim().ToLower().Replace(" per ", "/");
 
                 // Evaluate first character(s) in string for speed.
                 // First, try to get feet per second and feet per minute
@@ -69,7 +70,7 @@ namespace FENVITEC.IP.Units
                 }
                 else 
                 // Then, try to get metres per second and metres per minute
-                if (unitStr.StartsWith("m") && unitStr.Contains("/s"))
+                if (unitStr.StartsWith("m") && unitStr.Contains("/s") || unitStr.StartsWith("mps"))
                 {
                     outUnit = GetUnit(UnitEnum.MetresPerSecond);
                 }

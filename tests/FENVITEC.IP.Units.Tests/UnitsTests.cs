@@ -41,6 +41,15 @@ namespace FENVITEC.IP.Units.Tests
         }
 
         [Fact]
+        public void SpelledOutVelocityNamesAreReadAsTheUnitTheyName()
+        {
+            UnitCategory velocity = UnitCatalogue.GetCategory(UnitCatalogue.UnitCategories.Velocity);
+            Assert.Equal(UnitCatalogue.UnitTypes.MetresPerSecond, velocity.GetUnitFromString("metres per second").Type);
+            Assert.Equal(UnitCatalogue.UnitTypes.KilometresPerHour, velocity.GetUnitFromString("Kilometres per hour").Type);
+            Assert.Equal(UnitCatalogue.UnitTypes.MetresPerSecond, velocity.GetUnitFromString("mps").Type);
+        }
+
+        [Fact]
         public void ConvertsWithinACategoryAndRefusesAcrossCategories()
         {
             Unit metres = UnitCatalogue.GetUnit(UnitCatalogue.UnitTypes.Metres);
