@@ -80,10 +80,10 @@ namespace TeeGDIPlus
         internal Color GDIPColor(TColor AColor)
         {
             Color result = default(Color);
-            // ColorToRGB resolves system and palette colors to a plain RGB value before it becomes
-            // an ARGB integer.
+            // ColorToRGB resolves system and palette colors to a plain RGB value. A TColor keeps red
+            // in the low byte and blue in the third; the alpha is the current Transparency.
             AColor = (TColor)Borland.Vcl.Units.Graphics.ColorToRGB(AColor);
-            result = Color.FromArgb((int)AColor);
+            result = Color.FromArgb(Transparency, (int)AColor & 0xFF, ((int)AColor >> 8) & 0xFF, ((int)AColor >> 16) & 0xFF);
             return result;
         }
     
