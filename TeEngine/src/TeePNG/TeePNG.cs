@@ -189,8 +189,9 @@ namespace TeePNG
 		}
 		
 		/// <summary>
-		/// CompressionLevel is accepted but not read here; the bitmap's own SaveToStream writes the
-		/// stream. CheckSize runs before Bitmap so the size is settled first.
+		/// GDI+ encodes the bitmap as PNG data and the bytes are written to the stream.
+		/// CompressionLevel is accepted but not read here: the GDI+ PNG encoder takes no compression
+		/// level. CheckSize runs before Bitmap so the size is settled first.
 		/// </summary>
 		public void SaveToStreamCompression(vcl.TStream AStream, int CompressionLevel)
 		{
@@ -199,7 +200,17 @@ namespace TeePNG
 			ABitmap = Bitmap();
 			try
 			{
-				ABitmap.SaveToStream(AStream);
+				System.Drawing.Image AImage = System.Drawing.Image.FromHbitmap(ABitmap.Handle);
+				System.IO.MemoryStream AData = new System.IO.MemoryStream();
+				try
+				{
+					AImage.Save(AData, System.Drawing.Imaging.ImageFormat.Png);
+				}
+				finally
+				{
+					AImage.Dispose();
+				}
+				AStream.Write(AData.ToArray(), (int)AData.Length);
 			}
 			finally
 			{
