@@ -30,7 +30,8 @@ namespace ImaPoint {
         }
         
         /// <summary>
-        /// Draws the picture centred on the point, or the normal marker when no graphic is loaded.
+        /// Draws the picture centred on the point, or the normal marker when no graphic is loaded
+        /// and the OnGetImage handler assigns none.
         /// The box comes from the pointer sizes, not the picture, so a picture of another size is
         /// stretched to fit.
         /// </summary>
@@ -40,17 +41,17 @@ namespace ImaPoint {
             TeEngine.TCustomAxisPanel PChart;
             TeCanvas.TCanvas3D G;
             Borland.Vcl.TRect R = new Borland.Vcl.TRect();
+            // The handler runs before the graphic is tested and the box and the filtered graphic
+            // are taken, so a picture it assigns for this point is the one drawn.
+            if ((this.FOnGetImage != null)) {
+                this.FOnGetImage(this, ValueIndex, this.FImagePoint);
+            }
             if ((this.FImagePoint.Graphic == null)) {
                 base.DrawValue(ValueIndex);
             }
             else {
                 PChart = this.ParentChart;
                 G = PChart.Canvas;
-                // The handler runs before the box and the filtered graphic are taken, so a picture
-                // it assigns for this point is the one drawn.
-                if ((this.FOnGetImage != null)) {
-                    this.FOnGetImage(this, ValueIndex, this.FImagePoint);
-                }
                 // For x = 100 and HorizSize 16 this gives Left 92 and Right 108. With an odd size
                 // such as 15, the extra pixel falls on the right (93 to 108).
                 R.Left = (this.CalcXPos(ValueIndex) 
