@@ -627,14 +627,14 @@ namespace TeeEdiPane
 				UDPanelWi.Position = (short)(int)tempWith.BevelWidth;
 				UDPanelBor.Position = (short)(int)tempWith.BorderWidth;
 				CBImageInside.Checked = tempWith.BackImage.Inside;
+				// Ranges are set for the panel's margin units before the positions are loaded, so
+				// a pixel margin below 0 or above 100 is not clamped to the default 0 to 100 range.
+				AdjustMarginMinMax();
 				UDTopMa.Position = (short)tempWith.MarginTop;
 				UDLeftMa.Position = (short)tempWith.MarginLeft;
 				UDBotMa.Position = (short)tempWith.MarginBottom;
 				UDRightMa.Position = (short)tempWith.MarginRight;
 				CBMarUnits.ItemIndex = (sbyte)tempWith.MarginUnits;
-				// Ranges are set after the positions were loaded, so a position outside the new
-				// range is clamped by the up-down control.
-				AdjustMarginMinMax();
 				CheckColorDef();
 				BPanelColor.LinkProperty(ThePanel, "Color");
 
