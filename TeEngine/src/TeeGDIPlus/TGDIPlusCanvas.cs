@@ -494,12 +494,12 @@ namespace TeeGDIPlus
             float tmpEnd;
             CalcArcAngles(X1, Y1, X2, Y2, X3, Y3, X4, Y4, out tmpStart, out tmpEnd);
     
-            // GDI+ FillPie takes a width and a height, but here X2 and Y2 are passed as they are.
+            // GDI+ FillPie takes a width and a height, not a right and bottom edge.
             if (Brush.Style != TBrushStyle.bsClear)
-               FGraphics.FillPie(GBrush(), X1, Y1, X2, Y2, tmpStart, (float)((tmpEnd - tmpStart)));
+               FGraphics.FillPie(GBrush(), X1, Y1, X2 - X1, Y2 - Y1, tmpStart, (float)((tmpEnd - tmpStart)));
     
             if (Pen.Style != TPenStyle.psClear)
-               FGraphics.DrawPie(GPen(), X1, Y1, X2, Y2, tmpStart, (float)((tmpEnd - tmpStart)));
+               FGraphics.DrawPie(GPen(), X1, Y1, X2 - X1, Y2 - Y1, tmpStart, (float)((tmpEnd - tmpStart)));
         }
     
         public override void Polygon([System.Runtime.InteropServices.In]params TPoint[] Points)
