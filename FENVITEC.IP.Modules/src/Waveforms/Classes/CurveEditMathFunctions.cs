@@ -100,17 +100,18 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes
             }
 
             // For troughs, values are inverted so a trough becomes a maximum. A curve with
-            // "FSVDL2" in its name maps positive v to max minus v instead of -v. Max is recomputed
-            // on the partly changed array in every iteration.
+            // "FSVDL2" in its name maps positive v to max minus v instead of -v, against the max
+            // of the trace as read.
             if (findTrough)
             {
+                double maxValue = fullValues.Max();
                 for (int i = 0; i < fullValues.Length; i++)
                 {
                     if (VDLCurve.DisplayName.ToUpper().IndexOf("FSVDL2") >= 0)
                     {
                         if (fullValues[i] > 0)
                         {
-                            fullValues[i] = fullValues.Max() - fullValues[i];
+                            fullValues[i] = maxValue - fullValues[i];
                         }
                     }
                     else
