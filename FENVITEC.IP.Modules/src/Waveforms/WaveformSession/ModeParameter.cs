@@ -559,6 +559,7 @@ namespace FENVITEC.IP.Modules.Waveforms.WaveformSession
                 ProcessFStop = this.ProcessFStop,
                 Npts = this.Npts,
                 FrequencyVDL = this.FrequencyVDL,
+                FrequencyVDLMethod = this.FrequencyVDLMethod,
                 FrequencySemblanceVDL = this.FrequencySemblanceVDL,
                 SaveFilteredWave = this.SaveFilteredWave,
                 MinSlow = this.MinSlow,
