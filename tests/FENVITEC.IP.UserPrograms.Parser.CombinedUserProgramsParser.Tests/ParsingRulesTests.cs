@@ -88,6 +88,17 @@ namespace FENVITEC.IP.UserPrograms.Parser.Tests
         }
 
         [Fact]
+        public void LoglanCodeWhoseDeclarationsCannotBeReadIsNotTranslated()
+        {
+            string output = Path.Combine(root, "UsersCode.vb");
+            ParsingEngine engine = Engine(ESourceLanguages.Loglan);
+
+            engine.ParseCode(Write("noinput.lls", "GR REAL", "LOCAL", "OUTPUT", "START:", "X = GR"), output);
+
+            Assert.False(File.Exists(output));
+        }
+
+        [Fact]
         public void PowerLogCodeWithoutParameterCountCannotBeStarted()
         {
             string source = Write("nocount.pup", "PowerLog~1~x", "GR = 1");

@@ -312,7 +312,7 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
 
         /// <summary>
         /// Fills the input, output and local lists from the declarations at the top of the file.
-        /// Returns false when a ParseException is caught.
+        /// Returns false when the declarations cannot be read.
         /// </summary>
         private Boolean ReadParamsFromFile(string filePath)
         {
@@ -361,9 +361,6 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
                         param.Sanitize(existingNames);
                         myLocals.Add(param);
                     }
-
-                    // Success is set here whatever ReadFromFile returned above.
-                    result = true;
 
                     BuildTextOutputsList();
                 }
@@ -435,7 +432,10 @@ namespace FENVITEC.IP.UserPrograms.Parser.ParsingLibrary
                 if (this.mySourceLanguage == ESourceLanguages.Loglan)
                 {
                     ParameterReader paramReader = new ParameterReader();
-                    paramReader.ReadFromFile(fileReader);
+                    if (!paramReader.ReadFromFile(fileReader))
+                    {
+                        return false;
+                    }
                 }
                 else if (this.mySourceLanguage == ESourceLanguages.PowerLog)
                 {
