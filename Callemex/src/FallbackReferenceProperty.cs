@@ -130,10 +130,11 @@ namespace Callemex
                 // The named property must be a FallbackReferenceProperty of the same T, or the
                 // cast throws.
                 property.Fallback = (FallbackReferenceProperty<T>)source.GetValue(fallbackClass, null);
-                if (property.Fallback.IsNotNull())
+                if (property.Fallback.IsNotNull() && property.Fallback.Fallback.IsNotNull())
                 {
-                    // The new property copies the fallback's flag, so disabling fallback on a
-                    // parent carries to properties made from it.
+                    // The new property copies the flag of a fallback that has a fallback of its
+                    // own, so disabling fallback on a parent carries to properties made from it;
+                    // a root's false only says that it has none.
                     property.UseFallback = property.Fallback.UseFallback;
                 }
             }

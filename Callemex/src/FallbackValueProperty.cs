@@ -80,7 +80,7 @@ namespace Callemex
                 }
 
                 property.Fallback = (FallbackValueProperty<T>)source.GetValue(fallbackClass, null);
-                if (property.Fallback.IsNotNull())
+                if (property.Fallback.IsNotNull() && property.Fallback.Fallback.IsNotNull())
                 {
                     property.UseFallback = property.Fallback.UseFallback;
                 }
