@@ -46,8 +46,9 @@ namespace PRIRORA.IP.Kingdom.DataLink.Zones
                     Expanded = new object[] {zone.ZoneIntervals, zone.ZoneName}
                 },            
 // ReSharper disable ConditionIsAlwaysTrueOrFalse
-                // Only deal with local zones
-                zone => zone.OwningAuthorId == authorId || zone.OwningAuthorId == PublicAuthorId)
+                // Only deal with local zones that have an interval in one of the given boreholes
+                zone => (zone.OwningAuthorId == authorId || zone.OwningAuthorId == PublicAuthorId)
+                        && zone.ZoneIntervals.Any(interval => boreholeIds.Contains(interval.BoreholeId)))
 // ReSharper restore ConditionIsAlwaysTrueOrFalse
                 .Select(ex => ex.Entity);
         }
