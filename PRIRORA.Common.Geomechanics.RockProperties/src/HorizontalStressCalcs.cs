@@ -931,11 +931,11 @@ namespace PRIRORA.Common.Geomechanics.RockProperties
                         mudlineTvdFt = data.GeoWellTvdFt - data.AirGapFeet - data.WaterDepthFeet;
                         break;
                     case TrueVerticalDepthType.Wh:
-                        // A wellhead-referenced depth is returned unchanged.
+                    case TrueVerticalDepthType.Mudline:
+                        // A wellhead- or mudline-referenced depth is returned unchanged.
                         mudlineTvdFt = data.GeoWellTvdFt;
                         break;
                     case TrueVerticalDepthType.Msl:
-                    case TrueVerticalDepthType.Mudline:
                         mudlineTvdFt = data.GeoWellTvdFt - data.WaterDepthFeet;
                         break;
                     default:

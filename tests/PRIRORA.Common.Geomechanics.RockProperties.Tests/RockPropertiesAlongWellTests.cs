@@ -228,6 +228,15 @@ public class RockPropertiesAlongWellTests : IDisposable
     }
 
     [Fact]
+    public void TablePoissonRatioForASeaBedDepthTakesNoWaterDepthOff()
+    {
+        var calcs = new HorizontalStressCalcs(referenceFolder);
+        var data = new GeomechanicsData { GeoWellTvdFt = 9000, WaterDepthFeet = 3000, WellTvdType = TrueVerticalDepthType.Mudline };
+        // A sea bed TVD is already below mudline: the Gulf Coast trend gives 0.34 at 9000 ft.
+        Assert.Equal(0.34, calcs.DeterminePoissonRatio(data, PoissonTypes.GrColoradoOConnellF4a, double.NaN), 6);
+    }
+
+    [Fact]
     public void FractureGradientFromMatthewsAndKelly()
     {
         var calcs = new HorizontalStressCalcs(referenceFolder);
