@@ -62,4 +62,14 @@ public class SpecificationTests
         Assert.False(new VerticalStressSpecification(ValidationType.Extreme, 10000, 6000, 4000).IsSatisfiedBy(9000));
         Assert.True(new VerticalStressSpecification(ValidationType.Extreme, 10000, 6500, 4000).IsSatisfiedBy(9000));
     }
+
+    [Fact]
+    public void LogicalModeKeepsTheStressOrderingRules()
+    {
+        var pore = new PorePressureSpecification(ValidationType.Logical, 10000, 5000, 9000);
+        Assert.False(pore.IsSatisfiedBy(5000));
+        Assert.Equal("Pore pressure (ppg) is logically invalid", pore.Reason);
+        Assert.True(pore.IsSatisfiedBy(4999));
+        Assert.False(new VerticalStressSpecification(ValidationType.Logical, 10000, 6000, 4000).IsSatisfiedBy(9000));
+    }
 }

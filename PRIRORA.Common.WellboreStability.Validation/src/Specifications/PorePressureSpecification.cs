@@ -22,7 +22,7 @@ namespace PRIRORA.Common.WellboreStability.Validation.Specifications
 
         /// <summary>
         /// The two stresses are compared directly with the value passed to IsSatisfiedBy in Extreme
-        /// mode.
+        /// and Logical modes.
         /// </summary>
         public PorePressureSpecification(ValidationType validationType, double depth, double minHorizStress, double verticalStress)
             : base(validationType, depth)
@@ -36,10 +36,10 @@ namespace PRIRORA.Common.WellboreStability.Validation.Specifications
             // The range check runs first. The stress comparison runs only if that passes, so a
             // range failure keeps the range reason.
             bool isValid = base.IsSatisfiedBy(entity);
-            if(isValid && validationType == ValidationType.Extreme)
+            if(isValid && (validationType == ValidationType.Extreme || validationType == ValidationType.Logical))
             {
                 // Strict inequality: a pore pressure equal to either stress fails. This is checked
-                // only in Extreme mode, not in Logical mode.
+                // in Extreme and Logical modes.
                 isValid = (entity < _minHorizStress) && (entity < _verticalStress);
                 if (!isValid)
                 {

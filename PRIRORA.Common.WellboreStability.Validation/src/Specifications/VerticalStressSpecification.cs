@@ -30,8 +30,8 @@ namespace PRIRORA.Common.WellboreStability.Validation.Specifications
         public override bool IsSatisfiedBy(double entity)
         {
             bool isValid = base.IsSatisfiedBy(entity);
-            // The ratio rule runs only in Extreme mode and only after the range check has passed.
-            if (isValid && validationType == ValidationType.Extreme)
+            // The ratio rule runs in Extreme and Logical modes, after the base check has passed.
+            if (isValid && (validationType == ValidationType.Extreme || validationType == ValidationType.Logical))
             {
                 // Effective vertical over effective minimum horizontal stress. With pore 8,
                 // minimum 13 and vertical 18, this gives 10 / 5 = 2.0, which passes.
