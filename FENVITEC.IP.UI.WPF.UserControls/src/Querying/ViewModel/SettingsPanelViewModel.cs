@@ -126,8 +126,10 @@ namespace FENVITEC.IP.UI.WPF.UserControls.Querying.ViewModel
         /// </summary>
         public void BrowseLocation()
         {
-            // A cancelled dialog returns null, which clears Location and ConnectionSettings.
-            this.Location = BrowseLocation(this.Location, this.ConnectionType);
+            // A cancelled dialog returns null, which leaves Location and ConnectionSettings as they were.
+            string location = BrowseLocation(this.Location, this.ConnectionType);
+            if (location != null)
+                this.Location = location;
         }
 
         private string BrowseLocation(string location, MetadataConnectionType connectionType)
