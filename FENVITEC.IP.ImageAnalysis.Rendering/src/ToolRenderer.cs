@@ -874,9 +874,9 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering
 				// extra overdraw is added.
 				if (maximumAccelerometerShiftInWellUnits != 0 && shiftCurve != null && !allNull)
 				{
-					// The shift curve's units are read from the angle category before conversion
+					// The shift curve's units are read from the length category before conversion
 					// to the well depth unit.
-					Scalar accelerometerShiftInWellUnits = new Scalar(UnitCatalogue.GetCategory(UnitCatalogue.UnitCategories.Angle).GetUnitFromString(shiftCurve.Units));
+					Scalar accelerometerShiftInWellUnits = new Scalar(UnitCatalogue.GetCategory(UnitCatalogue.UnitCategories.Length).GetUnitFromString(shiftCurve.Units));
 					accelerometerShiftInWellUnits.Value = maximumAccelerometerShiftInWellUnits;
 					return accelerometerShiftInWellUnits.GetValue(wellUnit);
 				}

@@ -87,6 +87,30 @@ namespace FENVITEC.IP.ImageAnalysis.Rendering.Tests
         }
 
         [Fact]
+        public void ImageShiftedByAnAccelerometerCurveInFeetIsDrawn()
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                var tool = Scanner(db.Well);
+                var shift = db.Well.DefaultCurveSet.NewCurve("ACCSHIFT");
+                shift.Units = "ft";
+                var iterator = db.Well.GetCurveDataIterator();
+                iterator.SetReferenceCurveSet(db.Well.DefaultCurveSet);
+                while (iterator.MoveNext())
+                    iterator.ValueByCurve[shift] = 0.5;
+                var settings = Settings(db.Well, ColorMappingTypes.Static);
+                settings.ToolSettings.EnableCurveDepthShifting = true;
+                settings.ToolSettings.DepthShiftCurveName = "ACCSHIFT";
+
+                Bitmap bitmap;
+                using (var renderer = ToolRendererFactory.Instance.CreateToolRenderer(tool))
+                    bitmap = renderer.DrawNonThreaded(settings).Bitmap;
+                Color left = bitmap.GetPixel(5, 10), right = bitmap.GetPixel(30, 10);
+                Assert.True(right.R > left.R && right.B < left.B, left + " then " + right);
+            }
+        }
+
+        [Fact]
         public void ARendererStoppedOnceDrawsTheNextImage()
         {
             using (var db = new ImageAnalysisWell())
