@@ -10,7 +10,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
         private Channel indexChannel;
         private List<Channel> channels;
         private String indexType;
-		private double indexSpacing;
+		private double indexSpacing = double.NaN;
 
 		/// <summary>
 		/// Builds the channel list once. When INDEX-TYPE is non-empty, the first CHANNELS entry
@@ -156,9 +156,9 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
 			get
 			{
 				double result = indexSpacing;
-				// Zero counts as unset and falls back to the SPACING attribute, so assigning 0
-				// restores the file value.
-				if (result == 0)
+				// Until the index fix-up sets it, the SPACING attribute is used; a 0 set by the
+				// fix-up marks irregular spacing.
+				if (double.IsNaN(result))
 					result = componentObject.ValueAsDouble("SPACING");
 				return result;
 			}	

@@ -189,6 +189,26 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.Tests
         }
 
         [Fact]
+        public void Spacing_OfAFrameWithIrregularStepsIsIrregularThoughTheFileGivesASpacing()
+        {
+            DlisWriter w = new DlisWriter();
+            w.Explicit(0, new DlisWriter.Set("FILE-HEADER").Attribute("ID", DlisWriter.ASCII).Object("1", "IRREGULAR"));
+            w.Explicit(3, new DlisWriter.Set("CHANNEL").Attribute("REPRESENTATION-CODE", DlisWriter.USHORT)
+                .Object("DEPT", DlisWriter.FDOUBL).Object("GR", DlisWriter.FSINGL));
+            w.Explicit(4, new DlisWriter.Set("FRAME").Attribute("CHANNELS", DlisWriter.OBNAME).Attribute("INDEX-TYPE", DlisWriter.IDENT).Attribute("SPACING", DlisWriter.FDOUBL)
+                .Object("F1", new[] { "DEPT", "GR" }, "BOREHOLE-DEPTH", 0.5));
+            double[] depths = { 1000.0, 1000.5, 1002.0 };
+            for (int i = 0; i < depths.Length; i++)
+                w.FrameData("F1", i + 1, DlisWriter.FDOUBL, depths[i], DlisWriter.FSINGL, 10f * i);
+            using (DlisFile dlis = SampleFile.Parse(w.Save(SampleFile.NewFolder(), "irregular.dlis")))
+            {
+                Frame frame = dlis.LogicalFiles[0].Frames[0];
+                Assert.Equal(1002.0, frame.IndexMax);
+                Assert.Equal("Irreg", frame.Channels[0].SpacingAsString);
+            }
+        }
+
+        [Fact]
         public void Parse_OfAFileWithoutLabel_ReportsTheErrorAndNoFiles()
         {
             string folder = SampleFile.NewFolder();
