@@ -337,6 +337,19 @@ namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView
 				Size = ThreeDimensionalViewCacheBitmap.Size;
 				DrawToBitmap(ThreeDimensionalViewCacheBitmap, new Rectangle(Point.Empty, Size));
 				Size = size;
+				// A metafile hard copy records that picture into the view's metafile cache.
+				if (hardCopyDrawMetafile)
+				{
+					ThreeDimensionalViewMetafileMemoryStream = new System.IO.MemoryStream();
+					using (Graphics reference = Graphics.FromHwndInternal(IntPtr.Zero))
+					{
+						IntPtr hdc = reference.GetHdc();
+						ThreeDimensionalViewCacheMetaFile = new Metafile(ThreeDimensionalViewMetafileMemoryStream, hdc, new Rectangle(Point.Empty, ThreeDimensionalViewCacheBitmap.Size), MetafileFrameUnit.Pixel, EmfType.EmfPlusDual);
+						reference.ReleaseHdc(hdc);
+					}
+					using (Graphics canvas = Graphics.FromImage(ThreeDimensionalViewCacheMetaFile))
+						canvas.DrawImageUnscaled(ThreeDimensionalViewCacheBitmap, 0, 0);
+				}
 			}
 		}
 
@@ -747,8 +760,8 @@ namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView
         {
             get
             {
-                // Both flags must be set before the redraw so that the base plot records into the
-                // metafile cache and not the bitmap cache.
+                // Both flags must be set before the redraw so that it records the view into the
+                // metafile cache as well as the bitmap cache.
                 hardCopyDraw = true;
                 hardCopyDrawMetafile = true;
                 this.SetHardCopySize(HardCopySettings.HeightInches, HardCopySettings.WidthInches);

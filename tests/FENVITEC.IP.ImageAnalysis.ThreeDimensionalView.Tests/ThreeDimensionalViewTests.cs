@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
 using FENVITEC.IP.API;
@@ -100,6 +101,25 @@ namespace FENVITEC.IP.ImageAnalysis.ThreeDimensionalView.Tests
                     Assert.Equal(1002, interaction.TopDepth);
                     Assert.Equal(1004, interaction.BottomDepth);
                     Assert.Equal("Scanner", plot.LogPlotHeaderDescription);
+                }
+            }
+        }
+
+        [Fact]
+        public void MetafileHardCopyHoldsTheDrawnPlot()
+        {
+            using (var db = new ImageAnalysisWell())
+            {
+                AddTool(db.Well);
+                using (var editor = NewEditor(db.Well))
+                {
+                    var view = editor.ThreeDimensionalView;
+                    view.ThreeDimensionalViewSettings.HardCopySettings.HeightInches = 1.5;
+                    view.ThreeDimensionalViewSettings.HardCopySettings.WidthInches = 1.25;
+                    Metafile metafile = view.HardCopyAsMetafile;
+                    Assert.NotNull(metafile);
+                    // The hard copy's size, at the screen's 96 dots per inch under Xvfb.
+                    Assert.Equal(new Size(120, 144), metafile.Size);
                 }
             }
         }
