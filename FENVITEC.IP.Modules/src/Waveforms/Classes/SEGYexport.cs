@@ -56,7 +56,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes
 
         private int numTracesPerEnsemble;
 
-        private int byteOrder; //0 == BigEndian; 1==LittleEndian
+        private int byteOrder; //0 == the machine's order; 1 == reversed, big-endian on a little-endian machine
 
         public int ByteOrder { get => byteOrder; set => byteOrder = value; }
         private List<double> recieverDistance = new List<double>();
@@ -408,7 +408,7 @@ namespace FENVITEC.IP.Modules.Waveforms.Classes
             {
                 tran = new byte[ fp.Length * 4 ];
 
-                if( byteOrder == 1 ) // convert from big to little endian
+                if( byteOrder == 1 ) // convert from little to big endian
                 {
                   j = 0;
                   for( i = 0; i < fp.Length; i++ )
