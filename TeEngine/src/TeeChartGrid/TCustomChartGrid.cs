@@ -529,9 +529,10 @@ namespace TeeChartGrid
 		}
 		
 		/// <summary>
-		/// The 3D layout has one column per distinct Z value (the list at index 2) plus the
-		/// row-number column. It has one row per distinct non-mandatory (X) value plus two header
-		/// rows. Duplicates are counted once. Example: Z values 1,1,2 give 3 columns.
+		/// The 3D layout has one column per distinct non-mandatory (X) value plus the row-number
+		/// column. It has one row per distinct Z value (the list at index 2) plus two header rows,
+		/// as FindXYZIndex and the headers map them. Duplicates are counted once. Example: X values
+		/// 1,1,2 give 3 columns.
 		/// </summary>
 		internal void RecalcDimensions3DGrid()
 		{
@@ -543,7 +544,7 @@ namespace TeeChartGrid
 			{
 				for (int tcounter = 0; tcounter < tmpSeries.XValues.Count; tcounter++)
 				{
-					tmpValue = tmpSeries.ValuesList[2].Value[tcounter];
+					tmpValue = tmpSeries.NotMandatoryValueList.Value[tcounter];
 					if (!ValueExists(tmpValues, tmpValue))
 						tmpValues = AddValue(tmpValues, tmpValue);
 				};
@@ -554,7 +555,7 @@ namespace TeeChartGrid
 				
 				for (int tcounter = 0; tcounter < tmpSeries.XValues.Count; tcounter++)
 				{
-					tmpValue = tmpSeries.NotMandatoryValueList.Value[tcounter];
+					tmpValue = tmpSeries.ValuesList[2].Value[tcounter];
 					if (!ValueExists(tmpValues, tmpValue))
 						tmpValues = AddValue(tmpValues, tmpValue);
 				};
