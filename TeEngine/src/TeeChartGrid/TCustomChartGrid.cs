@@ -1063,7 +1063,8 @@ namespace TeeChartGrid
 		
 		/// <summary>
 		/// Writes the edited text back into the series. Missing points are padded with null points
-		/// up to the edited row. A blank cell marks the point as null by giving it clNone as its
+		/// up to the edited row; in 3D mode a typed value adds a point at the cell instead.
+		/// A blank cell marks the point as null by giving it clNone as its
 		/// colour, but only once the editor is closed, so clearing the box while typing does not
 		/// null the point early. Text that fails to parse raises EConvertError, which is swallowed,
 		/// so the series value stays unchanged. OnSetCell is then skipped.
@@ -1100,6 +1101,13 @@ namespace TeeChartGrid
 							if (Grid3DMode)
 							{
 								Index = FindXYZIndex(Series, ARow, ACol);
+								// A value typed into a cell with no point gets a null point at the
+								// cell's X and Z, as the 2D branch below pads rows past the end.
+								if (Index == -1 && SysUtils.Trim(Value) != "")
+								{
+									Index = Series.AddNullXY(ACol, 0d, "");
+									Series.GetYValueList("Z").Value[Index] = ARow + 1;
+								};
 								tlist = Series.MandatoryValueList;
 							}
 							else
@@ -1112,7 +1120,7 @@ namespace TeeChartGrid
 							
 							if (SysUtils.Trim(Value) == "")
 							{
-								if (!EditorMode)
+								if (!EditorMode && Index != -1)
 								{
 									Series.set_ValueColor(Index, Graphics.clNone);
 									Invalidate();
