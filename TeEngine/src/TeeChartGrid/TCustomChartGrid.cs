@@ -1230,8 +1230,8 @@ namespace TeeChartGrid
         
         /// <summary>
         /// Opens the colour dialog for the point under the current row. If no series covers the
-        /// cell and series may be added, a bar series is created and padded with null points up to
-        /// the row, then coloured.
+        /// cell and series may be added to a shown chart, a bar series is created and padded with
+        /// null points up to the row, then coloured.
         /// </summary>
         public void ChangeColor()
         {
@@ -1246,7 +1246,7 @@ namespace TeeChartGrid
                 if (TeCanvas.Units.TeCanvas.EditColorDialog(this, ref AColor))
                     ChangeColor(Series, AColor);
             }
-            else if (AllowInsertSeries)
+            else if (AllowInsertSeries && FChart != null)
             {
                 if (TeCanvas.Units.TeCanvas.EditColorDialog(this, ref AColor))
                 {
