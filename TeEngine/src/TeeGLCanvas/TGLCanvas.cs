@@ -2152,7 +2152,8 @@ TeeArrowRotated_Right
     private static void PieSide([In] TGLCanvas Self, [In] ref PieStepState a, [In] double AAngle)
     {
       TPoint P;
-      Borland.Vcl.Units.Math.SinCos(AAngle,ref a.tmpSin, ref a.tmpCos);
+      // The same quarter turn as PiePoint, so the side meets the curved side at AAngle.
+      Borland.Vcl.Units.Math.SinCos(1.5707963267948966 + AAngle,ref a.tmpSin, ref a.tmpCos);
       int tmpX = (int)Math.Round(a.tmpXRadius * a.tmpSin);
       int tmpY = (int)Math.Round(a.tmpYRadius * a.tmpCos);
 {
@@ -2160,8 +2161,14 @@ TeeArrowRotated_Right
         P.Y = 0;
         TPoint P2;
         P2.X = tmpX;
-        P2.Y = tmpY;
+        P2.Y = -tmpY;
+        // Plane3D draws point (X, Y) at depth Z as (X, -Y, -Z), but the pie helpers put the depth
+        // on Y. With Y negated and a -90 degree turn about X, it lands at (X, -Z, -Y), the layout
+        // of the curved side and covers.
+        OpenGL2.Units.OpenGL2.glPushMatrix();
+        OpenGL2.Units.OpenGL2.glRotatef(-90f,1,0,0);
         Self.Plane3D(P,P2,a.Z0,a.Z1);
+        OpenGL2.Units.OpenGL2.glPopMatrix();
       }
     }
 
