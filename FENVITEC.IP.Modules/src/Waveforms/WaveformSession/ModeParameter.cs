@@ -470,12 +470,12 @@ namespace FENVITEC.IP.Modules.Waveforms.WaveformSession
             return doc;
         }
         /// <summary>
-        /// The method returns true only when input1 is non-null and differs from input2. A null
-        /// input1 always counts as unchanged.
+        /// The method returns true when input1 differs from input2. Two nulls count as unchanged,
+        /// and a null input1 with a non-null input2 counts as changed.
         /// </summary>
         private bool ParameterDiff(object input1, object input2)
         {
-            return (input1 != null) && (!input1.Equals(input2));
+            return !Equals(input1, input2);
         }
 
         /// <summary>
@@ -669,8 +669,8 @@ namespace FENVITEC.IP.Modules.Waveforms.WaveformSession
             if (ParameterDiff(originalMode.Npts, editedMode.Npts)) { this.Npts = editedMode.Npts; }
             if (ParameterDiff(originalMode.SaveFilteredWave, editedMode.SaveFilteredWave)) { this.SaveFilteredWave = editedMode.SaveFilteredWave; }
             if (ParameterDiff(originalMode.FrequencyVDL, editedMode.FrequencyVDL)) { this.FrequencyVDL = editedMode.FrequencyVDL; }
-            // This is the only reference-type value compared. If the original method is null,
-            // ParameterDiff returns false, so an edit made from a null start is not applied.
+            // This is the only reference-type value compared. An edit made from a null start is
+            // applied too.
             if (ParameterDiff(originalMode.FrequencyVDLMethod, editedMode.FrequencyVDLMethod)) { this.FrequencyVDLMethod = editedMode.FrequencyVDLMethod; }
             if (ParameterDiff(originalMode.FrequencySemblanceVDL, editedMode.FrequencySemblanceVDL)) { this.FrequencySemblanceVDL = editedMode.FrequencySemblanceVDL; }
             if (ParameterDiff(originalMode.MinSlow, editedMode.MinSlow)) { this.MinSlow = editedMode.MinSlow; }
