@@ -4,11 +4,13 @@ using System.IO;
 using System.Linq;
 using FENVITEC.IP.API;
 using FENVITEC.IP.API.Services;
+using FENVITEC.IP.Core.Interpretation;
 using FENVITEC.IP.Events;
 using FENVITEC.IP.Geomechanics.Service;
 using FENVITEC.IP.Services;
 using FENVITEC.IP.Services.Geomechanics;
 using FENVITEC.IP.Services.Interfaces.Geomechanics;
+using FENVITEC.IP.Services.Interfaces.ViewManager;
 using FENVITEC.IP.Services.WellboreStability;
 using PRIRORA.Common.Geomechanics.Data;
 using PRIRORA.Common.WellboreStability.Data.Enums;
@@ -94,6 +96,35 @@ public class GeomechanicsServicesTests : IDisposable
         public void DeleteAllZones() { zones.DeleteAllZones(); }
     }
 
+    /// <summary>A geomechanics interpretation whose shear and tensile failure output curves are SF and TF.</summary>
+    public class MonteCarloParameterSet : Interp
+    {
+        public MonteCarloParameterSet(IWell well) : base(well.IndexNumber, 1, ZoneSet.Zones, "Geomechanics", DateTime.Now, null)
+        {
+            AddZone(9000, 9050, "Z1");
+            set_OutCrvName((int)z_crv_types.crv_pvar_BoreHoleShearFailureMudWeight_psi, "MAIN:SF");
+            set_OutCrvName((int)z_crv_types.crv_pvar_TensileFailureCollapsePressure_psi, "MAIN:TF");
+        }
+
+        protected override bool CalculateInternal(IZone zone) { return true; }
+
+        public GeomechanicsData InitialiseAndCalculateAtDepth(Enum section, int zoneIndex, int depthIndex) { return new GeomechanicsData(); }
+    }
+
+    /// <summary>No Monte Carlo screen: its curves keep the default set name MC and suffix _mc.</summary>
+    private class NoMonteCarloScreen : IViewManager
+    {
+        public object StartForm(string formTypeName, string entryMethod, params object[] args) { return null; }
+        public object StartForm(string formTypeName, string entryMethod) { return null; }
+        public object ShowForm(string formTypeName) { return null; }
+        public object ShowForm(string formTypeName, object owner) { return null; }
+        public object ShowDialog(string formTypeName) { return null; }
+        public object ShowDialog(string formTypeName, object owner) { return null; }
+        public object ShowSingleInstance(string formTypeName) { return null; }
+        public object ShowSingleInstance(string formTypeName, object owner) { return null; }
+        public object CreateForm(string typeName, params object[] args) { return null; }
+    }
+
     [Fact]
     public void ThePackageRegistersTheGeomechanicsServices()
     {
@@ -138,6 +169,20 @@ public class GeomechanicsServicesTests : IDisposable
         var deviation = service.GetOutputData(parameterSet, 9030, DiscreteDepthResultType.DeviationSensitivity).DeviationSensitivityResult;
         Assert.Equal(5500 / 10000.0 / 0.0519480519, deviation.MudweightsPpgAtWellAzimuth[0], 2);
         Assert.Equal(19, deviation.HFGPpgAtWellAzimuth.Count);
+    }
+
+    [Fact]
+    public void ProbabilisticWellboreStabilityTakesEachCurveFromItsOwnMonteCarloCurve()
+    {
+        ServiceContainer.Instance.AddService<IViewManager>(new NoMonteCarloScreen());
+        var monteCarlo = well.NewCurveSet("MC", 9000, 9100, 10);
+        monteCarlo.NewArrayCurve("SF_mc", 2, 1, false, CurveDataType.Single).SetXValues(2, 1, new double[] { 10, 12 });
+        monteCarlo.NewArrayCurve("TF_mc", 2, 1, false, CurveDataType.Single).SetXValues(2, 1, new double[] { 20, 22 });
+        var result = ServiceContainer.Instance.GetService<IDiscreteDepthAnalysisStore>().GetDiscreteDepthResult(new MonteCarloParameterSet(well), 9020,
+            DiscreteDepthResultType.ProbabilisticWellboreStability).ProbabilisticWellboreStabilityResult;
+        // The second point of a cumulative curve is the lowest realisation.
+        Assert.Equal(10, result.ShearFailurePsi[1].X);
+        Assert.Equal(20, result.PorePressurePsi[1].X);
     }
 
     [Fact]

@@ -480,8 +480,8 @@ namespace FENVITEC.IP.Geomechanics.Service
 
                 double depthValue = ParameterSet.Well.DepthCurve.Value(DepthIndex);
 
-                results.PorePressurePsi = GetCumulativeValuesForMCCurveAtDepth(shearFailureCurve, depthValue, false);
-                results.ShearFailurePsi = GetCumulativeValuesForMCCurveAtDepth(tensileFailureCurve, depthValue, false);
+                results.PorePressurePsi = GetCumulativeValuesForMCCurveAtDepth(tensileFailureCurve, depthValue, false);
+                results.ShearFailurePsi = GetCumulativeValuesForMCCurveAtDepth(shearFailureCurve, depthValue, false);
                 results.MudWeightForBreakoutPsi = GetCumulativeValuesForMCCurveAtDepth(mudweightCurve, depthValue, false);
 
                 results.SHMinPsi = GetCumulativeValuesForMCCurveAtDepth(shminCurve, depthValue, true);
