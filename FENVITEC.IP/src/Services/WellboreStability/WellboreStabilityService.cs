@@ -643,7 +643,8 @@ namespace FENVITEC.IP.Services.WellboreStability
         // type wins.
         foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
         {
-          foundType = assembly.GetType(typeName, false, true);
+          // An assembly holds the type under its name alone, without the assembly part.
+          foundType = assembly.GetType(typeName.Split(',')[0].Trim(), false, true);
           if (foundType != null)
             break;
         }
