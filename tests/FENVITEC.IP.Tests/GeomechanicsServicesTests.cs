@@ -214,4 +214,20 @@ public class GeomechanicsServicesTests : IDisposable
         // Above: between 10 (index 1) and 14 (index 4); below: no good value, so the last one is held.
         Assert.Equal(new[] { -999, 10, 11.333, 12.667, 14, 16, 16, 16, 16, -999, -999 }, Enumerable.Range(0, values.Length).Select(i => Math.Round(curve.Value(i), 3)));
     }
+
+    [Fact]
+    public void CurveEndsInAHorizontalSectionTakeTheValueAbove()
+    {
+        var curveSet = well.DefaultCurveSet;
+        var curve = curveSet.NewCurve("SHMIN");
+        var tvd = curveSet.NewCurve("TVD");
+        double[] values = { -999, 10, -999, -999, 14, 16 };
+        for (int i = 0; i < values.Length; i++)
+        {
+            curve.SetValue(values[i], i);
+            tvd.SetValue(1000, i);
+        }
+        ServiceContainer.Instance.GetService<IGeomechanicsExtrapolationService>().FillToTopAndBottomIndexes(curve, tvd, 2, 5);
+        Assert.Equal(new double[] { 10, 10 }, new[] { curve.Value(2), curve.Value(3) });
+    }
 }

@@ -129,8 +129,9 @@ namespace FENVITEC.IP.Services.Geomechanics
             double tvdBelow = getTvdForIndex(curve, tvdCurve, indexBelow);
 
             // Linear in TVD between the two anchors. Example: values 10 and 20 at TVD 1000 and
-            // 1010 give slope 1, so TVD 1004 gets 14. Equal anchor TVDs divide by zero.
-            double slope = (valueBelow - valueAbove) / (tvdBelow - tvdAbove);
+            // 1010 give slope 1, so TVD 1004 gets 14. Equal anchor TVDs give no slope, so rows at
+            // that TVD take the value above.
+            double slope = tvdBelow == tvdAbove ? 0 : (valueBelow - valueAbove) / (tvdBelow - tvdAbove);
             for (int i = topIndex; i <= bottomIndex; i++)
             {
                 double tvd = getTvdForIndex(curve, tvdCurve, i); 
