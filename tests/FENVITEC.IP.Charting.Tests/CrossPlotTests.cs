@@ -101,5 +101,33 @@ namespace FENVITEC.IP.Charting.Tests
                 Assert.True(plot.TotPts > 0);
             }
         }
+
+        [Fact]
+        public void ZAxisColourClassSavedUnderACommaCultureLoadsItsBoundariesUnderAPointCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                var text = new System.IO.StringWriter();
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                using (var writer = new System.Xml.XmlTextWriter(text))
+                    new CrossPlotZaxisColor(new CrossPlotZaxisColorsBase()) { MinVal = 1.5f, MaxVal = 2.25f, Label = "A" }.Serialize(writer);
+
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                var read = new CrossPlotZaxisColor(new CrossPlotZaxisColorsBase());
+                using (var reader = new System.Xml.XmlTextReader(new System.IO.StringReader(text.ToString())))
+                {
+                    reader.MoveToContent();
+                    read.Deserialize(reader);
+                }
+
+                Assert.Equal(1.5f, read.MinVal);
+                Assert.Equal(2.25f, read.MaxVal);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Xml;
 using Borland.Vcl;
 using FENVITEC.IP.Utils.DelphiCompatibility;
@@ -818,9 +819,9 @@ namespace FENVITEC.IP.Charting.CrossPlot
         {
             writer.WriteStartElement("ZaxesColor");
 
-            // Written with the current culture's decimal separator, four decimals.
-            writer.WriteElementString("MinValue", MinVal.ToString("0.0000"));
-            writer.WriteElementString("MaxValue", MaxVal.ToString("0.0000"));
+            // Written with a point as decimal separator, four decimals, whatever the culture.
+            writer.WriteElementString("MinValue", MinVal.ToString("0.0000", CultureInfo.InvariantCulture));
+            writer.WriteElementString("MaxValue", MaxVal.ToString("0.0000", CultureInfo.InvariantCulture));
             writer.WriteElementString("Color", FENVITEC.Utils.Units.Misc.TColToCol(Color));
             writer.WriteElementString("Label", Label);
 
@@ -844,12 +845,13 @@ namespace FENVITEC.IP.Charting.CrossPlot
                     }
                     if (reader.Name == "MinValue")
                     {
-                        // Text that fails to parse gives 0, which also widens the parent range.
-                        float buf; float.TryParse(reader.ReadElementString(), out buf); MinVal = buf;
+                        // Text that fails to parse gives 0, which also widens the parent range. A comma
+                        // is read as the decimal separator, as files written under a comma culture hold.
+                        float buf; float.TryParse(reader.ReadElementString().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out buf); MinVal = buf;
                     }
                     if (reader.Name == "MaxValue")
                     {
-                        float buf; float.TryParse(reader.ReadElementString(), out buf); MaxVal = buf;
+                        float buf; float.TryParse(reader.ReadElementString().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out buf); MaxVal = buf;
                     }
                     if (reader.Name == "Color")
                     {
