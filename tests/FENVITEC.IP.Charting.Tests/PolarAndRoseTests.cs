@@ -107,5 +107,29 @@ namespace FENVITEC.IP.Charting.Tests
                 }
             }
         }
+
+        private class Selection : DataSelection.DataSelection { }
+
+        [Fact]
+        public void DataSelectionWrittenUnderACommaCultureReadsItsVerticesUnderAPointCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                var selection = new Selection();
+                using (var reader = System.Xml.XmlReader.Create(new System.IO.StringReader(
+                    "<DataSelection><Areas><Area><Id>" + System.Guid.NewGuid() + "</Id><Name>A</Name><Polygons><Polygon><LineColor>-65536</LineColor>" +
+                    "<Vertices><Vertex><X>1,5</X><Y>-2,25</Y></Vertex></Vertices></Polygon></Polygons></Area></Areas></DataSelection>")))
+                    selection.ReadXml(reader);
+
+                Assert.Equal(new PointF(1.5f, -2.25f), selection.Polygons.Single().Vertices.Single());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
     }
 }

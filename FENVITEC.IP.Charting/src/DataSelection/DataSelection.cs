@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Schema;
@@ -209,9 +210,10 @@ namespace FENVITEC.IP.Charting.DataSelection
 			public void ReadXml(XmlReader reader)
 			{
 				reader.ReadStartElement("Vertex");
-				// Expecting to be positioned on the start of a child element.
-				float x = float.Parse(reader.ReadElementString("X"));
-				float y = float.Parse(reader.ReadElementString("Y"));
+				// Expecting to be positioned on the start of a child element. A comma is read as the
+				// decimal separator, as files written under a comma culture hold.
+				float x = float.Parse(reader.ReadElementString("X").Replace(',', '.'), CultureInfo.InvariantCulture);
+				float y = float.Parse(reader.ReadElementString("Y").Replace(',', '.'), CultureInfo.InvariantCulture);
 				// Writes the field directly rather than through Value, so no coordinate conversion
 				// happens while reading. The pixel value is computed later on first access, once
 				// the polygon's coordinate system is set.
@@ -227,8 +229,8 @@ namespace FENVITEC.IP.Charting.DataSelection
 			public void WriteXml(XmlWriter writer)
 			{
 				writer.WriteStartElement("Vertex");		// <Vertex>
-				writer.WriteElementString("X", value.X.ToString());
-				writer.WriteElementString("Y", value.Y.ToString());
+				writer.WriteElementString("X", value.X.ToString(CultureInfo.InvariantCulture));
+				writer.WriteElementString("Y", value.Y.ToString(CultureInfo.InvariantCulture));
 				writer.WriteEndElement();				// </Vertex>
 			}
 
