@@ -403,15 +403,17 @@ namespace FENVITEC.IP.Charting
                 rect.Width = pointWidth * 2;
             }
 
+            // The hollow styles share their solid counterparts' branch below and, as on the
+            // Graphics surface, always draw OutlineOnly, so the brush is never used for them.
+            if (style == PointDrawingStyle.Circle_hollow || style == PointDrawingStyle.Diamond_hollow || style == PointDrawingStyle.Triangle_hollow)
+                order = PointDrawingOrder.OutlineOnly;
+
             switch (style)
             {
                 case PointDrawingStyle.None:
                     break;
                 case PointDrawingStyle.Circle:
                 case PointDrawingStyle.Propeller:
-                // On this surface the hollow styles share their solid counterparts' branch and
-                // receive the caller's order unchanged. Whether they are hollow depends on that
-                // order.
                 case PointDrawingStyle.Circle_hollow:
                     DrawCircle(canvas, pen, brush, rect, order);
                     break;

@@ -131,5 +131,16 @@ namespace FENVITEC.IP.Charting.Tests
             }
         }
 
+        [Fact]
+        public void HollowCircleDrawnOnTheCanvasLeavesItsInsideUnfilled()
+        {
+            using (var picture = new Bitmap(30, 30))
+            using (var canvas = new FENVITEC.IP.Kernel.GDITCanvas.TCanvas(picture))
+            {
+                PointDrawing.DrawPoint(canvas, PointDrawingStyle.Circle_hollow, Pens.Black, Brushes.Red, new PointF(15, 15), 20);
+
+                Assert.NotEqual(Color.Red.ToArgb(), picture.GetPixel(15, 15).ToArgb());
+            }
+        }
     }
 }
