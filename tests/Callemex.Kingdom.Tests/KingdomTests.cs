@@ -171,6 +171,33 @@ namespace CallemexKingdom.Tests
         }
 
         [Fact]
+        public void SavingAnEditedBoreholeKeepsItsWellsActiveBorehole()
+        {
+            // The well North has the boreholes 7 and 9, with 9 active; renaming 7 leaves 9 active.
+            using (var project = OpenSQLiteProject())
+            {
+                using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(_folder, "kingdom.db")))
+                {
+                    connection.Open();
+                    var command = connection.CreateCommand();
+                    command.CommandText = "INSERT INTO T_Borehole (Id, WellId, Name) VALUES (9, 5, 'B-9');";
+                    command.ExecuteNonQuery();
+                }
+                var kingdom = (Kingdom)project.GetKingdom();
+                var well = kingdom.Get<Well>(w => w.Id == 5).Single();
+                var borehole = kingdom.Get<Borehole>(b => b.Id == 7).Single();
+                kingdom.AddObject(well);
+                kingdom.AddObject(borehole);
+                well.ActiveBoreholeId = 9;
+                borehole.Name = "B-7 renamed";
+
+                kingdom.PreProcess();
+
+                Assert.Equal(9, well.ActiveBoreholeId);
+            }
+        }
+
+        [Fact]
         public void TheWellListHoldsTheWellsWithBoreholes()
         {
             using (var project = OpenSQLiteProject())

@@ -635,9 +635,9 @@ namespace Callemex.Bulk {
          var deletedBoreholes = context.SdkContext.GetObjectStateEntries<Borehole>(ObjectState.Deleted).ToList();
          if (deletedBoreholes.Any())
             PreProcessActiveBoreholeWhenDeleteBoreholes(context, deletedBoreholes);
-         // Modified boreholes count as added here, so any saved borehole becomes its well's active
-         // one.
-         var addedBoreholes = context.SdkContext.GetObjectStateEntries<Borehole>(ObjectState.Added | ObjectState.Modified).ToList();
+         // Only added boreholes become their well's active one; saving an edit to an existing
+         // borehole leaves the well's active borehole as it is.
+         var addedBoreholes = context.SdkContext.GetObjectStateEntries<Borehole>(ObjectState.Added).ToList();
          if (!addedBoreholes.Any())
             return;
          PreProcessActiveBoreholeWhenAddBorehole(context, addedBoreholes);
