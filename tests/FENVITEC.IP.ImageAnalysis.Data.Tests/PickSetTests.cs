@@ -85,5 +85,16 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Tests
                 Assert.Equal(new[] { root, upper, lower }, levels.Select(level => level.Single()));
             }
         }
+
+        [Fact]
+        public void ANewDefaultNameForOneSubtypeOfASurfaceKeepsItForTheEntrysOtherSubtypes()
+        {
+            var defaults = new Utils.DefaultDataTypeList();
+            defaults.Init();
+
+            defaults.SetDefaultDataType(PickToolType.Surface, PickToolSubType.Point, DT.BedBoundary, "Boundary");
+
+            Assert.Equal("Boundary", defaults.DefaultTypeName(PickToolType.Surface, PickToolSubType.Simple));
+        }
     }
 }

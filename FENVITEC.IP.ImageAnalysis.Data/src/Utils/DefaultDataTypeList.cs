@@ -273,8 +273,8 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Utils
             foreach (DefaultDataType defaultType in this.defaultDataTypes)
             {
                 // An entry is only updated in place when its name also matches. Otherwise the
-                // first entry with a shared bit is replaced, even if its subtype has more flags
-                // than were asked for.
+                // first entry with a shared bit is replaced by one with the same subtype flags,
+                // even if it has more flags than were asked for.
                 if ((defaultType.PickType == curPick) && ((defaultType.PickSubType & curPickSub) > 0)
                      && (defaultType.TypeName == typeName))
                 {
@@ -298,8 +298,8 @@ namespace FENVITEC.IP.ImageAnalysis.Data.Utils
                 if (defaultTypeToRemove != null)
                 {
                     // The removed entry may have covered several subtypes, for example
-                    // Simple|Point. The new entry has only curPickSub, so the other subtypes lose
-                    // this default.
+                    // Simple|Point. The new entry keeps them all, so no subtype loses its default.
+                    curPickSub = defaultTypeToRemove.PickSubType;
                     this.defaultDataTypes.Remove(defaultTypeToRemove);
                 }
                 // add new default type
