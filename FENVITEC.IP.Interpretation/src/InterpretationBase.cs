@@ -3042,8 +3042,8 @@ namespace FENVITEC.IP.Interpretation
                                 break;
                             case ParameterType.VariesWithDepth:
                                 // A depth-varying parameter copies its curve name through the
-                                // string setter, which stores it with the String type.
-                                SetParameter(zoneIndex, parameterType, parameter.CurveNameValue);
+                                // string setter and then takes back the Curve type.
+                                ((InterpParameter)SetParameter(zoneIndex, parameterType, parameter.CurveNameValue)).PType = "Curve";
                                 break;
                             case ParameterType.Real:
                                 SetParameter(zoneIndex, parameterType, parameter.NumericValue);

@@ -8,11 +8,17 @@ using FENVITEC.IP.Interpretation;
 using FENVITEC.IP.Interpretation.Attributes;
 using Xunit;
 
+[Flags]
+public enum ScaleSection
+{
+    Factors = 1
+}
+
 public enum ScaleParameter
 {
-    [ParameterTypeDetails("Scale", "Scale factor", 2.0f)]
+    [ParameterTypeDetails("Scale", "Scale factor", 2.0f, Sections = ScaleSection.Factors)]
     Scale = 1,
-    [ParameterTypeDetails("Shift", "Shift", 0f)]
+    [ParameterTypeDetails("Shift", "Shift", 0f, Sections = ScaleSection.Factors)]
     Shift = 2
 }
 
@@ -143,6 +149,20 @@ public class InterpretationTests : IDisposable
         Assert.Equal(new float[] { 0, 5 }, copy.Zones.Select(z => z.FindParameter((int)ScaleParameter.Shift).NumericValue));
         Assert.Equal("MAIN:GR SCALED", copy.get_OutCrvName((int)ScaleOutput.Scaled));
         Assert.Equal("GR", copy.get_InCrvName((int)ScaleInput.GammaRay));
+    }
+
+    [Fact]
+    public void CopyingASectionKeepsAParameterThatVariesWithDepthOnItsCurve()
+    {
+        var source = NewTwoZoneSet();
+        var shift = (InterpParameter)source.Zones.First().FindParameter((int)ScaleParameter.Shift);
+        shift.PType = "Curve";
+        shift.Text = "GR";
+        var copy = NewTwoZoneSet();
+
+        copy.CopyParamSet(source, new InterpSettings { SubSection = ScaleSection.Factors }, false);
+
+        Assert.Equal("GR", copy.Zones.First().FindParameter((int)ScaleParameter.Shift).CurveNameValue);
     }
 
     [Fact]
