@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using FENVITEC.IP.API;
@@ -122,6 +123,18 @@ namespace FENVITEC.IP.FormationTesting.Tests
             Assert.Throws<InvalidOperationException>(() => list.Filter = "Size = '1'");
             Assert.True(list.RaiseListChangedEvents);
             Assert.Equal(new[] { "abc", "de", "fgh" }, list);
+        }
+
+        [Fact]
+        public void FilteringAListBuiltFromTheCallersItemsLeavesTheCallersListWhole()
+        {
+            var items = new List<string> { "abc", "de", "fgh" };
+            var list = new FilteredBindingList<string>(items);
+
+            list.Filter = "Length = '3'";
+
+            Assert.Equal(new[] { "abc", "fgh" }, list);
+            Assert.Equal(new[] { "abc", "de", "fgh" }, items);
         }
 
         [Fact]

@@ -23,9 +23,9 @@ namespace FENVITEC.IP.FormationTesting.Helpers
         }
 
         public FilteredBindingList(List<T> items)
-            : base(items)
+            : base(items.ToList())
         {
-            this._originalList = items.ToList();
+            this._originalList = items;
         }
 
         #region Searching
