@@ -369,7 +369,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
             {
                 result = "< DLIS information >\r\n";
                 result += String.Format("Created           : {0}\r\n", DateTime.Now.ToString("dd MMMM yyyy HH:mm"));
-                result += String.Format("This Log file     : {0}\r\n", fileName.Trim());
+                result += String.Format("This Log file     : {0}\r\n", (fileName ?? "").Trim());
                 result += "\r\n";
                 result += String.Format("Input file        : {0}\r\n", Path.GetFileName(this.fileName));
                 result += String.Format("File size         : {0:F2} KB\r\n", new FileInfo(this.fileName).Length / 1024.0);

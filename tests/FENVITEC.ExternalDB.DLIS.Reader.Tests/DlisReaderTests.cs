@@ -128,6 +128,14 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.Tests
         }
 
         [Fact]
+        public void SummaryReport_WithoutDestinationReturnsTheReport()
+        {
+            string path = SampleFile.Build().Save(SampleFile.NewFolder(), "well.dlis");
+            using (DlisFile dlis = SampleFile.Parse(path))
+                Assert.Contains("Well Name    : WELL A", ((IFileParser)dlis).SummaryReport(null));
+        }
+
+        [Fact]
         public void Browser_ShowsTheLogicalFileInTreeAndGrid()
         {
             string path = SampleFile.Build().Save(SampleFile.NewFolder(), "well.dlis");
