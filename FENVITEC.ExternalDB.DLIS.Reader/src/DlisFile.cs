@@ -424,7 +424,9 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
                             result += "NAME          LONG NAME                UNITS    Rep   PROPERTIES\r\n";
                             result += "----          ---------                -----    Code  ----------\r\n";
 
-                            result += String.Format("{0} {1} {2} {3} {4}\r\n", padFit(frame.IndexChannel.Name, 13), padFit(frame.IndexChannel.LongName, 24), padFit(frame.IndexChannel.Units, 8), padFit(frame.IndexChannel.RepresentationCode.ToString(), 5), padFit(frame.IndexChannel.PropertiesAsString, 8));
+                            // A frame numbered by frame has no index channel, so no index line is written.
+                            if (frame.IndexChannel != null)
+                                result += String.Format("{0} {1} {2} {3} {4}\r\n", padFit(frame.IndexChannel.Name, 13), padFit(frame.IndexChannel.LongName, 24), padFit(frame.IndexChannel.Units, 8), padFit(frame.IndexChannel.RepresentationCode.ToString(), 5), padFit(frame.IndexChannel.PropertiesAsString, 8));
 
                             foreach (Channel channel in frame.Channels)
                             {

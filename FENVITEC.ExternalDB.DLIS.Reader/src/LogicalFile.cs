@@ -484,7 +484,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
                 // Time-indexed frames store seconds counted from 1900-01-01. These are converted
                 // to OLE Automation dates so they can be compared as doubles. For example, 86400 s
                 // gives 1900-01-02, which is OADate 3.0.
-                if (frame.IndexChannel.RepresentationCode == RepresentationCode.DTIME)
+                if (frame.IndexChannel != null && frame.IndexChannel.RepresentationCode == RepresentationCode.DTIME)
                 {
                     DateTime dt = new DateTime(1900, 1, 1);
                     DateTime res = dt.AddSeconds(min);

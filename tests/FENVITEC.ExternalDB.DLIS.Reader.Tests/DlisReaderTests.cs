@@ -136,6 +136,22 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.Tests
         }
 
         [Fact]
+        public void GenerateLog_ListsAFrameNumberedByFrame()
+        {
+            DlisWriter w = new DlisWriter();
+            w.Explicit(0, new DlisWriter.Set("FILE-HEADER").Attribute("ID", DlisWriter.ASCII).Object("1", "FRAMES"));
+            w.Explicit(1, new DlisWriter.Set("ORIGIN").Attribute("WELL-NAME", DlisWriter.ASCII).Object("O", "WELL B"));
+            w.Explicit(3, new DlisWriter.Set("CHANNEL").Attribute("REPRESENTATION-CODE", DlisWriter.USHORT).Object("SP", DlisWriter.FSINGL));
+            w.Explicit(4, new DlisWriter.Set("FRAME").Attribute("CHANNELS", DlisWriter.OBNAME).Object("F1", new[] { "SP" }));
+            w.FrameData("F1", 1, DlisWriter.FSINGL, 5f);
+            using (DlisFile dlis = SampleFile.Parse(w.Save(SampleFile.NewFolder(), "frames.dlis")))
+            {
+                Assert.Contains("(FRAME NUMBER)", dlis.GenerateLog(null, null, false));
+                Assert.Contains("  SP", ((IFileParser)dlis).SummaryReport(null, true));
+            }
+        }
+
+        [Fact]
         public void Browser_ShowsTheLogicalFileInTreeAndGrid()
         {
             string path = SampleFile.Build().Save(SampleFile.NewFolder(), "well.dlis");
