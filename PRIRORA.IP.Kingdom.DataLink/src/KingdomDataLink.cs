@@ -545,13 +545,19 @@ namespace PRIRORA.IP.Kingdom.DataLink
                         return;
                     }
 
-                    var topDepth = logHeadersByBoreholeId[borehole.Id].Where(l => l.StartDepth.HasValue).Min(l => l.StartDepth.Value);
+                    var topDepth = logHeadersByBoreholeId[borehole.Id].Where(l => l.StartDepth.HasValue).Min(l => l.StartDepth);
                     // The top uses any header with a start depth, but the bottom needs start,
                     // count and rate. Example: start 1000 with 201 values at 0.5 gives a bottom of
                     // 1100.
                     var bottomDepth = logHeadersByBoreholeId[borehole.Id].Where(l => l.StartDepth.HasValue && l.ValuesCount.HasValue && l.DepthSampleRate.HasValue)
-                        .Max(l => l.StartDepth.Value + ((l.ValuesCount.Value - 1) * l.DepthSampleRate.Value));
-                    match.IpWell.NewDepthCurve(ProjectUnits, DefaultDepthStep, topDepth, bottomDepth);
+                        .Max(l => (double?)(l.StartDepth.Value + ((l.ValuesCount.Value - 1) * l.DepthSampleRate.Value)));
+                    // Headers that give no top or no bottom leave the well without a depth curve too.
+                    if (topDepth == null || bottomDepth == null)
+                    {
+                        return;
+                    }
+
+                    match.IpWell.NewDepthCurve(ProjectUnits, DefaultDepthStep, topDepth.Value, bottomDepth.Value);
                 }
             });
         }

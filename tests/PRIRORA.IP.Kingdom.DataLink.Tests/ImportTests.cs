@@ -129,6 +129,19 @@ namespace PRIRORA.IP.Kingdom.DataLink.Tests
         }
 
         [Fact]
+        public void NewWellWhoseLogHeadersHaveNoSampleRateGetsNoDepthCurve()
+        {
+            var well = ImportWell();
+            var headers = new Dictionary<int, IList<LogHeader>> { { well.KingdomBoreholeId, dataLink.GetCurveHeaders(well.KingdomBoreholeId).ToList() } };
+            headers[well.KingdomBoreholeId].Single().DepthSampleRate = null;
+
+            // No header gives a bottom depth, so the well is left without a depth curve rather than the run failing.
+            dataLink.CreateDepthCurvesForIpWells(database, new[] { well }, headers, null);
+
+            Assert.Null(well.IpWell.DefaultCurveSet.DepthCurve);
+        }
+
+        [Fact]
         public void CurveSaveBatchingStartsWhenTwoUnitsDifferOnlyInCase()
         {
             using (var kingdom = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(folder, "kingdom.db")))
