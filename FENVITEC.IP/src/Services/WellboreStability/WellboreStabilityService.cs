@@ -625,8 +625,9 @@ namespace FENVITEC.IP.Services.WellboreStability
         // Lookup ignores case and does not throw, so a null result falls through to the assembly
         // scan.
         Type foundType = Type.GetType(typeName, false, true);
+        // An assembly holds the type under its name alone, without the assembly part.
         if (foundType == null)
-          foundType = FindTypeByName(typeName);
+          foundType = FindTypeByName(typeName.Split(',')[0].Trim());
         if (foundType != null)
           return foundType;
 
@@ -643,8 +644,7 @@ namespace FENVITEC.IP.Services.WellboreStability
         // type wins.
         foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
         {
-          // An assembly holds the type under its name alone, without the assembly part.
-          foundType = assembly.GetType(typeName.Split(',')[0].Trim(), false, true);
+          foundType = assembly.GetType(typeName, false, true);
           if (foundType != null)
             break;
         }
