@@ -19,7 +19,7 @@ namespace TeeHighLowLine
 	namespace Units
 	{
 		[Borland.Delphi.TUnitName("TeeHighLowLine")]
-		static class TeeHighLowLine
+		partial class TeeHighLowLine
 		{
 		}
 	}

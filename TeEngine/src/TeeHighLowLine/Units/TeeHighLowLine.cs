@@ -7,7 +7,7 @@ namespace TeeHighLowLine.Units
 	/// <summary>
 	/// Loading this class adds the high-low line series to the gallery and registers its editor.
 	/// </summary>
-	public sealed class TeeHighLowLine
+	public sealed partial class TeeHighLowLine
 	{
 		static TeeHighLowLine()
 		{
