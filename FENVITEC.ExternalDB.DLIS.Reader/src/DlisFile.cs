@@ -388,19 +388,19 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
                     result += "\r\n\r\n";
                     result += String.Format("< File Header  File: {0}  Sequence: {1} >\r\n", logicalFile.ID, logicalFile.SequenceNumber);
                     result += "\r\n";
-                    result += String.Format("Origin       : ({0}) {1}\r\n", originIndex, logicalFile.DefiningOrigin.Name);
+                    result += String.Format("Origin       : ({0}) {1}\r\n", originIndex, logicalFile.DefiningOrigin?.Name);
                     result += "\r\n";
-                    result += String.Format("File ID      : {0}\r\n", logicalFile.DefiningOrigin.FileID);
-                    result += String.Format("File Type    : {0}\r\n", logicalFile.DefiningOrigin.FileType);
-                    result += String.Format("File Set     : {0}\r\n", logicalFile.DefiningOrigin.FileSetName);
-                    result += String.Format("File Num     : {0}\r\n", logicalFile.DefiningOrigin.FileSetNumber.ToString());
-                    result += String.Format("Date         : {0}\r\n", logicalFile.DefiningOrigin.CreationTime.ToString());
+                    result += String.Format("File ID      : {0}\r\n", logicalFile.DefiningOrigin?.FileID);
+                    result += String.Format("File Type    : {0}\r\n", logicalFile.DefiningOrigin?.FileType);
+                    result += String.Format("File Set     : {0}\r\n", logicalFile.DefiningOrigin?.FileSetName);
+                    result += String.Format("File Num     : {0}\r\n", logicalFile.DefiningOrigin?.FileSetNumber.ToString());
+                    result += String.Format("Date         : {0}\r\n", logicalFile.DefiningOrigin?.CreationTime.ToString());
                     result += "\r\n";
-                    result += String.Format("Producer Name: {0}\r\n", logicalFile.DefiningOrigin.ProducerName);
-                    result += String.Format("Product/Ver  : {0} {1}\r\n", logicalFile.DefiningOrigin.Product, logicalFile.DefiningOrigin.Version);
-                    result += String.Format("Company Name : {0}\r\n", logicalFile.DefiningOrigin.Company);
-                    result += String.Format("Well Name    : {0}\r\n", logicalFile.DefiningOrigin.WellName);
-                    result += String.Format("Field Name   : {0}\r\n", logicalFile.DefiningOrigin.FieldName);
+                    result += String.Format("Producer Name: {0}\r\n", logicalFile.DefiningOrigin?.ProducerName);
+                    result += String.Format("Product/Ver  : {0} {1}\r\n", logicalFile.DefiningOrigin?.Product, logicalFile.DefiningOrigin?.Version);
+                    result += String.Format("Company Name : {0}\r\n", logicalFile.DefiningOrigin?.Company);
+                    result += String.Format("Well Name    : {0}\r\n", logicalFile.DefiningOrigin?.WellName);
+                    result += String.Format("Field Name   : {0}\r\n", logicalFile.DefiningOrigin?.FieldName);
 
 
                     result += "\r\n\r\n";
@@ -725,7 +725,8 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
                     if (logicalFile.DefiningOrigin != null)
                     {
                         // The origin number shown is the defining origin's position in the file's
-                        // Origins list. It is left empty when there is no defining origin.
+                        // Origins list. It is left empty when there is no defining origin, as are the
+                        // origin's fields below.
                         int originNr = logicalFile.Origins.IndexOf(logicalFile.DefiningOrigin);
                         origin = originNr.ToString();
                     }
@@ -738,16 +739,16 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
                         fileHeader = fileHeader.Replace("[FileID]", encodeHtml(logicalFile.ID));
                         fileHeader = fileHeader.Replace("[FileSequence]", encodeHtml(logicalFile.SequenceNumber));
                         fileHeader = fileHeader.Replace("[origin]", origin);
-                        fileHeader = fileHeader.Replace("[FileID]", encodeHtml(logicalFile.DefiningOrigin.FileID));
-                        fileHeader = fileHeader.Replace("[FileType]", encodeHtml(logicalFile.DefiningOrigin.FileType));
-                        fileHeader = fileHeader.Replace("[ProducerName]", encodeHtml(logicalFile.DefiningOrigin.ProducerName));
-                        fileHeader = fileHeader.Replace("[ProductVersion]", encodeHtml(logicalFile.DefiningOrigin.Product + " " + logicalFile.DefiningOrigin.Version));
-                        fileHeader = fileHeader.Replace("[FileSet]", encodeHtml(logicalFile.DefiningOrigin.FileSetNumber.ToString()));
-                        fileHeader = fileHeader.Replace("[FileNumber]", encodeHtml(logicalFile.DefiningOrigin.FileNumber.ToString()));
-                        fileHeader = fileHeader.Replace("[FileDate]", encodeHtml(logicalFile.DefiningOrigin.CreationTime.ToString()));
-                        fileHeader = fileHeader.Replace("[CompanyName]", encodeHtml(logicalFile.DefiningOrigin.Company));
-                        fileHeader = fileHeader.Replace("[WellName]", encodeHtml(logicalFile.DefiningOrigin.WellName));
-                        fileHeader = fileHeader.Replace("[FieldName]", encodeHtml(logicalFile.DefiningOrigin.FieldName));
+                        fileHeader = fileHeader.Replace("[FileID]", encodeHtml(logicalFile.DefiningOrigin?.FileID));
+                        fileHeader = fileHeader.Replace("[FileType]", encodeHtml(logicalFile.DefiningOrigin?.FileType));
+                        fileHeader = fileHeader.Replace("[ProducerName]", encodeHtml(logicalFile.DefiningOrigin?.ProducerName));
+                        fileHeader = fileHeader.Replace("[ProductVersion]", encodeHtml(logicalFile.DefiningOrigin?.Product + " " + logicalFile.DefiningOrigin?.Version));
+                        fileHeader = fileHeader.Replace("[FileSet]", encodeHtml(logicalFile.DefiningOrigin?.FileSetNumber.ToString()));
+                        fileHeader = fileHeader.Replace("[FileNumber]", encodeHtml(logicalFile.DefiningOrigin?.FileNumber.ToString()));
+                        fileHeader = fileHeader.Replace("[FileDate]", encodeHtml(logicalFile.DefiningOrigin?.CreationTime.ToString()));
+                        fileHeader = fileHeader.Replace("[CompanyName]", encodeHtml(logicalFile.DefiningOrigin?.Company));
+                        fileHeader = fileHeader.Replace("[WellName]", encodeHtml(logicalFile.DefiningOrigin?.WellName));
+                        fileHeader = fileHeader.Replace("[FieldName]", encodeHtml(logicalFile.DefiningOrigin?.FieldName));
 
                         result += fileHeader;
                     }

@@ -531,17 +531,17 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
                 // placeholder behind.
                 result = result.Replace("[FileID]", ID);
                 result = result.Replace("[FileSequence]", SequenceNumber);
-                // The lines that use DefiningOrigin need at least one Origin set in the file.
-                result = result.Replace("[FileID]", DefiningOrigin.FileID);
-                result = result.Replace("[FileType]", DefiningOrigin.FileType);
-                result = result.Replace("[ProducerName]", DefiningOrigin.ProducerName);
-                result = result.Replace("[ProductVersion]", DefiningOrigin.Product + " " + DefiningOrigin.Version);
-                result = result.Replace("[FileSet]", DefiningOrigin.FileSetNumber.ToString());
-                result = result.Replace("[FileNumber]", DefiningOrigin.FileNumber.ToString());
-                result = result.Replace("[FileDate]", DefiningOrigin.CreationTime.ToString());
-                result = result.Replace("[CompanyName]", DefiningOrigin.Company);
-                result = result.Replace("[WellName]", DefiningOrigin.WellName);
-                result = result.Replace("[FieldName]", DefiningOrigin.FieldName);
+                // Without an Origin set in the file these placeholders are replaced with empty text.
+                result = result.Replace("[FileID]", DefiningOrigin?.FileID);
+                result = result.Replace("[FileType]", DefiningOrigin?.FileType);
+                result = result.Replace("[ProducerName]", DefiningOrigin?.ProducerName);
+                result = result.Replace("[ProductVersion]", DefiningOrigin?.Product + " " + DefiningOrigin?.Version);
+                result = result.Replace("[FileSet]", DefiningOrigin?.FileSetNumber.ToString());
+                result = result.Replace("[FileNumber]", DefiningOrigin?.FileNumber.ToString());
+                result = result.Replace("[FileDate]", DefiningOrigin?.CreationTime.ToString());
+                result = result.Replace("[CompanyName]", DefiningOrigin?.Company);
+                result = result.Replace("[WellName]", DefiningOrigin?.WellName);
+                result = result.Replace("[FieldName]", DefiningOrigin?.FieldName);
             }
             return result;
         }
@@ -631,26 +631,26 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
         }
 
         /// <summary>
-        /// The tab counts are set by hand so the colons line up in a fixed-width tooltip. This
-        /// needs a DefiningOrigin.
+        /// The tab counts are set by hand so the colons line up in a fixed-width tooltip. Without
+        /// a DefiningOrigin the values are left empty.
         /// </summary>
         string ILogicalFile.ToolTip
         {
             get
             {
-                string result = string.Format("File ID\t\t:  {0}\r\n", DefiningOrigin.FileID);
-                result += string.Format("File Type\t\t:  {0}\r\n", DefiningOrigin.FileType);
+                string result = string.Format("File ID\t\t:  {0}\r\n", DefiningOrigin?.FileID);
+                result += string.Format("File Type\t\t:  {0}\r\n", DefiningOrigin?.FileType);
                 // This line shows the file set name, whereas the "File Num" line below shows the
                 // file set number.
-                result += string.Format("File Set\t\t:  {0}\r\n", DefiningOrigin.FileSetName);
-                result += string.Format("File Num\t:  {0}\r\n", DefiningOrigin.FileSetNumber.ToString());
-                result += string.Format("Date\t\t:  {0}\r\n", DefiningOrigin.CreationTime.ToString());
+                result += string.Format("File Set\t\t:  {0}\r\n", DefiningOrigin?.FileSetName);
+                result += string.Format("File Num\t:  {0}\r\n", DefiningOrigin?.FileSetNumber.ToString());
+                result += string.Format("Date\t\t:  {0}\r\n", DefiningOrigin?.CreationTime.ToString());
                 result += "\r\n";
-                result += string.Format("Producer Name\t:  {0}\r\n", DefiningOrigin.ProducerName);
-                result += string.Format("Product/Ver\t:  {0} {1}\r\n", DefiningOrigin.Product, DefiningOrigin.Version);
-                result += string.Format("Company Name\t:  {0}\r\n", DefiningOrigin.Company);
-                result += string.Format("Well Name\t:  {0}\r\n", DefiningOrigin.WellName);
-                result += string.Format("Field Name\t:  {0}\r\n", DefiningOrigin.FieldName);
+                result += string.Format("Producer Name\t:  {0}\r\n", DefiningOrigin?.ProducerName);
+                result += string.Format("Product/Ver\t:  {0} {1}\r\n", DefiningOrigin?.Product, DefiningOrigin?.Version);
+                result += string.Format("Company Name\t:  {0}\r\n", DefiningOrigin?.Company);
+                result += string.Format("Well Name\t:  {0}\r\n", DefiningOrigin?.WellName);
+                result += string.Format("Field Name\t:  {0}\r\n", DefiningOrigin?.FieldName);
 
                 return result;
             }

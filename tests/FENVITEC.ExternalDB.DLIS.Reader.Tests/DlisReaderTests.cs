@@ -152,6 +152,24 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.Tests
         }
 
         [Fact]
+        public void Listings_OfAFileWithoutOrigin_LeaveTheOriginFieldsEmpty()
+        {
+            DlisWriter w = new DlisWriter();
+            w.Explicit(0, new DlisWriter.Set("FILE-HEADER").Attribute("ID", DlisWriter.ASCII).Object("1", "NO ORIGIN"));
+            string folder = SampleFile.NewFolder();
+            string template = Path.Combine(folder, "template.htm");
+            File.WriteAllLines(template, new[] { "<!-- BEGIN FILE HEADER -->", "<p>[FileID]: [WellName].</p>", "<!-- END FILE HEADER -->" });
+            using (DlisFile dlis = SampleFile.Parse(w.Save(folder, "plain.dlis")))
+            {
+                ILogicalFile file = dlis.LogicalFiles[0];
+                Assert.Contains("Well Name    : \r\n", dlis.GenerateLog(null, null, false));
+                Assert.Contains("<p>NO ORIGIN: .</p>", dlis.GenerateLog(null, template, true));
+                Assert.Contains("<p>NO ORIGIN: .</p>", file.Information(template));
+                Assert.Contains("Well Name\t:  \r\n", file.ToolTip);
+            }
+        }
+
+        [Fact]
         public void Browser_ShowsTheLogicalFileInTreeAndGrid()
         {
             string path = SampleFile.Build().Save(SampleFile.NewFolder(), "well.dlis");
