@@ -1231,8 +1231,8 @@ namespace FENVITEC.ExternalDB.DLIS.Reader
             {
                 List<ILogicalFile> result = new List<ILogicalFile>();
                 // Reads the public LogicalFiles, which is null until a parse has produced a
-                // storage unit.
-                foreach (LogicalFile file in this.LogicalFiles)
+                // storage unit; the list is then empty.
+                foreach (LogicalFile file in this.LogicalFiles ?? new List<LogicalFile>())
                 {
                     result.Add(file);
                 }

@@ -259,6 +259,7 @@ namespace FENVITEC.ExternalDB.DLIS.Reader.Tests
             using (DlisFile dlis = SampleFile.Parse(path))
             {
                 Assert.Null(dlis.LogicalFiles);
+                Assert.Empty(((IFileParser)dlis).LogicalFiles);
                 Assert.Contains("not a DLIS file", Assert.Single(dlis.Errors.Keys));
             }
         }
