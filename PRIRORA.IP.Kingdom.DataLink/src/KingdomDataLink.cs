@@ -1067,8 +1067,11 @@ namespace PRIRORA.IP.Kingdom.DataLink
             }
 
             // In the irregular branch, if no header has a start, a rate and a count, depths is
-            // empty when it reaches this call.
-            CreateDepthsForCurve(destinationCurveSet, depths);
+            // empty, and the set gets no new depths.
+            if (depths.Count > 0)
+            {
+                CreateDepthsForCurve(destinationCurveSet, depths);
+            }
             // All log data is fetched in one query before the loop. A header missing from the
             // result is reported per match below.
             var logDataList = new CurveHeaderQueries(kingdomProject).GetLogData(curveMatches.Select(m => m.KingdomLogHeader.Id)).ToList();

@@ -142,6 +142,27 @@ namespace PRIRORA.IP.Kingdom.DataLink.Tests
         }
 
         [Fact]
+        public void LogWithoutSampleRateIsReportedWhenImportedIntoAnIrregularCurveSet()
+        {
+            using (var kingdom = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(folder, "kingdom.db")))
+            {
+                kingdom.Open();
+                var command = kingdom.CreateCommand();
+                command.CommandText = "UPDATE T_LogData SET DepthSampleRate = NULL;";
+                command.ExecuteNonQuery();
+            }
+            var well = ImportWell();
+            var curveSet = well.IpWell.NewCurveSet("Core", true);
+            var matches = dataLink.GetCurveHeaders(new[] { well.KingdomBoreholeId }).Select(header => new KingdomCurveMatch(header, null) { IpCurveName = header.Name }).ToList();
+
+            // No header gives depths, so the set gets none and the curve is reported, not the run failed.
+            dataLink.ImportKingdomCurves(curveSet, matches, match => true);
+
+            Assert.False(matches.Single().Result);
+            Assert.Equal("Curve step is undefined", matches.Single().ErrorMessage);
+        }
+
+        [Fact]
         public void CurveSaveBatchingStartsWhenTwoUnitsDifferOnlyInCase()
         {
             using (var kingdom = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(folder, "kingdom.db")))
