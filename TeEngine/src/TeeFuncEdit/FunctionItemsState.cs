@@ -12,7 +12,7 @@ namespace TeeFuncEdit
 	/// <summary>
 	/// AddCurrent tells whether the current item goes into the lists as well.
 	/// </summary>
-	internal struct FunctionItemsState
+	internal partial struct FunctionItemsState
 	{
 		public TStrings AItems2;
 		public bool AddCurrent;

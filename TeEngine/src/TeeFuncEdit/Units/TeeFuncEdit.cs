@@ -160,3 +160,14 @@ namespace TeeFuncEdit.Units
    }
    
 }
+namespace TeeFuncEdit
+{
+   /// <summary>
+   /// The series whose sources are listed. It stands here, beside its users, as its type is the
+   /// chart engine's.
+   /// </summary>
+   internal partial struct FunctionItemsState
+   {
+      public TeEngine.TChartSeries TheSeries;
+   }
+}
